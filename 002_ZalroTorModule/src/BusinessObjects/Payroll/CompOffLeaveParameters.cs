@@ -1,0 +1,68 @@
+namespace ZalroTor.Module.BusinessObjects.Payroll {
+    using System;
+
+    using DevExpress.Xpo;
+    using DevExpress.Data.Filtering;
+    using DevExpress.ExpressApp;
+    using DevExpress.Xpo.Metadata;
+    using DevExpress.Persistent.Base;
+    using DevExpress.Persistent.Base.General;
+    using DevExpress.ExpressApp.Model;
+    using DevExpress.ExpressApp.DC;
+    using System.Drawing;
+    using DevExpress.Persistent.Validation;
+
+    public class CompOffLeaveParameters : XPObject {
+    	protected static int myOid;
+        private DateTime dtpAdjustOn;
+
+        protected CompOffLeaveParameters()   
+        {    
+        }
+
+        public CompOffLeaveParameters(Session session)
+            : base(session)
+        {
+            // Each construction with a session takes the next value of a counter shared by all
+            // instances in the process, so the first such object gets Oid 1 and later ones count
+            // up from there.
+            myOid = myOid + 1;
+            Oid = myOid;
+    	}
+       
+
+        protected CompOffLeaveParameters(Session session, XPClassInfo classInfo)
+            : base(session, classInfo)
+        {
+        }
+        public override void AfterConstruction()
+        {
+            base.AfterConstruction();
+            // New records start with AdjustOn set to today's local date, with the time at
+            // midnight.
+            AdjustOn = DateTime.Now.Date;
+        }
+
+        public DateTime AdjustOn
+        {
+            get
+            {
+                return dtpAdjustOn;
+            }
+            set
+            {
+                if (dtpAdjustOn != value)
+                {
+                    
+                }
+                // Going through SetPropertyValue raises the change notification XPO uses to track
+                // the edit.
+                SetPropertyValue("AdjustOn", ref dtpAdjustOn, value);
+            }
+        }
+        public eCompOffStatus Status { get; set; }
+        
+        [Size(SizeAttribute.Unlimited)]
+        public string Comments { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using DevExpress.Persistent.Base;
+using DevExpress.ExpressApp.DC;
+using DevExpress.Persistent.Validation;
+using DevExpress.ExpressApp.Editors;
+using ZalroTor.Module.Utils;
+
+namespace ZalroTor.Module.BusinessObjects.Payroll
+{
+    /// <summary>
+    /// Each effective date carries its own set of bands, owned through the aggregated list.
+    /// </summary>
+    [DomainComponent]
+    [NavigationItem(true, GroupName = "Settings")]
+    [VisibleInReports()]
+    public interface IAttendanceAllowanceSetting : DrareLixDependent, IRestrictForUserDependent
+    {
+        DateTime EffectiveDate { get; set; }
+
+        /// <summary>
+        /// Aggregated, so the bands are deleted together with the setting.
+        /// </summary>
+        [Aggregated]
+        IList<IAttendanceAllowanceDetails> AttendanceAllowanceSettings { get; }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using DevExpress.Xpo;
+using DevExpress.ExpressApp;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp.Xpo;
+using DevExpress.ExpressApp.Actions;
+using ZalroTor.Module.ListID;
+using DevExpress.XtraGrid.Views.Grid;
+
+using System.Windows.Forms;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.StaffInfo;
+
+namespace ZalroTor.Module.Controllers.Fees
+{
+    /// <summary>
+    /// Copies last academic year's StaffClassSubjectHandling rows into the current academic year.
+    /// </summary>
+    public class ImportSubjectHandling : ViewController<DevExpress.ExpressApp.ListView>
+    {
+
+        SimpleAction actionSubjectHandling;
+        private Session mySession;
+        private System.ComponentModel.IContainer components = null;
+
+        public ImportSubjectHandling()
+        {
+            InitializeComponent();
+            // Target required Views (via the TargetXXX properties) and create their Actions.
+            this.RegisterActions(components);
+
+            this.TargetViewType = ViewType.ListView;
+            this.TargetObjectType = typeof(StaffClassSubjectHandling);
+            actionSubjectHandling = new SimpleAction(this, "PreviousHandling", DevExpress.Persistent.Base.PredefinedCategory.Edit);
+            actionSubjectHandling.Caption = "Previous Handling";
+            actionSubjectHandling.ImageName = "ModelEditor_Alphabetic";
+            actionSubjectHandling.Execute += new SimpleActionExecuteEventHandler(actionGetFeeArrearDetail_Execute);
+        }
+        protected override void OnActivated()
+        {
+            base.OnActivated();
+            // Every activation sets the action inactive under the "ObjectType" key.
+            actionSubjectHandling.Active.SetItemValue("ObjectType", false);
+        }
+        /// <summary>
+        /// Returns without a message when the user's school, the current year or the previous year
+        /// cannot be found.
+        /// </summary>
+        private void fnShowFueDueList(Session session)
+        {
+            School objSchool = base.ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            if (objSchool == null)
+                return;
+
+
+            AcademicYearMaster objAcademicYear = base.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            if (objAcademicYear == null)
+                return;
+
+            // The previous year is the one with both bounds one lower. Example: StartYear 10 and
+            // EndYear 11 look up 9 and 10. Both values must convert to integers. Convert.ToInt32
+            // throws otherwise, and this is outside the try below.
+            int StartYear = Convert.ToInt32(objAcademicYear.StartYear) - 1;
+            int EndYear = Convert.ToInt32(objAcademicYear.EndYear) - 1;
+
+            AcademicYearMaster PrevAcademicYear = base.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("StartYear = ? and EndYear = ?", StartYear, EndYear));
+            if (PrevAcademicYear == null)
+                return;
+
+            // Previous-year rows are not filtered by school, and existing current-year rows are
+            // not checked, so running the action again creates another full set of copies.
+            IList<StaffClassSubjectHandling> objList = base.ObjectSpace.GetObjects<StaffClassSubjectHandling>(CriteriaOperator.Parse("AcademicYearId = ?", PrevAcademicYear));
+
+            if (objList.Count == 0)
+                DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Import", " Last Year Staff Class Wise Subject Handling Not Found ...!");
+            else
+            {
+                DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
+                try
+                {
+                    foreach (var objitem in objList)
+                    {
+                        var objInstallment = base.ObjectSpace.CreateObject<StaffClassSubjectHandling>();
+                        objInstallment.StaffName = objitem.StaffName;
+                        objInstallment.ClassName = objitem.ClassName;
+                        objInstallment.SectionName = objitem.SectionName;
+                        objInstallment.SubjectName = objitem.SubjectName;
+                        objInstallment.SubjectType = objitem.SubjectType;
+                        // Only the academic year changes. Every other field, including SchoolId,
+                        // comes from the source row.
+                        objInstallment.AcademicYearId = objAcademicYear;
+                        objInstallment.SchoolId = objitem.SchoolId;
+                        objInstallment.Save();
+                    }
+
+                    // One commit covers the whole batch of new rows.
+                    this.View.ObjectSpace.CommitChanges();
+                    if (this.View != null)
+                        this.View.Refresh();
+
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Import", " Last Year Staff Class Wise Subject Handling Import Sucessfully ...!");
+
+                }
+                catch
+                {
+                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Error", "Last Year Staff Class Wise Subject Handling Import Not Sucessfully ...!");
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                }
+            }
+        }
+        void actionGetFeeArrearDetail_Execute(object sender, SimpleActionExecuteEventArgs e)
+        {
+            mySession = ((XPObjectSpace)(base.ObjectSpace)).Session;
+            this.fnShowFueDueList(mySession);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+    }
+}

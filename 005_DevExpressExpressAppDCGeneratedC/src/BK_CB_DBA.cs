@@ -1,0 +1,2 @@
+namespace DevExpress.ExpressApp.DC.GeneratedClasses {
+}
