@@ -1,0 +1,218 @@
+// Stand-in for the DevExpress library: the collections of the persistence library (XPCollection, association collections, sorting, XPQuery for LINQ).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering.Helpers;
+using DevExpress.Xpo.DB;
+using DevExpress.Xpo.Metadata;
+
+namespace DevExpress.Xpo
+{
+    public class SortProperty
+    {
+        public SortProperty() { }
+        public SortProperty(string propertyName, SortingDirection direction) : this(CriteriaOperator.Parse(propertyName), direction) { }
+        public SortProperty(CriteriaOperator property, SortingDirection direction) { Property = property; Direction = direction; }
+        public CriteriaOperator Property { get; set; }
+        public string PropertyName { get { return ReferenceEquals(Property, null) ? null : Property is OperandProperty ? ((OperandProperty)Property).PropertyName : Property.ToString(); } set { Property = CriteriaOperator.Parse(value); } }
+        public SortingDirection Direction { get; set; }
+    }
+
+    public class SortingCollection : List<SortProperty>
+    {
+        public SortingCollection() { }
+        public SortingCollection(params SortProperty[] sortProperties) : base(sortProperties ?? new SortProperty[0]) { }
+        public SortingCollection(object owner, params SortProperty[] sortProperties) : this(sortProperties) { }
+    }
+
+    /// <summary>
+    /// Base of XPCollection: either a query (class, criteria, sorting, top) loaded on first use, or an association
+    /// collection that shows the objects whose reference points at the owner.
+    /// </summary>
+    public abstract class XPBaseCollection : IList, ITypedList
+    {
+        readonly PersistentBase owner;
+        readonly XPMemberInfo ownerMember;
+        List<object> loaded;
+        List<object> assocCache;
+        int assocStamp = -1, assocVersion = -1;
+        CriteriaOperator criteria, filter;
+        SortingCollection sorting = new SortingCollection();
+        int top;
+        bool loadingEnabled = true;
+
+        protected XPBaseCollection(Session session, Type objectType, CriteriaOperator criteria, SortProperty[] sortProperties)
+        {
+            Session = session ?? XpoDefault.Session; ObjectType = objectType; this.criteria = criteria;
+            if (sortProperties != null) sorting.AddRange(sortProperties);
+            BindingBehavior = CollectionBindingBehavior.AllowNewAndRemove;
+        }
+        protected XPBaseCollection(Session session, PersistentBase owner, XPMemberInfo ownerMember, Type objectType) : this(session, objectType, null, null)
+        {
+            this.owner = owner; this.ownerMember = ownerMember;
+        }
+
+        public Session Session { get; private set; }
+        public Type ObjectType { get; private set; }
+        public XPClassInfo ObjectClassInfo { get { return XPClassInfo.Get(ObjectType); } }
+        public CriteriaOperator Criteria { get { return criteria; } set { criteria = value; loaded = null; assocStamp = -1; } }
+        public CriteriaOperator Filter { get { return filter; } set { filter = value; assocStamp = -1; } }
+        public SortingCollection Sorting { get { return sorting; } set { sorting = value ?? new SortingCollection(); loaded = null; assocStamp = -1; } }
+        public int TopReturnedObjects { get { return top; } set { top = value; loaded = null; } }
+        public bool LoadingEnabled { get { return loadingEnabled; } set { loadingEnabled = value; } }
+        public CollectionBindingBehavior BindingBehavior { get; set; }
+        public bool IsLoaded { get { return loaded != null; } }
+        public bool SelectDeleted { get; set; }
+        public PersistentCriteriaEvaluationBehavior CriteriaEvaluationBehavior { get; set; }
+        public event EventHandler CollectionChanged;
+
+        public void Load() { Items(); }
+        public void Reload() { loaded = null; assocStamp = -1; }
+
+        List<object> Items()
+        {
+            if (owner != null)
+            {
+                var store = Session.Store;
+                if (assocStamp != Session.Stamp || assocVersion != store.Version)
+                {
+                    var items = Session.AllObjects(ObjectType, true).Where(o => ReferenceEquals(AssociationHelper.ReferenceValue(o, ownerMember), owner)).Cast<object>();
+                    if (!ReferenceEquals(criteria, null)) items = items.Where(o => CriteriaEvaluator.Fit(criteria, o, Session));
+                    if (!ReferenceEquals(filter, null)) items = items.Where(o => CriteriaEvaluator.Fit(filter, o, Session));
+                    assocCache = CriteriaEvaluator.Sort(items.ToList(), sorting, Session);
+                    assocStamp = Session.Stamp; assocVersion = store.Version;
+                }
+                return assocCache;
+            }
+            if (loaded == null)
+                loaded = loadingEnabled ? Session.Query(ObjectType, criteria, sorting, top, CriteriaEvaluationBehavior == PersistentCriteriaEvaluationBehavior.InTransaction) : new List<object>();
+            if (ReferenceEquals(filter, null)) return loaded;
+            return loaded.Where(o => CriteriaEvaluator.Fit(filter, o, Session)).ToList();
+        }
+
+        public int Count { get { return Items().Count; } }
+        public object this[int index] { get { return Items()[index]; } set { throw new NotSupportedException(); } }
+        public int IndexOf(object value) { return Items().IndexOf(value); }
+        public bool Contains(object value) { return Items().Contains(value); }
+        public IEnumerator GetEnumerator() { return Items().ToList().GetEnumerator(); }
+
+        public int BaseAdd(object newObject)
+        {
+            if (owner != null)
+            {
+                if (!Contains(newObject)) AssociationHelper.SetReference(newObject, ownerMember, owner);
+            }
+            else
+            {
+                Items();
+                if (loaded.Contains(newObject)) return loaded.IndexOf(newObject);
+                loaded.Add(newObject);
+                assocStamp = -1;
+            }
+            var h = CollectionChanged; if (h != null) h(this, EventArgs.Empty);
+            return IndexOf(newObject);
+        }
+        public bool BaseRemove(object theObject)
+        {
+            bool had = Contains(theObject);
+            if (owner != null) { if (had) AssociationHelper.SetReference(theObject, ownerMember, null); }
+            else if (loaded != null) loaded.Remove(theObject);
+            var h = CollectionChanged; if (h != null) h(this, EventArgs.Empty);
+            return had;
+        }
+        public void BaseAddRange(IEnumerable objects) { foreach (var o in objects) BaseAdd(o); }
+
+        int IList.Add(object value) { return BaseAdd(value); }
+        void IList.Remove(object value) { BaseRemove(value); }
+        void IList.RemoveAt(int index) { BaseRemove(this[index]); }
+        void IList.Insert(int index, object value) { BaseAdd(value); }
+        public void Clear() { foreach (var o in Items().ToList()) BaseRemove(o); }
+        public bool IsReadOnly { get { return false; } }
+        public bool IsFixedSize { get { return false; } }
+        public void CopyTo(Array array, int index) { ((ICollection)Items()).CopyTo(array, index); }
+        public bool IsSynchronized { get { return false; } }
+        public object SyncRoot { get { return this; } }
+
+        PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(ObjectType); }
+        string ITypedList.GetListName(PropertyDescriptor[] listAccessors) { return ObjectType.Name; }
+    }
+
+    public class XPCollection : XPBaseCollection
+    {
+        public XPCollection(Session session, Type objType) : base(session, objType, null, null) { }
+        public XPCollection(Session session, Type objType, CriteriaOperator theCriteria, params SortProperty[] sortProperties) : base(session, objType, theCriteria, sortProperties) { }
+        public XPCollection(Session session, XPClassInfo classInfo, CriteriaOperator theCriteria, params SortProperty[] sortProperties) : base(session, classInfo.ClassType, theCriteria, sortProperties) { }
+        public XPCollection(Session session, Type objType, bool loadingEnabled) : base(session, objType, null, null) { LoadingEnabled = loadingEnabled; }
+        internal XPCollection(Session session, PersistentBase owner, XPMemberInfo member) : base(session, owner, member, member.CollectionElementType) { }
+        public int Add(object newObject) { return BaseAdd(newObject); }
+        public void Remove(object theObject) { BaseRemove(theObject); }
+    }
+
+    public class XPCollection<T> : XPBaseCollection, IList<T>
+    {
+        public XPCollection() : base(XpoDefault.Session, typeof(T), null, null) { }
+        public XPCollection(Session session) : base(session, typeof(T), null, null) { }
+        public XPCollection(Session session, bool loadingEnabled) : base(session, typeof(T), null, null) { LoadingEnabled = loadingEnabled; }
+        public XPCollection(Session session, CriteriaOperator theCriteria, params SortProperty[] sortProperties) : base(session, typeof(T), theCriteria, sortProperties) { }
+        public XPCollection(PersistentCriteriaEvaluationBehavior criteriaEvaluationBehavior, Session session, CriteriaOperator condition) : base(session, typeof(T), condition, null) { CriteriaEvaluationBehavior = criteriaEvaluationBehavior; }
+        public XPCollection(Session session, IEnumerable originalCollection) : base(session, typeof(T), null, null) { LoadingEnabled = false; BaseAddRange(originalCollection); }
+        internal XPCollection(Session session, PersistentBase owner, XPMemberInfo member) : base(session, owner, member, typeof(T)) { }
+
+        public new T this[int index] { get { return (T)base[index]; } set { throw new NotSupportedException(); } }
+        public void Add(T newObject) { BaseAdd(newObject); }
+        public void AddRange(IEnumerable<T> objects) { foreach (var o in objects) BaseAdd(o); }
+        public bool Remove(T theObject) { return BaseRemove(theObject); }
+        public int IndexOf(T theObject) { return base.IndexOf(theObject); }
+        public bool Contains(T theObject) { return base.Contains(theObject); }
+        public void Insert(int index, T item) { BaseAdd(item); }
+        public void RemoveAt(int index) { BaseRemove(base[index]); }
+        public void CopyTo(T[] array, int arrayIndex) { foreach (T o in this) array[arrayIndex++] = o; }
+        public new IEnumerator<T> GetEnumerator() { foreach (var o in (IEnumerable)this) yield return (T)o; }
+        IEnumerator<T> IEnumerable<T>.GetEnumerator() { return GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return base.GetEnumerator(); }
+        T IList<T>.this[int index] { get { return this[index]; } set { throw new NotSupportedException(); } }
+        bool ICollection<T>.IsReadOnly { get { return false; } }
+    }
+
+    /// <summary>LINQ over the objects of a class in a session (LINQ to objects).</summary>
+    public class XPQuery<T> : IOrderedQueryable<T>
+    {
+        readonly Session session;
+        public XPQuery(Session session) { this.session = session ?? XpoDefault.Session; }
+        public Session Session { get { return session; } }
+        public IEnumerator<T> GetEnumerator() { return session.AllObjects(typeof(T), false).Cast<T>().GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+        public Type ElementType { get { return typeof(T); } }
+        public Expression Expression { get { return Expression.Constant(this); } }
+        public IQueryProvider Provider { get { return ((IQueryable)new EnumerableQuery<T>(Enumerable.Empty<T>())).Provider; } }
+    }
+
+    internal static class AssociationHelper
+    {
+        static readonly Dictionary<KeyValuePair<Type, XPMemberInfo>, XPMemberInfo> refs = new Dictionary<KeyValuePair<Type, XPMemberInfo>, XPMemberInfo>();
+
+        /// <summary>The reference member of the object's class on the other side of the association collection.</summary>
+        static XPMemberInfo RefMember(Type type, XPMemberInfo collection)
+        {
+            lock (refs)
+            {
+                XPMemberInfo m;
+                var k = new KeyValuePair<Type, XPMemberInfo>(type, collection);
+                if (!refs.TryGetValue(k, out m))
+                {
+                    m = XPClassInfo.Get(type).Members.FirstOrDefault(x => x.Association != null && !x.IsCollection && collection.Association != null
+                        && x.Association.Name == collection.Association.Name && x.MemberType.IsAssignableFrom(collection.Owner.ClassType));
+                    if (m == null) throw new InvalidOperationException("No reference with Association '" + collection.Association.Name + "' in " + type.FullName);
+                    refs[k] = m;
+                }
+                return m;
+            }
+        }
+        public static object ReferenceValue(object item, XPMemberInfo collection) { return RefMember(item.GetType(), collection).GetValue(item); }
+        public static void SetReference(object item, XPMemberInfo collection, object owner) { RefMember(item.GetType(), collection).SetValue(item, owner); }
+    }
+}
