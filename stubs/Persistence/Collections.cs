@@ -182,13 +182,15 @@ namespace DevExpress.Xpo
     public class XPQuery<T> : IOrderedQueryable<T>
     {
         readonly Session session;
-        public XPQuery(Session session) { this.session = session ?? XpoDefault.Session; }
+        readonly IQueryable<T> inner;
+        public XPQuery(Session session) { this.session = session ?? XpoDefault.Session; inner = new EnumerableQuery<T>(Source()); }
+        IEnumerable<T> Source() { foreach (var o in session.AllObjects(typeof(T), false)) yield return (T)(object)o; }
         public Session Session { get { return session; } }
-        public IEnumerator<T> GetEnumerator() { return session.AllObjects(typeof(T), false).Cast<T>().GetEnumerator(); }
+        public IEnumerator<T> GetEnumerator() { return Source().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
         public Type ElementType { get { return typeof(T); } }
-        public Expression Expression { get { return Expression.Constant(this); } }
-        public IQueryProvider Provider { get { return ((IQueryable)new EnumerableQuery<T>(Enumerable.Empty<T>())).Provider; } }
+        public Expression Expression { get { return inner.Expression; } }
+        public IQueryProvider Provider { get { return inner.Provider; } }
     }
 
     internal static class AssociationHelper

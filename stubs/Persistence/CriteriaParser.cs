@@ -219,7 +219,10 @@ namespace DevExpress.Data.Filtering.Helpers
                     {
                         object v = NextParam();
                         var coll = v as IEnumerable;
-                        if (coll != null && !(v is string) && !(v is CriteriaOperator)) { foreach (var x in coll) items.Add(new OperandValue(x)); p++; continue; }
+                        p++;
+                        if (coll != null && !(v is string) && !(v is CriteriaOperator)) foreach (var x in coll) items.Add(new OperandValue(x));
+                        else items.Add(v as CriteriaOperator ?? new OperandValue(v));
+                        continue;
                     }
                     items.Add(ParseOr());
                 } while (AcceptOp(","));

@@ -63,7 +63,10 @@ namespace DevExpress.Xpo
         internal void RaiseLoading() { OnLoading(); }
         internal void RaiseLoaded() { OnLoaded(); }
 
-        protected internal virtual void OnChanged(string propertyName, object oldValue, object newValue)
+        /// <summary>Reaches the OnChanged override of the object's class (generated classes call it through a PersistentBase reference).</summary>
+        public void OnChanged(string propertyName, object oldValue, object newValue) { OnChangedCore(propertyName, oldValue, newValue); }
+        internal virtual void OnChangedCore(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
+        internal void RaiseChanged(string propertyName, object oldValue, object newValue)
         {
             if (!IsLoading) session.MarkModified(this);
             var h = Changed; if (h != null) h(this, new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue));
@@ -176,6 +179,8 @@ namespace DevExpress.Xpo
     {
         protected XPBaseObject() { }
         protected XPBaseObject(Session session) : base(session) { }
+        protected new virtual void OnChanged(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
+        internal override void OnChangedCore(string propertyName, object oldValue, object newValue) { OnChanged(propertyName, oldValue, newValue); }
     }
 
     public abstract class XPCustomObject : XPBaseObject

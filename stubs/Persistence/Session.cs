@@ -112,8 +112,11 @@ namespace DevExpress.Xpo
 
         void FillValues(PersistentBase obj, StoredRow row)
         {
+            var key = obj.ClassInfo.KeyProperty;
+            if (key != null) key.SetValue(obj, ValueSerializer.FromStorage(row.Key, key, this));
             foreach (var m in obj.ClassInfo.PersistentProperties)
             {
+                if (m.IsKey) continue;
                 string s;
                 if (!row.Values.TryGetValue(m.Name, out s)) continue;
                 m.SetValue(obj, ValueSerializer.FromStorage(s, m, this));
