@@ -6,7 +6,6 @@ using DevExpress.ExpressApp.Security;
 using Microsoft.SqlServer;
 using System.Reflection;
 using Microsoft.SqlServer.Management.Smo.Agent;
-using Microsoft.SqlServer.Management.Trace;
 using DevExpress.XtraEditors;
 
 namespace ZalroTor.Module.TT
