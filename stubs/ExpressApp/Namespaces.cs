@@ -13,7 +13,6 @@ namespace DevExpress.ExpressApp.Editors { internal static class NamespaceMarker 
 namespace DevExpress.ExpressApp.FileAttachment.Win { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Helpers { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Layout { internal static class NamespaceMarker { } }
-namespace DevExpress.ExpressApp.ListView { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Localization { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.MasterDetail { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Messaging { internal static class NamespaceMarker { } }
