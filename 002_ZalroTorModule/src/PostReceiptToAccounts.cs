@@ -215,7 +215,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = objLedger3.GroupName;
                         lb.LedgerName = objLedger3;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -234,7 +234,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -329,7 +329,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = objLedger2.GroupName;
                         lb.LedgerName = objLedger2;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -347,7 +347,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -395,7 +395,7 @@ namespace ZalroTor.Module {
                             lb.GroupName = glmm.GroupName;
                             lb.LedgerName = glmm;
                             lb.IsAdvance = true;
-                            lb.VoucherType = VoucherType.None;
+                            lb.VoucherType = (int)VoucherType.None;
                             lb.DataInput = objDL;
                             lb.FinanceYearId = objFnYear;
                             lb.SchoolId = objSchool;
@@ -413,7 +413,7 @@ namespace ZalroTor.Module {
                             lb.GroupName = glem.GroupName;
                             lb.LedgerName = glem;
                             lb.IsAdvance = true;
-                            lb.VoucherType = VoucherType.None;
+                            lb.VoucherType = (int)VoucherType.None;
                             lb.DataInput = objDL;
                             lb.FinanceYearId = objFnYear;
                             lb.SchoolId = objSchool;

@@ -15,6 +15,7 @@ namespace ZalroTor.Module.BusinessObjects
     /// </summary>
     public enum VoucherType
     {
+        None = 0,
         Payment = 1,
         Receipt,
         Purchase,
@@ -27,12 +28,15 @@ namespace ZalroTor.Module.BusinessObjects
         SalesReturnVoucher,
         Journal,
         Contra,
-
+        DebitVoucher,
+        TodayCollection,
     };
     public enum CCEPattern
     {
         CBSE_CM_2013,
         CBSE_CM_2017,
+        CCE,
+        NEP2020,
     };
     /// <summary>
     /// Bit flags: each value is a distinct power of two, so one setting can allow several receipt
@@ -266,7 +270,14 @@ namespace ZalroTor.Module.BusinessObjects
         Promoted,
         DoublePromote,
         DePromote,
-        DisContinue
+        DisContinue,
+        Promote,
+        Normal,
+        LeftSchool,
+        Class,
+        Student,
+        In,
+        Academic
     }
     /// <summary>
     /// None comes first with value 0, so a new person has no title by default. XafDisplayName
@@ -382,7 +393,8 @@ namespace ZalroTor.Module.BusinessObjects
     public enum JProduct
     {
         Elite,
-        Ultimate
+        Ultimate,
+        Albetro
     }
     /// <summary>
     /// Database kinds the application can work with.

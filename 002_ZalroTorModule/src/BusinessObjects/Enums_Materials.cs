@@ -71,7 +71,9 @@ namespace ZalroTor.Module.BusinessObjects
         NotPaid,
         Cancel,
         Paid,
-        Balance
+        Balance,
+        Issued,
+        Processed
     }
     public enum eReturnType
     {

@@ -51,11 +51,11 @@ namespace ZalroTor.Module.Controllers
                 return;
             // The items list is never cleared, so each activation appends another five entries;
             // Data holds the enum value that is compared with Status.
-            SalesBillStatus.Items.Add(new ChoiceActionItem("NotPaid", eBillStatus.NotPaid));
-            SalesBillStatus.Items.Add(new ChoiceActionItem("Cancel", eBillStatus.Cancel));
-            SalesBillStatus.Items.Add(new ChoiceActionItem("Paid", eBillStatus.Paid));
-            SalesBillStatus.Items.Add(new ChoiceActionItem("Balance", eBillStatus.Balance));
-            SalesBillStatus.Items.Add(new ChoiceActionItem("Issued", eBillStatus.Issued));
+            SalesBillStatus.Items.Add(new ChoiceActionItem("NotPaid", eSalesBillStatus.NotPaid));
+            SalesBillStatus.Items.Add(new ChoiceActionItem("Cancel", eSalesBillStatus.Cancel));
+            SalesBillStatus.Items.Add(new ChoiceActionItem("Paid", eSalesBillStatus.Paid));
+            SalesBillStatus.Items.Add(new ChoiceActionItem("Balance", eSalesBillStatus.Balance));
+            SalesBillStatus.Items.Add(new ChoiceActionItem("Issued", eSalesBillStatus.Issued));
            
             // Index 0 is NotPaid, so the list starts with unpaid bills only and not with every
             // bill.

@@ -76,7 +76,7 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
                 objLedgerBook.CreditAmount = objAccountLedger.AccountType == AccountLedger.eAccountType.CR ? Convert.ToDouble(objAccountLedger.OpeningBalance) : 0;
                 objLedgerBook.Narration = string.Empty;
                 objLedgerBook.IsAdvance = false;
-                objLedgerBook.VoucherType = eVoucherType.Receipt;
+                objLedgerBook.VoucherType = (int)VoucherType.Receipt;
                 objLedgerBook.DataInput = objDataInput;
                 objLedgerBook.FinanceYearId = objFinanceYear;
                 objLedgerBook.SchoolId = objSchool;

@@ -165,7 +165,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     LedgerBook.GroupName = acLedger.GroupName;
                     LedgerBook.LedgerName = acLedger;
                     LedgerBook.IsAdvance = true;
-                    LedgerBook.VoucherType = VoucherType.Payment;
+                    LedgerBook.VoucherType = (int)VoucherType.Payment;
                     LedgerBook.FinanceYearId = FinanceYearMaster;
                     LedgerBook.DataInput = DataLocation;
                     LedgerBook.SchoolId = School;
@@ -185,7 +185,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     LedgerBook.GroupName = Rt.FeeName.Ledger.GroupName;
                     LedgerBook.LedgerName = Rt.FeeName.Ledger;
                     LedgerBook.IsAdvance = true;
-                    LedgerBook.VoucherType = VoucherType.Payment;
+                    LedgerBook.VoucherType = (int)VoucherType.Payment;
                     LedgerBook.FinanceYearId = FinanceYearMaster;
                     LedgerBook.DataInput = DataLocation;
                     LedgerBook.SchoolId = School;
@@ -264,7 +264,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         LedgerBook.GroupName = acLedger.GroupName;
                         LedgerBook.LedgerName = acLedger;
                         LedgerBook.IsAdvance = true;
-                        LedgerBook.VoucherType = VoucherType.Payment;
+                        LedgerBook.VoucherType = (int)VoucherType.Payment;
                         LedgerBook.DataInput = DataLocation;
                         LedgerBook.FinanceYearId = FinanceYearMaster;
                         LedgerBook.SchoolId = School;
@@ -282,7 +282,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         LedgerBook.GroupName = Ledger.GroupName;
                         LedgerBook.LedgerName = Ledger;
                         LedgerBook.IsAdvance = true;
-                        LedgerBook.VoucherType = VoucherType.Payment;
+                        LedgerBook.VoucherType = (int)VoucherType.Payment;
                         LedgerBook.FinanceYearId = FinanceYearMaster;
                         LedgerBook.DataInput = DataLocation;
                         LedgerBook.SchoolId = School;
@@ -341,7 +341,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             LedgerBook.GroupName = fee.GroupName;
                             LedgerBook.LedgerName = fee;
                             LedgerBook.IsAdvance = true;
-                            LedgerBook.VoucherType = VoucherType.Payment;
+                            LedgerBook.VoucherType = (int)VoucherType.Payment;
                             LedgerBook.DataInput = DataLocation;
                             LedgerBook.FinanceYearId = FinanceYearMaster;
                             LedgerBook.SchoolId = School;
@@ -359,7 +359,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             LedgerBook.GroupName = Ledger1.GroupName;
                             LedgerBook.LedgerName = Ledger1;
                             LedgerBook.IsAdvance = true;
-                            LedgerBook.VoucherType = VoucherType.Payment;
+                            LedgerBook.VoucherType = (int)VoucherType.Payment;
                             LedgerBook.DataInput = DataLocation;
                             LedgerBook.FinanceYearId = FinanceYearMaster;
                             LedgerBook.SchoolId = School;

@@ -158,7 +158,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                         Ledger.GroupName = acLedger.GroupName;
                                         Ledger.LedgerName = acLedger;
                                         Ledger.IsAdvance = true;
-                                        Ledger.VoucherType = eVoucherOption.Contra;
+                                        Ledger.VoucherType = (int)VoucherType.Contra;
                                         Ledger.DataInput = objInput;
                                         Ledger.FinanceYearId = objFinance;
                                         Ledger.SchoolId = objSchoolName;
@@ -180,7 +180,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                         Ledger.GroupName = Item.FeeName.Ledger.GroupName;
                                         Ledger.LedgerName = Item.FeeName.Ledger;
                                         Ledger.IsAdvance = true;
-                                        Ledger.VoucherType = eVoucherOption.Contra;
+                                        Ledger.VoucherType = (int)VoucherType.Contra;
                                         Ledger.DataInput = objInput;
                                         Ledger.FinanceYearId = objFinance;
 
@@ -255,7 +255,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 Ledger.GroupName = acLedger.GroupName;
                                 Ledger.LedgerName = acLedger;
                                 Ledger.IsAdvance = true;
-                                Ledger.VoucherType = eVoucherOption.Contra;
+                                Ledger.VoucherType = (int)VoucherType.Contra;
                                 Ledger.DataInput = objInput;
                                 Ledger.FinanceYearId = objFinance;
                                 Ledger.SchoolId = objSchoolName;
@@ -274,7 +274,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 Ledger.GroupName = acChallanPayLedger.GroupName;
                                 Ledger.LedgerName = acChallanPayLedger;
                                 Ledger.IsAdvance = true;
-                                Ledger.VoucherType = eVoucherOption.Contra;
+                                Ledger.VoucherType = (int)VoucherType.Contra;
                                 Ledger.DataInput = objInput;
                                 Ledger.FinanceYearId = objFinance;
 
@@ -331,7 +331,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     Ledger.GroupName = acBankReceiptLedger.GroupName;
                                     Ledger.LedgerName = acBankReceiptLedger;
                                     Ledger.IsAdvance = true;
-                                    Ledger.VoucherType = eVoucherOption.Contra;
+                                    Ledger.VoucherType = (int)VoucherType.Contra;
                                     Ledger.DataInput = objInput;
                                     Ledger.FinanceYearId = objFinance;
                                     Ledger.SchoolId = objSchoolName;
@@ -350,7 +350,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     Ledger.GroupName = acReceiptLedger.GroupName;
                                     Ledger.LedgerName = acReceiptLedger;
                                     Ledger.IsAdvance = true;
-                                    Ledger.VoucherType = eVoucherOption.Contra;
+                                    Ledger.VoucherType = (int)VoucherType.Contra;
                                     Ledger.DataInput = objInput;
                                     Ledger.FinanceYearId = objFinance;
 

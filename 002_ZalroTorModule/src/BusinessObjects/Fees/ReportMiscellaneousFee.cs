@@ -147,7 +147,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.GroupName = ledger.GroupName;
 					lgrbook.LedgerName = ledger;
 					lgrbook.IsAdvance = true;
-					lgrbook.VoucherType = eVoucherType.Regular;
+					lgrbook.VoucherType = (int)VoucherType.None;
 					lgrbook.DataInput = dataloc;
 					lgrbook.FinanceYearId = fn;
 					lgrbook.SchoolId = sc;
@@ -165,7 +165,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.GroupName =  feeobj.FeeName.Ledger.GroupName;
 					lgrbook.LedgerName = feeobj.FeeName.Ledger;
 					lgrbook.IsAdvance = true;
-					lgrbook.VoucherType = eVoucherType.Regular;
+					lgrbook.VoucherType = (int)VoucherType.None;
 					lgrbook.DataInput = dataloc;
 					lgrbook.FinanceYearId = fn;
 					lgrbook.SchoolId = sc;
@@ -241,7 +241,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.GroupName = ledger.GroupName;
 						lgrbook.LedgerName = ledger;
 						lgrbook.IsAdvance = true;
-						lgrbook.VoucherType = eVoucherType.Regular;
+						lgrbook.VoucherType = (int)VoucherType.None;
 						lgrbook.DataInput = dataloc;
 						lgrbook.FinanceYearId = fn;
 						lgrbook.SchoolId = sc;
@@ -259,7 +259,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.GroupName = dr.GroupName;
 						lgrbook.LedgerName = dr;
 						lgrbook.IsAdvance = true;
-						lgrbook.VoucherType = eVoucherType.Regular;
+						lgrbook.VoucherType = (int)VoucherType.None;
 						lgrbook.DataInput = dataloc;
 						lgrbook.FinanceYearId = fn;
 						lgrbook.SchoolId = sc;
@@ -314,7 +314,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.GroupName = drpay.GroupName;
 							lgrbook.LedgerName = drpay;
 							lgrbook.IsAdvance = true;
-							lgrbook.VoucherType = eVoucherType.Regular;
+							lgrbook.VoucherType = (int)VoucherType.None;
 							lgrbook.DataInput = dataloc;
 							lgrbook.FinanceYearId = fn;
 							lgrbook.SchoolId = sc;
@@ -332,7 +332,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.GroupName = drrec.GroupName;
 							lgrbook.LedgerName = drrec;
 							lgrbook.IsAdvance = true;
-							lgrbook.VoucherType = eVoucherType.Regular;
+							lgrbook.VoucherType = (int)VoucherType.None;
 							lgrbook.DataInput = dataloc;
 							lgrbook.FinanceYearId = fn;
 							lgrbook.SchoolId = sc;

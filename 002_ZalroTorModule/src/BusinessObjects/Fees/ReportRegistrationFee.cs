@@ -145,7 +145,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     ls.GroupName = ledger.GroupName;
                     ls.LedgerName = ledger;
                     ls.IsAdvance = true;
-                    ls.VoucherType = eVoucherType.None;
+                    ls.VoucherType = (int)VoucherType.None;
                     ls.DataInput = datalocation;
                     ls.FinanceYearId = financeyear;
                     ls.SchoolId = school;
@@ -162,7 +162,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     ls.GroupName = registrationfee.FeeName.Ledger.GroupName;
                     ls.LedgerName = registrationfee.FeeName.Ledger;
                     ls.IsAdvance = true;
-                    ls.VoucherType = eVoucherType.None;
+                    ls.VoucherType = (int)VoucherType.None;
                     ls.DataInput = datalocation;
                     ls.FinanceYearId = financeyear;
                     ls.SchoolId = school;
@@ -232,7 +232,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         ls.GroupName = ledger.GroupName;
                         ls.LedgerName = ledger;
                         ls.IsAdvance = true;
-                        ls.VoucherType = eVoucherType.None;
+                        ls.VoucherType = (int)VoucherType.None;
                         ls.FinanceYearId = financeyear;
                         ls.SchoolId = school;
                         j++;
@@ -248,7 +248,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         ls.GroupName = item.GroupName;
                         ls.LedgerName = item;
                         ls.IsAdvance = true;
-                        ls.VoucherType = eVoucherType.None;
+                        ls.VoucherType = (int)VoucherType.None;
                         ls.FinanceYearId = financeyear;
                         ls.SchoolId = school;
                         ls.Save();
@@ -289,7 +289,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             ls.GroupName = item1.GroupName;
                             ls.LedgerName = item1;
                             ls.IsAdvance = true;
-                            ls.VoucherType = eVoucherType.None;
+                            ls.VoucherType = (int)VoucherType.None;
                             ls.DataInput = datalocation;
                             ls.FinanceYearId = financeyear;
                             ls.SchoolId = school;
@@ -306,7 +306,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             ls.GroupName = item.GroupName;
                             ls.LedgerName = item;
                             ls.IsAdvance = true;
-                            ls.VoucherType = eVoucherType.None;
+                            ls.VoucherType = (int)VoucherType.None;
                             ls.DataInput = datalocation;
                             ls.FinanceYearId = financeyear;
                             ls.SchoolId = school;

@@ -655,7 +655,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                if (!this.Hostel)
                    return;
                // This looked-up status is not assigned to the new row.
-               ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", eConstantType.StudentAdmissionStatus, 'A')));
+               ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
                _old = ObjectSpace.CreateObject<Hostel>();
                _old.AcademicYearId = AcademicYearId;
                _old.SchoolId = SchoolId;
@@ -666,7 +666,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
            {
                if (!this.Hostel)
                {
-                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", eConstantType.StudentAdmissionStatus, 'D')));
+                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'D')));
                    _old.Status = by;
                    _old.DiscontinueDate = DateTime.Now;
                    _old.Remarks = "Student Section Unchecked Automatically Hostel Discontinue";
@@ -674,7 +674,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                    
                else if (this.Hostel)
                {
-                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", eConstantType.StudentAdmissionStatus, 'A')));
+                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
                    _old.Status = by;
                    _old.DiscontinueDate = DateTime.Now;
                    _old.Remarks = "Student Section Checked Automatically Hostel Continue";
@@ -721,7 +721,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                     // The open row is closed when the stop changed or transport was unticked.
                     if (_tr.PickupPoint != BusStopName || !this.Transport)
                     {
-                        ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'S'", eConstantType.TransportMode)));
+                        ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'S'", ConstantInfo.ConstantName.TransportMode)));
                         _tr.Status = by;
                         _tr.StopDate = DateTime.Now;
                         _tr.Reason = "Student Section Unchecked Automatically Stopped";
@@ -881,7 +881,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         {
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
-            ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= '{1}'", eConstantType.StudentAdmissionStatus, strStatus)));
+            ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, strStatus)));
             if (by == null) DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Null", "Constants Not found");
             else
             {
