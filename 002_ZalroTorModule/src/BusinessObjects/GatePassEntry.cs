@@ -10,18 +10,11 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.Masters;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Schools;
-using ZalroTor.Module.BusinessObjects.Admission;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.FeeManagement;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Transport;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.Hostel;
-using ZalroTor.Module.BusinessObjects.Attendance;
-using ZalroTor.Module.BusinessObjects.ToDo;
 using ZalroTor.Module.BusinessObjects.Settings;
 namespace ZalroTor.Module.BusinessObjects
 {

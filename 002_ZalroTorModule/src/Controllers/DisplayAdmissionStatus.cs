@@ -10,14 +10,11 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.Persistent.Validation;
 using DevExpress.Data.Filtering;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.DataLocation;
-using ZalroTor.Module.BusinessObjects.Exam;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.User;
 
 
 namespace ZalroTor.Module.Controllers

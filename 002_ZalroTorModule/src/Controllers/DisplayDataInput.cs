@@ -10,7 +10,6 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using ZalroTor.Module.BusinessObjects.Setting;
 
 namespace ZalroTor.Module.Controllers
 {

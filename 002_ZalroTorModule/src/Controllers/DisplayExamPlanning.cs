@@ -9,19 +9,12 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Schools;
-using ZalroTor.Module.BusinessObjects.Admission;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.FeeManagement;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Transport;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.Hostel;
-using ZalroTor.Module.BusinessObjects.Attendance;
-using ZalroTor.Module.BusinessObjects.ToDo;
 using DevExpress.ExpressApp.ViewVariantsModule;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.Masters;
 
 namespace ZalroTor.Module.Controllers
 {

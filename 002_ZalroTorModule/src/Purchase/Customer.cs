@@ -15,11 +15,6 @@ using DevExpress.ExpressApp.Actions;
 
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.Setting;
-using ZalroTor.Module.BusinessObjects.SimpleSMS;
-using ZalroTor.Module.BusinessObjects.Purchase;
-using ZalroTor.Module.Classes;
-using ZalroTor.Module.SplashScreen;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.ExpressApp;
-using ZalroTor.Module.BusinessObjects.Hr;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.EmployeeInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using DevExpress.ExpressApp.ConditionalAppearance;

@@ -18,7 +18,6 @@ using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.StudentInfo.Settings;
 using ZalroTor.Module.BusinessObjects.Transport;
 using ZalroTor.Module.RupeesInWords;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.EmployeeInfo;
 using ZalroTor.Module.BusinessObjects.Accounts;
 
 using DevExpress.ExpressApp;

@@ -13,16 +13,6 @@ using DevExpress.Xpo.DB;
 using System.Data.SqlClient;
 
 
-using ZalroTor.Module.BusinessObjects.AcademicObjects;
-using ZalroTor.Module.BusinessObjects.MasterObjects;
-using ZalroTor.Module.BusinessObjects.AttendanceObjects;
-using ZalroTor.Module.BusinessObjects.SubjectObjects;
-using ZalroTor.Module.BusinessObjects.LessonObjects;
-using ZalroTor.Module.BusinessObjects.ExaminationAssessmentObjects;
-using ZalroTor.Module.BusinessObjects.UserDashboard;
-using ZalroTor.Module.BusinessObjects.HostelObjects;
-using ZalroTor.Module.BusinessObjects.TemplateObjects;
-using ZalroTor.Module.BusinessObjects.DatabaseObjects;
 using DevExpress.ExpressApp.DC;
 
 using DevExpress.ExpressApp.Model;
@@ -32,7 +22,6 @@ using System.Security.Policy;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Xpo.DB.Exceptions;
-using ZalroTor.Module.BusinessObjects.ExamConfig;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp;
 using MySql.Data.MySqlClient;

@@ -31,13 +31,11 @@ using System.Drawing.Design;
 using DevExpress.ExpressApp.ConditionalAppearance;
 
 
-using ZalroTor.Module.BusinessObjects.Transportation;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.Hostel;
 using ZalroTor.Module.BusinessObjects.Library;
 
 

@@ -14,7 +14,6 @@ using DevExpress.ExpressApp.SystemModule;
 using System.Linq;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.Transfer;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.Utils;
 using DevExpress.ExpressApp.ConditionalAppearance;

@@ -20,12 +20,9 @@ using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp.Web;
 using DevExpress.XtraEditors;
 using DevExpress.Data;
-using ZalroTor.Module.BusinessObjects.Visitor.Walkin;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Visitor.Enquiry;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.Identity;
 
 namespace ZalroTor.Module.BusinessObjects.Fees
 {

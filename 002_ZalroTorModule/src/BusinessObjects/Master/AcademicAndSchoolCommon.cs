@@ -23,33 +23,10 @@ using DevExpress.ExpressApp.ConditionalAppearance;
 
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.CalendarInfo;
 using ZalroTor.Module.BusinessObjects.TimeTable;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Permissions;
-using ZalroTor.Module.Web.Controllers;
-using ZalroTor.Module.BusinessObjects.Archived;
-using ZalroTor.Module.BusinessObjects.Calendar;
-using ZalroTor.Module.BusinessObjects.Exams.Master;
-using ZalroTor.Module.BusinessObjects.Reports.AttendanceReport;
-using ZalroTor.Module.BusinessObjects.Reports.FeeReport;
-using ZalroTor.Module.BusinessObjects.Setup;
-using ZalroTor.Module.BusinessObjects.Reports;
-using ZalroTor.Module.BusinessObjects.Reports.StaffReport;
-using ZalroTor.Module.BusinessObjects.Exams.Transaction;
-using ZalroTor.Module.BusinessObjects.Exams;
-using ZalroTor.Module.BusinessObjects.Reports.ExamReports;
-using ZalroTor.Module.BusinessObjects.Exams.OnlineExam;
-using ZalroTor.Module.BusinessObjects.CommonModule;
-using ZalroTor.Module.BusinessObjects.Library.Masters;
-using ZalroTor.Module.BusinessObjects.Masterpage;
-using ZalroTor.Module.BusinessObjects.Library.Transactions;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.Web.Utilities;
 using ZalroTor.Module.Utils;
-using ZalroTor.Module.BusinessObjects.Billing;
-using ZalroTor.Module.BusinessObjects.POSTransaction;
-using ZalroTor.Module.BusinessObjects.Session;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 #endregion Using Directives
 

@@ -14,7 +14,6 @@ using DevExpress.Persistent.BaseImpl;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Setting;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Scholastic;

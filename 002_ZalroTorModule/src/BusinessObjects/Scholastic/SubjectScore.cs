@@ -16,8 +16,6 @@ using ZalroTor.Module.BusinessObjects.StaffInfo;
 using MySql.Data.MySqlClient;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Model;
-using ZalroTor.Module.ModelGenerator;
-using ZalroTor.Module.ExcelGenerator;
 
 namespace ZalroTor.Module.BusinessObjects.Scholastic
 {

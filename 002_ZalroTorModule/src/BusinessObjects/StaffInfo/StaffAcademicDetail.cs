@@ -7,9 +7,7 @@ using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Security;
 using DevExpress.Data.Filtering;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.ExamInfo;
 using ZalroTor.Module.Utils;
-using ZalroTor.Module.BusinessObjects.FinanceInfo;
 using DevExpress.ExpressApp.ConditionalAppearance;
 
 

@@ -6,7 +6,6 @@ using DevExpress.Persistent.Validation;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.ExpressApp.ConditionalAppearance;
-using ZalroTor.Module.BusinessObjects.Setup;
 
 namespace ZalroTor.Module.BusinessObjects.StaffInfo
 {

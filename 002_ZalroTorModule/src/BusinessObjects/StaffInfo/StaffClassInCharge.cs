@@ -4,7 +4,6 @@ using DevExpress.Xpo;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.BusinessObjects.Setup;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.BusinessObjects.Master;

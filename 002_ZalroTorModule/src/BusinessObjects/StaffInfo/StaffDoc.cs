@@ -10,9 +10,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.Console.MailServices;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Setting;
 
 namespace ZalroTor.Module.BusinessObjects.StaffInfo
 {

@@ -8,10 +8,8 @@ using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Security;
 using DevExpress.Data.Filtering;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.ExamInfo;
 using ZalroTor.Module.Utils;
 using System.Drawing;
-using ZalroTor.Module.BusinessObjects.FinanceInfo;
 using System.ComponentModel;
 using DevExpress.ExpressApp.ConditionalAppearance;
 

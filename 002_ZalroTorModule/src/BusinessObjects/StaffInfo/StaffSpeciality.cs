@@ -10,11 +10,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.ConditionalAppearance;
-using ZalroTor.Module.BusinessObjects.Setting;
-using ZalroTor.Module.BusinessObjects.Transportation;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Manager;
-using ZalroTor.Module.BusinessObjects.ProfileInfo;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 
 namespace ZalroTor.Module.BusinessObjects.StaffInfo

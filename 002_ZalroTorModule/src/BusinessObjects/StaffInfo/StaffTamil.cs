@@ -8,7 +8,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.Console.MailServices;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.ExpressApp.ReportsV2;
 

@@ -20,7 +20,6 @@ using System.Linq;
 using DevExpress.Xpo.Helpers;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.Costing;
 namespace ZalroTor.Module.BusinessObjects.Stock
 {
     [DefaultClassOptions]

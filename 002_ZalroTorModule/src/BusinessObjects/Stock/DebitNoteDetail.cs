@@ -7,7 +7,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.BusinessObjects.StockInfo;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;

@@ -16,11 +16,8 @@ using System.Data.OleDb;
 using ZalroTor.Module.Utils;
 using DevExpress.Data.SqlClient;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.School;
-using ZalroTor.Module.BusinessObjects.Sales;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.Finance;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
 namespace ZalroTor.Module.BusinessObjects.Stock

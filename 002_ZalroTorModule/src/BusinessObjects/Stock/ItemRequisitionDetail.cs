@@ -12,7 +12,6 @@ using DevExpress.Persistent.Validation;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp.Model;
-using ZalroTor.Module.BusinessObjects.SchoolModule;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.BusinessObjects.Accounts;

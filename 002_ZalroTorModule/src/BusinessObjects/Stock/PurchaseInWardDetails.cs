@@ -16,7 +16,6 @@ using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Setting;
 using ZalroTor.Module.Controllers;
 using System.Linq.Expressions;
 

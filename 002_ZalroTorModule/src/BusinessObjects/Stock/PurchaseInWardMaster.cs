@@ -19,7 +19,6 @@ using ZalroTor.Module.RupeesInWords;
 using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.Inventory;
 using System.Data;
 using DevExpress.ExpressApp.Model;
 using ZalroTor.Module.BusinessObjects.Settings;

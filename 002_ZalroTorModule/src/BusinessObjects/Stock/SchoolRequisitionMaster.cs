@@ -9,7 +9,6 @@ using DevExpress.ExpressApp.Xpo;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.ConditionalAppearance;
-using ZalroTor.Module.BusinessObjects.Office;
 using ZalroTor.Module.BusinessObjects.Master;
 using System;
 using DevExpress.Xpo.DB;

@@ -2,7 +2,6 @@ using DevExpress.Xpo;
 using ZalroTor.Module.BusinessObjects.Master; 
 using DevExpress.ExpressApp;
 using DevExpress.Persistent.Base;
-using ZalroTor.Module.BusinessObjects.StockInfo;
 using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.Utils;
 using DevExpress.Data.Filtering;

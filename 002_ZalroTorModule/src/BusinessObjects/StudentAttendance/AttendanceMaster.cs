@@ -18,11 +18,9 @@ using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.StaffAttendance;
 using DevExpress.Xpo.Metadata;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.Data.Filtering;
-using ZalroTor.Module.BusinessObjects.Timetable;
 using ZalroTor.Module.BusinessObjects.Settings;
 
 namespace ZalroTor.Module.BusinessObjects.StudentAttendance

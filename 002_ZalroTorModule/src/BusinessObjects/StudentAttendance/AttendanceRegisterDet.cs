@@ -19,10 +19,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.ExpressApp.PivotChart;
 using DevExpress.ExpressApp.ConditionalAppearance;
-using ZalroTor.Module.BusinessObjects.Setting;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using DevExpress.ExpressApp.SystemModule;
-using ZalroTor.Module.Web.Controllers;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.Xpo.Logger;
 using DevExpress.ExpressApp.Web.SystemModule;
@@ -36,7 +34,6 @@ using System.Web;
 using System.Security.Cryptography;
 using System.Timers;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.CommissionMaster;
 
 
 namespace ZalroTor.Module.BusinessObjects.StudentAttendance

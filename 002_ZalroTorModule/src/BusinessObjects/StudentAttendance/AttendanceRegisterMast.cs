@@ -1,5 +1,4 @@
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Schedule.Student;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.Utils;
 using DevExpress.Data.Filtering;

@@ -9,14 +9,11 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.Transaction;
 using DevExpress.ExpressApp.Xpo;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.HR;
 using ZalroTor.Module.BusinessObjects.Settings;
 using DevExpress.XtraReports.UI;
 using DevExpress.ExpressApp.Win;
-using ZalroTor.Module.FunctionLib;
 using DisplayNameAttribute = DevExpress.Xpo.DisplayNameAttribute;
 
 namespace ZalroTor.Module.BusinessObjects.StudentAttendance

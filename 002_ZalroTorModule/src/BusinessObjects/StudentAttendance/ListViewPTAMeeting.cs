@@ -7,17 +7,13 @@ using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.Transaction;
 using DevExpress.ExpressApp.Win.Layout;
 using DevExpress.ExpressApp.Win;
 using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraLayout;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.ErpSetting;
 using DevExpress.Persistent.Base;
-using ZalroTor.Module.BusinessObjects.CommissionMaster;
-using ZalroTor.Module.BusinessObjects.SalesOrder;
 using ZalroTor.Module.BusinessObjects.StudentAttendance;
 
 namespace ZalroTor.Module.BusinessObjects.StudentAttendance

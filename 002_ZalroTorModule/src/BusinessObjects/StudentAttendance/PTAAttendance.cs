@@ -18,7 +18,6 @@ using DevExpress.Data.Filtering;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using DevExpress.ExpressApp.Security;
 using DevExpress.Xpo.DB;
-using ZalroTor.Module.BusinessObjects.Setting;
 using DevExpress.Xpo.DB.Helpers;
 using System.Drawing.Design;
 using DevExpress.ExpressApp.Editors;

@@ -5,7 +5,6 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.Utils;
-using ZalroTor.Module.BusinessObjects.Examination;
 
 namespace ZalroTor.Module.BusinessObjects.StudentExam
 {

@@ -9,7 +9,6 @@ using DevExpress.Persistent.BaseImpl;
 using DevExpress.ExpressApp.Model;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.GeneralSettings;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Xpo;
 

@@ -19,7 +19,6 @@ using DevExpress.ExpressApp.ConditionalAppearance;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.CustomConditionalApperance;
 using ZalroTor.Module.Utils;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.XtraSplashScreen;

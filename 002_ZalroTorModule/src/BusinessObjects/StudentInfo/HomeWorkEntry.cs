@@ -9,7 +9,6 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.Hr;
 using ZalroTor.Module.Utils;
 
 namespace ZalroTor.Module.BusinessObjects.StudentInfo

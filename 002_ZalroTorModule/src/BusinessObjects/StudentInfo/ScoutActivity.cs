@@ -9,8 +9,6 @@ using DevExpress.ExpressApp.Model.Core;
 using DevExpress.ExpressApp.Reports;
 using DevExpress.ExpressApp.Layout;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Admission;
-using ZalroTor.Module.BusinessObjects.AccountInfo;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 

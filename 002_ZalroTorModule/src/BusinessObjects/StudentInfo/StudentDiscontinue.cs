@@ -15,7 +15,6 @@ using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.Timetable;
 using ZalroTor.Module.Utils;
 using DisplayNameAttribute = DevExpress.Xpo.DisplayNameAttribute;
 

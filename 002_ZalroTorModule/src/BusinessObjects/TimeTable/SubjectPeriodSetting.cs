@@ -9,7 +9,6 @@ using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.ExpressApp;
-using ZalroTor.Module.BusinessObjects.ERP;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Xpo;
 

@@ -15,7 +15,6 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     using ZalroTor.Module.BusinessObjects.Master;
     using ZalroTor.Module.BusinessObjects.Accounts;
     using ZalroTor.Module.BusinessObjects.StaffInfo;
-    using ZalroTor.Module.BusinessObjects.Transport.Master;
     using ZalroTor.Module.BusinessObjects.Stock;
     using ZalroTor.Module.Utils;
     using System.Linq;

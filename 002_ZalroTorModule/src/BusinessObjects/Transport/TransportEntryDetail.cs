@@ -11,8 +11,6 @@ using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Xpo;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.TimeTable;
-using ZalroTor.Module.BusinessObjects.Setting;
-using ZalroTor.Module.BusinessObjects.Student;
 
 namespace ZalroTor.Module.BusinessObjects.Transport
 {

@@ -19,9 +19,7 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 
 
-using ZalroTor.Module.BusinessObjects.CBSE;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.SisterConcern;
 using DevExpress.ExpressApp.Win.Editors;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 

@@ -5,7 +5,6 @@ using DevExpress.ExpressApp;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp.Actions;
-using ZalroTor.Module.ListID;
 using DevExpress.XtraGrid.Views.Grid;
 
 using System.Windows.Forms;

@@ -16,15 +16,12 @@ using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.FeeSetting;
-using ZalroTor.Module.BusinessObjects.Result;
 using System.Windows.Forms;
 
 
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.Win.Controllers;
-using ZalroTor.Module.BusinessObjects.Validation;
 
 namespace ZalroTor.Module.Win.Controllers.CBSE
 {
