@@ -20,12 +20,9 @@ using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp.Web;
 using DevExpress.XtraEditors;
 using DevExpress.Data;
-using ZalroTor.Module.BusinessObjects.Visitor.Walkin;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Visitor.Enquiry;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.Identity;
 
 namespace ZalroTor.Module.BusinessObjects.Fees
 {
@@ -147,7 +144,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.GroupName = ledger.GroupName;
 					lgrbook.LedgerName = ledger;
 					lgrbook.IsAdvance = true;
-					lgrbook.VoucherType = eVoucherType.Regular;
+					lgrbook.VoucherType = (int)VoucherType.None;
 					lgrbook.DataInput = dataloc;
 					lgrbook.FinanceYearId = fn;
 					lgrbook.SchoolId = sc;
@@ -165,7 +162,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.GroupName =  feeobj.FeeName.Ledger.GroupName;
 					lgrbook.LedgerName = feeobj.FeeName.Ledger;
 					lgrbook.IsAdvance = true;
-					lgrbook.VoucherType = eVoucherType.Regular;
+					lgrbook.VoucherType = (int)VoucherType.None;
 					lgrbook.DataInput = dataloc;
 					lgrbook.FinanceYearId = fn;
 					lgrbook.SchoolId = sc;
@@ -241,7 +238,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.GroupName = ledger.GroupName;
 						lgrbook.LedgerName = ledger;
 						lgrbook.IsAdvance = true;
-						lgrbook.VoucherType = eVoucherType.Regular;
+						lgrbook.VoucherType = (int)VoucherType.None;
 						lgrbook.DataInput = dataloc;
 						lgrbook.FinanceYearId = fn;
 						lgrbook.SchoolId = sc;
@@ -259,7 +256,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.GroupName = dr.GroupName;
 						lgrbook.LedgerName = dr;
 						lgrbook.IsAdvance = true;
-						lgrbook.VoucherType = eVoucherType.Regular;
+						lgrbook.VoucherType = (int)VoucherType.None;
 						lgrbook.DataInput = dataloc;
 						lgrbook.FinanceYearId = fn;
 						lgrbook.SchoolId = sc;
@@ -314,7 +311,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.GroupName = drpay.GroupName;
 							lgrbook.LedgerName = drpay;
 							lgrbook.IsAdvance = true;
-							lgrbook.VoucherType = eVoucherType.Regular;
+							lgrbook.VoucherType = (int)VoucherType.None;
 							lgrbook.DataInput = dataloc;
 							lgrbook.FinanceYearId = fn;
 							lgrbook.SchoolId = sc;
@@ -332,7 +329,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.GroupName = drrec.GroupName;
 							lgrbook.LedgerName = drrec;
 							lgrbook.IsAdvance = true;
-							lgrbook.VoucherType = eVoucherType.Regular;
+							lgrbook.VoucherType = (int)VoucherType.None;
 							lgrbook.DataInput = dataloc;
 							lgrbook.FinanceYearId = fn;
 							lgrbook.SchoolId = sc;
