@@ -22,14 +22,16 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// A null Oid runs the fee procedure for every student of the current year and school. An
         /// empty string runs nothing.
         /// </summary>
-        public static void UpdateStudentFeeDetails(string Student_Oid = null)
+        public static void UpdateStudentFeeDetails(string Student_Oid = null, IObjectSpace objectSpace = null)
         {
-            if (Captions.myObjectSpace == null || Student_Oid == "")
+            // A null object space uses the shared one in Captions.
+            IObjectSpace os = objectSpace ?? Captions.myObjectSpace;
+            if (os == null || Student_Oid == "")
                 return;
 
             string sSQL = "";
-            School _School = Captions.myObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
-            AcademicYearMaster _AYM = Captions.myObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            School _School = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            AcademicYearMaster _AYM = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
             if (Student_Oid == null)
                 sSQL = "StudentFeeDetail '" + _AYM.Oid + "','" + _School.Oid + "',null";
             else
@@ -56,21 +58,64 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             ExecuteQuery(sSQL);
         }
         /// <summary>
+        /// Rebuilds the stock ledger of the current school and finance year through the stored
+        /// procedure StockLedgerUpdate. A null item covers every item; an empty string runs nothing.
+        /// </summary>
+        public static void UpdateStockLedger(string Item_Oid = null)
+        {
+            if (Captions.myObjectSpace == null || Item_Oid == "" || Captions.DBF != DBFormat.Sql)
+                return;
+
+            School _School = Captions.myObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            FinanceYearMaster _FYM = Captions.myObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
+            using (SqlConnection sqlConnection = new SqlConnection(Captions.ConnectionString))
+            using (SqlCommand cmd = new SqlCommand("StockLedgerUpdate", sqlConnection))
+            {
+                cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                cmd.Parameters.AddWithValue("@FinanceYearId", _FYM.Oid.ToString());
+                cmd.Parameters.AddWithValue("@SchoolId", _School.Oid.ToString());
+                cmd.Parameters.AddWithValue("@ItemId", (object)Item_Oid ?? DBNull.Value);
+                sqlConnection.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+        /// <summary>
+        /// True when the query runs on the web portal's MySQL database (Captions.mysqlconn).
+        /// </summary>
+        public static bool MysqlCheckQuery(string Query)
+        {
+            using (MySqlConnection sqlConnection = new MySqlConnection(Captions.mysqlconn))
+            {
+                try
+                {
+                    sqlConnection.Open();
+                    using (MySqlCommand cmd = new MySqlCommand(Query, sqlConnection))
+                    {
+                        cmd.ExecuteScalar();
+                    }
+                    return true;
+                }
+                catch
+                {
+                    return false;
+                }
+            }
+        }
+        /// <summary>
         /// Any statement runs through DeleteQuery. The name does not limit it to deletes.
         /// </summary>
-        public static void ExecuteQuery(string Query = null)
+        public static bool ExecuteQuery(string Query = null)
         {
-            DeleteQuery(Query);
+            return DeleteQuery(Query);
         }
         /// <summary>
         /// Runs the text as a non-query on SQL Server or MySQL, chosen by Captions.DBF. Any other
-        /// format does nothing. Nothing is returned, so callers cannot tell whether the statement
-        /// ran.
+        /// format does nothing. Returns false when nothing ran or the statement failed.
         /// </summary>
-        public static void DeleteQuery(string Query = null)
+        public static bool DeleteQuery(string Query = null)
         {
             if (Captions.myObjectSpace == null || Query == "")
-                return;
+                return false;
 
             if (Captions.DBF == DBFormat.Sql)
             {
@@ -81,7 +126,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                         sqlConnection.Open();
                         // A null query only opens and closes a connection.
                         if (Query == null)
-                            return;
+                            return true;
                         using (SqlCommand cmd = new SqlCommand(Query, sqlConnection))
                         {
                             cmd.ExecuteNonQuery();
@@ -89,6 +134,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                     }
                     catch
                     {
+                        return false;
                     }
                 }
             }
@@ -100,7 +146,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                     {
                         sqlConnection.Open();
                         if (Query == null)
-                            return;
+                            return true;
                         using (MySqlCommand cmd = new MySqlCommand(Query, sqlConnection))
                         {
                             cmd.ExecuteNonQuery();
@@ -108,9 +154,13 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                     }
                     catch
                     {
+                        return false;
                     }
                 }
             }
+            else
+                return false;
+            return true;
         }
         /// <summary>
         /// Saves the response body to SMS.xml in the startup folder, replacing any earlier copy.
