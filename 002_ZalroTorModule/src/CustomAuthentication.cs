@@ -21,8 +21,6 @@ using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using System.Security.Cryptography;
 using System.Drawing;
-using ZalroTor.Module.BusinessObjects.Fee;
-using ZalroTor.Module.BusinessObjects.Examination;
 
 namespace ZalroTor.Module
 {

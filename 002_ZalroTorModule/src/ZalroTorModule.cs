@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 
@@ -6,6 +8,7 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
 
 using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Updating;
 using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Utils;
 using DevExpress.ExpressApp.DC;
@@ -20,7 +23,6 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Base.Security;
 using DevExpress.ExpressApp.Xpo;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.Option;
 
 using DevExpress.ExpressApp.Model.Core;
 using DevExpress.Persistent.Validation;
@@ -32,7 +34,6 @@ using DevExpress.ExpressApp.Layout;
 using DevExpress.ExpressApp.Win.Layout;
 using DevExpress.ExpressApp.Win.Controls;
 using DevExpress.ExpressApp.Win.Templates;
-using ZalroTor.Module.BusinessObjects.GR;
 
 using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 
@@ -44,14 +45,31 @@ using System.Data.Common;
 
 using Newtonsoft.Json;
 using System.Runtime.Remoting;
-using ZalroTor.Module.BusinessObjects.BriefCase;
-using ZalroTor.Module.BusinessObjects.R;
 using System.Security.Principal;
 using DevExpress.Xpo.Logger;
-using ZalroTor.Module.BusinessObjects.EMP;
 
 namespace ZalroTor.Module
 {
+    /// <summary>
+    /// The core module: registers the project's criteria functions and gives the database
+    /// updater.
+    /// </summary>
+    public sealed class ZalroTorModule : ModuleBase
+    {
+        static ZalroTorModule()
+        {
+            // Before any criteria using the functions are parsed or evaluated.
+            CurrentUserSchoolIdOperator.Register();
+            ZalroTor.Module.Controllers.CurrentReceiptOperator.Register();
+            CurrentContextOperator.RegisterAll();
+        }
+
+        public override IEnumerable<ModuleUpdater> GetModuleUpdaters(IObjectSpace objectSpace, Version versionFromDB)
+        {
+            return new ModuleUpdater[] { new ZalroTor.Module.DatabaseUpdate.Updater(objectSpace, versionFromDB) };
+        }
+    }
+
     /// <summary>
     /// Model extension that lets the application model switch detail views on or off for a node.
     /// </summary>

@@ -13,24 +13,15 @@ using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 using System.Collections.Generic;
 using DevExpress.ExpressApp.Layout;
 using DevExpress.Xpo.DB;
-using ZalroTor.Module.BusinessObjects.Setting;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Common;
-using ZalroTor.Module.BusinessObjects.Hr;
 using ZalroTor.Module.BusinessObjects.StudentExam;
-using ZalroTor.Module.BusinessObjects.Hostel;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 using ZalroTor.Module.BusinessObjects.Transport;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.BusinessObjects.Account;
 using ZalroTor.Module.BusinessObjects.Library;
-using ZalroTor.Module.BusinessObjects.Purchase;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.Dashboard;
-using ZalroTor.Module.BusinessObjects.Examination;
-using ZalroTor.Module.BusinessObjects.Hpc;
 
 namespace ZalroTor.Module.DatabaseUpdate
 {
@@ -48,6 +39,23 @@ namespace ZalroTor.Module.DatabaseUpdate
             {typeof(SecuritySystemObjectPermissionsObject), typeof(PermissionPolicyObjectPermissionsObject)},
             {typeof(SecuritySystemMemberPermissionsObject), typeof(PermissionPolicyMemberPermissionsObject)}
         };
+
+        public Updater(IObjectSpace objectSpace, Version currentDBVersion)
+            : base(objectSpace, currentDBVersion)
+        {
+        }
+
+        /// <summary>
+        /// Seeds the default roles and the analyses once the schema is in place.
+        /// </summary>
+        public override void UpdateDatabaseAfterUpdateSchema()
+        {
+            base.UpdateDatabaseAfterUpdateSchema();
+            UpdateAnalysisCriteriaColumn();
+            CreateDefaultRole();
+            CreateDataToBeAnalysed();
+            ObjectSpace.CommitChanges();
+        }
 
         private void UpdateAnalysisCriteriaColumn()
         {
