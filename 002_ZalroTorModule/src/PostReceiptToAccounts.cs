@@ -13,7 +13,6 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.StudentTab;
 
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Settings;
@@ -215,7 +214,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = objLedger3.GroupName;
                         lb.LedgerName = objLedger3;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -234,7 +233,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -329,7 +328,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = objLedger2.GroupName;
                         lb.LedgerName = objLedger2;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -347,7 +346,7 @@ namespace ZalroTor.Module {
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
-                        lb.VoucherType = VoucherType.None;
+                        lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
                         lb.FinanceYearId = objFnYear;
                         lb.SchoolId = objSchool;
@@ -395,7 +394,7 @@ namespace ZalroTor.Module {
                             lb.GroupName = glmm.GroupName;
                             lb.LedgerName = glmm;
                             lb.IsAdvance = true;
-                            lb.VoucherType = VoucherType.None;
+                            lb.VoucherType = (int)VoucherType.None;
                             lb.DataInput = objDL;
                             lb.FinanceYearId = objFnYear;
                             lb.SchoolId = objSchool;
@@ -413,7 +412,7 @@ namespace ZalroTor.Module {
                             lb.GroupName = glem.GroupName;
                             lb.LedgerName = glem;
                             lb.IsAdvance = true;
-                            lb.VoucherType = VoucherType.None;
+                            lb.VoucherType = (int)VoucherType.None;
                             lb.DataInput = objDL;
                             lb.FinanceYearId = objFnYear;
                             lb.SchoolId = objSchool;
