@@ -198,6 +198,7 @@ namespace DevExpress.XtraEditors
 
         protected abstract RepositoryItem CreateRepositoryItem();
         protected abstract Control CreateInnerControl();
+        protected override Size DefaultSize => new Size(100, 20);
         protected virtual void OnPropertiesChanged() { }
         protected RepositoryItem PropertiesCore => properties;
         public RepositoryItem Properties => properties;
@@ -520,6 +521,7 @@ namespace DevExpress.XtraEditors
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
         protected override Control CreateInnerControl() => new CheckBox();
+        protected override Size DefaultSize => new Size(75, 19);
         public new RepositoryItemCheckEdit Properties => (RepositoryItemCheckEdit)PropertiesCore;
         CheckBox Box => (CheckBox)Inner;
 

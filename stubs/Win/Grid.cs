@@ -1000,7 +1000,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
-        public bool ShowCheckBoxSelectorInColumnHeader { get; set; }
+        public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
         public bool InvertSelection { get; set; }
     }
     public class GridOptionsBehavior

@@ -70,6 +70,7 @@ namespace DevExpress.XtraLayout
         public bool AllowHtmlStringInCaption { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
         public ContentAlignment ImageAlignment { get; set; }
+        public ContentAlignment ControlAlignment { get; set; }
         public Image Image { get; set; }
         public DevExpress.XtraLayout.Utils.Padding Padding { get; set; }
         public DevExpress.XtraLayout.Utils.Padding Spacing { get; set; }
@@ -102,7 +103,6 @@ namespace DevExpress.XtraLayout
             get { return control; }
             set { control = value; OnVisibilityChanged(); }
         }
-        public ContentAlignment ControlAlignment { get; set; }
         protected override void OnVisibilityChanged()
         {
             if (control != null) control.Visible = !IsHidden;
