@@ -172,14 +172,12 @@ namespace DevExpress.XtraEditors
     public abstract class BaseEdit : BaseControl
     {
         public static Image DefaultErrorIcon { get; set; }
-        readonly RepositoryItem properties;
+        RepositoryItem properties;
         object editValue;
         protected readonly Control Inner;
 
         protected BaseEdit()
         {
-            properties = CreateRepositoryItem();
-            properties.SetOwner(this);
             Inner = CreateInnerControl();
             Inner.Dock = DockStyle.Fill;
             Controls.Add(Inner);
@@ -192,9 +190,24 @@ namespace DevExpress.XtraEditors
             Inner.MouseDown += (s, e) => OnMouseDown(e);
             Inner.MouseUp += (s, e) => OnMouseUp(e);
             Inner.MouseMove += (s, e) => OnMouseMove(e);
-            properties.Appearance.Changed += (s, e) => properties.Appearance.ApplyTo(Inner);
-            properties.PropertiesChanged += (s, e) => OnPropertiesChanged();
+            SetProperties(CreateRepositoryItem());
         }
+
+        /// <summary>Makes a repository item the settings of this editor (a property editor hands over its own).</summary>
+        public void SetProperties(RepositoryItem item)
+        {
+            if (properties != null) { properties.Appearance.Changed -= OnAppearanceChanged; properties.PropertiesChanged -= OnItemChanged; }
+            properties = item;
+            item.SetOwner(this);
+            item.Appearance.Changed += OnAppearanceChanged;
+            item.PropertiesChanged += OnItemChanged;
+            OnPropertiesAttached();
+            item.Appearance.ApplyTo(Inner);
+            OnPropertiesChanged();
+        }
+        void OnAppearanceChanged(object sender, EventArgs e) { properties.Appearance.ApplyTo(Inner); }
+        void OnItemChanged(object sender, EventArgs e) { OnPropertiesChanged(); }
+        protected virtual void OnPropertiesAttached() { }
 
         protected abstract RepositoryItem CreateRepositoryItem();
         protected abstract Control CreateInnerControl();
@@ -358,9 +371,9 @@ namespace DevExpress.XtraEditors
     {
         public ComboBoxEdit()
         {
-            Properties.Items.Owner = Combo.Items;
             Combo.SelectedIndexChanged += (s, e) => { OnSelectedIndexChanged(e); };
         }
+        protected override void OnPropertiesAttached() { Properties.Items.Owner = Combo.Items; }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)PropertiesCore;
 

@@ -42,6 +42,7 @@ namespace DevExpress.Utils
     {
         Font font; Color backColor, foreColor;
         public event EventHandler Changed;
+        public static Font DefaultFont => Control.DefaultFont;
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; OnChanged(); } }

@@ -1,0 +1,322 @@
+// Stand-in for the DevExpress library: the application framework's WinForms layer
+// (DevExpress.ExpressApp.Win.*): message boxes, the grid list editor, the property editors over the
+// XtraEditors, the layout manager, the Win system controllers, window templates and the Win model
+// options. The framework types it builds on come from the application-host stand-in.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Model;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Templates;
+using DevExpress.Persistent.Base;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+
+namespace DevExpress.ExpressApp.Win.Core
+{
+    /// <summary>Shows the framework's messages in message boxes.</summary>
+    public class Messaging
+    {
+        public static Messaging DefaultMessaging { get; set; } = new Messaging();
+        public virtual DialogResult Show(string caption, string text) => MessageBox.Show(text, caption);
+        public virtual DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public virtual DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public void ShowException(Exception exception) { MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+    }
+}
+
+namespace DevExpress.ExpressApp.Win.Editors
+{
+    /// <summary>A list editor that shows the list in a GridControl.</summary>
+    public class GridListEditor : ColumnsListEditor
+    {
+        public GridListEditor(IModelListView model) : base(model) { }
+        public GridListEditor() : base(null) { }
+        public GridControl Grid { get; private set; }
+        public GridView GridView { get; private set; }
+
+        protected override object CreateControlsCore()
+        {
+            Grid = new GridControl { Dock = DockStyle.Fill };
+            GridView = new GridView();
+            Grid.MainView = GridView;
+            GridView.OptionsBehavior.Editable = AllowEdit.ResultValue;
+            GridView.FocusedRowChanged += (s, e) => FocusedObject = GridView.GetFocusedRow();
+            GridView.SelectionChanged += (s, e) => OnSelectionChanged();
+            GridView.DoubleClick += (s, e) => OnProcessSelectedItem();
+            return Grid;
+        }
+        protected override void AssignDataSourceToControl(object dataSource)
+        {
+            if (Grid == null) return;
+            Grid.DataSource = dataSource;
+            FocusedObject = GridView.GetFocusedRow();
+        }
+        public override SelectionType SelectionType => SelectionType.Full;
+        public override IList GetSelectedObjects() => GridView == null ? base.GetSelectedObjects() : GridView.GetSelectedRows().Select(h => GridView.GetRow(h)).Where(o => o != null).ToList();
+        public override object FocusedObject
+        {
+            get { return base.FocusedObject; }
+            set
+            {
+                base.FocusedObject = value;
+                if (GridView == null || value == null || Equals(GridView.GetFocusedRow(), value)) return;
+                for (int h = 0; h < GridView.RowCount; h++) if (Equals(GridView.GetRow(h), value)) { GridView.FocusedRowHandle = h; break; }
+            }
+        }
+        public override void Refresh() { if (GridView != null) GridView.RefreshData(); else base.Refresh(); }
+    }
+
+    /// <summary>A property editor whose control is an XtraEditors editor set up from a repository item.</summary>
+    public abstract class DXPropertyEditor : PropertyEditor
+    {
+        bool reading;
+        protected DXPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public new BaseEdit Control => (BaseEdit)base.Control;
+        protected override object CreateControlCore() => CreateRepositoryItem().CreateEditor();
+        protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+        protected virtual void SetupRepositoryItem(RepositoryItem item) { SetRepositoryItemReadOnly(item, !AllowEdit.ResultValue); }
+        protected virtual void SetRepositoryItemReadOnly(RepositoryItem item, bool readOnly) { item.ReadOnly = readOnly; }
+        protected override void OnControlCreated()
+        {
+            var item = CreateRepositoryItem();
+            SetupRepositoryItem(item);
+            Control.SetProperties(item);
+            Control.Name = PropertyName;
+            Control.EditValueChanged += (s, e) => { if (!reading && ImmediatePostData) WriteValue(); };
+            Control.Validated += (s, e) => { if (!reading) WriteValue(); };
+            AllowEdit.ResultValueChanged += (s, e) => SetRepositoryItemReadOnly(Control.Properties, !AllowEdit.ResultValue);
+            base.OnControlCreated();
+        }
+        protected override void ReadValueCore()
+        {
+            if (Control == null) return;
+            reading = true;
+            try { Control.EditValue = PropertyValue; } finally { reading = false; }
+        }
+        protected override void WriteValueCore()
+        {
+            if (Control == null || MemberInfo == null) return;
+            object value = Control.EditValue;
+            var type = Nullable.GetUnderlyingType(MemberInfo.MemberType) ?? MemberInfo.MemberType;
+            if (value is string s && type != typeof(string)) value = s.Length == 0 ? null : type.IsEnum ? Enum.Parse(type, s) : Convert.ChangeType(s, type);
+            else if (value != null && value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type)) value = Convert.ChangeType(value, type);
+            PropertyValue = value;
+        }
+    }
+
+    public class StringEdit : TextEdit { }
+    public class IntegerEdit : SpinEdit
+    {
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemIntegerEdit();
+        public new RepositoryItemIntegerEdit Properties => (RepositoryItemIntegerEdit)PropertiesCore;
+    }
+    public class RepositoryItemIntegerEdit : RepositoryItemSpinEdit
+    {
+        public override BaseEdit CreateEditor() => new IntegerEdit();
+    }
+    public class RepositoryItemStringEdit : RepositoryItemTextEdit
+    {
+        public override BaseEdit CreateEditor() => new StringEdit();
+    }
+    /// <summary>The framework's lookup of referenced objects.</summary>
+    public class LookupEdit : LookUpEditBase { }
+
+    [PropertyEditor(typeof(string), true)]
+    public class StringPropertyEditor : DXPropertyEditor
+    {
+        public StringPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemStringEdit();
+    }
+    [PropertyEditor(typeof(int), true)]
+    public class IntegerPropertyEditor : DXPropertyEditor
+    {
+        public IntegerPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemIntegerEdit();
+    }
+    [PropertyEditor(typeof(decimal), true)]
+    [PropertyEditor(typeof(double), true)]
+    public class DecimalPropertyEditor : DXPropertyEditor
+    {
+        public DecimalPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
+    }
+    [PropertyEditor(typeof(DateTime), true)]
+    public class DatePropertyEditor : DXPropertyEditor
+    {
+        public DatePropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
+    }
+    [PropertyEditor(typeof(bool), true)]
+    public class BooleanPropertyEditor : DXPropertyEditor
+    {
+        public BooleanPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit { Caption = Caption };
+    }
+}
+
+namespace DevExpress.ExpressApp.Win.Layout
+{
+    /// <summary>Lays the items of a detail view out in a LayoutControl, one captioned row each.</summary>
+    public class WinLayoutManager : DevExpress.ExpressApp.Layout.LayoutManager
+    {
+        public new LayoutControl Container => (LayoutControl)base.Container;
+        public override object LayoutControls(object layoutModel, IList<ViewItem> items)
+        {
+            var layout = base.Container as LayoutControl ?? new LayoutControl { Dock = DockStyle.Fill, AutoScroll = true };
+            base.Container = layout;
+            layout.SuspendLayout();
+            int top = 8;
+            foreach (var item in items)
+            {
+                if (!(item.Control is Control control)) continue;
+                control.Location = new Point(130, top);
+                control.Width = 300;
+                layout.Controls.Add(control);
+                layout.Root.Items.Add(new LayoutControlItem { Control = control, Text = item.Caption, Name = item.Id, TextSize = new Size(115, 13) });
+                top += control.Height + 8;
+            }
+            layout.ResumeLayout();
+            return layout;
+        }
+    }
+}
+
+namespace DevExpress.ExpressApp.Win.SystemModule
+{
+    /// <summary>Save, Save and Close, Save and New of a detail view.</summary>
+    public class WinModificationsController : ModificationsController
+    {
+        public WinModificationsController()
+        {
+            SaveAndCloseAction = new SimpleAction(this, "SaveAndClose", PredefinedCategory.Save) { Caption = "Save and Close" };
+            SaveAndCloseAction.Execute += (s, e) => { Save(e); View.Close(); };
+            SaveAndNewAction = new SingleChoiceAction(this, "SaveAndNew", PredefinedCategory.Save) { Caption = "Save and New" };
+            SaveAndNewAction.Execute += (s, e) =>
+            {
+                Save(null);
+                var type = (View as ObjectView)?.ObjectTypeInfo?.Type;
+                if (type != null) View.CurrentObject = ObjectSpace.CreateObject(type);
+            };
+        }
+        public SimpleAction SaveAndCloseAction { get; }
+        public SingleChoiceAction SaveAndNewAction { get; }
+    }
+
+    public class WinNewObjectViewController : NewObjectViewController { }
+
+    /// <summary>Offers the skins to choose from; the choice is kept in the look-and-feel settings.</summary>
+    public class ChooseSkinController : WindowController
+    {
+        public ChooseSkinController()
+        {
+            ChooseSkinAction = new SingleChoiceAction(this, "ChooseSkin", PredefinedCategory.Tools) { Caption = "Choose Skin" };
+            foreach (var skin in new[] { "DevExpress Style", "Office 2013", "The Asphalt World" }) ChooseSkinAction.Items.Add(new ChoiceActionItem(skin, skin));
+            ChooseSkinAction.Execute += (s, e) => LookAndFeel.UserLookAndFeel.Default.SetSkinStyle((string)e.SelectedChoiceActionItem.Data);
+        }
+        public SingleChoiceAction ChooseSkinAction { get; }
+    }
+
+    public interface IModelOptionsRibbon : IModelNode
+    {
+        XtraBars.Ribbon.RibbonControlStyle RibbonControlStyle { get; set; }
+        bool MinimizeRibbon { get; set; }
+    }
+}
+
+namespace DevExpress.ExpressApp.Win.Templates
+{
+    public class CustomSizeEventArgs : HandledEventArgs
+    {
+        public CustomSizeEventArgs(Size customSize) { CustomSize = customSize; }
+        public Size CustomSize { get; set; }
+    }
+
+    /// <summary>A window that shows a frame's view.</summary>
+    public class XtraFormTemplateBase : XtraForm, IFrameTemplate
+    {
+        protected readonly Panel ViewSite = new Panel { Dock = DockStyle.Fill };
+        public XtraFormTemplateBase() { Controls.Add(ViewSite); }
+        public View View { get; private set; }
+        public virtual void SetView(View view)
+        {
+            View = view;
+            ViewSite.Controls.Clear();
+            if (view == null) return;
+            view.CreateControls();
+            if (view.Control is Control control) { control.Dock = DockStyle.Fill; ViewSite.Controls.Add(control); }
+            Text = view.Caption;
+        }
+    }
+
+    public class MainForm : XtraFormTemplateBase { }
+    public class DetailViewForm : XtraFormTemplateBase { }
+
+    /// <summary>A dialog window; handlers of CustomizeMinimumSize may set its size.</summary>
+    public class PopupForm : XtraFormTemplateBase
+    {
+        public event EventHandler<CustomSizeEventArgs> CustomizeMinimumSize;
+        protected override void OnLoad(EventArgs e)
+        {
+            var args = new CustomSizeEventArgs(MinimumSize);
+            CustomizeMinimumSize?.Invoke(this, args);
+            if (args.Handled) MinimumSize = args.CustomSize;
+            base.OnLoad(e);
+        }
+    }
+
+    /// <summary>Names a window template for localization; it holds nothing itself.</summary>
+    public class FrameTemplateLocalizer<T> where T : IFrameTemplate { }
+}
+
+namespace DevExpress.ExpressApp.Scheduler.Win
+{
+    public interface IModelOptionsScheduler : IModelNode
+    {
+        XtraScheduler.RecurrentAppointmentAction RecurrentAppointmentEditAction { get; set; }
+    }
+}
+
+namespace DevExpress.XtraScheduler
+{
+    public enum RecurrentAppointmentAction { Ask, Series, Occurrence, Cancel }
+}
+
+namespace DevExpress.ExpressApp.FileAttachments.Win
+{
+    public interface IModelOptionsFileAttachment : IModelNode
+    {
+        string DefaultDirectory { get; set; }
+    }
+    public interface IModelFileTypeFilterExtension : IModelNode
+    {
+        string Extension { get; set; }
+    }
+    public interface IModelFileTypeFilterExtensions : IModelNode, IModelList<IModelFileTypeFilterExtension> { }
+    public interface IModelFileTypeFilter : IModelNode
+    {
+        string Id { get; set; }
+        string Caption { get; set; }
+        IModelFileTypeFilterExtensions Extension { get; }
+    }
+
+    public static class ModelFileTypeFilterLogic
+    {
+        /// <summary>The caption of a filter: its Id when none is set.</summary>
+        public static string Get_Caption(IModelFileTypeFilter filter) => filter.Id;
+    }
+    public static class ModelOptionsFileAttachmentLogic
+    {
+        /// <summary>The folder that attachments are saved to and opened from: the user's documents.</summary>
+        public static string Get_DefaultDirectory() => Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+    }
+}
