@@ -12,6 +12,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Menu;
@@ -437,8 +439,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public int DataRowCount => order.Count;
         public int SelectedRowsCount => GetSelectedRows().Length;
         public bool IsEditing => GridControl?.Table.IsCurrentCellInEditMode ?? false;
-        public object ActiveFilterCriteriaObject { get; set; }
-        public string ActiveFilterString { get; set; } = "";
+        CriteriaOperator activeFilter;
+        /// <summary>Rows that do not fit the filter are not shown.</summary>
+        public CriteriaOperator ActiveFilterCriteria { get { return activeFilter; } set { activeFilter = value; RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } }
+        public string ActiveFilterString { get { return ReferenceEquals(activeFilter, null) ? "" : activeFilter.ToString(); } set { ActiveFilterCriteria = string.IsNullOrEmpty(value) ? null : CriteriaOperator.Parse(value); } }
         public bool ActiveFilterEnabled { get; set; } = true;
 
         public event CellValueChangedEventHandler CellValueChanged;
@@ -466,6 +470,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void RefreshData()
         {
             int oldCount = order.Count;
+            var focusedRow = GetRow(focusedRowHandle);
             var source = GridControl?.DataSource;
             if (watched != null) watched.ListChanged -= OnListChanged;
             watched = null;
@@ -481,6 +486,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (Columns.Count == 0 && AutoPopulate) PopulateColumns();
             Sort();
+            int keep = focusedRow == null ? -1 : order.IndexOf(list.IndexOf(focusedRow));
+            if (keep >= 0) focusedRowHandle = keep;
             if (focusedRowHandle >= order.Count || focusedRowHandle < 0 && order.Count > 0) SetFocusedRow(order.Count > 0 ? 0 : GridControl.InvalidRowHandle, false);
             ShowRows();
             if (oldCount != order.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
@@ -497,6 +504,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void Sort()
         {
             order = Enumerable.Range(0, list.Count).ToList();
+            if (!ReferenceEquals(activeFilter, null) && ActiveFilterEnabled) order = order.Where(i => CriteriaEvaluator.Fit(activeFilter, list[i], null)).ToList();
             var sorts = SortInfo.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None).ToList();
             if (sorts.Count == 0) return;
             var comparer = Comparer<object>.Create(CompareValues);
@@ -714,6 +722,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (value != GridControl.InvalidRowHandle && !ValidHandle(value)) value = order.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(value, order.Count - 1));
             if (value == focusedRowHandle) return;
+            if (columnErrors.Count > 0) ClearColumnErrors();
             int prev = focusedRowHandle;
             focusedRowHandle = value;
             if (showInGrid) ShowFocus();
@@ -768,7 +777,24 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c != null) t.AutoResizeColumn(c.Index, DataGridViewAutoSizeColumnMode.DisplayedCells);
         }
         public void ClearSorting() { SortInfo.Clear(); }
-        public void ClearColumnsFilter() { ActiveFilterString = ""; ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
+        public void ClearColumnsFilter() { ActiveFilterCriteria = null; }
+
+        // ---- errors of the focused row ----
+        readonly Dictionary<GridColumn, string> columnErrors = new Dictionary<GridColumn, string>();
+        public void SetColumnError(GridColumn column, string errorText) { SetColumnError(column, errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType.Default); }
+        public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
+        {
+            var key = column ?? rowErrorKey;
+            if (string.IsNullOrEmpty(errorText)) columnErrors.Remove(key); else columnErrors[key] = errorText;
+            var table = AttachedTable;
+            if (table == null || !ValidHandle(focusedRowHandle) || focusedRowHandle >= table.Rows.Count) return;
+            if (column == null) table.Rows[focusedRowHandle].ErrorText = errorText ?? "";
+            else { int i = Array.FindIndex(shownColumns, c => c.Tag == column); if (i >= 0) table.Rows[focusedRowHandle].Cells[i].ErrorText = errorText ?? ""; }
+        }
+        readonly GridColumn rowErrorKey = new GridColumn();
+        public string GetColumnError(GridColumn column) => columnErrors.TryGetValue(column ?? rowErrorKey, out var text) ? text : "";
+        public bool HasColumnErrors => columnErrors.Count > 0;
+        public void ClearColumnErrors() { foreach (var c in columnErrors.Keys.ToList()) SetColumnError(c == rowErrorKey ? null : c, null); }
         public void ExpandAllGroups() { }
         public void CollapseAllGroups() { }
         public void ShowCustomization() { }
