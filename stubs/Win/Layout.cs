@@ -101,7 +101,7 @@ namespace DevExpress.XtraLayout
         public Control Control
         {
             get { return control; }
-            set { control = value; OnVisibilityChanged(); }
+            set { control = value; if (control != null && IsHidden) control.Visible = false; }
         }
         protected override void OnVisibilityChanged()
         {
@@ -187,7 +187,7 @@ namespace DevExpress.XtraLayout
         public List<BaseLayoutItem> Items => root.AllItems().ToList();
         public BaseLayoutItem GetItemByControl(Control control) => root.AllItems().OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
         public void BeginInit() { }
-        public void EndInit() { foreach (var i in root.AllItems().OfType<LayoutControlItem>()) i.Visibility = i.Visibility; Invalidate(); }
+        public void EndInit() { foreach (var i in root.AllItems().OfType<LayoutControlItem>().Where(i => i.IsHidden && i.Control != null)) i.Control.Visible = false; Invalidate(); }
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(); Invalidate(); }
         public void BestFit() { }
