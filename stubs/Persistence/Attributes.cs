@@ -21,6 +21,8 @@ namespace DevExpress.Xpo
         public AssociationAttribute(string name) { Name = name; }
         public AssociationAttribute(string name, Type elementType) { Name = name; ElementType = elementType; }
         public AssociationAttribute(Type elementType) { ElementType = elementType; }
+        public AssociationAttribute(string name, string elementAssemblyName, string elementTypeName) { Name = name; ElementTypeName = elementTypeName; }
+        public string ElementTypeName { get; set; }
         public string Name { get; set; }
         public Type ElementType { get; set; }
         public bool UseAssociationNameAsIntermediateTableName { get; set; }
@@ -68,6 +70,8 @@ namespace DevExpress.Xpo
         public DelayedAttribute(string fieldName) { FieldName = fieldName; }
         public DelayedAttribute(string fieldName, bool updateModifiedOnly) { FieldName = fieldName; UpdateModifiedOnly = updateModifiedOnly; }
         public DelayedAttribute(bool updateModifiedOnly) { UpdateModifiedOnly = updateModifiedOnly; }
+        public DelayedAttribute(string fieldName, string groupName, bool updateModifiedOnly) { FieldName = fieldName; GroupName = groupName; UpdateModifiedOnly = updateModifiedOnly; }
+        public string GroupName { get; private set; }
         public string FieldName { get; private set; }
         public bool UpdateModifiedOnly { get; private set; }
     }

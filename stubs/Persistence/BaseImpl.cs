@@ -17,6 +17,7 @@ namespace DevExpress.Persistent.BaseImpl
         Guid oid;
         protected BaseObject() { }
         protected BaseObject(Session session) : base(session) { }
+        protected BaseObject(Session session, Xpo.Metadata.XPClassInfo classInfo) : base(session, classInfo) { }
         public static OidInitializationMode OidInitializationMode = OidInitializationMode.AfterConstruction;
         [Key(true), Browsable(false)]
         public Guid Oid { get { return oid; } set { SetPropertyValue("Oid", ref oid, value); } }

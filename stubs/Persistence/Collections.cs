@@ -33,7 +33,7 @@ namespace DevExpress.Xpo
     /// Base of XPCollection: either a query (class, criteria, sorting, top) loaded on first use, or an association
     /// collection that shows the objects whose reference points at the owner.
     /// </summary>
-    public abstract class XPBaseCollection : IList, ITypedList
+    public abstract class XPBaseCollection : IList, ITypedList, IDisposable
     {
         readonly PersistentBase owner;
         readonly XPMemberInfo ownerMember;
@@ -71,6 +71,7 @@ namespace DevExpress.Xpo
         public event EventHandler CollectionChanged;
 
         public void Load() { Items(); }
+        public void Dispose() { loaded = null; assocCache = null; }
         public void Reload() { loaded = null; assocStamp = -1; }
 
         List<object> Items()
@@ -81,7 +82,7 @@ namespace DevExpress.Xpo
                 if (assocStamp != Session.Stamp || assocVersion != store.Version)
                 {
                     var items = Session.AllObjects(ObjectType, true).Where(o => ReferenceEquals(AssociationHelper.ReferenceValue(o, ownerMember), owner)).Cast<object>();
-                    if (!ReferenceEquals(criteria, null)) items = items.Where(o => CriteriaEvaluator.Fit(criteria, o, Session));
+                    if (!ReferenceEquals(criteria, null)) items = items.Where(o => CriteriaEvaluator.Fit(criteria, o, Session, true));
                     if (!ReferenceEquals(filter, null)) items = items.Where(o => CriteriaEvaluator.Fit(filter, o, Session));
                     assocCache = CriteriaEvaluator.Sort(items.ToList(), sorting, Session);
                     assocStamp = Session.Stamp; assocVersion = store.Version;

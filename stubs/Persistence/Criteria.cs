@@ -47,6 +47,8 @@ namespace DevExpress.Data.Filtering
         public static CriteriaOperator Or(params CriteriaOperator[] operands) { return GroupOperator.Combine(GroupOperatorType.Or, operands); }
         public static CriteriaOperator Or(IEnumerable<CriteriaOperator> operands) { return GroupOperator.Combine(GroupOperatorType.Or, operands); }
         public static string ToString(CriteriaOperator criteria) { return ReferenceEquals(criteria, null) ? string.Empty : criteria.ToString(); }
+        public static GroupOperator operator &(CriteriaOperator left, CriteriaOperator right) { return new GroupOperator(GroupOperatorType.And, left, right); }
+        public static GroupOperator operator |(CriteriaOperator left, CriteriaOperator right) { return new GroupOperator(GroupOperatorType.Or, left, right); }
         public static bool Equals(CriteriaOperator a, CriteriaOperator b) { return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b); }
         public static object Clone(CriteriaOperator op) { return ReferenceEquals(op, null) ? null : Parse(op.ToString()); }
 
@@ -228,7 +230,7 @@ namespace DevExpress.Data.Filtering
         public InOperator() { }
         public InOperator(CriteriaOperator leftOperand, IEnumerable<CriteriaOperator> operands) { LeftOperand = leftOperand; this.operands.AddRange(operands); }
         public InOperator(CriteriaOperator leftOperand, params CriteriaOperator[] operands) : this(leftOperand, (IEnumerable<CriteriaOperator>)operands) { }
-        public InOperator(string propertyName, ICollection values) { LeftOperand = new OperandProperty(propertyName); foreach (var v in values) operands.Add(v as CriteriaOperator ?? new OperandValue(v)); }
+        public InOperator(string propertyName, IEnumerable values) { LeftOperand = new OperandProperty(propertyName); foreach (var v in values) operands.Add(v as CriteriaOperator ?? new OperandValue(v)); }
         public InOperator(string propertyName, params CriteriaOperator[] operands) : this(new OperandProperty(propertyName), operands) { }
         public CriteriaOperator LeftOperand { get; set; }
         public IList<CriteriaOperator> Operands { get { return operands; } }

@@ -31,12 +31,14 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             public Session Session;
             public IList TopSet;
+            /// <summary>A query (as the database runs it): a null met in a comparison gives "unknown", except against a null literal or parameter.</summary>
+            public bool Query;
         }
 
-        public static bool Fit(CriteriaOperator criteria, object obj, Session session)
+        public static bool Fit(CriteriaOperator criteria, object obj, Session session, bool query = false)
         {
             if (ReferenceEquals(criteria, null)) return true;
-            return ToBool(Eval(criteria, obj, new Ctx { Session = session }));
+            return ToBool(Eval(criteria, obj, new Ctx { Session = session, Query = query }));
         }
 
         public static object Evaluate(CriteriaOperator expression, object obj, Session session)
@@ -96,10 +98,15 @@ namespace DevExpress.Data.Filtering.Helpers
             var g = op as GroupOperator;
             if (g != null)
             {
-                if (g.Operands.Count == 0) return true;
-                if (g.OperatorType == GroupOperatorType.And) { foreach (var x in g.Operands) if (!ReferenceEquals(x, null) && !ToBool(Eval(x, obj, ctx))) return false; return true; }
-                foreach (var x in g.Operands) if (!ReferenceEquals(x, null) && ToBool(Eval(x, obj, ctx))) return true;
-                return false;
+                bool and = g.OperatorType == GroupOperatorType.And, unknown = false;
+                foreach (var x in g.Operands)
+                {
+                    if (ReferenceEquals(x, null)) continue;
+                    var r = Eval(x, obj, ctx);
+                    if (r == null) unknown = true;
+                    else if (ToBool(r) != and) return !and;
+                }
+                return unknown ? null : (object)and;
             }
             var u = op as UnaryOperator;
             if (u != null)
@@ -118,6 +125,7 @@ namespace DevExpress.Data.Filtering.Helpers
             if (i != null)
             {
                 var left = Eval(i.LeftOperand, obj, ctx);
+                if (left == null && ctx.Query) return null;
                 foreach (var x in i.Operands) if (AreEqual(left, Eval(x, obj, ctx))) return true;
                 return false;
             }
@@ -125,7 +133,7 @@ namespace DevExpress.Data.Filtering.Helpers
             if (bt != null)
             {
                 var t = Eval(bt.TestExpression, obj, ctx); var lo = Eval(bt.BeginExpression, obj, ctx); var hi = Eval(bt.EndExpression, obj, ctx);
-                if (t == null || lo == null || hi == null) return false;
+                if (t == null || lo == null || hi == null) return ctx.Query ? null : (object)false;
                 return Compare(t, lo) >= 0 && Compare(t, hi) <= 0;
             }
             var f = op as FunctionOperator; if (f != null) return EvalFunction(f, obj, ctx);
@@ -148,14 +156,14 @@ namespace DevExpress.Data.Filtering.Helpers
                 var type = TypeRegistry.Find(j.JoinTypeName);
                 if (type == null) throw new InvalidOperationException("Unknown class in join: " + j.JoinTypeName);
                 var session = ctx.Session ?? (obj is PersistentBase ? ((PersistentBase)obj).Session : XpoDefault.Session);
-                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session });
+                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session, Query = ctx.Query });
             }
             throw new NotSupportedException("Criteria operator " + op.GetType().Name);
         }
 
         static object Aggregate(IEnumerable items, CriteriaOperator condition, Aggregate type, CriteriaOperator expr, Ctx ctx)
         {
-            var inner = new Ctx { Session = ctx.Session };
+            var inner = new Ctx { Session = ctx.Session, Query = ctx.Query };
             var list = new List<object>();
             if (items != null)
                 foreach (var it in items)
@@ -207,6 +215,14 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             var l = Eval(b.LeftOperand, obj, ctx);
             var r = Eval(b.RightOperand, obj, ctx);
+            if (l is DBNull) l = null; if (r is DBNull) r = null;
+            if (ctx.Query && b.OperatorType <= BinaryOperatorType.Like && (l == null || r == null))
+            {
+                if (!IsNullLiteral(b.LeftOperand) && !IsNullLiteral(b.RightOperand)) return null;
+                if (b.OperatorType == BinaryOperatorType.Equal) return l == null && r == null;
+                if (b.OperatorType == BinaryOperatorType.NotEqual) return !(l == null && r == null);
+                return null;
+            }
             switch (b.OperatorType)
             {
                 case BinaryOperatorType.Equal: return AreEqual(l, r);
@@ -219,6 +235,8 @@ namespace DevExpress.Data.Filtering.Helpers
                 default: return Arith(l, r, b.OperatorType);
             }
         }
+
+        static bool IsNullLiteral(CriteriaOperator op) { var v = op as OperandValue; return v != null && v.Value == null; }
 
         static bool Like(string value, string pattern)
         {

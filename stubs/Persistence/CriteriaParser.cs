@@ -19,7 +19,7 @@ namespace DevExpress.Data.Filtering.Helpers
         int p, paramIndex;
         readonly string text;
 
-        CriteriaParser(string text, object[] parameters) { this.text = text; this.parameters = parameters ?? new object[0]; Lex(); }
+        CriteriaParser(string text, object[] parameters) { this.text = text; this.parameters = parameters ?? new object[] { null }; Lex(); }
 
         public static CriteriaOperator Parse(string text, object[] parameters)
         {

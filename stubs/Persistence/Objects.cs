@@ -31,6 +31,7 @@ namespace DevExpress.Xpo
         internal readonly Dictionary<string, object> collections = new Dictionary<string, object>();
 
         protected PersistentBase() : this(XpoDefault.Session) { }
+        protected PersistentBase(Session session, XPClassInfo classInfo) : this(session) { }
         protected PersistentBase(Session session)
         {
             this.session = session ?? XpoDefault.Session;
@@ -68,8 +69,9 @@ namespace DevExpress.Xpo
         internal virtual void OnChangedCore(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
         internal void RaiseChanged(string propertyName, object oldValue, object newValue)
         {
-            if (!IsLoading) session.MarkModified(this);
-            var h = Changed; if (h != null) h(this, new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue));
+            var args = new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue);
+            if (!IsLoading) { session.MarkModified(this); session.RaiseObjectChanged(args); }
+            var h = Changed; if (h != null) h(this, args);
             var p = PropertyChanged; if (p != null) p(this, new PropertyChangedEventArgs(propertyName));
         }
         protected void OnChanged(string propertyName) { OnChanged(propertyName, null, null); }
@@ -179,6 +181,7 @@ namespace DevExpress.Xpo
     {
         protected XPBaseObject() { }
         protected XPBaseObject(Session session) : base(session) { }
+        protected XPBaseObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
         protected new virtual void OnChanged(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
         internal override void OnChangedCore(string propertyName, object oldValue, object newValue) { OnChanged(propertyName, oldValue, newValue); }
     }
@@ -187,6 +190,7 @@ namespace DevExpress.Xpo
     {
         protected XPCustomObject() { }
         protected XPCustomObject(Session session) : base(session) { }
+        protected XPCustomObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
     }
 
     public abstract class XPObject : XPCustomObject
@@ -194,6 +198,7 @@ namespace DevExpress.Xpo
         int oid;
         protected XPObject() { }
         protected XPObject(Session session) : base(session) { }
+        protected XPObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
         [Key(true), Browsable(false)]
         public int Oid { get { return oid; } set { SetPropertyValue("Oid", ref oid, value); } }
     }

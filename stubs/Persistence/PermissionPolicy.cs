@@ -191,21 +191,73 @@ namespace DevExpress.Persistent.BaseImpl.PermissionPolicy
 
 namespace DevExpress.ExpressApp.Security.Strategy
 {
+    // The older security classes, read once by the project's updater to copy them into the PermissionPolicy classes.
     public class SecuritySystemUser : BaseObject
     {
-        string userName; bool isActive = true;
+        string userName; bool isActive = true, changePasswordOnFirstLogon;
         public SecuritySystemUser(Session session) : base(session) { }
         public string UserName { get { return userName; } set { SetPropertyValue("UserName", ref userName, value); } }
         public bool IsActive { get { return isActive; } set { SetPropertyValue("IsActive", ref isActive, value); } }
+        public bool ChangePasswordOnFirstLogon { get { return changePasswordOnFirstLogon; } set { SetPropertyValue("ChangePasswordOnFirstLogon", ref changePasswordOnFirstLogon, value); } }
+        [Association("SecuritySystemUser-Roles")]
+        public XPCollection<SecuritySystemRole> Roles { get { return GetCollection<SecuritySystemRole>("Roles"); } }
     }
     public class SecuritySystemRole : BaseObject
     {
-        string name; bool isAdministrative;
+        string name; bool isAdministrative, canEditModel; SecuritySystemUser user; SecuritySystemRole childRole;
         public SecuritySystemRole(Session session) : base(session) { }
         public string Name { get { return name; } set { SetPropertyValue("Name", ref name, value); } }
         public bool IsAdministrative { get { return isAdministrative; } set { SetPropertyValue("IsAdministrative", ref isAdministrative, value); } }
+        public bool CanEditModel { get { return canEditModel; } set { SetPropertyValue("CanEditModel", ref canEditModel, value); } }
+        [Association("SecuritySystemUser-Roles")]
+        public SecuritySystemUser User { get { return user; } set { SetPropertyValue("User", ref user, value); } }
+        [Association("SecuritySystemRole-ParentRoles")]
+        public SecuritySystemRole ChildRole { get { return childRole; } set { SetPropertyValue("ChildRole", ref childRole, value); } }
+        [Association("SecuritySystemRole-ParentRoles")]
+        public XPCollection<SecuritySystemRole> ParentRoles { get { return GetCollection<SecuritySystemRole>("ParentRoles"); } }
+        [Association("SecuritySystemRole-TypePermissions"), Aggregated]
+        public XPCollection<SecuritySystemTypePermissionObject> TypePermissions { get { return GetCollection<SecuritySystemTypePermissionObject>("TypePermissions"); } }
     }
-    public class SecuritySystemTypePermissionObject : BaseObject { public SecuritySystemTypePermissionObject(Session session) : base(session) { } }
-    public class SecuritySystemObjectPermissionsObject : BaseObject { public SecuritySystemObjectPermissionsObject(Session session) : base(session) { } }
-    public class SecuritySystemMemberPermissionsObject : BaseObject { public SecuritySystemMemberPermissionsObject(Session session) : base(session) { } }
+    public class SecuritySystemTypePermissionObject : BaseObject
+    {
+        string targetTypeName; SecuritySystemRole owner; bool read, write, create, delete, navigate;
+        public SecuritySystemTypePermissionObject(Session session) : base(session) { }
+        public string TargetTypeFullName { get { return targetTypeName; } set { SetPropertyValue("TargetTypeFullName", ref targetTypeName, value); } }
+        [NonPersistent]
+        public Type TargetType { get { return string.IsNullOrEmpty(targetTypeName) ? null : TypeRegistry.Find(targetTypeName); } set { TargetTypeFullName = value == null ? null : value.FullName; } }
+        [Association("SecuritySystemRole-TypePermissions")]
+        public SecuritySystemRole Owner { get { return owner; } set { SetPropertyValue("Owner", ref owner, value); } }
+        public bool AllowRead { get { return read; } set { SetPropertyValue("AllowRead", ref read, value); } }
+        public bool AllowWrite { get { return write; } set { SetPropertyValue("AllowWrite", ref write, value); } }
+        public bool AllowCreate { get { return create; } set { SetPropertyValue("AllowCreate", ref create, value); } }
+        public bool AllowDelete { get { return delete; } set { SetPropertyValue("AllowDelete", ref delete, value); } }
+        public bool AllowNavigate { get { return navigate; } set { SetPropertyValue("AllowNavigate", ref navigate, value); } }
+        [Association("SecuritySystemTypePermissionObject-ObjectPermissions"), Aggregated]
+        public XPCollection<SecuritySystemObjectPermissionsObject> ObjectPermissions { get { return GetCollection<SecuritySystemObjectPermissionsObject>("ObjectPermissions"); } }
+        [Association("SecuritySystemTypePermissionObject-MemberPermissions"), Aggregated]
+        public XPCollection<SecuritySystemMemberPermissionsObject> MemberPermissions { get { return GetCollection<SecuritySystemMemberPermissionsObject>("MemberPermissions"); } }
+    }
+    public class SecuritySystemObjectPermissionsObject : BaseObject
+    {
+        string criteria; SecuritySystemTypePermissionObject owner; bool read, write, delete, navigate;
+        public SecuritySystemObjectPermissionsObject(Session session) : base(session) { }
+        [Size(SizeAttribute.Unlimited)] public string Criteria { get { return criteria; } set { SetPropertyValue("Criteria", ref criteria, value); } }
+        [Association("SecuritySystemTypePermissionObject-ObjectPermissions")]
+        public SecuritySystemTypePermissionObject Owner { get { return owner; } set { SetPropertyValue("Owner", ref owner, value); } }
+        public bool AllowRead { get { return read; } set { SetPropertyValue("AllowRead", ref read, value); } }
+        public bool AllowWrite { get { return write; } set { SetPropertyValue("AllowWrite", ref write, value); } }
+        public bool AllowDelete { get { return delete; } set { SetPropertyValue("AllowDelete", ref delete, value); } }
+        public bool AllowNavigate { get { return navigate; } set { SetPropertyValue("AllowNavigate", ref navigate, value); } }
+    }
+    public class SecuritySystemMemberPermissionsObject : BaseObject
+    {
+        string members, criteria; SecuritySystemTypePermissionObject owner; bool read, write;
+        public SecuritySystemMemberPermissionsObject(Session session) : base(session) { }
+        [Size(SizeAttribute.Unlimited)] public string Members { get { return members; } set { SetPropertyValue("Members", ref members, value); } }
+        [Size(SizeAttribute.Unlimited)] public string Criteria { get { return criteria; } set { SetPropertyValue("Criteria", ref criteria, value); } }
+        [Association("SecuritySystemTypePermissionObject-MemberPermissions")]
+        public SecuritySystemTypePermissionObject Owner { get { return owner; } set { SetPropertyValue("Owner", ref owner, value); } }
+        public bool AllowRead { get { return read; } set { SetPropertyValue("AllowRead", ref read, value); } }
+        public bool AllowWrite { get { return write; } set { SetPropertyValue("AllowWrite", ref write, value); } }
+    }
 }

@@ -56,6 +56,9 @@ namespace DevExpress.Xpo
         public event SessionManipulationEventHandler AfterCommitTransaction;
         public event SessionManipulationEventHandler AfterRollbackTransaction;
         public event SessionOperationFailEventHandler FailedCommitTransaction;
+        /// <summary>Raised when a property of an object of this session changes (not while it loads).</summary>
+        public event ObjectChangeEventHandler ObjectChanged;
+        internal void RaiseObjectChanged(ObjectChangeEventArgs e) { var h = ObjectChanged; if (h != null) h(this, e); }
         /// <summary>Raised for every session's commit before OnSaving; a handler that throws stops the commit.</summary>
         public static event SessionManipulationEventHandler Committing;
 
@@ -164,7 +167,7 @@ namespace DevExpress.Xpo
 
         internal List<object> Query(Type type, CriteriaOperator criteria, SortingCollection sorting, int top, bool inTransaction)
         {
-            var list = AllObjects(type, inTransaction).Where(o => CriteriaEvaluator.Fit(criteria, o, this)).Cast<object>().ToList();
+            var list = AllObjects(type, inTransaction).Where(o => CriteriaEvaluator.Fit(criteria, o, this, true)).Cast<object>().ToList();
             list = CriteriaEvaluator.Sort(list, sorting, this);
             if (top > 0 && list.Count > top) list = list.GetRange(0, top);
             return list;
@@ -178,17 +181,17 @@ namespace DevExpress.Xpo
         public object FindObject(Type classType, CriteriaOperator criteria) { return FindObject(PersistentCriteriaEvaluationBehavior.BeforeTransaction, classType, criteria); }
         public object FindObject(Type classType, CriteriaOperator criteria, bool selectDeleted)
         {
-            return AllObjects(classType, false, selectDeleted).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this));
+            return AllObjects(classType, false, selectDeleted).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this, true));
         }
         public object FindObject(XPClassInfo classInfo, CriteriaOperator criteria) { return FindObject(classInfo.ClassType, criteria); }
         public object FindObject(PersistentCriteriaEvaluationBehavior behavior, Type classType, CriteriaOperator criteria)
         {
-            return AllObjects(classType, behavior == PersistentCriteriaEvaluationBehavior.InTransaction).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this));
+            return AllObjects(classType, behavior == PersistentCriteriaEvaluationBehavior.InTransaction).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this, true));
         }
 
         public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator criteria, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force)
         {
-            var list = AllObjects(classInfo.ClassType, false, selectDeleted).Where(o => CriteriaEvaluator.Fit(criteria, o, this)).Cast<object>().ToList();
+            var list = AllObjects(classInfo.ClassType, false, selectDeleted).Where(o => CriteriaEvaluator.Fit(criteria, o, this, true)).Cast<object>().ToList();
             list = CriteriaEvaluator.Sort(list, sorting, this);
             if (topSelectedRecords > 0 && list.Count > topSelectedRecords) list = list.GetRange(0, topSelectedRecords);
             return list;
@@ -383,7 +386,7 @@ namespace DevExpress.Xpo
             var criteria = m.Groups[2].Success ? CriteriaOperator.Parse(m.Groups[2].Value) : null;
             var probe = new Session(DataLayer);
             int count = 0;
-            var hits = probe.AllObjects(type, false, true).Where(o => o.GetType() == type && CriteriaEvaluator.Fit(criteria, o, probe)).ToList();
+            var hits = probe.AllObjects(type, false, true).Where(o => o.GetType() == type && CriteriaEvaluator.Fit(criteria, o, probe, true)).ToList();
             lock (Store.SyncRoot)
             {
                 var table = Store.Table(type.FullName);
