@@ -216,10 +216,13 @@ namespace DevExpress.Data.Filtering
         }
         internal override void Write(StringBuilder sb)
         {
-            for (int i = 0; i < operands.Count; i++)
+            bool first = true;
+            foreach (var op in operands)
             {
-                if (i > 0) sb.Append(OperatorType == GroupOperatorType.And ? " And " : " Or ");
-                WriteOperand(sb, operands[i]);
+                if (ReferenceEquals(op, null)) continue;
+                if (!first) sb.Append(OperatorType == GroupOperatorType.And ? " And " : " Or ");
+                WriteOperand(sb, op);
+                first = false;
             }
         }
     }

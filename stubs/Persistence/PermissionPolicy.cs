@@ -5,15 +5,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Security.Cryptography;
 using DevExpress.Data.Filtering;
-using DevExpress.Persistent.Base;
+using DevExpress.ExpressApp.Security;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Xpo;
-
-namespace DevExpress.Persistent.Base
-{
-    public enum SecurityPermissionState { Allow, Deny }
-    public enum SecurityPermissionPolicy { DenyAllByDefault, ReadOnlyAllByDefault, AllowAllByDefault }
-}
 
 namespace DevExpress.Persistent.BaseImpl.PermissionPolicy
 {

@@ -403,6 +403,12 @@ namespace DevExpress.Xpo
         public void BeginTransaction() { }
     }
 
+    /// <summary>Parses criteria text in which persistent objects appear as their keys (as CriteriaOperator.ToString writes them).</summary>
+    public static class XpoObjectInCriteriaProcessingHelper
+    {
+        public static CriteriaOperator ParseCriteria(Session session, string criteria, params object[] parameters) { return CriteriaOperator.Parse(criteria, parameters); }
+    }
+
     public class UnitOfWork : Session
     {
         public UnitOfWork() { }
