@@ -79,13 +79,14 @@ namespace DevExpress.Xpo
             if (owner != null)
             {
                 var store = Session.Store;
-                if (assocStamp != Session.Stamp || assocVersion != store.Version)
+                int stamp = ReferenceEquals(criteria, null) && ReferenceEquals(filter, null) && sorting.Count == 0 ? Session.AssocStamp : Session.Stamp;
+                if (assocStamp != stamp || assocVersion != store.Version)
                 {
                     var items = Session.AllObjects(ObjectType, true).Where(o => ReferenceEquals(AssociationHelper.ReferenceValue(o, ownerMember), owner)).Cast<object>();
                     if (!ReferenceEquals(criteria, null)) items = items.Where(o => CriteriaEvaluator.Fit(criteria, o, Session, true));
                     if (!ReferenceEquals(filter, null)) items = items.Where(o => CriteriaEvaluator.Fit(filter, o, Session));
                     assocCache = CriteriaEvaluator.Sort(items.ToList(), sorting, Session);
-                    assocStamp = Session.Stamp; assocVersion = store.Version;
+                    assocStamp = stamp; assocVersion = store.Version;
                 }
                 return assocCache;
             }

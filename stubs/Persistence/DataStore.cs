@@ -52,20 +52,21 @@ namespace DevExpress.Xpo
         public string ConnectionString { get; private set; }
         public string FileName { get; private set; }
 
+        /// <summary>The file: Data Source when XpoProvider=InMemoryDataStore, or a Data Source ending in .xml.</summary>
         static string ParseDataSource(string cs)
         {
+            string provider = null, source = null;
             foreach (var part in cs.Split(';'))
             {
                 int eq = part.IndexOf('=');
                 if (eq < 0) continue;
-                string k = part.Substring(0, eq).Trim().ToLowerInvariant();
-                if (k == "data source" || k == "datasource" || k == "file" || k == "filename")
-                {
-                    string v = part.Substring(eq + 1).Trim().Trim('"');
-                    return v.Length == 0 ? null : Path.GetFullPath(v.Replace('\\', Path.DirectorySeparatorChar));
-                }
+                string k = part.Substring(0, eq).Trim().ToLowerInvariant(), v = part.Substring(eq + 1).Trim().Trim('"');
+                if (k == "xpoprovider") provider = v;
+                else if (k == "data source" || k == "datasource") source = v;
             }
-            return null;
+            if (string.IsNullOrEmpty(source)) return null;
+            bool inMemory = provider != null ? string.Equals(provider, "InMemoryDataStore", StringComparison.OrdinalIgnoreCase) : source.EndsWith(".xml", StringComparison.OrdinalIgnoreCase);
+            return inMemory ? Path.GetFullPath(source.Replace('\\', Path.DirectorySeparatorChar)) : null;
         }
 
         internal Dictionary<string, StoredRow> Table(string typeName)
@@ -73,6 +74,29 @@ namespace DevExpress.Xpo
             Dictionary<string, StoredRow> t;
             if (!Tables.TryGetValue(typeName, out t)) { t = new Dictionary<string, StoredRow>(); Tables[typeName] = t; }
             return t;
+        }
+
+        readonly Dictionary<Type, List<KeyValuePair<Type, Dictionary<string, StoredRow>>>> tablesFor = new Dictionary<Type, List<KeyValuePair<Type, Dictionary<string, StoredRow>>>>();
+        int tablesForCount = -1;
+
+        /// <summary>The tables of the classes that are the given class or interface (call under SyncRoot).</summary>
+        internal List<KeyValuePair<Type, Dictionary<string, StoredRow>>> TablesFor(Type type)
+        {
+            if (tablesForCount != Tables.Count) { tablesFor.Clear(); tablesForCount = Tables.Count; }
+            List<KeyValuePair<Type, Dictionary<string, StoredRow>>> list;
+            if (!tablesFor.TryGetValue(type, out list))
+            {
+                list = new List<KeyValuePair<Type, Dictionary<string, StoredRow>>>();
+                bool unresolved = false;
+                foreach (var table in Tables)
+                {
+                    var t = TypeRegistry.Find(table.Key);
+                    if (t == null) unresolved = true;
+                    else if (type.IsAssignableFrom(t)) list.Add(new KeyValuePair<Type, Dictionary<string, StoredRow>>(t, table.Value));
+                }
+                if (!unresolved) tablesFor[type] = list;
+            }
+            return list;
         }
 
         internal int NextCounter(string typeName)

@@ -70,7 +70,13 @@ namespace DevExpress.Xpo
         internal void RaiseChanged(string propertyName, object oldValue, object newValue)
         {
             var args = new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue);
-            if (!IsLoading) { session.MarkModified(this); session.RaiseObjectChanged(args); }
+            if (!IsLoading)
+            {
+                session.MarkModified(this);
+                var m = propertyName == null ? null : ClassInfo.FindMember(propertyName);
+                if (m == null || m.IsAssociation) session.AssocStamp++;
+                session.RaiseObjectChanged(args);
+            }
             var h = Changed; if (h != null) h(this, args);
             var p = PropertyChanged; if (p != null) p(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -35,7 +35,7 @@ namespace DevExpress.Xpo
         readonly List<PersistentBase> toSave = new List<PersistentBase>();
         readonly List<PersistentBase> toDelete = new List<PersistentBase>();
         internal bool constructingLoaded;
-        internal int Stamp;
+        internal int Stamp, AssocStamp;
         int loadingDepth;
 
         public Session() : this(XpoDefault.DataLayer) { }
@@ -80,7 +80,7 @@ namespace DevExpress.Xpo
         {
             newObjects.Add(obj);
             toSave.Add(obj);
-            Stamp++;
+            Stamp++; AssocStamp++;
         }
 
         internal void MarkModified(PersistentBase obj)
@@ -146,13 +146,9 @@ namespace DevExpress.Xpo
         {
             var rows = new List<KeyValuePair<Type, StoredRow>>();
             lock (Store.SyncRoot)
-                foreach (var table in Store.Tables)
-                {
-                    var t = TypeRegistry.Find(table.Key);
-                    if (t == null || !type.IsAssignableFrom(t)) continue;
+                foreach (var table in Store.TablesFor(type))
                     foreach (var row in table.Value.Values)
-                        if (includeDeleted || row.GCRecord == 0) rows.Add(new KeyValuePair<Type, StoredRow>(t, row));
-                }
+                        if (includeDeleted || row.GCRecord == 0) rows.Add(new KeyValuePair<Type, StoredRow>(table.Key, row));
             var result = new List<PersistentBase>();
             foreach (var r in rows)
             {
@@ -161,7 +157,7 @@ namespace DevExpress.Xpo
             }
             if (includeNew)
                 foreach (var o in newObjects.ToArray())
-                    if (type.IsInstanceOfType(o) && (includeDeleted || !o.IsDeleted) && !result.Contains(o)) result.Add(o);
+                    if (type.IsInstanceOfType(o) && (includeDeleted || !o.IsDeleted)) result.Add(o);
             return result;
         }
 
@@ -275,7 +271,7 @@ namespace DevExpress.Xpo
             if (obj == null || obj.IsDeleted) return;
             obj.RaiseDeleting();
             obj.IsDeleted = true;
-            Stamp++;
+            Stamp++; AssocStamp++;
             toSave.Remove(obj);
             if (!toDelete.Contains(obj)) toDelete.Add(obj);
             foreach (var m in obj.ClassInfo.Members.Where(x => x.IsAggregated && x.IsAssociationList))
@@ -294,21 +290,21 @@ namespace DevExpress.Xpo
             lock (Store.SyncRoot) { Dictionary<string, StoredRow> t; if (!Store.Tables.TryGetValue(o.GetType().FullName, out t) || !t.TryGetValue(key, out row)) return; }
             o.IsLoading = true;
             try { FillValues(o, row); o.IsDeleted = row.GCRecord != 0; } finally { o.IsLoading = false; }
-            toSave.Remove(o); toDelete.Remove(o);
+            toSave.Remove(o); toDelete.Remove(o); Stamp++; AssocStamp++;
             foreach (var c in o.collections.Values) ((XPBaseCollection)c).Reload();
         }
 
         /// <summary>Forgets the loaded objects, so that the next query reads the store again (pending changes are dropped).</summary>
         public void DropIdentityMap()
         {
-            identityMap.Clear(); newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++;
+            identityMap.Clear(); newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++; AssocStamp++;
         }
 
         /// <summary>Drops the pending changes: saved values come back, new objects are forgotten.</summary>
         public virtual void DropChanges()
         {
             foreach (var o in toSave.Concat(toDelete).Where(x => !newObjects.Contains(x)).ToList()) Reload(o);
-            newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++;
+            newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++; AssocStamp++;
             var h = AfterRollbackTransaction; if (h != null) h(this, new SessionManipulationEventArgs(this));
         }
         public void RollbackTransaction() { DropChanges(); }
