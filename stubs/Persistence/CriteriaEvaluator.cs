@@ -31,6 +31,8 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             public Session Session;
             public IList TopSet;
+            /// <summary>The object outside the current aggregate, which ^. reads.</summary>
+            public object Parent;
             /// <summary>A query (as the database runs it): a null met in a comparison gives "unknown", except against a null literal or parameter.</summary>
             public bool Query;
         }
@@ -93,7 +95,8 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             if (ReferenceEquals(op, null)) return null;
             var v = op as OperandValue; if (v != null) return v.Value;
-            var p = op as OperandProperty; if (p != null) return GetPath(obj, p.PropertyName);
+            var p = op as OperandProperty;
+            if (p != null) return p.PropertyName.StartsWith("^.") ? GetPath(ctx.Parent, p.PropertyName.Substring(2)) : GetPath(obj, p.PropertyName);
             var b = op as BinaryOperator; if (b != null) return EvalBinary(b, obj, ctx);
             var g = op as GroupOperator;
             if (g != null)
@@ -148,7 +151,7 @@ namespace DevExpress.Data.Filtering.Helpers
                     else throw new InvalidOperationException("Top-level aggregate " + a + " needs a set of objects");
                 }
                 else items = GetPath(obj, a.CollectionProperty.PropertyName) as IEnumerable;
-                return Aggregate(items, a.Condition, a.AggregateType, a.AggregatedExpression, ctx);
+                return Aggregate(items, a.Condition, a.AggregateType, a.AggregatedExpression, new Ctx { Session = ctx.Session, Query = ctx.Query, Parent = obj });
             }
             var j = op as JoinOperand;
             if (j != null)
@@ -156,14 +159,14 @@ namespace DevExpress.Data.Filtering.Helpers
                 var type = TypeRegistry.Find(j.JoinTypeName);
                 if (type == null) throw new InvalidOperationException("Unknown class in join: " + j.JoinTypeName);
                 var session = ctx.Session ?? (obj is PersistentBase ? ((PersistentBase)obj).Session : XpoDefault.Session);
-                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session, Query = ctx.Query });
+                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session, Query = ctx.Query, Parent = obj });
             }
             throw new NotSupportedException("Criteria operator " + op.GetType().Name);
         }
 
         static object Aggregate(IEnumerable items, CriteriaOperator condition, Aggregate type, CriteriaOperator expr, Ctx ctx)
         {
-            var inner = new Ctx { Session = ctx.Session, Query = ctx.Query };
+            var inner = ctx;
             var list = new List<object>();
             if (items != null)
                 foreach (var it in items)

@@ -129,7 +129,7 @@ namespace DevExpress.Data.Filtering.Helpers
 
         void Add(T kind, string t, object v, int pos) { toks.Add(new Tok { Kind = kind, Text = t, Value = v, Pos = pos }); }
         Tok Cur { get { return toks[p]; } }
-        Tok Peek(int k) { return toks[Math.Min(p + k, toks.Count - 1)]; }
+        Tok Peek(int k) { return toks[Math.Max(0, Math.Min(p + k, toks.Count - 1))]; }
         bool IsOp(string op) { return Cur.Kind == T.Op && Cur.Text == op; }
         bool IsWord(string w) { return Cur.Kind == T.Ident && string.Equals(Cur.Text, w, StringComparison.OrdinalIgnoreCase); }
         bool AcceptOp(string op) { if (IsOp(op)) { p++; return true; } return false; }
@@ -312,6 +312,11 @@ namespace DevExpress.Data.Filtering.Helpers
                     }
                     return ParsePathTail(t.Text);
                 case T.Op:
+                    if (t.Text == "^" && Peek(1).Kind == T.Op && Peek(1).Text == "." && (Peek(2).Kind == T.Ident || Peek(2).Kind == T.Bracket))
+                    {
+                        p += 3;
+                        return ParsePathTail("^." + Peek(-1).Text);
+                    }
                     if (t.Text == "(")
                     {
                         p++; var inner = ParseOr(); ExpectOp(")");
@@ -372,6 +377,11 @@ namespace DevExpress.Data.Filtering.Helpers
                 CriteriaOperator expr;
                 ParseAggregateTail(out ag, out expr);
                 return new AggregateOperand(new OperandProperty(path), expr, ag, cond);
+            }
+            if (IsOp(".") && Peek(1).Kind == T.Bracket && !hasCond && !Peek(1).Text.StartsWith("<"))
+            {
+                p++; string next = Cur.Text; p++;
+                return ParsePathTail(path + "." + next);
             }
             if (IsOp(".") && Peek(1).Kind == T.Ident && !hasCond)
             {
