@@ -196,7 +196,8 @@ namespace DevExpress.Xpo.Metadata
         public IEnumerable<XPMemberInfo> Members { get { return ordered; } }
         public IEnumerable<XPMemberInfo> PersistentProperties { get { return ordered.Where(m => m.IsPersistent); } }
         public IEnumerable<XPMemberInfo> CollectionProperties { get { return ordered.Where(m => m.IsAssociationList); } }
-        public bool IsPersistent { get { return typeof(PersistentBase).IsAssignableFrom(ClassType) && !ClassType.IsDefined(typeof(NonPersistentAttribute), false) && !IsStandIn(ClassType); } }
+        bool? isPersistent;
+        public bool IsPersistent { get { if (isPersistent == null) isPersistent = typeof(PersistentBase).IsAssignableFrom(ClassType) && !ClassType.IsDefined(typeof(NonPersistentAttribute), false) && !IsStandIn(ClassType); return isPersistent.Value; } }
         public bool IsAbstract { get { return ClassType.IsAbstract; } }
         public bool IsInterface { get { return ClassType.IsInterface; } }
         public XPClassInfo BaseClass { get { var b = ClassType.BaseType; return b == null || b == typeof(object) || IsStandIn(b) && b != typeof(DevExpress.Persistent.BaseImpl.BaseObject) ? null : Get(b); } }

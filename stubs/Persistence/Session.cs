@@ -31,9 +31,9 @@ namespace DevExpress.Xpo
     public class Session : Component
     {
         readonly Dictionary<string, PersistentBase> identityMap = new Dictionary<string, PersistentBase>();
-        readonly List<PersistentBase> newObjects = new List<PersistentBase>();
-        readonly List<PersistentBase> toSave = new List<PersistentBase>();
-        readonly List<PersistentBase> toDelete = new List<PersistentBase>();
+        readonly OrderedSet newObjects = new OrderedSet();
+        readonly OrderedSet toSave = new OrderedSet();
+        readonly OrderedSet toDelete = new OrderedSet();
         internal bool constructingLoaded;
         internal int Stamp, AssocStamp;
         int loadingDepth;
@@ -79,14 +79,14 @@ namespace DevExpress.Xpo
         internal void RegisterNewObject(PersistentBase obj)
         {
             newObjects.Add(obj);
-            toSave.Add(obj);
+            if (obj.ClassInfo.IsPersistent) toSave.Add(obj);
             Stamp++; AssocStamp++;
         }
 
         internal void MarkModified(PersistentBase obj)
         {
             Stamp++;
-            if (!obj.IsDeleted && !toSave.Contains(obj)) toSave.Add(obj);
+            if (!obj.IsDeleted && obj.ClassInfo.IsPersistent) toSave.Add(obj);
         }
 
         // ----- loading
@@ -273,7 +273,7 @@ namespace DevExpress.Xpo
             obj.IsDeleted = true;
             Stamp++; AssocStamp++;
             toSave.Remove(obj);
-            if (!toDelete.Contains(obj)) toDelete.Add(obj);
+            toDelete.Add(obj);
             foreach (var m in obj.ClassInfo.Members.Where(x => x.IsAggregated && x.IsAssociationList))
                 foreach (var child in ((IEnumerable)m.GetValue(obj)).Cast<object>().ToList()) DeleteCore(child as PersistentBase);
             foreach (var m in obj.ClassInfo.PersistentProperties.Where(x => x.IsAggregated))
@@ -356,7 +356,8 @@ namespace DevExpress.Xpo
                     Store.Version++;
                     Store.SaveToFile();
                 }
-                newObjects.RemoveAll(o => saved.Contains(o) || deleted.Contains(o));
+                var done2 = new HashSet<PersistentBase>(saved.Concat(deleted), ByReference.Instance);
+                newObjects.RemoveWhere(done2.Contains);
                 toSave.Clear(); toDelete.Clear();
                 IsObjectsSaving = false;
                 foreach (var o in saved) o.RaiseSaved();
@@ -397,6 +398,29 @@ namespace DevExpress.Xpo
 
         public virtual void CommitTransaction() { CommitChangesCore(); }
         public void BeginTransaction() { }
+    }
+
+    /// <summary>Objects in the order they came, with a fast Contains.</summary>
+    internal sealed class OrderedSet : IEnumerable<PersistentBase>
+    {
+        readonly List<PersistentBase> list = new List<PersistentBase>();
+        readonly HashSet<PersistentBase> set = new HashSet<PersistentBase>(ByReference.Instance);
+        public int Count { get { return list.Count; } }
+        public void Add(PersistentBase o) { if (set.Add(o)) list.Add(o); }
+        public void Remove(PersistentBase o) { if (set.Remove(o)) list.Remove(o); }
+        public bool Contains(PersistentBase o) { return set.Contains(o); }
+        public void RemoveWhere(Func<PersistentBase, bool> match) { list.RemoveAll(o => match(o) && set.Remove(o)); }
+        public void Clear() { list.Clear(); set.Clear(); }
+        public PersistentBase[] ToArray() { return list.ToArray(); }
+        public IEnumerator<PersistentBase> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    internal sealed class ByReference : IEqualityComparer<PersistentBase>
+    {
+        public static readonly ByReference Instance = new ByReference();
+        public bool Equals(PersistentBase x, PersistentBase y) { return ReferenceEquals(x, y); }
+        public int GetHashCode(PersistentBase o) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
     }
 
     /// <summary>Parses criteria text in which persistent objects appear as their keys (as CriteriaOperator.ToString writes them).</summary>
