@@ -92,6 +92,7 @@ namespace DevExpress.Xpo
             }
             if (loaded == null)
                 loaded = loadingEnabled ? Session.Query(ObjectType, criteria, sorting, top, CriteriaEvaluationBehavior == PersistentCriteriaEvaluationBehavior.InTransaction) : new List<object>();
+            if (loaded.Any(o => o is PersistentBase && ((PersistentBase)o).IsDeleted)) loaded.RemoveAll(o => o is PersistentBase && ((PersistentBase)o).IsDeleted);
             if (ReferenceEquals(filter, null)) return loaded;
             return loaded.Where(o => CriteriaEvaluator.Fit(filter, o, Session)).ToList();
         }
@@ -180,19 +181,103 @@ namespace DevExpress.Xpo
         bool ICollection<T>.IsReadOnly { get { return false; } }
     }
 
-    /// <summary>LINQ over the objects of a class in a session (LINQ to objects).</summary>
+    /// <summary>
+    /// LINQ over the objects of a class in a session, run as LINQ to objects after the query is rewritten the way a
+    /// database reads it: a member of a null reference is null, persistent objects compare and sort by their keys.
+    /// </summary>
     public class XPQuery<T> : IOrderedQueryable<T>
     {
         readonly Session session;
-        readonly IQueryable<T> inner;
-        public XPQuery(Session session) { this.session = session ?? XpoDefault.Session; inner = new EnumerableQuery<T>(Source()); }
-        IEnumerable<T> Source() { foreach (var o in session.AllObjects(typeof(T), false)) yield return (T)(object)o; }
+        public XPQuery(Session session) { this.session = session ?? XpoDefault.Session; }
         public Session Session { get { return session; } }
-        public IEnumerator<T> GetEnumerator() { return Source().GetEnumerator(); }
+        internal IQueryable<T> Snapshot() { return session.AllObjects(typeof(T), false).Cast<T>().ToList().AsQueryable(); }
+        public IEnumerator<T> GetEnumerator() { return Snapshot().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
         public Type ElementType { get { return typeof(T); } }
-        public Expression Expression { get { return inner.Expression; } }
-        public IQueryProvider Provider { get { return inner.Provider; } }
+        public Expression Expression { get { return Expression.Constant(this); } }
+        public IQueryProvider Provider { get { return XPQueryProvider.Instance; } }
+    }
+
+    internal sealed class XPQueryable<T> : IOrderedQueryable<T>
+    {
+        public XPQueryable(Expression expression) { Expression = expression; }
+        public Type ElementType { get { return typeof(T); } }
+        public Expression Expression { get; private set; }
+        public IQueryProvider Provider { get { return XPQueryProvider.Instance; } }
+        public IEnumerator<T> GetEnumerator() { return XPQueryProvider.Instance.Execute<IEnumerable<T>>(Expression).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    internal sealed class XPQueryProvider : ExpressionVisitor, IQueryProvider
+    {
+        public static readonly XPQueryProvider Instance = new XPQueryProvider();
+        public IQueryable<TElement> CreateQuery<TElement>(Expression expression) { return new XPQueryable<TElement>(expression); }
+        public IQueryable CreateQuery(Expression expression)
+        {
+            var t = expression.Type.GetInterfaces().Concat(new[] { expression.Type }).First(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>)).GetGenericArguments()[0];
+            return (IQueryable)Activator.CreateInstance(typeof(XPQueryable<>).MakeGenericType(t), expression);
+        }
+        public TResult Execute<TResult>(Expression expression) { return (TResult)Execute(expression); }
+        public object Execute(Expression expression)
+        {
+            var rewritten = Visit(expression);
+            if (typeof(IQueryable).IsAssignableFrom(rewritten.Type))
+                return Expression.Lambda(rewritten).Compile().DynamicInvoke();
+            return ((IQueryProvider)new EnumerableQuery<object>(Enumerable.Empty<object>())).Execute(rewritten);
+        }
+
+        protected override Expression VisitConstant(ConstantExpression node)
+        {
+            if (node.Value != null && node.Type.IsGenericType && node.Type.GetGenericTypeDefinition() == typeof(XPQuery<>))
+            {
+                var snapshot = node.Type.GetMethod("Snapshot", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(node.Value, null);
+                return Expression.Constant(snapshot, typeof(IQueryable<>).MakeGenericType(node.Type.GetGenericArguments()[0]));
+            }
+            return base.VisitConstant(node);
+        }
+
+        protected override Expression VisitMember(MemberExpression node)
+        {
+            var target = Visit(node.Expression);
+            if (target == null || target.Type.IsValueType || target is ConstantExpression) return node.Update(target);
+            var access = Expression.MakeMemberAccess(target, node.Member);
+            return Expression.Condition(Expression.ReferenceEqual(target, Expression.Constant(null, target.Type)), Expression.Default(node.Type), access);
+        }
+
+        static bool IsObjectType(Type t) { return typeof(PersistentBase).IsAssignableFrom(t) || t.IsInterface && !typeof(IEnumerable).IsAssignableFrom(t); }
+
+        protected override Expression VisitBinary(BinaryExpression node)
+        {
+            if ((node.NodeType == ExpressionType.Equal || node.NodeType == ExpressionType.NotEqual) && node.Method == null && IsObjectType(node.Left.Type) && IsObjectType(node.Right.Type))
+            {
+                Expression call = Expression.Call(typeof(XPQueryProvider).GetMethod("SameObject", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic),
+                    Expression.Convert(Visit(node.Left), typeof(object)), Expression.Convert(Visit(node.Right), typeof(object)));
+                return node.NodeType == ExpressionType.Equal ? call : Expression.Not(call);
+            }
+            return base.VisitBinary(node);
+        }
+        static bool SameObject(object a, object b) { return CriteriaEvaluator.AreEqual(a, b); }
+
+        protected override Expression VisitMethodCall(MethodCallExpression node)
+        {
+            var m = node.Method;
+            if (m.DeclaringType == typeof(Queryable) && node.Arguments.Count == 2 && (m.Name == "OrderBy" || m.Name == "OrderByDescending" || m.Name == "ThenBy" || m.Name == "ThenByDescending"))
+            {
+                var keyType = m.GetGenericArguments()[1];
+                if (!typeof(IComparable).IsAssignableFrom(Nullable.GetUnderlyingType(keyType) ?? keyType))
+                {
+                    var withComparer = typeof(Queryable).GetMethods().First(x => x.Name == m.Name && x.GetParameters().Length == 3).MakeGenericMethod(m.GetGenericArguments());
+                    var comparer = Activator.CreateInstance(typeof(KeyComparer<>).MakeGenericType(keyType));
+                    return Expression.Call(withComparer, Visit(node.Arguments[0]), Visit(node.Arguments[1]), Expression.Constant(comparer, typeof(IComparer<>).MakeGenericType(keyType)));
+                }
+            }
+            return base.VisitMethodCall(node);
+        }
+
+        sealed class KeyComparer<K> : IComparer<K>
+        {
+            public int Compare(K x, K y) { return CriteriaEvaluator.CompareForSort(x, y); }
+        }
     }
 
     internal static class AssociationHelper

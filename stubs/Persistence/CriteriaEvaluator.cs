@@ -80,12 +80,12 @@ namespace DevExpress.Data.Filtering.Helpers
             return ordered.ToList();
         }
 
-        static int CompareForSort(object a, object b)
+        public static int CompareForSort(object a, object b)
         {
             if (a == null) return b == null ? 0 : -1;
             if (b == null) return 1;
             var pa = a as PersistentBase; var pb = b as PersistentBase;
-            if (pa != null || pb != null) return string.Compare(Convert.ToString(a, Inv), Convert.ToString(b, Inv), StringComparison.CurrentCultureIgnoreCase);
+            if (pa != null && pb != null) return Compare(Session.KeyToString(PersistentBase.KeyOf(a)), Session.KeyToString(PersistentBase.KeyOf(b)));
             return Compare(a, b);
         }
 
