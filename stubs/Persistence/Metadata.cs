@@ -77,7 +77,6 @@ namespace DevExpress.Xpo.Metadata
             if (mi.IsDefined(typeof(NonPersistentAttribute), true) || AliasExpression != null || IsCollection || ManyToMany != null) return false;
             if (fieldInfo != null) return mi.IsDefined(typeof(PersistentAttribute), true);
             if (property.GetIndexParameters().Length > 0 || !property.CanRead) return false;
-            if (property.DeclaringType.Assembly == typeof(XPMemberInfo).Assembly && !IsKey && Name != "Oid") return false;
             return property.CanWrite && property.GetSetMethod(true) != null;
         }
 
