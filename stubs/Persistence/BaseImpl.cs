@@ -76,6 +76,24 @@ namespace DevExpress.Persistent.BaseImpl
         }
     }
 
+    public class Country : BaseObject
+    {
+        string name, phoneCode;
+        public Country(Session session) : base(session) { }
+        public string Name { get { return name; } set { SetPropertyValue("Name", ref name, value); } }
+        public string PhoneCode { get { return phoneCode; } set { SetPropertyValue("PhoneCode", ref phoneCode, value); } }
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>The user of the framework's simple security.</summary>
+    public class SecurityUser : BaseObject
+    {
+        string userName; bool isActive = true;
+        public SecurityUser(Session session) : base(session) { }
+        public string UserName { get { return userName; } set { SetPropertyValue("UserName", ref userName, value); } }
+        public bool IsActive { get { return isActive; } set { SetPropertyValue("IsActive", ref isActive, value); } }
+    }
+
     /// <summary>Weak reference to an audited object: its class and key.</summary>
     public class AuditedObjectWeakReference : BaseObject
     {

@@ -11,6 +11,7 @@ namespace DevExpress.Xpo.DB
 {
     public enum AutoCreateOption { None, DatabaseAndSchema, SchemaOnly, SchemaAlreadyExists }
     public enum SortingDirection { Ascending, Descending }
+    public enum UpdateSchemaResult { SchemaExists, FirstTableNotExists }
 }
 
 namespace DevExpress.Xpo
