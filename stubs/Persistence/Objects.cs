@@ -43,7 +43,8 @@ namespace DevExpress.Xpo
         [Browsable(false)] public Session Session { get { return session; } }
         [Browsable(false)] public XPClassInfo ClassInfo { get { return XPClassInfo.Get(GetType()); } }
         [Browsable(false)] public bool IsLoading { get; internal set; }
-        [Browsable(false)] public bool IsSaving { get; internal set; }
+        /// <summary>True while the session commits (during every object's OnSaving and the writing).</summary>
+        [Browsable(false)] public bool IsSaving { get { return session.IsObjectsSaving; } }
         [Browsable(false)] public bool IsDeleted { get; internal set; }
         [Browsable(false)] public object This { get { return this; } }
 
@@ -57,7 +58,7 @@ namespace DevExpress.Xpo
         protected virtual void OnDeleted() { }
         protected virtual void OnLoading() { }
         protected virtual void OnLoaded() { }
-        internal void RaiseSaving() { IsSaving = true; try { OnSaving(); } finally { IsSaving = false; } }
+        internal void RaiseSaving() { OnSaving(); }
         internal void RaiseSaved() { OnSaved(); }
         internal void RaiseDeleting() { OnDeleting(); }
         internal void RaiseDeleted() { OnDeleted(); }

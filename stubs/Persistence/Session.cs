@@ -318,15 +318,16 @@ namespace DevExpress.Xpo
                 var h0 = Committing; if (h0 != null) h0(this, args);
                 var h1 = BeforeCommitTransaction; if (h1 != null) h1(this, args);
                 IsObjectsSaving = true;
-                var done = new HashSet<PersistentBase>();
+                var done = new HashSet<PersistentBase>(ByReference.Instance);
                 while (true)
                 {
-                    var pending = toSave.Where(o => !o.IsDeleted && !done.Contains(o)).ToList();
+                    var pending = toSave.Where(o => !o.IsDeleted).Concat(toDelete.Where(o => !newObjects.Contains(o))).Where(o => !done.Contains(o)).ToList();
                     if (pending.Count == 0) break;
                     foreach (var o in pending) { done.Add(o); o.RaiseSaving(); }
                 }
                 var saved = toSave.Where(o => !o.IsDeleted).ToList();
                 var deleted = toDelete.ToList();
+                var deletedStored = deleted.Where(d => !newObjects.Contains(d)).ToList();
                 lock (Store.SyncRoot)
                 {
                     foreach (var o in saved)
@@ -346,9 +347,8 @@ namespace DevExpress.Xpo
                         Store.Table(row.TypeName)[row.Key] = row;
                         identityMap[MapKey(o.GetType(), row.Key)] = o;
                     }
-                    foreach (var o in deleted)
+                    foreach (var o in deletedStored)
                     {
-                        if (newObjects.Contains(o)) continue;
                         StoredRow row;
                         if (Store.Table(o.GetType().FullName).TryGetValue(KeyToString(o.ClassInfo.GetId(o)), out row))
                             row.GCRecord = new Random().Next(1, int.MaxValue);
@@ -360,7 +360,7 @@ namespace DevExpress.Xpo
                 newObjects.RemoveWhere(done2.Contains);
                 toSave.Clear(); toDelete.Clear();
                 IsObjectsSaving = false;
-                foreach (var o in saved) o.RaiseSaved();
+                foreach (var o in saved.Concat(deletedStored)) o.RaiseSaved();
                 var h2 = AfterCommitTransaction; if (h2 != null) h2(this, args);
             }
             catch (Exception e)
