@@ -39,7 +39,7 @@ namespace DevExpress.Xpo
         int loadingDepth;
 
         public Session() : this(XpoDefault.DataLayer) { }
-        public Session(IDataLayer layer) { DataLayer = layer ?? XpoDefault.DataLayer; }
+        public Session(IDataLayer layer) { if (layer == null) throw new ArgumentNullException("layer"); DataLayer = layer; }
         public Session(IDataLayer layer, params IDisposable[] disposeOnDisconnect) : this(layer) { }
 
         public IDataLayer DataLayer { get; private set; }
