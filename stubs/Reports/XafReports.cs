@@ -1,0 +1,270 @@
+// Stand-in for the DevExpress library: the application framework's report modules,
+// DevExpress.ExpressApp.Reports(.Win) (v1) and DevExpress.ExpressApp.ReportsV2(.Win), and
+// DevExpress.Persistent.Base.ReportsV2 (CollectionDataSource). Reports are previewed through ReportPrintTool.
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.Persistent.Base;
+using DevExpress.Persistent.BaseImpl;
+using DevExpress.Xpo;
+using DevExpress.XtraReports.UI;
+
+namespace DevExpress.ExpressApp.Reports
+{
+    public interface IModelNavigationItemsForReports
+    {
+        bool GenerateRelatedReportsGroup { get; set; }
+        string RelatedReportsGroupCaption { get; set; }
+    }
+
+    public class XafReportFiltering
+    {
+        public string Filter { get; set; }
+    }
+
+    /// <summary>A v1 report: prints the objects of DataType that its filter selects, read through ObjectSpace.</summary>
+    public class XafReport : XtraReport
+    {
+        public XafReport() { Filtering = new XafReportFiltering(); }
+        public XafReportFiltering Filtering { get; private set; }
+        public Type DataType { get; set; }
+        public IObjectSpace ObjectSpace { get; set; }
+
+        protected override IList GetReportRows()
+        {
+            if (ObjectSpace == null || DataType == null)
+                return base.GetReportRows();
+            return ObjectSpace.GetObjects(DataType, CriteriaOperator.Parse(Filtering.Filter ?? ""));
+        }
+
+        /// <summary>Asks for a printer, then prints.</summary>
+        public void PrintDialog()
+        {
+            CreateDocument();
+            using (var dialog = new System.Windows.Forms.PrintDialog())
+            {
+                dialog.UseEXDialog = true;
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    PrintingSystem.Print(dialog.PrinterSettings.PrinterName);
+            }
+        }
+    }
+
+    /// <summary>Parameters of a v1 report; the report's rows are narrowed by GetCriteria.</summary>
+    public abstract class ReportParametersObjectBase
+    {
+        protected ReportParametersObjectBase(IObjectSpace objectSpace, Type reportDataType)
+        {
+            ObjectSpace = objectSpace;
+            ReportDataType = reportDataType;
+        }
+        [System.ComponentModel.Browsable(false)]
+        public IObjectSpace ObjectSpace { get; private set; }
+        [System.ComponentModel.Browsable(false)]
+        public Type ReportDataType { get; set; }
+        public abstract CriteriaOperator GetCriteria();
+        public abstract SortProperty[] GetSorting();
+    }
+
+    /// <summary>Shows stored v1 reports.</summary>
+    public class ReportServiceController : ViewController
+    {
+        public void ShowPreview(IReportData reportData) { ShowPreview(reportData, null); }
+
+        public void ShowPreview(IReportData reportData, CriteriaOperator criteria)
+        {
+            var report = (XafReport)((ReportData)reportData).LoadReport(Application.CreateObjectSpace());
+            if (!ReferenceEquals(criteria, null))
+                report.Filtering.Filter = criteria.ToString();
+            ShowPreview(new ReportPrintTool(report));
+        }
+
+        protected virtual void ShowPreview(ReportPrintTool printTool) { printTool.ShowPreview(); }
+    }
+}
+
+namespace DevExpress.ExpressApp.Reports.Win
+{
+    public class CustomShowPreviewEventArgs : EventArgs
+    {
+        public CustomShowPreviewEventArgs(ReportPrintTool printTool) { PrintTool = printTool; }
+        public ReportPrintTool PrintTool { get; private set; }
+        public bool Handled { get; set; }
+    }
+
+    public class WinReportServiceController : ReportServiceController
+    {
+        public event EventHandler<CustomShowPreviewEventArgs> CustomShowPreview;
+
+        protected override void ShowPreview(ReportPrintTool printTool)
+        {
+            var args = new CustomShowPreviewEventArgs(printTool);
+            if (CustomShowPreview != null)
+                CustomShowPreview(this, args);
+            if (!args.Handled)
+                base.ShowPreview(printTool);
+        }
+    }
+}
+
+namespace DevExpress.Persistent.Base.ReportsV2
+{
+    /// <summary>A report data source: the objects of ObjectTypeName that CriteriaString selects, read through ObjectSpace.</summary>
+    public class CollectionDataSource : IEnumerable
+    {
+        public string ObjectTypeName { get; set; }
+        public string CriteriaString { get; set; }
+        public DevExpress.ExpressApp.IObjectSpace ObjectSpace { get; set; }
+
+        public IEnumerator GetEnumerator()
+        {
+            var type = ReportTypesV2.Find(ObjectTypeName);
+            if (ObjectSpace == null || type == null)
+                return Enumerable.Empty<object>().GetEnumerator();
+            return ObjectSpace.GetObjects(type, CriteriaOperator.Parse(CriteriaString ?? "")).GetEnumerator();
+        }
+    }
+
+    internal static class ReportTypesV2
+    {
+        public static Type Find(string fullName)
+        {
+            return string.IsNullOrEmpty(fullName) ? null
+                : AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(t => t != null);
+        }
+    }
+}
+
+namespace DevExpress.ExpressApp.ReportsV2
+{
+    using DevExpress.Persistent.Base.ReportsV2;
+
+    public interface IModelNavigationItemsForReports
+    {
+        bool GenerateRelatedReportsGroup { get; set; }
+        string RelatedReportsGroupCaption { get; set; }
+    }
+
+    /// <summary>A stored ReportsV2 report.</summary>
+    public interface IReportDataV2
+    {
+        string DisplayName { get; }
+        Type DataType { get; }
+        Type ParametersObjectType { get; }
+        byte[] Content { get; }
+    }
+
+    public interface IReportStorage
+    {
+        string GetReportContainerHandle(IReportDataV2 reportData);
+        void SaveReport(IReportDataV2 reportData, XtraReport report);
+        XtraReport LoadReport(IReportDataV2 reportData);
+    }
+
+    /// <summary>Keeps a report's layout in its ReportDataV2; the handle is the record's key.</summary>
+    public class ReportStorage : IReportStorage
+    {
+        public string GetReportContainerHandle(IReportDataV2 reportData) { return ((ReportDataV2)reportData).Oid.ToString(); }
+
+        public void SaveReport(IReportDataV2 reportData, XtraReport report)
+        {
+            var data = (ReportDataV2)reportData;
+            using (var stream = new MemoryStream())
+            {
+                report.SaveLayout(stream);
+                data.Content = stream.ToArray();
+            }
+            if (!string.IsNullOrEmpty(report.DisplayName))
+                data.DisplayName = report.DisplayName;
+            var source = report.DataSource as CollectionDataSource;
+            if (source != null)
+                data.DataTypeName = source.ObjectTypeName;
+        }
+
+        public XtraReport LoadReport(IReportDataV2 reportData)
+        {
+            var report = new XtraReport();
+            if (reportData.Content != null)
+                using (var stream = new MemoryStream(reportData.Content))
+                    report.LoadLayout(stream);
+            if (reportData.DataType != null)
+                report.DataSource = new CollectionDataSource { ObjectTypeName = reportData.DataType.FullName, CriteriaString = report.FilterString };
+            report.FilterString = null;
+            return report;
+        }
+    }
+
+    public static class ReportDataProvider
+    {
+        private static IReportStorage reportsStorage = new ReportStorage();
+        public static IReportStorage ReportsStorage { get { return reportsStorage; } set { reportsStorage = value; } }
+    }
+
+    /// <summary>The parameters object of a report whose parameters are only a criteria.</summary>
+    public class CriteriaReportParametersObject : DevExpress.ExpressApp.Reports.ReportParametersObjectBase
+    {
+        public CriteriaReportParametersObject(IObjectSpace objectSpace, Type reportDataType) : base(objectSpace, reportDataType) { }
+        public string Criteria { get; set; }
+        public override CriteriaOperator GetCriteria() { return CriteriaOperator.Parse(Criteria ?? ""); }
+        public override SortProperty[] GetSorting() { return new SortProperty[0]; }
+    }
+
+    public class CreateCustomParametersDetailViewEventArgs : EventArgs
+    {
+        public CreateCustomParametersDetailViewEventArgs(object reportParametersObject) { ReportParametersObject = reportParametersObject; }
+        public object ReportParametersObject { get; private set; }
+    }
+
+    /// <summary>Shows stored ReportsV2 reports by handle.</summary>
+    public class ReportServiceController : ViewController
+    {
+        public event EventHandler<CreateCustomParametersDetailViewEventArgs> CreateCustomParametersDetailView;
+
+        public void ShowPreview(string reportContainerHandle) { ShowPreview(reportContainerHandle, null); }
+
+        /// <summary>Loads the report, narrows its rows by criteria and by its parameters object (if it names one), and previews it.</summary>
+        public void ShowPreview(string reportContainerHandle, CriteriaOperator criteria)
+        {
+            IObjectSpace objectSpace = Application.CreateObjectSpace();
+            var data = objectSpace.GetObjectByKey<ReportDataV2>(new Guid(reportContainerHandle));
+            XtraReport report = ReportDataProvider.ReportsStorage.LoadReport(data);
+            var source = report.DataSource as CollectionDataSource;
+            if (data.ParametersObjectType != null)
+            {
+                var parameters = (DevExpress.ExpressApp.Reports.ReportParametersObjectBase)Activator.CreateInstance(data.ParametersObjectType, objectSpace, data.DataType);
+                if (CreateCustomParametersDetailView != null)
+                    CreateCustomParametersDetailView(this, new CreateCustomParametersDetailViewEventArgs(parameters));
+                criteria = CriteriaOperator.And(criteria, parameters.GetCriteria());
+            }
+            if (source != null)
+            {
+                source.ObjectSpace = objectSpace;
+                source.CriteriaString = CriteriaOperator.And(CriteriaOperator.Parse(source.CriteriaString ?? ""), criteria)?.ToString();
+            }
+            new ReportPrintTool(report).ShowPreview();
+        }
+    }
+}
+
+namespace DevExpress.ExpressApp.ReportsV2.Win
+{
+    /// <summary>Shows the current ReportDataV2 of a list view through the frame's ReportServiceController.</summary>
+    public class WinReportsController : ViewController
+    {
+        public WinReportsController()
+        {
+            TargetObjectType = typeof(IReportDataV2);
+            var showReport = new SimpleAction(this, "ShowReportV2", DevExpress.Persistent.Base.PredefinedCategory.RecordEdit) { Caption = "Show Report" };
+            showReport.Execute += (s, e) => ShowReportPreview(e);
+        }
+
+        protected virtual void ShowReportPreview(SimpleActionExecuteEventArgs args)
+        {
+            var data = (IReportDataV2)args.CurrentObject;
+            Frame.GetController<ReportServiceController>().ShowPreview(ReportDataProvider.ReportsStorage.GetReportContainerHandle(data));
+        }
+    }
+}
