@@ -37,7 +37,7 @@ namespace DevExpress.ExpressApp.Reports
         {
             if (ObjectSpace == null || DataType == null)
                 return base.GetReportRows();
-            return ObjectSpace.GetObjects(DataType, CriteriaOperator.Parse(Filtering.Filter ?? ""));
+            return ApplyFilter(ObjectSpace.GetObjects(DataType, CriteriaOperator.Parse(Filtering.Filter ?? "")));
         }
 
         /// <summary>Asks for a printer, then prints.</summary>

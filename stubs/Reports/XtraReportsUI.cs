@@ -13,6 +13,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.Parameters;
@@ -465,6 +467,9 @@ namespace DevExpress.XtraReports.UI
                 var parameter = Report.Parameters[dataMember.Substring("Parameters.".Length)];
                 return parameter != null ? parameter.Value : null;
             }
+            var field = Report.CalculatedFields[dataMember];
+            if (field != null)
+                return CriteriaEvaluator.Evaluate(CriteriaOperator.Parse(field.Expression), row, null);
             return GetMemberValue(row, dataMember);
         }
 
@@ -515,8 +520,16 @@ namespace DevExpress.XtraReports.UI
         public int PageWidth { get; set; }
         public bool RequestParameters { get; set; } = true;
 
-        /// <summary>The rows the report prints; derived reports may narrow them (e.g. by FilterString).</summary>
-        protected virtual IList GetReportRows() { return GetRows(null); }
+        /// <summary>The rows of the data source that FilterString selects.</summary>
+        protected virtual IList GetReportRows() { return ApplyFilter(GetRows(null)); }
+
+        protected IList ApplyFilter(IList rows)
+        {
+            if (string.IsNullOrEmpty(FilterString))
+                return rows;
+            var filter = CriteriaOperator.Parse(FilterString);
+            return rows.Cast<object>().Where(r => CriteriaEvaluator.Fit(filter, r, null)).ToList();
+        }
 
         public virtual void CreateDocument()
         {
