@@ -84,6 +84,12 @@ namespace DevExpress.ExpressApp.Reports
 
         protected virtual void ShowPreview(ReportPrintTool printTool) { printTool.ShowPreview(); }
     }
+
+    /// <summary>Registers the stored v1 reports (ReportData).</summary>
+    public sealed class ReportsModule : ModuleBase
+    {
+        public ReportsModule() { AdditionalExportedTypes.Add(typeof(ReportData)); }
+    }
 }
 
 namespace DevExpress.ExpressApp.Reports.Win
@@ -106,6 +112,16 @@ namespace DevExpress.ExpressApp.Reports.Win
                 CustomShowPreview(this, args);
             if (!args.Handled)
                 base.ShowPreview(printTool);
+        }
+    }
+
+    /// <summary>The Windows v1 reports: the report service that raises CustomShowPreview.</summary>
+    public sealed class ReportsWindowsFormsModule : ModuleBase
+    {
+        public ReportsWindowsFormsModule()
+        {
+            RequiredModuleTypes.Add(typeof(ReportsModule));
+            AdditionalControllerTypes.Add(typeof(WinReportServiceController));
         }
     }
 }
@@ -247,6 +263,16 @@ namespace DevExpress.ExpressApp.ReportsV2
             new ReportPrintTool(report).ShowPreview();
         }
     }
+
+    /// <summary>Registers the stored ReportsV2 reports (ReportDataV2) and their report service.</summary>
+    public sealed class ReportsModuleV2 : ModuleBase
+    {
+        public ReportsModuleV2()
+        {
+            AdditionalExportedTypes.Add(typeof(ReportDataV2));
+            AdditionalControllerTypes.Add(typeof(ReportServiceController));
+        }
+    }
 }
 
 namespace DevExpress.ExpressApp.ReportsV2.Win
@@ -265,6 +291,16 @@ namespace DevExpress.ExpressApp.ReportsV2.Win
         {
             var data = (IReportDataV2)args.CurrentObject;
             Frame.GetController<ReportServiceController>().ShowPreview(ReportDataProvider.ReportsStorage.GetReportContainerHandle(data));
+        }
+    }
+
+    /// <summary>The Windows ReportsV2: the Show Report action of the report list.</summary>
+    public sealed class ReportsWindowsFormsModuleV2 : ModuleBase
+    {
+        public ReportsWindowsFormsModuleV2()
+        {
+            RequiredModuleTypes.Add(typeof(ReportsModuleV2));
+            AdditionalControllerTypes.Add(typeof(WinReportsController));
         }
     }
 }
