@@ -38,7 +38,7 @@ namespace ZalroTor.Module.Controllers
 	/// Narrows fee, receipt, refund and concession list views to the receipt types the user's
 	/// school shows and, where the user holds a department right, to the classes assigned there.
 	/// </summary>
-	public class DisplayReceipt : ViewController<ListView>
+	public class DisplayReceipt : ViewController<DevExpress.ExpressApp.ListView>
 	{
 		private System.ComponentModel.IContainer components = null;
 

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.Controllers
 	/// <summary>
 	/// Limits the ReportData list to the reports granted to the signed-in staff member.
 	/// </summary>
-	public class DisplayReport : ViewController<ListView>
+	public class DisplayReport : ViewController<DevExpress.ExpressApp.ListView>
 	{
 		private System.ComponentModel.IContainer components = null;
 

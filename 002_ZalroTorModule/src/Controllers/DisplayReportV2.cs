@@ -31,7 +31,7 @@ namespace ZalroTor.Module.Controllers
 	/// <summary>
 	/// Limits the ReportDataV2 list to the reports granted to the signed-in staff member.
 	/// </summary>
-	public class DisplayReportV2 : ViewController<ListView>
+	public class DisplayReportV2 : ViewController<DevExpress.ExpressApp.ListView>
 	{
 		private System.ComponentModel.IContainer components = null;
 

@@ -99,7 +99,7 @@ namespace ZalroTor.Module.Controllers
 
 			// The cast assumes any view whose type is not named DetailView is a ListView.
 			if(String.Compare(View.GetType().Name, "DetailView", false) != 0)
-				((ListView)View).CollectionSource.Criteria["FilterBySchool"] = criteria;
+				((DevExpress.ExpressApp.ListView)View).CollectionSource.Criteria["FilterBySchool"] = criteria;
 		}
 
 		protected override void Dispose(bool disposing)

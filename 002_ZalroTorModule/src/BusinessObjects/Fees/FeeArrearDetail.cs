@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     /// </summary>
     [DevExpress.Persistent.Base.DefaultClassOptions]
     [NavigationItem(true, GroupName = "Fees")]
-    [DisplayName("Fee Arrear Detail")]
+    [System.ComponentModel.DisplayName("Fee Arrear Detail")]
     [DefaultProperty("ReceiptNo")]
     public class FeeArrearDetail : BaseObject, IAcademicYearDependent, DrareLixDependent
     {

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Fees")]
-    [DisplayName("OnlinePayment")]
+    [System.ComponentModel.DisplayName("OnlinePayment")]
     [Hint(@" Receipt Not PrintOut  DarkBlue & Bold / Function Key F12 Student Fees Due /  Function Key F11 Direct Print / Cancel Receipt Red Colour & Strikeout / Direct Tally Posting Key F9")]
     [DefaultProperty("TxnID")]
     [ListViewFilter("Filter1", "[Status] = 0", "Pending ", false, Index = 1)]

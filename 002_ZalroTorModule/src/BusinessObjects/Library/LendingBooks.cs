@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Library")]
-    [DisplayName("Book Lending")]
+    [System.ComponentModel.DisplayName("Book Lending")]
     [ListViewFilter("NotReturn", "Returned = 'False' or Returned is null", "Not Returned", true, Index = 0)]
     [ListViewFilter("UnPaid", "Returned = 'True' and (Paid = 'False' or Paid is null)", "Un Paid", Index = 1)]
     [ListViewFilter("Return", "Returned = 'True'", "Returned", Index = 2)]

@@ -94,7 +94,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
                 CriteriaOperator academicyear = new BinaryOperator("AcademicYearId", objAca, BinaryOperatorType.Equal);
                 if (String.Compare(View.GetType().Name, "DetailView", false) != 0)
                 {
-                    (View as ListView).CollectionSource.Criteria["FilterByAcademicYear"] = academicyear;
+                    (View as DevExpress.ExpressApp.ListView).CollectionSource.Criteria["FilterByAcademicYear"] = academicyear;
                 }
             }
         }

@@ -13,7 +13,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
     /// A named landmark near a bus stop, tied to one main stop record.
     /// </summary>
     [NavigationItem("School Master")]
-    [DisplayName("Bus Stop Landmark")]
+    [System.ComponentModel.DisplayName("Bus Stop Landmark")]
     [DefaultProperty("LandmarkName")]
     public class Landmark : BaseObject
     {

@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("School Master")]
-    [DisplayName("SchoolBranch")]
+    [System.ComponentModel.DisplayName("SchoolBranch")]
     [DefaultProperty("SchoolName")]
     [RuleCombinationOfPropertiesIsUniqueAttribute("RuleCombinationOfPropertiesIsUnique for GroupofSchools.LinkId, SchoolId", DefaultContexts.Save, "CID, SchoolId", CustomMessageTemplate = "Class Name Already Exist", SkipNullOrEmptyValues = false)]
 

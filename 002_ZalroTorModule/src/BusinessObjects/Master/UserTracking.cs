@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Settings")]
-    [DisplayName("User Tracking")]
+    [System.ComponentModel.DisplayName("User Tracking")]
     [System.ComponentModel.DefaultPropertyAttribute("UserName")]
     public class UserTracking : BaseObject, IAcademicYearDependent, DrareLixDependent
     {

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Question Paper")]
-    [DisplayName("Exam Question Paper")]
+    [System.ComponentModel.DisplayName("Exam Question Paper")]
     [DefaultProperty("QuestionPaperCode")]
     [RuleCriteria("Rule Criteria For Exam Question Paper", DefaultContexts.Save, "ExamQuestionPaperDetail.Count > 0", CustomMessageTemplate = "Exam Question Paper Details not enclosed for the Question Pattern : '{tempPatternCode}'")]
     public class ExamQuestionPaper : BaseObject,DrareLixDependent,IAcademicYearDependent

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
   /// A single bank question with its type, level, rich-text body, options, answer and mark. New
   /// questions start as Active.
   /// </summary>
-  [DefaultClassOptions, NavigationItem("Question Paper"), DisplayName("Question Master"), DefaultProperty("QuestionCode")]
+  [DefaultClassOptions, NavigationItem("Question Paper"), System.ComponentModel.DisplayName("Question Master"), DefaultProperty("QuestionCode")]
 
     public class QuestionDetail : ZalroTor.Module.Utils.BasePersistentObject
    {

@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
   /// Groups bank questions under a class, subject and syllabus. Its number comes from the
   /// sequential numbering service.
   /// </summary>
-  [DefaultClassOptions, NavigationItem("Question Paper"), DisplayName("Question Master"), DefaultProperty("QuestionNo")]
+  [DefaultClassOptions, NavigationItem("Question Paper"), System.ComponentModel.DisplayName("Question Master"), DefaultProperty("QuestionNo")]
 
     public class QuestionMaster : ZalroTor.Module.Utils.BasePersistentObject,ISupportSequentialNumber,DrareLixDependent,IAcademicYearDependent
   {

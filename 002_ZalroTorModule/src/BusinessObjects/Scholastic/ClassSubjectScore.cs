@@ -12,7 +12,7 @@ using DevExpress.Xpo.DB.Helpers;
 namespace ZalroTor.Module.BusinessObjects.Scholastic
 {
     [DefaultClassOptions]
-    [DisplayName("Class Subject Score")]
+    [System.ComponentModel.DisplayName("Class Subject Score")]
     [NavigationItem("Continuous and Comprehensive Evaluation")]
     [DefaultProperty("ClassName")]
     

@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// starts.
     /// </summary>
     [DefaultClassOptions]
-    [NavigationItem("Continuous and Comprehensive Evaluation"), DisplayName("ExamPlanning")]
+    [NavigationItem("Continuous and Comprehensive Evaluation"), System.ComponentModel.DisplayName("ExamPlanning")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ExamPlanning.Assessments+ClassName+AcademicYearId+ SchoolId", DefaultContexts.Save, "Assessments, ClassName, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     [RuleCriteria("RuleCriteria for ExamPlanning.SectionExamPlanning", DefaultContexts.Save, "SectionExamPlanning.Count > 0", "Section Planning is not enclosed")]
     [RuleCriteria("RuleCriteria for ExamPlanning.SectionExamPlanning.MarkEntryDate", DefaultContexts.Save, "MarkEntryToDate>=MarkEntryFromDate", "MarkEntryToDate should be greater than MarkEntryFromDate")]

@@ -14,7 +14,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// FromRange may equal ToRange.
     /// </summary>
     [DefaultClassOptions]
-    [NavigationItem("Continuous and Comprehensive Evaluation"), DisplayName("Grading Scale Setting")]
+    [NavigationItem("Continuous and Comprehensive Evaluation"), System.ComponentModel.DisplayName("Grading Scale Setting")]
     [RuleCriteria("RuleCriteria for GradeSetting.FromRange", DefaultContexts.Save, "FromRange<=ToRange")]
     [Hint(" << Scholastic and Co-Scholastic Domain >>\r\nFirst Term              : FA1 (10 %) + FA2 (10 %) + SA1 (30 %)                  = 50 %            \r\nSecond Term             : FA3 (10 %) + FA4 (10 %) + SA2 (30 %)                  = 50 % \r\nFormative Assessment    : FA1 (10 %) + FA2 (10 %) + FA3 (10 %) + FA4 (10 %)     = 40 %\r\nSummative Assessment    : SA1 (30 %) + SA2 (30 %)                               = 60 %", DevExpress.ExpressApp.ViewType.Any)]
     [DefaultProperty("Grade")]

@@ -29,7 +29,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Continuous and Comprehensive Evaluation")]
-    [DisplayName("Subject Skill Setting")]
+    [System.ComponentModel.DisplayName("Subject Skill Setting")]
     [DefaultProperty("SubjectMarkName")]
     //Hint
     [Hint("Subject Skill Setting should be entered on/before Assessment(ExamPlanning) FromDate", ViewType.Any)]

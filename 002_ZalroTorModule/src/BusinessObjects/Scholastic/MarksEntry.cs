@@ -28,7 +28,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Continuous and Comprehensive Evaluation")]
-    [DisplayName("Subject Marks Entry")]
+    [System.ComponentModel.DisplayName("Subject Marks Entry")]
     [DefaultProperty("SubjectName")]
     [Hint("EventDate Should be between MarkEntryFromDate and MarkEntryLastdate in ExamPlanning(Section)", ViewType.Any)]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For MarksEntry.PlanningName+OptionalSubject+SubjectMarkName+ScholasticArea+AcademicYearId+ SchoolId", DefaultContexts.Save, "PlanningName, OptionalSubject,SubjectMarkName,ScholasticArea, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]

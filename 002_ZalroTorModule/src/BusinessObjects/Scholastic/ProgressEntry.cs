@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// per-student details, pass/fail counts, and the completion state that closes the linked exam
     /// plan.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Continuous and Comprehensive Evaluation"), DisplayName("Progress Entry")]
+    [DefaultClassOptions, NavigationItem("Continuous and Comprehensive Evaluation"), System.ComponentModel.DisplayName("Progress Entry")]
     [DefaultProperty("ProgressEntryStatus")]
     public class ProgressEntry : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {

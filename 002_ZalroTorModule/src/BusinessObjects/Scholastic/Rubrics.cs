@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Continuous and Comprehensive Evaluation")]
-    [DisplayName("Rubrics")]
+    [System.ComponentModel.DisplayName("Rubrics")]
     [DefaultProperty("SkillName")]
     public class Rubrics : BaseObject, IDataInputDependent
     {

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Settings")]
-    [DisplayName("Approval Setting")]
+    [System.ComponentModel.DisplayName("Approval Setting")]
     [DefaultProperty("ScreenName")]
     public class ApprovalSetting : BaseObject
     {

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Settings")]
-    [DisplayName("Data Input Location")]
+    [System.ComponentModel.DisplayName("Data Input Location")]
     [DefaultProperty("SystemRef")]
     public class DataLocation : BaseObject
     {

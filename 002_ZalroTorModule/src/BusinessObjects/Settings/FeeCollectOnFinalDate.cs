@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
 {
     [DefaultClassOptions]
     [NavigationItem("Settings")]
-    [DisplayName("Fee Due Setting")]
+    [System.ComponentModel.DisplayName("Fee Due Setting")]
     [DefaultProperty("FeeNameType")]
     [RuleCombinationOfPropertiesIsUnique("FeeIndex+FeeName.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "FeeIndex, FeeName,AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     public class FeeCollectOnFinalDate : BasePersistentObject, DrareLixDependent, IAcademicYearDependent

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("SMSEMail")]
-    [DisplayName("SMSMessage")]
+    [System.ComponentModel.DisplayName("SMSMessage")]
     public class StudentSMS : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {
         public StudentSMS(Session session) : base(session) { }

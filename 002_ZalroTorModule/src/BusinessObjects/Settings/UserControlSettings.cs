@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [DefaultClassOptions]
     [NavigationItem("Settings")]
     [RuleCombinationOfPropertiesIsUnique("ViewID+ControlID.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "ViewID, ControlID", SkipNullOrEmptyValues = false)]
-    [DisplayName("User Control Setting")]
+    [System.ComponentModel.DisplayName("User Control Setting")]
     public class UserControlSettings : Utils.BasePersistentObject
     {
 

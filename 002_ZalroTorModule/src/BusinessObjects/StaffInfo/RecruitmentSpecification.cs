@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Application")]
-    [DisplayName("Recruitment Specification")]
+    [System.ComponentModel.DisplayName("Recruitment Specification")]
     [DefaultProperty("SpecificationNo")]
     public class RecruitmentSpecification : BasePersistentObject, DrareLixDependent, ISupportSequentialNumber, IAcademicYearDependent
     {

@@ -14,7 +14,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Staff Activities")]
+    [System.ComponentModel.DisplayName("Staff Activities")]
     [DefaultProperty("StaffName")]
     [RuleCombinationOfPropertiesIsUnique("StaffName+Activity.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "StaffName,Activity", SkipNullOrEmptyValues = false)]
     public class StaffActivities : BaseObject, IAcademicYearDependent

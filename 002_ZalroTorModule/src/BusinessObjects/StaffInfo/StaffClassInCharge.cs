@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Staff In-Charge")]
+    [System.ComponentModel.DisplayName("Staff In-Charge")]
     [DefaultProperty("StaffName")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for StaffInCharge.StaffName", DefaultContexts.Save, "StaffName,AcademicYearId,SchoolId", SkipNullOrEmptyValues = false)]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for StaffInCharge.ClassSection", DefaultContexts.Save, "InChargeClass,InChargeSection,AcademicYearId,SchoolId", SkipNullOrEmptyValues = false)]

@@ -13,7 +13,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Class Subject Handling")]
+    [System.ComponentModel.DisplayName("Class Subject Handling")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For Staff Class Subject Handling", DefaultContexts.Save, "StaffName, SectionName, SubjectName, SubjectType, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     [DefaultProperty("StaffName")]
     public class StaffClassSubjectHandling : BaseObject, IAcademicYearDependent, DrareLixDependent

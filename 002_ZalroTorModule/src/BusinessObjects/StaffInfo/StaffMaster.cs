@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// Staff record for one school. The list filters split records by status short code A (active)
     /// or R (relieved).
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Staff Info"), DisplayName("Staff Master"), DefaultProperty("StaffName")]
+    [DefaultClassOptions, NavigationItem("Staff Info"), System.ComponentModel.DisplayName("Staff Master"), DefaultProperty("StaffName")]
     [ListViewFilter("StaffMaster.Active", "Status.ShortDesc='A'", "Active", Index = 0)]
     [ListViewFilter("StaffMaster.Relieve", "Status.ShortDesc='R'", "Relieve", Index = 1)]
     [RuleCriteria("RuleCriteriaObject For JoiningDate", DefaultContexts.Save, "JoiningDate >= AppointmentDate")]

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Staff Promotion")]
+    [System.ComponentModel.DisplayName("Staff Promotion")]
     [DefaultProperty("StaffName")]
     [RuleCriteria("RuleCriteriaObject For PromotedTo", DefaultContexts.Save, "PromotedTo.IndexValue <= StaffName.Designation.IndexValue")]
     [RuleCriteria("RuleCriteriaObject For PromotedTo != Designation", DefaultContexts.Save, "PromotedTo != Designation")]

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Staff Rejoin")]
+    [System.ComponentModel.DisplayName("Staff Rejoin")]
     [DefaultProperty("StaffName")]
     public class StaffRejoin : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent
     {

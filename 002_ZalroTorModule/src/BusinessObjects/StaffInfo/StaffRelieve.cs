@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Staff Info")]
-    [DisplayName("Staff Releave")]
+    [System.ComponentModel.DisplayName("Staff Releave")]
     [DefaultProperty("StaffName")]
     [Appearance("Disable StaffRelieve by Cancel Reason", TargetItems = "*", Criteria = "Cancel = true", Enabled = false)]
     [RuleCriteria("RuleCriteriaObject For RelieveDate", DefaultContexts.Save, "RelieveDate > StaffName.JoiningDate")]

@@ -11,7 +11,7 @@ using DevExpress.Persistent.BaseImpl;
 namespace ZalroTor.Module.BusinessObjects.StaffInfo
 {
     [DefaultClassOptions]
-    [NavigationItem("Staff Info"),DisplayName("Staff family")]
+    [NavigationItem("Staff Info"),System.ComponentModel.DisplayName("Staff family")]
     [DefaultProperty("ChildName")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For Stafffamily.StaffName,StaffCode,ChildName", DefaultContexts.Save, "StaffCode,ChildName,Education", SkipNullOrEmptyValues = false)]
     public class Stafffamily : BaseObject

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     /// Items a class needs, with quantity and rates. SalesRate is derived from PurchaseRate and GP
     /// whenever GP is above zero.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Inventory"), DisplayName("Class Items"), DefaultProperty("ItemName")]
+    [DefaultClassOptions, NavigationItem("Inventory"), System.ComponentModel.DisplayName("Class Items"), DefaultProperty("ItemName")]
     public class ClassItems : ZalroTor.Module.Utils.BasePersistentObject
     {
         private double objGP;

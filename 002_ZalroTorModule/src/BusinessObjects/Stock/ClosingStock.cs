@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("Closing Stock")]
+    [System.ComponentModel.DisplayName("Closing Stock")]
     [DefaultProperty("StockQty")]
     public class ClosingStock : BasePersistentObject, DrareLixDependent
     {

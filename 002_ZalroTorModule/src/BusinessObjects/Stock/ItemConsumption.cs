@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     /// One store movement with its detail lines. Cancelled entries show in red strikeout, type 1 in
     /// red and type 3 in green.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Inventory"), DisplayName("Item Store Consumption"), DefaultProperty("EntryCode"), Hint("Cancel Receipt Red Colour & Strikeout / Damaged Item Red Colour/ lost Item Green Colour", ViewType.Any)]
+    [DefaultClassOptions, NavigationItem("Inventory"), System.ComponentModel.DisplayName("Item Store Consumption"), DefaultProperty("EntryCode"), Hint("Cancel Receipt Red Colour & Strikeout / Damaged Item Red Colour/ lost Item Green Colour", ViewType.Any)]
     [Appearance("ItemConsumption Cancel Entry No 1", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     [Appearance("ItemConsumption Cancel ConsumptionType 1", TargetItems = "*", Criteria = "ConsumptionType = 1", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Regular)]
     [Appearance("ItemConsumption Cancel ConsumptionType 3", TargetItems = "*", Criteria = "ConsumptionType = 3", FontColor = "Green", FontStyle = System.Drawing.FontStyle.Regular)]

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("General Item Fine Receipt")]
+    [System.ComponentModel.DisplayName("General Item Fine Receipt")]
      [Appearance("ItemFineReceipt Cancel Entry No 1", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     [RuleCombinationOfPropertiesIsUnique("FineDate+Department+ItemName+FinanceYearId+SchoolId.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "FineDate,Department,ItemName,FinanceYearId,SchoolId")]
     [RuleCriteria("RuleCriteria for ItemFineReceipt.Quantity", DefaultContexts.Save, "Quantity >= 0")]

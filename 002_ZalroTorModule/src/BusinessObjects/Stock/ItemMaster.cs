@@ -28,7 +28,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [Appearance("ItemMaster Min Level Qty", TargetItems = "*", Criteria = "StoreStock < MinStockQty", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Bold)]
     [Hint(" Min Level Less than Qty Red Bold Colour")]
     [DefaultProperty("ItemName")]
-    [DisplayName("Item Master")]
+    [System.ComponentModel.DisplayName("Item Master")]
     [NavigationItem("Inventory")]
     [RuleCombinationOfPropertiesIsUniqueAttribute("RuleCombinationOfPropertiesIsUnique for Item Master", DefaultContexts.Save, "ItemType, Term, ItemName", CustomMessageTemplate = "Enter The Data ItemName & ItemType & Term ")]
     [RuleCriteria("ItemMaster MinStockQty", DefaultContexts.Save, "MinStockQty>=0", CustomMessageTemplate = "Nagative Minimum Stock Qty Not Allowed")]

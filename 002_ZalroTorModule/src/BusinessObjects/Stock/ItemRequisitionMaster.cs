@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
     /// rows are drawn red with strikethrough.
     /// </summary>
     [DefaultClassOptions]
-    [NavigationItem("Inventory"), DisplayName("Item Requisition"), DefaultProperty("RequisitionNo")]
+    [NavigationItem("Inventory"), System.ComponentModel.DisplayName("Item Requisition"), DefaultProperty("RequisitionNo")]
     [RuleCriteria("RuleCriteria for Item Requisition Detail", DefaultContexts.Save, "ItemRequisitionDetail.Count > 0", CustomMessageTemplate = "Item Requisition Detail not enclosed '{TargetObject}'")]
     [Appearance("ItemRequisitionMaster Cancel Issue No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     public class ItemRequisitionMaster : Utils.BasePersistentObject, DrareLixDependent, IAcademicYearDependent, ISupportSequentialNumber, IDataInputDependent {

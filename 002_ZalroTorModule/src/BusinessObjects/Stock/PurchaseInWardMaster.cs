@@ -35,7 +35,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     // cascades to the detail rows and removes library copies.
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("Purchase Inward (Supplier)")]
+    [System.ComponentModel.DisplayName("Purchase Inward (Supplier)")]
     [Appearance("PurchaseInWardMaster Cancel PO No ", AppearanceItemType = "ViewItem", TargetItems = "*",
       Context = "Any", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     [Appearance("PurchaseInWardMaster InwardType PO ", AppearanceItemType = "ViewItem", TargetItems = "*",

@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 {
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("Purchase Order (Supplier)")]
+    [System.ComponentModel.DisplayName("Purchase Order (Supplier)")]
     [Appearance("PurchaseOrderDetails Cancel PO No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     [Appearance("PurchaseOrderDetails ApprovalStatus Approvel ", TargetItems = "*", Criteria = "ApprovalStatus = 1", FontColor = "Green", FontStyle = System.Drawing.FontStyle.Regular)]
     [Appearance("PurchaseOrderDetails ApprovalStatus Rejected ", TargetItems = "*", Criteria = "ApprovalStatus = 2", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Regular)]

@@ -28,7 +28,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [DefaultClassOptions]
     [Hint("Create Sales Receipt ( Key F12 )", ViewType.ListView)]
     [NavigationItem("Inventory")]
-    [DisplayName("Sales Bill Entry")]
+    [System.ComponentModel.DisplayName("Sales Bill Entry")]
     [DefaultProperty("BillNo")]
     [Appearance("SalesBill Cancel Bill No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     public class SalesBill : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IFinanceYearDependent, IDataInputDependent

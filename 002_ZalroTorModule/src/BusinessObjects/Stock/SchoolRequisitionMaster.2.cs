@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 {
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("School Requisition")]
+    [System.ComponentModel.DisplayName("School Requisition")]
     [DefaultProperty("RequisitionNo")]
     [Appearance("SchoolRequisitionMaster Cancel Issue No ", TargetItems = "*", Criteria = "Cancel = true", FontStyle = FontStyle.Strikeout, FontColor = "Red")]
 

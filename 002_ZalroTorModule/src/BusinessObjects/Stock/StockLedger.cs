@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
-    [DisplayName("Stock Ledger")]
+    [System.ComponentModel.DisplayName("Stock Ledger")]
     public class StockLedger : BaseObject
     {
         private ERPMaster objDepartment;

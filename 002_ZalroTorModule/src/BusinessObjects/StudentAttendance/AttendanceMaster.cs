@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Attendance")]
-    [DisplayName("Student Attendance")]
+    [System.ComponentModel.DisplayName("Student Attendance")]
     [DefaultProperty("AttendanceDate")]
     [RuleCriteria("RuleCriteria for Student Attendance Detail", DefaultContexts.Save, "StudentAttendanceDetail.Count > 0", CustomMessageTemplate = "Student list not exists in the attendance Detail")]
     [RuleCombinationOfPropertiesIsUnique("Uniqueness for Student Attendance", DefaultContexts.Save, "AttendanceDate, Class, Section, SchoolId,AcademicYearId", SkipNullOrEmptyValues = false, CustomMessageTemplate = "Attendance already exists for Class: {Class} - {Section} dt: {AttendanceDate}")]

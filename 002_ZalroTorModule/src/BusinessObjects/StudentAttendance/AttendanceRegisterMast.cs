@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
 {
     [DefaultClassOptions]
     [NavigationItem("Student Attendance")]
-    [DisplayName("AttendanceRegister")]
+    [System.ComponentModel.DisplayName("AttendanceRegister")]
 
     public class AttendanceRegisterMast : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent , IDataInputDependent
     {

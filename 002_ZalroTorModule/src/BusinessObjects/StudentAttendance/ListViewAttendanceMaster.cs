@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// Limits the AttendanceMaster list to the classes and sections the logged-in user is
     /// responsible for.
     /// </summary>
-    public class ListViewAttendanceMaster : ViewController<ListView>
+    public class ListViewAttendanceMaster : ViewController<DevExpress.ExpressApp.ListView>
     {
         protected override void OnActivated()
         {

@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// A PTA meeting for one class and term. It cannot be saved until it holds at least one
     /// attendance row.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Student Attendance"), DisplayName("PTA Meetings"), DefaultProperty("Title")]
+    [DefaultClassOptions, NavigationItem("Student Attendance"), System.ComponentModel.DisplayName("PTA Meetings"), DefaultProperty("Title")]
     [RuleCriteria("RuleCriteria for PTA Attendance", DefaultContexts.Save, "PTAAttendance.Count > 0", CustomMessageTemplate = "Parents Attendance doesn't exists")]
     public class PTAMeeting : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {

@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// A single leave request for a student. Saving is refused when ToDate is earlier than
     /// FromDate.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Student Attendance"), DisplayName("Student Leave Application"), DefaultProperty("LeaveNo")]
+    [DefaultClassOptions, NavigationItem("Student Attendance"), System.ComponentModel.DisplayName("Student Leave Application"), DefaultProperty("LeaveNo")]
     [RuleCriteria("RuleCriteria for StudentLeaveApplication.ToDate", DefaultContexts.Save, "ToDate >= FromDate", CustomMessageTemplate = "Reverse Date Not Allowed")]
     public class StudentLeaveApplication : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {

@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Exam")]
-    [DisplayName("Marks Entry")]
+    [System.ComponentModel.DisplayName("Marks Entry")]
     [DefaultProperty("ExamName")]
     [RuleCriteria("RuleCriteria for Exam Marks Entry Detail", DefaultContexts.Save, "ExamMarksDetail.Count > 0", CustomMessageTemplate = "Student Mark Entry list not enclosed for the Schedule Exam : '{TargetObject}'")]
     [RuleCombinationOfPropertiesIsUnique("SettingName+ClassName+SectionName+SubjectName+OptionalSubject+SubjectType.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "SettingName,ClassName,SectionName,SubjectName,OptionalSubject,SubjectType", "SettingName+ClassName+SectionName+SubjectName+OptionalSubject+SubjectType", SkipNullOrEmptyValues = false)]

@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Exam")]
-    [DisplayName("Progress Report")]
+    [System.ComponentModel.DisplayName("Progress Report")]
     [RuleCombinationOfPropertiesIsUnique("SettingName+ClassName+SectionName.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "SettingName,ClassName,SectionName", "ExamName+ClassName+SectionName", SkipNullOrEmptyValues = false)]
 
     public class ProgressReport : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent

@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
 {
      [DefaultClassOptions]
      [NavigationItem("Student Exam")]
-     [DisplayNameAttribute("Student Class Promotion")]
+     [System.ComponentModel.DisplayNameAttribute("Student Class Promotion")]
      [RuleCriteria("RuleCriteria for ClassPromotionYear",DefaultContexts.Save, "FromAcademicYear.StartYear < ToAcademicYear.StartYear", CustomMessageTemplate = "From AcademicYear should be Lesser than To AcademicYear ")]
      [RuleCriteria("RuleCriteria for ClassPromotionClass",DefaultContexts.Save, "FromClass.Hierarchy < ToClass.Hierarchy", CustomMessageTemplate = "From Class should be Lesser than To Class")]
      [RuleCombinationOfPropertiesIsUnique("FromClass+ToClass+FromSection+FromAcademicYear+ToAcademicYear.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save,"FromClass,ToClass,FromSection,FromAcademicYear,ToAcademicYear,", CustomMessageTemplate = "For this class and this Academicyear record is exist", SkipNullOrEmptyValues = false)]

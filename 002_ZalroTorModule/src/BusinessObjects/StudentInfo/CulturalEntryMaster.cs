@@ -18,7 +18,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions()]
     [NavigationItem("Student Admission")]
-    [DisplayName("Student Cultural")]
+    [System.ComponentModel.DisplayName("Student Cultural")]
     public class CulturalEntryMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
     {
         private ERPMaster objCulturalName;

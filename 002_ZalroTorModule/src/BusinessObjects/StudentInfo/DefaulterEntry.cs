@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions()]
     [NavigationItem("Student Admission")]
-    [DisplayName("Student Defaulter")]
+    [System.ComponentModel.DisplayName("Student Defaulter")]
     [RuleCombinationOfPropertiesIsUnique("Rule Combination Of Properties Is Unique For EntryDate,StudentName,NatureOfDefaulter", DefaultContexts.Save, "EntryDate, StudentName, NatureOfDefaulter", SkipNullOrEmptyValues = false)]
     public class DefaulterEntry : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent
     {

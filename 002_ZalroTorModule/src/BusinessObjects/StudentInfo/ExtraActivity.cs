@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions()]
     [NavigationItem("Student Admission")]
-    [DisplayName("Extra Activity")]
+    [System.ComponentModel.DisplayName("Extra Activity")]
     public class ExtraActivity : BaseObject
     {
         private StudentSection objStudentName;

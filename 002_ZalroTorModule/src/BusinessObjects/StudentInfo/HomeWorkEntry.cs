@@ -18,7 +18,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// class dependency interfaces.
         /// </summary>
         [DefaultClassOptions]
-        [NavigationItem("Student Admission"),DisplayName("Homework")]
+        [NavigationItem("Student Admission"),System.ComponentModel.DisplayName("Homework")]
         [DefaultProperty("ClassName")]
         public class HomeWorkEntry : BaseObject, IAcademicYearDependent, DrareLixDependent, IClassNameDependent
         {

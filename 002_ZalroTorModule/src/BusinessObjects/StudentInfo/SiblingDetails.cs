@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// Siblings collection.
     /// </summary>
     [DefaultClassOptions]
-    [NavigationItem("Student Admission"),DisplayName("SiblingDetails")]
+    [NavigationItem("Student Admission"),System.ComponentModel.DisplayName("SiblingDetails")]
     [DefaultProperty("SiblingName")]  
     public class SiblingDetails : BaseObject
     {

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 {
     [DefaultClassOptions]
     [NavigationItem("Student Application")]
-    [DisplayName("Student Application")]
+    [System.ComponentModel.DisplayName("Student Application")]
     [Hint(@"Applied Student RoyalBlue Colour & Bold /  Selected Student Green Colour & Bold ",
         ViewType.Any)]
     [DefaultProperty("ApplicationNo")]

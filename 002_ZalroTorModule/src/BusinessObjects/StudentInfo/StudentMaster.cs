@@ -29,7 +29,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Admission")]
-    [DisplayName("Student Master")]
+    [System.ComponentModel.DisplayName("Student Master")]
     [DefaultProperty("StudentName")]
     [DevExpress.ExpressApp.Demos.Hint(" Status Wise Student List  /  RoyalBlue Colour Newly Admission")]
     [Appearance("StudentMaster SectionJoined Not Allotted", TargetItems = "*", Criteria = "SectionJoined is null",

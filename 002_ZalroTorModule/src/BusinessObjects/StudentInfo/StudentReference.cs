@@ -11,7 +11,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 {
     [DefaultClassOptions]
     [NavigationItem("Student Admission")]
-    [DisplayName("Student Reference")]
+    [System.ComponentModel.DisplayName("Student Reference")]
     public class StudentReference : BaseObject, DrareLixDependent, IAcademicYearDependent
     {
         private StudentSection objSiblingName;

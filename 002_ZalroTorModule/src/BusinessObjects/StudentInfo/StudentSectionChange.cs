@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Admission")]
-    [DisplayName("Section Change")]
+    [System.ComponentModel.DisplayName("Section Change")]
     [DefaultProperty("StudentName")]
     [RuleCriteria("Rule Criteria For Section Change", DefaultContexts.Save, "ChangeFrom != ChangeSection", CustomMessageTemplate = "Section Name And Change Section Name Should Not Be Same. Please Provide Correct Value.", SkipNullOrEmptyValues = false)]
     public class StudentSectionChange : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, DrareLixDependent

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Student Interview / Test")]
-    [DisplayName("Test Schedule Master")]
+    [System.ComponentModel.DisplayName("Test Schedule Master")]
     [DefaultProperty("ExamName")]
     [RuleCriteria("Rule Criteria For Interview Class Detail", DefaultContexts.Save, "ClassDetails.Count > 0", CustomMessageTemplate = "No Class has been associated with the Exam Name: '{TargetObject}'")]
     [RuleCriteria("Rule Criteria For Interview Subject Detail", DefaultContexts.Save, "TestDetails.Count > 0", CustomMessageTemplate = "No Subject Details has been associated with the Exam Name: '{TargetObject}'")]

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem("Transport")]
-    [DisplayName("Transport-Variation Fee")]
+    [System.ComponentModel.DisplayName("Transport-Variation Fee")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For StructureVariation", DefaultContexts.Save, "ClassName,AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     public class StructureVariation : BaseObject, DrareLixDependent, IAcademicYearDependent
     {

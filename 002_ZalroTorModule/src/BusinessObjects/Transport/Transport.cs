@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     /// school and academic year. All three properties in the list must keep these names for the
     /// rule to apply.
     /// </summary>
-    [DefaultClassOptions, NavigationItem("Transport"), DisplayName("Bus Stop Rate ( Monthly )"), DefaultProperty("BusStopName"),RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for Bus Stop Rate", DefaultContexts.Save, "BusStopName, SchoolId, AcademicYearId", CustomMessageTemplate = "Bus Stop Name Already Exist")]
+    [DefaultClassOptions, NavigationItem("Transport"), System.ComponentModel.DisplayName("Bus Stop Rate ( Monthly )"), DefaultProperty("BusStopName"),RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for Bus Stop Rate", DefaultContexts.Save, "BusStopName, SchoolId, AcademicYearId", CustomMessageTemplate = "Bus Stop Name Already Exist")]
 
     public class BusStopRate : BaseObject
     {

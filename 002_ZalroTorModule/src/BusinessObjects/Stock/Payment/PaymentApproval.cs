@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
     [DefaultClassOptions]
     [NavigationItem("Inventory")]
 
-    [DisplayName("PaymentApproval")]
+    [System.ComponentModel.DisplayName("PaymentApproval")]
     [DefaultProperty("VoucherNo")]
     public class PaymentApproval : BasePersistentObject, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
     {
