@@ -263,6 +263,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         private int _Days;
         private int _EligiblityDaysforMonth;
         private ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster _AcademicYearId;
+        private ZalroTor.Module.BusinessObjects.Payroll.IGenericYear _YearId;
         public LeaveOpening(DevExpress.Xpo.Session session) : base(session) {
             this.CreateLogics();
         }
@@ -313,7 +314,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             return ZalroTor.Module.BusinessObjects.Payroll.LeaveOpeningLogic.Get_LimitDays(this);
         }
         public virtual int _Get_EligibleDays() {
-            return ZalroTor.Module.BusinessObjects.Payroll.LeaveOpeningLogic.Get_EligibleDays(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            return ZalroTor.Module.BusinessObjects.Payroll.LeaveOpeningLogic.Get_EligibleDays(this);
         }
         public virtual double _Get_UtilizedDays() {
             return ZalroTor.Module.BusinessObjects.Payroll.LeaveOpeningLogic.Get_UtilizedDays(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
@@ -410,6 +411,15 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             set {
                 this.OnChanging("AcademicYearId", value);
                 this.SetPropertyValue("AcademicYearId", ref this._AcademicYearId, value);
+            }
+        }
+        public ZalroTor.Module.BusinessObjects.Payroll.IGenericYear YearId {
+            get {
+                return this._YearId;
+            }
+            set {
+                this.OnChanging("YearId", value);
+                this.SetPropertyValue("YearId", ref this._YearId, value);
             }
         }
         /// <summary>

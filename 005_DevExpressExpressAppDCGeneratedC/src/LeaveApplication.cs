@@ -59,6 +59,7 @@ DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private DateTime _CancelDate;
         private ZalroTor.Module.BusinessObjects.Master.School _SchoolId;
         private ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster _AcademicYearId;
+        private ZalroTor.Module.BusinessObjects.Payroll.IGenericYear _YearId;
         private bool _RestrictForUser;
         /// <summary>
         /// The constructor runs for new objects and for objects loaded from the database alike, so
@@ -290,6 +291,10 @@ ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.OnSaving((ZalroTor
         public ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster AcademicYearId {
             get { return _AcademicYearId; }
             set { OnChanging("AcademicYearId", value); SetPropertyValue<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>("AcademicYearId", ref _AcademicYearId, value); }
+        }
+        public ZalroTor.Module.BusinessObjects.Payroll.IGenericYear YearId {
+            get { return _YearId; }
+            set { OnChanging("YearId", value); SetPropertyValue<ZalroTor.Module.BusinessObjects.Payroll.IGenericYear>("YearId", ref _YearId, value); }
         }
         public bool RestrictForUser {
             get { return _RestrictForUser; }

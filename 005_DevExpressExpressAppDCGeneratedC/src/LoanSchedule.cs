@@ -14,6 +14,8 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         private decimal _InterestComponent;
         private decimal _PrincipalComponent;
         private decimal _PenaltyAmount;
+        private decimal _EMIRepaid;
+        private bool _IsRecovered;
         public LoanSchedule(DevExpress.Xpo.Session session) : 
                 base(session) {
             this.CreateLogics();
@@ -183,16 +185,22 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
                 this.SetPropertyValue("PenaltyAmount", ref this._PenaltyAmount, value);
             }
         }
-        [DevExpress.Xpo.NonPersistentAttribute()]
         public decimal EMIRepaid {
             get {
-                return this._Get_EMIRepaid();
+                return this._EMIRepaid;
+            }
+            set {
+                this.OnChanging("EMIRepaid", value);
+                this.SetPropertyValue("EMIRepaid", ref this._EMIRepaid, value);
             }
         }
-        [DevExpress.Xpo.NonPersistentAttribute()]
         public bool IsRecovered {
             get {
-                return this._Get_IsRecovered();
+                return this._IsRecovered;
+            }
+            set {
+                this.OnChanging("IsRecovered", value);
+                this.SetPropertyValue("IsRecovered", ref this._IsRecovered, value);
             }
         }
     }

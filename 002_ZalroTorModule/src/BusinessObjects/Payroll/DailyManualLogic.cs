@@ -1,7 +1,6 @@
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.Xpo;
-using ZalroTor.Module.BusinessObjects.Hr;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {

@@ -2,7 +2,6 @@ using System;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.DC;
-using ZalroTor.Module.BusinessObjects.Hr;
 
 
 namespace ZalroTor.Module.BusinessObjects.Payroll

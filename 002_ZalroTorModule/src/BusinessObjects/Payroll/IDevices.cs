@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.DC;
+using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.Utils;
 

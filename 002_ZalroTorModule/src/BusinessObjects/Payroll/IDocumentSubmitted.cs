@@ -1,5 +1,6 @@
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.DC;
+using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll

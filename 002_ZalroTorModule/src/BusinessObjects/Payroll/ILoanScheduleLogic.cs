@@ -4,7 +4,6 @@ using DevExpress.Xpo;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.DC;
-using ZalroTor.Module.BusinessObjects.Hr;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {

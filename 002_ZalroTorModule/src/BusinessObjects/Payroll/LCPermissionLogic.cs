@@ -3,7 +3,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
-using ZalroTor.Module.BusinessObjects.Hr;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {

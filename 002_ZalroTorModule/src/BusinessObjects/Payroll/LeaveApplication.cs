@@ -12,6 +12,7 @@ using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Validation;
 using DevExpress.Xpo.DB;
 using DevExpress.ExpressApp.Xpo;
+using ZalroTor.Module.BusinessObjects.Master;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
@@ -80,6 +81,10 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         public static void AfterChange_NoOfDays(ILeaveApplication leaveApplication)
         {
             leaveApplication.EndDate = leaveApplication.StartDate.AddDays(leaveApplication.NoOfDays - 1);
+        }
+        public static void AfterChange_Cancel(ILeaveApplication leaveApplication)
+        {
+            leaveApplication.CancelDate = DateTime.Now;
         }
         /// <summary>
         /// Remaining days of this leave for the employee in the application's year: opening days

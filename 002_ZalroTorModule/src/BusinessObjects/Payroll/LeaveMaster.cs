@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ZalroTor.Module.BusinessObjects.Sys.Attendance;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {

@@ -6,6 +6,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
 using DevExpress.Xpo;
+using DisplayNameAttribute = DevExpress.Xpo.DisplayNameAttribute;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.Utils;
 

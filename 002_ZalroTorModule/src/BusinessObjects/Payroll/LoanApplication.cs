@@ -46,6 +46,18 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             string code = "LA"+ '/' + loanApplication.SequentialNumber.ToString().PadLeft(4, '0');
             return code;
         }
+        public static int Get_Month(ILoanApplication loanApplication)
+        {
+            return loanApplication.LoanDate.Month;
+        }
+        public static int Get_Year(ILoanApplication loanApplication)
+        {
+            return loanApplication.LoanDate.Year;
+        }
+        public static void AfterChange_IsClose(ILoanApplication loanApplication, IObjectSpace os)
+        {
+            loanApplication.CloseDate = DateTime.Now;
+        }
         /// <summary>
         /// Monthly instalment, either flat interest or reducing balance.
         /// </summary>

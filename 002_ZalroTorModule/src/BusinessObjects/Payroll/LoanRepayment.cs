@@ -12,6 +12,7 @@ using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Validation;
 using DevExpress.Xpo.DB;
 using DevExpress.ExpressApp.Xpo;
+using ZalroTor.Module.BusinessObjects.Master;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 

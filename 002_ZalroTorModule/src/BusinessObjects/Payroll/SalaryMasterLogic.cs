@@ -15,7 +15,6 @@ using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Model.Core;
-using ZalroTor.Module.BusinessObjects.Academic;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -30,6 +29,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         {
             // New masters default to today's date with the time part cut off.
             salaryMaster.EffectiveOn = DateTime.Now.Date;
+        }
+        public static int Get_Month(ISalaryMaster salaryMaster)
+        {
+            return salaryMaster.EffectiveOn.Month;
+        }
+        public static int Get_Year(ISalaryMaster salaryMaster)
+        {
+            return salaryMaster.EffectiveOn.Year;
         }
 
         /// <summary>
@@ -65,10 +72,10 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 
             // Only Earning allowances are taken. Each grade detail is projected to its AllowDeduct
             // so that details sharing one allowance can collapse below.
-            var allowances = from p in os.GetObjects<IAllowanceDeductionGradeDetails>(CriteriaOperator.Parse("Grade = ? And AllowDeduct.Type = ?", salaryMaster.Grade, eAllowDeductType.Earning)).AsEnumerable()
+            var allowances = (from p in os.GetObjects<IAllowanceDeductionGradeDetails>(CriteriaOperator.Parse("Grade = ? And AllowDeduct.Type = ?", salaryMaster.Grade, eAllowDeductType.Earning)).AsEnumerable()
                              select new { AllowDeduct = p.AllowDeduct } into r
                              orderby r.AllowDeduct.Index
-                             select r;
+                             select r).AsEnumerable();
 
             // Anonymous types compare their members with Equals, so repeats of one allowance
             // object become a single row, kept in Index order.

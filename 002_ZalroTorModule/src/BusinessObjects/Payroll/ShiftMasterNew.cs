@@ -27,6 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ShiftName", DefaultContexts.Save, "Name, SchoolId", SkipNullOrEmptyValues = false)]
     public interface IShiftMaster : DrareLixDependent, IRestrictForUserDependent
     {
+        eShiftType ShiftType { get; set; }
         /// <summary>
         /// Checked only when the shift is saved. The message text is what the user sees.
         /// </summary>

@@ -177,7 +177,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     public enum eLeavetype
     {
         EveryMonth,
-        Yearly
+        YearlyOnce
     }
 
     public enum eLeaveCF

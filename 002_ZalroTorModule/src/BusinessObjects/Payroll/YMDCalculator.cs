@@ -11,13 +11,10 @@ using DevExpress.ExpressApp.Validation;
 using DevExpress.ExpressApp.Utils;
 
 using DevExpress.ExpressApp.ConditionalAppearance;
-using ZalroTor.Module.BusinessObjects.Financial;
-using ZalroTor.Module.BusinessObjects.BriefCase;
 using DevExpress.Persistent.Validation;
 using DevExpress.Persistent.BaseImpl;
 
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.BusinessObjects.Option;
 using DevExpress.ExpressApp.Utils;
 using Newtonsoft.Json;
 using ZalroTor.Module.BusinessObjects.Payroll;
