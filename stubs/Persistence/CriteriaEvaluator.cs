@@ -54,17 +54,6 @@ namespace DevExpress.Data.Filtering.Helpers
             return Eval(expression, set.Count > 0 ? set[0] : null, new Ctx { Session = session, TopSet = set });
         }
 
-        public static bool HasTopLevelAggregate(CriteriaOperator op)
-        {
-            if (ReferenceEquals(op, null)) return false;
-            var a = op as AggregateOperand; if (a != null) return a.IsTopLevel;
-            var b = op as BinaryOperator; if (b != null) return HasTopLevelAggregate(b.LeftOperand) || HasTopLevelAggregate(b.RightOperand);
-            var u = op as UnaryOperator; if (u != null) return HasTopLevelAggregate(u.Operand);
-            var f = op as FunctionOperator; if (f != null) return f.Operands.Any(HasTopLevelAggregate);
-            var g = op as GroupOperator; if (g != null) return g.Operands.Any(HasTopLevelAggregate);
-            return false;
-        }
-
         public static List<object> Sort(List<object> list, SortingCollection sorting, Session session)
         {
             if (sorting == null || sorting.Count == 0 || list.Count < 2) return list;

@@ -215,11 +215,9 @@ namespace DevExpress.Xpo
         }
         public object GetKeyValue(object theObject) { return theObject == null ? null : GetClassInfo(theObject).GetId(theObject); }
 
-        /// <summary>Session.Evaluate: a top-level aggregate (Sum(x), Count()...) over the objects of the class that fit the criteria, or a plain expression.</summary>
+        /// <summary>Session.Evaluate: a top-level aggregate (Sum(x), Count()...) over the objects of the class that fit the criteria; another expression is read from the first of them.</summary>
         public object Evaluate(Type objectType, CriteriaOperator expression, CriteriaOperator criteria)
         {
-            var agg = expression as AggregateOperand;
-            if (agg == null || !agg.IsTopLevel) { if (!CriteriaEvaluator.HasTopLevelAggregate(expression)) return CriteriaEvaluator.Evaluate(expression, null, this); }
             var set = Query(objectType, criteria, null, 0, false);
             return CriteriaEvaluator.EvaluateOnSet(expression, set, this);
         }
