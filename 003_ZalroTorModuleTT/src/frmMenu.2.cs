@@ -544,19 +544,19 @@ namespace ZalroTor.Module.TT
 
         private void lklReportWithTechr_Click(object sender, EventArgs e)
         {
-            rptWholeTeacherTimetable2 rptWholeTeacherTimetable2 = new rptWholeTeacherTimetable2();
+            rptWholeClassTimetable2 rptWholeClassTimetable2 = new rptWholeClassTimetable2();
 
-            rptWholeTeacherTimetable2 openrptWholeTeacherTimetable2 = Application.OpenForms["rptWholeTeacherTimetable2"] as rptWholeTeacherTimetable2;
+            rptWholeClassTimetable2 openrptWholeClassTimetable2 = Application.OpenForms["rptWholeClassTimetable2"] as rptWholeClassTimetable2;
 
-            if (openrptWholeTeacherTimetable2 == null)
+            if (openrptWholeClassTimetable2 == null)
             {
-                rptWholeTeacherTimetable2.MdiParent = this.MdiParent;
-                rptWholeTeacherTimetable2.Show();
+                rptWholeClassTimetable2.MdiParent = this.MdiParent;
+                rptWholeClassTimetable2.Show();
             }
             else
             {
-                rptWholeTeacherTimetable2.MdiParent = this.MdiParent;
-                openrptWholeTeacherTimetable2.Activate();
+                rptWholeClassTimetable2.MdiParent = this.MdiParent;
+                openrptWholeClassTimetable2.Activate();
             }
         }
 
