@@ -790,11 +790,8 @@ namespace ZalroTor.Module.TT
                         case "FreeTeacher":
                             lklReportFreeTeachr.Enabled = true;
                             break;
-                        // This enables the same link that the Generation privilege enables in
-                        // pnlSubstitn_Click, so either privilege turns it on while the report
-                        // section is shown.
                         case "SubstitutionList":
-                            lklSubGeneration.Enabled = true;
+                            lklReportSubstiList.Enabled = true;
                             break;
                         case "LeaveTeacher":
                             lklReportLeaveTechr.Enabled = true;
@@ -956,7 +953,7 @@ namespace ZalroTor.Module.TT
                 DataTable dt = new DataTable();
                 // The timetable tab is looked up under the same text as the delete-confirmation
                 // caption, so privilege rows must be stored under exactly that string.
-                dt = userprivilegesp.UserPrivilegeViewAllByTabName("BRILARO TalviRio Time Table", UserLoginSP.UserName);
+                dt = userprivilegesp.UserPrivilegeViewAllByTabName("Timetable", UserLoginSP.UserName);
                 foreach (DataRow dr in dt.Rows)
                 {
                     string temp = dr.ItemArray[2].ToString();
