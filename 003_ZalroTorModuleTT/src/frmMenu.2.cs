@@ -951,8 +951,7 @@ namespace ZalroTor.Module.TT
                 #region User
                 DisableTimetableLinks();
                 DataTable dt = new DataTable();
-                // The timetable tab is looked up under the same text as the delete-confirmation
-                // caption, so privilege rows must be stored under exactly that string.
+                // Read under "Timetable", the tab name frmUserPermission saves them under.
                 dt = userprivilegesp.UserPrivilegeViewAllByTabName("Timetable", UserLoginSP.UserName);
                 foreach (DataRow dr in dt.Rows)
                 {
