@@ -205,16 +205,20 @@ namespace DevExpress.Xpo
             }
         }
 
+        static readonly Dictionary<string, int> misses = new Dictionary<string, int>();
+
         public static Type Find(string name)
         {
             lock (byName)
             {
                 Type t;
                 if (byName.TryGetValue(name, out t)) return t;
+                int asmCount = AppDomain.CurrentDomain.GetAssemblies().Length, missedAt;
+                if (misses.TryGetValue(name, out missedAt) && missedAt == asmCount) return null;
                 t = AllPersistentTypes().FirstOrDefault(x => x.FullName == name) ?? AllPersistentTypes().FirstOrDefault(x => x.Name == name);
                 if (t == null)
                     foreach (var a in AppDomain.CurrentDomain.GetAssemblies()) { t = a.GetType(name); if (t != null) break; }
-                if (t != null) byName[name] = t;
+                if (t != null) byName[name] = t; else misses[name] = asmCount;
                 return t;
             }
         }
