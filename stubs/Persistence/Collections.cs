@@ -33,7 +33,7 @@ namespace DevExpress.Xpo
     /// Base of XPCollection: either a query (class, criteria, sorting, top) loaded on first use, or an association
     /// collection that shows the objects whose reference points at the owner.
     /// </summary>
-    public abstract class XPBaseCollection : IList, ITypedList, IDisposable
+    public abstract class XPBaseCollection : IBindingList, ITypedList, IDisposable
     {
         readonly PersistentBase owner;
         readonly XPMemberInfo ownerMember;
@@ -59,10 +59,10 @@ namespace DevExpress.Xpo
         public Session Session { get; private set; }
         public Type ObjectType { get; private set; }
         public XPClassInfo ObjectClassInfo { get { return XPClassInfo.Get(ObjectType); } }
-        public CriteriaOperator Criteria { get { return criteria; } set { criteria = value; loaded = null; assocStamp = -1; } }
-        public CriteriaOperator Filter { get { return filter; } set { filter = value; assocStamp = -1; } }
-        public SortingCollection Sorting { get { return sorting; } set { sorting = value ?? new SortingCollection(); loaded = null; assocStamp = -1; } }
-        public int TopReturnedObjects { get { return top; } set { top = value; loaded = null; } }
+        public CriteriaOperator Criteria { get { return criteria; } set { criteria = value; Reload(); } }
+        public CriteriaOperator Filter { get { return filter; } set { filter = value; Reload(); } }
+        public SortingCollection Sorting { get { return sorting; } set { sorting = value ?? new SortingCollection(); Reload(); } }
+        public int TopReturnedObjects { get { return top; } set { top = value; Reload(); } }
         public bool LoadingEnabled { get { return loadingEnabled; } set { loadingEnabled = value; } }
         public CollectionBindingBehavior BindingBehavior { get; set; }
         public bool IsLoaded { get { return loaded != null; } }
@@ -72,7 +72,13 @@ namespace DevExpress.Xpo
 
         public void Load() { Items(); }
         public void Dispose() { loaded = null; assocCache = null; }
-        public void Reload() { loaded = null; assocStamp = -1; }
+        public void Reload() { loaded = null; assocStamp = -1; Changed(); }
+        public event ListChangedEventHandler ListChanged;
+        void Changed()
+        {
+            var h = CollectionChanged; if (h != null) h(this, EventArgs.Empty);
+            var l = ListChanged; if (l != null) l(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
 
         List<object> Items()
         {
@@ -116,7 +122,7 @@ namespace DevExpress.Xpo
                 loaded.Add(newObject);
                 assocStamp = -1;
             }
-            var h = CollectionChanged; if (h != null) h(this, EventArgs.Empty);
+            Changed();
             return IndexOf(newObject);
         }
         public bool BaseRemove(object theObject)
@@ -124,7 +130,7 @@ namespace DevExpress.Xpo
             bool had = Contains(theObject);
             if (owner != null) { if (had) AssociationHelper.SetReference(theObject, ownerMember, null); }
             else if (loaded != null) loaded.Remove(theObject);
-            var h = CollectionChanged; if (h != null) h(this, EventArgs.Empty);
+            Changed();
             return had;
         }
         public void BaseAddRange(IEnumerable objects) { foreach (var o in objects) BaseAdd(o); }
@@ -139,6 +145,23 @@ namespace DevExpress.Xpo
         public void CopyTo(Array array, int index) { ((ICollection)Items()).CopyTo(array, index); }
         public bool IsSynchronized { get { return false; } }
         public object SyncRoot { get { return this; } }
+
+        public bool AllowNew { get { return (BindingBehavior & CollectionBindingBehavior.AllowNew) != 0 && !ObjectType.IsAbstract && !ObjectType.IsInterface; } }
+        public bool AllowEdit { get { return true; } }
+        public bool AllowRemove { get { return (BindingBehavior & CollectionBindingBehavior.AllowRemove) != 0; } }
+        /// <summary>Makes an object of the collection's class in its session and adds it.</summary>
+        public object AddNew() { var o = Activator.CreateInstance(ObjectType, Session); BaseAdd(o); return o; }
+        bool IBindingList.SupportsChangeNotification { get { return true; } }
+        bool IBindingList.SupportsSearching { get { return false; } }
+        bool IBindingList.SupportsSorting { get { return false; } }
+        bool IBindingList.IsSorted { get { return false; } }
+        PropertyDescriptor IBindingList.SortProperty { get { return null; } }
+        ListSortDirection IBindingList.SortDirection { get { return ListSortDirection.Ascending; } }
+        void IBindingList.AddIndex(PropertyDescriptor property) { }
+        void IBindingList.RemoveIndex(PropertyDescriptor property) { }
+        void IBindingList.ApplySort(PropertyDescriptor property, ListSortDirection direction) { throw new NotSupportedException(); }
+        void IBindingList.RemoveSort() { }
+        int IBindingList.Find(PropertyDescriptor property, object key) { throw new NotSupportedException(); }
 
         PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(ObjectType); }
         string ITypedList.GetListName(PropertyDescriptor[] listAccessors) { return ObjectType.Name; }
