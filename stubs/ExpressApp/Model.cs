@@ -29,7 +29,8 @@ namespace DevExpress.ExpressApp.Model
     public interface IModelApplication : IModelNode
     {
         string Title { get; set; }
-        string Company { get; set; }
+        IModelBOModel BOModel { get; }
+        IModelViews Views { get; }
     }
     public interface IModelView : IModelNode
     {
@@ -70,9 +71,13 @@ namespace DevExpress.ExpressApp.Model
     {
         string Name { get; }
         string Caption { get; set; }
-        Type TypeInfoType { get; }
         DC.ITypeInfo TypeInfo { get; }
         string KeyProperty { get; set; }
+        string DefaultProperty { get; set; }
+        string ImageName { get; set; }
+        IModelClass BaseClass { get; }
+        IModelList<IModelMember> AllMembers { get; }
+        IModelBOModelClassMembers OwnMembers { get; }
     }
     public interface IModelMember : IModelNode
     {

@@ -25,25 +25,25 @@ namespace DevExpress.Persistent.Base
         public const string LookupPropertyEditor = "LookupPropertyEditor";
     }
 
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class VisibleInListViewAttribute : Attribute
     {
         public VisibleInListViewAttribute(bool value) { Value = value; }
         public bool Value { get; }
     }
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class VisibleInDetailViewAttribute : Attribute
     {
         public VisibleInDetailViewAttribute(bool value) { Value = value; }
         public bool Value { get; }
     }
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class VisibleInLookupListViewAttribute : Attribute
     {
         public VisibleInLookupListViewAttribute(bool value) { Value = value; }
         public bool Value { get; }
     }
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class VisibleInReportsAttribute : Attribute
     {
         public VisibleInReportsAttribute() : this(true) { }
@@ -51,7 +51,7 @@ namespace DevExpress.Persistent.Base
         public bool Value { get; }
     }
     /// <summary>The property's change is posted at once (the stand-in's property grid always posts at once).</summary>
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class ImmediatePostDataAttribute : Attribute
     {
         public ImmediatePostDataAttribute() : this(true) { }
@@ -59,13 +59,13 @@ namespace DevExpress.Persistent.Base
         public bool Value { get; }
     }
     /// <summary>Limits a lookup's objects by criteria ('@This.X' stands for the edited object's values).</summary>
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class DataSourceCriteriaAttribute : Attribute
     {
         public DataSourceCriteriaAttribute(string dataSourceCriteria) { DataSourceCriteria = dataSourceCriteria; }
         public string DataSourceCriteria { get; }
     }
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class DataSourcePropertyAttribute : Attribute
     {
         public DataSourcePropertyAttribute(string dataSourceProperty) { DataSourceProperty = dataSourceProperty; }
@@ -76,7 +76,7 @@ namespace DevExpress.Persistent.Base
         public string DataSourcePropertyIsNullCriteria { get; }
     }
     /// <summary>Puts a class in the navigation, under GroupName (or the given group).</summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, Inherited = false)]
+    [AttributeUsage(AttributeTargets.All, Inherited = false)]
     public sealed class NavigationItemAttribute : Attribute
     {
         public NavigationItemAttribute() : this(true) { }
@@ -86,27 +86,27 @@ namespace DevExpress.Persistent.Base
         public bool IsNavigationItem { get; }
         public string GroupName { get; set; }
     }
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, Inherited = false)]
+    [AttributeUsage(AttributeTargets.All, Inherited = false)]
     public sealed class DefaultClassOptionsAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Enum, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class ImageNameAttribute : Attribute
     {
         public ImageNameAttribute(string imageName) { ImageName = imageName; }
         public string ImageName { get; }
     }
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class ExpandObjectMembersAttribute : Attribute
     {
         public ExpandObjectMembersAttribute(ExpandObjectMembers expandingMode) { ExpandingMode = expandingMode; }
         public ExpandObjectMembers ExpandingMode { get; }
     }
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class EditorAliasAttribute : Attribute
     {
         public EditorAliasAttribute(string alias) { Alias = alias; }
         public string Alias { get; }
     }
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class LookupEditorModeAttribute : Attribute
     {
         public LookupEditorModeAttribute(LookupEditorMode mode) { Mode = mode; }
@@ -121,7 +121,7 @@ namespace DevExpress.Persistent.Base
         public string ToolTip { get; }
         public string ToolTipTitle { get; }
     }
-    [AttributeUsage(AttributeTargets.Property, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class ImageEditorAttribute : Attribute
     {
         public ImageSizeMode ListViewImageEditorMode { get; set; }
@@ -167,11 +167,22 @@ namespace DevExpress.Persistent.Base
 namespace DevExpress.ExpressApp.Model
 {
     /// <summary>A default of the application model for a class or member (e.g. "AllowEdit", "Caption", "DisplayFormat").</summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
     public sealed class ModelDefaultAttribute : Attribute
     {
         public ModelDefaultAttribute(string propertyName, string propertyValue) { PropertyName = propertyName; PropertyValue = propertyValue; }
         public string PropertyName { get; }
         public string PropertyValue { get; }
+    }
+}
+
+namespace DevExpress.Persistent.Base
+{
+    /// <summary>Stores a Type property as its assembly-qualified name.</summary>
+    public class TypeToStringConverter : DevExpress.Xpo.Metadata.ValueConverter
+    {
+        public override Type StorageType => typeof(string);
+        public override object ConvertToStorageType(object value) => (value as Type)?.AssemblyQualifiedName;
+        public override object ConvertFromStorageType(object value) => value == null ? null : Type.GetType((string)value, false) ?? ReflectionHelper.FindType((string)value);
     }
 }

@@ -4,7 +4,6 @@ using System;
 namespace DevExpress.ExpressApp.Templates
 {
     public enum ActionItemPaintStyle { Default, Caption, Image, CaptionAndImage }
-    public enum ItemsDisplayStyle { Default, Caption, LargeImageWithCaption }
     public enum ActionsToolbarVisibility { Default, Show, Hide }
 
     /// <summary>The form of a frame: it shows the frame's view and actions.</summary>
@@ -17,4 +16,9 @@ namespace DevExpress.ExpressApp.Templates
     {
         void SetVisible(bool isVisible);
     }
+}
+
+namespace DevExpress.ExpressApp.Templates.ActionContainers
+{
+    public enum ItemsDisplayStyle { Default, Caption, LargeImageWithCaption, LargeIcons }
 }

@@ -59,24 +59,24 @@ namespace DevExpress.ExpressApp.DC
         public string DisplayName { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class XafDefaultPropertyAttribute : Attribute
     {
         public XafDefaultPropertyAttribute(string name) { Name = name; }
         public string Name { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class DomainComponentAttribute : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class DomainLogicAttribute : Attribute
     {
         public DomainLogicAttribute(Type interfaceType) { InterfaceType = interfaceType; }
         public Type InterfaceType { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Interface | AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class NonPersistentDcAttribute : Attribute
     {
         public NonPersistentDcAttribute() { }
@@ -85,14 +85,14 @@ namespace DevExpress.ExpressApp.DC
     }
 
     /// <summary>A domain-component property computed from a criteria expression.</summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class CalculatedAttribute : Attribute
     {
         public CalculatedAttribute(string expression) { Expression = expression; }
         public string Expression { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class FieldSizeAttribute : Attribute
     {
         public const int Unlimited = -1;

@@ -77,7 +77,7 @@ namespace DevExpress.Persistent.Validation
     }
 
     /// <summary>The base of the rule attributes; as a rule it checks the object it decorates or the property it is declared on.</summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Interface, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Interface | AttributeTargets.Field, AllowMultiple = true, Inherited = true)]
     public abstract class RuleBaseAttribute : Attribute, IRule
     {
         protected RuleBaseAttribute(string id, string targetContextIDs) { Id = id; TargetContextIDs = targetContextIDs; }

@@ -14,7 +14,6 @@ namespace DevExpress.ExpressApp
 {
     public enum ViewEditMode { View, Edit }
     public enum MasterDetailMode { ListViewOnly, ListViewAndDetailView }
-    [Flags] public enum CollectionOperationSet { None = 0, Read = 1, Create = 2, Delete = 4, Write = 8, AllowAll = 15 }
 
     /// <summary>What a frame shows: a list of objects, one object, or a dashboard.</summary>
     public abstract class View : IDisposable
