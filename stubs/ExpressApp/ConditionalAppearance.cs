@@ -61,7 +61,7 @@ namespace DevExpress.ExpressApp.ConditionalAppearance
     }
 
     /// <summary>The appearance being applied to one item.</summary>
-    public class AppearanceObject : IAppearance
+    public class AppliedAppearance : IAppearance
     {
         public FontStyle? FontStyle { get; set; }
         public Color? FontColor { get; set; }
@@ -93,7 +93,7 @@ namespace DevExpress.ExpressApp.ConditionalAppearance
         /// <summary>The appearance of one item for the object: rules whose criteria fit, then the handlers.</summary>
         public IAppearance GetAppearance(string itemType, string itemName, object obj)
         {
-            var result = new AppearanceObject();
+            var result = new AppliedAppearance();
             var type = (View as ObjectView)?.ObjectTypeInfo?.Type;
             if (type != null)
             {

@@ -49,16 +49,7 @@ namespace DevExpress.ExpressApp.Model
 
 namespace DevExpress.ExpressApp.Model.Core
 {
-    public interface IModelOptionsFileAttachment : IModelNode { }
-    public interface IModelOptionsRibbon : IModelNode { }
-    public interface IModelOptionsScheduler : IModelNode { }
-    public interface IModelFileTypeFilter : IModelNode
-    {
-        string Id { get; set; }
-    }
-    public interface IModelFileTypeFilterExtension : IModelNode { }
-    public interface IModelFileTypeFilterExtensions : IModelList<IModelFileTypeFilterExtension> { }
-    public interface IModelFileTypeFilters : IModelList<IModelFileTypeFilter> { }
+    public interface IModelFileTypeFilters : IModelNode { }
     public interface IModelCommonFileTypeFilters : IModelNode { }
 }
 

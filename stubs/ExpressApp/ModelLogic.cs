@@ -32,11 +32,6 @@ namespace DevExpress.ExpressApp.Model.Core
         }
         public static IEnumerable<IModelNode> Children(IModelNode node) { for (int i = 0; i < node.NodeCount; i++) yield return node.GetNode(i); }
     }
-
-    public static class ModelOptionsFileAttachmentLogic
-    {
-        public static string Get_DefaultDirectory() => Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-    }
 }
 
 namespace DevExpress.ExpressApp.Model.DomainLogics
@@ -154,10 +149,6 @@ namespace DevExpress.ExpressApp.Model.DomainLogics
                 .Cast<Editors.PropertyEditorAttribute>().Any(a => a.PropertyType == modelClass.TypeInfo?.Type && a.IsDefaultEditor));
     }
 
-    public static class ModelFileTypeFilterLogic
-    {
-        public static string Get_Caption(IModelFileTypeFilter filter) => filter.Id;
-    }
 }
 
 namespace DevExpress.ExpressApp.SystemModule
