@@ -74,6 +74,15 @@ namespace DevExpress.ExpressApp
         public object LogonObject { get; }
     }
     public class DatabaseVersionMismatchEventArgs : HandledEventArgs { }
+    public class CreateCustomLogonWindowControllersEventArgs : EventArgs
+    {
+        public List<Controller> Controllers { get; } = new List<Controller>();
+    }
+    public class ObjectSpaceCreatedEventArgs : EventArgs
+    {
+        public ObjectSpaceCreatedEventArgs(IObjectSpace objectSpace) { ObjectSpace = objectSpace; }
+        public IObjectSpace ObjectSpace { get; }
+    }
 
     /// <summary>The application: its modules, data, security, windows and views.</summary>
     public class XafApplication : IDisposable
@@ -106,7 +115,10 @@ namespace DevExpress.ExpressApp
         public event EventHandler<LogonEventArgs> LoggedOn;
         public event EventHandler LoggedOff;
         public event EventHandler SetupComplete;
-        public event EventHandler<DatabaseVersionMismatchEventArgs> DatabaseVersionMismatch;
+        public event EventHandler<CreateCustomLogonWindowControllersEventArgs> CreateCustomLogonWindowControllers;
+        public event EventHandler<ObjectSpaceCreatedEventArgs> ObjectSpaceCreated;
+        /// <summary>The windows shown and not closed yet.</summary>
+        public IList<Window> Windows { get; } = new List<Window>();
 
         protected virtual ShowViewStrategyBase CreateDefaultShowViewStrategy() => new ShowInMultipleWindowsStrategy(this);
 
@@ -212,11 +224,18 @@ namespace DevExpress.ExpressApp
         }
         public virtual void Exit()
         {
+            foreach (var w in Windows.ToList()) if (w != MainWindow) w.Dispose();
             MainWindow?.Dispose();
             MainWindow = null;
         }
 
-        public virtual IObjectSpace CreateObjectSpace() => new Xpo.XPObjectSpace(Xpo.XPObjectSpaceProviderHelper.CreateSession());
+        public IObjectSpace CreateObjectSpace()
+        {
+            var os = CreateObjectSpaceCore();
+            ObjectSpaceCreated?.Invoke(this, new ObjectSpaceCreatedEventArgs(os));
+            return os;
+        }
+        protected virtual IObjectSpace CreateObjectSpaceCore() => new Xpo.XPObjectSpace(Xpo.XPObjectSpaceProviderHelper.CreateSession());
         public IObjectSpace CreateObjectSpace(Type objectType) => CreateObjectSpace();
 
         /// <summary>New instances of every controller of the modules; a controller whose class has a descendant among them is left to the descendant.</summary>
@@ -249,6 +268,23 @@ namespace DevExpress.ExpressApp
         public virtual void ShowWindow(Window window, bool modal)
         {
             if (window.GetController<DialogController>() != null) LastPopupWindow = window;
+            Windows.Add(window);
+            window.Closed += (s, e) => Windows.Remove(window);
+        }
+        /// <summary>The logon window's controllers: its dialog controller and those the handlers of CreateCustomLogonWindowControllers add.</summary>
+        public List<Controller> CreateLogonWindowControllers()
+        {
+            var args = new CreateCustomLogonWindowControllersEventArgs();
+            CreateCustomLogonWindowControllers?.Invoke(this, args);
+            foreach (var c in args.Controllers) c.SetApplication(this);
+            return args.Controllers;
+        }
+        /// <summary>A new instance of a controller class, belonging to this application.</summary>
+        public T CreateController<T>() where T : Controller, new()
+        {
+            var c = new T();
+            c.SetApplication(this);
+            return c;
         }
 
         public virtual ListEditor CreateListEditor(Type objectType) => new DefaultListEditor();

@@ -77,7 +77,7 @@ namespace DevExpress.ExpressApp
     public class ViewController : Controller
     {
         View view;
-        public ViewController() { TargetViewType = ViewType.Any; TargetViewNesting = Nesting.Any; TypeOfView = typeof(View); }
+        public ViewController() { TargetViewType = ViewType.Any; TargetViewNesting = Nesting.Any; TypeOfView = typeof(View); Active.SetItemValue("View assigned", false); }
         public ViewController(IContainer container) : this() { container?.Add(this); }
         public View View => view;
         public IObjectSpace ObjectSpace => view?.ObjectSpace;

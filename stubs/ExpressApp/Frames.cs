@@ -94,11 +94,16 @@ namespace DevExpress.ExpressApp
         public bool IsMain { get; }
         public event EventHandler Closing;
         public event EventHandler Closed;
+        bool closing;
+        /// <summary>Closes the window's form and disposes the window with its view and controllers.</summary>
         public bool Close()
         {
+            if (closing) return true;
+            closing = true;
             Closing?.Invoke(this, EventArgs.Empty);
-            (Template as System.Windows.Forms.Form)?.Close();
+            if (Template is System.Windows.Forms.Form form && !form.IsDisposed && form.Visible) form.Close();
             Closed?.Invoke(this, EventArgs.Empty);
+            Dispose();
             return true;
         }
     }
@@ -158,14 +163,23 @@ namespace DevExpress.ExpressApp
     {
         protected ShowViewStrategyBase(XafApplication application) { Application = application; }
         public XafApplication Application { get; }
+        /// <summary>Shows the view in the source window (TargetWindow.Current), else in a new window.</summary>
         public virtual void ShowView(ShowViewParameters parameters, ShowViewSource showViewSource)
         {
             if (parameters.CreatedView == null) return;
-            var window = Application.CreateWindow(parameters.TargetWindow == TargetWindow.NewModalWindow ? TemplateContext.PopupWindow : TemplateContext.View,
-                parameters.Controllers, parameters.CreateAllControllers, false);
+            if (parameters.TargetWindow == TargetWindow.Current && showViewSource?.SourceFrame is Window current && !current.IsDisposed)
+            {
+                var old = current.View;
+                current.SetView(parameters.CreatedView);
+                if (old != null && old != parameters.CreatedView) old.Dispose();
+                return;
+            }
+            bool modal = parameters.TargetWindow == TargetWindow.NewModalWindow;
+            var window = Application.CreateWindow(modal ? TemplateContext.PopupWindow : TemplateContext.View, parameters.Controllers, parameters.CreateAllControllers, false);
             window.SetView(parameters.CreatedView);
-            Application.ShowWindow(window, parameters.TargetWindow == TargetWindow.NewModalWindow);
+            Application.ShowWindow(window, modal);
         }
+        internal void OnMainWindowClosed() => ExitApplication();
         /// <summary>Closes the application after its last window.</summary>
         protected virtual void ExitApplication() => Application.Exit();
         public void CloseAllWindowsAndExit() => ExitApplication();

@@ -155,6 +155,24 @@ namespace DevExpress.ExpressApp.SystemModule
         }
     }
 
+    /// <summary>Open: shows the list view's current object in a detail view of its own object space.</summary>
+    public class ListViewProcessCurrentObjectController : ViewController<ListView>
+    {
+        public ListViewProcessCurrentObjectController()
+        {
+            ProcessCurrentObjectAction = new SimpleAction(this, "ListViewShowObject", PredefinedCategory.OpenObject) { Caption = "Open", SelectionDependencyType = SelectionDependencyType.RequireSingleObject };
+            ProcessCurrentObjectAction.Execute += (s, e) => ProcessCurrentObject(e);
+        }
+        public SimpleAction ProcessCurrentObjectAction { get; }
+        protected virtual void ProcessCurrentObject(SimpleActionExecuteEventArgs args)
+        {
+            if (args.CurrentObject == null) return;
+            var os = Application.CreateObjectSpace();
+            var obj = os.GetObject(args.CurrentObject) ?? args.CurrentObject;
+            args.ShowViewParameters.CreatedView = Application.CreateDetailView(os, obj, true);
+        }
+    }
+
     /// <summary>Save and Cancel of a detail view.</summary>
     public class ModificationsController : ViewController
     {

@@ -141,9 +141,7 @@ namespace DevExpress.ExpressApp.DC
             get
             {
                 if (IsDomainComponent) return !Type.IsDefined(typeof(NonPersistentDcAttribute), true);
-                if (Type.GetCustomAttributes(true).Any(a => a.GetType().Name == "NonPersistentAttribute")) return false;
-                for (var t = Type; t != null; t = t.BaseType) if (t.FullName == "DevExpress.Xpo.PersistentBase") return true;
-                return false;
+                return typeof(DevExpress.Xpo.PersistentBase).IsAssignableFrom(Type) && DevExpress.Xpo.Metadata.XPClassInfo.Get(Type).IsPersistent;
             }
         }
         public ITypeInfo Base => Type.BaseType == null ? null : owner.FindTypeInfo(Type.BaseType);

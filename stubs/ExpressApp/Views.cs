@@ -103,6 +103,7 @@ namespace DevExpress.ExpressApp
             Id = collectionSource.ObjectTypeInfo.Name + "_ListView";
             Caption = CaptionHelper.GetClassCaption(collectionSource.ObjectTypeInfo.FullName);
             Model = listEditor?.Model;
+            collectionSource.CollectionReloaded += (s, e) => { if (Editor != null && Editor.Control != null) Editor.DataSource = CollectionSource.List; };
             if (listEditor != null)
             {
                 listEditor.SelectionChanged += (s, e) => OnSelectionChanged();
@@ -125,7 +126,7 @@ namespace DevExpress.ExpressApp
             Editor.CreateControls();
             return Editor.Control;
         }
-        public override void Refresh() { CollectionSource.Reload(); Editor?.Refresh(); }
+        public override void Refresh() { CollectionSource.Reload(); if (Editor != null) { Editor.DataSource = CollectionSource.List; Editor.Refresh(); } }
     }
 
     /// <summary>One object, shown through its property editors.</summary>

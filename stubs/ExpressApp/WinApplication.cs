@@ -1,0 +1,106 @@
+// Stand-in for the DevExpress library: the Windows Forms application of the framework (logon dialog, main window, view windows).
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.SystemModule;
+
+namespace DevExpress.ExpressApp.Win
+{
+    /// <summary>
+    /// Runs the application in plain WinForms windows: Start logs on through a dialog that edits the logon parameters,
+    /// then shows the main window (navigation, the chosen view, the active actions as buttons) until it is closed.
+    /// </summary>
+    public class WinApplication : XafApplication
+    {
+        HostWindowForm mainForm;
+        public WinApplication()
+        {
+            ObjectSpaceCreated += (s, e) => e.ObjectSpace.Committed += (s2, e2) => RefreshListViews((IObjectSpace)s2);
+        }
+        public Form MainForm => mainForm;
+
+        public override void Start()
+        {
+            Setup();
+            if (Security?.Authentication != null && Security.Authentication.AskLogonParametersViaUI)
+            {
+                if (!ShowLogonWindow()) return;
+            }
+            else Logon();
+            ShowMainWindow();
+            System.Windows.Forms.Application.Run(mainForm);
+        }
+
+        /// <summary>The logon dialog: a detail view of the logon parameters; Log On authenticates and keeps the dialog open when refused.</summary>
+        public bool ShowLogonWindow()
+        {
+            var os = PrepareLogonParameters();
+            var parameters = SecuritySystem.LogonParameters;
+            var dialog = new DialogController { SaveOnAccept = false };
+            dialog.AcceptAction.Caption = "Log On";
+            dialog.Accepting += (s, e) =>
+            {
+                try { Logon(); }
+                catch (Exception ex) { MessageBox.Show(ex.Message, "Logon", MessageBoxButtons.OK, MessageBoxIcon.Error); e.Cancel = true; }
+            };
+            var controllers = CreateLogonWindowControllers();
+            controllers.Insert(0, dialog);
+            var window = new Window(this, TemplateContext.LogonWindow, controllers, false, true);
+            var view = new DetailView(os, XafTypesInfo.Instance.FindTypeInfo(parameters.GetType()), parameters, true);
+            view.Caption = CaptionHelperForType(parameters.GetType()) ?? "Log On";
+            window.SetView(view);
+            using (var form = new HostWindowForm(window, false))
+            {
+                window.SetTemplate(form);
+                form.ShowView();
+                form.ShowDialog();
+            }
+            return dialog.IsAccepted;
+        }
+        static string CaptionHelperForType(Type type)
+            => type.GetCustomAttributes(typeof(DevExpress.ExpressApp.Model.ModelDefaultAttribute), true).Cast<DevExpress.ExpressApp.Model.ModelDefaultAttribute>().FirstOrDefault(a => a.PropertyName == "Caption")?.PropertyValue;
+
+        public override Window ShowMainWindow()
+        {
+            var window = base.ShowMainWindow();
+            return window;
+        }
+
+        /// <summary>Puts a window on screen: the main window, a modal dialog or a window of its own.</summary>
+        public override void ShowWindow(Window window, bool modal)
+        {
+            base.ShowWindow(window, modal);
+            var form = new HostWindowForm(window, window.IsMain);
+            window.SetTemplate(form);
+            form.ShowView();
+            if (window.IsMain)
+            {
+                mainForm = form;
+                form.FormClosed += (s, e) => ShowViewStrategy.OnMainWindowClosed();
+            }
+            else if (modal) { form.ShowDialog(mainForm); form.Dispose(); }
+            else form.Show(mainForm);
+        }
+
+        public override void Exit()
+        {
+            base.Exit();
+            System.Windows.Forms.Application.Exit();
+        }
+
+        public override ListEditor CreateListEditor(Type objectType) => new HostListEditor();
+
+        /// <summary>After a save in any window, the list views of the other windows read their objects again.</summary>
+        void RefreshListViews(IObjectSpace committed)
+        {
+            foreach (var w in Windows.ToList())
+                if (w.View is ListView lv && lv.ObjectSpace != committed && !lv.IsDisposed && lv.IsRoot)
+                {
+                    lv.ObjectSpace.Refresh();
+                    lv.Refresh();
+                }
+        }
+    }
+}
