@@ -291,7 +291,12 @@ namespace DevExpress.ExpressApp
         public ListView CreateListView(IObjectSpace objectSpace, Type objectType, bool isRoot)
             => CreateListView(new CollectionSource(objectSpace, objectType), isRoot);
         public ListView CreateListView(CollectionSourceBase collectionSource, bool isRoot)
-            => new ListView(collectionSource, CreateListEditor(collectionSource.ObjectTypeInfo.Type), isRoot);
+        {
+            var view = new ListView(collectionSource, CreateListEditor(collectionSource.ObjectTypeInfo.Type), isRoot);
+            var model = new Model.Core.ModelListViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelListViewNode)), view.Id) { Caption = view.Caption, AllowEdit = false, AllowNew = true, AllowDelete = true };
+            view.Model = model;
+            return view;
+        }
         public ListView CreateListView(string listViewId, CollectionSourceBase collectionSource, bool isRoot)
         {
             var view = CreateListView(collectionSource, isRoot);
@@ -306,6 +311,7 @@ namespace DevExpress.ExpressApp
         public DetailView CreateDetailView(IObjectSpace objectSpace, object obj, bool isRoot)
         {
             var view = new DetailView(objectSpace, obj, isRoot);
+            view.Model = new Model.Core.ModelDetailViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelDetailViewNode)), view.Id) { Caption = view.Caption, AllowEdit = true, AllowNew = true, AllowDelete = true };
             AddPropertyEditors(view);
             return view;
         }

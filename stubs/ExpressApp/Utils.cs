@@ -47,7 +47,9 @@ namespace DevExpress.ExpressApp.Utils
         public static string GetClassCaption(string typeName)
         {
             var info = DevExpress.ExpressApp.XafTypesInfo.Instance.FindTypeInfo(typeName);
-            return info != null ? GetDisplayName(info.Type) : typeName;
+            if (info == null) return typeName;
+            var modelCaption = info.Type.GetCustomAttributes(typeof(DevExpress.ExpressApp.Model.ModelDefaultAttribute), true).Cast<DevExpress.ExpressApp.Model.ModelDefaultAttribute>().FirstOrDefault(a => a.PropertyName == "Caption");
+            return modelCaption != null ? modelCaption.PropertyValue : GetDisplayName(info.Type);
         }
         public static string GetLocalizedText(string group, string name) => name;
         public static string GetLocalizedText(string group, string name, params object[] args) => string.Format(name, args);

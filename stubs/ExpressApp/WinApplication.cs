@@ -49,7 +49,6 @@ namespace DevExpress.ExpressApp.Win
             controllers.Insert(0, dialog);
             var window = new Window(this, TemplateContext.LogonWindow, controllers, false, true);
             var view = new DetailView(os, XafTypesInfo.Instance.FindTypeInfo(parameters.GetType()), parameters, true);
-            view.Caption = CaptionHelperForType(parameters.GetType()) ?? "Log On";
             window.SetView(view);
             using (var form = new HostWindowForm(window, false))
             {
@@ -59,8 +58,6 @@ namespace DevExpress.ExpressApp.Win
             }
             return dialog.IsAccepted;
         }
-        static string CaptionHelperForType(Type type)
-            => type.GetCustomAttributes(typeof(DevExpress.ExpressApp.Model.ModelDefaultAttribute), true).Cast<DevExpress.ExpressApp.Model.ModelDefaultAttribute>().FirstOrDefault(a => a.PropertyName == "Caption")?.PropertyValue;
 
         public override Window ShowMainWindow()
         {
