@@ -212,11 +212,13 @@ namespace DevExpress.ExpressApp.Xpo
         }
     }
 
-    /// <summary>Marks a property whose value is the evaluated alias of another.</summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    /// <summary>Names a class's property whose value is the criteria expression held in the named static field or property.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
     public sealed class CalculatedPersistentAliasAttribute : Attribute
     {
         public CalculatedPersistentAliasAttribute(string aliasPropertyName) { AliasPropertyName = aliasPropertyName; }
+        public CalculatedPersistentAliasAttribute(string propertyName, string aliasPropertyName) : this(aliasPropertyName) { PropertyName = propertyName; }
+        public string PropertyName { get; }
         public string AliasPropertyName { get; }
     }
 }
