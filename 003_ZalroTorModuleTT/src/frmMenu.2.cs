@@ -544,19 +544,19 @@ namespace ZalroTor.Module.TT
 
         private void lklReportWithTechr_Click(object sender, EventArgs e)
         {
-            rptWholeTeacherTimetable2 rptWholeTeacherTimetable2 = new rptWholeTeacherTimetable2();
+            rptWholeClassTimetable2 rptWholeClassTimetable2 = new rptWholeClassTimetable2();
 
-            rptWholeTeacherTimetable2 openrptWholeTeacherTimetable2 = Application.OpenForms["rptWholeTeacherTimetable2"] as rptWholeTeacherTimetable2;
+            rptWholeClassTimetable2 openrptWholeClassTimetable2 = Application.OpenForms["rptWholeClassTimetable2"] as rptWholeClassTimetable2;
 
-            if (openrptWholeTeacherTimetable2 == null)
+            if (openrptWholeClassTimetable2 == null)
             {
-                rptWholeTeacherTimetable2.MdiParent = this.MdiParent;
-                rptWholeTeacherTimetable2.Show();
+                rptWholeClassTimetable2.MdiParent = this.MdiParent;
+                rptWholeClassTimetable2.Show();
             }
             else
             {
-                rptWholeTeacherTimetable2.MdiParent = this.MdiParent;
-                openrptWholeTeacherTimetable2.Activate();
+                rptWholeClassTimetable2.MdiParent = this.MdiParent;
+                openrptWholeClassTimetable2.Activate();
             }
         }
 
@@ -790,11 +790,8 @@ namespace ZalroTor.Module.TT
                         case "FreeTeacher":
                             lklReportFreeTeachr.Enabled = true;
                             break;
-                        // This enables the same link that the Generation privilege enables in
-                        // pnlSubstitn_Click, so either privilege turns it on while the report
-                        // section is shown.
                         case "SubstitutionList":
-                            lklSubGeneration.Enabled = true;
+                            lklReportSubstiList.Enabled = true;
                             break;
                         case "LeaveTeacher":
                             lklReportLeaveTechr.Enabled = true;
@@ -954,9 +951,8 @@ namespace ZalroTor.Module.TT
                 #region User
                 DisableTimetableLinks();
                 DataTable dt = new DataTable();
-                // The timetable tab is looked up under the same text as the delete-confirmation
-                // caption, so privilege rows must be stored under exactly that string.
-                dt = userprivilegesp.UserPrivilegeViewAllByTabName("BRILARO TalviRio Time Table", UserLoginSP.UserName);
+                // Read under "Timetable", the tab name frmUserPermission saves them under.
+                dt = userprivilegesp.UserPrivilegeViewAllByTabName("Timetable", UserLoginSP.UserName);
                 foreach (DataRow dr in dt.Rows)
                 {
                     string temp = dr.ItemArray[2].ToString();

@@ -31,6 +31,7 @@ namespace DevExpress.Xpo
         internal readonly Dictionary<string, object> collections = new Dictionary<string, object>();
 
         protected PersistentBase() : this(XpoDefault.Session) { }
+        protected PersistentBase(Session session, XPClassInfo classInfo) : this(session) { }
         protected PersistentBase(Session session)
         {
             this.session = session ?? XpoDefault.Session;
@@ -42,7 +43,8 @@ namespace DevExpress.Xpo
         [Browsable(false)] public Session Session { get { return session; } }
         [Browsable(false)] public XPClassInfo ClassInfo { get { return XPClassInfo.Get(GetType()); } }
         [Browsable(false)] public bool IsLoading { get; internal set; }
-        [Browsable(false)] public bool IsSaving { get; internal set; }
+        /// <summary>True while the session commits (during every object's OnSaving and the writing).</summary>
+        [Browsable(false)] public bool IsSaving { get { return session.IsObjectsSaving; } }
         [Browsable(false)] public bool IsDeleted { get; internal set; }
         [Browsable(false)] public object This { get { return this; } }
 
@@ -56,7 +58,7 @@ namespace DevExpress.Xpo
         protected virtual void OnDeleted() { }
         protected virtual void OnLoading() { }
         protected virtual void OnLoaded() { }
-        internal void RaiseSaving() { IsSaving = true; try { OnSaving(); } finally { IsSaving = false; } }
+        internal void RaiseSaving() { OnSaving(); }
         internal void RaiseSaved() { OnSaved(); }
         internal void RaiseDeleting() { OnDeleting(); }
         internal void RaiseDeleted() { OnDeleted(); }
@@ -68,8 +70,15 @@ namespace DevExpress.Xpo
         internal virtual void OnChangedCore(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
         internal void RaiseChanged(string propertyName, object oldValue, object newValue)
         {
-            if (!IsLoading) session.MarkModified(this);
-            var h = Changed; if (h != null) h(this, new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue));
+            var args = new ObjectChangeEventArgs(session, this, ObjectChangeReason.PropertyChanged, propertyName, oldValue, newValue);
+            if (!IsLoading)
+            {
+                session.MarkModified(this);
+                var m = propertyName == null ? null : ClassInfo.FindMember(propertyName);
+                if (m == null || m.IsAssociation) session.AssocStamp++;
+                session.RaiseObjectChanged(args);
+            }
+            var h = Changed; if (h != null) h(this, args);
             var p = PropertyChanged; if (p != null) p(this, new PropertyChangedEventArgs(propertyName));
         }
         protected void OnChanged(string propertyName) { OnChanged(propertyName, null, null); }
@@ -179,6 +188,7 @@ namespace DevExpress.Xpo
     {
         protected XPBaseObject() { }
         protected XPBaseObject(Session session) : base(session) { }
+        protected XPBaseObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
         protected new virtual void OnChanged(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
         internal override void OnChangedCore(string propertyName, object oldValue, object newValue) { OnChanged(propertyName, oldValue, newValue); }
     }
@@ -187,6 +197,7 @@ namespace DevExpress.Xpo
     {
         protected XPCustomObject() { }
         protected XPCustomObject(Session session) : base(session) { }
+        protected XPCustomObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
     }
 
     public abstract class XPObject : XPCustomObject
@@ -194,6 +205,7 @@ namespace DevExpress.Xpo
         int oid;
         protected XPObject() { }
         protected XPObject(Session session) : base(session) { }
+        protected XPObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
         [Key(true), Browsable(false)]
         public int Oid { get { return oid; } set { SetPropertyValue("Oid", ref oid, value); } }
     }
