@@ -112,16 +112,6 @@ namespace DevExpress.ExpressApp.PivotChart
     public interface IModelPivotChartNavigation : IModelNode { }
 }
 
-namespace DevExpress.ExpressApp.Reports
-{
-    public interface IModelNavigationItemsForReports : IModelNode { }
-}
-
-namespace DevExpress.ExpressApp.ReportsV2
-{
-    public interface IModelNavigationItemsForReports : IModelNode { }
-}
-
 namespace DevExpress.ExpressApp.Win.SystemModule
 {
     public interface IModelEditorControlSettings : IModelNode { }

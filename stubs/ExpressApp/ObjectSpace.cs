@@ -87,11 +87,11 @@ namespace DevExpress.ExpressApp.Xpo
     public class XPObjectSpace : IObjectSpace
     {
         static readonly List<WeakReference<XPObjectSpace>> spaces = new List<WeakReference<XPObjectSpace>>();
-        readonly HashSet<object> tracked = new HashSet<object>();
-        bool modified;
+                bool modified;
         public XPObjectSpace(UnitOfWork session)
         {
             Session = session;
+            session.ObjectChanged += (s, e) => { if (!(e.Object is PersistentBase pb && pb.IsLoading)) OnObjectChanged(e.Object, e.PropertyName, e.OldValue, e.NewValue); };
             lock (spaces) { spaces.RemoveAll(w => !w.TryGetTarget(out _)); spaces.Add(new WeakReference<XPObjectSpace>(this)); }
         }
         public UnitOfWork Session { get; }
@@ -117,13 +117,7 @@ namespace DevExpress.ExpressApp.Xpo
             return null;
         }
 
-        /// <summary>Passes the object's property changes on as ObjectChanged.</summary>
-        internal object Track(object obj)
-        {
-            if (obj is PersistentBase pb && pb.Session == Session && tracked.Add(obj))
-                pb.Changed += (s, e) => { if (!pb.IsLoading) OnObjectChanged(pb, e.PropertyName, e.OldValue, e.NewValue); };
-            return obj;
-        }
+        internal object Track(object obj) => obj;
         public T FindObject<T>(CriteriaOperator criteria) => (T)FindObject(typeof(T), criteria);
         public T FindObject<T>(CriteriaOperator criteria, bool inTransaction) => (T)Track(Session.FindObject(inTransaction ? PersistentCriteriaEvaluationBehavior.InTransaction : PersistentCriteriaEvaluationBehavior.BeforeTransaction, typeof(T), criteria));
         public object FindObject(Type objectType, CriteriaOperator criteria) => Track(Session.FindObject(objectType, criteria));
@@ -188,7 +182,6 @@ namespace DevExpress.ExpressApp.Xpo
         {
             Session.DropChanges();
             Session.DropIdentityMap();
-            tracked.Clear();
             SetModifiedCore(false);
             Reloaded?.Invoke(this, EventArgs.Empty);
         }

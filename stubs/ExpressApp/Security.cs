@@ -52,6 +52,8 @@ namespace DevExpress.ExpressApp
 
 namespace DevExpress.ExpressApp.Security
 {
+    public enum SecurityPermissionState { Allow, Deny }
+    public enum SecurityPermissionPolicy { DenyAllByDefault, ReadOnlyAllByDefault, AllowAllByDefault }
 
     /// <summary>Checks logon parameters and returns the user who signs in.</summary>
     public abstract class AuthenticationBase
@@ -94,7 +96,7 @@ namespace DevExpress.ExpressApp.Security
         public string UserName => User?.GetType().GetProperty("UserName")?.GetValue(User, null) as string;
         public bool IsAuthenticated => User != null;
         public object LogonParameters => Authentication?.LogonParameters;
-        public DevExpress.Persistent.Base.SecurityPermissionPolicy PermissionPolicy { get; set; }
+        public SecurityPermissionPolicy PermissionPolicy { get; set; }
         public event EventHandler<EventArgs> LoggedOn;
 
         /// <summary>Authenticates; the returned user becomes the current user, else the logon fails.</summary>
