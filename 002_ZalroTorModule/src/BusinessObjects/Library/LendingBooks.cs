@@ -14,6 +14,7 @@ using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Settings;
 using DevExpress.ExpressApp.ConditionalAppearance;
+using DevExpress.ExpressApp.Editors;
 using System.Drawing;
 using DevExpress.ExpressApp.SystemModule;
 

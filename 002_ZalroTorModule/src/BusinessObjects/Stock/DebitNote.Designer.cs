@@ -219,7 +219,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         
 
         
-        [Aggregated, Association("DebitNoteReferenceDetail", typeof(DebitNoteDetail))]
+        [Aggregated, DevExpress.Xpo.Association("DebitNoteReferenceDetail", typeof(DebitNoteDetail))]
         [Appearance("Appearance for DebitNote.DebitNoteDetails", Visibility = ViewItemVisibility.Hide, Criteria = "DebitNotetype in (0,3)")]
         public XPCollection<DebitNoteDetail> DebitNoteDetails
         {

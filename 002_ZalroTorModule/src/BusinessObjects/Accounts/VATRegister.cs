@@ -5,7 +5,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.BusinessObjects.Master;
 
-namespace ZalroTor.Module.BusinessObjects.Stock
+namespace ZalroTor.Module.BusinessObjects.Accounts
 {
     /// <summary>
     /// Tax register: one row per invoice and tax, written by purchase inwards and returns. The

@@ -3,10 +3,9 @@ using DevExpress.Xpo;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Persistent.Validation;
-using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;
 
-namespace ZalroTor.Module.BusinessObjects.Stock
+namespace ZalroTor.Module.BusinessObjects.Accounts
 {
     /// <summary>
     /// A tax of a school (name and rate) with the ledgers that purchase postings use for it.
