@@ -5,7 +5,6 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Security.Strategy;
 using DevExpress.ExpressApp.Xpo;
-using ZalroTor.Module.BusinessObjects.Util;
 using ZalroTor.Module.BusinessObjects.Master;
 using System.Data.SqlTypes;
 using ZalroTor.Module.Utils;

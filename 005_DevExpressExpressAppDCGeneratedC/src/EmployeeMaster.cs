@@ -76,6 +76,11 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         private string _IFSCcode;
         
         private string _AccountNo;
+        private System.DateTime _DOJ;
+        private string _FatherName;
+        private System.DateTime _DOB;
+        private ZalroTor.Module.BusinessObjects.Accounts.AccountLedger _BankName;
+        private ZalroTor.Module.BusinessObjects.Accounts.LedgerBranch _BranchName;
         
         private bool _OTApplicable;
         
@@ -89,7 +94,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         
         private ZalroTor.Module.BusinessObjects.Master.UserAccess _UserInput;
         
-        private ZalroTor.Module.BusinessObjects.eEmployeeStatus _Status;
+        private ZalroTor.Module.BusinessObjects.Payroll.eEmployeeStatus _Status;
         
         private bool _PFOldStaff;
         
@@ -760,6 +765,56 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             }
         }
         
+        public System.DateTime DOJ {
+            get {
+                return this._DOJ;
+            }
+            set {
+                this.OnChanging("DOJ", value);
+                this.SetPropertyValue<System.DateTime>("DOJ", ref this._DOJ, value);
+            }
+        }
+
+        public string FatherName {
+            get {
+                return this._FatherName;
+            }
+            set {
+                this.OnChanging("FatherName", value);
+                this.SetPropertyValue<string>("FatherName", ref this._FatherName, value);
+            }
+        }
+
+        public System.DateTime DOB {
+            get {
+                return this._DOB;
+            }
+            set {
+                this.OnChanging("DOB", value);
+                this.SetPropertyValue<System.DateTime>("DOB", ref this._DOB, value);
+            }
+        }
+
+        public ZalroTor.Module.BusinessObjects.Accounts.AccountLedger BankName {
+            get {
+                return this._BankName;
+            }
+            set {
+                this.OnChanging("BankName", value);
+                this.SetPropertyValue<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>("BankName", ref this._BankName, value);
+            }
+        }
+
+        public ZalroTor.Module.BusinessObjects.Accounts.LedgerBranch BranchName {
+            get {
+                return this._BranchName;
+            }
+            set {
+                this.OnChanging("BranchName", value);
+                this.SetPropertyValue<ZalroTor.Module.BusinessObjects.Accounts.LedgerBranch>("BranchName", ref this._BranchName, value);
+            }
+        }
+
         public string AccountNo {
             get {
                 return this._AccountNo;
@@ -892,13 +947,13 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             }
         }
         
-        public ZalroTor.Module.BusinessObjects.eEmployeeStatus Status {
+        public ZalroTor.Module.BusinessObjects.Payroll.eEmployeeStatus Status {
             get {
                 return this._Status;
             }
             set {
                 this.OnChanging("Status", value);
-                this.SetPropertyValue<ZalroTor.Module.BusinessObjects.eEmployeeStatus>("Status", ref this._Status, value);
+                this.SetPropertyValue<ZalroTor.Module.BusinessObjects.Payroll.eEmployeeStatus>("Status", ref this._Status, value);
             }
         }
         

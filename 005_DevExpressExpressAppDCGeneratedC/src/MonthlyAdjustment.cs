@@ -5,7 +5,6 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Security.Strategy;
 using DevExpress.ExpressApp.Xpo;
-using ZalroTor.Module.BusinessObjects.Util;
 using ZalroTor.Module.BusinessObjects.Master;
 using System.Data.SqlTypes;
 using ZalroTor.Module.Utils;
@@ -27,6 +26,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         private ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster _EmployeeName;
         private ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction _BreakupName;
         private decimal _Amount;
+        private ZalroTor.Module.BusinessObjects.Payroll.eAdjust _AdjustmentType;
         private string _Comments;
         private ZalroTor.Module.BusinessObjects.Master.School _SchoolId;
         private ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster _AcademicYearId;
@@ -217,6 +217,16 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
                 }else {
                     return null;
                 }
+            }
+        }
+
+        public ZalroTor.Module.BusinessObjects.Payroll.eAdjust AdjustmentType {
+            get {
+                return _AdjustmentType;
+            }
+            set {
+                OnChanging("AdjustmentType", value);
+                SetPropertyValue<ZalroTor.Module.BusinessObjects.Payroll.eAdjust>("AdjustmentType", ref _AdjustmentType, value);
             }
         }
 

@@ -5,6 +5,7 @@ using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.Utils;
+using DevExpress.ExpressApp;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -55,5 +56,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [Appearance("ShowHide For GradeFormula", Criteria = "CalculatedOn <> 3", Visibility = ViewItemVisibility.Hide)]
         [Appearance("Disable For GradeFormula", Enabled = false)]
         string Formula { get; set; }
+    }
+
+    [DomainLogic(typeof(IAllowanceDeductionGradeDetails))]
+    public class AllowanceDeductionGradeDetailsLogic
+    {
+        public static void AfterConstruction(IAllowanceDeductionGradeDetails details, IObjectSpace os)
+        {
+            details.EffectiveDate = DateTime.Now.Date;
+        }
     }
 }

@@ -6,6 +6,7 @@ using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.Utils;
+using DevExpress.ExpressApp;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -24,5 +25,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// </summary>
         [Aggregated]
         IList<IAttendanceAllowanceDetails> AttendanceAllowanceSettings { get; }
+    }
+
+    [DomainLogic(typeof(IAttendanceAllowanceSetting))]
+    public class AttendanceAllowanceSettingLogic
+    {
+        public static void AfterConstruction(IAttendanceAllowanceSetting setting, IObjectSpace os)
+        {
+            setting.EffectiveDate = DateTime.Now.Date;
+        }
     }
 }

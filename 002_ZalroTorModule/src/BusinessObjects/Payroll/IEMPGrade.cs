@@ -69,4 +69,21 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [RuleRange("GradePerBasicMustbeZeroTo100", DefaultContexts.Save, 1, 100, "Basic Percentage on Gross must be in range for 1 to 100", TargetCriteria = "IsBasicOnGross = 1")]
         double PerBasic { get; set; }  
     }
+
+    [DomainLogic(typeof(IEMPGrade))]
+    public class GradeMasterLogic
+    {
+        public static string Get_Code(IEMPGrade grade)
+        {
+            return "EG" + '/' + grade.SequentialNumber.ToString().PadLeft(4, '0');
+        }
+        public static void AfterChange_IsBasicOnGross(IEMPGrade grade)
+        {
+            // Only one of the two basic-pay fields applies; the hidden one is cleared.
+            if (grade.IsBasicOnGross)
+                grade.BasicSalary = 0;
+            else
+                grade.PerBasic = 0;
+        }
+    }
 }

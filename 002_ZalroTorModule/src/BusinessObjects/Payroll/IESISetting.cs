@@ -3,6 +3,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.DC;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.Utils;
+using DevExpress.ExpressApp;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -42,5 +43,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 
         [DevExpress.Xpo.Size(DevExpress.Xpo.SizeAttribute.Unlimited)]
         string Comments { get; set; }
+    }
+
+    [DomainLogic(typeof(IESISetting))]
+    public class ESISettingLogic
+    {
+        public static void AfterConstruction(IESISetting setting, IObjectSpace os)
+        {
+            setting.EffectiveDate = DateTime.Now.Date;
+        }
     }
 }

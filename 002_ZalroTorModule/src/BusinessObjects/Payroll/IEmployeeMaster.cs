@@ -218,4 +218,38 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         eEmployeeStatus Status { get; set; }
         
     }
+
+    [DomainLogic(typeof(IEmployeeMaster))]
+    public class EmployeeMasterLogic
+    {
+        public static void AfterConstruction(IEmployeeMaster employee, IObjectSpace os)
+        {
+            employee.DOJ = DateTime.Now.Date;
+        }
+        public static void AfterChange_StaffCode(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The stored dates follow the staff record the employee is linked to.
+            if (employee.StaffCode == null)
+                return;
+            employee.DOJ = employee.StaffCode.JoiningDate;
+            if (employee.StaffCode.ApplicationNo != null)
+                employee.DOB = employee.StaffCode.ApplicationNo.DateOfBirth;
+        }
+        public static void AfterChange_Grade(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The snapshot holds no rule for a grade change.
+        }
+        public static void OnSaving(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The snapshot holds no rule for saving an employee.
+        }
+        public static string Get_FullName(IEmployeeMaster employee)
+        {
+            return employee.FirstName + " " + employee.MiddleName + " " + employee.LastName;
+        }
+        public static string Get_Age(IEmployeeMaster employee)
+        {
+            return new YMDCalculator(employee.DOB).Years.ToString();
+        }
+    }
 }

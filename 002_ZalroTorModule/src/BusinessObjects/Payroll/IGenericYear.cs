@@ -44,4 +44,18 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [RuleRequiredField("StatusIsRequired", DefaultContexts.Save)]
         eStatus Status { get; set; }
     }
+
+    [DomainLogic(typeof(IGenericYear))]
+    public class YearLogic
+    {
+        // PayYear reads "StartYear-EndYear", as the logon creates it.
+        public static void AfterChange_StartYear(IGenericYear year)
+        {
+            year.PayYear = String.Format("{0}-{1}", year.StartYear.ToString(), year.EndYear.ToString());
+        }
+        public static void AfterChange_EndYear(IGenericYear year)
+        {
+            year.PayYear = String.Format("{0}-{1}", year.StartYear.ToString(), year.EndYear.ToString());
+        }
+    }
 }

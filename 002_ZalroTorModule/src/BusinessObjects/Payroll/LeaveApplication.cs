@@ -54,7 +54,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                 leaveApplication.StartDate = Captions.GlobalYearEndDate;
 
             // A new application defaults to one full day: first half to second half counts as
-            // NoOfDays in Get_LeaveDays.
+            // NoOfDays in Get_LDay.
             leaveApplication.NoOfDays = 1;
             leaveApplication.FromSession = eLeaveSession.FirstHalf;
             leaveApplication.ToSession = eLeaveSession.SecondHalf;
@@ -141,7 +141,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// Mixed sessions take half a day off: 3 days from first half to first half gives 2.5.
         /// Second half to first half counts as full days.
         /// </summary>
-        public static double Get_LeaveDays(ILeaveApplication leaveApplication)
+        public static double Get_LDay(ILeaveApplication leaveApplication, IObjectSpace os)
         {
             double leaveDays = 0;
             if (leaveApplication.FromSession == eLeaveSession.FirstHalf && leaveApplication.ToSession == eLeaveSession.SecondHalf)
@@ -152,6 +152,22 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                 leaveDays = Convert.ToDouble(leaveApplication.NoOfDays) - 0.5;
 
             return leaveDays;
+        }
+        /// <summary>
+        /// Stores the day count and the month and year of StartDate, which the eligibility counts read.
+        /// </summary>
+        public static void OnSaving(ILeaveApplication leaveApplication, IObjectSpace os)
+        {
+            leaveApplication.LeaveDays = Get_LDay(leaveApplication, os);
+            leaveApplication.Month = (eMonthName)leaveApplication.StartDate.Month;
+            leaveApplication.Year = leaveApplication.StartDate.Year;
+        }
+        public static double Get_LeaveEligibleforYear(ILeaveApplication leaveApplication, IObjectSpace os)
+        {
+            if (leaveApplication.LeaveName == null)
+                return 0;
+            ILeaveOpening leaveOpening = os.FindObject<ILeaveOpening>(CriteriaOperator.Parse("EmployeeMaster = ? And LeaveName = ? And YearId = ?", leaveApplication.EmployeeName, leaveApplication.LeaveName, leaveApplication.YearId));
+            return leaveOpening != null ? leaveOpening.BalanceDays : 0;
         }
     }
 }

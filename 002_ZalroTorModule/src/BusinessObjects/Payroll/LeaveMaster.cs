@@ -102,5 +102,15 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             // unchanged.
             return leaveOpening.LeaveType == eLeavetype.YearlyOnce ? leaveOpening.Days * 12 : leaveOpening.Days;
         }
+        /// <summary>
+        /// Granted leave of this employee, leave and year, half days included.
+        /// </summary>
+        public static double Get_UtilizedDays(ILeaveOpening leaveOpening, IObjectSpace os)
+        {
+            double noOfDaysTaken = 0;
+            foreach (ILeaveApplication la in os.GetObjects<ILeaveApplication>(CriteriaOperator.Parse("LeaveName = ? And EmployeeName = ? And Status = ? And YearId = ?", leaveOpening.LeaveName, leaveOpening.EmployeeMaster, eLeaveStatus.Grant, leaveOpening.YearId)))
+                noOfDaysTaken += la.LeaveDays;
+            return noOfDaysTaken;
+        }
     }
 }
