@@ -31,12 +31,16 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             public Session Session;
             public IList TopSet;
+            /// <summary>The object outside the current aggregate, which ^. reads.</summary>
+            public object Parent;
+            /// <summary>A query (as the database runs it): a null met in a comparison gives "unknown", except against a null literal or parameter.</summary>
+            public bool Query;
         }
 
-        public static bool Fit(CriteriaOperator criteria, object obj, Session session)
+        public static bool Fit(CriteriaOperator criteria, object obj, Session session, bool query = false)
         {
             if (ReferenceEquals(criteria, null)) return true;
-            return ToBool(Eval(criteria, obj, new Ctx { Session = session }));
+            return ToBool(Eval(criteria, obj, new Ctx { Session = session, Query = query }));
         }
 
         public static object Evaluate(CriteriaOperator expression, object obj, Session session)
@@ -76,12 +80,12 @@ namespace DevExpress.Data.Filtering.Helpers
             return ordered.ToList();
         }
 
-        static int CompareForSort(object a, object b)
+        public static int CompareForSort(object a, object b)
         {
             if (a == null) return b == null ? 0 : -1;
             if (b == null) return 1;
             var pa = a as PersistentBase; var pb = b as PersistentBase;
-            if (pa != null || pb != null) return string.Compare(Convert.ToString(a, Inv), Convert.ToString(b, Inv), StringComparison.CurrentCultureIgnoreCase);
+            if (pa != null && pb != null) return Compare(Session.KeyToString(PersistentBase.KeyOf(a)), Session.KeyToString(PersistentBase.KeyOf(b)));
             return Compare(a, b);
         }
 
@@ -91,15 +95,21 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             if (ReferenceEquals(op, null)) return null;
             var v = op as OperandValue; if (v != null) return v.Value;
-            var p = op as OperandProperty; if (p != null) return GetPath(obj, p.PropertyName);
+            var p = op as OperandProperty;
+            if (p != null) return p.PropertyName.StartsWith("^.") ? GetPath(ctx.Parent, p.PropertyName.Substring(2)) : GetPath(obj, p.PropertyName);
             var b = op as BinaryOperator; if (b != null) return EvalBinary(b, obj, ctx);
             var g = op as GroupOperator;
             if (g != null)
             {
-                if (g.Operands.Count == 0) return true;
-                if (g.OperatorType == GroupOperatorType.And) { foreach (var x in g.Operands) if (!ReferenceEquals(x, null) && !ToBool(Eval(x, obj, ctx))) return false; return true; }
-                foreach (var x in g.Operands) if (!ReferenceEquals(x, null) && ToBool(Eval(x, obj, ctx))) return true;
-                return false;
+                bool and = g.OperatorType == GroupOperatorType.And, unknown = false;
+                foreach (var x in g.Operands)
+                {
+                    if (ReferenceEquals(x, null)) continue;
+                    var r = Eval(x, obj, ctx);
+                    if (r == null) unknown = true;
+                    else if (ToBool(r) != and) return !and;
+                }
+                return unknown ? null : (object)and;
             }
             var u = op as UnaryOperator;
             if (u != null)
@@ -118,6 +128,7 @@ namespace DevExpress.Data.Filtering.Helpers
             if (i != null)
             {
                 var left = Eval(i.LeftOperand, obj, ctx);
+                if (left == null && ctx.Query) return null;
                 foreach (var x in i.Operands) if (AreEqual(left, Eval(x, obj, ctx))) return true;
                 return false;
             }
@@ -125,7 +136,7 @@ namespace DevExpress.Data.Filtering.Helpers
             if (bt != null)
             {
                 var t = Eval(bt.TestExpression, obj, ctx); var lo = Eval(bt.BeginExpression, obj, ctx); var hi = Eval(bt.EndExpression, obj, ctx);
-                if (t == null || lo == null || hi == null) return false;
+                if (t == null || lo == null || hi == null) return ctx.Query ? null : (object)false;
                 return Compare(t, lo) >= 0 && Compare(t, hi) <= 0;
             }
             var f = op as FunctionOperator; if (f != null) return EvalFunction(f, obj, ctx);
@@ -140,7 +151,7 @@ namespace DevExpress.Data.Filtering.Helpers
                     else throw new InvalidOperationException("Top-level aggregate " + a + " needs a set of objects");
                 }
                 else items = GetPath(obj, a.CollectionProperty.PropertyName) as IEnumerable;
-                return Aggregate(items, a.Condition, a.AggregateType, a.AggregatedExpression, ctx);
+                return Aggregate(items, a.Condition, a.AggregateType, a.AggregatedExpression, new Ctx { Session = ctx.Session, Query = ctx.Query, Parent = obj });
             }
             var j = op as JoinOperand;
             if (j != null)
@@ -148,14 +159,14 @@ namespace DevExpress.Data.Filtering.Helpers
                 var type = TypeRegistry.Find(j.JoinTypeName);
                 if (type == null) throw new InvalidOperationException("Unknown class in join: " + j.JoinTypeName);
                 var session = ctx.Session ?? (obj is PersistentBase ? ((PersistentBase)obj).Session : XpoDefault.Session);
-                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session });
+                return Aggregate(session.AllObjects(type, false), j.Condition, j.AggregateType, j.AggregatedExpression, new Ctx { Session = session, Query = ctx.Query, Parent = obj });
             }
             throw new NotSupportedException("Criteria operator " + op.GetType().Name);
         }
 
         static object Aggregate(IEnumerable items, CriteriaOperator condition, Aggregate type, CriteriaOperator expr, Ctx ctx)
         {
-            var inner = new Ctx { Session = ctx.Session };
+            var inner = ctx;
             var list = new List<object>();
             if (items != null)
                 foreach (var it in items)
@@ -207,6 +218,14 @@ namespace DevExpress.Data.Filtering.Helpers
         {
             var l = Eval(b.LeftOperand, obj, ctx);
             var r = Eval(b.RightOperand, obj, ctx);
+            if (l is DBNull) l = null; if (r is DBNull) r = null;
+            if (ctx.Query && b.OperatorType <= BinaryOperatorType.Like && (l == null || r == null))
+            {
+                if (!IsNullLiteral(b.LeftOperand) && !IsNullLiteral(b.RightOperand)) return null;
+                if (b.OperatorType == BinaryOperatorType.Equal) return l == null && r == null;
+                if (b.OperatorType == BinaryOperatorType.NotEqual) return !(l == null && r == null);
+                return null;
+            }
             switch (b.OperatorType)
             {
                 case BinaryOperatorType.Equal: return AreEqual(l, r);
@@ -219,6 +238,8 @@ namespace DevExpress.Data.Filtering.Helpers
                 default: return Arith(l, r, b.OperatorType);
             }
         }
+
+        static bool IsNullLiteral(CriteriaOperator op) { var v = op as OperandValue; return v != null && v.Value == null; }
 
         static bool Like(string value, string pattern)
         {

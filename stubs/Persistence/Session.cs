@@ -31,11 +31,11 @@ namespace DevExpress.Xpo
     public class Session : Component
     {
         readonly Dictionary<string, PersistentBase> identityMap = new Dictionary<string, PersistentBase>();
-        readonly List<PersistentBase> newObjects = new List<PersistentBase>();
-        readonly List<PersistentBase> toSave = new List<PersistentBase>();
-        readonly List<PersistentBase> toDelete = new List<PersistentBase>();
+        readonly OrderedSet newObjects = new OrderedSet();
+        readonly OrderedSet toSave = new OrderedSet();
+        readonly OrderedSet toDelete = new OrderedSet();
         internal bool constructingLoaded;
-        internal int Stamp;
+        internal int Stamp, AssocStamp;
         int loadingDepth;
 
         public Session() : this(XpoDefault.DataLayer) { }
@@ -56,6 +56,9 @@ namespace DevExpress.Xpo
         public event SessionManipulationEventHandler AfterCommitTransaction;
         public event SessionManipulationEventHandler AfterRollbackTransaction;
         public event SessionOperationFailEventHandler FailedCommitTransaction;
+        /// <summary>Raised when a property of an object of this session changes (not while it loads).</summary>
+        public event ObjectChangeEventHandler ObjectChanged;
+        internal void RaiseObjectChanged(ObjectChangeEventArgs e) { var h = ObjectChanged; if (h != null) h(this, e); }
         /// <summary>Raised for every session's commit before OnSaving; a handler that throws stops the commit.</summary>
         public static event SessionManipulationEventHandler Committing;
 
@@ -76,14 +79,14 @@ namespace DevExpress.Xpo
         internal void RegisterNewObject(PersistentBase obj)
         {
             newObjects.Add(obj);
-            toSave.Add(obj);
-            Stamp++;
+            if (obj.ClassInfo.IsPersistent) toSave.Add(obj);
+            Stamp++; AssocStamp++;
         }
 
         internal void MarkModified(PersistentBase obj)
         {
             Stamp++;
-            if (!obj.IsDeleted && !toSave.Contains(obj)) toSave.Add(obj);
+            if (!obj.IsDeleted && obj.ClassInfo.IsPersistent) toSave.Add(obj);
         }
 
         // ----- loading
@@ -143,13 +146,9 @@ namespace DevExpress.Xpo
         {
             var rows = new List<KeyValuePair<Type, StoredRow>>();
             lock (Store.SyncRoot)
-                foreach (var table in Store.Tables)
-                {
-                    var t = TypeRegistry.Find(table.Key);
-                    if (t == null || !type.IsAssignableFrom(t)) continue;
+                foreach (var table in Store.TablesFor(type))
                     foreach (var row in table.Value.Values)
-                        if (includeDeleted || row.GCRecord == 0) rows.Add(new KeyValuePair<Type, StoredRow>(t, row));
-                }
+                        if (includeDeleted || row.GCRecord == 0) rows.Add(new KeyValuePair<Type, StoredRow>(table.Key, row));
             var result = new List<PersistentBase>();
             foreach (var r in rows)
             {
@@ -158,13 +157,13 @@ namespace DevExpress.Xpo
             }
             if (includeNew)
                 foreach (var o in newObjects.ToArray())
-                    if (type.IsInstanceOfType(o) && (includeDeleted || !o.IsDeleted) && !result.Contains(o)) result.Add(o);
+                    if (type.IsInstanceOfType(o) && (includeDeleted || !o.IsDeleted)) result.Add(o);
             return result;
         }
 
         internal List<object> Query(Type type, CriteriaOperator criteria, SortingCollection sorting, int top, bool inTransaction)
         {
-            var list = AllObjects(type, inTransaction).Where(o => CriteriaEvaluator.Fit(criteria, o, this)).Cast<object>().ToList();
+            var list = AllObjects(type, inTransaction).Where(o => CriteriaEvaluator.Fit(criteria, o, this, true)).Cast<object>().ToList();
             list = CriteriaEvaluator.Sort(list, sorting, this);
             if (top > 0 && list.Count > top) list = list.GetRange(0, top);
             return list;
@@ -178,17 +177,17 @@ namespace DevExpress.Xpo
         public object FindObject(Type classType, CriteriaOperator criteria) { return FindObject(PersistentCriteriaEvaluationBehavior.BeforeTransaction, classType, criteria); }
         public object FindObject(Type classType, CriteriaOperator criteria, bool selectDeleted)
         {
-            return AllObjects(classType, false, selectDeleted).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this));
+            return AllObjects(classType, false, selectDeleted).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this, true));
         }
         public object FindObject(XPClassInfo classInfo, CriteriaOperator criteria) { return FindObject(classInfo.ClassType, criteria); }
         public object FindObject(PersistentCriteriaEvaluationBehavior behavior, Type classType, CriteriaOperator criteria)
         {
-            return AllObjects(classType, behavior == PersistentCriteriaEvaluationBehavior.InTransaction).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this));
+            return AllObjects(classType, behavior == PersistentCriteriaEvaluationBehavior.InTransaction).FirstOrDefault(o => CriteriaEvaluator.Fit(criteria, o, this, true));
         }
 
         public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator criteria, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force)
         {
-            var list = AllObjects(classInfo.ClassType, false, selectDeleted).Where(o => CriteriaEvaluator.Fit(criteria, o, this)).Cast<object>().ToList();
+            var list = AllObjects(classInfo.ClassType, false, selectDeleted).Where(o => CriteriaEvaluator.Fit(criteria, o, this, true)).Cast<object>().ToList();
             list = CriteriaEvaluator.Sort(list, sorting, this);
             if (topSelectedRecords > 0 && list.Count > topSelectedRecords) list = list.GetRange(0, topSelectedRecords);
             return list;
@@ -272,9 +271,9 @@ namespace DevExpress.Xpo
             if (obj == null || obj.IsDeleted) return;
             obj.RaiseDeleting();
             obj.IsDeleted = true;
-            Stamp++;
+            Stamp++; AssocStamp++;
             toSave.Remove(obj);
-            if (!toDelete.Contains(obj)) toDelete.Add(obj);
+            toDelete.Add(obj);
             foreach (var m in obj.ClassInfo.Members.Where(x => x.IsAggregated && x.IsAssociationList))
                 foreach (var child in ((IEnumerable)m.GetValue(obj)).Cast<object>().ToList()) DeleteCore(child as PersistentBase);
             foreach (var m in obj.ClassInfo.PersistentProperties.Where(x => x.IsAggregated))
@@ -291,21 +290,21 @@ namespace DevExpress.Xpo
             lock (Store.SyncRoot) { Dictionary<string, StoredRow> t; if (!Store.Tables.TryGetValue(o.GetType().FullName, out t) || !t.TryGetValue(key, out row)) return; }
             o.IsLoading = true;
             try { FillValues(o, row); o.IsDeleted = row.GCRecord != 0; } finally { o.IsLoading = false; }
-            toSave.Remove(o); toDelete.Remove(o);
+            toSave.Remove(o); toDelete.Remove(o); Stamp++; AssocStamp++;
             foreach (var c in o.collections.Values) ((XPBaseCollection)c).Reload();
         }
 
         /// <summary>Forgets the loaded objects, so that the next query reads the store again (pending changes are dropped).</summary>
         public void DropIdentityMap()
         {
-            identityMap.Clear(); newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++;
+            identityMap.Clear(); newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++; AssocStamp++;
         }
 
         /// <summary>Drops the pending changes: saved values come back, new objects are forgotten.</summary>
         public virtual void DropChanges()
         {
             foreach (var o in toSave.Concat(toDelete).Where(x => !newObjects.Contains(x)).ToList()) Reload(o);
-            newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++;
+            newObjects.Clear(); toSave.Clear(); toDelete.Clear(); Stamp++; AssocStamp++;
             var h = AfterRollbackTransaction; if (h != null) h(this, new SessionManipulationEventArgs(this));
         }
         public void RollbackTransaction() { DropChanges(); }
@@ -319,15 +318,16 @@ namespace DevExpress.Xpo
                 var h0 = Committing; if (h0 != null) h0(this, args);
                 var h1 = BeforeCommitTransaction; if (h1 != null) h1(this, args);
                 IsObjectsSaving = true;
-                var done = new HashSet<PersistentBase>();
+                var done = new HashSet<PersistentBase>(ByReference.Instance);
                 while (true)
                 {
-                    var pending = toSave.Where(o => !o.IsDeleted && !done.Contains(o)).ToList();
+                    var pending = toSave.Where(o => !o.IsDeleted).Concat(toDelete.Where(o => !newObjects.Contains(o))).Where(o => !done.Contains(o)).ToList();
                     if (pending.Count == 0) break;
                     foreach (var o in pending) { done.Add(o); o.RaiseSaving(); }
                 }
                 var saved = toSave.Where(o => !o.IsDeleted).ToList();
                 var deleted = toDelete.ToList();
+                var deletedStored = deleted.Where(d => !newObjects.Contains(d)).ToList();
                 lock (Store.SyncRoot)
                 {
                     foreach (var o in saved)
@@ -347,9 +347,8 @@ namespace DevExpress.Xpo
                         Store.Table(row.TypeName)[row.Key] = row;
                         identityMap[MapKey(o.GetType(), row.Key)] = o;
                     }
-                    foreach (var o in deleted)
+                    foreach (var o in deletedStored)
                     {
-                        if (newObjects.Contains(o)) continue;
                         StoredRow row;
                         if (Store.Table(o.GetType().FullName).TryGetValue(KeyToString(o.ClassInfo.GetId(o)), out row))
                             row.GCRecord = new Random().Next(1, int.MaxValue);
@@ -357,10 +356,11 @@ namespace DevExpress.Xpo
                     Store.Version++;
                     Store.SaveToFile();
                 }
-                newObjects.RemoveAll(o => saved.Contains(o) || deleted.Contains(o));
+                var done2 = new HashSet<PersistentBase>(saved.Concat(deleted), ByReference.Instance);
+                newObjects.RemoveWhere(done2.Contains);
                 toSave.Clear(); toDelete.Clear();
                 IsObjectsSaving = false;
-                foreach (var o in saved) o.RaiseSaved();
+                foreach (var o in saved.Concat(deletedStored)) o.RaiseSaved();
                 var h2 = AfterCommitTransaction; if (h2 != null) h2(this, args);
             }
             catch (Exception e)
@@ -383,7 +383,7 @@ namespace DevExpress.Xpo
             var criteria = m.Groups[2].Success ? CriteriaOperator.Parse(m.Groups[2].Value) : null;
             var probe = new Session(DataLayer);
             int count = 0;
-            var hits = probe.AllObjects(type, false, true).Where(o => o.GetType() == type && CriteriaEvaluator.Fit(criteria, o, probe)).ToList();
+            var hits = probe.AllObjects(type, false, true).Where(o => o.GetType() == type && CriteriaEvaluator.Fit(criteria, o, probe, true)).ToList();
             lock (Store.SyncRoot)
             {
                 var table = Store.Table(type.FullName);
@@ -398,6 +398,35 @@ namespace DevExpress.Xpo
 
         public virtual void CommitTransaction() { CommitChangesCore(); }
         public void BeginTransaction() { }
+    }
+
+    /// <summary>Objects in the order they came, with a fast Contains.</summary>
+    internal sealed class OrderedSet : IEnumerable<PersistentBase>
+    {
+        readonly List<PersistentBase> list = new List<PersistentBase>();
+        readonly HashSet<PersistentBase> set = new HashSet<PersistentBase>(ByReference.Instance);
+        public int Count { get { return list.Count; } }
+        public void Add(PersistentBase o) { if (set.Add(o)) list.Add(o); }
+        public void Remove(PersistentBase o) { if (set.Remove(o)) list.Remove(o); }
+        public bool Contains(PersistentBase o) { return set.Contains(o); }
+        public void RemoveWhere(Func<PersistentBase, bool> match) { list.RemoveAll(o => match(o) && set.Remove(o)); }
+        public void Clear() { list.Clear(); set.Clear(); }
+        public PersistentBase[] ToArray() { return list.ToArray(); }
+        public IEnumerator<PersistentBase> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    internal sealed class ByReference : IEqualityComparer<PersistentBase>
+    {
+        public static readonly ByReference Instance = new ByReference();
+        public bool Equals(PersistentBase x, PersistentBase y) { return ReferenceEquals(x, y); }
+        public int GetHashCode(PersistentBase o) { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
+    }
+
+    /// <summary>Parses criteria text in which persistent objects appear as their keys (as CriteriaOperator.ToString writes them).</summary>
+    public static class XpoObjectInCriteriaProcessingHelper
+    {
+        public static CriteriaOperator ParseCriteria(Session session, string criteria, params object[] parameters) { return CriteriaOperator.Parse(criteria, parameters); }
     }
 
     public class UnitOfWork : Session
