@@ -1155,7 +1155,9 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private void MDITalviRioTimeTable_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();
+            // Closed by Application.Exit itself: .NET ignores the nested call, Mono would recurse until the stack overflows.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         /// <summary>
