@@ -17,6 +17,7 @@ namespace DevExpress.Persistent.BaseImpl
         Guid oid;
         protected BaseObject() { }
         protected BaseObject(Session session) : base(session) { }
+        protected BaseObject(Session session, Xpo.Metadata.XPClassInfo classInfo) : base(session, classInfo) { }
         public static OidInitializationMode OidInitializationMode = OidInitializationMode.AfterConstruction;
         [Key(true), Browsable(false)]
         public Guid Oid { get { return oid; } set { SetPropertyValue("Oid", ref oid, value); } }
@@ -73,6 +74,24 @@ namespace DevExpress.Persistent.BaseImpl
             get { return string.IsNullOrEmpty(objectTypeName) ? null : TypeRegistry.Find(objectTypeName); }
             set { ObjectTypeName = value == null ? null : value.FullName; }
         }
+    }
+
+    public class Country : BaseObject
+    {
+        string name, phoneCode;
+        public Country(Session session) : base(session) { }
+        public string Name { get { return name; } set { SetPropertyValue("Name", ref name, value); } }
+        public string PhoneCode { get { return phoneCode; } set { SetPropertyValue("PhoneCode", ref phoneCode, value); } }
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>The user of the framework's simple security.</summary>
+    public class SecurityUser : BaseObject
+    {
+        string userName; bool isActive = true;
+        public SecurityUser(Session session) : base(session) { }
+        public string UserName { get { return userName; } set { SetPropertyValue("UserName", ref userName, value); } }
+        public bool IsActive { get { return isActive; } set { SetPropertyValue("IsActive", ref isActive, value); } }
     }
 
     /// <summary>Weak reference to an audited object: its class and key.</summary>

@@ -77,7 +77,6 @@ namespace DevExpress.Xpo.Metadata
             if (mi.IsDefined(typeof(NonPersistentAttribute), true) || AliasExpression != null || IsCollection || ManyToMany != null) return false;
             if (fieldInfo != null) return mi.IsDefined(typeof(PersistentAttribute), true);
             if (property.GetIndexParameters().Length > 0 || !property.CanRead) return false;
-            if (property.DeclaringType.Assembly == typeof(XPMemberInfo).Assembly && !IsKey && Name != "Oid") return false;
             return property.CanWrite && property.GetSetMethod(true) != null;
         }
 
@@ -196,7 +195,8 @@ namespace DevExpress.Xpo.Metadata
         public IEnumerable<XPMemberInfo> Members { get { return ordered; } }
         public IEnumerable<XPMemberInfo> PersistentProperties { get { return ordered.Where(m => m.IsPersistent); } }
         public IEnumerable<XPMemberInfo> CollectionProperties { get { return ordered.Where(m => m.IsAssociationList); } }
-        public bool IsPersistent { get { return typeof(PersistentBase).IsAssignableFrom(ClassType) && !ClassType.IsDefined(typeof(NonPersistentAttribute), false) && !IsStandIn(ClassType); } }
+        bool? isPersistent;
+        public bool IsPersistent { get { if (isPersistent == null) isPersistent = typeof(PersistentBase).IsAssignableFrom(ClassType) && !ClassType.IsDefined(typeof(NonPersistentAttribute), false) && !IsStandIn(ClassType); return isPersistent.Value; } }
         public bool IsAbstract { get { return ClassType.IsAbstract; } }
         public bool IsInterface { get { return ClassType.IsInterface; } }
         public XPClassInfo BaseClass { get { var b = ClassType.BaseType; return b == null || b == typeof(object) || IsStandIn(b) && b != typeof(DevExpress.Persistent.BaseImpl.BaseObject) ? null : Get(b); } }
