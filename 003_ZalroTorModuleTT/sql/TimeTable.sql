@@ -1277,7 +1277,7 @@ CREATE PROCEDURE CombinedEntyDaysView
     @combined_master_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT DISTINCT d.day_id AS [Day ID], d.day_name AS [Day Name], MIN(s.no_of_periods) AS [No of Periods]
+SELECT d.day_id AS [Day ID], d.day_name AS [Day Name], MIN(s.no_of_periods) AS [No of Periods]
 FROM tbl_combined_teacher_class_details c JOIN tbl_division dv ON dv.division_id = c.division_id
     JOIN tbl_room_day_settings s ON s.room_id = dv.room_id JOIN tbl_days d ON d.day_id = s.day_id
 WHERE c.combined_master_id = @combined_master_id AND s.no_of_periods > 0
