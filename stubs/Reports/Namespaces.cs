@@ -1,16 +1,7 @@
 // Stand-in for the DevExpress library: the reporting and printing libraries.
 // Each namespace that the code imports exists here, so that its using lines resolve.
-namespace DevExpress.ExpressApp.Reports { internal static class NamespaceMarker { } }
-namespace DevExpress.ExpressApp.Reports.Win { internal static class NamespaceMarker { } }
-namespace DevExpress.ExpressApp.ReportsV2 { internal static class NamespaceMarker { } }
-namespace DevExpress.ExpressApp.ReportsV2.Win { internal static class NamespaceMarker { } }
 namespace DevExpress.Persistent.Base.Reports { internal static class NamespaceMarker { } }
-namespace DevExpress.Persistent.Base.ReportsV2 { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraPrinting { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraPrinting.Native { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraPrinting.Preview { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraReports.Native.ExtensionsProviders { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraReports.Parameters { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraReports.UI { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraReports.UserDesigner { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraReports.Wizard { internal static class NamespaceMarker { } }
