@@ -14,7 +14,6 @@ namespace DevExpress.ExpressApp
 {
     public enum ViewEditMode { View, Edit }
     public enum MasterDetailMode { ListViewOnly, ListViewAndDetailView }
-    [Flags] public enum CollectionOperationSet { None = 0, Read = 1, Create = 2, Delete = 4, Write = 8, AllowAll = 15 }
 
     /// <summary>What a frame shows: a list of objects, one object, or a dashboard.</summary>
     public abstract class View : IDisposable
@@ -104,6 +103,7 @@ namespace DevExpress.ExpressApp
             Id = collectionSource.ObjectTypeInfo.Name + "_ListView";
             Caption = CaptionHelper.GetClassCaption(collectionSource.ObjectTypeInfo.FullName);
             Model = listEditor?.Model;
+            collectionSource.CollectionReloaded += (s, e) => { if (Editor != null && Editor.Control != null) Editor.DataSource = CollectionSource.List; };
             if (listEditor != null)
             {
                 listEditor.SelectionChanged += (s, e) => OnSelectionChanged();
@@ -126,7 +126,7 @@ namespace DevExpress.ExpressApp
             Editor.CreateControls();
             return Editor.Control;
         }
-        public override void Refresh() { CollectionSource.Reload(); Editor?.Refresh(); }
+        public override void Refresh() { CollectionSource.Reload(); if (Editor != null) { Editor.DataSource = CollectionSource.List; Editor.Refresh(); } }
     }
 
     /// <summary>One object, shown through its property editors.</summary>
