@@ -61,6 +61,8 @@ namespace DevExpress.XtraPrinting
         public List<string> Lines { get; private set; }
         public ExportOptions ExportOptions { get; private set; }
         public string DocumentName { get; set; }
+        /// <summary>Where the last Print wrote the document when no printer was installed.</summary>
+        public string PrintedToFile { get; private set; }
 
         public int PageCount { get { return Math.Max(1, (Lines.Count + LinesPerPage - 1) / LinesPerPage); } }
 
@@ -74,6 +76,13 @@ namespace DevExpress.XtraPrinting
 
         public void Print(string printerName)
         {
+            // A machine with no printer gets the document as a PDF in the temp folder instead.
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+            {
+                PrintedToFile = Path.Combine(Path.GetTempPath(), string.Concat((DocumentName ?? "Document").Split(Path.GetInvalidFileNameChars())) + ".pdf");
+                ExportToPdf(PrintedToFile);
+                return;
+            }
             using (var document = new PrintDocument())
             {
                 if (!string.IsNullOrEmpty(printerName))
@@ -223,11 +232,20 @@ namespace DevExpress.XtraPrinting
             lines.Clear();
             var phf = PageHeaderFooter as PageHeaderFooter;
             if (phf != null)
-                lines.AddRange(string.Join(" ", phf.Header.Content).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+                lines.AddRange(FillIn(string.Join(" ", phf.Header.Content)).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
             var control = Component as System.Windows.Forms.Control;
             lines.Add(control != null ? control.Text : Convert.ToString(Component));
             if (phf != null)
-                lines.Add(string.Join("  ", phf.Footer.Content));
+                lines.Add(FillIn(string.Join("  ", phf.Footer.Content)));
+        }
+
+        /// <summary>Fills in the header/footer placeholders; images are not drawn.</summary>
+        private string FillIn(string text)
+        {
+            for (int i = 0; i < Images.Count; i++)
+                text = text.Replace("[Image " + i + "]", "");
+            return text.Replace("[Page # of Pages #]", "1 of " + PrintingSystem.PageCount).Replace("[User Name]", Environment.UserName)
+                .Replace("[Date Printed]", DateTime.Now.ToShortDateString()).Replace("[Time Printed]", DateTime.Now.ToShortTimeString());
         }
 
         public void ShowPreviewDialog()
