@@ -15,6 +15,7 @@ namespace DevExpress.Persistent.BaseImpl
     {
         private string reportName;
         private string dataTypeName;
+        private string parametersObjectTypeName;
         private byte[] content;
 
         public ReportData(Session session) : base(session) { }
@@ -26,6 +27,9 @@ namespace DevExpress.Persistent.BaseImpl
         public string DataTypeName { get { return dataTypeName; } set { SetPropertyValue("DataTypeName", ref dataTypeName, value); } }
         [NonPersistent]
         public Type DataType { get { return ReportTypes.Find(DataTypeName); } set { DataTypeName = value == null ? null : value.FullName; } }
+        public string ParametersObjectTypeName { get { return parametersObjectTypeName; } set { SetPropertyValue("ParametersObjectTypeName", ref parametersObjectTypeName, value); } }
+        [NonPersistent]
+        public Type ParametersObjectType { get { return ReportTypes.Find(ParametersObjectTypeName); } set { ParametersObjectTypeName = value == null ? null : value.FullName; } }
         public byte[] Content { get { return content; } set { SetPropertyValue("Content", ref content, value); } }
 
         /// <summary>Builds the stored report, reading its rows through the given object space.</summary>

@@ -74,15 +74,43 @@ namespace DevExpress.ExpressApp.Reports
     {
         public void ShowPreview(IReportData reportData) { ShowPreview(reportData, null); }
 
+        /// <summary>Previews the stored report narrowed by criteria, after its parameters dialog when it names a parameters type.</summary>
         public void ShowPreview(IReportData reportData, CriteriaOperator criteria)
         {
-            var report = (XafReport)((ReportData)reportData).LoadReport(Application.CreateObjectSpace());
-            if (!ReferenceEquals(criteria, null))
-                report.Filtering.Filter = criteria.ToString();
-            ShowPreview(new ReportPrintTool(report));
+            var data = (ReportData)reportData;
+            IObjectSpace objectSpace = Application.CreateObjectSpace();
+            var report = (XafReport)data.LoadReport(objectSpace);
+            ReportParametersDialog.Show(Application, objectSpace, data.ParametersObjectType, data.DataType, criteria, null, all =>
+            {
+                if (!ReferenceEquals(all, null))
+                    report.Filtering.Filter = all.ToString();
+                ShowPreview(new ReportPrintTool(report));
+            });
         }
 
         protected virtual void ShowPreview(ReportPrintTool printTool) { printTool.ShowPreview(); }
+    }
+
+    /// <summary>Asks for a report's parameters object in a dialog; OK previews with the criteria combined with the object's GetCriteria.</summary>
+    internal static class ReportParametersDialog
+    {
+        public static void Show(XafApplication application, IObjectSpace objectSpace, Type parametersType, Type dataType, CriteriaOperator criteria,
+            Action<ReportParametersObjectBase> created, Action<CriteriaOperator> preview)
+        {
+            if (parametersType == null)
+            {
+                preview(criteria);
+                return;
+            }
+            var parameters = (ReportParametersObjectBase)Activator.CreateInstance(parametersType, objectSpace, dataType);
+            if (created != null)
+                created(parameters);
+            var dialog = new DevExpress.ExpressApp.SystemModule.DialogController { SaveOnAccept = false };
+            dialog.Accepting += (s, e) => preview(CriteriaOperator.And(criteria, parameters.GetCriteria()));
+            var window = application.CreatePopupWindow(TemplateContext.PopupWindow, dialog);
+            window.SetView(application.CreateDetailView(objectSpace, parameters));
+            application.ShowWindow(window, true);
+        }
     }
 
     /// <summary>Registers the stored v1 reports (ReportData).</summary>
@@ -247,20 +275,22 @@ namespace DevExpress.ExpressApp.ReportsV2
             IObjectSpace objectSpace = Application.CreateObjectSpace();
             var data = objectSpace.GetObjectByKey<ReportDataV2>(new Guid(reportContainerHandle));
             XtraReport report = ReportDataProvider.ReportsStorage.LoadReport(data);
-            var source = report.DataSource as CollectionDataSource;
-            if (data.ParametersObjectType != null)
-            {
-                var parameters = (DevExpress.ExpressApp.Reports.ReportParametersObjectBase)Activator.CreateInstance(data.ParametersObjectType, objectSpace, data.DataType);
-                if (CreateCustomParametersDetailView != null)
-                    CreateCustomParametersDetailView(this, new CreateCustomParametersDetailViewEventArgs(parameters));
-                criteria = CriteriaOperator.And(criteria, parameters.GetCriteria());
-            }
-            if (source != null)
-            {
-                source.ObjectSpace = objectSpace;
-                source.CriteriaString = CriteriaOperator.And(CriteriaOperator.Parse(source.CriteriaString ?? ""), criteria)?.ToString();
-            }
-            new ReportPrintTool(report).ShowPreview();
+            DevExpress.ExpressApp.Reports.ReportParametersDialog.Show(Application, objectSpace, data.ParametersObjectType, data.DataType, criteria,
+                parameters =>
+                {
+                    if (CreateCustomParametersDetailView != null)
+                        CreateCustomParametersDetailView(this, new CreateCustomParametersDetailViewEventArgs(parameters));
+                },
+                all =>
+                {
+                    var source = report.DataSource as CollectionDataSource;
+                    if (source != null)
+                    {
+                        source.ObjectSpace = objectSpace;
+                        source.CriteriaString = CriteriaOperator.And(CriteriaOperator.Parse(source.CriteriaString ?? ""), all)?.ToString();
+                    }
+                    new ReportPrintTool(report).ShowPreview();
+                });
         }
     }
 
