@@ -40,10 +40,15 @@ namespace DevExpress.ExpressApp.Reports
             return ApplyFilter(ObjectSpace.GetObjects(DataType, CriteriaOperator.Parse(Filtering.Filter ?? "")));
         }
 
-        /// <summary>Asks for a printer, then prints.</summary>
+        /// <summary>Asks for a printer, then prints (with no printer installed, prints as PrintingSystem.Print does).</summary>
         public void PrintDialog()
         {
             CreateDocument();
+            if (System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count == 0)
+            {
+                PrintingSystem.Print();
+                return;
+            }
             using (var dialog = new System.Windows.Forms.PrintDialog())
             {
                 dialog.UseEXDialog = true;
