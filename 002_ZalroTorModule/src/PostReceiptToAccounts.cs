@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DevExpress.ExpressApp;
 using DevExpress.Xpo;
+using DevExpress.ExpressApp.Xpo;
 using DevExpress.Data.Filtering;
 using System.Linq;
 using DevExpress.XtraEditors;
