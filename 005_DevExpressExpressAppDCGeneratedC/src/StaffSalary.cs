@@ -35,6 +35,16 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         private double _CLOpening;
         private double _CLTaken;
         private double _CLRemaining;
+        private double _DA;
+        private double _TA;
+        private double _FA;
+        private double _EA;
+        private double _CCA;
+        private double _MA;
+        private double _SA;
+        private double _PT;
+        private double _Refreshment;
+        private double _Store;
         private ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster _Staff;
         private ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess _SalaryProcess;
         private ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance _Attendance;
@@ -372,6 +382,96 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             set {
                 this.OnChanging("CLRemaining", value);
                 this.SetPropertyValue("CLRemaining", ref _CLRemaining, value);
+            }
+        }
+        public double DA {
+            get {
+                return this._DA;
+            }
+            set {
+                this.OnChanging("DA", value);
+                this.SetPropertyValue("DA", ref _DA, value);
+            }
+        }
+        public double TA {
+            get {
+                return this._TA;
+            }
+            set {
+                this.OnChanging("TA", value);
+                this.SetPropertyValue("TA", ref _TA, value);
+            }
+        }
+        public double FA {
+            get {
+                return this._FA;
+            }
+            set {
+                this.OnChanging("FA", value);
+                this.SetPropertyValue("FA", ref _FA, value);
+            }
+        }
+        public double EA {
+            get {
+                return this._EA;
+            }
+            set {
+                this.OnChanging("EA", value);
+                this.SetPropertyValue("EA", ref _EA, value);
+            }
+        }
+        public double CCA {
+            get {
+                return this._CCA;
+            }
+            set {
+                this.OnChanging("CCA", value);
+                this.SetPropertyValue("CCA", ref _CCA, value);
+            }
+        }
+        public double MA {
+            get {
+                return this._MA;
+            }
+            set {
+                this.OnChanging("MA", value);
+                this.SetPropertyValue("MA", ref _MA, value);
+            }
+        }
+        public double SA {
+            get {
+                return this._SA;
+            }
+            set {
+                this.OnChanging("SA", value);
+                this.SetPropertyValue("SA", ref _SA, value);
+            }
+        }
+        public double PT {
+            get {
+                return this._PT;
+            }
+            set {
+                this.OnChanging("PT", value);
+                this.SetPropertyValue("PT", ref _PT, value);
+            }
+        }
+        public double Refreshment {
+            get {
+                return this._Refreshment;
+            }
+            set {
+                this.OnChanging("Refreshment", value);
+                this.SetPropertyValue("Refreshment", ref _Refreshment, value);
+            }
+        }
+        public double Store {
+            get {
+                return this._Store;
+            }
+            set {
+                this.OnChanging("Store", value);
+                this.SetPropertyValue("Store", ref _Store, value);
             }
         }
         public ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster Staff {

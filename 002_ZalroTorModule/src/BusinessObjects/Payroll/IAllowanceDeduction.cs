@@ -7,6 +7,9 @@ using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.Utils;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Xpo;
+using DevExpress.Data.Filtering;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -123,5 +126,17 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// </summary>
         [Aggregated]
         IList<IAllowanceDeductionGradeDetails> AllowanceDeductionGradeDetails { get; }
+    }
+
+    [DomainLogic(typeof(IAllowanceDeduction))]
+    public class AllowanceDeductionLogic
+    {
+        public static void AfterConstruction(IAllowanceDeduction allowance, IObjectSpace os)
+        {
+            // Index runs per school: the highest Index so far plus one.
+            Session session = ((XPObjectSpace)os).Session;
+            object objMax = session.Evaluate<IAllowanceDeduction>(CriteriaOperator.Parse("Max(Index)"), CriteriaOperator.Parse("SchoolId=?", allowance.SchoolId));
+            allowance.Index = Convert.ToInt32(objMax) + 1;
+        }
     }
 }

@@ -84,7 +84,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         }
         public static void AfterChange_Cancel(ILeaveApplication leaveApplication)
         {
-            leaveApplication.CancelDate = DateTime.Now;
+            if (leaveApplication.Cancel)
+                leaveApplication.CancelDate = DateTime.Now;
         }
         /// <summary>
         /// Remaining days of this leave for the employee in the application's year: opening days

@@ -56,7 +56,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         }
         public static void AfterChange_IsClose(ILoanApplication loanApplication, IObjectSpace os)
         {
-            loanApplication.CloseDate = DateTime.Now;
+            if (loanApplication.IsClose)
+                loanApplication.CloseDate = DateTime.Now;
         }
         /// <summary>
         /// Monthly instalment, either flat interest or reducing balance.

@@ -142,6 +142,21 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             }
         }
 
+        /// <summary>
+        /// A new joiner's amount is the amount entered; an increment adds it to the previous amount.
+        /// </summary>
+        public static void AfterChange_InputAmount(ISalaryMaster salaryMaster, IObjectSpace os)
+        {
+            if (salaryMaster.FixationType == eFixationType.NewJoin)
+                salaryMaster.Amount = salaryMaster.InputAmount;
+            else
+                salaryMaster.Amount = salaryMaster.PreviousAmount + salaryMaster.InputAmount;
+        }
+        public static void OnSaving(ISalaryMaster salaryMaster, IObjectSpace os)
+        {
+            // The snapshot holds no rule for saving a salary master.
+        }
+
         public static void AfterChange_EmployeeName(ISalaryMaster salaryMaster, IObjectSpace os)
         {
             // Clearing the employee also resets the entered amount.
