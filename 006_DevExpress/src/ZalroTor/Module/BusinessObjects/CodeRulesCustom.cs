@@ -33,7 +33,7 @@ namespace ZalroTor.Module.BusinessObjects
         /// or the templates node does not implement the cast interface, the cast throws
         /// InvalidCastException at run time.
         /// </summary>
-        private IModelRuleStringComparison DefaultTemplates
+        private IModelMessageTemplateRuleStringComparison DefaultTemplates
         {
             get
             {
@@ -441,7 +441,7 @@ namespace ZalroTor.Module.BusinessObjects
         /// Read on every access and not cached. The casts throw InvalidCastException if the model
         /// lacks the validation template interfaces.
         /// </summary>
-        private IModelRuleRegularExpression DefaultTemplates
+        private IModelMessageTemplateRuleRegularExpression DefaultTemplates
         {
             get
             {
