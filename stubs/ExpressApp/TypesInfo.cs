@@ -208,6 +208,32 @@ namespace DevExpress.ExpressApp.DC
     }
 }
 
+namespace DevExpress.ExpressApp.DC.ClassGeneration
+{
+    /// <summary>Receives the property changes of a domain component's generated class.</summary>
+    public interface IPropertyChangeNotificationReceiver
+    {
+        void PropertyChanging(string propertyName, object newValue);
+        void PropertyChanged(string propertyName, object oldValue, object newValue);
+    }
+
+    /// <summary>A part of a domain component shared by several components: it knows the entity it belongs to.</summary>
+    public interface ISharedPart
+    {
+        object Entity { get; }
+    }
+
+    /// <summary>The link object of a many-to-many association between two domain components.</summary>
+    public abstract class DCIntermediateObject : DevExpress.ExpressApp.DC.DCBaseObject
+    {
+        protected DCIntermediateObject(DevExpress.Xpo.Session session) : base(session) { }
+        public abstract object LeftObject { get; }
+        public abstract Type LeftObjectType { get; }
+        public abstract object RightObject { get; }
+        public abstract Type RightObjectType { get; }
+    }
+}
+
 namespace DevExpress.ExpressApp
 {
     /// <summary>Type information of every class the modules export.</summary>
