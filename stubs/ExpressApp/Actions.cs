@@ -114,6 +114,7 @@ namespace DevExpress.ExpressApp.Actions
         public ViewType TargetViewType { get; set; }
         public Nesting TargetViewNesting { get; set; }
         public string TargetViewId { get; set; }
+        public Type TypeOfView { get; set; }
         public string TargetObjectsCriteria { get; set; }
         public bool QuickAccess { get; set; }
         public object Tag { get; set; }
@@ -137,6 +138,7 @@ namespace DevExpress.ExpressApp.Actions
                 var type = (view as ObjectView)?.ObjectTypeInfo?.Type;
                 if (TargetObjectType != null && (type == null || !TargetObjectType.IsAssignableFrom(type))) return false;
                 if (!string.IsNullOrEmpty(TargetViewId) && view?.Id != TargetViewId) return false;
+                if (TypeOfView != null && !TypeOfView.IsInstanceOfType(view)) return false;
                 return true;
             }
         }
@@ -146,6 +148,7 @@ namespace DevExpress.ExpressApp.Actions
             {
                 if (!Enabled) return false;
                 int n = SelectedObjects.Count;
+                if (!string.IsNullOrEmpty(TargetObjectsCriteria) && SelectedObjects.Cast<object>().Any(o => !CriteriaFit.Fit(o, TargetObjectsCriteria))) return false;
                 if (SelectionDependencyType == SelectionDependencyType.RequireSingleObject) return n == 1;
                 if (SelectionDependencyType == SelectionDependencyType.RequireMultipleObjects) return n > 0;
                 return true;
@@ -212,6 +215,7 @@ namespace DevExpress.ExpressApp.Actions
         public ChoiceActionItem this[string id] => this.FirstOrDefault(i => i.Id == id);
         public ChoiceActionItem Find(string id) => this[id];
         public ChoiceActionItem FindItemByID(string id) => this[id];
+        public ChoiceActionItem FirstActiveItem => this.FirstOrDefault(i => i.Active && i.Enabled);
         public event EventHandler CollectionChanged;
         protected override void InsertItem(int index, ChoiceActionItem item) { item.ParentItem = owner; base.InsertItem(index, item); CollectionChanged?.Invoke(this, EventArgs.Empty); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); CollectionChanged?.Invoke(this, EventArgs.Empty); }

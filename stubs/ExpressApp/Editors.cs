@@ -73,8 +73,8 @@ namespace DevExpress.ExpressApp.Editors
         public object Control { get; private set; }
         public CompositeView View { get; internal set; }
         public object CurrentObject { get; set; }
-        public event EventHandler ControlCreated;
-        public event EventHandler ControlCreating;
+        public event EventHandler<EventArgs> ControlCreated;
+        public event EventHandler<EventArgs> ControlCreating;
         public void CreateControl()
         {
             if (Control != null) return;

@@ -103,7 +103,14 @@ namespace DevExpress.ExpressApp.Utils
             return info;
         }
         public ImageInfo GetLargeImageInfo(string imageName) => GetImageInfo(imageName);
-        public ImageInfo GetEnumValueImageInfo(object value) => GetImageInfo(value?.ToString());
+        public ImageInfo GetEnumValueImageInfo(object value) => GetImageInfo(GetEnumValueImageName(value));
+        /// <summary>The image name of an enumeration value: its ImageName attribute, else none.</summary>
+        public string GetEnumValueImageName(object value)
+        {
+            if (value == null) return null;
+            var field = value.GetType().GetField(value.ToString());
+            return (field?.GetCustomAttributes(typeof(DevExpress.Persistent.Base.ImageNameAttribute), false).FirstOrDefault() as DevExpress.Persistent.Base.ImageNameAttribute)?.ImageName;
+        }
     }
 
     /// <summary>Captions of an enumeration's values, from their display-name attributes.</summary>

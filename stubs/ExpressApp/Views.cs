@@ -25,6 +25,8 @@ namespace DevExpress.ExpressApp
         public bool IsRoot { get; internal set; }
         public IObjectSpace ObjectSpace { get; protected set; }
         public IModelView Model { get; protected set; }
+        /// <summary>The class of the view's objects; null for a dashboard.</summary>
+        public DC.ITypeInfo ObjectTypeInfo { get; protected set; }
         public BoolList AllowEdit { get; }
         public BoolList AllowNew { get; }
         public BoolList AllowDelete { get; }
@@ -88,7 +90,6 @@ namespace DevExpress.ExpressApp
     public abstract class ObjectView : CompositeView
     {
         protected ObjectView(IObjectSpace objectSpace, ITypeInfo typeInfo, bool isRoot) : base(isRoot) { ObjectSpace = objectSpace; ObjectTypeInfo = typeInfo; }
-        public ITypeInfo ObjectTypeInfo { get; protected set; }
     }
 
     /// <summary>The objects of a class, read through a collection source.</summary>
@@ -213,7 +214,14 @@ namespace DevExpress.ExpressApp
     {
         public CollectionSource(IObjectSpace objectSpace, Type objectType) : base(objectSpace, objectType) { }
         public CollectionSource(IObjectSpace objectSpace, Type objectType, bool isServerMode) : base(objectSpace, objectType) { }
-        protected override IList CreateList() => ObjectSpace.GetObjects(ObjectTypeInfo.Type, Criteria.GetCriteria());
+        /// <summary>The order of the objects.</summary>
+        public List<DevExpress.Xpo.SortProperty> Sorting { get; } = new List<DevExpress.Xpo.SortProperty>();
+        protected override IList CreateList()
+        {
+            var list = ObjectSpace.GetObjects(ObjectTypeInfo.Type, Criteria.GetCriteria());
+            if (Sorting.Count > 0 && list is DevExpress.Xpo.XPBaseCollection xp) xp.Sorting = new DevExpress.Xpo.SortingCollection(Sorting.ToArray());
+            return list;
+        }
     }
 
     /// <summary>The objects of one collection property of a master object (a nested list view).</summary>
