@@ -10,11 +10,12 @@ namespace DevExpress.ExpressApp.SystemModule
     public enum NavigationStyle { NavBar, TreeList, Accordion }
     public enum RootGroupsStyle { Default, Expanded }
 
-    /// <summary>The module every application carries: the stand-in's own controllers.</summary>
+    /// <summary>The module every application carries: the framework's own controllers (navigation, new, delete, save, appearance, reports...).</summary>
     public sealed class SystemModule : ModuleBase
     {
+        static readonly Type[] bases = { typeof(Controller), typeof(ViewController), typeof(WindowController), typeof(ObjectViewController), typeof(DialogController) };
         protected override IEnumerable<Type> GetDeclaredControllerTypes()
-            => typeof(SystemModule).Assembly.GetTypes().Where(t => t.Namespace != null && t.Namespace.EndsWith("SystemModule") && IsControllerType(t) && t != typeof(DialogController));
+            => SafeTypes(typeof(SystemModule).Assembly).Where(t => IsControllerType(t) && !bases.Contains(t));
     }
 
     /// <summary>The OK and Cancel of a popup window; OK runs the popup action's Execute.</summary>
