@@ -5,8 +5,6 @@ using System.Drawing;
 using DevExpress.XtraReports.UI;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.QuestionPaper;
-using ZalroTor.Module.BusinessObjects.SchoolProgramme;
-using ZalroTor.Module.BusinessObjects.Administration;
 using DevExpress.Xpo;
 
 namespace ZalroTor.Module.Design_Report {

@@ -19,23 +19,12 @@ using DevExpress.XtraLayout.Customization;
 
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.InventoryFX;
 using ZalroTor.Module.BusinessObjects.Library;
-using ZalroTor.Module.BusinessObjects.LibraryFX;
-using ZalroTor.Module.BusinessObjects.Masters;
-using ZalroTor.Module.BusinessObjects.Options;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.SMSMail;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.Utils;
-using ZalroTor.Module.BusinessObjects.AcademicFX;
-using ZalroTor.Module.BusinessObjects.AttendanceFX;
-using ZalroTor.Module.BusinessObjects.TransportFX;
-using ZalroTor.Module.BusinessObjects.Devices;
 using ZalroTor.Module.BusinessObjects.Payroll;
-using ZalroTor.Module.BusinessObjects.Exam;
 
 
 namespace ZalroTor.Module.Win.Controllers

@@ -11,7 +11,6 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using ZalroTor.Module.BusinessObjects.StudentAttendance;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.ConstantInfo;
 using ZalroTor.Module.BusinessObjects.Stock;
 
 namespace ZalroTor.Module.Win.Controllers

@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.Administration.Students;
 using ZalroTor.Module.BusinessObjects.Stock;
 
 namespace ZalroTor.Module.Win.Controllers

@@ -37,7 +37,6 @@ using System.IO;
 using MySql.Data.MySqlClient;
 using System.Net.Mail;
 using ZalroTor.Module.BusinessObjects.Transport;
-using ZalroTor.Module.BusinessObjects.Parent;
 using ZalroTor.Module.BusinessObjects.Settings;
 
 namespace ZalroTor.Module.Win.Controllers

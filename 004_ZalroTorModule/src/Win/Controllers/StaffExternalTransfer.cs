@@ -18,10 +18,8 @@ using System.Net.Mail;
 using System.Data.SqlClient;
 using System.Data;
 using System.IO.Ports;
-using ZalroTor.Module.BusinessObjects.Transaction;
 using DevExpress.Utils;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.FeesMaster;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.Payroll;
 

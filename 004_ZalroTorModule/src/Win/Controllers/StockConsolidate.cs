@@ -1,7 +1,6 @@
 using DevExpress.ExpressApp;
 using DevExpress.Data.Filtering;
 
-using ZalroTor.Module.Schedule;
 using DevExpress.Xpo;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects;
@@ -23,7 +22,6 @@ namespace ZalroTor.Module.Win.Controllers
     using DevExpress.Persistent.Base;
 
     using ZalroTor.Module.BusinessObjects.Settings;
-    using ZalroTor.Module.BusinessObjects.AccountsFinance;
     using ZalroTor.Module.Win.Design_Report.Controller;
     using DevExpress.ExpressApp.Xpo;
     using DevExpress.Xpo;

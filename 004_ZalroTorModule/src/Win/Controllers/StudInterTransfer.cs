@@ -11,8 +11,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using System.Data.SqlClient;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Win.Reports;
-using XtraReportObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects;
 using DevExpress.XtraGrid;

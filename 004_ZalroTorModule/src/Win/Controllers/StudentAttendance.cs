@@ -14,16 +14,13 @@ using ZalroTor.Module.BusinessObjects.Master;
 
 using ZalroTor.Module.BusinessObjects;
 
-using ZalroTor.Module.BusinessObjects.Schedule;
 
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.AccountsFinance;
 
 using ZalroTor.Module.BusinessObjects.StudentAttendance;
 
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 
-using ZalroTor.Module.Schedule;
 
 
 using DevExpress.ExpressApp.Editors;
@@ -35,7 +32,6 @@ using DevExpress.ExpressApp.Model.DomainLogics;
 
 
 using System.Data.SqlClient;
-using ZalroTor.Module.Win.Schedule;
 
 
 using System.Windows.Forms;
@@ -60,7 +56,6 @@ namespace ZalroTor.Module.Win.Controllers
     using ZalroTor.Module.Utils;
     using ZalroTor.Module.BusinessObjects.Master;
     using ZalroTor.Module.BusinessObjects.Settings;
-    using ZalroTor.Module.BusinessObjects.AccountsFinance;
     using ZalroTor.Module.BusinessObjects.StudentAttendance;
     using ZalroTor.Module.BusinessObjects.StudentInfo;
     using DevExpress.ExpressApp.Xpo;
@@ -71,7 +66,6 @@ namespace ZalroTor.Module.Win.Controllers
     using DevExpress.ExpressApp.Win;
     using DevExpress.ExpressApp.Editors;
     using DevExpress.XtraSplashScreen;
-    using ZalroTor.Module.BusinessObjects.UserReport;
 
     /// <summary>
     /// Controller behind the Attendance popup action. It creates one daily attendance header per

@@ -28,7 +28,6 @@ using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.XtraPrinting;
 
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.FeeModule;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using DevExpress.ExpressApp.Win.Core;
 using DevExpress.ExpressApp.Xpo;

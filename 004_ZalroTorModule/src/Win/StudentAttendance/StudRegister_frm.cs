@@ -14,14 +14,11 @@ using DevExpress.ExpressApp.DC;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.Xpo;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.School;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Master;
 using System.Collections.Generic;
-using ZalroTor.Module.BusinessObjects.StudentFee;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Staff;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Xpo;
@@ -36,7 +33,6 @@ using ZalroTor.Module.Utils;
 using System.Data.SqlClient;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StudentAttendance;
-using ZalroTor.Module.BusinessObjects.Support;
 
 
 namespace ZalroTor.Module.Win.StudentAttendance {

@@ -11,7 +11,6 @@ using DevExpress.Xpo;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.TimeTable;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.Win.TimeTable;
 using DevExpress.ExpressApp.Win.Core;
 
 namespace ZalroTor.Module.Win.TT

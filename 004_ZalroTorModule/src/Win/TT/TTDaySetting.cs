@@ -11,7 +11,6 @@ using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.XtraSplashScreen;
 using DevExpress.Xpo;
 using DevExpress.ExpressApp.Win.Core;
-using ZalroTor.Module.Win.TimeTable;
 
 namespace ZalroTor.Module.Win.TT
 {

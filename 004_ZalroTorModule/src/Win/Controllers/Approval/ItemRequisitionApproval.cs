@@ -10,7 +10,6 @@ using Microsoft.VisualBasic;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.Finance;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 

@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.FeeManagement;
 using ZalroTor.Module.BusinessObjects.Scholastic;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraSplashScreen;

@@ -5,7 +5,6 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
     using ZalroTor.Module.BusinessObjects.Scholastic;
     using ZalroTor.Module.BusinessObjects.Settings;
     using ZalroTor.Module.BusinessObjects.StudentInfo;
-    using ZalroTor.Module.Win.Controllers.School;
     using DevExpress.Data.Filtering;
     using DevExpress.ExpressApp;
     using DevExpress.ExpressApp.Win.Core;

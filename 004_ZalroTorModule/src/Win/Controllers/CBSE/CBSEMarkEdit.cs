@@ -9,7 +9,6 @@ using DevExpress.ExpressApp.Actions;
 using IWshRuntimeLibrary;
 using DevExpress.ExpressApp.Editors;
 using System.ComponentModel;
-using ZalroTor.Module.BusinessObjects.FeesInfo;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.DC;
@@ -28,9 +27,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Fees;
-using ZalroTor.Module.BusinessObjects.StudentTransfer;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Win.Controllers.Factories;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.DB.Exceptions;
 

@@ -10,7 +10,6 @@ using DevExpress.ExpressApp.Actions;
 using IWshRuntimeLibrary;
 using DevExpress.ExpressApp.Editors;
 using System.ComponentModel;
-using ZalroTor.Module.BusinessObjects.FeesInfo;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.DC;
@@ -28,12 +27,10 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Fees;
-using ZalroTor.Module.BusinessObjects.Audit;
 using ZalroTor.Module.BusinessObjects.StudentExam;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.ExpressApp.Win.Core;
-using ZalroTor.Module.BusinessObjects.StudentTransfer;
 using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers.CBSE

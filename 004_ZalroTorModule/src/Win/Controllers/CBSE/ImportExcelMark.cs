@@ -23,14 +23,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.Misc;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Entity;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.CCE;
 namespace ZalroTor.Module.Win.Controllers.CBSE
 {
     public class ImportExcelMark : ViewController

@@ -12,7 +12,6 @@ using DevExpress.ExpressApp.Win.Editors;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.StudentMgnt;
 using ZalroTor.Module.BusinessObjects.Settings;
 
 

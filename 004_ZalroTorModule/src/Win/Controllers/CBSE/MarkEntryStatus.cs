@@ -10,7 +10,6 @@ using System.Collections;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Persistent.Base;
 using DevExpress.Data.Filtering;
-using ZalroTor.Module.BusinessObjects.Hr;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Scholastic;
 using DevExpress.ExpressApp.Scheduler;

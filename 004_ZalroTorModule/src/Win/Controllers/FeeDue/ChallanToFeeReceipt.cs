@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DevExpress.Xpo;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
-using ZalroTor.Module.ViewController.User;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Editors;

@@ -8,7 +8,6 @@ using DevExpress.ExpressApp.Win.Core;
 using DevExpress.ExpressApp;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Stock;
-using ZalroTor.Module.BusinessObjects.StudentFee;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 
 namespace ZalroTor.Module.Win.Controllers.FeeDue

@@ -10,7 +10,6 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
     using DevExpress.Xpo;
     using ZalroTor.Module.BusinessObjects.Fees;
     using DevExpress.ExpressApp.Xpo;
-    using ZalroTor.Module.Win.Reports;
     using System.Collections;
     using DevExpress.Persistent.BaseImpl;
     using ZalroTor.Module.BusinessObjects;
@@ -26,7 +25,6 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
     using ZalroTor.Module.BusinessObjects.StudentInfo;
     using ZalroTor.Module.BusinessObjects.Master;
     using ZalroTor.Module.BusinessObjects.Settings;
-    using ZalroTor.Module.Win.Controllers.Exams;
     using System.Security.Cryptography;
     using System.IO.Compression;
     using System.IO;

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.ExpressApp;
-using ZalroTor.Module.ViewController.User;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Editors;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.ExpressApp;
 using ZalroTor.Module;
-using ZalroTor.Module.DBUpdater;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Transport;

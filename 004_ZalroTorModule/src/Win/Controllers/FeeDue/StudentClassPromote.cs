@@ -14,7 +14,6 @@ using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
 using DevExpress.XtraEditors;
 using System.Data.SqlClient;
-using ZalroTor.Module.BusinessObjects.Setting;
 using System.Data.OleDb;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGrid.Editors;

@@ -35,9 +35,6 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Win.Controllers.FeeCategory;
-using ZalroTor.Module.Win.Controllers.Archive;
-using ZalroTor.Module.Controllers.Archive;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 

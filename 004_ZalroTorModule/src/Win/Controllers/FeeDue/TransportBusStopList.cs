@@ -22,9 +22,7 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.Assessment;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.CAManagement;
 using ZalroTor.Module.BusinessObjects.Transport;
 
 namespace ZalroTor.Module.Win.Controllers.FeeDue

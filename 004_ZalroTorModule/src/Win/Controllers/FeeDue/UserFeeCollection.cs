@@ -22,8 +22,6 @@ using DevExpress.Persistent.BaseImpl;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.SmartArea;
-using ZalroTor.Module.BusinessObjects.Academics;
 
 namespace ZalroTor.Module.Win.Controllers.FeeDue
 {

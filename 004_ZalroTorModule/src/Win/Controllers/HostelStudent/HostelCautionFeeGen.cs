@@ -8,7 +8,6 @@ using DevExpress.Persistent.BaseImpl;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp.Actions;
-using ZalroTor.BusinessObjects.Common;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
@@ -28,13 +27,10 @@ using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win;
 using ZalroTor.Module.BusinessObjects;
 using DevExpress.XtraSplashScreen;
-using ZalroTor.Module.Win.Controllers.StudentAccountBalance;
-using ZalroTor.Module.BusinessObjects.NFC_Reader;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Model;
 using System.Diagnostics.Eventing.Reader;
-using ZalroTor.Module.Win.Controllers.StudentAccountReport;
 
 #pragma warning disable AW0006
 

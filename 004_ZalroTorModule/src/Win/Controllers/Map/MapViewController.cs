@@ -7,7 +7,6 @@ using System.ComponentModel;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
-using ZalroTor.Module.BusinessObjects.Student;
 
 namespace ZalroTor.Module.Win.Controllers.Map
 {

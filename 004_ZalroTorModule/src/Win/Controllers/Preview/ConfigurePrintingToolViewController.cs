@@ -11,7 +11,6 @@ using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Templates;
 using DevExpress.Xpo;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.Module.BusinessObjects.Registry;
 using DevExpress.Persistent.BaseImpl;
 
 namespace ZalroTor.Module.Win.Controllers.Preview

@@ -10,7 +10,6 @@ using DevExpress.Persistent.Base;
 using DevExpress.XtraGrid;
 using DevExpress.Xpo;
 using DevExpress.ExpressApp.Xpo;
-using ZalroTor.Module.BusinessObjects.Reports;
 using ZalroTor.Module.BusinessObjects.QuestionPaper;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;

@@ -6,7 +6,6 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Xpo;
-using ZalroTor.Module.Enums;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Data.Filtering;

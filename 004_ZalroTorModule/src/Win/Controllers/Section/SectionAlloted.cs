@@ -14,7 +14,6 @@ using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.XtraGrid.Columns;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects;
-using ZalroTor.LanreRia.LanreRiaConfiguration.Win.DB;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Security.Strategy;
 using DevExpress.Data;

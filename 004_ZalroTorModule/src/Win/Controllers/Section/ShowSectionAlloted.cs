@@ -23,7 +23,6 @@ namespace ZalroTor.Module.Win.Controllers.Section
     using DevExpress.Xpo;
     using DevExpress.Xpo.DB;
     using ZalroTor.Module.BusinessObjects.Master;
-    using ZalroTor.Module.BusinessObjects.Schooling;
     using ZalroTor.Module.BusinessObjects.StudentExam;
     using ZalroTor.Module.BusinessObjects.StudentInfo;
     #endregion using_Statement
