@@ -111,7 +111,7 @@ namespace ZalroTor.Module.Controllers
 					// line is checked for "success". The initial value gives strlist[0] == "", so
 					// an empty file counts as failed.
 					String[] strlist = "|".Split('|');
-					StreamReader fil = new StreamReader(Application.StartupPath + "\\SMS.xml");
+					StreamReader fil = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
 					while ((line = fil.ReadLine()) != null)
 					{
 						strlist = line.Split('|');
@@ -163,7 +163,7 @@ namespace ZalroTor.Module.Controllers
 					Func.fnApiCall(String.Format(SendUrl, Url, Provider_Id, Password, Mobile_Nos, Sender_Id, Message));
 					DataSet ds = new DataSet();
 					// Any first table in the reply other than "error" is reported as sent.
-					ds.ReadXml(Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
+					ds.ReadXml(System.Windows.Forms.Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
 					if (ds.Tables[0].TableName != "error")
 						XtraMessageBox.Show("SMS Sent Successfully.............!", "Success!", MessageBoxButtons.OK);
 					else if (ds.Tables[0].TableName == "error")
@@ -176,7 +176,7 @@ namespace ZalroTor.Module.Controllers
 												"&senderid={4}&version=3", Url,
 												Provider_Id, Password, Mobile_Nos, Sender_Id, Message));
 					DataSet ds = new DataSet();
-					ds.ReadXml(Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
+					ds.ReadXml(System.Windows.Forms.Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
 					if (ds.Tables[0].TableName != "error")
 						XtraMessageBox.Show("SMS Sent Successfully.............!", "Success!", MessageBoxButtons.OK);
 					else if (ds.Tables[0].TableName == "error")
@@ -197,7 +197,7 @@ namespace ZalroTor.Module.Controllers
 						SendUrl = "{0}/SendSMS?user={1}&password={2}&senderid={3}&channel={4}&DCS=0&flashsms={5}&number={6}&text={7}&route={8}";
 
 					Func.fnApiCall(String.Format(SendUrl, Url, Provider_Id, Password, Sender_Id, Channel, Flash, Mobile_Nos, Message, Route));
-					StreamReader str1 = new StreamReader(Application.StartupPath + "\\SMS.xml");
+					StreamReader str1 = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
                     string test = str1.ReadToEnd();
                     if (Func.GetResult(test)) 
 						XtraMessageBox.Show("SMS Sent Successfully.............!", "Success!", MessageBoxButtons.OK);
@@ -208,7 +208,7 @@ namespace ZalroTor.Module.Controllers
 				{
 					fnApiCall(String.Format("{0}={1}&password={2}&mobiles={3}&sms={5}&unicode=0&senderid={4}&version=3", Url, Provider_Id, Password, Mobile_Nos, Sender_Id, Message));
 					DataSet ds = new DataSet();
-					ds.ReadXml(Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
+					ds.ReadXml(System.Windows.Forms.Application.StartupPath + "\\SMS.xml", System.Data.XmlReadMode.Auto);
 					if (ds.Tables[0].TableName != "error")
 						XtraMessageBox.Show("SMS Sent Successfully.............!", "Success!", MessageBoxButtons.OK);
 					else if (ds.Tables[0].TableName == "error")
@@ -301,7 +301,7 @@ namespace ZalroTor.Module.Controllers
 				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 				using (StreamReader reader = new StreamReader(response.GetResponseStream()))
 				{
-					StreamWriter strw = new StreamWriter(Application.StartupPath + "\\SMS.xml");
+					StreamWriter strw = new StreamWriter(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
 					strw.Write(reader.ReadToEnd());
 
 					reader.Close();

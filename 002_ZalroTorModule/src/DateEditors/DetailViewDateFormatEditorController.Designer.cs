@@ -161,7 +161,7 @@ namespace ZalroTor.Module.DateEditors {
                 Settings StrSet = spe.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", school));
                 if (StrSet != null)
                     if (StrSet.TamilFontName != null)
-                        editor.Font = new Font(StrSet.TamilFontName, StrSet.TamilFontSize, StrSet.TamilBold);
+                        editor.Font = new Font(StrSet.TamilFontName, (float)StrSet.TamilFontSize, StrSet.TamilBold);
             }
 
             if (editor.Name.Contains("Name"))

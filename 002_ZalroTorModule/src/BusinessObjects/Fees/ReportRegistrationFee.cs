@@ -79,7 +79,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 FinanceYearMaster financeyear = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
                 // Without settings for the current school, nothing is posted and no preview is
                 // shown.
-                Settings.Settings settings = ObjectSpace.FindObject<Settings.Settings>(CriteriaOperator.Parse("SchoolId = ?", school));
+                Settings settings = ObjectSpace.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", school));
                 if (settings == null)
                     return;
                 if (settings.MiscellaneousFee == ePostLedger.ReceiptWise)

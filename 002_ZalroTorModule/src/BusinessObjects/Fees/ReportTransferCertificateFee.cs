@@ -85,7 +85,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
                                 string containerName = ReportDataProvider.ReportsStorage.
                                                        GetReportContainerHandle(reportData);
-                                ReportServiceController controller = Frame.GetController<ReportServiceController>();
+                                DevExpress.ExpressApp.ReportsV2.ReportServiceController controller = Frame.GetController<DevExpress.ExpressApp.ReportsV2.ReportServiceController>();
                                 if (controller != null)
                                 {
                                     // The preview is filtered to the current receipt only.
