@@ -126,6 +126,7 @@ namespace DevExpress.ExpressApp
         public void Setup()
         {
             if (IsSetup) return;
+            DomainComponentResolver.LoadGeneratedClasses();
             if (Modules.FindModule<SystemModule.SystemModule>() == null) Modules.Insert(0, new SystemModule.SystemModule());
             for (int i = 0; i < Modules.Count; i++)
                 foreach (var required in Modules[i].RequiredModuleTypes)

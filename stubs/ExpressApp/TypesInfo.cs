@@ -105,6 +105,12 @@ namespace DevExpress.ExpressApp.DC
     {
         const string GeneratedNamespace = "DevExpress.ExpressApp.DC.GeneratedClasses";
         static readonly Dictionary<Type, Type> cache = new Dictionary<Type, Type>();
+        /// <summary>Loads the assembly of the generated classes when the program has it beside itself and nothing has loaded it yet.</summary>
+        public static void LoadGeneratedClasses()
+        {
+            if (AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == GeneratedNamespace)) return;
+            if (System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GeneratedNamespace + ".dll"))) Assembly.Load(GeneratedNamespace);
+        }
         public static Type Resolve(Type type)
         {
             if (type == null || !type.IsInterface) return type;
