@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp
         public static bool Fit(object target, string criteria)
         {
             var op = ParseWithThis(target, criteria);
-            return ((DevExpress.Xpo.PersistentBase)target).Fit(op);
+            return DevExpress.Data.Filtering.Helpers.CriteriaEvaluator.Fit(op, target, (target as DevExpress.Xpo.PersistentBase)?.Session);
         }
     }
 }

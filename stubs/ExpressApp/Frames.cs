@@ -53,9 +53,10 @@ namespace DevExpress.ExpressApp
             {
                 foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.RaiseViewControlsDestroying();
                 View.ControlsCreated -= View_ControlsCreated;
+                View.Closed -= View_Closed;
             }
             View = view;
-            if (view != null) { view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; }
+            if (view != null) { view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; view.Closed += View_Closed; }
             foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.SetView(view);
             ViewChanged?.Invoke(this, EventArgs.Empty);
             if (view != null && createControls)
@@ -65,6 +66,12 @@ namespace DevExpress.ExpressApp
             }
             template?.SetView(view);
             return true;
+        }
+        /// <summary>A window other than the main one closes with its view.</summary>
+        void View_Closed(object sender, EventArgs e)
+        {
+            if (this is Window w && !w.IsMain) w.Close();
+            else if (View == sender) SetView(null, false);
         }
         void View_ControlsCreated(object sender, EventArgs e)
         {
