@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp
         {
             Application = application;
             Context = context;
-            foreach (var c in controllers) RegisterController(c);
+            RegisterControllers(controllers);
         }
         public XafApplication Application { get; }
         public TemplateContext Context { get; set; }
@@ -29,13 +29,18 @@ namespace DevExpress.ExpressApp
         public event EventHandler ViewChanged;
         public event EventHandler<EventArgs> Disposing;
 
-        public void RegisterController(Controller controller)
+        public void RegisterController(Controller controller) => RegisterControllers(new[] { controller });
+        /// <summary>Adds the controllers, assigns them the frame (all of them before any activates), then activates those whose targets fit.</summary>
+        public void RegisterControllers(IEnumerable<Controller> list)
         {
-            if (controller == null || controllers.Contains(controller)) return;
-            controllers.Add(controller);
-            controller.SetFrame(this);
-            if (controller is ViewController vc && View != null) vc.SetView(View);
-            else controller.UpdateActivation();
+            var added = list.Where(c => c != null && !controllers.Contains(c)).ToList();
+            controllers.AddRange(added);
+            foreach (var c in added) c.SetFrame(this);
+            foreach (var c in added)
+            {
+                if (c is ViewController vc && View != null) vc.SetView(View);
+                else c.UpdateActivation();
+            }
         }
         public T GetController<T>() where T : Controller => controllers.OfType<T>().FirstOrDefault();
         public Controller GetController(Type type) => controllers.FirstOrDefault(type.IsInstanceOfType);
@@ -94,9 +99,9 @@ namespace DevExpress.ExpressApp
             : base(application, context)
         {
             IsMain = isMain;
-            foreach (var c in controllers) RegisterController(c);
-            foreach (var wc in Controllers.OfType<WindowController>())
+            foreach (var wc in controllers.OfType<WindowController>())
                 wc.Active.SetItemValue("Window type", wc.TargetWindowType == WindowType.Any || (wc.TargetWindowType == WindowType.Main) == isMain);
+            RegisterControllers(controllers);
         }
         public bool IsMain { get; }
         public event EventHandler Closing;
