@@ -87,7 +87,7 @@ namespace DevExpress.ExpressApp.Win
             System.Windows.Forms.Application.Exit();
         }
 
-        public override ListEditor CreateListEditor(Type objectType) => new HostListEditor();
+        public override ListEditor CreateListEditor(Type objectType) => new DevExpress.ExpressApp.Win.Editors.GridListEditor();
 
         /// <summary>After a save in any window, the list views of the other windows read their objects again.</summary>
         void RefreshListViews(IObjectSpace committed)

@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress library: the plain WinForms windows of the framework's Windows application
-// (a form per frame: action buttons, navigation tree, grid list views, property-grid detail views).
+// (a form per frame: action buttons, navigation tree, the list editor's grid, property-grid detail views).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,7 +65,7 @@ namespace DevExpress.ExpressApp.Win
                 var control = view is DetailView dv ? CreatePropertyGrid(dv) : view.Control as Control;
                 if (control != null) { control.Dock = DockStyle.Fill; viewSite.Controls.Add(control); }
                 Text = view.Caption + (window.Application?.Title == null ? "" : " - " + window.Application.Title);
-                if (view is ListView lv && lv.Editor is HostListEditor editor) editor.RowDoubleClick += (s, e) => ExecuteAction(window.GetController<ListViewProcessCurrentObjectController>()?.ProcessCurrentObjectAction);
+                if (view is ListView lv && lv.Editor != null) lv.Editor.ProcessSelectedItem += (s, e) => ExecuteAction(window.GetController<ListViewProcessCurrentObjectController>()?.ProcessCurrentObjectAction);
             }
             if (navigation != null && navigation.Nodes.Count == 0) FillNavigation();
             UpdateActions();
@@ -196,46 +196,6 @@ namespace DevExpress.ExpressApp.Win
     static class PropertyGridExtensions
     {
         public static void ReadOnly(this PropertyGrid grid, View view) => grid.Enabled = view.AllowEdit;
-    }
-
-    /// <summary>A list editor showing the objects in a DataGridView (read-only; a double click opens the object).</summary>
-    public class HostListEditor : ListEditor
-    {
-        DataGridView grid;
-        public event EventHandler RowDoubleClick;
-        public DataGridView Grid => grid;
-        protected override object CreateControlsCore()
-        {
-            grid = new DataGridView
-            {
-                ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                MultiSelect = true, AutoGenerateColumns = true, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
-            };
-            grid.SelectionChanged += (s, e) =>
-            {
-                FocusedObject = grid.CurrentRow == null ? null : grid.CurrentRow.DataBoundItem;
-                OnSelectionChanged();
-            };
-            grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) RowDoubleClick?.Invoke(this, EventArgs.Empty); };
-            grid.CellFormatting += (s, e) => { if (e.Value != null && !(e.Value is string) && !e.Value.GetType().IsValueType) { e.Value = ObjectEditWrapper.DisplayText(e.Value); e.FormattingApplied = true; } };
-            grid.DataBindingComplete += (s, e) => HideColumns();
-            return grid;
-        }
-        void HideColumns()
-        {
-            var type = List is DevExpress.Xpo.XPBaseCollection xp ? xp.ObjectType : null;
-            foreach (DataGridViewColumn col in grid.Columns)
-            {
-                var prop = type?.GetProperty(col.DataPropertyName);
-                var visible = prop?.GetCustomAttributes(typeof(VisibleInListViewAttribute), true).Cast<VisibleInListViewAttribute>().FirstOrDefault();
-                if ((visible != null && !visible.Value) || (prop != null && typeof(IList).IsAssignableFrom(prop.PropertyType))) col.Visible = false;
-            }
-        }
-        protected override void AssignDataSourceToControl(object dataSource) { if (grid != null) grid.DataSource = dataSource; }
-        public override SelectionType SelectionType => SelectionType.Full;
-        public override IList GetSelectedObjects()
-            => grid == null ? base.GetSelectedObjects() : grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).Where(o => o != null).ToList();
-        public override void Refresh() { if (grid != null) { grid.DataSource = null; grid.DataSource = DataSource; } }
     }
 
     /// <summary>
