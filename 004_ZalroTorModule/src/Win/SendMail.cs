@@ -16,6 +16,7 @@ using DevExpress.XtraReports.UserDesigner;
 using DevExpress.XtraReports.Native.ExtensionsProviders;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.XtraReports.UI;
 using DevExpress.ExpressApp.Reports;
 using System.Net.Mail;

@@ -10,6 +10,7 @@ using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Security;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
+using View = DevExpress.ExpressApp.View;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Fees;

@@ -17,6 +17,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using System.Drawing;

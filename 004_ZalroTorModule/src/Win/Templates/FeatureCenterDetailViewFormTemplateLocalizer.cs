@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using DevExpress.ExpressApp.Win.Templates;
 
 namespace ZalroTor.Module.Win.Templates {
     /// <summary>

@@ -5,6 +5,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Data.Filtering;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 
 namespace ZalroTor.Module.Win.Controllers.Email_SMS
 {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;

@@ -10,6 +10,7 @@ using DevExpress.ExpressApp.Reports;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;

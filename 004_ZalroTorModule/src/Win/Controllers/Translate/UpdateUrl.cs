@@ -60,7 +60,7 @@ namespace ZalroTor.Module.Win.Controllers.Translate
             DialogResult result = XtraMessageBox.Show(UserLookAndFeel.Default, " Automatically Dowload (Yes) / Open Browser (No)  .......? ", "Information!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
             if (result == DialogResult.Yes)
             {
-                string dLocation = Application.StartupPath;
+                string dLocation = System.Windows.Forms.Application.StartupPath;
                 string uLocation;
                 // An empty or null UpdateLocation makes the program folder the download target.
                 if ((Captions.UpdateLocation == "") || (Captions.UpdateLocation == null))
