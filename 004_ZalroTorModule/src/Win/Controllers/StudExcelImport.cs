@@ -60,7 +60,7 @@ namespace ZalroTor.Module.Win.Controllers {
         void SA_Admission_Execute(object sender, SimpleActionExecuteEventArgs e) {
             try {
 
-                ZalroTor.Module.Win.My_Form.StudExcelImport_frm dc = new My_Form.StudExcelImport_frm();
+                StudExcelImport_frm dc = new StudExcelImport_frm();
                 dc.ShowDialog();
             }
             catch (Exception ex) {

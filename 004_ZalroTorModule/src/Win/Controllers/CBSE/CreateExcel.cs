@@ -5,7 +5,6 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
-using IWshRuntimeLibrary;
 using DevExpress.ExpressApp.Editors;
 using System.ComponentModel;
 using DevExpress.Data.Filtering;
