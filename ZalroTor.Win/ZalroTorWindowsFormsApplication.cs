@@ -21,6 +21,12 @@ namespace ZalroTor.Win
             Modules.Add(new DevExpress.ExpressApp.ReportsV2.Win.ReportsWindowsFormsModuleV2());
             Modules.Add(new DevExpress.ExpressApp.Reports.Win.ReportsWindowsFormsModule());
             Security = new SecurityStrategyComplex(typeof(UserAccess), typeof(PermissionPolicyRole), new CustomAuthentication());
+            // The logon parameters list schools, years and users through the logon window's object space.
+            CreateCustomLogonWindowObjectSpace += (sender, e) =>
+            {
+                e.ObjectSpace = CreateObjectSpace();
+                ((CustomLogonParameters)e.LogonParameters).ObjectSpace = e.ObjectSpace;
+            };
         }
     }
 }
