@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp
         {
             Application = application;
             Context = context;
-            foreach (var c in controllers) RegisterController(c);
+            RegisterControllers(controllers);
         }
         public XafApplication Application { get; }
         public TemplateContext Context { get; set; }
@@ -29,13 +29,18 @@ namespace DevExpress.ExpressApp
         public event EventHandler ViewChanged;
         public event EventHandler<EventArgs> Disposing;
 
-        public void RegisterController(Controller controller)
+        public void RegisterController(Controller controller) => RegisterControllers(new[] { controller });
+        /// <summary>Adds the controllers, assigns them the frame (all of them before any activates), then activates those whose targets fit.</summary>
+        public void RegisterControllers(IEnumerable<Controller> list)
         {
-            if (controller == null || controllers.Contains(controller)) return;
-            controllers.Add(controller);
-            controller.SetFrame(this);
-            if (controller is ViewController vc && View != null) vc.SetView(View);
-            else controller.UpdateActivation();
+            var added = list.Where(c => c != null && !controllers.Contains(c)).ToList();
+            controllers.AddRange(added);
+            foreach (var c in added) c.SetFrame(this);
+            foreach (var c in added)
+            {
+                if (c is ViewController vc && View != null) vc.SetView(View);
+                else c.UpdateActivation();
+            }
         }
         public T GetController<T>() where T : Controller => controllers.OfType<T>().FirstOrDefault();
         public Controller GetController(Type type) => controllers.FirstOrDefault(type.IsInstanceOfType);
@@ -53,9 +58,10 @@ namespace DevExpress.ExpressApp
             {
                 foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.RaiseViewControlsDestroying();
                 View.ControlsCreated -= View_ControlsCreated;
+                View.Closed -= View_Closed;
             }
             View = view;
-            if (view != null) { view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; }
+            if (view != null) { view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; view.Closed += View_Closed; }
             foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.SetView(view);
             ViewChanged?.Invoke(this, EventArgs.Empty);
             if (view != null && createControls)
@@ -65,6 +71,12 @@ namespace DevExpress.ExpressApp
             }
             template?.SetView(view);
             return true;
+        }
+        /// <summary>A window other than the main one closes with its view.</summary>
+        void View_Closed(object sender, EventArgs e)
+        {
+            if (this is Window w && !w.IsMain) w.Close();
+            else if (View == sender) SetView(null, false);
         }
         void View_ControlsCreated(object sender, EventArgs e)
         {
@@ -87,18 +99,23 @@ namespace DevExpress.ExpressApp
             : base(application, context)
         {
             IsMain = isMain;
-            foreach (var c in controllers) RegisterController(c);
-            foreach (var wc in Controllers.OfType<WindowController>())
+            foreach (var wc in controllers.OfType<WindowController>())
                 wc.Active.SetItemValue("Window type", wc.TargetWindowType == WindowType.Any || (wc.TargetWindowType == WindowType.Main) == isMain);
+            RegisterControllers(controllers);
         }
         public bool IsMain { get; }
         public event EventHandler Closing;
         public event EventHandler Closed;
+        bool closing;
+        /// <summary>Closes the window's form and disposes the window with its view and controllers.</summary>
         public bool Close()
         {
+            if (closing) return true;
+            closing = true;
             Closing?.Invoke(this, EventArgs.Empty);
-            (Template as System.Windows.Forms.Form)?.Close();
+            if (Template is System.Windows.Forms.Form form && !form.IsDisposed && form.Visible) form.Close();
             Closed?.Invoke(this, EventArgs.Empty);
+            Dispose();
             return true;
         }
     }
@@ -158,14 +175,23 @@ namespace DevExpress.ExpressApp
     {
         protected ShowViewStrategyBase(XafApplication application) { Application = application; }
         public XafApplication Application { get; }
+        /// <summary>Shows the view in the source window (TargetWindow.Current), else in a new window.</summary>
         public virtual void ShowView(ShowViewParameters parameters, ShowViewSource showViewSource)
         {
             if (parameters.CreatedView == null) return;
-            var window = Application.CreateWindow(parameters.TargetWindow == TargetWindow.NewModalWindow ? TemplateContext.PopupWindow : TemplateContext.View,
-                parameters.Controllers, parameters.CreateAllControllers, false);
+            if (parameters.TargetWindow == TargetWindow.Current && showViewSource?.SourceFrame is Window current && !current.IsDisposed)
+            {
+                var old = current.View;
+                current.SetView(parameters.CreatedView);
+                if (old != null && old != parameters.CreatedView) old.Dispose();
+                return;
+            }
+            bool modal = parameters.TargetWindow == TargetWindow.NewModalWindow;
+            var window = Application.CreateWindow(modal ? TemplateContext.PopupWindow : TemplateContext.View, parameters.Controllers, parameters.CreateAllControllers, false);
             window.SetView(parameters.CreatedView);
-            Application.ShowWindow(window, parameters.TargetWindow == TargetWindow.NewModalWindow);
+            Application.ShowWindow(window, modal);
         }
+        internal void OnMainWindowClosed() => ExitApplication();
         /// <summary>Closes the application after its last window.</summary>
         protected virtual void ExitApplication() => Application.Exit();
         public void CloseAllWindowsAndExit() => ExitApplication();

@@ -59,24 +59,24 @@ namespace DevExpress.ExpressApp.DC
         public string DisplayName { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class XafDefaultPropertyAttribute : Attribute
     {
         public XafDefaultPropertyAttribute(string name) { Name = name; }
         public string Name { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Interface | AttributeTargets.Class, Inherited = true)]
+    [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class DomainComponentAttribute : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class DomainLogicAttribute : Attribute
     {
         public DomainLogicAttribute(Type interfaceType) { InterfaceType = interfaceType; }
         public Type InterfaceType { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Interface | AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class NonPersistentDcAttribute : Attribute
     {
         public NonPersistentDcAttribute() { }
@@ -85,14 +85,14 @@ namespace DevExpress.ExpressApp.DC
     }
 
     /// <summary>A domain-component property computed from a criteria expression.</summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class CalculatedAttribute : Attribute
     {
         public CalculatedAttribute(string expression) { Expression = expression; }
         public string Expression { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.All)]
     public sealed class FieldSizeAttribute : Attribute
     {
         public const int Unlimited = -1;
@@ -105,6 +105,12 @@ namespace DevExpress.ExpressApp.DC
     {
         const string GeneratedNamespace = "DevExpress.ExpressApp.DC.GeneratedClasses";
         static readonly Dictionary<Type, Type> cache = new Dictionary<Type, Type>();
+        /// <summary>Loads the assembly of the generated classes when the program has it beside itself and nothing has loaded it yet.</summary>
+        public static void LoadGeneratedClasses()
+        {
+            if (AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == GeneratedNamespace)) return;
+            if (System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, GeneratedNamespace + ".dll"))) Assembly.Load(GeneratedNamespace);
+        }
         public static Type Resolve(Type type)
         {
             if (type == null || !type.IsInterface) return type;
@@ -141,9 +147,7 @@ namespace DevExpress.ExpressApp.DC
             get
             {
                 if (IsDomainComponent) return !Type.IsDefined(typeof(NonPersistentDcAttribute), true);
-                if (Type.GetCustomAttributes(true).Any(a => a.GetType().Name == "NonPersistentAttribute")) return false;
-                for (var t = Type; t != null; t = t.BaseType) if (t.FullName == "DevExpress.Xpo.PersistentBase") return true;
-                return false;
+                return typeof(DevExpress.Xpo.PersistentBase).IsAssignableFrom(Type) && DevExpress.Xpo.Metadata.XPClassInfo.Get(Type).IsPersistent;
             }
         }
         public ITypeInfo Base => Type.BaseType == null ? null : owner.FindTypeInfo(Type.BaseType);
@@ -207,6 +211,32 @@ namespace DevExpress.ExpressApp.DC
         public void SetValue(object obj, object value) => Property.SetValue(obj, value, null);
         public T FindAttribute<T>() where T : Attribute => (T)Property.GetCustomAttributes(typeof(T), true).FirstOrDefault();
         public override string ToString() => Name;
+    }
+}
+
+namespace DevExpress.ExpressApp.DC.ClassGeneration
+{
+    /// <summary>Receives the property changes of a domain component's generated class.</summary>
+    public interface IPropertyChangeNotificationReceiver
+    {
+        void PropertyChanging(string propertyName, object newValue);
+        void PropertyChanged(string propertyName, object oldValue, object newValue);
+    }
+
+    /// <summary>A part of a domain component shared by several components: it knows the entity it belongs to.</summary>
+    public interface ISharedPart
+    {
+        object Entity { get; }
+    }
+
+    /// <summary>The link object of a many-to-many association between two domain components.</summary>
+    public abstract class DCIntermediateObject : DevExpress.ExpressApp.DC.DCBaseObject
+    {
+        protected DCIntermediateObject(DevExpress.Xpo.Session session) : base(session) { }
+        public abstract object LeftObject { get; }
+        public abstract Type LeftObjectType { get; }
+        public abstract object RightObject { get; }
+        public abstract Type RightObjectType { get; }
     }
 }
 

@@ -47,7 +47,9 @@ namespace DevExpress.ExpressApp.Utils
         public static string GetClassCaption(string typeName)
         {
             var info = DevExpress.ExpressApp.XafTypesInfo.Instance.FindTypeInfo(typeName);
-            return info != null ? GetDisplayName(info.Type) : typeName;
+            if (info == null) return typeName;
+            var modelCaption = info.Type.GetCustomAttributes(typeof(DevExpress.ExpressApp.Model.ModelDefaultAttribute), true).Cast<DevExpress.ExpressApp.Model.ModelDefaultAttribute>().FirstOrDefault(a => a.PropertyName == "Caption");
+            return modelCaption != null ? modelCaption.PropertyValue : GetDisplayName(info.Type);
         }
         public static string GetLocalizedText(string group, string name) => name;
         public static string GetLocalizedText(string group, string name, params object[] args) => string.Format(name, args);
@@ -101,7 +103,14 @@ namespace DevExpress.ExpressApp.Utils
             return info;
         }
         public ImageInfo GetLargeImageInfo(string imageName) => GetImageInfo(imageName);
-        public ImageInfo GetEnumValueImageInfo(object value) => GetImageInfo(value?.ToString());
+        public ImageInfo GetEnumValueImageInfo(object value) => GetImageInfo(GetEnumValueImageName(value));
+        /// <summary>The image name of an enumeration value: its ImageName attribute, else none.</summary>
+        public string GetEnumValueImageName(object value)
+        {
+            if (value == null) return null;
+            var field = value.GetType().GetField(value.ToString());
+            return (field?.GetCustomAttributes(typeof(DevExpress.Persistent.Base.ImageNameAttribute), false).FirstOrDefault() as DevExpress.Persistent.Base.ImageNameAttribute)?.ImageName;
+        }
     }
 
     /// <summary>Captions of an enumeration's values, from their display-name attributes.</summary>

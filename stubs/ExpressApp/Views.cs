@@ -14,7 +14,6 @@ namespace DevExpress.ExpressApp
 {
     public enum ViewEditMode { View, Edit }
     public enum MasterDetailMode { ListViewOnly, ListViewAndDetailView }
-    [Flags] public enum CollectionOperationSet { None = 0, Read = 1, Create = 2, Delete = 4, Write = 8, AllowAll = 15 }
 
     /// <summary>What a frame shows: a list of objects, one object, or a dashboard.</summary>
     public abstract class View : IDisposable
@@ -26,6 +25,8 @@ namespace DevExpress.ExpressApp
         public bool IsRoot { get; internal set; }
         public IObjectSpace ObjectSpace { get; protected set; }
         public IModelView Model { get; protected set; }
+        /// <summary>The class of the view's objects; null for a dashboard.</summary>
+        public DC.ITypeInfo ObjectTypeInfo { get; protected set; }
         public BoolList AllowEdit { get; }
         public BoolList AllowNew { get; }
         public BoolList AllowDelete { get; }
@@ -89,7 +90,6 @@ namespace DevExpress.ExpressApp
     public abstract class ObjectView : CompositeView
     {
         protected ObjectView(IObjectSpace objectSpace, ITypeInfo typeInfo, bool isRoot) : base(isRoot) { ObjectSpace = objectSpace; ObjectTypeInfo = typeInfo; }
-        public ITypeInfo ObjectTypeInfo { get; protected set; }
     }
 
     /// <summary>The objects of a class, read through a collection source.</summary>
@@ -104,6 +104,7 @@ namespace DevExpress.ExpressApp
             Id = collectionSource.ObjectTypeInfo.Name + "_ListView";
             Caption = CaptionHelper.GetClassCaption(collectionSource.ObjectTypeInfo.FullName);
             Model = listEditor?.Model;
+            collectionSource.CollectionReloaded += (s, e) => { if (Editor != null && Editor.Control != null) Editor.DataSource = CollectionSource.List; };
             if (listEditor != null)
             {
                 listEditor.SelectionChanged += (s, e) => OnSelectionChanged();
@@ -126,7 +127,7 @@ namespace DevExpress.ExpressApp
             Editor.CreateControls();
             return Editor.Control;
         }
-        public override void Refresh() { CollectionSource.Reload(); Editor?.Refresh(); }
+        public override void Refresh() { CollectionSource.Reload(); if (Editor != null) { Editor.DataSource = CollectionSource.List; Editor.Refresh(); } }
     }
 
     /// <summary>One object, shown through its property editors.</summary>
@@ -213,7 +214,14 @@ namespace DevExpress.ExpressApp
     {
         public CollectionSource(IObjectSpace objectSpace, Type objectType) : base(objectSpace, objectType) { }
         public CollectionSource(IObjectSpace objectSpace, Type objectType, bool isServerMode) : base(objectSpace, objectType) { }
-        protected override IList CreateList() => ObjectSpace.GetObjects(ObjectTypeInfo.Type, Criteria.GetCriteria());
+        /// <summary>The order of the objects.</summary>
+        public List<DevExpress.Xpo.SortProperty> Sorting { get; } = new List<DevExpress.Xpo.SortProperty>();
+        protected override IList CreateList()
+        {
+            var list = ObjectSpace.GetObjects(ObjectTypeInfo.Type, Criteria.GetCriteria());
+            if (Sorting.Count > 0 && list is DevExpress.Xpo.XPBaseCollection xp) xp.Sorting = new DevExpress.Xpo.SortingCollection(Sorting.ToArray());
+            return list;
+        }
     }
 
     /// <summary>The objects of one collection property of a master object (a nested list view).</summary>

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.DC;
+using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.Utils;
+using DevExpress.ExpressApp;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -23,5 +25,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// </summary>
         [Aggregated]
         IList<IAttendanceAllowanceDetails> AttendanceAllowanceSettings { get; }
+    }
+
+    [DomainLogic(typeof(IAttendanceAllowanceSetting))]
+    public class AttendanceAllowanceSettingLogic
+    {
+        public static void AfterConstruction(IAttendanceAllowanceSetting setting, IObjectSpace os)
+        {
+            setting.EffectiveDate = DateTime.Now.Date;
+        }
     }
 }

@@ -9,23 +9,16 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Base.General;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Model;
-using ZalroTor.Module.Web.Controllers;
 using DevExpress.ExpressApp.Web;
 using System.Drawing;
 using ZalroTor.Module.Utils;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Security;
 using Newtonsoft.Json;
-using ZalroTor.Module.BusinessObjects.Academic;
 using ZalroTor.Module.BusinessObjects.Accounts;
-using ZalroTor.Module.BusinessObjects.Hostel;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.Program;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
-using ZalroTor.Module.BusinessObjects.Student;
-using ZalroTor.Module.BusinessObjects.Setting;
-using ZalroTor.Module.BusinessObjects.Attendance;
 using ZalroTor.Module.BusinessObjects.Transport;
 using ZalroTor.Module.BusinessObjects;
 
@@ -224,5 +217,39 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [VisibleInDetailView(false)]
         eEmployeeStatus Status { get; set; }
         
+    }
+
+    [DomainLogic(typeof(IEmployeeMaster))]
+    public class EmployeeMasterLogic
+    {
+        public static void AfterConstruction(IEmployeeMaster employee, IObjectSpace os)
+        {
+            employee.DOJ = DateTime.Now.Date;
+        }
+        public static void AfterChange_StaffCode(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The stored dates follow the staff record the employee is linked to.
+            if (employee.StaffCode == null)
+                return;
+            employee.DOJ = employee.StaffCode.JoiningDate;
+            if (employee.StaffCode.ApplicationNo != null)
+                employee.DOB = employee.StaffCode.ApplicationNo.DateOfBirth;
+        }
+        public static void AfterChange_Grade(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The snapshot holds no rule for a grade change.
+        }
+        public static void OnSaving(IEmployeeMaster employee, IObjectSpace os)
+        {
+            // The snapshot holds no rule for saving an employee.
+        }
+        public static string Get_FullName(IEmployeeMaster employee)
+        {
+            return employee.FirstName + " " + employee.MiddleName + " " + employee.LastName;
+        }
+        public static string Get_Age(IEmployeeMaster employee)
+        {
+            return new YMDCalculator(employee.DOB).Years.ToString();
+        }
     }
 }

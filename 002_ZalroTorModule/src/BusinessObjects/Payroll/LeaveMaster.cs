@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ZalroTor.Module.BusinessObjects.Sys.Attendance;
 
 namespace ZalroTor.Module.BusinessObjects.Payroll
 {
@@ -102,6 +101,16 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             // Yearly-once leave multiplies Days by 12, e.g. 2 gives 24; other types return Days
             // unchanged.
             return leaveOpening.LeaveType == eLeavetype.YearlyOnce ? leaveOpening.Days * 12 : leaveOpening.Days;
+        }
+        /// <summary>
+        /// Granted leave of this employee, leave and year, half days included.
+        /// </summary>
+        public static double Get_UtilizedDays(ILeaveOpening leaveOpening, IObjectSpace os)
+        {
+            double noOfDaysTaken = 0;
+            foreach (ILeaveApplication la in os.GetObjects<ILeaveApplication>(CriteriaOperator.Parse("LeaveName = ? And EmployeeName = ? And Status = ? And YearId = ?", leaveOpening.LeaveName, leaveOpening.EmployeeMaster, eLeaveStatus.Grant, leaveOpening.YearId)))
+                noOfDaysTaken += la.LeaveDays;
+            return noOfDaysTaken;
         }
     }
 }

@@ -8,7 +8,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Editors;
-using DevExpress.ExpressApp.ListView;
+using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Updating;
 using DevExpress.ExpressApp.Xpo;
@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
-using ZalroTor.Module.BusinessObjects.Administration.Students;
 using ZalroTor.Module.BusinessObjects.Stock;
 
 namespace ZalroTor.Module.Win.Controllers

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.Xpo;
@@ -12,7 +13,6 @@ using DevExpress.ExpressApp.Win.Editors;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.BusinessObjects.StudentMgnt;
 using ZalroTor.Module.BusinessObjects.Settings;
 
 

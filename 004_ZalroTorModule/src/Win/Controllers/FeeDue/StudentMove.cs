@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.ExpressApp;
 using DevExpress.Data.Filtering;
 using DevExpress.Persistent.Base;
@@ -35,9 +36,6 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.Master;
-using ZalroTor.Module.Win.Controllers.FeeCategory;
-using ZalroTor.Module.Win.Controllers.Archive;
-using ZalroTor.Module.Controllers.Archive;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 
