@@ -146,7 +146,7 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         LabelAutoSizeMode autoSizeMode;
-        public LabelControl() { Appearance = AppearanceObject.For(this); AutoSize = true; }
+        public LabelControl() { Appearance = AppearanceObject.For(this); AutoSize = true; BackColor = Color.Transparent; }
         public AppearanceObject Appearance { get; }
         public LabelAutoSizeMode AutoSizeMode { get { return autoSizeMode; } set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; } }
         public ImageAlignToText ImageAlignToText { get; set; }
@@ -456,7 +456,7 @@ namespace DevExpress.XtraEditors
         bool showingDate;
         public DateEdit()
         {
-            Picker.ValueChanged += (s, e) => { if (!showingDate) UpdateEditValue(Picker.Value); };
+            Picker.ValueChanged += (s, e) => { if (!showingDate) { UpdateEditValue(Picker.Value); ShowText(Picker.Value); } };
             ShowText(null);
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();

@@ -279,7 +279,7 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public string PaintStyleName { get; set; }
-        public int TabPageWidth { get { return ItemSize.Width; } set { SizeMode = TabSizeMode.Fixed; ItemSize = new Size(value, ItemSize.Height); } }
+        public int TabPageWidth { get { return ItemSize.Width; } set { SizeMode = TabSizeMode.Fixed; ItemSize = new Size(value, ItemSize.Height > 0 ? ItemSize.Height : Font.Height + 8); } }
         public TabHeaderLocation HeaderLocation { get; set; }
         public DefaultBoolean ShowTabHeader { get; set; }
         public event TabPageChangedEventHandler SelectedPageChanged;
