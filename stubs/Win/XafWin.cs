@@ -59,7 +59,21 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             if (Grid == null) return;
             Grid.DataSource = dataSource;
+            HideColumnsNotForLists(dataSource);
             FocusedObject = GridView.GetFocusedRow();
+        }
+        /// <summary>Collections and members marked [VisibleInListView(false)] get no column, as in the framework's list views.</summary>
+        void HideColumnsNotForLists(object dataSource)
+        {
+            if (dataSource == null) return;
+            var props = ListBindingHelper.GetListItemProperties(dataSource);
+            foreach (var column in GridView.Columns)
+            {
+                var p = props.Find(column.FieldName, false);
+                if (p == null) continue;
+                bool isCollection = typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(string) && p.PropertyType != typeof(byte[]);
+                if (isCollection || p.Attributes[typeof(DevExpress.Persistent.Base.VisibleInListViewAttribute)] is DevExpress.Persistent.Base.VisibleInListViewAttribute v && !v.Value) column.Visible = false;
+            }
         }
         public override SelectionType SelectionType => SelectionType.Full;
         public override IList GetSelectedObjects() => GridView == null ? base.GetSelectedObjects() : GridView.GetSelectedRows().Select(h => GridView.GetRow(h)).Where(o => o != null).ToList();
