@@ -334,3 +334,126 @@ namespace DevExpress.ExpressApp.FileAttachments.Win
         public static string Get_DefaultDirectory() => Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
     }
 }
+
+namespace DevExpress.ExpressApp.PivotChart.Win
+{
+    /// <summary>The pivot grid and chart of an analysis.</summary>
+    public class AnalysisControlWin : UserControl, IAnalysisControl
+    {
+        public AnalysisControlWin()
+        {
+            PivotGrid = new XtraPivotGrid.PivotGridControl { Dock = DockStyle.Fill };
+            ChartControl = new XtraCharts.ChartControl { Dock = DockStyle.Bottom, Height = 200 };
+            Controls.Add(PivotGrid);
+            Controls.Add(ChartControl);
+        }
+        public XtraPivotGrid.PivotGridControl PivotGrid { get; }
+        public XtraCharts.ChartControl ChartControl { get; }
+        public XtraPivotGrid.PivotGridFieldCollection Fields => PivotGrid.Fields;
+
+        /// <summary>Setting a data source makes a field for each property; a reference is followed along the
+        /// default properties of its classes down to a simple value (e.g. "StudentName.StudentName.StudentName").</summary>
+        public object DataSource
+        {
+            get { return PivotGrid.DataSource; }
+            set
+            {
+                PivotGrid.DataSource = value;
+                ChartControl.DataSource = value;
+                if (value == null) return;
+                foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(value))
+                {
+                    if (!p.IsBrowsable || typeof(IEnumerable).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(string)) continue;
+                    string path = p.Name;
+                    var type = p.PropertyType;
+                    for (string next; (next = DefaultPropertyOf(type)) != null;)
+                    {
+                        var member = TypeDescriptor.GetProperties(type).Find(next, false);
+                        if (member == null) break;
+                        path += "." + next;
+                        type = member.PropertyType;
+                    }
+                    if (path != p.Name && Fields[path] == null) Fields.Add(new XtraPivotGrid.PivotGridField(path, XtraPivotGrid.PivotArea.FilterArea) { Visible = false });
+                }
+            }
+        }
+        static string DefaultPropertyOf(Type type)
+        {
+            if (type.IsPrimitive || type == typeof(string) || type.IsEnum || type.IsValueType) return null;
+            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute));
+            if (xaf != null) return xaf.Name;
+            var attr = (DefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DefaultPropertyAttribute));
+            return attr?.Name;
+        }
+    }
+
+    /// <summary>Writes a pivot grid's fields (name, area, order, visibility) to a stream and reads them back.</summary>
+    public class PivotGridControlSettingsStore : IPivotGridSettingsStore
+    {
+        readonly XtraPivotGrid.PivotGridControl pivotGrid;
+        public PivotGridControlSettingsStore(XtraPivotGrid.PivotGridControl pivotGrid) { this.pivotGrid = pivotGrid; }
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var writer = new System.IO.StreamWriter(stream);
+            foreach (var f in pivotGrid.Fields) writer.WriteLine(string.Join("\t", f.FieldName, f.Area, f.AreaIndex, f.Visible, f.Caption));
+            writer.Flush();
+        }
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            var reader = new System.IO.StreamReader(stream);
+            for (string line; (line = reader.ReadLine()) != null;)
+            {
+                var parts = line.Split('\t');
+                var field = pivotGrid.Fields[parts[0]] ?? pivotGrid.Fields.Add(parts[0], XtraPivotGrid.PivotArea.FilterArea);
+                field.Area = (XtraPivotGrid.PivotArea)Enum.Parse(typeof(XtraPivotGrid.PivotArea), parts[1]);
+                field.AreaIndex = int.Parse(parts[2]);
+                field.Visible = bool.Parse(parts[3]);
+                field.Caption = parts.Length > 4 && parts[4].Length > 0 ? parts[4] : null;
+            }
+        }
+    }
+
+    /// <summary>Shows the Analysis property of an analysis in an AnalysisControlWin, with the pivot layout the analysis keeps.</summary>
+    public class AnalysisEditorWin : PropertyEditor
+    {
+        public AnalysisEditorWin(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public new AnalysisControlWin Control => (AnalysisControlWin)base.Control;
+        protected override object CreateControlCore() => new AnalysisControlWin { Dock = DockStyle.Fill };
+        protected override void ReadValueCore()
+        {
+            if (Control == null || !(CurrentObject is Persistent.BaseImpl.Analysis analysis) || analysis.DataType == null) return;
+            var objects = new global::DevExpress.Xpo.XPCollection(analysis.Session, analysis.DataType, global::DevExpress.Data.Filtering.CriteriaOperator.Parse(analysis.Criteria ?? ""));
+            Control.DataSource = new AnalysisDataSource(analysis, objects);
+            PivotGridSettingsHelper.LoadPivotGridSettings(new PivotGridControlSettingsStore(Control.PivotGrid), analysis);
+        }
+    }
+
+    /// <summary>Print preview of an analysis: its chart or its pivot grid.</summary>
+    public class AnalysisPrintPreviewController : ViewController
+    {
+        protected PropertyEditor analysisEditor;
+        public AnalysisPrintPreviewController()
+        {
+            TargetObjectType = typeof(Persistent.BaseImpl.Analysis);
+            PrintPreviewAction = new SingleChoiceAction(this, "AnalysisPrintPreview", PredefinedCategory.Print) { Caption = "Print Preview" };
+            PrintPreviewAction.Items.Add(new ChoiceActionItem("Chart", "Chart"));
+            PrintPreviewAction.Items.Add(new ChoiceActionItem("Pivot Grid", "PivotGrid"));
+            PrintPreviewAction.Execute += (s, e) => { if ((string)e.SelectedChoiceActionItem.Data == "Chart") PreviewChart(); else PreviewPivotGrid(); };
+        }
+        public SingleChoiceAction PrintPreviewAction { get; }
+        protected override void OnActivated()
+        {
+            base.OnActivated();
+            analysisEditor = (View as CompositeView)?.GetItems<AnalysisEditorWin>().FirstOrDefault();
+            PrintPreviewAction.Active.SetItemValue("Has analysis editor", analysisEditor != null);
+        }
+        protected virtual void PreviewChart() { Preview(((AnalysisEditorWin)analysisEditor).Control.ChartControl); }
+        protected virtual void PreviewPivotGrid() { Preview(((AnalysisEditorWin)analysisEditor).Control.PivotGrid); }
+        static void Preview(IComponent component)
+        {
+            var link = new global::DevExpress.XtraPrinting.PrintableComponentLink { Component = component };
+            link.CreateDocument();
+            link.ShowPreviewDialog();
+        }
+    }
+}
