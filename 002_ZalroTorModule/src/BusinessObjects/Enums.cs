@@ -493,7 +493,21 @@ namespace ZalroTor.Module.BusinessObjects
         PrimaryGradingScale,
         GradingPoint9Scale,
         GradingPoint5Scale,
-        kinderGradingScale
+        kinderGradingScale,
+        None,
+        Marks,
+        Mark,
+        Percentage,
+        GPA,
+        TwoBandAlpha,
+        ThreebandAlpha,
+        FiveBandAlpha,
+        Two_Grade,
+        Three_Point,
+        Five_Grade,
+        ConvertToPoint5,
+        ConvertToPoint7,
+        ConvertToPoint10
     }
 
     /// <summary>

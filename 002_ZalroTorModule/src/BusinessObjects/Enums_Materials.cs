@@ -200,6 +200,7 @@ namespace ZalroTor.Module.BusinessObjects
         InterSchool,
         InterDistrict,
         InterStateAndBeyond,
+        All,
     }
 
      

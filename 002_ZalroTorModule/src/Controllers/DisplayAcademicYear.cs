@@ -4,6 +4,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using ZalroTor.Module.Utils;
+using ZalroTor.Module.BusinessObjects.Master;
 namespace ZalroTor.Module.Controllers {
     /// <summary>
     /// Offers an "Academic Year" choice on views of IAcademicYearDependent types and applies it to

@@ -8,6 +8,7 @@ using DevExpress.ExpressApp.SystemModule;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Utils;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Controllers
 {

@@ -9,6 +9,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Controllers
 {

@@ -8,6 +8,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Persistent.Validation;
 using DevExpress.ExpressApp.Editors;
 using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects;
 
 namespace ZalroTor.Module.Controllers
 {

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using DevExpress.ExpressApp.Win.Core;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Controllers
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.ExpressApp;
 using DevExpress.Persistent.Base;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Templates;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using System.Net;

@@ -6,6 +6,7 @@ using DevExpress.Xpo;
 using DevExpress.Persistent.Validation;
 using DevExpress.Persistent.Base;
 using ZalroTor.Module.Utils;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.BusinessObjects.Fees
 {

@@ -15,6 +15,7 @@ using System.Drawing;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.Xpo.Metadata;
 using DevExpress.ExpressApp.Model;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.BusinessObjects.Stock
 {

@@ -11,6 +11,7 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.Persistent.Validation;
+using ZalroTor.Module.BusinessObjects.Master;
 namespace ZalroTor.Module.BusinessObjects.Stock
 {
     [DefaultClassOptions]

@@ -8,6 +8,7 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.Utils;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.BusinessObjects.Stock
 {

@@ -13,6 +13,7 @@ using DevExpress.Persistent.BaseImpl;
 using System.Drawing;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.ConditionalAppearance;
+using DevExpress.ExpressApp.Demos;
 using DevExpress.Persistent.Validation;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;

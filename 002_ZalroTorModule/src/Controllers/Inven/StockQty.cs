@@ -21,6 +21,7 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.BusinessObjects.Stock.Payment;
 using DevExpress.XtraSplashScreen;
+using ZalroTor.Module.BusinessObjects.Master;
 
 
 namespace ZalroTor.Module.Controllers.Inven
