@@ -103,6 +103,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             this.Name = "frmGenerateAttendance";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Generate Attendance";
+            this.Load += new System.EventHandler(this.frmGenerateAttendance_Load);
             ((System.ComponentModel.ISupportInitialize)(this.cboMonth.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cboYear.Properties)).EndInit();
             this.ResumeLayout(false);

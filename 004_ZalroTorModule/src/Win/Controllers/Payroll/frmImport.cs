@@ -15,6 +15,13 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
 
         private void frmImport_Load(object sender, EventArgs e)
         {
+            // Months in calendar order: the caller takes SelectedIndex + 1 as the month.
+            for (int i = 0; i < 12; i++)
+                cboMonth.Properties.Items.Add(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.MonthNames[i]);
+            cboMonth.SelectedIndex = DateTime.Today.Month - 1;
+            for (int i = DateTime.Today.Year - 1; i <= DateTime.Today.Year + 1; i++)
+                cboYear.Properties.Items.Add(i.ToString());
+            cboYear.Text = DateTime.Today.Year.ToString();
             cboStaffGroup.Enabled = showstaffgroup;
         }
     }
