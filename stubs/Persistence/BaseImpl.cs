@@ -41,6 +41,12 @@ namespace DevExpress.Persistent.BaseImpl
         protected DCBaseObject(Session session) : base(session) { }
     }
 
+    /// <summary>A stored address (a student's doctor's address refers to one).</summary>
+    public class Address : BaseObject
+    {
+        public Address(Session session) : base(session) { }
+    }
+
     public class FileData : BaseObject
     {
         string fileName = ""; byte[] content; int size;
