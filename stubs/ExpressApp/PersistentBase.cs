@@ -88,6 +88,9 @@ namespace DevExpress.Persistent.Base
     }
     [AttributeUsage(AttributeTargets.All, Inherited = false)]
     public sealed class DefaultClassOptionsAttribute : Attribute { }
+    /// <summary>Marks a method of a business class or domain component as a command on its views.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = true)]
+    public sealed class ActionAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.All, Inherited = true)]
     public sealed class ImageNameAttribute : Attribute
     {
