@@ -143,8 +143,10 @@ namespace DevExpress.XtraEditors
         public bool Checked { get; set; }
     }
 
-    public class LabelControl : Label
+    public class LabelControl : Label, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         LabelAutoSizeMode autoSizeMode;
         public LabelControl() { Appearance = AppearanceObject.For(this); AutoSize = true; BackColor = Color.Transparent; }
         public AppearanceObject Appearance { get; }
@@ -157,8 +159,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A control with a style controller and tooltips.</summary>
-    public class BaseControl : Control
+    public class BaseControl : Control, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public object StyleController { get; set; }
         public string ToolTip { get; set; }
         public string ToolTipTitle { get; set; }

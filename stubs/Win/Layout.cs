@@ -52,7 +52,8 @@ namespace DevExpress.XtraLayout
     {
         LayoutVisibility visibility;
         public string Name { get; set; }
-        public virtual string Text { get; set; }
+        string text;
+        public virtual string Text { get { return text; } set { text = value; Owner?.Invalidate(); } }
         public string CustomizationFormText { get; set; }
         public Point Location { get; set; }
         public Size Size { get; set; }
@@ -200,6 +201,11 @@ namespace DevExpress.XtraLayout
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            foreach (var label in root.AllItems().OfType<SimpleLabelItem>().Where(l => !l.IsHidden && !string.IsNullOrEmpty(l.Text)))
+            {
+                var font = label.AppearanceItemCaption.Options.UseFont ? label.AppearanceItemCaption.Font : Font;
+                TextRenderer.DrawText(e.Graphics, label.Text, font, new Rectangle(label.Location, label.Size), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
             foreach (var item in root.AllItems().OfType<LayoutControlItem>())
             {
                 var c = item.Control;
