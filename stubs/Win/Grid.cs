@@ -438,7 +438,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int RowCount => order.Count;
         public int DataRowCount => order.Count;
         public int SelectedRowsCount => GetSelectedRows().Length;
-        public bool IsEditing => GridControl?.Table.IsCurrentCellInEditMode ?? false;
+        public bool IsEditing => AttachedTable?.IsCurrentCellInEditMode ?? false;
         CriteriaOperator activeFilter;
         /// <summary>Rows that do not fit the filter are not shown.</summary>
         public CriteriaOperator ActiveFilterCriteria { get { return activeFilter; } set { activeFilter = value; RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } }
@@ -745,7 +745,7 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly HashSet<int> selected = new HashSet<int>();
         public int[] GetSelectedRows()
         {
-            var table = GridControl?.Table;
+            var table = AttachedTable;
             if (table != null && table.Rows.Count == order.Count && table.SelectedRows.Count > 0)
                 return table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
             if (selected.Count > 0) return selected.OrderBy(i => i).ToArray();
@@ -755,24 +755,24 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SelectRow(int rowHandle) { if (!ValidHandle(rowHandle)) return; selected.Add(rowHandle); SelectInTable(rowHandle, true); RaiseSelectionChanged(CollectionChangeAction.Add, rowHandle); }
         public void UnselectRow(int rowHandle) { selected.Remove(rowHandle); SelectInTable(rowHandle, false); RaiseSelectionChanged(CollectionChangeAction.Remove, rowHandle); }
         public void SelectAll() { for (int h = 0; h < order.Count; h++) { selected.Add(h); SelectInTable(h, true); } RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
-        public void ClearSelection() { selected.Clear(); GridControl?.Table.ClearSelection(); RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
+        public void ClearSelection() { selected.Clear(); AttachedTable?.ClearSelection(); RaiseSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle); }
         public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
-        void SelectInTable(int rowHandle, bool value) { var t = GridControl?.Table; if (t != null && rowHandle < t.Rows.Count) t.Rows[rowHandle].Selected = value; }
+        void SelectInTable(int rowHandle, bool value) { var t = AttachedTable; if (t != null && rowHandle < t.Rows.Count) t.Rows[rowHandle].Selected = value; }
         void RaiseSelectionChanged(CollectionChangeAction action, int row) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, row));
 
         // ---- editing ----
-        public void ShowEditor() { var t = GridControl?.Table; if (t?.CurrentCell != null) t.BeginEdit(true); }
-        public void HideEditor() { GridControl?.Table.CancelEdit(); }
+        public void ShowEditor() { var t = AttachedTable; if (t?.CurrentCell != null) t.BeginEdit(true); }
+        public void HideEditor() { AttachedTable?.CancelEdit(); }
         public void CloseEditor() { PostEditor(); }
-        public bool PostEditor() { var t = GridControl?.Table; if (t != null && t.IsCurrentCellInEditMode) t.EndEdit(); return true; }
+        public bool PostEditor() { var t = AttachedTable; if (t != null && t.IsCurrentCellInEditMode) t.EndEdit(); return true; }
         public BaseEdit ActiveEditor => null;
-        public string EditingValue => GridControl?.Table.EditingControl?.Text;
+        public string EditingValue => AttachedTable?.EditingControl?.Text;
 
         // ---- layout ----
-        public void BestFitColumns() { GridControl?.Table.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
+        public void BestFitColumns() { AttachedTable?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
         internal void BestFitColumn(GridColumn column)
         {
-            var t = GridControl?.Table;
+            var t = AttachedTable;
             var c = t?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.Tag == column);
             if (c != null) t.AutoResizeColumn(c.Index, DataGridViewAutoSizeColumnMode.DisplayedCells);
         }
@@ -805,7 +805,7 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---- the DataGridView that shows the rows ----
         bool showing;
         DataGridViewColumn[] shownColumns = new DataGridViewColumn[0];
-        DataGridView AttachedTable => GridControl != null && GridControl.MainView == this ? GridControl.Table : null;
+        DataGridView AttachedTable => GridControl != null && GridControl.MainView == this && !GridControl.IsDisposed ? GridControl.Table : null;
 
         internal override void LayoutChanged()
         {
