@@ -1147,8 +1147,12 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>The grid view: rows and columns in a table.</summary>
     public class GridView : ColumnView
     {
-        public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
+        public GridView()
+        {
+            foreach (var a in new[] { Appearance.Row, Appearance.OddRow, Appearance.EvenRow, Appearance.HeaderPanel })
+                a.Changed += (s, e) => { var table = GridControl != null && GridControl.MainView == this && !GridControl.IsDisposed ? GridControl.Table : null; if (table != null) ApplyOptions(table); };
+        }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
         public GridViewAppearances PaintAppearance => Appearance;
         public GridViewAppearances AppearancePrint { get; } = new GridViewAppearances();
