@@ -68,7 +68,6 @@ namespace ZalroTor.Module.BusinessObjects.Master
             get { return strDisplayName; }
             set { SetPropertyValue<string>("DisplayName", ref strDisplayName, value); }
         }
-        [RuleRequiredField("RuleRequiredField for School.Board", DefaultContexts.Save)]
         public ConstantInfo Board
         {
             get { return objBoard; }
