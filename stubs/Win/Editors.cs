@@ -187,6 +187,8 @@ namespace DevExpress.XtraEditors
             Controls.Add(Inner);
             Inner.KeyDown += (s, e) => { OnKeyDown(e); if (!e.Handled) properties.RaiseKeyDown(this, e); if (!e.Handled && e.KeyCode == Keys.Enter && EnterMoveNextControl) { Parent?.SelectNextControl(this, true, true, true, true); e.Handled = true; } };
             Inner.KeyUp += (s, e) => OnKeyUp(e);
+            Inner.GotFocus += (s, e) => base.OnGotFocus(e);
+            Inner.LostFocus += (s, e) => base.OnLostFocus(e);
             Inner.KeyPress += (s, e) => { OnKeyPress(e); if (!e.Handled) properties.RaiseKeyPress(this, e); };
             Inner.TextChanged += (s, e) => OnTextChanged(e);
             Inner.Click += (s, e) => OnClick(e);
@@ -255,7 +257,9 @@ namespace DevExpress.XtraEditors
             properties.RaiseEditValueChanged(this);
         }
 
-        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Inner.Focus(); }
+        // The editor's focus events follow its inner control: handing focus to it is no loss of focus.
+        protected override void OnGotFocus(EventArgs e) { Inner.Focus(); }
+        protected override void OnLostFocus(EventArgs e) { }
         public override bool Focused => Inner.Focused;
         public bool DoValidate() => Validate();
         public bool Validate() { var e = new CancelEventArgs(); OnValidating(e); if (!e.Cancel) OnValidated(EventArgs.Empty); return !e.Cancel; }
