@@ -144,6 +144,11 @@ namespace DevExpress.Xpo
             }
             return (XPCollection<T>)c;
         }
+        /// <summary>A new association collection of the property each time (the caller sets its own criteria on it).</summary>
+        protected XPCollection<T> CreateCollection<T>(XPMemberInfo property) where T : class
+        {
+            return new XPCollection<T>(session, this, property);
+        }
         protected XPCollection GetCollection(string propertyName)
         {
             object c;
