@@ -46,7 +46,7 @@ namespace ZalroTor.Module.Controllers
                         // to true.
                         Parallel.ForEach(rules, (rule, state) =>
                         {
-                            if (rule is IRuleBaseProperties && ((IRuleBaseProperties)rule).UsedProperties.Contains(mi.Name) &&
+                            if (rule is IRuleBaseProperties && rule.UsedProperties.Contains(mi.Name) &&
                                 (rule is IRuleRequiredField || rule is IRuleStringMaximumLength || rule is IRuleRangeBase))
                             {
                                 isRequired = true;
