@@ -25,6 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
         private string strDisplay;
         private CCEPattern objPattern;
         private double dblConversionMark;
+        private ERPMaster objDepartment;
         public ERPMaster(Session session) : base(session) { }
         public override void AfterConstruction()
         {
@@ -84,6 +85,16 @@ namespace ZalroTor.Module.BusinessObjects.Master
         {
             get { return dblConversionMark; }
             set { SetPropertyValue<double>("ConversionMark", ref dblConversionMark, value); }
+        }
+
+        /// <summary>
+        /// Designations (MasterName 11): the department the designation belongs to.
+        /// </summary>
+        [DataSourceCriteria("MasterName = 14")]
+        public ERPMaster Department
+        {
+            get { return objDepartment; }
+            set { SetPropertyValue<ERPMaster>("Department", ref objDepartment, value); }
         }
 
         [Association("ERPMasterReferencesLandmark"), Aggregated]
