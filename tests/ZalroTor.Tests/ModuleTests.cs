@@ -1,0 +1,135 @@
+using System;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.Xpo;
+using DevExpress.Persistent.BaseImpl.PermissionPolicy;
+using DevExpress.Xpo;
+using Xunit;
+using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
+using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.Utils;
+
+namespace ZalroTor.Tests
+{
+    public class ModuleTests : IDisposable
+    {
+        static ModuleTests()
+        {
+            // As the application's setup does: the framework's CurrentUserId() and, through the
+            // module class, the module's own criteria functions.
+            CurrentUserIdOperator.Register();
+            new ZalroTorModule();
+        }
+
+        public void Dispose()
+        {
+            SecuritySystem.SetInstance(null);
+        }
+
+        // A school with academic year 2023-2024, the "admin" user (the only one that needs no staff
+        // record) with password "secret", and the constants the logon's term setting looks up.
+        static XPObjectSpace NewSchoolDatabase(out School school, out AcademicYearMaster year, out UserAccess user)
+        {
+            var os = new XPObjectSpace(new UnitOfWork(new InMemoryDataLayer()));
+            foreach (var c in new[] { new { Group = 121, Short = "T1", Text = "Term1" }, new { Group = 141, Short = "FA1", Text = "FA1" },
+                                      new { Group = 141, Short = "FA2", Text = "FA2" }, new { Group = 141, Short = "SA1", Text = "SA1" } })
+            {
+                var constant = os.CreateObject<ConstantInfo>();
+                constant.constantName = (ConstantInfo.ConstantName)c.Group;
+                constant.ShortDesc = c.Short;
+                constant.Description = c.Text;
+            }
+            school = os.CreateObject<School>();
+            school.Name = "ZHS";
+            school.FullName = "Zalro Higher Secondary School";
+            year = os.CreateObject<AcademicYearMaster>();
+            year.AcademicYear = "2023-2024";
+            year.StartYear = 2023;
+            user = os.CreateObject<UserAccess>();
+            user.UserName = "admin";
+            user.School = school;
+            user.SetPassword("secret");
+            os.CommitChanges();
+            return os;
+        }
+
+        static SecurityStrategyComplex NewSecurity(IObjectSpace os, School school, AcademicYearMaster year, UserAccess user, string password)
+        {
+            var authentication = new CustomAuthentication();
+            var parameters = (CustomLogonParameters)authentication.LogonParameters;
+            parameters.ObjectSpace = os;
+            parameters.School = school;
+            parameters.AcademicYear = year;
+            parameters.LoginAs = user;
+            parameters.Password = password;
+            var security = new SecurityStrategyComplex(typeof(UserAccess), typeof(PermissionPolicyRole), authentication);
+            SecuritySystem.SetInstance(security);
+            return security;
+        }
+
+        // Logon: a wrong password is refused; the right one logs the user on, fills the session
+        // state and creates the finance year one month ahead of the academic year (April-March
+        // academic year gives a March-February finance year named "2023-2024").
+        [Fact]
+        public void LogonRefusesWrongPasswordAndAcceptsRightOne()
+        {
+            var os = NewSchoolDatabase(out var school, out var year, out var user);
+
+            var refused = NewSecurity(os, school, year, user, "wrong");
+            var ex = Assert.Throws<AuthenticationException>(() => refused.Logon(os));
+            Assert.Equal("Password mismatch.", ex.Message);
+            Assert.Null(SecuritySystem.CurrentUser);
+
+            var security = NewSecurity(os, school, year, user, "secret");
+            security.Logon(os);
+            Assert.Same(user, SecuritySystem.CurrentUser);
+            Assert.Equal("admin", Captions.GlobalUserName);
+            Assert.Equal("2023-2024", Captions.GlobalAcademicYear);
+            var financeYear = os.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("FinanceYear = ?", "2023-2024"));
+            Assert.NotNull(financeYear);
+            Assert.Equal(new DateTime(2023, 3, 1), financeYear.StartDate);
+            Assert.Equal(new DateTime(2024, 2, 29), financeYear.EndDate);
+        }
+
+        // Fee receipt numbering: after logon each receipt screen has its own counter per school
+        // and year; a receipt takes the counter's value and the counter moves on by one, while the
+        // challan counter ("CR") is kept apart.
+        [Fact]
+        public void ReceiptNumbersComeFromTheScreensCounterOfTheSchoolYear()
+        {
+            var os = NewSchoolDatabase(out var school, out var year, out var user);
+            NewSecurity(os, school, year, user, "secret").Logon(os);
+
+            var receipt = os.CreateObject<FeeReceipt>();
+            Assert.Equal(1, receipt.UpdateFeeReceiptNo(FeeReceiptScreenType.TuitionFeeReceipt.ToString()));
+            Assert.Equal(2, receipt.UpdateFeeReceiptNo(FeeReceiptScreenType.TuitionFeeReceipt.ToString()));
+            Assert.Equal(1, receipt.UpdateFeeReceiptNo(FeeReceiptScreenType.HostelReceipt.ToString()));
+            Assert.Equal(0, receipt.UpdateFeeReceiptNo(FeeReceiptScreenType.TuitionFeeReceipt.ToString(), "CR"));
+            Assert.Equal(0, receipt.UpdateFeeReceiptNo(""));
+            var tuition = os.FindObject<Sequence>(CriteriaOperator.Parse("ModelName = ?", "TuitionFeeReceipt"));
+            Assert.Equal(3, tuition.NextSequence);
+            Assert.Equal("TU", tuition.PreFixCode);
+        }
+
+        // Academic year: the start year fills the end year and the 1 April - 31 March dates; an
+        // end year that does not follow the start year is refused when saving.
+        [Fact]
+        public void AcademicYearFollowsItsStartYearAndRefusesAnotherEndYear()
+        {
+            var os = NewSchoolDatabase(out var school, out var year, out var user);
+            var next = os.CreateObject<AcademicYearMaster>();
+            next.StartYear = 2024;
+            Assert.Equal(2025, next.EndYear);
+            Assert.Equal(new DateTime(2024, 4, 1), next.StartDate);
+            Assert.Equal(new DateTime(2025, 3, 31), next.EndDate);
+            Assert.Equal("2024-2025", next.AcademicYear);
+            os.CommitChanges();
+
+            next.EndYear = 2026;
+            Assert.Throws<DevExpress.Persistent.Validation.ValidationException>(() => os.CommitChanges());
+        }
+    }
+}
