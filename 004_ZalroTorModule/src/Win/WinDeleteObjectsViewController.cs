@@ -14,6 +14,7 @@ using View = DevExpress.ExpressApp.View;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win
 {

@@ -18,6 +18,7 @@ using DevExpress.Persistent.Base;
 using DevExpress.Xpo.DB;
 using DevExpress.Data.Filtering;
 using System.Collections;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers
 {

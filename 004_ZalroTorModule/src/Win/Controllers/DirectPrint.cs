@@ -9,6 +9,7 @@ using DevExpress.ExpressApp.Reports;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.Xpo;
 using DevExpress.XtraReports.UI;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers
 {

@@ -12,6 +12,7 @@ using DevExpress.ExpressApp.ConditionalAppearance;
 using ZalroTor.Module.BusinessObjects.StudentAttendance;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers
 {

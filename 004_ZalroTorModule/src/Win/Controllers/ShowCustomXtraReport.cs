@@ -29,6 +29,7 @@ using ZalroTor.Module.BusinessObjects;
 using System.Data.Odbc;
 using DevExpress.Persistent.Base.ReportsV2;
 using DevExpress.Persistent.Base;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers {
 	public partial class ShowCustomXtraReport : ViewController {

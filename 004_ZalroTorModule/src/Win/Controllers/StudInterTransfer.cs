@@ -21,6 +21,7 @@ using ListView = DevExpress.ExpressApp.ListView;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using System.Drawing;
+using DevExpress.ExpressApp.Templates;
 
 namespace ZalroTor.Module.Win.Controllers
 {

@@ -22,6 +22,7 @@ using ZalroTor.Module.BusinessObjects.Scholastic;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraSplashScreen;
 using Microsoft.VisualBasic;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers.CBSE
 {

@@ -6,6 +6,7 @@ using ZalroTor.Module.BusinessObjects.Settings;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers.Translate
 {
