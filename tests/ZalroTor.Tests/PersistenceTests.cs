@@ -1,0 +1,182 @@
+using System;
+using System.IO;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Security;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using Xunit;
+using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.Library;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.Utils;
+
+namespace ZalroTor.Tests
+{
+    /// <summary>The project's business objects over a data layer kept in a temp file, with the session state the logon leaves.</summary>
+    public class PersistenceTests : IDisposable
+    {
+        readonly string file = Path.Combine(Path.GetTempPath(), "zalrotor-" + Guid.NewGuid().ToString("N") + ".xml");
+        readonly IDataLayer layer;
+        readonly IDataLayer oldDefault = XpoDefault.DataLayer;
+        readonly ISecurityStrategyBase oldSecurity = SecuritySystem.Instance;
+        readonly AcademicYearMaster oldYear = Captions.Ayear;
+        readonly string oldYearName = Captions.GlobalAcademicYear;
+        Guid schoolOid, thisYearOid, lastYearOid;
+
+        public PersistenceTests()
+        {
+            // The module registers the criteria functions in its static constructor.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZalroTorModule).TypeHandle);
+            layer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + file, AutoCreateOption.DatabaseAndSchema);
+            XpoDefault.DataLayer = layer;
+            SequenceGeneratorInitializer.Initialize();
+            using (var uow = new UnitOfWork(layer))
+            {
+                var school = new School(uow) { Name = "ZHS", FullName = "Zalro High School" };
+                var lastYear = new AcademicYearMaster(uow) { AcademicYear = "2025-2026", StartYear = 2025, EndYear = 2026 };
+                var thisYear = new AcademicYearMaster(uow) { AcademicYear = "2026-2027", StartYear = 2026, EndYear = 2027 };
+                var user = new UserAccess(uow) { UserName = "clerk", School = school };
+                uow.CommitChanges();
+                schoolOid = school.Oid; thisYearOid = thisYear.Oid; lastYearOid = lastYear.Oid;
+                // What CustomAuthentication leaves after a logon.
+                Captions.GlobalAcademicYear = thisYear.AcademicYear;
+                Captions.Ayear = thisYear;
+                SecuritySystem.SetInstance(new SignedIn(user));
+            }
+        }
+
+        public void Dispose()
+        {
+            SecuritySystem.SetInstance(oldSecurity);
+            Captions.Ayear = oldYear;
+            Captions.GlobalAcademicYear = oldYearName;
+            XpoDefault.DataLayer = oldDefault;
+            File.Delete(file);
+        }
+
+        OnlinePayment NewPayment(UnitOfWork uow, string txn, Guid yearOid, params double[] payables)
+        {
+            var payment = new OnlinePayment(uow)
+            {
+                TxnID = txn,
+                SchoolId = uow.GetObjectByKey<School>(schoolOid),
+                AcademicYearId = uow.GetObjectByKey<AcademicYearMaster>(yearOid),
+            };
+            foreach (var p in payables)
+                payment.OnlineFees.Add(new OnlineFee(uow) { Payable = p, AcademicYearId = payment.AcademicYearId, SchoolId = payment.SchoolId });
+            return payment;
+        }
+
+        [Fact]
+        public void CurrentYearAndSchoolFunctionsWithAnAggregateOverTheFeeLinesPickThePayments()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                NewPayment(uow, "T1", thisYearOid, 100.5, 50);
+                NewPayment(uow, "T2", thisYearOid, 20);
+                NewPayment(uow, "T3", lastYearOid, 500);
+                uow.CommitChanges();
+            }
+            using (var uow = new UnitOfWork(layer))
+            {
+                var big = new XPCollection<OnlinePayment>(uow,
+                    CriteriaOperator.Parse("AcademicYearId = CurrentAcademicYearId() And SchoolId = CurrentUserSchoolId() And OnlineFees.Sum(Payable) > ?", 100));
+                Assert.Equal("T1", Assert.Single(big).TxnID);
+                Assert.Equal(150.5, big[0].Amountpaid);
+                var total = uow.Evaluate<OnlineFee>(CriteriaOperator.Parse("Sum(Payable)"),
+                    CriteriaOperator.Parse("Payment.AcademicYearId = CurrentAcademicYearId() and Payment.SchoolId = CurrentUserSchoolId()"));
+                Assert.Equal(170.5, Convert.ToDouble(total));
+
+                // The functions read the logon state when evaluated, not when parsed.
+                Captions.Ayear = uow.GetObjectByKey<AcademicYearMaster>(lastYearOid);
+                big.Reload();
+                Assert.Equal("T3", Assert.Single(big).TxnID);
+            }
+        }
+
+        [Fact]
+        public void SavingNumbersTheRecordsFromTheSequenceOfTheSchoolAndYear()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                NewPayment(uow, "T1", thisYearOid, 10);
+                uow.CommitChanges();
+            }
+            using (var uow = new UnitOfWork(layer))
+            {
+                var second = NewPayment(uow, "T2", thisYearOid, 10);
+                uow.CommitChanges();
+                Assert.Equal(2L, second.SequentialNumber);
+                var first = uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'"));
+                Assert.Equal(1L, first.SequentialNumber);
+                var seq = uow.FindObject<Sequence>(CriteriaOperator.Parse("TypeName = ?", typeof(OnlinePayment).FullName));
+                Assert.Equal(3L, seq.NextSequence);
+                Assert.Equal(schoolOid, seq.School.Oid);
+                Assert.Equal(thisYearOid, seq.AcademicYear.Oid);
+            }
+        }
+
+        [Fact]
+        public void ANewLibraryCopyTakesTheNextAccessionNumberAndADatedBarcodeUnlessReceivedAsSR()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var purchased = new ConstantInfo(uow) { ShortDesc = "P" };
+                var sr = new ConstantInfo(uow) { ShortDesc = "SR" };
+                var old = new LibraryItems(uow) { ReceivedType = sr, AccessionNo = 41 };
+                uow.CommitChanges();
+                Assert.Equal(41, old.AccessionNo);
+                Assert.Null(old.Barcode);
+
+                var copy = new LibraryItems(uow) { ReceivedType = purchased, AccessionNo = 7 };
+                uow.CommitChanges();
+                Assert.Equal(42, copy.AccessionNo);
+                Assert.True(copy.Received);
+                Assert.Equal(copy.ReceivedDate.ToString("yyyyMMdd") + "42", copy.Barcode);
+            }
+        }
+
+        [Fact]
+        public void ADeletedPaymentAndItsFeeLinesLeaveTheQueries()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                NewPayment(uow, "T1", thisYearOid, 10, 20);
+                NewPayment(uow, "T2", thisYearOid, 5);
+                uow.CommitChanges();
+            }
+            using (var uow = new UnitOfWork(layer))
+            {
+                uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'")).Delete();
+                uow.CommitChanges();
+                Assert.Null(uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'")));
+                Assert.Single(new XPCollection<OnlinePayment>(uow));
+                Assert.Equal(5.0, Convert.ToDouble(uow.Evaluate<OnlineFee>(CriteriaOperator.Parse("Sum(Payable)"), null)));
+            }
+            // Still gone for a program that opens the file afresh.
+            using (var uow = new UnitOfWork(XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + file, AutoCreateOption.None)))
+            {
+                Assert.Null(uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'")));
+                Assert.Equal(1, Convert.ToInt32(uow.Evaluate<OnlineFee>(CriteriaOperator.Parse("Count()"), null)));
+                Assert.True(uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'"), true).IsDeleted);
+            }
+        }
+
+        /// <summary>The signed-in user, as the security system holds it after the logon.</summary>
+        class SignedIn : ISecurityStrategyBase
+        {
+            public SignedIn(UserAccess user) { User = user; UserId = user.Oid; UserName = user.UserName; }
+            public AuthenticationBase Authentication { get { return null; } }
+            public object User { get; private set; }
+            public string UserName { get; private set; }
+            public object UserId { get; private set; }
+            public bool IsAuthenticated { get { return true; } }
+            public Type UserType { get { return typeof(UserAccess); } }
+            public object LogonParameters { get { return null; } }
+            public void Logon(IObjectSpace objectSpace) { }
+            public void Logoff() { }
+        }
+    }
+}
