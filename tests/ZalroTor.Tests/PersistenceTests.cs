@@ -10,6 +10,7 @@ using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.Utils;
 
 namespace ZalroTor.Tests
@@ -77,6 +78,7 @@ namespace ZalroTor.Tests
                 NewPayment(uow, "T1", thisYearOid, 100.5, 50);
                 NewPayment(uow, "T2", thisYearOid, 20);
                 NewPayment(uow, "T3", lastYearOid, 500);
+                NewPayment(uow, "T4", Guid.Empty, 900);
                 uow.CommitChanges();
             }
             using (var uow = new UnitOfWork(layer))
@@ -93,6 +95,28 @@ namespace ZalroTor.Tests
                 Captions.Ayear = uow.GetObjectByKey<AcademicYearMaster>(lastYearOid);
                 big.Reload();
                 Assert.Equal("T3", Assert.Single(big).TxnID);
+
+                // Without a current year the comparison is unknown: not even a payment without a year fits.
+                Captions.Ayear = null;
+                big.Reload();
+                Assert.Empty(big);
+            }
+        }
+
+        [Fact]
+        public void TheFeeLinesTotalFollowsLinesAddedAndMovedBeforeSaving()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var first = NewPayment(uow, "T1", thisYearOid, 100.5, 50);
+                var second = NewPayment(uow, "T2", thisYearOid);
+                Assert.Equal(150.5, first.Amountpaid);
+                Assert.Equal(0.0, second.Amountpaid);
+
+                first.OnlineFees[0].Payment = second;
+                Assert.Equal(50.0, first.Amountpaid);
+                Assert.Equal(100.5, second.Amountpaid);
+                Assert.Single(second.OnlineFees);
             }
         }
 
@@ -115,6 +139,18 @@ namespace ZalroTor.Tests
                 Assert.Equal(3L, seq.NextSequence);
                 Assert.Equal(schoolOid, seq.School.Oid);
                 Assert.Equal(thisYearOid, seq.AcademicYear.Oid);
+            }
+        }
+
+        [Fact(Skip = "Fault in 002 SequenceGenerator: GetNextSequence leaves seq set until Accept, and OnSaving asks for a number only while seq is null, so only the first new record of a commit is numbered")]
+        public void EveryNewRecordOfOneCommitGetsItsOwnNumber()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var first = NewPayment(uow, "T1", thisYearOid, 10);
+                var second = NewPayment(uow, "T2", thisYearOid, 10);
+                uow.CommitChanges();
+                Assert.Equal(new[] { 1L, 2L }, new[] { first.SequentialNumber, second.SequentialNumber });
             }
         }
 
@@ -160,7 +196,31 @@ namespace ZalroTor.Tests
             {
                 Assert.Null(uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'")));
                 Assert.Equal(1, Convert.ToInt32(uow.Evaluate<OnlineFee>(CriteriaOperator.Parse("Count()"), null)));
+                Assert.Equal(5.0, uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T2'")).Amountpaid);
                 Assert.True(uow.FindObject<OnlinePayment>(CriteriaOperator.Parse("TxnID = 'T1'"), true).IsDeleted);
+            }
+        }
+
+        [Fact]
+        public void AnExamSettingStillReferencedByADetailIsNotDeleted()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var setting = new ExamMarkSetting(uow);
+                var detail = new ExamMarkSettingDetail(uow);
+                setting.ExamMarkSettingDetails.Add(detail);
+                uow.CommitChanges();
+
+                Assert.Throws<Exception>(() => setting.Delete());
+                uow.CommitChanges();
+                Assert.Single(new XPCollection<ExamMarkSetting>(uow));
+                Assert.Single(setting.ExamMarkSettingDetails);
+
+                detail.Delete();
+                uow.CommitChanges();
+                setting.Delete();
+                uow.CommitChanges();
+                Assert.Empty(new XPCollection<ExamMarkSetting>(uow));
             }
         }
 
