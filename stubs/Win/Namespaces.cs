@@ -14,7 +14,6 @@ namespace DevExpress.ExpressApp.Win { internal static class NamespaceMarker { } 
 namespace DevExpress.ExpressApp.Win.Controllers { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Win.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Win.Core { internal static class NamespaceMarker { } }
-namespace DevExpress.ExpressApp.Win.Core.ModelEditor { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Win.Editors { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Win.Layout { internal static class NamespaceMarker { } }
 namespace DevExpress.ExpressApp.Win.ListEditors { internal static class NamespaceMarker { } }
