@@ -3,6 +3,7 @@ using System.IO;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using Xunit;
@@ -10,6 +11,7 @@ using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.Utils;
 
@@ -30,6 +32,7 @@ namespace ZalroTor.Tests
         {
             // The module registers the criteria functions in its static constructor.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZalroTorModule).TypeHandle);
+            CurrentUserIdOperator.Register();
             layer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + file, AutoCreateOption.DatabaseAndSchema);
             XpoDefault.DataLayer = layer;
             SequenceGeneratorInitializer.Initialize();
@@ -172,6 +175,29 @@ namespace ZalroTor.Tests
                 Assert.True(copy.Received);
                 Assert.Equal(copy.ReceivedDate.ToString("yyyyMMdd") + "42", copy.Barcode);
             }
+        }
+
+        [Fact]
+        public void AProgressEntryIsMarkedGeneratedAndCountsItsPresentAbsentAndFailedStudents()
+        {
+            var uow = new UnitOfWork(layer);
+            var pass = new ConstantInfo(uow) { constantName = (ConstantInfo.ConstantName)97, ShortDesc = "P" };
+            var fail = new ConstantInfo(uow) { constantName = (ConstantInfo.ConstantName)97, ShortDesc = "F" };
+            var entry = new ProgressEntry(uow) { Assessments = new ConstantInfo(uow) { constantName = (ConstantInfo.ConstantName)121 } };
+            foreach (var r in new[] { pass, pass, fail, fail, null, null, null })
+                entry.ProgressEntryDetail.Add(new ProgressEntryDetail(uow) { Result = r, Absent = r == null });
+            uow.CommitChanges();
+            Assert.Equal("Generated", entry.Status);
+
+            // Loaded in an object space, as a list view shows it.
+            var loaded = new XPObjectSpace(new UnitOfWork(layer)).GetObjectByKey<ProgressEntry>(entry.Oid);
+            Assert.Equal(7, loaded.NoofStudent);
+            Assert.Equal(4, loaded.NoofPresent);
+            Assert.Equal(3, loaded.NoofAbsent);
+            Assert.Equal(2, loaded.NoofPass);
+            Assert.Equal(200.0 / 7, loaded.PassPer, 6);
+            // Integer operands: 2 * 100 / 7 is 28.
+            Assert.Equal(28.0, loaded.FailPer);
         }
 
         [Fact]
