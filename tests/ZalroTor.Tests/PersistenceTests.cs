@@ -8,6 +8,7 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using Xunit;
 using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
@@ -25,7 +26,7 @@ namespace ZalroTor.Tests
         readonly IDataLayer oldDefault = XpoDefault.DataLayer;
         readonly ISecurityStrategyBase oldSecurity = SecuritySystem.Instance;
         readonly AcademicYearMaster oldYear = Captions.Ayear;
-        readonly string oldYearName = Captions.GlobalAcademicYear;
+        readonly string oldYearName = Captions.GlobalAcademicYear, oldFinanceYearName = Captions.GlobalFinanceYear;
         Guid schoolOid, thisYearOid, lastYearOid;
 
         public PersistenceTests()
@@ -42,11 +43,13 @@ namespace ZalroTor.Tests
                 var lastYear = new AcademicYearMaster(uow) { AcademicYear = "2025-2026", StartYear = 2025, EndYear = 2026 };
                 var thisYear = new AcademicYearMaster(uow) { AcademicYear = "2026-2027", StartYear = 2026, EndYear = 2027 };
                 var user = new UserAccess(uow) { UserName = "clerk", School = school };
+                new FinanceYearMaster(uow) { FinanceYear = "2026-2027" };
                 uow.CommitChanges();
                 schoolOid = school.Oid; thisYearOid = thisYear.Oid; lastYearOid = lastYear.Oid;
                 // What CustomAuthentication leaves after a logon.
                 Captions.GlobalAcademicYear = thisYear.AcademicYear;
                 Captions.Ayear = thisYear;
+                Captions.GlobalFinanceYear = "2026-2027";
                 SecuritySystem.SetInstance(new SignedIn(user));
             }
         }
@@ -56,6 +59,7 @@ namespace ZalroTor.Tests
             SecuritySystem.SetInstance(oldSecurity);
             Captions.Ayear = oldYear;
             Captions.GlobalAcademicYear = oldYearName;
+            Captions.GlobalFinanceYear = oldFinanceYearName;
             XpoDefault.DataLayer = oldDefault;
             File.Delete(file);
         }
@@ -198,6 +202,24 @@ namespace ZalroTor.Tests
             Assert.Equal(200.0 / 7, loaded.PassPer, 6);
             // Integer operands: 2 * 100 / 7 is 28.
             Assert.Equal(28.0, loaded.FailPer);
+        }
+
+        [Fact]
+        public void ALedgersCreditBalanceIsItsCreditsLessDebitsInTheLedgerBook()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var cash = new AccountLedger(uow) { LedgerName = "Cash" };
+                var bank = new AccountLedger(uow) { LedgerName = "Bank" };
+                var unused = new AccountLedger(uow) { LedgerName = "Suspense" };
+                new LedgerBook(uow) { LedgerName = cash, CreditAmount = 500 };
+                new LedgerBook(uow) { LedgerName = cash, DebitAmount = 120 };
+                new LedgerBook(uow) { LedgerName = bank, CreditAmount = 70, AccountLedger = cash };
+                uow.CommitChanges();
+                Assert.Equal(380.0, cash.CreditBalance);
+                Assert.Equal(70.0, bank.CreditBalance);
+                Assert.Equal(0.0, unused.CreditBalance);
+            }
         }
 
         [Fact]
