@@ -59,5 +59,27 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             TimeSpan duration = shiftMaster.HalfDayEndTime - shiftMaster.HalfDayStartTime;
             return duration.Hours.ToString().PadLeft(2, '0') + ':' + duration.Minutes.ToString().PadLeft(2, '0');
         }
+
+        public static double Get_LCTotalMinutes(IShiftMaster shiftMaster)
+        {
+            return shiftMaster.LCTime.TimeOfDay.TotalMinutes;
+        }
+
+        public static double Get_MPTotalMinutes(IShiftMaster shiftMaster)
+        {
+            return shiftMaster.MPTime.TimeOfDay.TotalMinutes;
+        }
+
+        public static double Get_EPTotalMinutes(IShiftMaster shiftMaster)
+        {
+            return shiftMaster.EPTime.TimeOfDay.TotalMinutes;
+        }
+
+        /// <summary>
+        /// Called by the generated class before each save; the sources give it nothing to adjust.
+        /// </summary>
+        public static void OnSaving(IShiftMaster shiftMaster)
+        {
+        }
     }
 }

@@ -124,6 +124,14 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// </summary>
         [Appearance("ShowHide HalfDay", Criteria = "IsHalfDay = 0", Visibility = ViewItemVisibility.Hide)]
         eDay Day { get; set; }
+
+        /// <summary>
+        /// Times of day for late coming, morning permission and early permission; the generated class
+        /// shows each also as its total minutes.
+        /// </summary>
+        DateTime LCTime { get; set; }
+        DateTime MPTime { get; set; }
+        DateTime EPTime { get; set; }
     }
 
     /// <summary>
