@@ -5,7 +5,12 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Reports;
 using DevExpress.Persistent.BaseImpl;
 using Xunit;
+using DevExpress.ExpressApp.Security;
+using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.TimeTable;
 using ZalroTor.Module.Win.Controllers.ReportV2;
+using ZalroTor.Module.Win.TT;
 
 namespace ZalroTor.Tests
 {
@@ -35,6 +40,58 @@ namespace ZalroTor.Tests
                 Assert.Single(converted);
                 Assert.Equal(typeof(ReportData).FullName, converted.Single().DataTypeName);
             }
+        }
+
+        // Time table "Import" completes the day setting of each class of the user's school for the current year:
+        // days already there keep their edited periods, a missing week day gets 8 and Saturday none.
+        [Fact]
+        public void DaySettingImportAddsMissingDaysAndKeepsEditedPeriods()
+        {
+            new ZalroTorModule();
+            using (var app = new XafApplication())
+            {
+                IObjectSpace os = app.CreateObjectSpace();
+                ZalroTor.Module.Utils.SequenceGeneratorInitializer.Initialize();
+                School school = os.CreateObject<School>(); school.Name = "GHS"; school.FullName = "Government High School";
+                School otherSchool = os.CreateObject<School>(); otherSchool.Name = "GGS"; otherSchool.FullName = "Government Girls School";
+                AcademicYearMaster year = os.CreateObject<AcademicYearMaster>();
+                year.StartYear = 2026; year.EndYear = 2027; year.StartDate = new System.DateTime(2026, 6, 1); year.EndDate = new System.DateTime(2027, 4, 30);
+                ClassMaster one = os.CreateObject<ClassMaster>(); one.ClassName = "I"; one.SchoolId = school;
+                ClassMaster elsewhere = os.CreateObject<ClassMaster>(); elsewhere.ClassName = "II"; elsewhere.SchoolId = otherSchool;
+                DaySettings setting = os.CreateObject<DaySettings>(); setting.ClassName = one; setting.AcademicYearId = year; setting.SchoolId = school;
+                UserAccess user = os.CreateObject<UserAccess>(); user.UserName = "admin"; user.School = school;
+                os.CommitChanges();
+                Captions.Ayear = year;
+                var security = new SecurityStrategy(typeof(UserAccess), null, new FixedUser(user));
+                security.Logon(os);
+                SecuritySystem.SetInstance(security);
+                WeekDays monday = os.CreateObject<WeekDays>(); monday.ID = 1; monday.WeekName = "Monday"; monday.WeekShortName = "Mon";
+                WeekDays tuesday = os.CreateObject<WeekDays>(); tuesday.ID = 2; tuesday.WeekName = "Tuesday"; tuesday.WeekShortName = "Tue";
+                WeekDays saturday = os.CreateObject<WeekDays>(); saturday.ID = 6; saturday.WeekName = "Saturday"; saturday.WeekShortName = "Sat";
+                DaySettingsDetail edited = os.CreateObject<DaySettingsDetail>(); edited.DaySetting = setting; edited.WeekDays = monday; edited.NoOfPeriods = 6;
+                os.CommitChanges();
+
+                var controller = app.CreateController<TTDaySetting>();
+                Window window = app.CreateWindow(TemplateContext.View, new Controller[] { controller }, false, true);
+                window.SetView(app.CreateListView(os, typeof(DaySettings), true));
+                ((SimpleAction)controller.Actions["TTDaySetting"]).DoExecute();
+
+                Assert.Single(os.GetObjects<DaySettings>(CriteriaOperator.Parse("ClassName = ?", one)));
+                Assert.Empty(os.GetObjects<DaySettings>(CriteriaOperator.Parse("ClassName = ?", elsewhere)));
+                Assert.Equal(3, setting.DaySettingDetails.Count);
+                Assert.Equal(6, setting.DaySettingDetails.Single(d => d.WeekDays == monday).NoOfPeriods);
+                Assert.Equal(8, setting.DaySettingDetails.Single(d => d.WeekDays == tuesday).NoOfPeriods);
+                Assert.Equal(0, setting.DaySettingDetails.Single(d => d.WeekDays == saturday).NoOfPeriods);
+                SecuritySystem.SetInstance(null);
+                Captions.Ayear = null;
+            }
+        }
+
+        class FixedUser : AuthenticationBase
+        {
+            readonly object user;
+            public FixedUser(object user) { this.user = user; }
+            public override object Authenticate(IObjectSpace objectSpace) { return user; }
         }
     }
 }
