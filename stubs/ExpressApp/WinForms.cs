@@ -87,7 +87,8 @@ namespace DevExpress.ExpressApp.Win
             void Bind() => grid.SelectedObject = view.CurrentObject == null ? null : new ObjectEditWrapper(view.CurrentObject, view.ObjectSpace);
             Bind();
             view.CurrentObjectChanged += (s, e) => Bind();
-            grid.PropertyValueChanged += (s, e) => { view.ObjectSpace?.SetModified(view.CurrentObject); grid.Refresh(); UpdateActions(); };
+            // Mono's Refresh re-reads the properties of the bare object, not the wrapper's (lookups turn read-only): bind anew.
+            grid.PropertyValueChanged += (s, e) => { view.ObjectSpace?.SetModified(view.CurrentObject); Bind(); UpdateActions(); };
             grid.ReadOnly(view);
             return grid;
         }

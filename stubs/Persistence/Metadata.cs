@@ -77,7 +77,7 @@ namespace DevExpress.Xpo.Metadata
             if (mi.IsDefined(typeof(NonPersistentAttribute), true) || AliasExpression != null || IsCollection || ManyToMany != null) return false;
             if (fieldInfo != null) return mi.IsDefined(typeof(PersistentAttribute), true);
             if (property.GetIndexParameters().Length > 0 || !property.CanRead) return false;
-            return property.GetSetMethod() != null;
+            return property.GetSetMethod() != null || mi.IsDefined(typeof(PersistentAttribute), true) && property.CanWrite;
         }
 
         public XPClassInfo Owner { get; private set; }
