@@ -122,12 +122,6 @@ namespace DevExpress.ExpressApp.Editors
         protected override void OnControlCreated() { base.OnControlCreated(); ReadValue(); }
     }
 
-    public class EnumPropertyEditor : PropertyEditor
-    {
-        public EnumPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
-        protected override object CreateControlCore() => null;
-    }
-
     /// <summary>Shows a reference property as an embedded detail view.</summary>
     public class DetailPropertyEditor : PropertyEditor
     {

@@ -1182,6 +1182,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SetRowExpanded(int rowHandle, bool expanded) { }
         public void ShowFindPanel() { }
         public void HideFindPanel() { }
+        public void ClearGrouping() { foreach (var c in Columns) c.GroupIndex = -1; GroupCount = 0; }
 
         public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
         public event RowStyleEventHandler RowStyle;

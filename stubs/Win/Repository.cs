@@ -52,7 +52,7 @@ namespace DevExpress.XtraEditors.Controls
             get { return owner; }
             set { owner = value; owner.Clear(); foreach (var o in this) owner.Add(o); }
         }
-        public void AddRange(object[] items) { foreach (var o in items) Add(o); }
+        public void AddRange(ICollection items) { foreach (var o in items) Add(o); }
         public void BeginUpdate() { }
         public void EndUpdate() { }
         protected override void InsertItem(int index, object item) { base.InsertItem(index, item); if (owner != null) { if (index >= owner.Count) owner.Add(item); else owner.Insert(index, item); } }
@@ -345,7 +345,10 @@ namespace DevExpress.XtraEditors.Repository
         public override BaseEdit CreateEditor() => new ComboBoxEdit();
     }
 
-    public class RepositoryItemImageComboBox : RepositoryItemComboBox { }
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        public override BaseEdit CreateEditor() => new ImageComboBoxEdit();
+    }
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {

@@ -30,6 +30,8 @@ namespace DevExpress.ExpressApp.Win.Core
         public virtual DialogResult Show(string caption, string text) => MessageBox.Show(text, caption);
         public virtual DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
         public virtual DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public DialogResult Show(string caption, Exception exception) => MessageBox.Show(exception.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        public DialogResult Show(Exception exception) => Show("Error", exception);
         public void ShowException(Exception exception) { MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }
 }
@@ -125,6 +127,20 @@ namespace DevExpress.ExpressApp.Win.Editors
             if (value is string s && type != typeof(string)) value = s.Length == 0 ? null : type.IsEnum ? Enum.Parse(type, s) : Convert.ChangeType(s, type);
             else if (value != null && value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type)) value = Convert.ChangeType(value, type);
             PropertyValue = value;
+        }
+    }
+
+    /// <summary>Edits an enumeration property in an image combo box that lists the enumeration's values.</summary>
+    public class EnumPropertyEditor : DXPropertyEditor
+    {
+        public EnumPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public new ImageComboBoxEdit Control => (ImageComboBoxEdit)base.Control;
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemImageComboBox();
+        protected override void SetupRepositoryItem(RepositoryItem item)
+        {
+            base.SetupRepositoryItem(item);
+            var type = MemberInfo == null ? null : Nullable.GetUnderlyingType(MemberInfo.MemberType) ?? MemberInfo.MemberType;
+            if (type != null && type.IsEnum) ((RepositoryItemImageComboBox)item).Items.AddRange(Enum.GetValues(type));
         }
     }
 

@@ -40,7 +40,7 @@ namespace ZalroTor.Module.BusinessObjects
     };
     /// <summary>
     /// Bit flags: each value is a distinct power of two, so one setting can allow several receipt
-    /// screens together. A new member needs the next free bit (2048).
+    /// screens together. A new member needs the next free bit (1048576).
     /// </summary>
     [Flags]
     public enum FeeReceiptScreenType
@@ -71,7 +71,15 @@ namespace ZalroTor.Module.BusinessObjects
         FeeReceipt = 512,
         [ImageName("Miscellaneous.Sum")]
         MiscellaneousFee = 1024,
-
+        Duplicate = 2048,
+        Schedule = 4096,
+        PreAdmissionFees = 8192,
+        FineMaster = 16384,
+        Library = 32768,
+        InventoryItem = 65536,
+        Others = 131072,
+        Rebate = 262144,
+        Rte = 524288
     };
     /// <summary>
     /// The explicit 0 makes NotApplicable the default for new records.
@@ -108,7 +116,8 @@ namespace ZalroTor.Module.BusinessObjects
         MaterialRequisition,
         VenderPrice,
         PurchaseOrder,
-        PaymentApproval
+        PaymentApproval,
+        SelectSupplier
     }
     public enum eScholasticEntryType
     {
@@ -383,7 +392,9 @@ namespace ZalroTor.Module.BusinessObjects
         [ImageName("_Pending")]
         Pending,
         [ImageName("_Send")]
-        MailSend
+        MailSend,
+        Success,
+        Failuer
     };
     public enum AnswerType
     {
@@ -462,6 +473,9 @@ namespace ZalroTor.Module.BusinessObjects
         Cancel,
         Receipt,
         SomeonePending,
+        Open,
+        None,
+        Generated
     }
 
     public enum eChallanType
@@ -519,6 +533,8 @@ namespace ZalroTor.Module.BusinessObjects
         Marks = 2,
         [ImageName("_Grade")]
         Grade = 3,
+        Applicable,
+        Subject
     }
 
 

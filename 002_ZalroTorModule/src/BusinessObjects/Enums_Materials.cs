@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects
 {
     /// <summary>
     /// Bit flags: the explicit values are powers of two, so an item or store can cover several
-    /// categories. A new member needs the next free bit (131072).
+    /// categories. A new member needs the next free bit (524288).
     /// </summary>
     [Flags]
     public enum eItemType
@@ -51,12 +51,17 @@ namespace ZalroTor.Module.BusinessObjects
         [ImageName("_Floor")]
         FloorCleaner = 32768,
         [ImageName("ModelEditor_Links")]
-        Others = 65536
+        Others = 65536,
+        InventoryItem = 131072,
+        All = 262144
     };
     public enum eFIFOType
     {
         Recevied,
-        Purchase
+        Purchase,
+        Inward,
+        Issue,
+        FIFO
     };
     public enum eConsumptionType
     {
@@ -149,8 +154,9 @@ namespace ZalroTor.Module.BusinessObjects
     {
         AllAccess,
         ReadOnly,
-        EditOnly
-
+        EditOnly,
+        OpenforEntry,
+        Running
     };
     /// <summary>
     /// Members follow declaration order, and stored records depend on it.
@@ -215,7 +221,8 @@ namespace ZalroTor.Module.BusinessObjects
     public enum eFeeType
     {
         Month = 50,
-        Term = 121
+        Term = 121,
+        Other
     }
     
 }

@@ -30,7 +30,8 @@ namespace ZalroTor.Module.BusinessObjects
     public enum eBillType
     {
         SalesReceipt,
-        FeeReceipt
+        FeeReceipt,
+        SalesBill
     }
 
     public enum eConcession_Type
@@ -46,21 +47,16 @@ namespace ZalroTor.Module.BusinessObjects
     public enum eDivision
     {
         Regular,
-        Solrenor
-    }
-
-    public enum eEmployeeStatus
-    {
-        Active,
-        Relieve,
-        Cancel
+        Solrenor,
+        PrePrimary
     }
 
     public enum eFeeBillStatus
     {
         BillNone,
         BillPending,
-        BillGenerate
+        BillGenerate,
+        FromChallan
     }
 
     public enum eGatePassType

@@ -15,8 +15,8 @@ namespace ZalroTor.Module.BusinessObjects
         ViaNett,
         CAN,
         JS,
-        JSPro
-
+        JSPro,
+        CommGateway
     };
     /// <summary>
     /// Explicit values, so stored settings keep their meaning.
@@ -26,6 +26,14 @@ namespace ZalroTor.Module.BusinessObjects
         None = 0,
         StockNotAffected = 1,
         StockNillQtySkipBill=2,
-        StockNillQtySkipItem=3
+        StockNillQtySkipItem=3,
+        ShowShortage,
+        SkipShortage,
+        _CancelProcess,
+        Skip,
+        IndicateErrorShortItems,
+        AllowNegativeStock,
+        Allow,
+        Abort
     }
 }

@@ -81,7 +81,12 @@ namespace ZalroTor.Module.BusinessObjects
         [ImageName("State_Task_Deferred")]
         Deferred,
         [ImageName("State_Task_Completed")]
-        Completed
+        Completed,
+        Planed,
+        Assigned,
+        Started,
+        FinalApproved,
+        Pending
     }
 
 }

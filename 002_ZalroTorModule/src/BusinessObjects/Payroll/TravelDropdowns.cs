@@ -21,7 +21,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         Fixed,
         Formula,
         CTC,
-        Variant
+        Variant,
+        Percentage
     }
 
     public enum eStatus
@@ -201,7 +202,11 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         Resigned,
         Suspended,
         Dismissed,
-        Unknown
+        Unknown,
+        // Relieve and Cancel joined from the second declaration of this enum in ZalroTor.Module.BusinessObjects.
+        Relieve,
+        Cancel,
+        InActive
     }
 
     public enum eLeaveSession

@@ -1211,7 +1211,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public enum InwardTypes
         {
             PO,
-            General
+            General,
+            Others
         }
         #endregion
 

@@ -55,7 +55,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         {
             CashSales = 0,
             CreditSales = 2,
-            CautionDeposit = 3
+            CautionDeposit = 3,
+            StudentIssue
         }
         #endregion Declaration
 
