@@ -61,6 +61,7 @@ namespace ZalroTor.Tests
             Captions.GlobalAcademicYear = oldYearName;
             Captions.GlobalFinanceYear = oldFinanceYearName;
             XpoDefault.DataLayer = oldDefault;
+            SequenceGeneratorInitializer.Initialize();
             File.Delete(file);
         }
 
