@@ -33,7 +33,9 @@ namespace ZalroTor.Tests
         // record) with password "secret", and the constants the logon's term setting looks up.
         static XPObjectSpace NewSchoolDatabase(out School school, out AcademicYearMaster year, out UserAccess user)
         {
-            var os = new XPObjectSpace(new UnitOfWork(new InMemoryDataLayer()));
+            var dataLayer = new InMemoryDataLayer();
+            XpoDefault.DataLayer = dataLayer; // the sequence generator numbers through the application's data layer
+            var os = new XPObjectSpace(new UnitOfWork(dataLayer));
             foreach (var c in new[] { new { Group = 121, Short = "T1", Text = "Term1" }, new { Group = 141, Short = "FA1", Text = "FA1" },
                                       new { Group = 141, Short = "FA2", Text = "FA2" }, new { Group = 141, Short = "SA1", Text = "SA1" } })
             {

@@ -150,7 +150,7 @@ namespace ZalroTor.Tests
             }
         }
 
-        [Fact(Skip = "Fault in 002 SequenceGenerator: GetNextSequence leaves seq set until Accept, and OnSaving asks for a number only while seq is null, so only the first new record of a commit is numbered")]
+        [Fact]
         public void EveryNewRecordOfOneCommitGetsItsOwnNumber()
         {
             using (var uow = new UnitOfWork(layer))

@@ -16,6 +16,12 @@ namespace ZalroTor.Tests
 {
     public class WinModuleTests
     {
+        // Each test keeps its objects in a store of its own, not in the data layer another test left behind.
+        public WinModuleTests()
+        {
+            DevExpress.Xpo.XpoDefault.DataLayer = DevExpress.Xpo.XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore", DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
+        }
+
         // "Convert V2" on a stored v1 report makes a v2 report of the same name and data type; run again
         // after saving, it finds the v2 report by name and makes no copy.
         [Fact]

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.Utils
     {
         private UnitOfWork euow;
         /// <summary>
-        /// The row the last number came from; null until GetNextSequence runs.
+        /// Stays null, so that every new record of one commit asks for its own number.
         /// </summary>
         public Sequence seq;
 
@@ -35,9 +35,9 @@ namespace ZalroTor.Module.Utils
         /// </summary>
         public long GetNextSequence(XPClassInfo classInfo, School school, AcademicYearMaster academicYear, FinanceYearMaster financeYear)
         {
-            seq = FindSequence(euow, classInfo, school, academicYear, financeYear);
-            long next = seq.NextSequence;
-            seq.NextSequence = next + 1;
+            Sequence row = FindSequence(euow, classInfo, school, academicYear, financeYear);
+            long next = row.NextSequence;
+            row.NextSequence = next + 1;
             return next;
         }
 
