@@ -100,7 +100,7 @@ namespace ZalroTor.Module.Win
                     // The layout is picked by report name: Qty orders use "PurchaseOrder_Qty", all
                     // other orders use "PurchaseOrder".
                     var report = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "PurchaseOrder"));
-                    if (selectedObject.POReportType == PurchaseOrderMaster.ReportType.Qty)
+                    if (selectedObject.POReportType == PurchaseOrderMaster.ReportType.OnlyQty)
                         report = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "PurchaseOrder_Qty"));
 
                     reportDesign = report.LoadReport(ObjectSpace);

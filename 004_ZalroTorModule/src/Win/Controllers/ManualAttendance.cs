@@ -397,7 +397,7 @@ namespace ZalroTor.Module.Win.Controllers
                 IList<AttendanceRegisterDet> collAttDet = os.GetObjects<AttendanceRegisterDet>(CriteriaOperator.Parse("MasterID = ? ", AttReg));
                 foreach (AttendanceRegisterDet AttDet in collAttDet)
                 {
-                    eAttend Val = eAttend.present;
+                    eAttend Val = eAttend.P;
                     int Day = dctDate.DateTime.Day; ;
                     // The day's value is read from a member named after the day of the month. For
                     // the 7th the name is "D7", and for the 31st it is "D31".
@@ -410,10 +410,10 @@ namespace ZalroTor.Module.Win.Controllers
                     dr["Gender"] = AttDet.StudentName.StudentName.ApplicationNo.Gender.Description;
                     // Exactly one of the four boolean columns comes out true, matching the stored
                     // eAttend value. Every other handler keeps this one-of-four rule.
-                    dr["Present"] = (Val == eAttend.present ? true : false);
-                    dr["Absent"] = (Val == eAttend.absent ? true : false);
-                    dr["PA"] = (Val == eAttend.presentAbsent ? true : false);
-                    dr["AP"] = (Val == eAttend.absentPresent ? true : false);
+                    dr["Present"] = (Val == eAttend.P ? true : false);
+                    dr["Absent"] = (Val == eAttend.A ? true : false);
+                    dr["PA"] = (Val == eAttend.PA ? true : false);
+                    dr["AP"] = (Val == eAttend.AP ? true : false);
                     // Columns after the eight fixed ones get false. With the current table there
                     // are none, so the loop only matters if more columns are added.
                     foreach (var item in dt.Columns)

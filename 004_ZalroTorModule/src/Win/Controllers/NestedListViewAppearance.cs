@@ -174,7 +174,7 @@ namespace ZalroTor.Module.Win.Controllers
                 PurchaseInWardMaster s = (PurchaseInWardMaster)((PropertyCollectionSource)View.CollectionSource).MasterObject;
                 // An InwardType other than these two leaves both columns at their default
                 // appearance.
-                if (s.InwardType == PurchaseInWardMaster.InwardTypes.PurchaseOrder)
+                if (s.InwardType == PurchaseInWardMaster.InwardTypes.PO)
                 {
                     if (e.ItemName == "PoItemName")
                         e.AppearanceObject.Visibility = ViewItemVisibility.Hide;

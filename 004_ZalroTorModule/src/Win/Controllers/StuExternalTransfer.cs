@@ -310,7 +310,7 @@ namespace ZalroTor.Module.Win.Controllers
                         // An earlier import of the same student is matched on import type, source
                         // admission number and source branch, not on the new number. This keeps a
                         // second import of one transfer from making a second application.
-                        StudentApplication curApplication = ObjectSpace.FindObject<StudentApplication>(CriteriaOperator.Parse("ImportType=? and ImportAdmissionNo=? and ImportFrom=?  ", eImportType.InternalTransfer, Dv[0].Row["admissionno"].ToString(),importFrom));
+                        StudentApplication curApplication = ObjectSpace.FindObject<StudentApplication>(CriteriaOperator.Parse("ImportType=? and ImportAdmissionNo=? and ImportFrom=?  ", eImportType.Internal, Dv[0].Row["admissionno"].ToString(),importFrom));
 
                         if (curApplication == null)
                         {
@@ -345,7 +345,7 @@ namespace ZalroTor.Module.Win.Controllers
                             curApplication.DataInput = currDataLoc;
                             curApplication.CommunicationAddress = BaseAdd;
 
-                            curApplication.ImportType = eImportType.InternalTransfer;
+                            curApplication.ImportType = eImportType.Internal;
                             curApplication.ImportAdmissionNo = Dv[0].Row["admissionno"].ToString();
                             curApplication.ImportFrom = importFrom;
                             curApplication.AcademicYearId = query;

@@ -1003,7 +1003,7 @@ namespace ZalroTor.Module.Win.Controllers {
                             int Qty = 1;
                             // The type of the stored item decides this, not the current row, so a
                             // library copy is still added for an item code that already exists.
-                            if (objItem.ItemType== ZalroTor.Module.BusinessObjects.eItemType.LibraryItem) {
+                            if (objItem.ItemType== ZalroTor.Module.BusinessObjects.eItemType.LibraryBooks) {
                                 if(dt.Columns.Contains("Count")) {
                                     // Count is read as Int16. Values of zero or less become 1, and
                                     // values above 32767 throw. Qty is not used afterwards in what

@@ -305,11 +305,11 @@ namespace ZalroTor.Module.Win.Controllers
                                         // FN sets nothing, so the day keeps its earlier value.
                                         if (objStuLea.FromDate == objStuLea.ToDate)
                                         {
-                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.FN && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.FN)
+                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Morning)
                                                 StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayFN);
-                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.AN && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.AN)
+                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Evening && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening)
                                                 StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayAN);
-                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.FN && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.AN)
+                                            if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening)
                                                 StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
 
 
@@ -325,14 +325,14 @@ namespace ZalroTor.Module.Win.Controllers
                                             {
                                                 if (objStuLea.FromDate.Date == objdate.Date)
                                                 {
-                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.FN) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
-                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.AN) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayAN);
+                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
+                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayAN);
 
                                                 }
                                                 else if (objStuLea.ToDate.Date == objdate.Date)
                                                 {
-                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.FN) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayFN);
-                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.AN) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
+                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayFN);
+                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
 
                                                 }
                                                 else

@@ -515,7 +515,7 @@ namespace ZalroTor.Module.Win.Library
                     // from column 2 is used, otherwise the staff Guid from column 1.
                     if (RB1.Checked)
                     {
-                        LB.LendingToWhom = LendingBooks.eLendToWhom.Students;
+                        LB.LendingToWhom = LendingBooks.eLendToWhom.Student;
                         LB.StudentName = os.FindObject<StudentMaster>(CriteriaOperator.Parse("Oid=?", Rs[2]));
                         LB.Student = os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName=? and SchoolId=? and AcademicYearId=?", LB.StudentName, LB.SchoolId, LB.AcademicYearId));
                     }
@@ -670,7 +670,7 @@ namespace ZalroTor.Module.Win.Library
                         GetData("New");
                     else
                     {
-                        if (LB.LendingToWhom == LendingBooks.eLendToWhom.Students)
+                        if (LB.LendingToWhom == LendingBooks.eLendToWhom.Student)
                             Msg.Text = "This Book Other Person Taken By " + LB.StudentName.StudentName + "";
                         else
                             Msg.Text = "This Book Other Person Taken By " + LB.StaffName + "";

@@ -241,8 +241,8 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                                         // padding, e.g. the 7th gives "D7" and the 23rd gives
                                         // "D23".
                                         if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LF);
-                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.ForenoonOnly && lap.ToSession == StudentLeaveApplication.eLeaveSession.ForenoonOnly) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
-                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.ForenoonOnly) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN);
+                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
+                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN);
                                     }
                                     else if (lap.FromDate != lap.ToDate)
                                     {
@@ -253,12 +253,12 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                                         if (lap.FromDate.Date == Dt1.Value.Date)
                                         {
                                             if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN);
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.ForenoonOnly) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
+                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
                                         }
                                         else if (lap.ToDate.Date == Dt1.Value.Date)
                                         {
                                             if (lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LF);
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.ForenoonOnly) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN); 
+                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN); 
                                         }
                                         else
                                             d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN); 

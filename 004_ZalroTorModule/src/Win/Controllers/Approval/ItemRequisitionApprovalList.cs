@@ -125,7 +125,7 @@ namespace ZalroTor.Module.Win.Controllers.Approval
             CriteriaOperator SecurityCriteria = null;
 
             // Item requisitions follow the same rule as purchase orders: next approver or creator.
-            ApprovalSetting approval = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.ItemRequisition));
+            ApprovalSetting approval = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.MaterialRequisition));
             if (approval == null)
                 return;
 
@@ -144,7 +144,7 @@ namespace ZalroTor.Module.Win.Controllers.Approval
         {
             CriteriaOperator SecurityCriteria = null;
 
-            ApprovalSetting approval = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.Recruitment));
+            ApprovalSetting approval = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.RecruitmentSpecification));
             if (approval == null)
                 return;
 

@@ -142,7 +142,7 @@ namespace ZalroTor.Module.Win.Controllers.Approval
                     {
                         // The setup exists for this screen, but the button still stays off until
                         // the NextUser check further down passes.
-                        BusinessObjects.Settings.ApprovalSetting objdocument = ObjectSpace.FindObject<BusinessObjects.Settings.ApprovalSetting>(CriteriaOperator.Parse("ScreenName=?", eScreenName.ItemRequisition));
+                        BusinessObjects.Settings.ApprovalSetting objdocument = ObjectSpace.FindObject<BusinessObjects.Settings.ApprovalSetting>(CriteriaOperator.Parse("ScreenName=?", eScreenName.MaterialRequisition));
                         if (objdocument == null)
                             actionItemRequisitionReject.Enabled.SetItemValue("EditMode", false);
                         else
@@ -332,7 +332,7 @@ namespace ZalroTor.Module.Win.Controllers.Approval
             try
             {
                 BusinessObjects.Stock.ItemRequisitionMaster objItemrequest = (BusinessObjects.Stock.ItemRequisitionMaster)e.CurrentObject;
-                BusinessObjects.Settings.ApprovalSetting objdocument = ObjectSpace.FindObject<BusinessObjects.Settings.ApprovalSetting>(CriteriaOperator.Parse("ScreenName=?", eScreenName.ItemRequisition));
+                BusinessObjects.Settings.ApprovalSetting objdocument = ObjectSpace.FindObject<BusinessObjects.Settings.ApprovalSetting>(CriteriaOperator.Parse("ScreenName=?", eScreenName.MaterialRequisition));
                 if (objdocument == null) return;                                
 
                 BusinessObjects.Master.UserAccess objemployeecheck = ObjectSpace.FindObject<BusinessObjects.Master.UserAccess>(CriteriaOperator.Parse("UserName=?", SecuritySystem.CurrentUserName));

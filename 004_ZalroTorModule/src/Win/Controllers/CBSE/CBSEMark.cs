@@ -298,7 +298,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         }
 
                                     }
-                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_One)
+                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                                     {
                                         if (obsCCEData.Grade != null)
                                         {
@@ -317,7 +317,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         }
 
                                     }
-                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_Two)
+                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestTwo)
                                     {
                                         if (myStud.EntryType == EntryType.Grade)
                                         {
@@ -349,7 +349,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         }
                                         intA = intA +1;
                                     }
-                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_Three)
+                                    if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                                     {
                                         // In Grade mode a grade counts by the top of its range
                                         // (ToRange). Once three values are in, they are sorted and
@@ -377,18 +377,18 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             // average down. With no graded rubrics the result is 0.
                             dFinalMark = intA == 0 ? 0 : Math.Round(rubricsum / intA, 1);
                         }
-                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_One)
+                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                             dFinalMark = Math.Round(rubricsum, 1);
-                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_Two)
+                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestTwo)
                             dFinalMark = Math.Round(rubricsum / 2, 1);
-                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.Best_of_Three)
+                        else if (myStud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                             dFinalMark = Math.Round(rubricsum / 3, 1);
 
                         // A final grade is looked up only for a positive final mark. When the mark
                         // is zero, FinalGrade keeps whatever value it already had.
                         if (dFinalMark > 0)
                             obsCCE.FinalGrade = base.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", myStud.Scale, dFinalMark, dFinalMark, Captions.CCEPattern));
-                        if (myStud.EntryType == EntryType.Mark)
+                        if (myStud.EntryType == EntryType.Marks)
                             obsCCE.MarkEarned = dFinalMark;
                         else
                             obsCCE.MarkEarned = 0;
@@ -397,7 +397,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     }
                     // After a save the entry is marked In_Progress. UpdateView keeps the action
                     // available until the status becomes Completed.
-                    myStud.Status = ZalroTor.Module.BusinessObjects.TaskStatus.In_Progress;
+                    myStud.Status = ZalroTor.Module.BusinessObjects.TaskStatus.InProgress;
                     myStud.Save();
                     #endregion
                 }

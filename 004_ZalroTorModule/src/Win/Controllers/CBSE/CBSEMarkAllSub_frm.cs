@@ -140,7 +140,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 }
                 this.ScholasticEntryType = eScholasticEntryType.Subject;
                 this.EvaluationMethod = eMarksEvaluationMethod.Average;
-                this.EntryType = ZalroTor.Module.BusinessObjects.EntryType.Mark;
+                this.EntryType = ZalroTor.Module.BusinessObjects.EntryType.Marks;
             }
         }
 
@@ -407,7 +407,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 }
                                 // High keeps the single largest value. Count is tracked only for
                                 // consistency, because the final step does not divide.
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.High)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                                 {
                                     if (SubDetail1.Grade != null)
                                     {
@@ -427,7 +427,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 // HighAverage keeps the two largest values, with slot 1 holding
                                 // the largest and slot 0 the second. Example: 6, 8, 7 leaves slot
                                 // 0 = 7 and slot 1 = 8, so ActualMark = 15 and Final = 7.5.
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.HighAverage)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestTwo)
                                 {
                                     if (Stud.EntryType == EntryType.Grade)
                                     {
@@ -465,7 +465,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 // MiddleMark stores each value by position. Once the third
                                 // arrives, the three are sorted and summed. Example: 4, 9, 6 sums
                                 // to 19, and 19 / 3 rounds to 6.3.
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.MiddleMark)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                                 {
 
                                     if (Stud.EntryType == EntryType.Grade)
@@ -497,11 +497,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     }
 
                     }
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.High)
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                         Final = Math.Round(ActualMark , 1);
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.HighAverage)
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestTwo)
                         Final = Math.Round((ActualMark / 2) , 1);
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.MiddleMark)
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                         Final = Math.Round((ActualMark / 3) , 1);
 
                     // A Final of 0 leaves FinalGrade untouched rather than looking up a band for
@@ -512,7 +512,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     
                     // MarkEarned holds the computed value only in mark entry. In grade entry it is
                     // always 0.
-                    if (Stud.EntryType == EntryType.Mark)
+                    if (Stud.EntryType == EntryType.Marks)
                         Stud1.MarkEarned = Final;
                     else
                         Stud1.MarkEarned = 0;

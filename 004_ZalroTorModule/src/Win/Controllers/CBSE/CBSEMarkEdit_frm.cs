@@ -92,11 +92,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
             cboScholasticEntryType.Text = eScholasticEntryType.Co.ToString();
             cboEvaluationMethod.Text = eMarksEvaluationMethod.Average.ToString();
-            lblType.Text = EntryType.Mark.ToString();
+            lblType.Text = EntryType.Marks.ToString();
 
             ScholasticEntryType = eScholasticEntryType.Co;
             EvaluationMethod = eMarksEvaluationMethod.Average;
-            EntryType = EntryType.Mark;
+            EntryType = EntryType.Marks;
 
             lblType.Enabled = false;
         }
@@ -264,7 +264,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         NoOfSkill++;
                                     }
                                 }
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.Highest)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                                 {
                                     if (Rub.Grade != null)
                                     {
@@ -282,7 +282,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         NoOfSkill++;
                                     }
                                 }
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.TopTwo)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestTwo)
                                 {
                                     if (Stud.EntryType == EntryType.Grade)
                                     {
@@ -302,7 +302,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     }
                                     NoOfSkill++;
                                 }
-                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.TopThree)
+                                if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                                 {
                                     // TopThree stores values by position. The sort and sum run
                                     // only once three values are in, so fewer than three skills
@@ -327,9 +327,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         // + 72) / 3 = 82.33, stored as 82.3. No counted skills gives 0.
                         MarkEarned = NoOfSkill == 0 ? 0 : Math.Round((SkillMark) / NoOfSkill, 1);
                     }
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.Highest) MarkEarned= Math.Round(SkillMark, 1);
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.TopTwo) MarkEarned=Math.Round(SkillMark/2, 1);
-                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.TopThree)MarkEarned= Math.Round(SkillMark/3, 1);
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestOne) MarkEarned= Math.Round(SkillMark, 1);
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestTwo) MarkEarned=Math.Round(SkillMark/2, 1);
+                    else if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)MarkEarned= Math.Round(SkillMark/3, 1);
 
                     // FinalGrade is looked up only for a positive result, with the same band rule
                     // as the skills. A zero result leaves FinalGrade as it was on the record.
@@ -337,7 +337,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                     // In Grade mode the area mark is forced to 0, and only the grades carry
                     // meaning.
-                    if (Stud.EntryType == EntryType.Mark) Grad.MarkEarned = MarkEarned;
+                    if (Stud.EntryType == EntryType.Marks) Grad.MarkEarned = MarkEarned;
                     else Grad.MarkEarned = 0;
                         Stud.MarksEntryAreaGrade.Add(Grad);
                 }

@@ -324,7 +324,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             }
                         }
                         //*******************School Central Calcuation *************
-                        if (sCatagory == SubjectCategory.MainSubject)
+                        if (sCatagory == SubjectCategory.MainSubjects)
                         {
                             double TotMarks = 0;
                             double ExamMarks = 0;
@@ -668,7 +668,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     double ConversionMark = 0;
 
                     
-                    if (SubjectCategory == SubjectCategory.MainSubject)
+                    if (SubjectCategory == SubjectCategory.MainSubjects)
                         MainSubPS = objMarkEntrySetting.SubjectScaleType;
 
                     // Non-written areas are read first, then written areas, and the two parts are
@@ -787,21 +787,21 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 }
                                 // Best-of methods store the mark and exam marks as a pair, and the
                                 // best pairs are picked after the loop.
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_1)
+                                if (eMethod == eMarksEvaluationMethod.BestOne)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
                                     SortScholstic[SkillCount] = new double[] { Math.Round(objSkillWrit.TotalSkillMark, 1), objSkillWrit.MarksEntryMaster.ExamMarks };
                                     SkillCount++;
                                 }
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_2)
+                                if (eMethod == eMarksEvaluationMethod.BestTwo)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
                                     SortScholstic[SkillCount] = new double[] { Math.Round(objSkillWrit.TotalSkillMark, 1), objSkillWrit.MarksEntryMaster.ExamMarks };
                                     SkillCount++;
                                 }
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_3)
+                                if (eMethod == eMarksEvaluationMethod.BestThree)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
@@ -818,7 +818,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         {
                             if (eMethod == eMarksEvaluationMethod.Sum)
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_1)
+                            else if (eMethod == eMarksEvaluationMethod.BestOne)
                             {
                                 // The sort compares marks formatted as "00.0" text. This matches
                                 // numeric order only for marks below 100. Best of 2 and best of 3
@@ -829,14 +829,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
                             }
 
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_2)
+                            else if (eMethod == eMarksEvaluationMethod.BestTwo)
                             {
                                 double[][] sortedScholstic = Enumerable.ToArray(SortScholstic.OrderByDescending(i => i[0].ToString("00.0")));
                                 TotalEvalSkillMark = sortedScholstic[0][0] + sortedScholstic[1][0];
                                 TotalExamMark = sortedScholstic[0][1] + sortedScholstic[1][1];
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
                             }
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_3)
+                            else if (eMethod == eMarksEvaluationMethod.BestThree)
                             {
                                 double[][] sortedScholstic = Enumerable.ToArray(SortScholstic.OrderByDescending(i => i[0].ToString("00.0")));
                                 TotalEvalSkillMark = sortedScholstic[0][0] + sortedScholstic[1][0] + sortedScholstic[2][0];
@@ -1055,7 +1055,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                     // With no constant subject, every main subject counts toward the overall total
                     // directly.
-                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject && intConstsub == 0)
+                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects && intConstsub == 0)
                     {
                         if (objSubjectFinalGrade.Absent)
                             this.Absent = true;
@@ -1069,7 +1069,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     }
                     // With a constant subject, that subject always counts. The others are stored
                     // for best-of selection and counted by generate.
-                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject && intConstsub > 0)
+                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects && intConstsub > 0)
                     {
                         NoofMainSub++;
                         // Subjects are matched to the constant subject by their display text.
@@ -1101,7 +1101,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         objFinalGrade.StudentName = StudentName;
                         objFinalGrade.SubjectName = StrSubject;
                         string strTotalArea = "MTotal";
-                        if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject)
+                        if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects)
                             strTotalArea = "MTotal";
                         else
                             strTotalArea = "GTotal";
@@ -1408,7 +1408,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 ProEntry.SubjectFinalGrade.Add(objSubjectFinalGrade);
                 // Main subjects here always count toward the overall total. No best-of selection
                 // applies on this path.
-                if (objSubject.SubjectCategory == SubjectCategory.MainSubject)
+                if (objSubject.SubjectCategory == SubjectCategory.MainSubjects)
                 {
                     if (objSubjectFinalGrade.Absent)
                         this.Absent = true;

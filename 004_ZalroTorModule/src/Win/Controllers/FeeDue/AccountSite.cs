@@ -42,7 +42,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
         private SimpleAction actionStudentSection;
         private SimpleAction actionEmployeeMaster;
         public static GridView myGridView;
-        private VoucherType vhtype = VoucherType.Empty;
+        private VoucherType vhtype = VoucherType.None;
         private System.ComponentModel.IContainer components = null;
 
         public AccountSite() {
@@ -344,7 +344,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 sApplication.Gender = sg;
                 sApplication.ApplicationStatus = sa;
                 sApplication.PreferredGroup = edp;
-                sApplication.PaymentMode = BusinessObjects.ePaymentMode.Empty;
+                sApplication.PaymentMode = BusinessObjects.ePaymentMode.None;
                 sApplication.PhysicallyChallenged = rg;
                 sApplication.FatherName = reader[14].ToString();
                 sApplication.MotherName = reader[15].ToString();

@@ -78,9 +78,9 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         // FlatRate charges it on the running balance. Example: 12000 at 12% gives
                         // 120 interest in month one either way. Any other interest type leaves
                         // InterestComponent unchanged.
-                        if (lInterestType == eInterestType.Reducing)
+                        if (lInterestType == eInterestType.ReducingInterest)
                             objSch.InterestComponent = GivingLoanAmt * Convert.ToDecimal((dInterestRate / 100) / 12);
-                        else if (lInterestType == eInterestType.FlatRate)
+                        else if (lInterestType == eInterestType.FlatInterest)
                             objSch.InterestComponent = Balance * Convert.ToDecimal((dInterestRate / 100) / 12);
                         objSch.PrincipalComponent = MonthlyPmt - objSch.InterestComponent;
                         // The next row opens with this balance, so the rows must be created in

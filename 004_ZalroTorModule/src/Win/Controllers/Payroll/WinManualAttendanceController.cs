@@ -299,7 +299,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 {
                     // A company leave that is set to count as LOP becomes a full absence; every
                     // other holiday becomes "H".
-                    return (Holidays.IsCompanyLeave && Holidays.ConsiderAs == eConsiderAs.LOP) ? "A" : "H";
+                    return (Holidays.IsCompanyLeave && Holidays.ConsiderAs == eConsiderAs.Unpaid) ? "A" : "H";
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                                                             CriteriaOperator.And(new BinaryOperator("EmployeeName", employee, BinaryOperatorType.Equal),
                                                                                        new BinaryOperator("StartDate", Atendancedate, BinaryOperatorType.LessOrEqual),
                                                                                        new BinaryOperator("EndDate", Atendancedate, BinaryOperatorType.GreaterOrEqual),
-                                                                                       new BinaryOperator("Status", eLeaveStatus.Approved, BinaryOperatorType.Equal)
+                                                                                       new BinaryOperator("Status", eLeaveStatus.Grant, BinaryOperatorType.Equal)
                                                                                )
                                                         );
                     if (objLeaveApplication != null)
@@ -317,27 +317,27 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         // Single-session leaves and the first or last day of a multi-day leave are
                         // half-days; an LOP leave type gives "P/LOP" and any other type gives
                         // "P/HL".
-                        if (objLeaveApplication.FromSession == eLeaveSession.FN && objLeaveApplication.ToSession == eLeaveSession.FN)
+                        if (objLeaveApplication.FromSession == eLeaveSession.FirstHalf && objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.AN && objLeaveApplication.ToSession == eLeaveSession.AN)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf && objLeaveApplication.ToSession == eLeaveSession.SecondHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.AN)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.ToSession == eLeaveSession.FN)
+                        else if (objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
                         else
                         {
                             // A day fully covered by leave is either "A" for an LOP leave type or
                             // "L" for any other type.
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "A" : "L";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "A" : "L";
                         }
                     }
                     else

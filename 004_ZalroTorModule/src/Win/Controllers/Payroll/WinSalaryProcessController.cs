@@ -187,7 +187,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 dr["SNo"] = 1;
                 SplashScreenManager.Default.SetWaitFormCaption("Calculating Earnings ...");
                 //create allowance colums
-                foreach (ISalaryProcessDetails s in salaryProcess.SalaryProcessDetails.AsEnumerable().Where(w => w.AllowDeductType == eAllowDeductType.Earnings).OrderBy(x => x.AllowanceName.Index))
+                foreach (ISalaryProcessDetails s in salaryProcess.SalaryProcessDetails.AsEnumerable().Where(w => w.AllowDeductType == eAllowDeductType.Earning).OrderBy(x => x.AllowanceName.Index))
                 {
                     System.Windows.Forms.Application.DoEvents();
                     // The earning columns are typed int, so any fractional result of an expression
@@ -209,7 +209,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         var objGrossSalary = View.ObjectSpace.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsGrossSalary = 1"));
                         dt.Columns[s.AllowanceName.ShortName].Expression = string.Format("[{0}] * {1}", objGrossSalary.ShortName, (s.Percentage / 100));
                     }
-                    else if (s.AllowanceName.CalculateOn == eCalculateOn.CostOfCompany)
+                    else if (s.AllowanceName.CalculateOn == eCalculateOn.CTC)
                     {
                         var objCTC = View.ObjectSpace.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsCTC = 1"));
                         dt.Columns[s.AllowanceName.ShortName].Expression = string.Format("[{0}] * {1}", objCTC.ShortName, (s.Percentage / 100));

@@ -49,7 +49,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             School school = View.ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
             // Only allowances (AL) of the current user's school are offered. If no school is
             // found, the criteria compare against null.
-            IList<IAllowanceDeduction> allDedObj = View.ObjectSpace.GetObjects<IAllowanceDeduction>(CriteriaOperator.Parse("Type = ? And SchoolId = ?", eAllowDeductType.AL, school));
+            IList<IAllowanceDeduction> allDedObj = View.ObjectSpace.GetObjects<IAllowanceDeduction>(CriteriaOperator.Parse("Type = ? And SchoolId = ?", eAllowDeductType.Earning, school));
             frmFormulaEditor EditorForm = new frmFormulaEditor();
 
             EditorForm.lstSalaryNames.Items.Clear();
