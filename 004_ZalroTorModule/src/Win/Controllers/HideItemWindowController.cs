@@ -142,7 +142,7 @@ namespace ZalroTor.Module.Win.Controllers
                     HideItemByCaption(navigationController.ShowNavigationItemAction.Items, "StudentFeeFinalDate_ListView");
                 if (!S.ShowAblum)
                     HideItemByCaption(navigationController.ShowNavigationItemAction.Items, "Album");
-                if (Captions.ChallanType == eChallanType.NoChallan)                   
+                if (Captions.ChallanType == eChallanType.None)                   
                     HideItemByCaption(navigationController.ShowNavigationItemAction.Items, "Challan");
                 if (!S.MaterialRequisition)
                 {

@@ -163,9 +163,9 @@ namespace ZalroTor.Module.Win.Controllers {
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("SubjectCategory", objectSpace.SubjectCategory));
 			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && !objectSpace.Assessments.Description.Contains("Term"))
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("ScholasticArea is Not null"));
-			if (objectSpace.Result == eResult.Promoted)
+			if (objectSpace.Result == eResult.Pass)
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("Grade.ExamResult = 'true'"));
-			else if (objectSpace.Result == eResult.NotPromoted)
+			else if (objectSpace.Result == eResult.Fail)
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("Grade.ExamResult = 'false'"));
 			Frame.GetController<ReportServiceController>().ShowPreview(objectSpace.Rpt, Crt);
 		}
@@ -209,9 +209,9 @@ namespace ZalroTor.Module.Win.Controllers {
 					Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("SubjectCategory", objectSpace.SubjectCategory));
 				if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && !objectSpace.Assessments.Description.Contains("Term"))
 					Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("ScholasticArea is Not null"));
-				if (objectSpace.Result == eResult.Promoted)
+				if (objectSpace.Result == eResult.Pass)
 					Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("Grade.ExamResult = 'true'"));
-				else if (objectSpace.Result == eResult.NotPromoted)
+				else if (objectSpace.Result == eResult.Fail)
 					Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("Grade.ExamResult = 'false'"));
 				Frame.GetController<ReportServiceController>().ShowPreview(objectSpace.Rpt, Crt);
 			} catch {

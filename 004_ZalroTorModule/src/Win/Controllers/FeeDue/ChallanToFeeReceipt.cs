@@ -184,7 +184,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 // The payment type defaults to the 'L' entry of constant group 77 and switches to
                 // 'C' only when the global challan type is Credit.
                 ConstantInfo objPaymentType = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 77 and ShortDesc='L'"));
-                if (Captions.ChallanType == ZalroTor.Module.BusinessObjects.eChallanType.Credit)
+                if (Captions.ChallanType == ZalroTor.Module.BusinessObjects.eChallanType.ChallanCredit)
                     objPaymentType = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 77 and ShortDesc='C'"));
 
                 frmChallanToFeeReceipt = new ChallanToFeeReceipt_frm();

@@ -202,7 +202,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             ObjectSpace.CommitChanges();
                         }
                     }
-                    dr.ReceiptStatus = eOnlineFeeStatus.Completed;
+                    dr.ReceiptStatus = eOnlineFeeStatus.Receipt;
                     dr.Save();
                     ObjectSpace.CommitChanges();
 

@@ -167,7 +167,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue {
             // unprocessed one shows it again.
             if (View.CurrentObject is OnlinePayment)
             {
-                if (((OnlinePayment)View.CurrentObject).Status == eOnlineFeeStatus.UnProcessed)
+                if (((OnlinePayment)View.CurrentObject).Status == eOnlineFeeStatus.Pending)
                     actionConvertFeeReceipt.Active.SetItemValue("ObjectType", true);
                 else
                     actionConvertFeeReceipt.Active.SetItemValue("ObjectType", false);
@@ -181,7 +181,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue {
             // opens, so nothing in the selection is converted and no message is shown.
             foreach (OnlinePayment oln in e.SelectedObjects)
             {
-                if (oln.Status != eOnlineFeeStatus.UnProcessed)
+                if (oln.Status != eOnlineFeeStatus.Pending)
                     return;
             }
             SplashScreenManager.ShowForm(typeof(WaitForm1));
@@ -305,7 +305,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue {
                     // Status changes only after every receipt for this payment is processed. After
                     // this commit the payment no longer counts as pending, so it is skipped when
                     // the action runs again.
-                    op.Status = eOnlineFeeStatus.Receipted;
+                    op.Status = eOnlineFeeStatus.Receipt;
                     op.Save();
                     ObjectSpace.CommitChanges();
                     // The fee balance is recalculated only after the status commit, so the update

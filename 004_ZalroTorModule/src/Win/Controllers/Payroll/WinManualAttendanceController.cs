@@ -141,7 +141,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
         {
             int DaysInMonth1 = System.DateTime.DaysInMonth(Year, Month);
 
-            objManualAttendance.Month = Month;
+            objManualAttendance.Month = (BusinessObjects.eMonthName)Month;
             objManualAttendance.Year = Year;
             objManualAttendance.EmployeeName = employee;
 

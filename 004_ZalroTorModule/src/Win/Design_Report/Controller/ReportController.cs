@@ -284,7 +284,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // Opening value is everything before FromDate: purchases minus returns minus (issues
             // plus consumption). For example, 1000 purchased, 50 returned, 300 issued and 20
             // consumed give an opening of 630.
-            if (obj.Title == eheaderTitle.Opening || obj.Title == eheaderTitle.ClosingValue)
+            if (obj.Title == eheaderTitle.OpeningValue || obj.Title == eheaderTitle.ClosingValue)
             {
                 op = 0;
                 Object opinward = session.Evaluate(typeof(PurchaseInWardDetails), CriteriaOperator.Parse("Sum(Quantity*Rate)"),
