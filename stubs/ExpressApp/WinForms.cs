@@ -190,7 +190,7 @@ namespace DevExpress.ExpressApp.Win
                 var e = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
                 MessageBox.Show(this, e.Message, action.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (!IsDisposed && window.View != null && window.View == shownView) { if (shownView is DetailView) viewSite.Controls.OfType<PropertyGrid>().FirstOrDefault()?.Refresh(); UpdateActions(); }
+            if (!IsDisposed && window.View != null && window.View == shownView) { if (shownView is DetailView d && viewSite.Controls.OfType<PropertyGrid>().FirstOrDefault() is PropertyGrid g) g.SelectedObject = d.CurrentObject == null ? null : new ObjectEditWrapper(d.CurrentObject, d.ObjectSpace); UpdateActions(); }
         }
     }
 

@@ -16,22 +16,40 @@ namespace ZalroTor.Tests
 {
     public class ProgramTests
     {
-        // The application set up headless on a copy of the shipped data file, its logon parameters filled
-        // as the logon dialog fills them: school, academic year, the user and the password.
-        static ZalroTorWindowsFormsApplication SetUp(string password)
+        // Each run in an application domain of its own, as the program runs: the application's setup registers
+        // every business class and leaves the data layer, the session state and the security system set.
+        static void RunInOwnDomain(CrossAppDomainDelegate run, string password)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "ZalroTor.Win", "ZalroTor.xml"))) dir = dir.Parent;
             string data = Path.Combine(Path.GetTempPath(), "zalrotor-" + Guid.NewGuid().ToString("N") + ".xml");
             File.Copy(Path.Combine(dir.FullName, "ZalroTor.Win", "ZalroTor.xml"), data);
-            var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + data };
+            AppDomain domain = AppDomain.CreateDomain("ZalroTor.Win", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("data", data);
+                domain.SetData("password", password);
+                domain.DoCallBack(run);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(data);
+            }
+        }
+
+        // The application set up headless on the copy of the shipped data file, its logon parameters filled
+        // as the logon dialog fills them: academic year, school, the user and the password.
+        static ZalroTorWindowsFormsApplication SetUp()
+        {
+            var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") };
             app.Setup();
             var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
             p.ObjectSpace = app.CreateObjectSpace();
             p.AcademicYear = p.AvailableAcademicYear.Single();
             p.School = p.AvailableSchools.Single();
             p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "admin");
-            p.Password = password;
+            p.Password = (string)AppDomain.CurrentDomain.GetData("password");
             return app;
         }
 
@@ -40,7 +58,11 @@ namespace ZalroTor.Tests
         [Fact]
         public void ShippedUserLogsOnAndReceiptCancelChoiceFiltersTheReceiptList()
         {
-            using (var app = SetUp("admin"))
+            RunInOwnDomain(LogOnAndFilterReceipts, "admin");
+        }
+        static void LogOnAndFilterReceipts()
+        {
+            using (var app = SetUp())
             {
                 app.Logon();
                 Assert.Equal("admin", SecuritySystem.CurrentUserName);
@@ -66,7 +88,11 @@ namespace ZalroTor.Tests
         [Fact]
         public void WrongPasswordIsRefused()
         {
-            using (var app = SetUp("wrong"))
+            RunInOwnDomain(LogOnWithWrongPassword, "wrong");
+        }
+        static void LogOnWithWrongPassword()
+        {
+            using (var app = SetUp())
             {
                 var e = Assert.Throws<AuthenticationException>(() => app.Logon());
                 Assert.Equal("Password mismatch.", e.Message);
