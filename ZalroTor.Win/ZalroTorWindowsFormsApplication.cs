@@ -17,6 +17,7 @@ namespace ZalroTor.Win
             ApplicationName = "ZalroTor";
             Title = "ZalroTor";
             Modules.Add(new ZalroTorModule());
+            Modules.Add(new ZalroTor.Module.Win.ZalroTorWindowsFormsModule());
             Modules.Add(new DevExpress.ExpressApp.ReportsV2.Win.ReportsWindowsFormsModuleV2());
             Modules.Add(new DevExpress.ExpressApp.Reports.Win.ReportsWindowsFormsModule());
             Security = new SecurityStrategyComplex(typeof(UserAccess), typeof(PermissionPolicyRole), new CustomAuthentication());
