@@ -554,6 +554,33 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         [VisibleInDetailView(false), VisibleInListView(false)]
         public Challan Challan { get; set; }
 
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public eFeeBillStatus BillStatus
+        {
+            get { return objBillStatus; }
+            set { SetPropertyValue("BillStatus", ref objBillStatus, value); }
+        }
+        private eFeeBillStatus objBillStatus;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public ZalroTor.Module.BusinessObjects.Stock.SalesBill SalesBill
+        {
+            get { return objSalesBill; }
+            set { SetPropertyValue("SalesBill", ref objSalesBill, value); }
+        }
+        private ZalroTor.Module.BusinessObjects.Stock.SalesBill objSalesBill;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public OnlinePayment OnlinePayment
+        {
+            get { return objOnlinePayment; }
+            set { SetPropertyValue("OnlinePayment", ref objOnlinePayment, value); }
+        }
+        private OnlinePayment objOnlinePayment;
+        [PersistentAlias("StudentName.RTE")]
+        public bool RTE
+        {
+            get { object tmpRTE = EvaluateAlias("RTE"); return tmpRTE != null && (bool)tmpRTE; }
+        }
+
         [Association("FeeReceiptDetailReferenceFeeReciept"), Aggregated, ImmediatePostData]
         public XPCollection<FeeReceiptDetail> FeeReceiptDetails
         {

@@ -249,6 +249,20 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         }
         [VisibleInDetailView(false), VisibleInListView(false)]
         public FeeGroupReceipt GroupReceipt { get; set; }
+        string strTransid;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public string Transid
+        {
+            get { return strTransid; }
+            set { SetPropertyValue("Transid", ref strTransid, value); }
+        }
+        OnlineFee objOnlinefee;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public OnlineFee Onlinefee
+        {
+            get { return objOnlinefee; }
+            set { SetPropertyValue("Onlinefee", ref objOnlinefee, value); }
+        }
         #region Property
 
         [Appearance("Appearance for FeeReceiptDetails.AuditDataItemPersistent.ChangeHistory",

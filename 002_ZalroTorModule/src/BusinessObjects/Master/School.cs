@@ -94,6 +94,12 @@ namespace ZalroTor.Module.BusinessObjects.Master
             get { return GetPropertyValue<Image>("ISOLogo"); }
             set { SetPropertyValue<Image>("ISOLogo", value); }
         }
+        [ValueConverter(typeof(ImageValueConverter))]
+        public Image Photo
+        {
+            get { return GetPropertyValue<Image>("Photo"); }
+            set { SetPropertyValue<Image>("Photo", value); }
+        }
         public string EducationalDistrict
         {
             get { return strEducationalDistrict; }

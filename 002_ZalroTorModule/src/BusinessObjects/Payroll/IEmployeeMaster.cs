@@ -147,6 +147,10 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [XafDisplayName("UAN No.")]
         [VisibleInListView(false)]
         string UANNo { get; set; }
+        [VisibleInListView(false)]
+        string PFNo { get; set; }
+        [VisibleInListView(false)]
+        string ESINo { get; set; }
         [XafDisplayName("Height/Weight")]
         [VisibleInListView(false)]
         string HeightWeight { get; set; }
@@ -183,6 +187,10 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [VisibleInListView(false)]
         string AccountNo { get; set; }
         [VisibleInListView(false)]
+        ERPMaster Bank { get; set; }
+        [VisibleInListView(false)]
+        string Branch { get; set; }
+        [VisibleInListView(false)]
         bool OTApplicable { get; set; }
         /// <summary>
         /// OT rate and limits are editable only when OTApplicable is on; turning it off keeps the
@@ -216,6 +224,10 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         IList<IAssetsList> Assets { get; }
         [VisibleInDetailView(false)]
         eEmployeeStatus Status { get; set; }
+        [VisibleInDetailView(false)]
+        ZalroTor.Module.BusinessObjects.Settings.DataLocation DataInput { get; set; }
+        [VisibleInDetailView(false)]
+        UserAccess UserInput { get; set; }
         
     }
 

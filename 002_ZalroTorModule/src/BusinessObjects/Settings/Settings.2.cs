@@ -144,6 +144,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
         public bool FeeReceiptSMS { get; set; }
         public string FeeReceiptSMSMsg { get; set; }
         public string LibraryBookDueSMSMsg { get; set; }
+        public string StudentLeaveSMSMsg { get; set; }
 
 
         [DisplayName("Optional Subject Wise Fee Structure")]
@@ -202,6 +203,12 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
 
         [DisplayName("Skip Shortage Items in Sales Bill Generate")]
         public eSalesBillGenerateType SkipShortageItems { get; set; }
+        public eSalesBillCheckScreen SalesBillCheckScreen { get; set; }
+        public bool BulkConvertOnlineFeeToReceipt { get; set; }
+        public bool ExternalDataImport { get; set; }
+        public bool SingleXlForAllSubjects { get; set; }
+        [Size(-1)]
+        public string WebConnectionString { get; set; }
 
         /// <summary>
         /// The lookup is limited to constants whose ShortDesc is 'A' or 'P'.

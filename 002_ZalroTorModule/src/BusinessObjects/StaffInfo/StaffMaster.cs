@@ -85,6 +85,18 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
                 }
             }
         }
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public ZalroTor.Module.BusinessObjects.Settings.DataLocation DataInput
+        {
+            get { return GetPropertyValue<ZalroTor.Module.BusinessObjects.Settings.DataLocation>("DataInput"); }
+            set { SetPropertyValue<ZalroTor.Module.BusinessObjects.Settings.DataLocation>("DataInput", value); }
+        }
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public UserAccess UserInput
+        {
+            get { return GetPropertyValue<UserAccess>("UserInput"); }
+            set { SetPropertyValue<UserAccess>("UserInput", value); }
+        }
         /// <summary>Properties Region Starts</summary>
         [ValueConverter(typeof(ImageValueConverter))]
         [Delayed("picture0Delayed")]

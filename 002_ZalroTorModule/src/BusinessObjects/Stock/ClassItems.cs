@@ -122,6 +122,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public string ItemCode { get { object tmp = EvaluateAlias("ItemCode"); if (tmp != null) { return (string)tmp; } else { return ""; } } }
         [PersistentAlias("ItemName.UnitOfMeasurement.Description")]
         public string UnitOfMeasurement { get { object tmp = EvaluateAlias("UnitOfMeasurement"); if (tmp != null) { return (string)tmp; } else { return ""; } } }
+        public ConstantInfo FeeIndex { get { return objFeeIndex; } set { SetPropertyValue("FeeIndex", ref objFeeIndex, value); } }
+        ConstantInfo objFeeIndex;
         [RuleRequiredField("RuleRequiredField for ClassItems.Quantity", DefaultContexts.Save)]
         public int Quantity { get { return intQty; } set { SetPropertyValue("Quantity", ref intQty, value); } }
         /// <summary>

@@ -143,6 +143,16 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             }
         }
 
+        public ERPMaster ItemGroup {
+            get {
+                return objItemGroup;
+            }
+            set {
+                SetPropertyValue("ItemGroup", ref objItemGroup, value);
+            }
+        }
+        ERPMaster objItemGroup;
+
         [RuleRequiredField("RuleRequiredField for ItemMaster.UnitOfMeasurement", DefaultContexts.Save)]
         [DataSourceCriteria("MasterName = 25")]
         public ERPMaster UnitOfMeasurement {

@@ -391,6 +391,68 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         [VisibleInListView(false)]
         public int CMonth { get; set; }
 
+        [VisibleInDetailView(false)]
+        [VisibleInListView(false)]
+        public int CBillNo
+        {
+            get { return intCBillNo; }
+            set { SetPropertyValue("CBillNo", ref intCBillNo, value); }
+        }
+        int intCBillNo;
+
+        public eBillType BillType
+        {
+            get { return objBillType; }
+            set { SetPropertyValue("BillType", ref objBillType, value); }
+        }
+        eBillType objBillType;
+
+        public FeeReceiptScreenType CollectOn
+        {
+            get { return objCollectOn; }
+            set { SetPropertyValue("CollectOn", ref objCollectOn, value); }
+        }
+        FeeReceiptScreenType objCollectOn;
+
+        public eDivision Division
+        {
+            get { return objDivision; }
+            set { SetPropertyValue("Division", ref objDivision, value); }
+        }
+        eDivision objDivision;
+
+        [VisibleInDetailView(false)]
+        [VisibleInListView(false)]
+        public ZalroTor.Module.BusinessObjects.Fees.Challan ChallanNo
+        {
+            get { return objChallanNo; }
+            set { SetPropertyValue("ChallanNo", ref objChallanNo, value); }
+        }
+        ZalroTor.Module.BusinessObjects.Fees.Challan objChallanNo;
+
+        [VisibleInDetailView(false)]
+        [VisibleInListView(false)]
+        public ZalroTor.Module.BusinessObjects.Fees.FeeReceipt FeeReceipt
+        {
+            get { return objFeeReceipt; }
+            set { SetPropertyValue("FeeReceipt", ref objFeeReceipt, value); }
+        }
+        ZalroTor.Module.BusinessObjects.Fees.FeeReceipt objFeeReceipt;
+
+        public eChallanStatus BillStatus
+        {
+            get { return objBillStatus; }
+            set { SetPropertyValue("BillStatus", ref objBillStatus, value); }
+        }
+        eChallanStatus objBillStatus;
+
+        public double GSTAmount
+        {
+            get { return dblGSTAmount; }
+            set { SetPropertyValue("GSTAmount", ref dblGSTAmount, value); }
+        }
+        double dblGSTAmount;
+
         public void UpdateDetailCancel()
         {
             foreach (SalesBillDetail item in SalesBillDetails)

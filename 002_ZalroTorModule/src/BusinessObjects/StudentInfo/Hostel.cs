@@ -253,6 +253,12 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// <summary>
         /// Caution entries are aggregated, so they are deleted together with the hostel record.
         /// </summary>
+        [Association("HostelDetailFeesReferenceHostel", typeof(HostelDetail)), Aggregated]
+        public XPCollection<HostelDetail> HostelDetails
+        {
+            get { return GetCollection<HostelDetail>("HostelDetails"); }
+        }
+
         [Association("HostelCautionFeeReferenceHostel", typeof(HostelCautionFee)), Aggregated]
 
         public XPCollection<HostelCautionFee> HostelCautionFee

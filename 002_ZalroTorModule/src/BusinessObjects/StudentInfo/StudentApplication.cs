@@ -445,6 +445,12 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             set { SetPropertyValue("GuardianEmail", ref strGuardianEmail, value); }
         }
         public string GuardianIncome { get; set; }
+        public string Income
+        {
+            get { return strIncome; }
+            set { SetPropertyValue("Income", ref strIncome, value); }
+        }
+        private string strIncome;
         public int AnnualIncome
         {
             get { return intAnnualIncome; }
@@ -456,6 +462,27 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             set { SetPropertyValue("PreviousSchool", ref strPrevSchool, value); }
         }
         public string PreviousClass { get; set; }
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public eImportType ImportType
+        {
+            get { return objImportType; }
+            set { SetPropertyValue("ImportType", ref objImportType, value); }
+        }
+        private eImportType objImportType;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public string ImportAdmissionNo
+        {
+            get { return strImportAdmissionNo; }
+            set { SetPropertyValue("ImportAdmissionNo", ref strImportAdmissionNo, value); }
+        }
+        private string strImportAdmissionNo;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public SchoolBranch ImportFrom
+        {
+            get { return objImportFrom; }
+            set { SetPropertyValue("ImportFrom", ref objImportFrom, value); }
+        }
+        private SchoolBranch objImportFrom;
         [DataSourceCriteria("constantName=111")]
         public ConstantInfo PreviousBoard
         {

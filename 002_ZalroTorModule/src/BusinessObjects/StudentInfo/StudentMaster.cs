@@ -203,6 +203,19 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             }
         }
 
+        public string Email
+        {
+            get { return strEmail; }
+            set { SetPropertyValue("Email", ref strEmail, value); }
+        }
+        string strEmail;
+        public string MobileNo
+        {
+            get { return strMobileNo; }
+            set { SetPropertyValue("MobileNo", ref strMobileNo, value); }
+        }
+        string strMobileNo;
+
         DateTime dtAdmissionDate;
         [Appearance("StudentMaster.AdmnDate",
             Criteria = "Editadminssion = False", Enabled = false)]

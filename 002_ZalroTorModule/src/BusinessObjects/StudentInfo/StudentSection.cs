@@ -473,6 +473,33 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         [DataSourceCriteria("MasterName=63")]
         public ERPMaster ModeOfTransport { get; set; }
 
+        [DataSourceCriteria("MasterName=36")]
+        public ERPMaster DropBusStopName
+        {
+            get { return objDropBusStopName; }
+            set { SetPropertyValue("DropBusStopName", ref objDropBusStopName, value); }
+        }
+        private ERPMaster objDropBusStopName;
+        public string BusNo
+        {
+            get { return strBusNo; }
+            set { SetPropertyValue("BusNo", ref strBusNo, value); }
+        }
+        private string strBusNo;
+        public string DropBusNo
+        {
+            get { return strDropBusNo; }
+            set { SetPropertyValue("DropBusNo", ref strDropBusNo, value); }
+        }
+        private string strDropBusNo;
+        [VisibleInDetailView(false), VisibleInListView(false)]
+        public DateTime CreateDate
+        {
+            get { return dtCreateDate; }
+            set { SetPropertyValue("CreateDate", ref dtCreateDate, value); }
+        }
+        private DateTime dtCreateDate;
+
 
         [L("AllowEdit", "false"), VisibleInDetailView(false), VisibleInListView(false)]
         public TransportEntryMaster TransportEntryNo

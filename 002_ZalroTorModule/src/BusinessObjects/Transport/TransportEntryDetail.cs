@@ -216,6 +216,41 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             set { SetPropertyValue("Reason", ref strReason, value); }
         }
 
+        public eTripType TripType
+        {
+            get { return objTripType; }
+            set { SetPropertyValue("TripType", ref objTripType, value); }
+        }
+        eTripType objTripType;
+
+        public ConstantInfo FeeIndexFrom
+        {
+            get { return objFeeIndexFrom; }
+            set { SetPropertyValue("FeeIndexFrom", ref objFeeIndexFrom, value); }
+        }
+        ConstantInfo objFeeIndexFrom;
+
+        public ConstantInfo FeeIndexTo
+        {
+            get { return objFeeIndexTo; }
+            set { SetPropertyValue("FeeIndexTo", ref objFeeIndexTo, value); }
+        }
+        ConstantInfo objFeeIndexTo;
+
+        public String PickupBusNo
+        {
+            get { return strPickupBusNo; }
+            set { SetPropertyValue("PickupBusNo", ref strPickupBusNo, value); }
+        }
+        String strPickupBusNo;
+
+        public String DropBusNo
+        {
+            get { return strDropBusNo; }
+            set { SetPropertyValue("DropBusNo", ref strDropBusNo, value); }
+        }
+        String strDropBusNo;
+
         /// <summary>
         /// Assign Status as 'Active'
         /// </summary>

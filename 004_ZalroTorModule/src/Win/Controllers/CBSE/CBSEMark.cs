@@ -388,7 +388,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         // is zero, FinalGrade keeps whatever value it already had.
                         if (dFinalMark > 0)
                             obsCCE.FinalGrade = base.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", myStud.Scale, dFinalMark, dFinalMark, Captions.CCEPattern));
-                        if (myStud.EntryType == EntryType.Mark)
+                        if (myStud.EntryType == EntryType.Marks)
                             obsCCE.MarkEarned = dFinalMark;
                         else
                             obsCCE.MarkEarned = 0;

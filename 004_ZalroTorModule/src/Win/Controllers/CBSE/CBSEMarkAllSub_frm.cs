@@ -140,7 +140,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 }
                 this.ScholasticEntryType = eScholasticEntryType.Subject;
                 this.EvaluationMethod = eMarksEvaluationMethod.Average;
-                this.EntryType = ZalroTor.Module.BusinessObjects.EntryType.Mark;
+                this.EntryType = ZalroTor.Module.BusinessObjects.EntryType.Marks;
             }
         }
 
@@ -512,7 +512,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     
                     // MarkEarned holds the computed value only in mark entry. In grade entry it is
                     // always 0.
-                    if (Stud.EntryType == EntryType.Mark)
+                    if (Stud.EntryType == EntryType.Marks)
                         Stud1.MarkEarned = Final;
                     else
                         Stud1.MarkEarned = 0;
@@ -1146,7 +1146,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         /// </summary>
         private System.Data.DataTable GetLookData(string Field, string ClassName, PointScale SType,string SubjectName)
         {
-            IObjectSpace objObjectSpace = ZalroTor.Module.BusinessObjects.Captions.myObjectSpace;
+            IObjectSpace objObjectSpace = ZalroTor.Module.BusinessObjects.Master.Captions.myObjectSpace;
             DataTable dt = new DataTable();
             DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsGradeDetails> Type = new DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsGradeDetails>((objObjectSpace as DevExpress.ExpressApp.Xpo.XPObjectSpace).Session, CriteriaOperator.Parse("RubricSubject.Rubrics.RubricName =? and RubricSubject.SubjectName.SubjectName =? and Scale.Scale =? and RubricSubject.Rubrics.Pattern=?", Field,SubjectName, SType, Captions.CCEPattern), new DevExpress.Xpo.SortProperty[]{ });
             DevExpress.Xpo.XPCollection<RubricsClassDetails> Rubric = new DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsClassDetails>((objObjectSpace as DevExpress.ExpressApp.Xpo.XPObjectSpace).Session, CriteriaOperator.Parse("ClassName = ? and RubricSubject.SubjectName.SubjectName =? and RubricSubject.Rubrics.Pattern=?", ClassName,SubjectName, Captions.CCEPattern), new DevExpress.Xpo.SortProperty[]{ });

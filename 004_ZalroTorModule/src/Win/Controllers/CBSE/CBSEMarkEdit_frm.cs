@@ -92,11 +92,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
             cboScholasticEntryType.Text = eScholasticEntryType.Co.ToString();
             cboEvaluationMethod.Text = eMarksEvaluationMethod.Average.ToString();
-            lblType.Text = EntryType.Mark.ToString();
+            lblType.Text = EntryType.Marks.ToString();
 
             ScholasticEntryType = eScholasticEntryType.Co;
             EvaluationMethod = eMarksEvaluationMethod.Average;
-            EntryType = EntryType.Mark;
+            EntryType = EntryType.Marks;
 
             lblType.Enabled = false;
         }
@@ -337,7 +337,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                     // In Grade mode the area mark is forced to 0, and only the grades carry
                     // meaning.
-                    if (Stud.EntryType == EntryType.Mark) Grad.MarkEarned = MarkEarned;
+                    if (Stud.EntryType == EntryType.Marks) Grad.MarkEarned = MarkEarned;
                     else Grad.MarkEarned = 0;
                         Stud.MarksEntryAreaGrade.Add(Grad);
                 }

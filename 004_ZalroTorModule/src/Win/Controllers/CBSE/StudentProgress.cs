@@ -324,7 +324,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             }
                         }
                         //*******************School Central Calcuation *************
-                        if (sCatagory == SubjectCategory.MainSubject)
+                        if (sCatagory == SubjectCategory.MainSubjects)
                         {
                             double TotMarks = 0;
                             double ExamMarks = 0;
@@ -668,7 +668,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     double ConversionMark = 0;
 
                     
-                    if (SubjectCategory == SubjectCategory.MainSubject)
+                    if (SubjectCategory == SubjectCategory.MainSubjects)
                         MainSubPS = objMarkEntrySetting.SubjectScaleType;
 
                     // Non-written areas are read first, then written areas, and the two parts are
@@ -1055,7 +1055,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                     // With no constant subject, every main subject counts toward the overall total
                     // directly.
-                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject && intConstsub == 0)
+                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects && intConstsub == 0)
                     {
                         if (objSubjectFinalGrade.Absent)
                             this.Absent = true;
@@ -1069,7 +1069,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     }
                     // With a constant subject, that subject always counts. The others are stored
                     // for best-of selection and counted by generate.
-                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject && intConstsub > 0)
+                    if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects && intConstsub > 0)
                     {
                         NoofMainSub++;
                         // Subjects are matched to the constant subject by their display text.
@@ -1101,7 +1101,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         objFinalGrade.StudentName = StudentName;
                         objFinalGrade.SubjectName = StrSubject;
                         string strTotalArea = "MTotal";
-                        if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubject)
+                        if (objMarkEntrySetting.SubjectName.SubjectCategory == SubjectCategory.MainSubjects)
                             strTotalArea = "MTotal";
                         else
                             strTotalArea = "GTotal";
@@ -1408,7 +1408,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 ProEntry.SubjectFinalGrade.Add(objSubjectFinalGrade);
                 // Main subjects here always count toward the overall total. No best-of selection
                 // applies on this path.
-                if (objSubject.SubjectCategory == SubjectCategory.MainSubject)
+                if (objSubject.SubjectCategory == SubjectCategory.MainSubjects)
                 {
                     if (objSubjectFinalGrade.Absent)
                         this.Absent = true;

@@ -133,7 +133,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
         }
         void actionSalaryProcess_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
-            eMonthName month = eMonthName.January;
+            eMonthName month = eMonthName.Jan;
             int year = 0;
             string StaffCode = "";
             double WorkingDays = 100;

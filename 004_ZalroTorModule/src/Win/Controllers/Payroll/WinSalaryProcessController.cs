@@ -110,7 +110,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 ISalaryProcess salaryProcess = this.View.ObjectSpace.FindObject<ISalaryProcess>(CriteriaOperator.Parse("Month = ? And Year = ? And EmployeeName = ?", Month, Year, employee));
                 salaryProcess = salaryProcess ?? View.ObjectSpace.CreateObject<ISalaryProcess>();
                 Session session = ((XPObjectSpace)base.View.ObjectSpace).Session;
-                salaryProcess.Month = Month;
+                salaryProcess.Month = (ZalroTor.Module.BusinessObjects.eMonthName)Month;
                 salaryProcess.Year = Year;
                 salaryProcess.EmployeeName = employee;
                 salaryProcess.TotalDays = TotalDays;
