@@ -642,16 +642,16 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             // ticked rows of that type.
             for (int j = 0; j < UserChoiceCount; j++)
             {
-                if (UserChoice[j] == FeeReceiptScreenType.Normal.ToString())
-                    FeeReceiptScreenType = FeeReceiptScreenType.Normal;
-                if (UserChoice[j] == FeeReceiptScreenType.Hostel.ToString())
-                    FeeReceiptScreenType = FeeReceiptScreenType.Hostel;
+                if (UserChoice[j] == FeeReceiptScreenType.TuitionFeeReceipt.ToString())
+                    FeeReceiptScreenType = FeeReceiptScreenType.TuitionFeeReceipt;
+                if (UserChoice[j] == FeeReceiptScreenType.HostelReceipt.ToString())
+                    FeeReceiptScreenType = FeeReceiptScreenType.HostelReceipt;
                 if (UserChoice[j] == FeeReceiptScreenType.FineMaster.ToString())
                     FeeReceiptScreenType = FeeReceiptScreenType.FineMaster;
                 if (UserChoice[j] == FeeReceiptScreenType.Library.ToString())
                     FeeReceiptScreenType = FeeReceiptScreenType.Library;
-                if (UserChoice[j] == FeeReceiptScreenType.Transport.ToString())
-                    FeeReceiptScreenType = FeeReceiptScreenType.Transport;
+                if (UserChoice[j] == FeeReceiptScreenType.BusFeeReceipt.ToString())
+                    FeeReceiptScreenType = FeeReceiptScreenType.BusFeeReceipt;
                 if (UserChoice[j] == FeeReceiptScreenType.InventoryItem.ToString())
                     FeeReceiptScreenType = FeeReceiptScreenType.InventoryItem;
                 if (UserChoice[j] == FeeReceiptScreenType.Others.ToString())
@@ -1229,13 +1229,13 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                 // A hostel receipt needs a hostel student. A transport receipt needs both the
                 // transport flag and a bus stop. Otherwise the due list is not opened.
-                if (!myStudentName.Hostel && FeeReceiptScreenType == FeeReceiptScreenType.Hostel)
+                if (!myStudentName.Hostel && FeeReceiptScreenType == FeeReceiptScreenType.HostelReceipt)
                 {
 
                     XtraMessageBox.Show("This Student Not Choose Hostel", "Infomation", MessageBoxButtons.OK);
                 }
                 else
-                  if ((myStudentName.BusStopName == null || !myStudentName.Transport) && FeeReceiptScreenType == FeeReceiptScreenType.Transport)
+                  if ((myStudentName.BusStopName == null || !myStudentName.Transport) && FeeReceiptScreenType == FeeReceiptScreenType.BusFeeReceipt)
                 {
                     XtraMessageBox.Show("This Student Not Choose Transport Or Bus Stop Name", "Infomation", MessageBoxButtons.OK);
                 }
