@@ -397,7 +397,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     }
                     // After a save the entry is marked In_Progress. UpdateView keeps the action
                     // available until the status becomes Completed.
-                    myStud.Status = ZalroTor.Module.BusinessObjects.TaskStatus.In_Progress;
+                    myStud.Status = ZalroTor.Module.BusinessObjects.TaskStatus.InProgress;
                     myStud.Save();
                     #endregion
                 }

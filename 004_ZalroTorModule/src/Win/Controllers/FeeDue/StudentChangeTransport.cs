@@ -308,10 +308,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     eTripType TripType = f.TripType;
                     // A stop is looked up only for the legs the trip type uses. An unused leg
                     // stays null and is stored as null on the section and the detail.
-                    if (TripType == eTripType.PICKUP || TripType == eTripType.PICKUPDROP)
+                    if (TripType == eTripType.Pickup || TripType == eTripType.Both)
                         objBusStop = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=36 and Description=?",
                               f.cboPickupBusStop.SelectedItem));
-                    if (TripType == eTripType.DROP || TripType == eTripType.PICKUPDROP)
+                    if (TripType == eTripType.Drop || TripType == eTripType.Both)
                         objBusDropStop = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=36 and Description=?",
                               f.cboDropBusStop.SelectedItem));
 

@@ -127,7 +127,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             {
                 if (ActionType == eActionType.Activate || ActionType == eActionType.Change)
                 {
-                    if (TripType == eTripType.Pickup || TripType == eTripType.Full)
+                    if (TripType == eTripType.Pickup || TripType == eTripType.Both)
                     {
                         if (cboPickupBusStop.SelectedItem == null)
                         {
@@ -143,7 +143,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         }
 
                     }
-                    if (TripType == eTripType.Drop || TripType == eTripType.Full)
+                    if (TripType == eTripType.Drop || TripType == eTripType.Both)
                     {
                         if (cboDropBusStop.SelectedItem == null)
                         {
@@ -366,7 +366,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
         {
             try
             {
-                if (TripType == eTripType.Full && chkSamePoint.Checked)
+                if (TripType == eTripType.Both && chkSamePoint.Checked)
                 {
                     txtDropBusNo.Text = txtBusNo.Text;
                     cboDropBusStop.SelectedItem = cboPickupBusStop.SelectedItem;

@@ -133,7 +133,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // records whose Term is this fee index. For example, a PickupRate of
                             // 500 with 3 such records gives 1500. With no such records the count
                             // is 0, so the rates become 0.
-                            if (trFeeStructure.FeeType == eFeeType.TermWise)
+                            if (trFeeStructure.FeeType == eFeeType.Term)
                             {
                                 IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("Term = ?", itm));
                                 if (constantInfo != null)
@@ -202,7 +202,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             drop = ign.DropRate;
                             both = ign.BothRate;
 
-                            if (trFeeStructure.FeeType == eFeeType.TermWise)
+                            if (trFeeStructure.FeeType == eFeeType.Term)
                             {
                                 IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("Term = ?", itm));
                                 if (constantInfo != null)

@@ -141,7 +141,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                     salesBill.FinanceYearId = objFinanceYear;
                     salesBill.SchoolId = feeReceipt.SchoolId;
                     salesBill.DataInput = objInput;
-                    salesBill.TransactionType = eTransactionType.Credit;
+                    salesBill.TransactionType = SalesBill.eTransactionType.CreditSales;
                     salesBill.GenerateType = eSalesBillGenerateType.ShowShortage;
                     salesBill.Status = eSalesBillStatus.Processed;
                     salesBill.BillStatus = eChallanStatus.None;
@@ -193,7 +193,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
 
                 // The receipt is marked as billed and linked to the bill, which hides the action
                 // for it in UpdateView.
-                feeReceipt.BillStatus = eFeeBillStatus.BillGenerated;
+                feeReceipt.BillStatus = eFeeBillStatus.BillGenerate;
                 feeReceipt.SalesBill = salesBill;
                 feeReceipt.Save();
 
@@ -491,7 +491,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                 objBill.FinanceYearId = objFinanceYear;
                                 objBill.SchoolId = objunit;
                                 objBill.DataInput = objInput;
-                                objBill.TransactionType = eTransactionType.Credit;
+                                objBill.TransactionType = SalesBill.eTransactionType.CreditSales;
                                 objBill.GenerateType = objsettings.SkipShortageItems;
                                 // Only pre-primary bills are given Processed status and no challan
                                 // status when they are created.
@@ -768,7 +768,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 BillGen.Enabled.SetItemValue("ObjectType", false);
                 if (View.CurrentObject != null)
                 {
-                    if (((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.BillGenerated)
+                    if (((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.BillGenerate)
                     {
                         BillGen.Active.SetItemValue("BillGen1", false);
                     }
@@ -776,7 +776,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                     {
                         BillGen.Active.SetItemValue("BillGen1", true);
                         BillGen.Enabled.SetItemValue("ObjectType", (View.ObjectTypeInfo.Type == typeof(FeeReceipt)));
-                        if (((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.None || ((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.FromChallan)
+                        if (((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.BillNone || ((FeeReceipt)View.CurrentObject).BillStatus == eFeeBillStatus.FromChallan)
                             BillGen.Caption = "Generate ";
                         else
                             BillGen.Caption = "Pending";
