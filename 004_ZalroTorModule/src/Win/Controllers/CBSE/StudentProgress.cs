@@ -787,21 +787,21 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 }
                                 // Best-of methods store the mark and exam marks as a pair, and the
                                 // best pairs are picked after the loop.
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_1)
+                                if (eMethod == eMarksEvaluationMethod.BestOne)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
                                     SortScholstic[SkillCount] = new double[] { Math.Round(objSkillWrit.TotalSkillMark, 1), objSkillWrit.MarksEntryMaster.ExamMarks };
                                     SkillCount++;
                                 }
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_2)
+                                if (eMethod == eMarksEvaluationMethod.BestTwo)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
                                     SortScholstic[SkillCount] = new double[] { Math.Round(objSkillWrit.TotalSkillMark, 1), objSkillWrit.MarksEntryMaster.ExamMarks };
                                     SkillCount++;
                                 }
-                                if (eMethod == eMarksEvaluationMethod.Best_Of_3)
+                                if (eMethod == eMarksEvaluationMethod.BestThree)
                                 {
                                     ConversionMark = objSkillWrit.TotalSkillGrade.ConversionMark;
 
@@ -818,7 +818,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         {
                             if (eMethod == eMarksEvaluationMethod.Sum)
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_1)
+                            else if (eMethod == eMarksEvaluationMethod.BestOne)
                             {
                                 // The sort compares marks formatted as "00.0" text. This matches
                                 // numeric order only for marks below 100. Best of 2 and best of 3
@@ -829,14 +829,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
                             }
 
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_2)
+                            else if (eMethod == eMarksEvaluationMethod.BestTwo)
                             {
                                 double[][] sortedScholstic = Enumerable.ToArray(SortScholstic.OrderByDescending(i => i[0].ToString("00.0")));
                                 TotalEvalSkillMark = sortedScholstic[0][0] + sortedScholstic[1][0];
                                 TotalExamMark = sortedScholstic[0][1] + sortedScholstic[1][1];
                                 overAllMark = TotalEvalSkillMark == 0 ? 0 : Math.Round((TotalEvalSkillMark / TotalExamMark * ConversionMark), 1);
                             }
-                            else if (eMethod == eMarksEvaluationMethod.Best_Of_3)
+                            else if (eMethod == eMarksEvaluationMethod.BestThree)
                             {
                                 double[][] sortedScholstic = Enumerable.ToArray(SortScholstic.OrderByDescending(i => i[0].ToString("00.0")));
                                 TotalEvalSkillMark = sortedScholstic[0][0] + sortedScholstic[1][0] + sortedScholstic[2][0];

@@ -141,7 +141,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
         {
             int DaysInMonth1 = System.DateTime.DaysInMonth(Year, Month);
 
-            objManualAttendance.Month = (ZalroTor.Module.BusinessObjects.eMonthName)Month;
+            objManualAttendance.Month = (BusinessObjects.eMonthName)Month;
             objManualAttendance.Year = Year;
             objManualAttendance.EmployeeName = employee;
 
@@ -231,7 +231,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             objManualAttendance.Thirty = DaysInMonth1 < 30 ? "N/A" : row["30"].ToString();
             objManualAttendance.ThirtyOne = DaysInMonth1 < 31 ? "N/A" : row["31"].ToString();
 
-            objManualAttendance.TotalDays = DaysInMonth1;
+            objManualAttendance.TotalDays = DaysInMonth1.ToString();
 
             // Half-day codes add 0.5 to two totals, e.g. two P/LOP days give 1 present and 1 LOP.
             for (int a = 1; a <= DaysInMonth1; a++)
@@ -265,12 +265,12 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             }
             // Week-offs, holidays and paid leave count as attended days, and LOP does not, e.g. 20
             // P, 4 W, 1 H and 2 L give 27.
-            objManualAttendance.TotalPresent = (Present + WeekOff + Holiday + Leave);
-            objManualAttendance.PresentDays = Present;
-            objManualAttendance.Holiday = Holiday;
-            objManualAttendance.Leave = Leave;
-            objManualAttendance.WeekOff = WeekOff;
-            objManualAttendance.LOP = LOP;
+            objManualAttendance.TotalPresent = (Present + WeekOff + Holiday + Leave).ToString();
+            objManualAttendance.PresentDays = Present.ToString();
+            objManualAttendance.Holiday = Holiday.ToString();
+            objManualAttendance.Leave = Leave.ToString();
+            objManualAttendance.WeekOff = WeekOff.ToString();
+            objManualAttendance.LOP = LOP.ToString();
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 {
                     // A company leave that is set to count as LOP becomes a full absence; every
                     // other holiday becomes "H".
-                    return (Holidays.IsCompanyLeave && Holidays.ConsiderAs == eConsiderAs.LOP) ? "A" : "H";
+                    return (Holidays.IsCompanyLeave && Holidays.ConsiderAs == eConsiderAs.Unpaid) ? "A" : "H";
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                                                             CriteriaOperator.And(new BinaryOperator("EmployeeName", employee, BinaryOperatorType.Equal),
                                                                                        new BinaryOperator("StartDate", Atendancedate, BinaryOperatorType.LessOrEqual),
                                                                                        new BinaryOperator("EndDate", Atendancedate, BinaryOperatorType.GreaterOrEqual),
-                                                                                       new BinaryOperator("Status", eLeaveStatus.Approved, BinaryOperatorType.Equal)
+                                                                                       new BinaryOperator("Status", eLeaveStatus.Grant, BinaryOperatorType.Equal)
                                                                                )
                                                         );
                     if (objLeaveApplication != null)
@@ -317,27 +317,27 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         // Single-session leaves and the first or last day of a multi-day leave are
                         // half-days; an LOP leave type gives "P/LOP" and any other type gives
                         // "P/HL".
-                        if (objLeaveApplication.FromSession == eLeaveSession.FN && objLeaveApplication.ToSession == eLeaveSession.FN)
+                        if (objLeaveApplication.FromSession == eLeaveSession.FirstHalf && objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.AN && objLeaveApplication.ToSession == eLeaveSession.AN)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf && objLeaveApplication.ToSession == eLeaveSession.SecondHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.AN)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.ToSession == eLeaveSession.FN)
+                        else if (objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
                         {
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "P/LOP" : "P/HL";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
                         else
                         {
                             // A day fully covered by leave is either "A" for an LOP leave type or
                             // "L" for any other type.
-                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.LOP) ? "A" : "L";
+                            return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "A" : "L";
                         }
                     }
                     else
