@@ -1146,7 +1146,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         /// </summary>
         private System.Data.DataTable GetLookData(string Field, string ClassName, PointScale SType,string SubjectName)
         {
-            IObjectSpace objObjectSpace = ZalroTor.Module.BusinessObjects.Captions.myObjectSpace;
+            IObjectSpace objObjectSpace = ZalroTor.Module.BusinessObjects.Master.Captions.myObjectSpace;
             DataTable dt = new DataTable();
             DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsGradeDetails> Type = new DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsGradeDetails>((objObjectSpace as DevExpress.ExpressApp.Xpo.XPObjectSpace).Session, CriteriaOperator.Parse("RubricSubject.Rubrics.RubricName =? and RubricSubject.SubjectName.SubjectName =? and Scale.Scale =? and RubricSubject.Rubrics.Pattern=?", Field,SubjectName, SType, Captions.CCEPattern), new DevExpress.Xpo.SortProperty[]{ });
             DevExpress.Xpo.XPCollection<RubricsClassDetails> Rubric = new DevExpress.Xpo.XPCollection<ZalroTor.Module.BusinessObjects.Scholastic.RubricsClassDetails>((objObjectSpace as DevExpress.ExpressApp.Xpo.XPObjectSpace).Session, CriteriaOperator.Parse("ClassName = ? and RubricSubject.SubjectName.SubjectName =? and RubricSubject.Rubrics.Pattern=?", ClassName,SubjectName, Captions.CCEPattern), new DevExpress.Xpo.SortProperty[]{ });
