@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
-using DevExpress.ExpressApp.Security;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Win
 {
@@ -15,6 +18,9 @@ namespace ZalroTor.Win
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The workstation that logon records (DataLocation) and the data-input criteria function looks up.
+            Captions.SystemName = Environment.MachineName;
+            Captions.IPAdd = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)?.ToString() ?? "";
             ZalroTorWindowsFormsApplication winApplication = new ZalroTorWindowsFormsApplication();
             if (ConfigurationManager.ConnectionStrings["ConnectionString"] != null)
             {

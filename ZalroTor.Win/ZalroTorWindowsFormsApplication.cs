@@ -27,6 +27,8 @@ namespace ZalroTor.Win
                 e.ObjectSpace = CreateObjectSpace();
                 ((CustomLogonParameters)e.LogonParameters).ObjectSpace = e.ObjectSpace;
             };
+            // The module's helpers and session criteria functions read the current data through Captions.
+            LoggedOn += (sender, e) => Captions.myObjectSpace = CreateObjectSpace();
         }
     }
 }
