@@ -231,7 +231,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             objManualAttendance.Thirty = DaysInMonth1 < 30 ? "N/A" : row["30"].ToString();
             objManualAttendance.ThirtyOne = DaysInMonth1 < 31 ? "N/A" : row["31"].ToString();
 
-            objManualAttendance.TotalDays = DaysInMonth1.ToString();
+            objManualAttendance.TotalDays = DaysInMonth1;
 
             // Half-day codes add 0.5 to two totals, e.g. two P/LOP days give 1 present and 1 LOP.
             for (int a = 1; a <= DaysInMonth1; a++)
@@ -265,12 +265,12 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             }
             // Week-offs, holidays and paid leave count as attended days, and LOP does not, e.g. 20
             // P, 4 W, 1 H and 2 L give 27.
-            objManualAttendance.TotalPresent = (Present + WeekOff + Holiday + Leave).ToString();
-            objManualAttendance.PresentDays = Present.ToString();
-            objManualAttendance.Holiday = Holiday.ToString();
-            objManualAttendance.Leave = Leave.ToString();
-            objManualAttendance.WeekOff = WeekOff.ToString();
-            objManualAttendance.LOP = LOP.ToString();
+            objManualAttendance.TotalPresent = (Present + WeekOff + Holiday + Leave);
+            objManualAttendance.PresentDays = Present;
+            objManualAttendance.Holiday = Holiday;
+            objManualAttendance.Leave = Leave;
+            objManualAttendance.WeekOff = WeekOff;
+            objManualAttendance.LOP = LOP;
         }
 
         /// <summary>
