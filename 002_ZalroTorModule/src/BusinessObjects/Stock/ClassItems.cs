@@ -124,6 +124,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public string UnitOfMeasurement { get { object tmp = EvaluateAlias("UnitOfMeasurement"); if (tmp != null) { return (string)tmp; } else { return ""; } } }
         public ConstantInfo FeeIndex { get { return objFeeIndex; } set { SetPropertyValue("FeeIndex", ref objFeeIndex, value); } }
         ConstantInfo objFeeIndex;
+        public FeeReceiptScreenType CollectOn { get { return objCollectOn; } set { SetPropertyValue("CollectOn", ref objCollectOn, value); } }
+        FeeReceiptScreenType objCollectOn;
         [RuleRequiredField("RuleRequiredField for ClassItems.Quantity", DefaultContexts.Save)]
         public int Quantity { get { return intQty; } set { SetPropertyValue("Quantity", ref intQty, value); } }
         /// <summary>
