@@ -104,7 +104,12 @@ namespace ZalroTor.Module.BusinessObjects
     {
         None,
         GroupReceipt,
-        GroupReceiptData
+        GroupReceiptData,
+        All,
+        Cash,
+        GridView,
+        Individual,
+        NOTALLOW
     }
     /// <summary>
     /// Starts at 1, so 0 stays unassigned.
@@ -125,6 +130,9 @@ namespace ZalroTor.Module.BusinessObjects
         CoScholastic,
         Curricular,
         CoCurricular,
+        Subject,
+        Co,
+        None
     }
     /// <summary>
     /// Each status carries its own icon, so grids can show it as an image.
@@ -254,7 +262,34 @@ namespace ZalroTor.Module.BusinessObjects
         Su,
         [ImageName("Action_Deny")]
         [DisplayName("")]
-        X
+        X,
+        Present,
+        Absent,
+        Leave,
+        Holiday,
+        Saturday,
+        Sunday,
+        FullDayA,
+        FullDayLv,
+        SingleDayFN,
+        SingleDayAN,
+        LF,
+        LFN,
+        LDFN,
+        Noon,
+        Late,
+        EntrExam,
+        ExtraClass,
+        PTI,
+        Talk,
+        Material,
+        Extension,
+        Test,
+        Interview,
+        MonthlyTest,
+        ConductExam,
+        Viva,
+        External
     }
     /// <summary>
     /// Numbered 1 to 12 to line up with DateTime.Month, so a cast between the two needs no offset.
@@ -444,14 +479,28 @@ namespace ZalroTor.Module.BusinessObjects
     {
         None,
         ReceiptWise,
-        Consolidated
+        Consolidated,
+        NotPost,
+        Detail,
+        Header
     };
     public enum ePrintingType
     {
         None,
         Preview,
         DirectPrint,
-        Export
+        Export,
+        View,
+        PreView,
+        Print,
+        Direct,
+        NoPrint,
+        PDFSave,
+        SeparateWindow,
+        PrintAllReceiptInSameWindow,
+        OpenPdfDocument,
+        DevPrinter,
+        AdobePdf
     };
     public enum DepartmentType
     {
@@ -483,6 +532,10 @@ namespace ZalroTor.Module.BusinessObjects
         None,
         Challan,
         ChallanCredit,
+        Bank,
+        Cash,
+        Class,
+        BeforeDueDateChallan
     }
 
     public enum eAlign
@@ -599,6 +652,27 @@ namespace ZalroTor.Module.BusinessObjects
     {
         General,
         Requisistion
+    }
+    /// <summary>
+    /// Both (0) lets a user see every receipt type; any other value limits them to School.ShowReceipt.
+    /// </summary>
+    public enum eUserReceipt
+    {
+        Both = 0
+    }
+    /// <summary>
+    /// ConstantInfo groups by number: TransportStatus is the group TransportEntryDetail.Status lists.
+    /// </summary>
+    public enum eConstantMasterName
+    {
+        TransportStatus = 120
+    }
+    /// <summary>
+    /// ConstantInfo groups by number: Hostel is the group Hostel.Status lists.
+    /// </summary>
+    public enum eConstantDescription
+    {
+        Hostel = 34
     }
     #endregion enums
 }

@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects
 {
     /// <summary>
     /// Bit flags: the explicit values are powers of two, so an item or store can cover several
-    /// categories. A new member needs the next free bit (524288).
+    /// categories. A new member needs the next free bit (1048576).
     /// </summary>
     [Flags]
     public enum eItemType
@@ -53,7 +53,8 @@ namespace ZalroTor.Module.BusinessObjects
         [ImageName("ModelEditor_Links")]
         Others = 65536,
         InventoryItem = 131072,
-        All = 262144
+        All = 262144,
+        Present = 524288
     };
     public enum eFIFOType
     {
@@ -139,7 +140,9 @@ namespace ZalroTor.Module.BusinessObjects
         [ImageName("_BestThree")]
         BestThree = 3,
         [ImageName("_Sum")]
-        Sum = 0
+        Sum = 0,
+        Average = 4,
+        Mark_Based = 5
     };
     public enum eExtraActivityType
     {

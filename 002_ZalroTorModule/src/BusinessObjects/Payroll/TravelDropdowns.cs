@@ -101,7 +101,9 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     public enum eOtType
     {
         Day,
-        Hour
+        Hour,
+        FullDay,
+        StartDay
     }
 
     public enum eDatabase

@@ -33,7 +33,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         /// Morning is 0 and Evening is 1. These numbers are what gets stored, so renumbering them
         /// would change the meaning of saved records.
         /// </summary>
-        public enum eLeaveSession { Evening = 1, Morning = 0, NONE = 2 }
+        public enum eLeaveSession { Evening = 1, Morning = 0, NONE = 2, FullDay = 3 }
         private Int32 intLeaveNo;
         private StudentSection objStudentName;
         private ConstantInfo refLeaveType;
