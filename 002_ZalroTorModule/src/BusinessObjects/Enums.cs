@@ -654,13 +654,6 @@ namespace ZalroTor.Module.BusinessObjects
         Requisistion
     }
     /// <summary>
-    /// Both (0) lets a user see every receipt type; any other value limits them to School.ShowReceipt.
-    /// </summary>
-    public enum eUserReceipt
-    {
-        Both = 0
-    }
-    /// <summary>
     /// ConstantInfo groups by number: TransportStatus is the group TransportEntryDetail.Status lists.
     /// </summary>
     public enum eConstantMasterName

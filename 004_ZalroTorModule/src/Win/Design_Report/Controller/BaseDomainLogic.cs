@@ -111,7 +111,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // A user who is not allowed both receipt types sees only lines whose receipt screen
             // type is in the school's ShowReceipt list. The extra condition is ANDed, so it can
             // only narrow the result.
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("ReceiptNo.FeeReceiptScreenType", access.School.ShowReceipt));
             return criteria;
         }
@@ -148,7 +148,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         {
             BusinessObjects.Master.UserAccess access = SecuritySystem.CurrentUser as BusinessObjects.Master.UserAccess;
             CriteriaOperator criteria = CriteriaOperator.Parse("[FeeIndex.IndexValue] Between(?, ?) And [FeeName.FeeUnder] = ? And [ReceiptNo.Cancel] = False And [Payable] > 0.0 ", new object[] { this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue, this.FeeUnder });
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("ReceiptNo.FeeReceiptScreenType", access.School.ShowReceipt));
             return criteria;
         }
@@ -186,7 +186,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // Cancelled receipts and lines with nothing payable are excluded, as in the bus stop
             // reports.
             CriteriaOperator criteria = CriteriaOperator.Parse("[ReceiptNo.AcademicYearId] = ? and [FeeIndex.IndexValue] Between(?, ?) And [ReceiptNo.Cancel] = False And [Payable] > 0.0 ", new object[] {this.AcademicYearId, this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue });
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("ReceiptNo.FeeReceiptScreenType", access.School.ShowReceipt));
             return criteria;
         }
@@ -232,7 +232,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?)  And [BalanceAmount] > 0.0 ", new object[] {this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy,  this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue });
             // Here the receipt type restriction applies to CollectOn on the fee row itself rather
             // than to a receipt header.
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -267,7 +267,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // PaidAmount > 0 is the only difference from the arrear criteria. A row that is partly
             // paid appears in both reports.
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?)  And [PaidAmount] > 0.0 ", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy, this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue });
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -301,7 +301,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         {
             BusinessObjects.Master.UserAccess access = SecuritySystem.CurrentUser as BusinessObjects.Master.UserAccess;
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?) ", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy, this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue });
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -343,7 +343,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // The array has seven values matching the seven placeholders in order: year, class
             // range, fee index range, fee category, status.
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?)  And [FeeName.FeeUnder] = ? And [BalanceAmount] > 0.0 and [StudentName.Status] =?", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy,  this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue ,this.FeeUnder,this.Status});
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -382,7 +382,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             // The placeholder order matches the arrear version, so the two criteria differ only in
             // the amount field they test.
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?)  And [FeeName.FeeUnder] = ? And [PaidAmount] > 0.0 and [StudentName.Status] =?", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy,  this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue,this.FeeUnder,this.Status});
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -416,7 +416,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         {
             BusinessObjects.Master.UserAccess access = SecuritySystem.CurrentUser as BusinessObjects.Master.UserAccess;
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?)  And [FeeName.FeeUnder] = ? ", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy, this.FromFeeIndex.IndexValue, this.ToFeeIndex.IndexValue, this.FeeUnder });
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -451,7 +451,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         {
             BusinessObjects.Master.UserAccess access = SecuritySystem.CurrentUser as BusinessObjects.Master.UserAccess;
             CriteriaOperator criteria = CriteriaOperator.Parse("[AcademicYearId] = ? and [ClassName.Hierarchy] Between(?, ?) and  [FeeIndex.IndexValue] Between(?, ?)   And [FeeName.FeeUnder] = ? And  [Payable] > 0.0 and [ReceiptNo.StudentName.BusStopName] <> null", new object[] { this.AcademicYearId, this.FromClassIndex.Hierarchy, this.ToClassIndex.Hierarchy, this.FromMonth.IndexValue, this.ToMonth.IndexValue, this.FeeUnder});
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("CollectOn", access.School.ShowReceipt));
             return criteria;
         }
@@ -489,7 +489,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             CriteriaOperator criteria = CriteriaOperator.Parse("[ReceiptNo.AcademicYearId] = ? and [ReceiptNo.ReceiptDate] Between(?, ?) And [FeeIndex.IndexValue] Between(?, ?) And [ReceiptNo.Cancel] = False And [Payable] > 0.0 ", new object[] { this.AcademicYearId,this.FromDate.Date, this.ToDate.Date,this.FromFeeIndex.IndexValue,this.ToFeeIndex.IndexValue });
             // As in the other receipt-based reports, the restriction uses the receipt header's
             // screen type.
-            if (access.Receipt != BusinessObjects.eUserReceipt.Both)
+            if (access.Receipt != BusinessObjects.FeeReceiptScreenType.None)
                 criteria = DevExpress.Data.Filtering.CriteriaOperator.And(criteria, new DevExpress.Data.Filtering.InOperator("ReceiptNo.FeeReceiptScreenType", access.School.ShowReceipt));
             return criteria;
         }

@@ -373,7 +373,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         public static void AfterConstruction(IStudentAttendance obj, IObjectSpace os)
         {
         }
-        public static void AfterChange_ItemType(IStudentAttendance obj, IObjectSpace os)
+        public static void AfterChange_Date(IStudentAttendance obj, IObjectSpace os)
         {
         }
     }
