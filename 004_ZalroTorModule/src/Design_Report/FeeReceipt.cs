@@ -217,7 +217,7 @@ namespace ZalroTor.Module.Design_Report {
 
         #endregion
 
-        private DevExpress.XtraReports.UI.XRLabel lblTitle;
+        protected DevExpress.XtraReports.UI.XRLabel lblTitle;
         private DevExpress.XtraReports.UI.XRLabel lblHeader1;
         private DevExpress.XtraReports.UI.XRLabel lblDetail1;
         private DevExpress.XtraReports.UI.XRLabel lblHeader2;
