@@ -18,7 +18,7 @@ namespace ZalroTor.Tests
     {
         // Each run in an application domain of its own, as the program runs: the application's setup registers
         // every business class and leaves the data layer, the session state and the security system set.
-        static void RunInOwnDomain(CrossAppDomainDelegate run, string password)
+        internal static void RunInOwnDomain(CrossAppDomainDelegate run, string password)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "ZalroTor.Win", "ZalroTor.xml"))) dir = dir.Parent;
@@ -40,7 +40,7 @@ namespace ZalroTor.Tests
 
         // The application set up headless on the copy of the shipped data file, its logon parameters filled
         // as the logon dialog fills them: academic year, school, the user and the password.
-        static ZalroTorWindowsFormsApplication SetUp()
+        internal static ZalroTorWindowsFormsApplication SetUp()
         {
             var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") };
             app.Setup();
