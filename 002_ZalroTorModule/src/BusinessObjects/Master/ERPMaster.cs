@@ -86,6 +86,11 @@ namespace ZalroTor.Module.BusinessObjects.Master
             get { return dblConversionMark; }
             set { SetPropertyValue<double>("ConversionMark", ref dblConversionMark, value); }
         }
+        /// <summary>
+        /// Scholastic areas (MasterName 68): a written exam, whose marks progress sums apart from
+        /// the other areas.
+        /// </summary>
+        public bool WrittenExam { get; set; }
 
         /// <summary>
         /// Designations (MasterName 11): the department the designation belongs to.

@@ -28,6 +28,10 @@ using ZalroTor.Module.BusinessObjects.StudentExam;
 using DevExpress.Xpo.DB;
 using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.ExpressApp.Win.Core;
+using System.IO;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Win.Controllers.CBSE
 {
@@ -145,6 +149,91 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             base.OnDeactivated();
         }
        
+        /// <summary>
+        /// Creates the workbook the imports read, or opens it with the shell when it is already on
+        /// the desktop. For a MarksEntry: Desktop\ExamMark\<board>_<year>_<term>_<assessment>_<class>_<section>.xls,
+        /// sheet1 with admission no, name and roll no of each active student and one
+        /// Subject/MaxMark/Area column per scholastic area of the planning's subjects
+        /// (ImportExcelMark). For a StudentClassPromotion: Desktop\FinalResult\<board>_<year>_<class>_<section>_Result.xls,
+        /// a title row, a heading row and one row per promotion detail with its admission no in
+        /// column 2 and mark, percentage, grade and result after it (FinalMark).
+        /// </summary>
+        private void Create_Excel_Execute(object sender, SimpleActionExecuteEventArgs e)
+        {
+            try
+            {
+                object desktopFolderName = "Desktop";
+                IWshRuntimeLibrary.WshShell MyshellObj = new IWshRuntimeLibrary.WshShell();
+                string desktopPath = (string)MyshellObj.SpecialFolders.Item(ref desktopFolderName);
+                string strPath;
+                HSSFWorkbook workbook = new HSSFWorkbook();
+                ISheet sheet = workbook.CreateSheet("sheet1");
+                IRow row;
+                int intRow = 0;
+                if (e.CurrentObject is MarksEntry)
+                {
+                    myPlanName = ((MarksEntry)e.CurrentObject).PlanningName;
+                    string SubjectExamMark = myPlanName.MasterId.SchoolId.Board.Description + "_" + myPlanName.MasterId.AcademicYearId.AcademicYear + "_" + myPlanName.MasterId.Term + "_" + myPlanName.MasterId.Assessments.ShortDesc + "_" + myPlanName.ClassName.ClassName + "_" + myPlanName.SectionName.SectionName;
+                    strPath = desktopPath + "\\ExamMark\\" + SubjectExamMark.Replace("*", "") + ".xls";
+                    if (!File.Exists(strPath))
+                    {
+                        row = sheet.CreateRow(intRow++);
+                        row.CreateCell(0).SetCellValue("Admission No");
+                        row.CreateCell(1).SetCellValue("Student Name");
+                        row.CreateCell(2).SetCellValue("Roll No");
+                        int intCol = 3;
+                        foreach (MarkEntrySetting objSetting in ObjectSpace.GetObjects<MarkEntrySetting>(CriteriaOperator.Parse("PlanningName=?", myPlanName)))
+                            foreach (MarkEntrySettingDetail objDetail in objSetting.MarkEntrySettingDetail)
+                                row.CreateCell(intCol++).SetCellValue(objSetting.SubjectName.SubjectName.SubjectName + "/" + objDetail.ExamMarks + "/" + objDetail.ScholasticArea.Description);
+                        foreach (StudentSection objStudent in ObjectSpace.GetObjects<StudentSection>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? and ClassName =? and SectionName =? and Status.ShortDesc='A' ", myPlanName.MasterId.AcademicYearId, myPlanName.MasterId.SchoolId, myPlanName.ClassName, myPlanName.SectionName)))
+                        {
+                            row = sheet.CreateRow(intRow++);
+                            row.CreateCell(0).SetCellValue(objStudent.StudentName.AdmissionNo);
+                            row.CreateCell(1).SetCellValue(objStudent.StudentName.StudentName);
+                            row.CreateCell(2).SetCellValue(objStudent.RollNo);
+                        }
+                    }
+                }
+                else
+                {
+                    StudentClassPromotion promotions = (StudentClassPromotion)e.CurrentObject;
+                    String strFn = promotions.SchoolId.Board.Description + "_" + promotions.AcademicYearId.AcademicYear + "_" + promotions.FromClass.ClassName + "_" + promotions.FromSection.SectionName + "_Result.xls";
+                    strPath = desktopPath + "\\FinalResult\\" + strFn;
+                    if (!File.Exists(strPath))
+                    {
+                        sheet.CreateRow(intRow++).CreateCell(0).SetCellValue(strFn.Replace(".xls", ""));
+                        row = sheet.CreateRow(intRow++);
+                        string[] strHeading = { "Roll No", "Student Name", "Admission No", "Mark", "Percentage", "Grade", "Result" };
+                        for (int intCol = 0; intCol < strHeading.Length; intCol++)
+                            row.CreateCell(intCol).SetCellValue(strHeading[intCol]);
+                        foreach (var Finalmark in promotions.StuClassPromotionDetails)
+                        {
+                            row = sheet.CreateRow(intRow++);
+                            row.CreateCell(0).SetCellValue(Finalmark.StudentName.RollNo);
+                            row.CreateCell(1).SetCellValue(Finalmark.StudentName.StudentName.StudentName);
+                            row.CreateCell(2).SetCellValue(Finalmark.AdmissionNo);
+                            row.CreateCell(3).SetCellValue(Finalmark.Mark);
+                            row.CreateCell(4).SetCellValue(Finalmark.Percentage);
+                            row.CreateCell(5).SetCellValue(Finalmark.FinalGrade == null ? "" : Finalmark.FinalGrade.Grade);
+                            row.CreateCell(6).SetCellValue(Finalmark.Result == null ? "" : Finalmark.Result.ShortDesc);
+                        }
+                    }
+                }
+                if (File.Exists(strPath))
+                {
+                    System.Diagnostics.Process.Start(strPath);
+                    return;
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+                using (FileStream fs = File.Create(strPath))
+                    workbook.Write(fs);
+            }
+            catch (Exception ex)
+            {
+                Messaging.DefaultMessaging.Show("CreateExcel.Create_Excel", ex);
+            }
+        }
+
         /// <summary>
         /// Releases a COM reference and then forces a collection so the runtime wrapper is freed.
         /// Setting obj to null only clears the local copy of the reference.

@@ -51,6 +51,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboClass.Name = "cboClass";
             this.cboClass.Size = new System.Drawing.Size(468, 20);
             this.cboClass.TabIndex = 0;
+            this.cboClass.SelectedIndexChanged += new System.EventHandler(this.cboClassAssess_SelectedIndexChanged);
             // 
             // labelCboClass
             // 
@@ -66,6 +67,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboAssess.Name = "cboAssess";
             this.cboAssess.Size = new System.Drawing.Size(468, 20);
             this.cboAssess.TabIndex = 2;
+            this.cboAssess.SelectedIndexChanged += new System.EventHandler(this.cboClassAssess_SelectedIndexChanged);
             // 
             // labelCboAssess
             // 

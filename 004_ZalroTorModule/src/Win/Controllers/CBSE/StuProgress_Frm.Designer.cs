@@ -41,6 +41,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.labelDataGridView1 = new DevExpress.XtraEditors.LabelControl();
             this.dataGridView3 = new System.Windows.Forms.DataGridView();
+            this.colCategory = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colInclude = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colFromSetting = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colSubject = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colConstant = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.labelDataGridView3 = new DevExpress.XtraEditors.LabelControl();
             this.lblMsg = new DevExpress.XtraEditors.LabelControl();
             this.btnOk = new DevExpress.XtraEditors.SimpleButton();
@@ -56,6 +61,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboClass.Name = "cboClass";
             this.cboClass.Size = new System.Drawing.Size(468, 20);
             this.cboClass.TabIndex = 0;
+            this.cboClass.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboClass.SelectedIndexChanged += new System.EventHandler(this.cboClass_SelectedIndexChanged);
             // 
             // labelCboClass
             // 
@@ -71,6 +78,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboSection.Name = "cboSection";
             this.cboSection.Size = new System.Drawing.Size(468, 20);
             this.cboSection.TabIndex = 2;
+            this.cboSection.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboSection.SelectedIndexChanged += new System.EventHandler(this.cboSection_SelectedIndexChanged);
             // 
             // labelCboSection
             // 
@@ -86,6 +95,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboPlan.Name = "cboPlan";
             this.cboPlan.Size = new System.Drawing.Size(468, 20);
             this.cboPlan.TabIndex = 4;
+            this.cboPlan.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboPlan.SelectedIndexChanged += new System.EventHandler(this.cboPlan_SelectedIndexChanged);
             // 
             // labelCboPlan
             // 
@@ -101,6 +112,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.cboAssess.Name = "cboAssess";
             this.cboAssess.Size = new System.Drawing.Size(468, 20);
             this.cboAssess.TabIndex = 6;
+            this.cboAssess.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboAssess.SelectedIndexChanged += new System.EventHandler(this.cboAssess_SelectedIndexChanged);
             // 
             // labelCboAssess
             // 
@@ -133,6 +146,28 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.dataGridView1.TabIndex = 10;
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colCategory,
+            this.colInclude,
+            this.colFromSetting});
+            // 
+            // colCategory
+            // 
+            this.colCategory.HeaderText = "Category";
+            this.colCategory.Name = "colCategory";
+            this.colCategory.ReadOnly = true;
+            this.colCategory.Width = 200;
+            // 
+            // colInclude
+            // 
+            this.colInclude.HeaderText = "Include";
+            this.colInclude.Name = "colInclude";
+            // 
+            // colFromSetting
+            // 
+            this.colFromSetting.HeaderText = "From Assessment Setting";
+            this.colFromSetting.Name = "colFromSetting";
+            this.colFromSetting.Width = 160;
             // 
             // labelDataGridView1
             // 
@@ -150,6 +185,21 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.dataGridView3.TabIndex = 12;
             this.dataGridView3.AllowUserToAddRows = false;
             this.dataGridView3.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridView3.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colSubject,
+            this.colConstant});
+            // 
+            // colSubject
+            // 
+            this.colSubject.HeaderText = "Main Subject";
+            this.colSubject.Name = "colSubject";
+            this.colSubject.ReadOnly = true;
+            this.colSubject.Width = 200;
+            // 
+            // colConstant
+            // 
+            this.colConstant.HeaderText = "Constant";
+            this.colConstant.Name = "colConstant";
             // 
             // labelDataGridView3
             // 
@@ -174,6 +224,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 15;
             this.btnOk.Text = "OK";
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnCancel
             // 
@@ -234,6 +285,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         public System.Windows.Forms.DataGridView dataGridView1;
         private DevExpress.XtraEditors.LabelControl labelDataGridView1;
         public System.Windows.Forms.DataGridView dataGridView3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colCategory;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colInclude;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colFromSetting;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colSubject;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colConstant;
         private DevExpress.XtraEditors.LabelControl labelDataGridView3;
         public DevExpress.XtraEditors.LabelControl lblMsg;
         private DevExpress.XtraEditors.SimpleButton btnOk;
