@@ -93,6 +93,55 @@ namespace ZalroTor.Tests
             }
         }
 
+        // Each form and report of the module that reads its resource set is created and shown in the running program
+        // after logon, as its controller creates and shows it: its resources are built in under the name it asks for.
+        // (CBSE/ImportExcelMark_Frm reads them too, but outside NEP2020 its constructor then filters ConstantInfo by a
+        // member Pattern that the class lacks.)
+        [Theory]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.FeeDue.ChallanToFeeReceipt_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.FeeDue.StudentClassPromte_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.Sales.ShowSalesBill_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.ManualAttendance))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.Section.ShowSectionAlloted))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.CBSE.CBSEMarkAllSub_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.CBSE.CBSEMarkEdit_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.StudInterTransfer_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.ShowFeeDueList.ChallanGenerate_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.StudentAttendance.StudRegister_frm))]
+        [InlineData(typeof(ZalroTor.Module.Design_Report.TransferCertificate))]
+        public void FormOrReportReadingItsResourcesOpens(System.Type type)
+        {
+            ProgramTests.RunInOwnDomain(new Opener { TypeName = type.AssemblyQualifiedName }.Open, "admin");
+        }
+        [System.Serializable]
+        class Opener
+        {
+            public string TypeName;
+            public void Open()
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    object shown = System.Activator.CreateInstance(System.Type.GetType(TypeName, true));
+                    var form = shown as System.Windows.Forms.Form;
+                    if (form == null)
+                        form = PreviewOf((DevExpress.XtraReports.UI.XtraReport)shown);
+                    else
+                        form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.True(form.Visible);
+                    form.Close();
+                }
+            }
+            static System.Windows.Forms.Form PreviewOf(DevExpress.XtraReports.UI.XtraReport report)
+            {
+                var tool = new DevExpress.XtraReports.UI.ReportPrintTool(report);
+                tool.ShowPreview();
+                return tool.PreviewForm;
+            }
+        }
+
         class FixedUser : AuthenticationBase
         {
             readonly object user;
