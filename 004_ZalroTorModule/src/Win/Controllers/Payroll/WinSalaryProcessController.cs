@@ -67,8 +67,9 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                     DateTime EffectiveOn = Convert.ToDateTime(session.Evaluate<ISalaryMaster>(CriteriaOperator.Parse("Max(EffectiveOn)"), CriteriaOperator.Parse("EmployeeName = ?", master)));
                     ISalaryMaster salaryMaster = base.View.ObjectSpace.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EffectiveOn = ? And EmployeeName = ?", EffectiveOn, master));
                     IManualAttendance manualAttendance = base.View.ObjectSpace.FindObject<IManualAttendance>(CriteriaOperator.Parse("Month = ? And Year = ? And EmployeeName = ?", Month, Year, master));
-                    if (manualAttendance != null)
-                        PresentDays = Convert.ToDouble(manualAttendance.TotalPresent);
+                    // An employee without an attendance sheet has no present days; nothing is carried
+                    // over from the employee before.
+                    PresentDays = manualAttendance != null ? Convert.ToDouble(manualAttendance.TotalPresent) : 0;
                     // DoEvents lets the wait form repaint between employees, because all the work
                     // runs on the UI thread.
                     System.Windows.Forms.Application.DoEvents();
@@ -115,10 +116,10 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 salaryProcess.EmployeeName = employee;
                 salaryProcess.TotalDays = TotalDays;
                 salaryProcess.PresentDays = PresentDays;
-                salaryProcess.HolidayDays = Convert.ToDouble(attendancedetails.Holiday);
-                salaryProcess.LOP = Convert.ToDouble(attendancedetails.LOP);
-                salaryProcess.LeaveDays =Convert.ToDouble( attendancedetails.Leave);
-                salaryProcess.WeekOff =Convert.ToDouble(attendancedetails.WeekOff);
+                salaryProcess.HolidayDays = Convert.ToDouble(attendancedetails?.Holiday);
+                salaryProcess.LOP = Convert.ToDouble(attendancedetails?.LOP);
+                salaryProcess.LeaveDays =Convert.ToDouble( attendancedetails?.Leave);
+                salaryProcess.WeekOff =Convert.ToDouble(attendancedetails?.WeekOff);
                 SplashScreenManager.Default.SetWaitFormCaption("Salary Master Fetching ...");
                 // Allowances are taken in their Index order, so that earnings columns are built in
                 // a stable order later.
@@ -377,11 +378,6 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 // An error is reported and the loop goes on to the next employee, because the
                 // catch here stops it from reaching the caller.
                 MessageBox.Show(ex.Message.ToString(), "Warning!!!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
-            finally 
-            {
-                GC.WaitForFullGCComplete();
-                GC.Collect();
             }
         }
     }
