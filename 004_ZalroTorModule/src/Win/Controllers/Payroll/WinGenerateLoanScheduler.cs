@@ -74,14 +74,14 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         objSch.LoanDate = obj.LoanStartDate.AddMonths(i);
                         objSch.OpeningBalance = Balance;
                         objSch.MonthlyPayment = MonthlyPmt;
-                        // Reducing charges interest on the original amount every month, while
-                        // FlatRate charges it on the running balance. Example: 12000 at 12% gives
-                        // 120 interest in month one either way. Any other interest type leaves
-                        // InterestComponent unchanged.
+                        // Reducing charges interest on the running balance, while FlatRate
+                        // charges it on the original amount every month. Example: 12000 at 12%
+                        // gives 120 interest in month one either way. Any other interest type
+                        // leaves InterestComponent unchanged.
                         if (lInterestType == eInterestType.ReducingInterest)
-                            objSch.InterestComponent = GivingLoanAmt * Convert.ToDecimal((dInterestRate / 100) / 12);
-                        else if (lInterestType == eInterestType.FlatInterest)
                             objSch.InterestComponent = Balance * Convert.ToDecimal((dInterestRate / 100) / 12);
+                        else if (lInterestType == eInterestType.FlatInterest)
+                            objSch.InterestComponent = GivingLoanAmt * Convert.ToDecimal((dInterestRate / 100) / 12);
                         objSch.PrincipalComponent = MonthlyPmt - objSch.InterestComponent;
                         // The next row opens with this balance, so the rows must be created in
                         // order.
