@@ -48,7 +48,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 Session session = ((XPObjectSpace)View.ObjectSpace).Session;
                 // Only active salary records of the current school are processed; "InActive = 0"
                 // excludes deactivated ones.
-                XPCollection<ISalaryMaster> coll = new XPCollection<ISalaryMaster>(session, CriteriaOperator.Parse("InActive = 0 and CompanyId = ?", school));
+                XPCollection<ISalaryMaster> coll = new XPCollection<ISalaryMaster>(session, CriteriaOperator.Parse("InActive = 0 and SchoolId = ?", school));
                 int i = 0;
                 
                     foreach (ISalaryMaster ob in coll)
@@ -64,7 +64,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         // Takes the latest EffectiveOn across all salary records of this employee,
                         // so that record is the one targeted as the current salary.
                         DateTime eff = Convert.ToDateTime(session1.Evaluate<ISalaryMaster>(CriteriaOperator.Parse("Max(EffectiveOn)"), CriteriaOperator.Parse("EmployeeName = ?", ob.EmployeeName)));
-                        ISalaryMaster Mrec = db.FindObject<ISalaryMaster>(CriteriaOperator.Parse("InActive = 0 and EffectiveOn = ? and CompanyId = ? And BranchId = ? And EmployeeName = ?", eff, school, ob.EmployeeName));
+                        ISalaryMaster Mrec = db.FindObject<ISalaryMaster>(CriteriaOperator.Parse("InActive = 0 and EffectiveOn = ? and SchoolId = ? And EmployeeName = ?", eff, school, ob.EmployeeName));
                         if (Mrec != null)
                         {
                         // Takes the text between the parentheses in the record's string form and
