@@ -14,7 +14,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
 {
     /// <summary>
     /// Adds an ExpressionEditor action to grade-detail list views. It is enabled only when the
-    /// current record is calculated as a percentage.
+    /// current record is calculated by a formula.
     /// </summary>
     public class WinShowFormulaEditor : ViewController
     {
@@ -32,11 +32,23 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
         protected override void OnActivated()
         {
             base.OnActivated();
-            // Availability is decided once, from the record current at activation. A null record
-            // leaves the action hidden.
+            View.CurrentObjectChanged += View_CurrentObjectChanged;
+            View_CurrentObjectChanged(View, EventArgs.Empty);
+        }
+
+        protected override void OnDeactivated()
+        {
+            View.CurrentObjectChanged -= View_CurrentObjectChanged;
+            base.OnDeactivated();
+        }
+
+        // Availability is decided again whenever the current record changes. A null record
+        // leaves the action hidden.
+        void View_CurrentObjectChanged(object sender, EventArgs e)
+        {
             IAllowanceDeductionGradeDetails gradeDetail = (IAllowanceDeductionGradeDetails)View.CurrentObject;
             bool ExecuteAction = false;
-            if (View.ObjectTypeInfo.Type == typeof(IAllowanceDeductionGradeDetails) && gradeDetail != null && gradeDetail.CalculatedOn == eCalculateOn.Percentage)
+            if (View.ObjectTypeInfo.Type == typeof(IAllowanceDeductionGradeDetails) && gradeDetail != null && gradeDetail.CalculatedOn == eCalculateOn.Formula)
                 ExecuteAction = true;
             actionShowFormulaEditor.Active.SetItemValue("ObjectType", ExecuteAction);
         }
