@@ -1,12 +1,20 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.Actions;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.Utils;
+using ZalroTor.Module.Win.Controllers.Payroll;
 using Xunit;
+using ListView = DevExpress.ExpressApp.ListView;
 
 namespace ZalroTor.Tests
 {
@@ -132,5 +140,292 @@ namespace ZalroTor.Tests
             Assert.Equal(new[] { 1000m, 500m, 0m }, new[] { loan.LoanSchedule[0].EMIRepaid, loan.LoanSchedule[1].EMIRepaid, loan.LoanSchedule[2].EMIRepaid });
             Assert.False(loan.LoanSchedule[2].IsRecovered);
         }
-    }
+
+        // Runs an action as a user would: the dialog it opens is answered (from a WinForms timer, while it is
+        // shown modally); any other modal form (a warning box) is noted by its caption and closed, so that a test
+        // sees it instead of waiting on it. Returns the warnings.
+        static List<string> Execute<T>(ActionBase action, Action<T> answer) where T : Form
+        {
+            var warnings = new List<string>();
+            var answered = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                    {
+                        if (form is T dialog && answer != null) { answered.Add(form); answer(dialog); answer = null; }
+                        else { warnings.Add(form.Text); form.Close(); }
+                    }
+                };
+                timer.Start();
+                ((SimpleAction)action).DoExecute();
+            }
+            return warnings;
+        }
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+        static void Click(Form form, string text)
+        {
+            form.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+        }
+
+        // The payroll structure a school sets up before its first salary run, made and saved through the module's
+        // classes: a grade paying half the gross as basic; earnings BASIC (fixed, paid by present days), HRA (40 %
+        // of basic) and DA (by formula; its grade row is added with the formula editor); deductions PF (12 % of
+        // BASIC + DA up to 15000) and PT (200 on pay from 15000).
+        static void SetUpPayroll(XafApplication app)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            var school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            var grade = os.CreateObject<IEMPGrade>();
+            grade.SchoolId = school; grade.Name = "Teaching"; grade.Level = "1";
+            grade.IsBasicOnGross = true; grade.PerBasic = 50;
+            Func<int, string, eAllowDeductType, eCalculateOn, IAllowanceDeduction> head = (index, name, type, calculateOn) =>
+            {
+                var a = os.CreateObject<IAllowanceDeduction>();
+                a.SchoolId = school; a.Index = index; a.Name = name; a.ShortName = name; a.Type = type; a.CalculateOn = calculateOn;
+                return a;
+            };
+            var basic = head(1, "BASIC", eAllowDeductType.Earning, eCalculateOn.Fixed);
+            basic.IsBasicSalary = basic.DayCalcEligible = basic.EffectInPF = basic.EffectInPT = true;
+            var hra = head(2, "HRA", eAllowDeductType.Earning, eCalculateOn.BasicSalary);
+            hra.EffectInPT = true;
+            var da = head(3, "DA", eAllowDeductType.Earning, eCalculateOn.Formula);
+            da.EffectInPF = da.EffectInPT = true;
+            head(4, "PF", eAllowDeductType.Deduction, eCalculateOn.Fixed).IsPF = true;
+            head(5, "PT", eAllowDeductType.Deduction, eCalculateOn.Fixed).IsPT = true;
+            foreach (var a in new[] { basic, hra })
+            {
+                var row = os.CreateObject<IAllowanceDeductionGradeDetails>();
+                row.Grade = grade;
+                row.Percentage = a == hra ? 40 : 0;
+                a.AllowanceDeductionGradeDetails.Add(row);
+            }
+            var pf = os.CreateObject<IPFSetting>();
+            pf.SchoolId = school; pf.EffectiveDate = new DateTime(DateTime.Today.Year, 1, 1); pf.UpperLimit = 15000; pf.EmployeesPF = 12;
+            pf.EmployersEPF = 3.67; pf.EmployersEPS = 8.33; pf.PFAC2 = 0.5; pf.PFAC21 = 0.5; pf.PFAC22 = 0.01; pf.PFAgeLimit = 58;
+            var pt = os.CreateObject<IPTSetting>();
+            pt.SchoolId = school; pt.EffectiveDate = pf.EffectiveDate; pt.Gender = eGender.Male;
+            var slab = os.CreateObject<IPTSettingDetails>();
+            slab.PayScaleFrom = 15000; slab.PaySclaeTo = 999999; slab.PTAmount = 200;
+            pt.PTSettingDetails.Add(slab);
+            os.CommitChanges();
+        }
+
+        // In DA's grade list (empty so far) the user adds a row for the grade, opens the formula editor on it,
+        // types the formula from the heads it offers, clicks OK and saves. Tells whether the editor was offered
+        // before and after the row was added, the heads offered and any warning shown.
+        static Tuple<bool, bool, string[], List<string>> EnterFormula(XafApplication app, string formula)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            ListView rows = GradeRowsOf(app, os, "DA", out Window window);
+            var editor = window.GetController<WinShowFormulaEditor>().Actions["ExpressionEditor"];
+            bool offeredOnEmptyList = editor.Active;
+            var row = os.CreateObject<IAllowanceDeductionGradeDetails>();
+            row.Grade = os.FindObject<IEMPGrade>(null);
+            rows.CollectionSource.Add(row);
+            rows.CurrentObject = row;
+            bool offeredOnRow = editor.Active;
+            string[] offered = null;
+            var warnings = Execute<frmFormulaEditor>(editor, f => { offered = f.lstSalaryNames.Items.Cast<string>().ToArray(); f.txtEditor.Text = formula; Click(f, "OK"); });
+            os.CommitChanges();
+            return Tuple.Create(offeredOnEmptyList, offeredOnRow, offered, warnings);
+        }
+
+        // Employees Anand (30000 gross) and Bala (20000 gross) of the grade, each with a salary master that builds
+        // its rows from the grade. Stored through the session: an employee's staff record (StaffCode) is not
+        // payroll's to make.
+        static void AddEmployees(XafApplication app)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            var school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            foreach (var gross in new[] { 30000m, 20000m })
+            {
+                var employee = os.CreateObject<IEmployeeMaster>();
+                employee.SchoolId = school; employee.Grade = os.FindObject<IEMPGrade>(null); employee.Gender = eGender.Male;
+                employee.DOJ = new DateTime(DateTime.Today.Year, 1, 1); employee.PFApplicable = employee.PTApplicable = true;
+                employee.EmployeeCodeInDevice = gross == 30000m ? "Anand" : "Bala";
+                var master = os.CreateObject<ISalaryMaster>();
+                master.SchoolId = school;
+                master.CalculateOn = eCalculateOn.GrossSalary;
+                master.EmployeeName = employee;
+                master.Amount = gross;
+            }
+            ((XPObjectSpace)os).Session.CommitChanges();
+        }
+
+        static IEmployeeMaster Employee(IObjectSpace os, string code)
+        {
+            return os.FindObject<IEmployeeMaster>(CriteriaOperator.Parse("EmployeeCodeInDevice = ?", code));
+        }
+
+        // An allowance's grade rows as its detail view lists them, shown in a window of the application.
+        static ListView GradeRowsOf(XafApplication app, IObjectSpace os, string head, out Window window)
+        {
+            var allowance = os.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("ShortName = ?", head));
+            var member = os.TypesInfo.FindTypeInfo(typeof(IAllowanceDeduction)).FindMember("AllowanceDeductionGradeDetails");
+            ListView list = app.CreateListView(new PropertyCollectionSource(os, typeof(IAllowanceDeduction), allowance, member), false);
+            window = app.ShowMainWindow();
+            window.SetView(list);
+            return list;
+        }
+
+        // The formula editor is not offered on a grade row of a head paid as a percentage of basic, nor on DA's
+        // empty grade list; it is once the user adds a row there (DA is paid by formula). It lists the school's
+        // earnings, and its OK stores the formula typed; the salary run reads it (below).
+        [Fact]
+        public void FormulaEditorFollowsTheCurrentRowAndStoresTheFormula()
+        {
+            ProgramTests.RunInOwnDomain(EditFormula, "admin");
+        }
+        static void EditFormula()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    ListView hraRows = GradeRowsOf(app, app.CreateObjectSpace(), "HRA", out Window window);
+                    hraRows.CurrentObject = hraRows.CollectionSource.List[0];
+                    Assert.False(window.GetController<WinShowFormulaEditor>().Actions["ExpressionEditor"].Active);
+
+                    var entered = EnterFormula(app, "[BASIC] * 0.1 + 500");
+                    Assert.Equal(new[] { false, true }, new[] { entered.Item1, entered.Item2 });
+                    Assert.Equal(new[] { "BASIC", "HRA", "DA" }, entered.Item3);
+                    Assert.Empty(entered.Item4);
+                    var stored = app.CreateObjectSpace().FindObject<IAllowanceDeductionGradeDetails>(CriteriaOperator.Parse("AllowDeduct.ShortName = 'DA'"));
+                    Assert.Equal("[BASIC] * 0.1 + 500", stored.Formula);
+                }
+            });
+        }
+
+        // A month's salary run from the salary list: Anand has an attendance sheet with 26 of 30 days present,
+        // Bala, processed after him, has none. Both are processed with their own figures (Bala's days are
+        // none, not Anand's); DA follows the formula entered with the editor.
+        [Fact]
+        public void SalaryRunProcessesEveryEmployeeWithTheirOwnFigures()
+        {
+            ProgramTests.RunInOwnDomain(RunSalary, "admin");
+        }
+        static void RunSalary()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    EnterFormula(app, "[BASIC] * 0.1 + 500");
+                    AddEmployees(app);
+                    int year = DateTime.Today.Year;
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var sheet = os.CreateObject<IManualAttendance>();
+                    sheet.EmployeeName = Employee(os, "Anand");
+                    sheet.SchoolId = sheet.EmployeeName.SchoolId;
+                    sheet.Month = eMonthName.Apr; sheet.Year = year; sheet.TotalDays = 30; sheet.TotalPresent = 26; sheet.WeekOff = 4;
+                    os.CommitChanges();
+
+                    Window window = app.ShowMainWindow();
+                    window.SetView(app.CreateListView(os, typeof(ISalaryProcess), true));
+                    var run = window.GetController<WinSalaryProcessController>().Actions["actionSalaryProcess"];
+                    var warnings = Execute<frmGenerateAttendance>(run, f => { f.cboMonth.Text = "4"; f.cboYear.Text = year.ToString(); Click(f, "OK"); });
+                    Assert.Empty(warnings);
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    Assert.Equal(2, fresh.GetObjects<ISalaryProcess>().Count);
+                    Func<string, ISalaryProcess> salary = code => fresh.FindObject<ISalaryProcess>(CriteriaOperator.Parse("EmployeeName = ? And Month = ? And Year = ?", Employee(fresh, code), eMonthName.Apr, year));
+                    Func<ISalaryProcess, decimal[]> heads = p => new[] { "BASIC", "HRA", "DA", "PF", "PT" }.Select(h => p.SalaryProcessDetails.Single(d => d.AllowanceName.ShortName == h).Amount).ToArray();
+                    ISalaryProcess anand = salary("Anand"), bala = salary("Bala");
+                    Assert.Equal(new[] { 30.0, 26.0, 4.0 }, new[] { anand.TotalDays, anand.PresentDays, anand.WeekOff });
+                    // BASIC 15000 / 30 * 26; HRA 40 % of it; DA by its formula; PF 12 % of BASIC + DA; PT from its slab.
+                    Assert.Equal(new[] { 13000m, 5200m, 1800m, 1776m, 200m }, heads(anand));
+                    Assert.Equal(new[] { 0.0, 0.0 }, new[] { bala.PresentDays, bala.WeekOff });
+                    Assert.Equal(new[] { 0m, 0m, 500m, 60m, 0m }, heads(bala));
+                }
+            });
+        }
+
+        // DA is added to the grade after the salary masters were made; "Allowance Reset" on the allowance list
+        // rebuilds each active master's rows from the grade, keeping its gross: Anand's 30000 now pays BASIC 15000,
+        // HRA 6000 and DA 2000. The raw delete of the old rows needs SQL Server: here each master shows its
+        // "Salary Details Not Changing" box instead.
+        [Fact(Skip = "stubs/Persistence: XPBaseObject.ToString() must give \"ClassName(key)\"; WinResetAllowance reads the master's Oid from it")]
+        public void AllowanceResetRebuildsEachMastersRows()
+        {
+            ProgramTests.RunInOwnDomain(ResetAllowances, "admin");
+        }
+        static void ResetAllowances()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    EnterFormula(app, "[BASIC] * 0.1 + 500");
+                    Window window = app.ShowMainWindow();
+                    window.SetView(app.CreateListView(app.CreateObjectSpace(), typeof(IAllowanceDeduction), true));
+                    var warnings = Execute<Form>(window.GetController<WinResetAllowance>().Actions["Allowance Reset"], null);
+                    Assert.Equal(2, warnings.Count);
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    var anand = fresh.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, "Anand")));
+                    Assert.StartsWith("Reset AllowanceDeduction on ", anand.Note);
+                    Assert.Equal(30000m, anand.Amount);
+                    Assert.Equal(new[] { "BASIC=15000", "HRA=6000", "DA=2000" }, anand.SalaryDetails.OrderBy(d => d.Index).Select(d => d.AllowanceName.ShortName + "=" + d.Amount.ToString("0")));
+                }
+            });
+        }
+
+        // A loan of 12000 at 12 % over 12 months, scheduled from its detail view by "Loan Scheduler" and saved
+        // (the view in a frame of the scheduler's own: the window's detail-view controllers need the host's model):
+        // flat interest charges 120 on the amount every month, reducing interest charges on what is left; both
+        // schedules pay the loan off, ending at balance 0.
+        [Fact]
+        public void FlatAndReducingLoanSchedulesEndAtBalanceZero()
+        {
+            ProgramTests.RunInOwnDomain(ScheduleLoans, "admin");
+        }
+        static void ScheduleLoans()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var name = os.CreateObject<ILoanMaster>();
+                    name.LoanName = "Festival"; name.MaxLimit = 50000;
+                    os.CommitChanges();
+                    var window = new Frame(app, TemplateContext.View, app.CreateController<WinGenerateLoanScheduler>());
+                    foreach (var type in new[] { eInterestType.FlatInterest, eInterestType.ReducingInterest })
+                    {
+                        var loan = os.CreateObject<ILoanApplication>();
+                        loan.EmployeeName = Employee(os, "Anand"); loan.LoanName = name; loan.InterestType = type;
+                        loan.Amount = 12000; loan.Rate = 12; loan.NoOfMonths = 12;
+                        window.SetView(app.CreateDetailView(os, loan));
+                        ((SimpleAction)window.GetController<WinGenerateLoanScheduler>().Actions["GenerateScheduler"]).DoExecute();
+                        os.CommitChanges();
+                    }
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    foreach (var type in new[] { eInterestType.FlatInterest, eInterestType.ReducingInterest })
+                    {
+                        var rows = fresh.FindObject<ILoanApplication>(CriteriaOperator.Parse("InterestType = ?", type)).LoanSchedule.OrderBy(r => r.SNo).ToList();
+                        Assert.Equal(12, rows.Count);
+                        Assert.Equal(120m, Math.Round(rows[0].InterestComponent, 2));
+                        Assert.Equal(0m, Math.Round(rows[11].LoanBalance, 2));
+                    }
+                }
+            });
+        }
+}
 }
