@@ -1,0 +1,305 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ListView = DevExpress.ExpressApp.ListView;
+using Timer = System.Windows.Forms.Timer;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Xpo;
+using Xunit;
+using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Scholastic;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.Win.Controllers.CBSE;
+using ZalroTor.Win;
+
+namespace ZalroTor.Tests
+{
+    public class ExamTests
+    {
+        // Each passes with the work of issues 13, 14 and 17 merged (run so on branch i18); drop the skip then.
+        const string Waits = "needs the stand-in's case-insensitive member lookup (issue 14) and ConstantInfo.Pattern (issue 17)";
+        const string WaitsForDetailViews = "needs the stand-in's detail views (issue 13), its case-insensitive member lookup (issue 14) and ConstantInfo.Pattern (issue 17)";
+        // The school's exam masters as its staff keeps them: class X with section A and the main subjects Maths and
+        // Science, two students in the section, the written area (each subject's "Over All" rubric for class X on the
+        // Marks scale), the Marks scale's grades (A from 60, F below), pass and fail, the school's settings and the FA1
+        // planning of class X.
+        // The objects are stored through the session, as the shipped data file holds its masters.
+        static void AddExamMasters(XafApplication app)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            School school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            AcademicYearMaster year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            ConstantInfo fa1 = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = 'FA1'"));
+            Func<int, string, string, ConstantInfo> constant = (name, shortDesc, description) =>
+            {
+                ConstantInfo c = os.CreateObject<ConstantInfo>();
+                c.constantName = (ConstantInfo.ConstantName)name; c.ShortDesc = shortDesc; c.Description = description;
+                return c;
+            };
+            ZalroTor.Module.BusinessObjects.Settings.Settings settings = os.CreateObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(); settings.SchoolId = school;
+            ConstantInfo active = constant(34, "A", "Active");
+            constant(97, "P", "Pass"); constant(97, "F", "Fail");
+            ((XPObjectSpace)os).Session.CommitChanges();
+            ClassMaster classX = os.CreateObject<ClassMaster>(); classX.ClassName = "X"; classX.Hierarchy = 10; classX.SchoolId = school;
+            SectionMaster sectionA = os.CreateObject<SectionMaster>(); sectionA.ClassID = classX; sectionA.SectionName = "A"; sectionA.MaxStudent = 40;
+            ERPMaster written = os.CreateObject<ERPMaster>();
+            written.MasterName = ERPMaster.ERPMasterName.ScholasticArea; written.Description = "Written"; written.ConversionMark = 100; written.WrittenExam = true; written.Pattern = Captions.CCEPattern;
+            Rubrics overAll = os.CreateObject<Rubrics>(); overAll.RubricName = "Over All"; overAll.Pattern = Captions.CCEPattern; overAll.ScholasticArea = written;
+            int slNo = 0;
+            foreach (string name in new[] { "Maths", "Science" })
+            {
+                SubjectMaster subject = os.CreateObject<SubjectMaster>(); subject.SubjectName = name; subject.SubjectCode = name.Substring(0, 3).ToUpper(); subject.ShortName = name.Substring(0, 3); subject.Hierarchy = ++slNo;
+                SectionSubject sectionSubject = os.CreateObject<SectionSubject>();
+                sectionSubject.SectionName = sectionA; sectionSubject.SubjectName = subject; sectionSubject.SlNo = slNo; sectionSubject.SubjectCategory = SubjectCategory.MainSubjects; sectionSubject.AcademicYearId = year;
+                RubricsSubject rubricSubject = os.CreateObject<RubricsSubject>(); rubricSubject.Rubrics = overAll; rubricSubject.SubjectName = subject; rubricSubject.Scale = PointScale.Marks;
+                RubricsClassDetails rubricClass = os.CreateObject<RubricsClassDetails>(); rubricClass.RubricSubject = rubricSubject; rubricClass.ClassName = classX;
+            }
+            foreach (var band in new[] { new { Grade = "A", From = 60.0, To = 100.0, Pass = true }, new { Grade = "F", From = 0.0, To = 59.9, Pass = false } })
+            {
+                GradeSetting grade = os.CreateObject<GradeSetting>();
+                grade.Scale = PointScale.Marks; grade.Grade = band.Grade; grade.FromRange = band.From; grade.ToRange = band.To; grade.ExamResult = band.Pass; grade.ConversionMark = 100; grade.Pattern = Captions.CCEPattern;
+            }
+            foreach (var s in new[] { new { No = "101", First = "Anu", Last = "Raj", Roll = "1" }, new { No = "102", First = "Bala", Last = "Mani", Roll = "2" } })
+            {
+                StudentApplication application = os.CreateObject<StudentApplication>(); application.ApplicationNo = "A" + s.No; application.FirstName = s.First; application.LastName = s.Last;
+                StudentMaster student = os.CreateObject<StudentMaster>(); student.AdmissionNo = s.No; student.ApplicationNo = application; student.SchoolId = school;
+                StudentSection section = os.CreateObject<StudentSection>();
+                section.StudentName = student; section.ClassName = classX; section.SectionName = sectionA; section.AcademicYearId = year; section.SchoolId = school; section.Status = active; section.RollNo = s.Roll;
+            }
+            ((XPObjectSpace)os).Session.CommitChanges();
+            ExamPlanning plan = os.CreateObject<ExamPlanning>();
+            plan.Participation = eParticipation.ClassExam; plan.Assessments = fa1; plan.AcademicYearId = year; plan.SchoolId = school;
+            plan.AssessmentFromDate = plan.MarkEntryFromDate = DateTime.Today; plan.AssessmentToDate = plan.MarkEntryToDate = DateTime.Today.AddDays(30);
+            plan.ClassName = classX;
+            ((XPObjectSpace)os).Session.CommitChanges();
+        }
+
+        // Runs the action while a timer plays the user's part in the modal dialog of type T that the action opens.
+        static void ExecuteWithDialog<T>(ActionBase action, Action<T> user) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                user(form);
+            };
+            timer.Start();
+            try { ((SimpleAction)action).DoExecute(); }
+            finally { timer.Dispose(); }
+        }
+
+        static ListView ShowList<T>(XafApplication app, Window main, IObjectSpace os)
+        {
+            ListView list = app.CreateListView(os, typeof(T), true);
+            main.SetView(list);
+            return list;
+        }
+
+        // "Mark Entry Setting Generate": the dialog lists class X, the assessments and the scales; class X and FA1 list
+        // one row per subject and area of the section's FA1 planning; the ticked rows become the subjects' settings
+        // with the maximum mark given in the row.
+        [Fact(Skip = Waits)]
+        public void MarkEntrySettingDialogListsThePlanningsSubjectsAndCreatesTheTickedSettings()
+        {
+            ProgramTests.RunInOwnDomain(GenerateMarkEntrySettings, "admin");
+        }
+        static void GenerateMarkEntrySettings()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                AddExamMasters(app);
+                Window main = app.ShowMainWindow();
+                IObjectSpace os = app.CreateObjectSpace();
+                ShowList<MarkEntrySetting>(app, main, os);
+                string[] classes = null, scales = null; int rows = 0;
+                ExecuteWithDialog<MarkEntrySetting_Frm>(main.GetController<MarkEntrySettingGen>().Actions["MarkEntrySettingGenerate"], f =>
+                {
+                    classes = f.cboClass.Properties.Items.Cast<object>().Select(Convert.ToString).ToArray();
+                    scales = f.cboScaleType.Properties.Items.Cast<object>().Select(Convert.ToString).ToArray();
+                    f.cboClass.SelectedItem = "X";
+                    f.cboAssess.SelectedItem = "Formative Assessment 1";
+                    f.cboScaleType.SelectedItem = "Marks";
+                    rows = f.gridView1.RowCount;
+                    for (int row = 0; row < f.gridView1.RowCount; row++)
+                    {
+                        f.gridView1.SetRowCellValue(row, "Select", true);
+                        if ((string)f.gridView1.GetRowCellValue(row, "Subject") == "Maths") f.gridView1.SetRowCellValue(row, "Mark", 50.0);
+                    }
+                    f.AcceptButton.PerformClick();
+                });
+                Assert.Equal(new[] { "X" }, classes);
+                Assert.Contains("Marks", scales);
+                Assert.Equal(2, rows);
+
+                IObjectSpace fresh = app.CreateObjectSpace();
+                var settings = fresh.GetObjects<MarkEntrySetting>().OrderBy(m => m.SubjectName.SubjectName.SubjectName).ToList();
+                Assert.Equal(new[] { "FA1 / X / A / Maths", "FA1 / X / A / Science" }, settings.Select(m => m.SubjectMarkName));
+                Assert.All(settings, m => Assert.Equal(PointScale.Marks, m.SubjectScaleType));
+                Assert.Equal(new[] { 50.0, 100.0 }, settings.Select(m => m.MarkEntrySettingDetail.Single().ExamMarks));
+                Assert.All(settings, m => Assert.Equal("Written", m.MarkEntrySettingDetail.Single().ScholasticArea.Description));
+            }
+        }
+        // The subjects' FA1 settings as "Mark Entry Setting Generate" leaves them: the written area out of 50 in
+        // Maths and out of 100 in Science, on the Marks scale.
+        static void AddMarkEntrySettings(XafApplication app)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            SectionExamPlanning planning = os.FindObject<SectionExamPlanning>(CriteriaOperator.Parse("PlanningName = 'FA1 / X / A'"));
+            ERPMaster written = os.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = 68 and Description = 'Written'"));
+            foreach (var s in new[] { new { Subject = "Maths", Max = 50.0 }, new { Subject = "Science", Max = 100.0 } })
+            {
+                MarkEntrySetting setting = os.CreateObject<MarkEntrySetting>();
+                setting.PlanningName = planning;
+                setting.SubjectName = os.FindObject<SectionSubject>(CriteriaOperator.Parse("SectionName = ? and SubjectName.SubjectName = ?", planning.SectionName, s.Subject));
+                setting.SubjectScaleType = PointScale.Marks; setting.ExamPlanDate = DateTime.Today;
+                setting.AcademicYearId = planning.MasterId.AcademicYearId; setting.SchoolId = planning.MasterId.SchoolId;
+                MarkEntrySettingDetail detail = os.CreateObject<MarkEntrySettingDetail>(); detail.MasterId = setting; detail.ScholasticArea = written; detail.ExamMarks = s.Max;
+            }
+            ((XPObjectSpace)os).Session.CommitChanges();
+        }
+
+        // A new subject marks entry in its detail view, its setting and area picked; "Exam Mark" lists the section's
+        // students, the user unticks Absent and types each mark in the rubric's column, OK, then Save.
+        static void EnterMarks(XafApplication app, Window main, string subject, params double[] marks)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            MarksEntry entry = os.CreateObject<MarksEntry>();
+            DetailView view = app.CreateDetailView(os, entry);
+            main.SetView(view);
+            entry.SubjectMarkName = os.FindObject<MarkEntrySetting>(CriteriaOperator.Parse("SubjectName.SubjectName.SubjectName = ?", subject));
+            entry.ScholasticArea = entry.SubjectMarkName.MarkEntrySettingDetail.Single();
+            ExecuteWithDialog<ShowCBSEMark>(main.GetController<CBSEMark>().Actions["CBSEMark"], f =>
+            {
+                for (int row = 0; row < f.gvStudMarkList.RowCount; row++)
+                {
+                    f.gvStudMarkList.SetRowCellValue(row, "Absent", false);
+                    f.gvStudMarkList.SetRowCellValue(row, "Over All", marks[row]);
+                }
+                f.AcceptButton.PerformClick();
+            });
+            os.CommitChanges();
+        }
+
+        // Marks for two students in two subjects through "Exam Mark", both entries "Completed" from their list,
+        // progress "Generate" for the FA1 planning of X / A (the dialog lists the assessments, the plannings, the
+        // section's main subjects and the subject categories), then "Rank Generate" on the exam planning: each
+        // subject's mark is scaled to its conversion mark, the totals, percentages and grades follow, and the
+        // better total ranks first in the section and in the class.
+        [Fact(Skip = WaitsForDetailViews)]
+        public void MarksOfTwoStudentsInTwoSubjectsGiveTotalsGradesAndRanks()
+        {
+            ProgramTests.RunInOwnDomain(MarksToRanks, "admin");
+        }
+        static void MarksToRanks()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                AddExamMasters(app);
+                AddMarkEntrySettings(app);
+                Window main = app.ShowMainWindow();
+                EnterMarks(app, main, "Maths", 40, 35);
+                EnterMarks(app, main, "Science", 70, 90);
+
+                IObjectSpace os = app.CreateObjectSpace();
+                ListView entries = ShowList<MarksEntry>(app, main, os);
+                ((DevExpress.ExpressApp.Win.Editors.GridListEditor)entries.Editor).GridView.SelectAll();
+                ((SimpleAction)main.GetController<MarkEntryStatus>().Actions["MarkEntryStatus"]).DoExecute();
+
+                ShowList<ProgressEntry>(app, main, app.CreateObjectSpace());
+                string[] assessments = null, plans = null, subjects = null, categories = null;
+                ExecuteWithDialog<StuProgress_Frm>(main.GetController<StudentProgress>().Actions["Generate"], f =>
+                {
+                    assessments = f.cboAssess.Items.Cast<object>().Select(Convert.ToString).ToArray();
+                    f.cboAssess.SelectedItem = "Formative Assessment 1";
+                    plans = f.cboPlan.Items.Cast<object>().Select(Convert.ToString).ToArray();
+                    f.cboPlan.SelectedItem = "FA1 / X / A";
+                    subjects = f.dataGridView3.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+                    categories = f.dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+                    f.AcceptButton.PerformClick();
+                });
+                Assert.Equal(new[] { "Formative Assessment 1", "Formative Assessment 2", "Summative Assessment 1" }, assessments);
+                Assert.Equal(new[] { "FA1 / X / A" }, plans);
+                Assert.Equal(new[] { "Maths", "Science" }, subjects);
+                Assert.Equal(Enum.GetNames(typeof(SubjectCategory)), categories);
+
+                IObjectSpace planSpace = app.CreateObjectSpace();
+                ExamPlanning plan = planSpace.GetObjects<ExamPlanning>().Single();
+                main.SetView(app.CreateDetailView(planSpace, plan));
+                ((SimpleAction)main.GetController<GenerateClassRank>().Actions["GenRank"]).DoExecute();
+
+                IObjectSpace fresh = app.CreateObjectSpace();
+                ProgressEntry progress = fresh.GetObjects<ProgressEntry>().Single();
+                var students = progress.ProgressEntryDetail.OrderBy(d => d.StudentName.StudentName.AdmissionNo).ToList();
+                // Anu: Maths 40 of 50 = 80, Science 70 of 100 = 70, 150 of 200 = 75 %; Bala: 35 of 50 = 70 and 90, 160, 80 %.
+                Assert.Equal(new[] { 150.0, 160.0 }, students.Select(d => d.TotalMarksEarned));
+                Assert.Equal(new[] { 75.0, 80.0 }, students.Select(d => d.Percentage));
+                Assert.Equal(new[] { "A", "A" }, students.Select(d => d.Grade.Grade));
+                Assert.Equal(new[] { "P", "P" }, students.Select(d => d.Result.ShortDesc));
+                Assert.Equal(new[] { 2, 1 }, students.Select(d => d.Rank));
+                Assert.Equal(new[] { 2, 1 }, students.Select(d => d.ClassRank));
+                var bala = progress.SubjectFinalGrade.Where(g => g.StudentName.StudentName.AdmissionNo == "102").OrderBy(g => g.SubjectName.SubjectName.SubjectName).ToList();
+                Assert.Equal(new[] { 70.0, 90.0 }, bala.Select(g => g.TotalMarksEarned));
+                Assert.Equal(new[] { "A", "A" }, bala.Select(g => g.Grade.Grade));
+                Assert.Equal(TaskStatus.Completed, progress.InchargeStatus);
+            }
+        }
+
+        // "Create Or Open" on a subject marks entry writes Desktop\ExamMark\<board>_<year>_<term>_<assessment>_<class>_<section>.xls:
+        // sheet1 with admission no, name and roll no of each student and one Subject/MaxMark/Area column per area of the
+        // planning's subjects, as the mark import reads it.
+        [Fact(Skip = WaitsForDetailViews)]
+        public void CreateOrOpenWritesTheExamMarkWorkbookTheImportReads()
+        {
+            ProgramTests.RunInOwnDomain(CreateExamMarkWorkbook, "admin");
+        }
+        static void CreateExamMarkWorkbook()
+        {
+            // The desktop of this run is a folder of its own (Mono takes the desktop from XDG_DESKTOP_DIR).
+            string home = Path.Combine(Path.GetTempPath(), "zalrotor-desktop-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", home);
+            try
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    AddExamMasters(app);
+                    AddMarkEntrySettings(app);
+                    Window main = app.ShowMainWindow();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    MarksEntry entry = os.CreateObject<MarksEntry>();
+                    entry.EntryType = EntryType.Subject;
+                    main.SetView(app.CreateDetailView(os, entry));
+                    entry.SubjectMarkName = os.FindObject<MarkEntrySetting>(CriteriaOperator.Parse("SubjectName.SubjectName.SubjectName = 'Maths'"));
+                    entry.ScholasticArea = entry.SubjectMarkName.MarkEntrySettingDetail.Single();
+                    var create = (SimpleAction)main.GetController<CreateExcel>().Actions["Excel"];
+                    Assert.True(create.Active);
+                    create.DoExecute();
+
+                    string file = Path.Combine(home, "ExamMark", "State Board_2026-2027_Term1_FA1_X_A.xls");
+                    using (var stream = File.OpenRead(file))
+                    {
+                        var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheet("sheet1");
+                        Func<int, string[]> row = r => sheet.GetRow(r).Cells.Select(c => c.ToString()).ToArray();
+                        Assert.Equal(new[] { "Admission No", "Student Name", "Roll No", "Maths/50/Written", "Science/100/Written" }, row(0));
+                        Assert.Equal(new[] { "101", "Anu  Raj", "1" }, row(1));
+                        Assert.Equal(new[] { "102", "Bala  Mani", "2" }, row(2));
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
+                if (Directory.Exists(home)) Directory.Delete(home, true);
+            }
+        }
+    }
+}
