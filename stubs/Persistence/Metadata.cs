@@ -147,6 +147,7 @@ namespace DevExpress.Xpo.Metadata
         static readonly Dictionary<Type, XPClassInfo> cache = new Dictionary<Type, XPClassInfo>();
         readonly Dictionary<string, XPMemberInfo> members = new Dictionary<string, XPMemberInfo>();
         readonly List<XPMemberInfo> ordered = new List<XPMemberInfo>();
+        readonly Dictionary<string, XPMemberInfo> hidden = new Dictionary<string, XPMemberInfo>();
 
         public static XPClassInfo Get(Type type)
         {
@@ -201,7 +202,29 @@ namespace DevExpress.Xpo.Metadata
         public bool IsInterface { get { return ClassType.IsInterface; } }
         public XPClassInfo BaseClass { get { var b = ClassType.BaseType; return b == null || b == typeof(object) || IsStandIn(b) && b != typeof(DevExpress.Persistent.BaseImpl.BaseObject) ? null : Get(b); } }
         internal static bool IsStandIn(Type t) { return t.Assembly == typeof(XPClassInfo).Assembly && (t == typeof(PersistentBase) || t == typeof(XPBaseObject) || t == typeof(XPCustomObject) || t == typeof(XPObject)); }
-        public XPMemberInfo FindMember(string memberName) { XPMemberInfo m; return memberName != null && members.TryGetValue(memberName, out m) ? m : null; }
+        /// <summary>A member by name; the code's criteria and aliases also name members in another case ('oid') and non-public
+        /// instance fields and properties ('strOldNewAdmissionStudent'), found after the class's own members.</summary>
+        public XPMemberInfo FindMember(string memberName)
+        {
+            XPMemberInfo m;
+            if (memberName == null) return null;
+            if (members.TryGetValue(memberName, out m)) return m;
+            m = ordered.FirstOrDefault(x => string.Equals(x.Name, memberName, StringComparison.OrdinalIgnoreCase));
+            if (m != null) return m;
+            lock (hidden)
+            {
+                if (hidden.TryGetValue(memberName, out m)) return m;
+                foreach (var flags in new[] { BindingFlags.Default, BindingFlags.IgnoreCase })
+                    for (var cur = ClassType; m == null && cur != null && cur != typeof(object); cur = cur.BaseType)
+                    {
+                        var p = cur.GetProperty(memberName, flags | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                        var f = p == null ? cur.GetField(memberName, flags | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) : null;
+                        if (p != null) m = new XPMemberInfo(this, p, null);
+                        else if (f != null) m = new XPMemberInfo(this, null, f);
+                    }
+                return hidden[memberName] = m;
+            }
+        }
         public XPMemberInfo GetMember(string memberName)
         {
             var m = FindMember(memberName);
