@@ -182,13 +182,18 @@ namespace DevExpress.Data.Filtering.Helpers
             }
         }
 
+        /// <summary>A member path that goes on through a collection's objects: the collection and the rest of the path.</summary>
+        sealed class ThroughCollection { public IEnumerable Items; public string Rest; }
+
         /// <summary>Reads a dotted member path; a null on the way gives null.</summary>
         public static object GetPath(object obj, string path)
         {
             if (path == null) return obj;
             if (path.StartsWith("^.")) path = path.Substring(2);
-            foreach (var part in path.Split('.'))
+            var parts = path.Split('.');
+            for (int k = 0; k < parts.Length; k++)
             {
+                var part = parts[k];
                 if (obj == null) return null;
                 if (part == "This" || part == "this") continue;
                 var pb = obj as PersistentBase;
@@ -198,6 +203,7 @@ namespace DevExpress.Data.Filtering.Helpers
                 if (pi != null) { obj = pi.GetValue(obj, null); continue; }
                 var fi = t.GetField(part, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
                 if (fi != null) { obj = fi.GetValue(obj); continue; }
+                if (obj is IEnumerable) return new ThroughCollection { Items = (IEnumerable)obj, Rest = string.Join(".", parts, k, parts.Length - k) };
                 throw new InvalidOperationException("Member '" + part + "' not found in " + t.FullName);
             }
             return obj;
@@ -208,6 +214,10 @@ namespace DevExpress.Data.Filtering.Helpers
             var l = Eval(b.LeftOperand, obj, ctx);
             var r = Eval(b.RightOperand, obj, ctx);
             if (l is DBNull) l = null; if (r is DBNull) r = null;
+            // A path through a collection ([ItemGeneralDetails].[ItemName.ItemType] = ?) compares the collection's objects: one that fits is enough.
+            var tc = l as ThroughCollection;
+            if (tc != null && b.OperatorType <= BinaryOperatorType.Like)
+                return Aggregate(tc.Items, new BinaryOperator(new OperandProperty(tc.Rest), new OperandValue(r), b.OperatorType), Filtering.Aggregate.Exists, null, new Ctx { Session = ctx.Session, Query = ctx.Query, Parent = obj });
             if (ctx.Query && b.OperatorType <= BinaryOperatorType.Like && (l == null || r == null))
             {
                 if (!IsNullLiteral(b.LeftOperand) && !IsNullLiteral(b.RightOperand)) return null;
@@ -215,6 +225,10 @@ namespace DevExpress.Data.Filtering.Helpers
                 if (b.OperatorType == BinaryOperatorType.NotEqual) return !(l == null && r == null);
                 return null;
             }
+            // Two members that are both null are not equal, as references compared by their keys (a missing one has none):
+            // only a null literal or parameter, or Is Null, matches a null.
+            if (l == null && r == null && (b.OperatorType == BinaryOperatorType.Equal || b.OperatorType == BinaryOperatorType.NotEqual) && !IsNullLiteral(b.LeftOperand) && !IsNullLiteral(b.RightOperand))
+                return b.OperatorType == BinaryOperatorType.NotEqual;
             switch (b.OperatorType)
             {
                 case BinaryOperatorType.Equal: return AreEqual(l, r);
