@@ -108,11 +108,12 @@ namespace DevExpress.Xpo
         protected T GetDelayedPropertyValue<T>(string propertyName) { return GetPropertyValue<T>(propertyName); }
         protected bool SetDelayedPropertyValue<T>(string propertyName, T newValue) { return SetPropertyValue<T>(propertyName, newValue); }
 
-        /// <summary>Value of a member by name: an alias is evaluated, a property or [Persistent] field is read.</summary>
+        /// <summary>Value of a member by name, read as the object gives it: an alias through its property (whose getter
+        /// evaluates the alias and turns a null into its default), a property or field directly.</summary>
         public object GetMemberValue(string propertyName)
         {
             var m = ClassInfo.FindMember(propertyName);
-            if (m != null) return m.IsAliased ? EvaluateAlias(propertyName) : m.GetValue(this);
+            if (m != null) return m.GetValue(this);
             object v;
             if (propertyValues.TryGetValue(propertyName, out v)) return v;
             throw new InvalidOperationException("Member '" + propertyName + "' not found in " + GetType().FullName);
