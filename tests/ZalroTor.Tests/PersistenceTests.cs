@@ -1,20 +1,27 @@
 using System;
 using System.IO;
+using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Xpo;
+using DevExpress.Persistent.Validation;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using Xunit;
 using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Scholastic;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.BusinessObjects.StudentExam;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Utils;
+using ZalroTor.Module.Win.Design_Report.Controller;
 
 namespace ZalroTor.Tests
 {
@@ -27,6 +34,7 @@ namespace ZalroTor.Tests
         readonly ISecurityStrategyBase oldSecurity = SecuritySystem.Instance;
         readonly AcademicYearMaster oldYear = Captions.Ayear;
         readonly string oldYearName = Captions.GlobalAcademicYear, oldFinanceYearName = Captions.GlobalFinanceYear;
+        readonly bool oldVerifyQuantity = Captions.VerifyQuantity;
         Guid schoolOid, thisYearOid, lastYearOid;
 
         public PersistenceTests()
@@ -60,6 +68,7 @@ namespace ZalroTor.Tests
             Captions.Ayear = oldYear;
             Captions.GlobalAcademicYear = oldYearName;
             Captions.GlobalFinanceYear = oldFinanceYearName;
+            Captions.VerifyQuantity = oldVerifyQuantity;
             XpoDefault.DataLayer = oldDefault;
             SequenceGeneratorInitializer.Initialize();
             File.Delete(file);
@@ -270,6 +279,132 @@ namespace ZalroTor.Tests
                 setting.Delete();
                 uow.CommitChanges();
                 Assert.Empty(new XPCollection<ExamMarkSetting>(uow));
+            }
+        }
+
+        [Fact]
+        public void AStudentSectionWithoutOptionalSubjectsSavesButOneTakingItsOptionalSubjectTwiceIsRefused()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var section = new SectionMaster(uow) { ClassID = new ClassMaster(uow) { ClassName = "I", Hierarchy = 1 }, SectionName = "A" };
+                var offered = new SectionSubject(uow) { SectionName = section, SubjectName = new SubjectMaster(uow) { SubjectName = "Music" }, Optional = true };
+                new SectionSubjectOptionalFor(uow) { MasterId = offered, OptionalGroup = new SubjectMaster(uow) { SubjectName = "Choir" } };
+                new StudentSection(uow)
+                {
+                    StudentName = new StudentMaster(uow), ClassName = section.ClassID, SectionName = section,
+                    AcademicYearId = uow.GetObjectByKey<AcademicYearMaster>(thisYearOid), Status = new ConstantInfo(uow) { ShortDesc = "P" },
+                };
+                uow.CommitChanges();
+            }
+            var os = new XPObjectSpace(new UnitOfWork(layer));
+            var enrolment = os.GetObjects<StudentSection>().Single();
+            enrolment.RollNo = "7";
+            os.CommitChanges();
+            Assert.Equal("7", new XPObjectSpace(new UnitOfWork(layer)).GetObjects<StudentSection>().Single().RollNo);
+
+            // The second optional subject is the one the first names.
+            var music = os.GetObjects<SectionSubject>().Single();
+            enrolment.OptionalSubjectName = music.SubjectName;
+            enrolment.OptionalSubject1 = music;
+            enrolment.OptionalGroup1 = music.SectionSubjectOptionalFor.Single();
+            var e = Assert.Throws<ValidationException>(() => os.CommitChanges());
+            Assert.Contains("OptionalSubject != OptionalSubject1", e.Message);
+        }
+
+        [Fact]
+        public void APurchaseInwardWithoutTaxSavesWithItsNetAmountLessTheAdvancePaid()
+        {
+            Captions.VerifyQuantity = true;
+            using (var uow = new UnitOfWork(layer))
+            {
+                new ItemMaster(uow) { ItemType = eItemType.Stationary, ItemCode = "P1", ItemName = "Pencil", ShortName = "PN" };
+                new AccountLedger(uow) { LedgerName = "Stationers" };
+                new ERPMaster(uow) { Description = "Office" };
+                new DataLocation(uow);
+                uow.CommitChanges();
+            }
+            var os = new XPObjectSpace(new UnitOfWork(layer));
+            var inward = os.CreateObject<PurchaseInWardMaster>();
+            inward.InwardType = PurchaseInWardMaster.InwardTypes.General;
+            inward.InvoiceNo = "INV-7";
+            inward.SupplierName = inward.PurchaseUnit = os.GetObjects<AccountLedger>().Single();
+            inward.Department = os.GetObjects<ERPMaster>().Single();
+            inward.TransType = PurchaseInWardMaster.eTransactionType.Cash;
+            inward.SchoolId = os.GetObjectByKey<School>(schoolOid);
+            inward.FinanceYearId = os.GetObjects<FinanceYearMaster>().Single();
+            inward.DataInput = os.GetObjects<DataLocation>().Single();
+            var line = os.CreateObject<PurchaseInWardDetails>();
+            line.PurchaseMasterId = inward;
+            line.ItemType = eItemType.Stationary;
+            line.ItemName = os.GetObjects<ItemMaster>().Single();
+            line.BilledQuantity = 10;
+            line.Rate = 2.5;
+            inward.AdvancedPaid = 5;
+            os.CommitChanges();
+
+            var saved = new XPObjectSpace(new UnitOfWork(layer)).GetObjects<PurchaseInWardMaster>().Single();
+            Assert.Equal(20.0, saved.NetAmount);
+            Assert.Equal(10.0, saved.InWardDetails.Single().Quantity);
+        }
+
+        [Fact]
+        public void TheIssuesOfAnItemTypeAreThoseWithALineOfAnItemOfThatType()
+        {
+            using (var uow = new UnitOfWork(layer))
+            {
+                var issue = new ItemGeneralMaster(uow);
+                new ItemGeneralDetail(uow) { IssueNo = issue, ItemName = new ItemMaster(uow) { ItemType = eItemType.Stationary, ItemName = "Pencil" } };
+                new ItemGeneralMaster(uow);
+                uow.CommitChanges();
+            }
+            var os = new XPObjectSpace(new UnitOfWork(layer));
+            var range = new RptItemTypewithDateRange(os, typeof(ItemGeneralMaster)) { FromDate = DateTime.Today, ToDate = DateTime.Today.AddDays(1), ItemType = eItemType.Stationary };
+            Assert.Single(os.GetObjects<ItemGeneralMaster>(range.GetCriteria()));
+            range.ItemType = eItemType.Uniform;
+            Assert.Empty(os.GetObjects<ItemGeneralMaster>(range.GetCriteria()));
+        }
+
+        [Fact]
+        public void TheStudentListOpensWithAnAdmittedStudentAndTheAdmissionItIs()
+        {
+            ProgramTests.RunInOwnDomain(AdmitAndListStudents, "admin");
+        }
+        static void AdmitAndListStudents()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                var school = os.GetObjects<School>().Single();
+                var form = os.GetObjects<ConstantInfo>().First();
+                var section = os.CreateObject<SectionMaster>();
+                section.ClassID = os.CreateObject<ClassMaster>();
+                section.ClassID.ClassName = "I";
+                section.SectionName = "A";
+                var place = os.CreateObject<DataLocation>();
+                var application = os.CreateObject<StudentApplication>();
+                application.ApplicationNo = "AP-1";
+                application.FirstName = "Asha";
+                application.Gender = form;
+                application.ClassApplied = section.ClassID;
+                application.SchoolId = school;
+                application.DataInput = place;
+                var student = os.CreateObject<StudentMaster>();
+                student.AdmissionNo = "AD-1";
+                student.ApplicationNo = application;
+                student.ClassJoined = section.ClassID;
+                student.SectionJoined = section;
+                student.SchoolId = school;
+                student.DataInput = place;
+                ((XPObjectSpace)os).Session.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                ListView students = app.CreateListView(app.CreateObjectSpace(), typeof(StudentMaster), true);
+                main.SetView(students);
+                var listed = (StudentMaster)Assert.Single(students.CollectionSource.List.Cast<object>());
+                Assert.Equal("AD-1", listed.AdmissionNo);
+                Assert.Equal("New Admission", listed.OldNew);
             }
         }
 
