@@ -202,8 +202,8 @@ namespace DevExpress.Xpo.Metadata
         public bool IsInterface { get { return ClassType.IsInterface; } }
         public XPClassInfo BaseClass { get { var b = ClassType.BaseType; return b == null || b == typeof(object) || IsStandIn(b) && b != typeof(DevExpress.Persistent.BaseImpl.BaseObject) ? null : Get(b); } }
         internal static bool IsStandIn(Type t) { return t.Assembly == typeof(XPClassInfo).Assembly && (t == typeof(PersistentBase) || t == typeof(XPBaseObject) || t == typeof(XPCustomObject) || t == typeof(XPObject)); }
-        /// <summary>A member by name; the code's criteria and aliases also name members in another case ('oid') and non-public
-        /// instance fields and properties ('strOldNewAdmissionStudent'), found after the class's own members.</summary>
+        /// <summary>A member by name; the code's criteria and aliases also name members in another case ('oid') and other
+        /// instance fields and properties, non-public ('strOldNewAdmissionStudent') or public fields ('edit'), found after the class's own members.</summary>
         public XPMemberInfo FindMember(string memberName)
         {
             XPMemberInfo m;
@@ -217,8 +217,8 @@ namespace DevExpress.Xpo.Metadata
                 foreach (var flags in new[] { BindingFlags.Default, BindingFlags.IgnoreCase })
                     for (var cur = ClassType; m == null && cur != null && cur != typeof(object); cur = cur.BaseType)
                     {
-                        var p = cur.GetProperty(memberName, flags | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                        var f = p == null ? cur.GetField(memberName, flags | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) : null;
+                        var p = cur.GetProperty(memberName, flags | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                        var f = p == null ? cur.GetField(memberName, flags | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) : null;
                         if (p != null) m = new XPMemberInfo(this, p, null);
                         else if (f != null) m = new XPMemberInfo(this, null, f);
                     }
