@@ -43,7 +43,7 @@ namespace ZalroTor.Module.TT
             {
                 // Without a customer code the tool does not run; it starts ZalroTor.Win.exe from
                 // its own folder and exits.
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\ZalroTor.Win.exe");
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "ZalroTor.Win.exe"));
                 Application.Exit();
                 return;
             }

@@ -1,7 +1,9 @@
 using System;
-using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text;
 using Xunit;
 using ZalroTor.Module.TT;
 
@@ -20,26 +22,63 @@ namespace ZalroTor.Tests
         [Fact]
         public void NoCustomerCodeStartsTheMainProgramFromItsOwnFolder()
         {
-            // The program and its libraries go to a folder of their own, beside a ZalroTor.Win.exe that only records that it ran.
+            // The program is started from another working folder; the main program beside it must start and open its logon window.
             string dir = TempDir();
             string bin = Path.GetDirectoryName(typeof(Customer).Assembly.Location);
-            foreach (string file in Directory.GetFiles(bin, "*.dll"))
-                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-            File.Copy(typeof(Customer).Assembly.Location, Path.Combine(dir, "ZalroTor.Module.TT.exe"));
-            string marker = Path.Combine(dir, "started.txt");
-            CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(
-                new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "ZalroTor.Win.exe") },
-                "class P { static void Main(string[] a) { System.IO.File.WriteAllText(@\"" + marker + "\", string.Join(\" \", a)); } }");
-            Assert.False(built.Errors.HasErrors);
-
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "ZalroTor.Module.TT.exe") + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetTempPath() };
+            string main = Path.Combine(bin, "ZalroTor.Win.exe");
+            var before = new HashSet<int>(ProcessesRunning(main));
+            var logonWindowsBefore = new HashSet<string>(LogonWindows());
+            var errors = new StringBuilder();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(Customer).Assembly.Location + "\"") { UseShellExecute = false, WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process tt = Process.Start(start))
+            {
+                tt.ErrorDataReceived += (o, e) => { lock (errors) errors.AppendLine(e.Data); };
+                tt.OutputDataReceived += (o, e) => { };
+                tt.BeginErrorReadLine();
+                tt.BeginOutputReadLine();
                 Assert.True(tt.WaitForExit(60000), "the program did not end by itself");
-            for (int i = 0; i < 300 && !File.Exists(marker); i++)
+            }
+            List<int> started = new List<int>();
+            bool logon = false;
+            for (int i = 0; i < 900 && !logon; i++)
+            {
                 System.Threading.Thread.Sleep(100);
-            Assert.True(File.Exists(marker), "ZalroTor.Win.exe was not started");
+                started = ProcessesRunning(main).Where(id => !before.Contains(id)).ToList();
+                logon = started.Count > 0 && LogonWindows().Any(w => !logonWindowsBefore.Contains(w));
+            }
+            foreach (int id in started)
+                using (Process p = Process.GetProcessById(id)) { p.Kill(); p.WaitForExit(10000); }
+            lock (errors)
+                Assert.DoesNotContain("FileNotFoundException", errors.ToString());
+            Assert.True(started.Count == 1, "ZalroTor.Win.exe was not started from " + bin);
+            Assert.True(logon, "ZalroTor.Win.exe opened no logon window");
             Directory.Delete(dir, true);
+        }
+
+        // Processes whose command line runs the given program.
+        static IEnumerable<int> ProcessesRunning(string program)
+        {
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                int id;
+                if (!int.TryParse(Path.GetFileName(proc), out id)) continue;
+                string cmdline;
+                try { cmdline = File.ReadAllText(Path.Combine(proc, "cmdline")); } catch (IOException) { continue; } catch (UnauthorizedAccessException) { continue; }
+                if (cmdline.Split('\0').Contains(program)) yield return id;
+            }
+        }
+
+        // The windows of the display whose title starts with the logon dialog's "Log On".
+        static IEnumerable<string> LogonWindows()
+        {
+            ProcessStartInfo search = new ProcessStartInfo("xdotool", "search --name \"^Log On\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process xdotool = Process.Start(search))
+            {
+                string output = xdotool.StandardOutput.ReadToEnd();
+                xdotool.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
         }
 
         [Fact]
