@@ -1598,7 +1598,7 @@ namespace ZalroTor.Module.TT
             
         }
 
-        private void userCreationToolStripMenuItem_Click(object sender, EventArgs e)
+        internal void userCreationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmUser user = new frmUser();
             frmUser user2 = Application.OpenForms["frmUser"] as frmUser;
@@ -1613,7 +1613,7 @@ namespace ZalroTor.Module.TT
             }
         }
 
-        private void userPrevilageSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        internal void userPrevilageSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             frmUserPermission permission = new frmUserPermission();
             frmUserPermission permission2 = Application.OpenForms["frmUserPermission"] as frmUserPermission;

@@ -265,7 +265,7 @@ namespace ZalroTor.Module.TT
 
         private void lklPrivilage_Click(object sender, EventArgs e)
         {
-           
+            MDITalviRioTimeTable.MDIObj.userPrevilageSettingsToolStripMenuItem_Click(sender, e);
         }
 
         private void lklReportClassAllot_Click(object sender, EventArgs e)
@@ -621,7 +621,7 @@ namespace ZalroTor.Module.TT
 
         private void lklUserSettgs_Click(object sender, EventArgs e)
         {
-
+            MDITalviRioTimeTable.MDIObj.userCreationToolStripMenuItem_Click(sender, e);
         }
 
         #endregion
