@@ -1084,12 +1084,12 @@ SET NOCOUNT ON
 DELETE FROM tbl_room WHERE room_category_id = @room_category_id
 GO
 
--- Non-null when the class has any allotment, so it cannot be changed freely.
+-- True while no allotment names a division of the class: only then may its category change.
 CREATE PROCEDURE AllotmentCheck
     @room_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT TOP 1 a.allotment_id FROM tbl_allotment a JOIN tbl_division d ON d.division_id = a.division_id WHERE d.room_id = @room_id
+SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM tbl_allotment a JOIN tbl_division d ON d.division_id = a.division_id WHERE d.room_id = @room_id) THEN 0 ELSE 1 END AS bit)
 GO
 
 CREATE PROCEDURE room_ViewAllRoom
@@ -1155,7 +1155,7 @@ GO
 CREATE PROCEDURE ViewAllDivisionInRoomCategoryClass
 AS
 SET NOCOUNT ON
-SELECT d.division_name AS [Division Name], d.division_id AS [Division Id], d.room_id AS [Room Id]
+SELECT d.division_name AS [Division], d.division_id AS [Division Id], d.room_id AS [Room Id]
 FROM tbl_division d JOIN tbl_room r ON r.room_id = d.room_id JOIN tbl_room_category c ON c.room_category_id = r.room_category_id
 WHERE c.room_category_name = 'Class' ORDER BY d.order_no, d.division_name
 GO
@@ -1163,7 +1163,7 @@ GO
 CREATE PROCEDURE ViewAllDivisionInRoomCategoryExceptClass
 AS
 SET NOCOUNT ON
-SELECT d.division_name AS [Division Name], d.division_id AS [Division Id], d.room_id AS [Room Id]
+SELECT d.division_name AS [Division], d.division_id AS [Division Id], d.room_id AS [Room Id]
 FROM tbl_division d JOIN tbl_room r ON r.room_id = d.room_id JOIN tbl_room_category c ON c.room_category_id = r.room_category_id
 WHERE c.room_category_name <> 'Class' ORDER BY d.order_no, d.division_name
 GO
@@ -1171,7 +1171,7 @@ GO
 CREATE PROCEDURE ViewAllDivisionInRoomCategoryLab
 AS
 SET NOCOUNT ON
-SELECT d.division_name AS [Division Name], d.division_id AS [Division Id], d.room_id AS [Room Id]
+SELECT d.division_name AS [Division], d.division_id AS [Division Id], d.room_id AS [Room Id]
 FROM tbl_division d JOIN tbl_room r ON r.room_id = d.room_id JOIN tbl_room_category c ON c.room_category_id = r.room_category_id
 WHERE c.room_category_name = 'Lab' ORDER BY d.order_no, d.division_name
 GO
@@ -1185,23 +1185,25 @@ FROM tbl_division d JOIN tbl_room r ON r.room_id = d.room_id JOIN tbl_room_categ
 WHERE c.room_category_name <> 'Class' ORDER BY d.order_no, d.division_name
 GO
 
--- The division and its room's periods per week, for the allotment forms.
+-- For a room that is no class frmClassAllotment lists the allotments that use it as their lab (ViewLabDivisionDetailsForAllotment)
+-- or, when there are none, those made in the division itself; it sums the third column as periods.
 CREATE PROCEDURE ViewExtraDivisionDetailsForAllotment
     @division_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT d.division_id AS [Division Id], d.division_name AS [Division Name], d.room_id AS [Room Id],
-    (SELECT ISNULL(SUM(s.no_of_periods), 0) FROM tbl_room_day_settings s WHERE s.room_id = d.room_id) AS [Total Periods]
-FROM tbl_division d WHERE d.division_id = @division_id
+SELECT s.subject_code AS [Subject Code], t.teacher_code AS [Teacher Code], a.no_of_periods AS [No of Periods], a.allotment_id AS [Allotment ID]
+FROM tbl_allotment a LEFT JOIN tbl_subject s ON s.subject_id = a.subject_id LEFT JOIN tbl_teacher t ON t.teacher_id = a.teacher_id
+WHERE a.division_id = @division_id ORDER BY s.subject_code
 GO
 
 CREATE PROCEDURE ViewLabDivisionDetailsForAllotment
     @lab_division_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT d.division_id AS [Division Id], d.division_name AS [Division Name], d.room_id AS [Room Id],
-    (SELECT ISNULL(SUM(s.no_of_periods), 0) FROM tbl_room_day_settings s WHERE s.room_id = d.room_id) AS [Total Periods]
-FROM tbl_division d WHERE d.division_id = @lab_division_id
+SELECT dv.division_name AS [Class], s.subject_code AS [Subject Code], a.no_of_periods AS [No of Periods], t.teacher_code AS [Teacher Code]
+FROM tbl_allotment a LEFT JOIN tbl_division dv ON dv.division_id = a.division_id LEFT JOIN tbl_subject s ON s.subject_id = a.subject_id
+    LEFT JOIN tbl_teacher t ON t.teacher_id = a.teacher_id
+WHERE a.lab_division_id = @lab_division_id ORDER BY dv.order_no
 GO
 -- ---------------------------------------------------------------- room day settings
 CREATE PROCEDURE room_day_settings_DeleteByRoomId
@@ -1260,16 +1262,21 @@ WHERE dv.division_id = @division_id AND s.no_of_periods > 0
 ORDER BY [Empty Periods] DESC, CAST(d.day_id AS int)
 GO
 
+-- The periods where both the teacher (an empty, unblocked slot) and the division are free, the least filled days of the
+-- division first; the generator reads the period from column 0 and the day from column 1.
 CREATE PROCEDURE ArrangeAllDaysBasedOnEmptyFieldNew
     @division_id varchar(50),
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT d.day_name AS [Day Name], s.no_of_periods AS [No of Periods], d.day_code AS [Day Code], d.day_id AS [Day ID],
-    (SELECT COUNT(*) FROM tbl_timetable t WHERE t.division_id = @division_id AND t.day_id = d.day_id AND ISNULL(t.allotment_id, '') <> '') AS [Filled Periods]
-FROM tbl_division dv JOIN tbl_room_day_settings s ON s.room_id = dv.room_id JOIN tbl_days d ON d.day_id = s.day_id
-WHERE dv.division_id = @division_id AND s.no_of_periods > 0
-ORDER BY [Filled Periods], CAST(d.day_id AS int)
+SELECT t.period_no AS [Period No], t.day_id AS [Day ID],
+    (SELECT COUNT(*) FROM tbl_timetable f WHERE f.division_id = @division_id AND f.day_id = t.day_id AND ISNULL(f.allotment_id, '') <> '') AS [Filled Periods]
+FROM tbl_timetable t JOIN tbl_division dv ON dv.division_id = @division_id
+    JOIN tbl_room_day_settings s ON s.room_id = dv.room_id AND s.day_id = t.day_id
+WHERE t.teacher_id = @teacher_id AND ISNULL(t.allotment_id, '') = '' AND t.block = 0 AND t.period_no <= s.no_of_periods
+    AND NOT EXISTS (SELECT 1 FROM tbl_timetable f WHERE (f.division_id = @division_id OR f.lab_division_id = @division_id) AND f.day_id = t.day_id
+        AND f.period_no = t.period_no AND ISNULL(f.allotment_id, '') <> '')
+ORDER BY [Filled Periods], CAST(t.day_id AS int), t.period_no
 GO
 
 -- Days of the rooms of a combined entry's divisions.
@@ -1277,7 +1284,7 @@ CREATE PROCEDURE CombinedEntyDaysView
     @combined_master_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT d.day_id AS [Day ID], d.day_name AS [Day Name], MIN(s.no_of_periods) AS [No of Periods]
+SELECT d.day_name AS [Day Name], MIN(s.no_of_periods) AS [No of Periods], d.day_id AS [Day ID]
 FROM tbl_combined_teacher_class_details c JOIN tbl_division dv ON dv.division_id = c.division_id
     JOIN tbl_room_day_settings s ON s.room_id = dv.room_id JOIN tbl_days d ON d.day_id = s.day_id
 WHERE c.combined_master_id = @combined_master_id AND s.no_of_periods > 0
@@ -1343,7 +1350,7 @@ CREATE PROCEDURE subject_period_settings_ViewByRoomID
     @room_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT p.subject_period_id AS [Subject Period Id], s.subject_code AS [Subject Code], p.subject_id AS [Subject Id], p.no_of_periods AS [No Of Periods], p.description AS [Description]
+SELECT p.subject_period_id AS [Subject Period Id], p.room_id AS [Room Id], p.subject_id AS [Subject Id], p.no_of_periods AS [No Of Periods], p.description AS [Description]
 FROM tbl_subject_period_settings p JOIN tbl_subject s ON s.subject_id = p.subject_id WHERE p.room_id = @room_id ORDER BY s.subject_code
 GO
 
@@ -1441,7 +1448,7 @@ CREATE PROCEDURE ViewCombinedDetailsByCombinedMasterId
     @combined_master_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT c.combined_details_id AS [Combined Details Id], dv.division_name AS [Division], t.teacher_code AS [Teacher Code], s.subject_code AS [Subject Code],
+SELECT c.combined_details_id AS [Combined Details Id], s.subject_code AS [Subject Code], t.teacher_code AS [Teacher Code], dv.division_name AS [Division],
     c.division_id AS [Division Id], c.teacher_id AS [Teacher Id], c.subject_id AS [Subject Id], c.description AS [Description]
 FROM tbl_combined_teacher_class_details c LEFT JOIN tbl_division dv ON dv.division_id = c.division_id
     LEFT JOIN tbl_teacher t ON t.teacher_id = c.teacher_id LEFT JOIN tbl_subject s ON s.subject_id = c.subject_id
@@ -1459,7 +1466,7 @@ CREATE PROCEDURE ViewAllLabBifurcationDetailsByMasterId
     @bifurcation_master_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT b.bifurcation_details_id AS [Bifurcation Details Id], s.subject_code AS [Subject Code], dv.division_name AS [Lab], t.teacher_code AS [Teacher Code],
+SELECT b.bifurcation_details_id AS [Bifurcation Details Id], dv.division_name AS [Lab], t.teacher_code AS [Teacher Code], s.subject_code AS [Subject Code],
     b.lab_division_id AS [Lab Division Id], b.subject_id AS [Subject Id], b.teacher_id AS [Teacher Id], b.description AS [Description]
 FROM tbl_lab_bifurcation_details b LEFT JOIN tbl_division dv ON dv.division_id = b.lab_division_id
     LEFT JOIN tbl_teacher t ON t.teacher_id = b.teacher_id LEFT JOIN tbl_subject s ON s.subject_id = b.subject_id
@@ -1621,7 +1628,10 @@ GO
 CREATE PROCEDURE allotment_BifurcationViewAll
 AS
 SET NOCOUNT ON
-SELECT * FROM vw_allotment WHERE ISNULL(bifurcation_details_id, '') <> '' AND remaining_periods > 0 ORDER BY bifurcation_master_id
+SELECT a.allotment_id, a.division_id, a.subject_id, a.combined_details_id, a.bifurcation_details_id, a.teacher_id, a.lab_division_id, a.charge,
+    a.no_of_periods, a.remaining_periods, a.continous_periods, b.bifurcation_master_id
+FROM tbl_allotment a JOIN tbl_lab_bifurcation_details b ON b.bifurcation_details_id = a.bifurcation_details_id
+WHERE a.remaining_periods > 0 ORDER BY b.bifurcation_master_id
 GO
 
 CREATE PROCEDURE allotment_NotBifurcationViewAll
@@ -1639,7 +1649,10 @@ GO
 CREATE PROCEDURE allotment_CombinedEntryViewAll
 AS
 SET NOCOUNT ON
-SELECT * FROM vw_allotment WHERE ISNULL(combined_details_id, '') <> '' AND remaining_periods > 0 ORDER BY combined_details_id
+SELECT a.allotment_id, a.division_id, a.subject_id, a.combined_details_id, a.bifurcation_details_id, a.teacher_id, a.lab_division_id, a.charge,
+    a.no_of_periods, a.remaining_periods, a.continous_periods, c.combined_master_id
+FROM tbl_allotment a JOIN tbl_combined_teacher_class_details c ON c.combined_details_id = a.combined_details_id
+WHERE a.remaining_periods > 0 ORDER BY c.combined_master_id
 GO
 
 CREATE PROCEDURE allotment_RemainingViewAll
@@ -1673,7 +1686,7 @@ CREATE PROCEDURE allotment_ChargeBasedOnDivision
     @division_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT t.teacher_id AS [Teacher ID], t.teacher_name AS [Teacher Name] FROM tbl_allotment a JOIN tbl_teacher t ON t.teacher_id = a.teacher_id
+SELECT t.teacher_name AS [Teacher Name], t.teacher_id AS [Teacher ID] FROM tbl_allotment a JOIN tbl_teacher t ON t.teacher_id = a.teacher_id
 WHERE a.division_id = @division_id AND a.charge = 1
 GO
 
@@ -1681,7 +1694,7 @@ CREATE PROCEDURE allotment_ChargeBasedOnTeacherID
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT dv.division_id AS [Division ID], dv.division_name AS [Division Name] FROM tbl_allotment a JOIN tbl_division dv ON dv.division_id = a.division_id
+SELECT dv.division_name AS [Division Name], dv.division_id AS [Division ID] FROM tbl_allotment a JOIN tbl_division dv ON dv.division_id = a.division_id
 WHERE a.teacher_id = @teacher_id AND a.charge = 1
 GO
 
@@ -1716,12 +1729,11 @@ SELECT dv.division_name AS [Class], t.teacher_name AS [Class Teacher] FROM tbl_a
 WHERE a.division_id = @division_id AND a.charge = 1
 GO
 
--- Per teacher: the periods allotted and those still to be placed.
+-- All the periods allotted and those still to be placed (one row).
 CREATE PROCEDURE TotalAndRemainingPeriodView
 AS
 SET NOCOUNT ON
-SELECT t.teacher_id AS [Teacher ID], t.teacher_name AS [Teacher Name], SUM(a.no_of_periods) AS [Total Periods], SUM(a.remaining_periods) AS [Remaining Periods]
-FROM tbl_allotment a JOIN tbl_teacher t ON t.teacher_id = a.teacher_id GROUP BY t.teacher_id, t.teacher_name ORDER BY t.teacher_name
+SELECT SUM(no_of_periods) AS [Total Periods], SUM(remaining_periods) AS [Remaining Periods] FROM tbl_allotment
 GO
 
 -- Allotments of a class with their subject and teacher codes, for the class-wise editing.
@@ -1729,9 +1741,9 @@ CREATE PROCEDURE ViewAllotmentForClassEdit
     @division_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT a.allotment_id AS [Allotment ID], s.subject_code AS [Subject Code], t.teacher_code AS [Teacher Code], a.remaining_periods AS [Period Remaining],
-    a.no_of_periods AS [No of Periods], a.subject_id AS [Subject ID], a.teacher_id AS [Teacher ID], a.combined_details_id AS [Combined Details ID],
-    a.bifurcation_details_id AS [Bifurcation Details ID], a.lab_division_id AS [Lab Division ID], a.continous_periods AS [Continuous Periods]
+SELECT s.subject_code AS [Subject Code], t.teacher_code AS [Teacher Code], a.no_of_periods AS [No of Periods], a.remaining_periods AS [Period Remaining],
+    a.allotment_id AS [Allotment ID], a.subject_id AS [Subject ID], a.teacher_id AS [Teacher ID], a.division_id AS [Division ID], a.lab_division_id AS [Lab Division ID],
+    a.combined_details_id AS [Combined Details ID], a.bifurcation_details_id AS [Bifurcation Details ID], a.bifurcation_details_id AS [Lab Bifurcation Details ID]
 FROM tbl_allotment a LEFT JOIN tbl_subject s ON s.subject_id = a.subject_id LEFT JOIN tbl_teacher t ON t.teacher_id = a.teacher_id
 WHERE a.division_id = @division_id ORDER BY s.subject_code
 GO
@@ -1740,9 +1752,9 @@ CREATE PROCEDURE ViewAllotmentForTeacherEdit
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT a.allotment_id AS [Allotment ID], dv.division_name AS [Division Name], s.subject_code AS [Subject Code], a.remaining_periods AS [Period Remaining],
-    a.no_of_periods AS [No of Periods], a.subject_id AS [Subject ID], a.division_id AS [Division ID], a.combined_details_id AS [Combined Details ID],
-    a.bifurcation_details_id AS [Bifurcation Details ID], a.lab_division_id AS [Lab Division ID], a.continous_periods AS [Continuous Periods]
+SELECT dv.division_name AS [Division Name], s.subject_code AS [Subject Code], a.no_of_periods AS [No of Periods], a.remaining_periods AS [Period Remaining],
+    a.allotment_id AS [Allotment ID], a.subject_id AS [Subject ID], a.division_id AS [Division ID], a.lab_division_id AS [Lab Division ID],
+    a.combined_details_id AS [Combined Details ID], a.bifurcation_details_id AS [Bifurcation Details ID], a.continous_periods AS [Continuous Periods]
 FROM tbl_allotment a LEFT JOIN tbl_subject s ON s.subject_id = a.subject_id LEFT JOIN tbl_division dv ON dv.division_id = a.division_id
 WHERE a.teacher_id = @teacher_id ORDER BY dv.order_no
 GO
@@ -1751,7 +1763,7 @@ CREATE PROCEDURE ViewCombainedDetailsForEditing
     @combined_details_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT a.allotment_id AS [Allotment ID], a.division_id AS [Division ID], a.teacher_id AS [Teacher ID], a.subject_id AS [Subject ID], c.combined_master_id AS [Combined Master ID]
+SELECT a.allotment_id AS [Allotment ID], a.subject_id AS [Subject ID], a.teacher_id AS [Teacher ID], a.division_id AS [Division ID], c.combined_master_id AS [Combined Master ID]
 FROM tbl_combined_teacher_class_details c JOIN tbl_combined_teacher_class_details c2 ON c2.combined_master_id = c.combined_master_id
     JOIN tbl_allotment a ON a.combined_details_id = c2.combined_details_id
 WHERE c.combined_details_id = @combined_details_id
@@ -1761,8 +1773,8 @@ CREATE PROCEDURE ViewLabBifurcationDetailsForEditing
     @bifurcation_details_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT a.allotment_id AS [Allotment ID], a.division_id AS [Division ID], a.teacher_id AS [Teacher ID], a.subject_id AS [Subject ID], b.bifurcation_master_id AS [Bifurcation Master ID],
-    a.lab_division_id AS [Lab Division ID]
+SELECT a.allotment_id AS [Allotment ID], a.subject_id AS [Subject ID], a.lab_division_id AS [Lab Division ID], a.division_id AS [Division ID], a.teacher_id AS [Teacher ID],
+    b.bifurcation_master_id AS [Bifurcation Master ID]
 FROM tbl_lab_bifurcation_details b JOIN tbl_lab_bifurcation_details b2 ON b2.bifurcation_master_id = b.bifurcation_master_id
     JOIN tbl_allotment a ON a.bifurcation_details_id = b2.bifurcation_details_id
 WHERE b.bifurcation_details_id = @bifurcation_details_id
@@ -2189,7 +2201,7 @@ CREATE PROCEDURE PeriodsReadyToFillForATeacher
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT t.period_no AS [Period No], t.timetable_id AS [Timetable ID], t.day_id AS [Day ID], t.teacher_id AS [Teacher ID]
+SELECT t.period_no AS [Period No], t.day_id AS [Day ID], t.timetable_id AS [Timetable ID], t.teacher_id AS [Teacher ID]
 FROM tbl_timetable t WHERE t.teacher_id = @teacher_id AND t.day_id = @day_id AND ISNULL(t.allotment_id, '') = '' AND t.block = 0 ORDER BY t.period_no
 GO
 
@@ -2205,27 +2217,30 @@ WHERE t.teacher_id = @teacher_id AND ISNULL(t.allotment_id, '') = '' AND t.block
 ORDER BY CAST(t.day_id AS int), t.period_no
 GO
 
+-- The teacher's entries in the division, in tbl_timetable's column order (the generator reads them by position).
 CREATE PROCEDURE PeriodsOfTeacherInDivisionViewAll
     @division_id varchar(50),
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT t.day_id AS [Day ID], t.period_no AS [Period No], t.timetable_id AS [Timetable ID], t.allotment_id AS [Allotment ID], t.lock AS [Lock]
+SELECT t.timetable_id AS [Timetable ID], t.allotment_id AS [Allotment ID], t.teacher_id AS [Teacher ID], t.subject_id AS [Subject ID], t.division_id AS [Division ID],
+    t.lab_division_id AS [Lab Division ID], t.day_id AS [Day ID], t.combined_master_id AS [Combined Master ID], t.bifurcation_master_id AS [Bifurcation Master ID],
+    t.period_no AS [Period No], t.block AS [Block], t.lock AS [Lock], t.description AS [Description]
 FROM tbl_timetable t WHERE t.teacher_id = @teacher_id AND t.division_id = @division_id ORDER BY CAST(t.day_id AS int), t.period_no
 GO
 
--- Per day of the teacher: id, name and the last period.
+-- One row per slot of the teacher, a day's slots together: day id, day name, period.
 CREATE PROCEDURE ViewAllDaysBasedOnTeacherID
     @teacher_id varchar(50)
 AS
 SET NOCOUNT ON
-SELECT t.day_id AS [Day ID], d.day_name AS [Day Name], MAX(t.period_no) AS [No of Periods], d.day_code AS [Day Code],
-    SUM(CASE WHEN ISNULL(t.allotment_id, '') = '' AND t.block = 0 THEN 1 ELSE 0 END) AS [Free Periods]
+SELECT t.day_id AS [Day ID], d.day_name AS [Day Name], t.period_no AS [Period No]
 FROM tbl_timetable t JOIN tbl_days d ON d.day_id = t.day_id WHERE t.teacher_id = @teacher_id
-GROUP BY t.day_id, d.day_name, d.day_code ORDER BY CAST(t.day_id AS int)
+ORDER BY CAST(t.day_id AS int), t.period_no
 GO
 
--- 0 subject code, 1 subject colour, 2 timetable id, 3 lock, 4 teacher id, 5 teacher code, then the entry's ids.
+-- Read by position: 0 subject code, 1 subject colour, 2 timetable id, 3 lock (frmClassWiseEditing); 4 teacher id, 5 subject id,
+-- 6 allotment id, 7 division id, 9 day id, 12 period, 14 description (frmTimeTableGenerator); 15 teacher code (reports).
 CREATE PROCEDURE ViewClassTimetableofSinglePeriod
     @division_id varchar(50),
     @day_id varchar(50),
@@ -2233,8 +2248,9 @@ CREATE PROCEDURE ViewClassTimetableofSinglePeriod
 AS
 SET NOCOUNT ON
 SELECT s.subject_code AS [Subject Code], s.subject_colour AS [Subject Colour], t.timetable_id AS [Timetable ID], t.lock AS [Lock], t.teacher_id AS [Teacher ID],
-    tr.teacher_code AS [Teacher Code], t.allotment_id AS [Allotment ID], t.subject_id AS [Subject ID], t.combined_master_id AS [Combined Master ID],
-    t.bifurcation_master_id AS [Bifurcation Master ID], t.lab_division_id AS [Lab Division ID]
+    t.subject_id AS [Subject ID], t.allotment_id AS [Allotment ID], t.division_id AS [Division ID], t.lab_division_id AS [Lab Division ID], t.day_id AS [Day ID],
+    t.combined_master_id AS [Combined Master ID], t.bifurcation_master_id AS [Bifurcation Master ID], t.period_no AS [Period No], t.block AS [Block],
+    t.description AS [Description], tr.teacher_code AS [Teacher Code]
 FROM tbl_timetable t LEFT JOIN tbl_subject s ON s.subject_id = t.subject_id LEFT JOIN tbl_teacher tr ON tr.teacher_id = t.teacher_id
 WHERE t.division_id = @division_id AND t.day_id = @day_id AND t.period_no = @period_no AND ISNULL(t.allotment_id, '') <> ''
 GO
@@ -2250,8 +2266,8 @@ FROM tbl_timetable t LEFT JOIN tbl_subject s ON s.subject_id = t.subject_id LEFT
 WHERE t.lab_division_id = @lab_division_id AND t.day_id = @day_id AND t.period_no = @period_no AND ISNULL(t.allotment_id, '') <> ''
 GO
 
--- The teacher's slot: 0 class, 1 subject code, 2 block, 3 timetable id, 4 lock, 5 division id, 6 subject id, 7 allotment id,
--- 8 teacher id, 9 day id, 10 period, 11 combined master, 12 bifurcation master.
+-- The teacher's slot, read by position: 0 class, 1 subject code, 2 block, 3 timetable id, 4 lock, 5 division id, 7 subject id,
+-- 8 allotment id, 11 combined master, 12 bifurcation master, 14 description.
 CREATE PROCEDURE ViewTeacherTimetableofSinglePeriod
     @teacher_id varchar(50),
     @day_id varchar(50),
@@ -2259,8 +2275,9 @@ CREATE PROCEDURE ViewTeacherTimetableofSinglePeriod
 AS
 SET NOCOUNT ON
 SELECT ISNULL(dv.division_name, '') AS [Division Name], ISNULL(s.subject_code, '') AS [Subject Code], t.block AS [Block], t.timetable_id AS [Timetable ID], t.lock AS [Lock],
-    t.division_id AS [Division ID], t.subject_id AS [Subject ID], t.allotment_id AS [Allotment ID], t.teacher_id AS [Teacher ID], t.day_id AS [Day ID],
-    t.period_no AS [Period No], t.combined_master_id AS [Combined Master ID], t.bifurcation_master_id AS [Bifurcation Master ID]
+    t.division_id AS [Division ID], t.teacher_id AS [Teacher ID], t.subject_id AS [Subject ID], t.allotment_id AS [Allotment ID], t.day_id AS [Day ID],
+    t.period_no AS [Period No], t.combined_master_id AS [Combined Master ID], t.bifurcation_master_id AS [Bifurcation Master ID], t.lab_division_id AS [Lab Division ID],
+    t.description AS [Description]
 FROM tbl_timetable t LEFT JOIN tbl_subject s ON s.subject_id = t.subject_id LEFT JOIN tbl_division dv ON dv.division_id = t.division_id
 WHERE t.teacher_id = @teacher_id AND t.day_id = @day_id AND t.period_no = @period_no
 GO

@@ -78,7 +78,7 @@ namespace ZalroTor.Module.TT
             {
                 if (dataRow.ItemArray[0].ToString() == "")
                     continue;
-                string entry = dataRow.ItemArray[0] + " (" + dataRow.ItemArray[1] + ")";
+                string entry = dataRow.ItemArray[0] + " (" + dataRow.ItemArray[15] + ")";
                 text = (text == null) ? entry : text + "/" + entry;
             }
             return text;

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.TT
             if (table.Rows.Count > 0)
                 lblSchool.Text = table.Rows[0].ItemArray[1].ToString();
             cmbLab.DataSource = new DivisionSP().ViewAllDivisionInRoomCategoryExceptClass();
-            cmbLab.DisplayMember = "Division Name";
+            cmbLab.DisplayMember = "Division";
             cmbLab.ValueMember = "Division ID";
             btnRefresh_Click(sender, e);
         }
