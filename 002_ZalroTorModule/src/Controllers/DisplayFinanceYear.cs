@@ -156,7 +156,8 @@ namespace ZalroTor.Module.Controllers
         /// </summary>
         private void InitializeComponent()
         {
-            this.AY = new DevExpress.ExpressApp.Actions.SingleChoiceAction();
+            this.components = new System.ComponentModel.Container();
+            this.AY = new DevExpress.ExpressApp.Actions.SingleChoiceAction(this.components);
             // 
             // AY
             // 
