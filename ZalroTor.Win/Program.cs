@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Win
@@ -21,6 +22,8 @@ namespace ZalroTor.Win
             // The workstation that logon records (DataLocation) and the data-input criteria function looks up.
             Captions.SystemName = Environment.MachineName;
             Captions.IPAdd = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)?.ToString() ?? "";
+            // The desktop program (controllers branch on the mode the program runs in).
+            Captions.XAFRunningType = XAFModeType.Desktop;
             ZalroTorWindowsFormsApplication winApplication = new ZalroTorWindowsFormsApplication();
             if (ConfigurationManager.ConnectionStrings["ConnectionString"] != null)
             {

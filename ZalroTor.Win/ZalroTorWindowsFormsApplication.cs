@@ -1,8 +1,13 @@
+using System.Data.Common;
+using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Win;
 using DevExpress.Persistent.BaseImpl.PermissionPolicy;
+using DevExpress.Xpo;
 using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.Controllers;
 
 namespace ZalroTor.Win
 {
@@ -26,6 +31,18 @@ namespace ZalroTor.Win
             {
                 e.ObjectSpace = CreateObjectSpace();
                 ((CustomLogonParameters)e.LogonParameters).ObjectSpace = e.ObjectSpace;
+            };
+            // The module's raw SQL (Func) runs on the database of the connection string, without XPO's provider key,
+            // in the dialect of the provider it names; the receipt criteria function reads through the data layer.
+            SetupComplete += (sender, e) =>
+            {
+                var connection = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
+                connection.TryGetValue("XpoProvider", out object provider);
+                connection.Remove("XpoProvider");
+                Captions.ConnectionString = connection.ConnectionString;
+                if ("MSSqlServer".Equals(provider)) Captions.DBF = DBFormat.Sql;
+                else if ("MySql".Equals(provider)) Captions.DBF = DBFormat.MySql;
+                CurrentReceiptOperator.DefaultDataLayer = XpoDefault.DataLayer;
             };
             // The module's helpers and session criteria functions read the current data through Captions.
             LoggedOn += (sender, e) => Captions.myObjectSpace = CreateObjectSpace();

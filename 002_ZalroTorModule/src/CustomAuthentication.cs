@@ -157,6 +157,7 @@ namespace ZalroTor.Module
                 Captions.LibraryStock = user.LibraryBook;
                 Captions.KitchenStock = user.MessItem;
                 Captions.PhotoBulkUpload = user.PhotoBulkUpload;
+                Captions.PermententRemove = user.PermententRemove;
             }
 
             #region General Settings
@@ -214,6 +215,7 @@ namespace ZalroTor.Module
                 Captions.VerifyQuantity = settings.VerifyQuantity;
                 Captions.Attend = settings.Attend;
                 Captions.ShowDetail = settings.ShowDetail;
+                Captions.HR_Enable = settings.Payroll;
 
                 // Fonts are installed from a "Font" subfolder of the mail copy folder. A failure
                 // there throws and aborts the logon before anything is committed.
