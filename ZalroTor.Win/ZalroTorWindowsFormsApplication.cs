@@ -47,5 +47,11 @@ namespace ZalroTor.Win
             // The module's helpers and session criteria functions read the current data through Captions.
             LoggedOn += (sender, e) => Captions.myObjectSpace = CreateObjectSpace();
         }
+
+        // Closing the program stamps the logout time of the session's UserTracking row.
+        protected override ShowViewStrategyBase CreateDefaultShowViewStrategy()
+        {
+            return new MyShowViewStrategy(this);
+        }
     }
 }

@@ -454,9 +454,20 @@ namespace ZalroTor.Module
 
 
 
+            // The session's tracking row; closing the program stamps its logout time through
+            // Captions.UTOid (MyShowViewStrategy).
+            UserTracking userTracking = objectSpace.CreateObject<UserTracking>();
+            userTracking.SchoolId = schoolId;
+            userTracking.AcademicYearId = academicYearId;
+            userTracking.LoginUser = user;
+            userTracking.LoginDateTime = Captions.LoginDatetime;
+            userTracking.SystemName = Captions.SystemName;
+            userTracking.IP = Captions.IPAdd;
+
             // One commit saves the settings change, the new year rows, the workstation record, the
-            // sequences and the assessment defaults together.
+            // sequences, the assessment defaults and the tracking row together.
             objectSpace.CommitChanges();
+            Captions.UTOid = String.Format("{0}({1})", userTracking.GetType().Name, userTracking.Oid);
 
             // Sequence registration runs only after the commit, so it sees the seeded Sequence
             // rows.
