@@ -1,0 +1,146 @@
+using System;
+using System.Linq;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using Xunit;
+using ZalroTor.Module.BusinessObjects.Accounts;
+using ZalroTor.Module.BusinessObjects.Library;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Payroll;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.Controllers;
+using ZalroTor.Module.Win.Controllers.Library;
+
+namespace ZalroTor.Tests
+{
+    public class SessionTests
+    {
+        // The school's Settings row has the payroll switch off: the logon makes no payroll year. Switched on
+        // and saved, the next start's logon makes the payroll year that CurrentYearId() finds.
+        [Fact]
+        public void PayrollSwitchInSettingsMakesThePayrollYearAtTheNextLogon()
+        {
+            ProgramTests.RunInOwnDomain(SwitchPayrollOnAndLogOnAgain, "admin");
+        }
+        static void SwitchPayrollOnAndLogOnAgain()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                Assert.False(Captions.HR_Enable);
+                IObjectSpace os = app.CreateObjectSpace();
+                // Ticked and saved through the object (the stand-in's detail view of Settings does not open yet).
+                Settings settings = os.GetObjects<Settings>().Single();
+                settings.Payroll = true;
+                settings.Save();
+                os.CommitChanges();
+                Assert.Empty(app.CreateObjectSpace().GetObjects<IGenericYear>());
+            }
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                Assert.True(Captions.HR_Enable);
+                IGenericYear year = app.CreateObjectSpace().FindObject<IGenericYear>(CriteriaOperator.Parse("Oid = CurrentYearId()"));
+                Assert.Equal("2026-2027", year.PayYear);
+                Assert.Equal(new DateTime(2026, 3, 1), year.StartDate);
+                Assert.Equal(new DateTime(2027, 2, 28), year.EndDate);
+            }
+        }
+
+        // On the LedgerBook list the finance-year choice offers the years of the academic year's start and end,
+        // the logon's year chosen; choosing the other makes it the session's finance year and filters the list by it.
+        [Fact]
+        public void FinanceYearChoiceOnTheLedgerBookListSwitchesTheYear()
+        {
+            ProgramTests.RunInOwnDomain(SwitchFinanceYear, "admin");
+        }
+        static void SwitchFinanceYear()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                IObjectSpace setup = app.CreateObjectSpace();
+                var next = setup.CreateObject<FinanceYearMaster>();
+                next.FinanceYear = "2027-2028";
+                next.StartYear = 2027;
+                next.EndYear = 2028;
+                next.StartDate = new DateTime(2027, 3, 1);
+                next.EndDate = new DateTime(2028, 2, 29);
+                setup.CommitChanges();
+                app.Logon();
+
+                Window main = app.ShowMainWindow();
+                ListView ledger = app.CreateListView(app.CreateObjectSpace(), typeof(LedgerBook), true);
+                main.SetView(ledger);
+                var choice = (SingleChoiceAction)main.GetController<DisplayFinanceYear>().Actions["AY"];
+                Assert.True(choice.IsActive);
+                Assert.Equal(new[] { "2026-2027", "2027-2028" }, choice.Items.Select(i => i.Caption).OrderBy(c => c));
+                Assert.Equal("2026-2027", choice.SelectedItem.Caption);
+
+                choice.DoExecute(choice.Items.Single(i => i.Caption == "2027-2028"));
+                Assert.Equal("2027-2028", Captions.GlobalFinanceYear);
+                Assert.Equal(new DateTime(2027, 3, 1), Captions.GlobalFinancialStartDate);
+                Assert.Equal(new BinaryOperator("FinanceYearId", next.Oid), ledger.CollectionSource.Criteria["FilterByFinanceYear"]);
+                Assert.Equal("2027-2028", app.CreateObjectSpace().FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()")).FinanceYear);
+            }
+        }
+
+        // The rights in the user's record reach the session when the main window sets up its navigation: those
+        // ticked open the library's Book Reader (shown on the lending list), progress generation and date edits;
+        // rescoring, left unticked, stays off.
+        [Fact]
+        public void RightsInTheUsersRecordReachTheSessionWithTheMainWindow()
+        {
+            ProgramTests.RunInOwnDomain(TickRightsAndLogOn, "admin");
+        }
+        static void TickRightsAndLogOn()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                IObjectSpace os = app.CreateObjectSpace();
+                UserAccess admin = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", "admin"));
+                admin.BookReader = admin.ExamProgressGenerate = admin.DateEdit = true;
+                admin.Save();
+                os.CommitChanges();
+                app.Logon();
+                Assert.False(Captions.EditBookReader);
+
+                Window main = app.ShowMainWindow();
+                Assert.True(Captions.EditBookReader && Captions.ExamProgressGenerate && Captions.GlobalSeqDateChange);
+                Assert.False(Captions.Rescore);
+                main.SetView(app.CreateListView(app.CreateObjectSpace(), typeof(LendingBooks), true));
+                Assert.True(main.GetController<LibBarcode>().Actions["Barcode"].IsActive);
+            }
+        }
+
+        // The logon records its session (user, school, year, login time) and keeps the row's key; closing the
+        // main window runs the application's show-view strategy, which stamps the logout on that row and exits.
+        [Fact]
+        public void LogonRecordsTheSessionAndClosingTheProgramStampsItsLogout()
+        {
+            ProgramTests.RunInOwnDomain(LogOnAndClose, "admin");
+        }
+        static void LogOnAndClose()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                UserTracking session = os.GetObjects<UserTracking>().Single();
+                Assert.Equal("admin", session.LoginUser.UserName);
+                Assert.Equal("Demo School", session.SchoolId.Name);
+                Assert.Equal("2026-2027", session.AcademicYearId.AcademicYear);
+                Assert.Equal(Captions.LoginDatetime, session.LoginDateTime);
+                Assert.Contains("(" + session.Oid + ")", Captions.UTOid);
+                // An unrestricted user's receipt screens, read by the criteria function through the start's data layer.
+                Assert.Single(os.GetObjects<UserAccess>(CriteriaOperator.Parse("CurrentShowReceipt() = ?", "1,2,4,8,16,32,64,128,256,512,1024")));
+
+                app.ShowMainWindow();
+                Assert.IsType<MyShowViewStrategy>(app.ShowViewStrategy);
+                app.MainForm.Show();
+                app.MainForm.Close();
+                Assert.Null(app.MainWindow);
+            }
+        }
+    }
+}
