@@ -223,6 +223,8 @@ namespace ZalroTor.Module.TT
 
         public void DisableUserLinks ()
         {
+            lklUserSettgs.Enabled = false;
+            lklPrivilage.Enabled = false;
         }
 
         /// <summary>
@@ -319,6 +321,8 @@ namespace ZalroTor.Module.TT
 
         public void EnableUserLinks ()
         {
+            lklUserSettgs.Enabled = true;
+            lklPrivilage.Enabled = true;
         }
 
         /// <summary>
