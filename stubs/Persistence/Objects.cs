@@ -197,6 +197,8 @@ namespace DevExpress.Xpo
         protected XPBaseObject(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
         protected new virtual void OnChanged(string propertyName, object oldValue, object newValue) { RaiseChanged(propertyName, oldValue, newValue); }
         internal override void OnChangedCore(string propertyName, object oldValue, object newValue) { OnChanged(propertyName, oldValue, newValue); }
+        // The class and its key, "Namespace.Class(key)": WinResetAllowance reads a master's key from it.
+        public override string ToString() { return GetType().FullName + "(" + ClassInfo.GetId(this) + ")"; }
     }
 
     public abstract class XPCustomObject : XPBaseObject

@@ -355,7 +355,7 @@ namespace ZalroTor.Tests
         // rebuilds each active master's rows from the grade, keeping its gross: Anand's 30000 now pays BASIC 15000,
         // HRA 6000 and DA 2000. The raw delete of the old rows needs SQL Server: here each master shows its
         // "Salary Details Not Changing" box instead.
-        [Fact(Skip = "stubs/Persistence: XPBaseObject.ToString() must give \"ClassName(key)\"; WinResetAllowance reads the master's Oid from it")]
+        [Fact]
         public void AllowanceResetRebuildsEachMastersRows()
         {
             ProgramTests.RunInOwnDomain(ResetAllowances, "admin");
