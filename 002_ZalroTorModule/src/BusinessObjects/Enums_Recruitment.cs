@@ -82,12 +82,7 @@ namespace ZalroTor.Module.BusinessObjects
         Deferred,
         [ImageName("State_Task_Completed")]
         Completed,
-        // The exam screens' names for the states above: "Completed" on a mark entry sets Planed,
-        // its progress takes FinalApproved entries and the plan's roll-ups count Completed.
-        Planed = Completed,
         Assigned = 6,
-        Started = InProgress,
-        FinalApproved = Completed,
         Pending = 9
     }
 

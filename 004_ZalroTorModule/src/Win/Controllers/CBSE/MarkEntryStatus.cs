@@ -126,13 +126,13 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                 {
                     // The action is enabled only while the parent section plan has no completion
-                    // record and its incharge status is not Planed. In other words, a locked plan
+                    // record and its incharge status is not Completed. In other words, a locked plan
                     // blocks toggling its mark entries.
-                    if (Currentobj.PlanningName.ProcessCompleted == null && Currentobj.PlanningName.InchargeStatus != TaskStatus.Planed)
+                    if (Currentobj.PlanningName.ProcessCompleted == null && Currentobj.PlanningName.InchargeStatus != TaskStatus.Completed)
                         GenStatus.Enabled.SetItemValue("ObjectType", View.ObjectTypeInfo.Type == typeof(MarksEntry));
-                    // The caption names the state the record will move to: a Planed record goes to
-                    // Started (InProcess), and anything else goes back to Planed.
-                    if (((MarksEntry)View.CurrentObject).Status == TaskStatus.Planed)
+                    // The caption names the state the record will move to: a Completed record goes to
+                    // InProgress (InProcess), and anything else goes back to Completed.
+                    if (((MarksEntry)View.CurrentObject).Status == TaskStatus.Completed)
                         GenStatus.Caption = "InProcess";
 
                     else
@@ -168,17 +168,17 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         // status until the view's object space commits at the end.
                         foreach (MarksEntry obj in myList)
                         {
-                            if (obj.Status == TaskStatus.Planed)
+                            if (obj.Status == TaskStatus.Completed)
                                 DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait Mark Entry InProcess  ..........");
                             else
                                 DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait Mark Entry Completed  ..........");
                             DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Subject : " + obj.SubjectName.SubjectName.SubjectName + " & Skill Name : " + obj.ScholasticArea.ScholasticArea.Description);
-                            // This toggle is a two-way switch. Planed becomes Started, and every
-                            // other status, including Assigned, becomes Planed.
-                            if (obj.Status == TaskStatus.Planed)
-                                obj.Status = TaskStatus.Started;
+                            // This toggle is a two-way switch. Completed becomes InProgress, and every
+                            // other status, including Assigned, becomes Completed.
+                            if (obj.Status == TaskStatus.Completed)
+                                obj.Status = TaskStatus.InProgress;
                             else
-                                obj.Status = TaskStatus.Planed;
+                                obj.Status = TaskStatus.Completed;
 
                             obj.Save();
 
@@ -189,10 +189,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                             if (updateAreaEntrySetting != null)
                             {
-                                // A record that has grades and is Assigned pushes Started to the
+                                // A record that has grades and is Assigned pushes InProgress to the
                                 // detail. Any other state is copied across as it stands.
                                 if (obj.MarksEntryAreaGrade.Count > 0 && obj.Status == TaskStatus.Assigned)
-                                { updateAreaEntrySetting.Status = TaskStatus.Started; }
+                                { updateAreaEntrySetting.Status = TaskStatus.InProgress; }
                                 else
                                 { updateAreaEntrySetting.Status = obj.Status; }
                                 updateAreaEntrySetting.Save();
@@ -254,10 +254,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 if (CurrentobjPlan != null)
 
                 {
-                    // A plan can be toggled only while its rolled-up mark-entry status is Planed.
-                    if (CurrentobjPlan.MarkEntryStatus == TaskStatus.Planed)
+                    // A plan can be toggled only while its rolled-up mark-entry status is Completed.
+                    if (CurrentobjPlan.MarkEntryStatus == TaskStatus.Completed)
                         PlanStatus.Enabled.SetItemValue("ObjectType", true);
-                    if (((SectionExamPlanning)View.CurrentObject).InchargeStatus == TaskStatus.Planed)
+                    if (((SectionExamPlanning)View.CurrentObject).InchargeStatus == TaskStatus.Completed)
                         PlanStatus.Caption = "InProcess";
                     else
                         PlanStatus.Caption = "Completed";
@@ -285,7 +285,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     // being processed.
                     try
                     {
-                        if (obj.InchargeStatus == TaskStatus.Planed)
+                        if (obj.InchargeStatus == TaskStatus.Completed)
                             DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait Mark Entry InProcess  ..........");
                         else
                             DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait Mark Entry Completed  ..........");
@@ -296,14 +296,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         using (UnitOfWork uow = new UnitOfWork(mySession.DataLayer))
                         {
 
-                            // Moving a plan to Started also clears ProcessCompleted. That
+                            // Moving a plan to InProgress also clears ProcessCompleted. That
                             // re-enables the mark-entry action for its records, because UpdateView
                             // checks for a null value there.
-                            if (obj.InchargeStatus == TaskStatus.Planed)
-                            { obj.InchargeStatus = TaskStatus.Started; obj.ProcessCompleted = null; }
+                            if (obj.InchargeStatus == TaskStatus.Completed)
+                            { obj.InchargeStatus = TaskStatus.InProgress; obj.ProcessCompleted = null; }
 
                             else
-                                obj.InchargeStatus = TaskStatus.Planed;
+                                obj.InchargeStatus = TaskStatus.Completed;
 
                             obj.Save();
 

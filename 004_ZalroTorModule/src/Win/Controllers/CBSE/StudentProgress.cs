@@ -230,7 +230,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 View22.ClassName = ClassName;
                 View22.SectionName = SectionName;
                 View22.AcademicYearId = objAcademicYr;
-                // The entry starts as Pending and is set to FinalApproved only after every student
+                // The entry starts as Pending and is set to Completed only after every student
                 // has been processed.
                 View22.InchargeStatus = TaskStatus.Pending;
                 View22.EvaluateAsperSetting = FStuProgress.lblMsg.Text;
@@ -416,8 +416,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                 }
 
-                // StatusUpdate runs after the status is set to FinalApproved.
-                View22.InchargeStatus = TaskStatus.FinalApproved;
+                // StatusUpdate runs after the status is set to Completed.
+                View22.InchargeStatus = TaskStatus.Completed;
                 View22.StatusUpdate();
                 View22.Save();
                 ObjectSpace.CommitChanges();
@@ -702,9 +702,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 notNullScale = false;
                                 return notNullScale;
                             }
-                            // Only FinalApproved mark entries can be used. Any other status stops
+                            // Only Completed mark entries can be used. Any other status stops
                             // generation.
-                            if (objSkillWrit.MarksEntryMaster.Status != TaskStatus.FinalApproved)
+                            if (objSkillWrit.MarksEntryMaster.Status != TaskStatus.Completed)
                             {
                                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Marks Entry Status Not Completed for the Subject Name : " +
                                     objSkillWrit.MarksEntryMaster.SubjectName + " / " + objSkillWrit.MarksEntryMaster.ScholasticArea, "Mark Entry Status",
@@ -907,7 +907,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 notNullScale = true;
                                 return notNullScale;
                             }
-                            if (objSkillWrit.MarksEntryMaster.Status != TaskStatus.FinalApproved)
+                            if (objSkillWrit.MarksEntryMaster.Status != TaskStatus.Completed)
                             {
                                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Marks Entry Status Not Completed for the Subject Name : " +
                                     objSkillWrit.MarksEntryMaster.SubjectName + "  /  " + objSkillWrit.MarksEntryMaster.ScholasticArea, "Mark Entry Status",
