@@ -38,7 +38,7 @@ namespace DevExpress.ExpressApp.Actions
     {
         public SimpleActionExecuteEventArgs(ActionBase action, object currentObject, IList selectedObjects) : base(action)
         {
-            CurrentObject = currentObject; SelectedObjects = selectedObjects ?? new object[0];
+            CurrentObject = currentObject; SelectedObjects = new ArrayList(selectedObjects ?? new object[0]);
         }
         public object CurrentObject { get; }
         public IList SelectedObjects { get; }

@@ -90,6 +90,7 @@ namespace DevExpress.ExpressApp
         readonly List<Type> businessClasses = new List<Type>();
         readonly List<Type> controllerTypes = new List<Type>();
         ShowViewStrategyBase showViewStrategy;
+        Model.Core.ModelNodeList<Model.IModelView> views;
         public XafApplication() { Modules = new ModuleList(); }
         public ModuleList Modules { get; }
         public string ApplicationName { get; set; }
@@ -291,40 +292,45 @@ namespace DevExpress.ExpressApp
         public virtual ListEditor CreateListEditor(Type objectType) => new DefaultListEditor();
         public ListView CreateListView(IObjectSpace objectSpace, Type objectType, bool isRoot)
             => CreateListView(new CollectionSource(objectSpace, objectType), isRoot);
-        public ListView CreateListView(CollectionSourceBase collectionSource, bool isRoot)
-        {
-            var view = new ListView(collectionSource, CreateListEditor(collectionSource.ObjectTypeInfo.Type), isRoot);
-            var model = new Model.Core.ModelListViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelListViewNode)), view.Id) { Caption = view.Caption, AllowEdit = false, AllowNew = true, AllowDelete = true };
-            view.Model = model;
-            return view;
-        }
+        public ListView CreateListView(CollectionSourceBase collectionSource, bool isRoot) => CreateListView(null, collectionSource, isRoot);
         public ListView CreateListView(string listViewId, CollectionSourceBase collectionSource, bool isRoot)
         {
-            var view = CreateListView(collectionSource, isRoot);
+            var view = new ListView(collectionSource, CreateListEditor(collectionSource.ObjectTypeInfo.Type), isRoot);
             if (!string.IsNullOrEmpty(listViewId)) view.Id = listViewId;
+            view.Model = ViewModel(view.Id, id => new Model.Core.ModelListViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelListViewNode)), id) { Caption = view.Caption, AllowEdit = false, AllowNew = true, AllowDelete = true });
             return view;
+        }
+
+        /// <summary>The view's node under the model's Views node: one node a view id, made when a view of that id is first created.</summary>
+        T ViewModel<T>(string id, Func<string, T> create) where T : Model.Core.ModelNode
+        {
+            if (views == null) views = new Model.Core.ModelNodeList<Model.IModelView>(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelNodeList<Model.IModelView>)), "Views");
+            if (views[id] is T node) return node;
+            node = create(id);
+            views.AddNode(node);
+            return node;
         }
         public CollectionSourceBase CreateCollectionSource(IObjectSpace objectSpace, Type objectType, string listViewId) => new CollectionSource(objectSpace, objectType);
         public string FindListViewId(Type type) => XafTypesInfo.Instance.FindTypeInfo(type).Name + "_ListView";
         public string FindDetailViewId(Type type) => XafTypesInfo.Instance.FindTypeInfo(type).Name + "_DetailView";
         public string GetDetailViewId(Type type) => FindDetailViewId(type);
         public DetailView CreateDetailView(IObjectSpace objectSpace, object obj) => CreateDetailView(objectSpace, obj, true);
-        public DetailView CreateDetailView(IObjectSpace objectSpace, object obj, bool isRoot)
-        {
-            var view = new DetailView(objectSpace, obj, isRoot);
-            view.Model = new Model.Core.ModelDetailViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelDetailViewNode)), view.Id) { Caption = view.Caption, AllowEdit = true, AllowNew = true, AllowDelete = true };
-            AddPropertyEditors(view);
-            return view;
-        }
+        public DetailView CreateDetailView(IObjectSpace objectSpace, object obj, bool isRoot) => CreateDetailView(objectSpace, null, isRoot, obj);
+        /// <summary>A detail view with its model node under the model's Views node, its layout manager and its property editors.</summary>
         public DetailView CreateDetailView(IObjectSpace objectSpace, string detailViewId, bool isRoot, object obj)
         {
-            var view = CreateDetailView(objectSpace, obj, isRoot);
+            var view = new DetailView(objectSpace, obj, isRoot);
             if (!string.IsNullOrEmpty(detailViewId)) view.Id = detailViewId;
+            view.Model = ViewModel(view.Id, id => new Model.Core.ModelDetailViewNode(Model.Core.ModelNodeInfo.Get(typeof(Model.Core.ModelDetailViewNode)), id) { Caption = view.Caption, AllowEdit = true, AllowNew = true, AllowDelete = true });
+            view.LayoutManager = CreateLayoutManager();
+            AddPropertyEditors(view);
             return view;
         }
         public DetailView CreateDetailView(IObjectSpace objectSpace, string detailViewId, bool isRoot) => CreateDetailView(objectSpace, detailViewId, isRoot, null);
         /// <summary>The detail view's items; the Win application adds its editors here.</summary>
         protected virtual void AddPropertyEditors(DetailView view) { }
+        /// <summary>What lays a detail view's items out; the Win application's lays them out in a LayoutControl.</summary>
+        protected virtual Layout.LayoutManager CreateLayoutManager() => new Layout.LayoutManager();
 
         public virtual void Dispose() { Exit(); }
     }

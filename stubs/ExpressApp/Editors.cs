@@ -101,6 +101,7 @@ namespace DevExpress.ExpressApp.Editors
                 MemberInfo = XafTypesInfo.Instance.FindTypeInfo(objectType)?.FindMember(PropertyName);
                 Caption = model.Caption ?? MemberInfo?.DisplayName;
                 ImmediatePostData = model.ImmediatePostData;
+                AllowEdit.SetItemValue("Model", model.AllowEdit);
             }
         }
         public IModelMemberViewItem Model { get; }
@@ -115,8 +116,15 @@ namespace DevExpress.ExpressApp.Editors
         }
         public event EventHandler ValueRead;
         public event EventHandler ValueStored;
+        /// <summary>True while the editor writes its value to the object.</summary>
+        public bool IsWriting { get; private set; }
         public void ReadValue() { ReadValueCore(); ValueRead?.Invoke(this, EventArgs.Empty); }
-        public void WriteValue() { WriteValueCore(); ValueStored?.Invoke(this, EventArgs.Empty); }
+        public void WriteValue()
+        {
+            if (!AllowEdit) return;
+            IsWriting = true;
+            try { WriteValueCore(); ValueStored?.Invoke(this, EventArgs.Empty); } finally { IsWriting = false; }
+        }
         protected virtual void ReadValueCore() { }
         protected virtual void WriteValueCore() { }
         protected override void OnControlCreated() { base.OnControlCreated(); ReadValue(); }

@@ -175,13 +175,16 @@ namespace DevExpress.ExpressApp
     {
         protected ShowViewStrategyBase(XafApplication application) { Application = application; }
         public XafApplication Application { get; }
-        /// <summary>Shows the view in the source window (TargetWindow.Current), else in a new window.</summary>
+        /// <summary>Shows the view in the source window (TargetWindow.Current) with view controllers created for it, else in a new window.</summary>
         public virtual void ShowView(ShowViewParameters parameters, ShowViewSource showViewSource)
         {
             if (parameters.CreatedView == null) return;
             if (parameters.TargetWindow == TargetWindow.Current && showViewSource?.SourceFrame is Window current && !current.IsDisposed)
             {
                 var old = current.View;
+                current.SetView(null, false);
+                foreach (var vc in current.Controllers.OfType<ViewController>().ToList()) { current.Controllers.Remove(vc); vc.Dispose(); }
+                current.RegisterControllers(Application.CreateControllers(typeof(ViewController), true).Concat(parameters.Controllers));
                 current.SetView(parameters.CreatedView);
                 if (old != null && old != parameters.CreatedView) old.Dispose();
                 return;

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress library: the model nodes of the views the application creates (list view, detail view, member, property editor).
 using System;
+using System.Linq;
 using DevExpress.ExpressApp.DC;
 
 namespace DevExpress.ExpressApp.Model.Core
@@ -61,7 +62,9 @@ namespace DevExpress.ExpressApp.Model.Core
         {
             var node = new ModelPropertyEditorNode(ModelNodeInfo.Get(typeof(ModelPropertyEditorNode)), member.Name)
             {
-                PropertyName = member.Name, Caption = member.DisplayName, AllowEdit = !member.IsReadOnly,
+                PropertyName = member.Name, Caption = member.DisplayName,
+                AllowEdit = !member.IsReadOnly && !((member as DC.MemberInfo)?.Property.GetCustomAttributes(typeof(ModelDefaultAttribute), true).Cast<ModelDefaultAttribute>()
+                    .Any(d => d.PropertyName == "AllowEdit" && string.Equals(d.PropertyValue, "False", StringComparison.OrdinalIgnoreCase)) ?? false),
                 ImmediatePostData = member.FindAttribute<DevExpress.Persistent.Base.ImmediatePostDataAttribute>()?.Value ?? false
             };
             node.ModelMember = ModelMemberNode.Create(member);

@@ -36,12 +36,12 @@ namespace DevExpress.ExpressApp.SystemModule
         internal PopupWindowShowAction PopupAction { get; set; }
         public event EventHandler<DialogControllerAcceptingEventArgs> Accepting;
         public event EventHandler Cancelling;
+        /// <summary>Runs Accepting and the popup action's Execute; the window closes unless CanCloseWindow was cleared (a dialog kept open to run again).</summary>
         protected virtual void Accept(SimpleActionExecuteEventArgs args)
         {
-            CanCloseWindow = true;
             var accepting = new DialogControllerAcceptingEventArgs(args);
             Accepting?.Invoke(this, accepting);
-            if (accepting.Cancel) { CanCloseWindow = false; return; }
+            if (accepting.Cancel) return;
             if (SaveOnAccept && Window?.View?.ObjectSpace != null && Window.View.ObjectSpace.IsModified && Window.View is DetailView)
                 Window.View.ObjectSpace.CommitChanges();
             PopupAction?.DoExecute(Window);

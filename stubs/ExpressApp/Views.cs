@@ -84,7 +84,7 @@ namespace DevExpress.ExpressApp
         public Layout.LayoutManager LayoutManager { get; set; }
         public ViewItem FindItem(string id) => items.FirstOrDefault(i => i.Id == id);
         public IList<T> GetItems<T>() => items.OfType<T>().ToList();
-        public void AddItem(ViewItem item) { items.Add(item); item.View = this; }
+        public void AddItem(ViewItem item) { items.Add(item); item.View = this; item.CurrentObject = CurrentObject; }
     }
 
     public abstract class ObjectView : CompositeView
@@ -143,6 +143,7 @@ namespace DevExpress.ExpressApp
             current = obj;
             (objectSpace as Xpo.XPObjectSpace)?.Track(obj);
             ViewEditMode = ViewEditMode.Edit;
+            if (objectSpace != null) objectSpace.ObjectChanged += ObjectSpace_ObjectChanged;
         }
         public ViewEditMode ViewEditMode { get; set; }
         public new IModelDetailView Model { get => base.Model as IModelDetailView; set => base.Model = value; }
@@ -155,15 +156,31 @@ namespace DevExpress.ExpressApp
                 current = value;
                 (ObjectSpace as Xpo.XPObjectSpace)?.Track(value);
                 foreach (var item in Items) item.CurrentObject = value;
+                if (IsControlCreated) Refresh();
                 OnCurrentObjectChanged();
             }
         }
+        /// <summary>The controls of the items the view shows (hidden members keep their editors without one), laid out by the layout manager.</summary>
         protected override object CreateControlsCore()
         {
-            foreach (var item in Items) { item.CurrentObject = current; item.CreateControl(); }
-            return null;
+            var shown = Items.Where(i => !(i is PropertyEditor editor) || editor.MemberInfo == null || IsShown(editor.MemberInfo)).ToList();
+            foreach (var item in shown) { item.CurrentObject = current; item.CreateControl(); }
+            foreach (var editor in Items.OfType<PropertyEditor>()) editor.ValueStored += (s, e) => ReadValues();
+            return LayoutManager?.LayoutControls(Model, shown);
         }
+        static bool IsShown(IMemberInfo member) => member.IsVisible && member.FindAttribute<Persistent.Base.VisibleInDetailViewAttribute>()?.Value != false;
         public override void Refresh() { foreach (var item in Items.OfType<PropertyEditor>()) item.ReadValue(); }
+        /// <summary>An edit of the current object, by an editor (once it has stored its value) or by code, shows in the other editors.</summary>
+        void ObjectSpace_ObjectChanged(object sender, ObjectChangedEventArgs e)
+        {
+            if (e.Object == current && IsControlCreated && !Items.OfType<PropertyEditor>().Any(i => i.IsWriting)) ReadValues();
+        }
+        void ReadValues() { foreach (var item in Items.OfType<PropertyEditor>()) if (!item.IsWriting) item.ReadValue(); }
+        public override void Dispose()
+        {
+            if (ObjectSpace != null) ObjectSpace.ObjectChanged -= ObjectSpace_ObjectChanged;
+            base.Dispose();
+        }
     }
 
     public class DashboardView : CompositeView

@@ -15,6 +15,7 @@ namespace DevExpress.ExpressApp.Win
     public class WinApplication : XafApplication
     {
         HostWindowForm mainForm;
+        System.Collections.Generic.List<Type> editorTypes;
         public WinApplication()
         {
             ObjectSpaceCreated += (s, e) => e.ObjectSpace.Committed += (s2, e2) => RefreshListViews((IObjectSpace)s2);
@@ -48,7 +49,7 @@ namespace DevExpress.ExpressApp.Win
             var controllers = CreateLogonWindowControllers();
             controllers.Insert(0, dialog);
             var window = new Window(this, TemplateContext.LogonWindow, controllers, false, true);
-            var view = new DetailView(os, XafTypesInfo.Instance.FindTypeInfo(parameters.GetType()), parameters, true);
+            var view = CreateDetailView(os, parameters, true);
             window.SetView(view);
             using (var form = new HostWindowForm(window, false))
             {
@@ -88,6 +89,24 @@ namespace DevExpress.ExpressApp.Win
         }
 
         public override ListEditor CreateListEditor(Type objectType) => new DevExpress.ExpressApp.Win.Editors.GridListEditor();
+        protected override DevExpress.ExpressApp.Layout.LayoutManager CreateLayoutManager() => new DevExpress.ExpressApp.Win.Layout.WinLayoutManager();
+
+        /// <summary>One property editor a member of the view's class (collections aside), hidden members too, as controllers find
+        /// them by name; each of the class that the member's alias or type calls for among the editors of the framework and the modules.</summary>
+        protected override void AddPropertyEditors(DetailView view)
+        {
+            if (editorTypes == null)
+                editorTypes = new[] { typeof(WinApplication).Assembly }.Concat(Modules.Select(m => m.GetType().Assembly)).Distinct().SelectMany(ModuleBase.SafeTypes)
+                    .Where(t => !t.IsAbstract && typeof(PropertyEditor).IsAssignableFrom(t) && t.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
+            var model = (DevExpress.ExpressApp.Model.Core.ModelNode)view.Model;
+            foreach (var member in view.ObjectTypeInfo.Members.Where(m => !m.IsList || m.MemberType == typeof(byte[])))
+            {
+                var item = (DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode)model[member.Name];
+                if (item == null) model.AddNode(item = DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode.Create(member));
+                var editorType = DevExpress.ExpressApp.Win.Editors.PropertyEditorTypes.Find(member, editorTypes);
+                view.AddItem((PropertyEditor)Activator.CreateInstance(editorType, view.ObjectTypeInfo.Type, item));
+            }
+        }
 
         /// <summary>After a save in any window, the list views of the other windows read their objects again.</summary>
         void RefreshListViews(IObjectSpace committed)

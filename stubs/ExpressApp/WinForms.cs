@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress library: the plain WinForms windows of the framework's Windows application
-// (a form per frame: action buttons, navigation tree, the list editor's grid, property-grid detail views).
+// (a form per frame: action buttons, navigation tree, the view's control: a list editor's grid, a detail view's layout of editors).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,7 +62,7 @@ namespace DevExpress.ExpressApp.Win
             {
                 view.SelectionChanged += View_Changed;
                 view.CurrentObjectChanged += View_Changed;
-                var control = view is DetailView dv ? CreatePropertyGrid(dv) : view.Control as Control;
+                var control = view.Control as Control;
                 if (control != null) { control.Dock = DockStyle.Fill; viewSite.Controls.Add(control); }
                 Text = view.Caption + (window.Application?.Title == null ? "" : " - " + window.Application.Title);
                 if (view is ListView lv && lv.Editor != null) lv.Editor.ProcessSelectedItem += (s, e) => ExecuteAction(window.GetController<ListViewProcessCurrentObjectController>()?.ProcessCurrentObjectAction);
@@ -79,18 +79,6 @@ namespace DevExpress.ExpressApp.Win
             if (!string.IsNullOrEmpty(c.WindowCaptionText)) Text = c.WindowCaptionText;
             status.Items.Clear();
             foreach (var m in c.StatusMessages) status.Items.Add(new ToolStripStatusLabel(m));
-        }
-
-        PropertyGrid CreatePropertyGrid(DetailView view)
-        {
-            var grid = new PropertyGrid { ToolbarVisible = false, PropertySort = PropertySort.NoSort };
-            void Bind() => grid.SelectedObject = view.CurrentObject == null ? null : new ObjectEditWrapper(view.CurrentObject, view.ObjectSpace);
-            Bind();
-            view.CurrentObjectChanged += (s, e) => Bind();
-            // Mono's Refresh re-reads the properties of the bare object, not the wrapper's (lookups turn read-only): bind anew.
-            grid.PropertyValueChanged += (s, e) => { view.ObjectSpace?.SetModified(view.CurrentObject); Bind(); UpdateActions(); };
-            grid.ReadOnly(view);
-            return grid;
         }
 
         void FillNavigation()
@@ -120,10 +108,12 @@ namespace DevExpress.ExpressApp.Win
             toolbar.SuspendLayout();
             foreach (Control c in toolbar.Controls.Cast<Control>().ToList()) c.Dispose();
             toolbar.Controls.Clear();
+            bool dialog = window.Context == TemplateContext.PopupWindow || window.Context == TemplateContext.LogonWindow;
             foreach (var controller in window.Controllers.Where(c => c.IsActivated))
                 foreach (var action in controller.Actions)
                 {
                     if (!action.IsActive || action is SingleChoiceAction nav && controller is ShowNavigationItemController) continue;
+                    if (dialog && action.Category != PredefinedCategory.PopupActions.ToString()) continue;  // a dialog shows its OK and Cancel
                     var control = CreateActionControl(action);
                     control.Enabled = action.IsEnabled;
                     control.Tag = action;
@@ -190,113 +180,7 @@ namespace DevExpress.ExpressApp.Win
                 var e = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
                 MessageBox.Show(this, e.Message, action.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (!IsDisposed && window.View != null && window.View == shownView) { if (shownView is DetailView d && viewSite.Controls.OfType<PropertyGrid>().FirstOrDefault() is PropertyGrid g) g.SelectedObject = d.CurrentObject == null ? null : new ObjectEditWrapper(d.CurrentObject, d.ObjectSpace); UpdateActions(); }
-        }
-    }
-
-    static class PropertyGridExtensions
-    {
-        public static void ReadOnly(this PropertyGrid grid, View view) => grid.Enabled = view.AllowEdit;
-    }
-
-    /// <summary>
-    /// What the property grid edits: the object's visible properties; a reference property offers the objects of its
-    /// DataSourceProperty list, else of its class (limited by DataSourceCriteria), as a drop-down.
-    /// </summary>
-    public class ObjectEditWrapper : ICustomTypeDescriptor
-    {
-        readonly object target;
-        readonly IObjectSpace objectSpace;
-        public ObjectEditWrapper(object target, IObjectSpace objectSpace) { this.target = target; this.objectSpace = objectSpace; }
-        public object Target => target;
-
-        /// <summary>The text of an object: its default property's value, else its ToString.</summary>
-        public static string DisplayText(object value)
-        {
-            if (value == null) return "";
-            var info = XafTypesInfo.Instance.FindTypeInfo(value.GetType());
-            var name = (info.FindAttribute<DevExpress.ExpressApp.DC.XafDefaultPropertyAttribute>())?.Name ?? info.FindAttribute<DefaultPropertyAttribute>()?.Name;
-            var member = name == null ? null : info.FindMember(name);
-            return member != null ? Convert.ToString(member.GetValue(value)) : value.ToString();
-        }
-
-        public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
-        {
-            var list = new List<PropertyDescriptor>();
-            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(target, attributes))
-            {
-                if (!p.IsBrowsable) continue;
-                var visible = p.Attributes[typeof(VisibleInDetailViewAttribute)] as VisibleInDetailViewAttribute;
-                if (visible != null && !visible.Value) continue;
-                if (typeof(IList).IsAssignableFrom(p.PropertyType)) continue;
-                bool lookup = p.PropertyType.IsClass && p.PropertyType != typeof(string) && !typeof(Image).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[]) && p.PropertyType != typeof(Type);
-                list.Add(lookup ? new LookupPropertyDescriptor(p, this) : p);
-            }
-            return new PropertyDescriptorCollection(list.ToArray());
-        }
-        public PropertyDescriptorCollection GetProperties() => GetProperties(null);
-        public object GetPropertyOwner(PropertyDescriptor pd) => target;
-        public AttributeCollection GetAttributes() => TypeDescriptor.GetAttributes(target);
-        public string GetClassName() => TypeDescriptor.GetClassName(target);
-        public string GetComponentName() => TypeDescriptor.GetComponentName(target);
-        public TypeConverter GetConverter() => TypeDescriptor.GetConverter(target);
-        public EventDescriptor GetDefaultEvent() => null;
-        public PropertyDescriptor GetDefaultProperty() => TypeDescriptor.GetDefaultProperty(target);
-        public object GetEditor(Type editorBaseType) => TypeDescriptor.GetEditor(target, editorBaseType);
-        public EventDescriptorCollection GetEvents(Attribute[] attributes) => EventDescriptorCollection.Empty;
-        public EventDescriptorCollection GetEvents() => EventDescriptorCollection.Empty;
-
-        /// <summary>The objects a reference property may take.</summary>
-        public IList GetLookupObjects(PropertyDescriptor property)
-        {
-            var source = property.Attributes[typeof(DataSourcePropertyAttribute)] as DataSourcePropertyAttribute;
-            if (source != null)
-                return (target.GetType().GetProperty(source.DataSourceProperty)?.GetValue(target, null) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
-            if (objectSpace == null) return new List<object>();
-            var criteria = property.Attributes[typeof(DataSourceCriteriaAttribute)] as DataSourceCriteriaAttribute;
-            var op = criteria == null ? null : CriteriaFit.ParseWithThis(target, criteria.DataSourceCriteria);
-            return objectSpace.GetObjects(property.PropertyType, op).Cast<object>().ToList();
-        }
-
-        sealed class LookupPropertyDescriptor : PropertyDescriptor
-        {
-            readonly PropertyDescriptor inner;
-            readonly ObjectEditWrapper owner;
-            public LookupPropertyDescriptor(PropertyDescriptor inner, ObjectEditWrapper owner) : base(inner) { this.inner = inner; this.owner = owner; }
-            public override Type ComponentType => inner.ComponentType;
-            public override bool IsReadOnly => inner.IsReadOnly;
-            public override Type PropertyType => inner.PropertyType;
-            public override bool CanResetValue(object component) => false;
-            public override object GetValue(object component) => inner.GetValue(owner.target);
-            public override void ResetValue(object component) { }
-            public override void SetValue(object component, object value) => inner.SetValue(owner.target, value);
-            public override bool ShouldSerializeValue(object component) => false;
-            public override TypeConverter Converter => new LookupConverter(this, owner);
-        }
-
-        sealed class LookupConverter : TypeConverter
-        {
-            readonly PropertyDescriptor property;
-            readonly ObjectEditWrapper owner;
-            public LookupConverter(PropertyDescriptor property, ObjectEditWrapper owner) { this.property = property; this.owner = owner; }
-            public override bool GetStandardValuesSupported(ITypeDescriptorContext context) => true;
-            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) => true;
-            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-            {
-                var values = new List<object> { null };
-                values.AddRange(owner.GetLookupObjects(property).Cast<object>());
-                return new StandardValuesCollection(values);
-            }
-            public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string);
-            public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string);
-            public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
-                => destinationType == typeof(string) ? DisplayText(value) : base.ConvertTo(context, culture, value, destinationType);
-            public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
-            {
-                var text = value as string;
-                if (string.IsNullOrEmpty(text)) return null;
-                return owner.GetLookupObjects(property).Cast<object>().FirstOrDefault(o => DisplayText(o) == text);
-            }
+            if (!IsDisposed && window.View != null && window.View == shownView) { (shownView as DetailView)?.Refresh(); UpdateActions(); }
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress library: the report layout file of DevExpress.XtraReports (SaveLayout/LoadLayout).
-// The layout is kept as XML: report settings, calculated fields, parameters, and the bands with their controls.
+// The layout is kept as XML: report settings (an XafReport's filter too), calculated fields, parameters, and the bands with their controls.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -27,6 +27,9 @@ namespace DevExpress.XtraReports.UI
                 report.CalculatedFields.Select(f => new XElement("CalculatedField", new XAttribute("Name", f.Name ?? ""), new XAttribute("Expression", f.Expression ?? ""))),
                 report.Parameters.Select(p => new XElement("Parameter", new XAttribute("Name", p.Name ?? ""), new XAttribute("Value", Convert.ToString(p.Value, Inv) ?? ""))),
                 report.Bands.Select(SaveControl));
+            var xafReport = report as DevExpress.ExpressApp.Reports.XafReport;
+            if (xafReport != null)
+                root.Add(new XAttribute("Filter", xafReport.Filtering.Filter ?? ""));
             root.Save(stream);
         }
 
@@ -66,6 +69,9 @@ namespace DevExpress.XtraReports.UI
             report.FilterString = (string)root.Attribute("FilterString");
             report.DataMember = (string)root.Attribute("DataMember");
             report.ScriptsSource = (string)root.Attribute("ScriptsSource");
+            var xafReport = report as DevExpress.ExpressApp.Reports.XafReport;
+            if (xafReport != null)
+                xafReport.Filtering.Filter = NullIfEmpty((string)root.Attribute("Filter"));
             report.PaperKind = (System.Drawing.Printing.PaperKind)Enum.Parse(typeof(System.Drawing.Printing.PaperKind), (string)root.Attribute("PaperKind"));
             int[] m = ((string)root.Attribute("Margins")).Split(',').Select(int.Parse).ToArray();
             report.Margins = new System.Drawing.Printing.Margins(m[0], m[1], m[2], m[3]);

@@ -839,7 +839,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var type = GetColumnType(c);
             DataGridViewColumn column = c.ColumnEdit is RepositoryItemCheckEdit || c.ColumnEdit == null && (type == typeof(bool) || type == typeof(bool?)) ? new DataGridViewCheckBoxColumn()
-                : typeof(Image).IsAssignableFrom(type) || type == typeof(byte[]) || c.ColumnEdit is RepositoryItemPictureEdit ? (DataGridViewColumn)new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom }
+                : typeof(Image).IsAssignableFrom(type) || c.ColumnEdit is RepositoryItemPictureEdit ? (DataGridViewColumn)new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom }
                 : new DataGridViewTextBoxColumn();
             column.HeaderText = c.GetCaption();
             column.Name = c.Name ?? c.FieldName;

@@ -424,9 +424,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (value == null || value == DBNull.Value) return -1;
             for (int i = 0; i < rows.Count; i++)
+                if (Equals(GetRowValue(rows[i]), value)) return i;
+            // Else the first row whose value reads the same (a key given as text).
+            for (int i = 0; i < rows.Count; i++)
             {
                 var v = GetRowValue(rows[i]);
-                if (Equals(v, value) || v != null && v.ToString() == value.ToString()) return i;
+                if (v != null && v.ToString() == value.ToString()) return i;
             }
             return -1;
         }

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.SystemModule;
@@ -117,17 +118,89 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             if (Control == null) return;
             reading = true;
-            try { Control.EditValue = PropertyValue; } finally { reading = false; }
+            try
+            {
+                // A getter that throws leaves the editor empty, its message shown as the editor's error.
+                object value;
+                try { value = PropertyValue; Control.ErrorText = null; }
+                catch (System.Reflection.TargetInvocationException e) { value = null; Control.ErrorText = e.InnerException?.Message; }
+                Control.EditValue = value;
+            }
+            finally { reading = false; }
         }
         protected override void WriteValueCore()
         {
             if (Control == null || MemberInfo == null) return;
             object value = Control.EditValue;
             var type = Nullable.GetUnderlyingType(MemberInfo.MemberType) ?? MemberInfo.MemberType;
-            if (value is string s && type != typeof(string)) value = s.Length == 0 ? null : type.IsEnum ? Enum.Parse(type, s) : Convert.ChangeType(s, type);
-            else if (value != null && value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type)) value = Convert.ChangeType(value, type);
+            try
+            {
+                if (value is string s && type != typeof(string)) value = s.Length == 0 ? null : type.IsEnum ? Enum.Parse(type, s) : Convert.ChangeType(s, type);
+                else if (value != null && value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type)) value = Convert.ChangeType(value, type);
+            }
+            catch (FormatException) { return; }  // text that is no value of the member's type (yet) leaves the object as it is
+            if (value == null && type.IsValueType && type == MemberInfo.MemberType) return;
             PropertyValue = value;
         }
+    }
+
+    /// <summary>The editor class of a member: the one registered for its [EditorAlias] (or named by it), else the default one
+    /// registered for its type, else by kind: an enumeration's, an image's, a business object's lookup; else a text editor.</summary>
+    internal static class PropertyEditorTypes
+    {
+        public static Type Find(IMemberInfo member, IList<Type> registered)
+        {
+            var type = Nullable.GetUnderlyingType(member.MemberType) ?? member.MemberType;
+            // The PivotChart module's model gives an analysis's pivot grid settings the analysis editor.
+            if (typeof(Persistent.BaseImpl.Analysis).IsAssignableFrom(member.Owner.Type) && member.Name == "PivotGridSettingsContent") return typeof(PivotChart.Win.AnalysisEditorWin);
+            var alias = member.FindAttribute<EditorAliasAttribute>()?.Alias;
+            var found = alias == null ? null : registered.FirstOrDefault(t => t.Name == alias || Registrations(t).Any(a => a.Alias == alias && a.PropertyType.IsAssignableFrom(type)));
+            found = found ?? registered.FirstOrDefault(t => Registrations(t).Any(a => a.IsDefaultEditor && a.PropertyType == type));
+            if (found != null) return found;
+            if (type.IsEnum) return typeof(EnumPropertyEditor);
+            if (typeof(Image).IsAssignableFrom(type)) return typeof(ImagePropertyEditor);
+            if (XafTypesInfo.Instance.FindTypeInfo(type).IsPersistent || type.IsClass && XafTypesInfo.Instance.FindTypeInfo(type).IsDomainComponent) return typeof(LookupPropertyEditor);
+            return typeof(StringPropertyEditor);
+        }
+        static IEnumerable<PropertyEditorAttribute> Registrations(Type t) => t.GetCustomAttributes(typeof(PropertyEditorAttribute), false).Cast<PropertyEditorAttribute>();
+    }
+
+    /// <summary>Edits a reference in a LookupEdit listing the objects it may take: those of its DataSourceProperty, else those of its
+    /// class that fit its DataSourceCriteria ('@This' is the edited object).</summary>
+    public class LookupPropertyEditor : DXPropertyEditor
+    {
+        public LookupPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public new LookupEdit Control => (LookupEdit)base.Control;
+        protected override object CreateControlCore() => new LookupEdit();
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemLookUpEdit();
+        protected override void SetupRepositoryItem(RepositoryItem item)
+        {
+            base.SetupRepositoryItem(item);
+            var info = XafTypesInfo.Instance.FindTypeInfo(MemberInfo.MemberType);
+            ((RepositoryItemLookUpEdit)item).DisplayMember = info.FindAttribute<DC.XafDefaultPropertyAttribute>()?.Name ?? info.FindAttribute<DefaultPropertyAttribute>()?.Name ?? "";
+        }
+        protected override void ReadValueCore()
+        {
+            if (Control != null && CurrentObject != null) Control.Properties.DataSource = GetLookupObjects();
+            base.ReadValueCore();
+        }
+        IList GetLookupObjects()
+        {
+            var source = MemberInfo.FindAttribute<DataSourcePropertyAttribute>();
+            if (source != null)
+                return (CurrentObject.GetType().GetProperty(source.DataSourceProperty)?.GetValue(CurrentObject, null) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            var objectSpace = View?.ObjectSpace;
+            if (objectSpace == null) return new List<object>();
+            var criteria = MemberInfo.FindAttribute<DataSourceCriteriaAttribute>();
+            return objectSpace.GetObjects(MemberInfo.MemberType, criteria == null ? null : CriteriaFit.ParseWithThis(CurrentObject, criteria.DataSourceCriteria)).Cast<object>().ToList();
+        }
+    }
+
+    /// <summary>Shows an image property in a PictureEdit.</summary>
+    public class ImagePropertyEditor : DXPropertyEditor
+    {
+        public ImagePropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPictureEdit();
     }
 
     /// <summary>Edits an enumeration property in an image combo box that lists the enumeration's values.</summary>
@@ -139,6 +212,7 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override void SetupRepositoryItem(RepositoryItem item)
         {
             base.SetupRepositoryItem(item);
+            ((RepositoryItemImageComboBox)item).TextEditStyle = XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             var type = MemberInfo == null ? null : Nullable.GetUnderlyingType(MemberInfo.MemberType) ?? MemberInfo.MemberType;
             if (type != null && type.IsEnum) ((RepositoryItemImageComboBox)item).Items.AddRange(Enum.GetValues(type));
         }
@@ -164,8 +238,18 @@ namespace DevExpress.ExpressApp.Win.Editors
     [PropertyEditor(typeof(string), true)]
     public class StringPropertyEditor : DXPropertyEditor
     {
-        public StringPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public StringPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model)
+        {
+            // Members of a type no editor is registered for show as text; only what converts from text can be edited.
+            if (MemberInfo != null && MemberInfo.MemberType != typeof(string) && !typeof(IConvertible).IsAssignableFrom(Nullable.GetUnderlyingType(MemberInfo.MemberType) ?? MemberInfo.MemberType))
+                AllowEdit.SetItemValue("Type", false);
+        }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemStringEdit();
+        protected override void SetupRepositoryItem(RepositoryItem item)
+        {
+            base.SetupRepositoryItem(item);
+            if (MemberInfo?.FindAttribute<PasswordPropertyTextAttribute>()?.Password == true) ((RepositoryItemTextEdit)item).PasswordChar = '*';
+        }
     }
     [PropertyEditor(typeof(int), true)]
     public class IntegerPropertyEditor : DXPropertyEditor

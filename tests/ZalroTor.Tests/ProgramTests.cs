@@ -1,14 +1,25 @@
 using System;
 using System.IO;
 using System.Linq;
+using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Win;
+using DevExpress.ExpressApp.Win.Layout;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Controllers;
+using ZalroTor.Module.Win.Controllers;
+using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Utils;
 using ZalroTor.Win;
 
@@ -97,6 +108,95 @@ namespace ZalroTor.Tests
                 var e = Assert.Throws<AuthenticationException>(() => app.Logon());
                 Assert.Equal("Password mismatch.", e.Message);
                 Assert.False(SecuritySystem.IsAuthenticated);
+            }
+        }
+
+        // The main window's navigation item of a list, run as a click on it does.
+        static void ShowNavigationItem(Window main, string id)
+        {
+            var nav = main.GetController<ShowNavigationItemController>().ShowNavigationItemAction;
+            nav.DoExecute(nav.Items.SelectMany(g => g.Items).Single(i => i.Id == id));
+        }
+
+        // Homework → New opens a detail view laid out in the layout manager's LayoutControl; the title typed into its
+        // editor and Save store the homework, its hidden school, academic year and data input filled by the module's
+        // SetSchoolId, SetAcademicYearId and SetDataInput from the logged-on session.
+        [Fact]
+        public void NewHomeworkIsSavedThroughItsEditorsWithTheSessionsSchoolYearAndDataInput()
+        {
+            RunInOwnDomain(SaveNewHomework, "admin");
+        }
+        static void SaveNewHomework()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                ShowNavigationItem(main, "HomeWorkEntry_ListView");
+                SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                newAction.DoExecute(newAction.Items.Single());
+                Window window = app.Windows.Last();
+                var view = (DetailView)window.View;
+                Assert.Same(((WinLayoutManager)view.LayoutManager).Container, view.Control);
+                Assert.Equal("Views", view.Model.Parent.ToString());
+
+                var title = (PropertyEditor)view.FindItem("Title");
+                ((System.Windows.Forms.Control)title.Control).Text = "Fractions, exercise 4";
+                Assert.Null(view.FindItem("SchoolId").Control);
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                IObjectSpace os = app.CreateObjectSpace();
+                HomeWorkEntry saved = os.GetObjects<HomeWorkEntry>().Single();
+                Assert.Equal("Fractions, exercise 4", saved.Title);
+                Assert.Equal("Demo School", saved.SchoolId.Name);
+                Assert.Equal("2026-2027", saved.AcademicYearId.AcademicYear);
+                Assert.Same(os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")), saved.DataInput);
+            }
+        }
+
+        // Stock Reports on the Item list shows its dialog over a StockParameters detail view; "With Value" ticked and
+        // Preview (its OK) run the action's handler, which previews the stock value report and keeps the dialog open
+        // until Cancel.
+        [Fact]
+        public void StockReportsDialogPreviewsTheReportItsParametersChoose()
+        {
+            RunInOwnDomain(PreviewStockReport, "admin");
+        }
+        static void PreviewStockReport()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                ShowNavigationItem(main, "ItemMaster_ListView");
+                var stockReports = (PopupWindowShowAction)main.GetController<ShowCustomXtraReport>().Actions["StockReports"];
+                string preview = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    HostWindowForm dialog = System.Windows.Forms.Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View?.CurrentObject is StockParameters);
+                    if (dialog == null) return;
+                    var view = (DetailView)dialog.Window.View;
+                    var shown = System.Windows.Forms.Application.OpenForms.OfType<PrintPreviewFormEx>().SingleOrDefault();
+                    System.Windows.Forms.Button Button(string text) => dialog.Toolbar.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text == text);
+                    if (shown == null && preview == null)
+                    {
+                        ((CheckEdit)view.FindItem("WithValue").Control).Checked = true;
+                        Button("Preview").PerformClick();
+                    }
+                    else if (shown != null)
+                    {
+                        preview = shown.PrintingSystem.Lines.First();
+                        shown.Close();
+                        Button("Cancel").PerformClick();
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+                stockReports.ShowPopupWindow();
+                Assert.Equal("Overall Stock Value", preview);
+                Assert.True(Captions.DeptStock);
+                Assert.False(Captions.ShowQty);  // Cancel closed the dialog through the action's Cancel handler
             }
         }
     }
