@@ -15,6 +15,7 @@ namespace DevExpress.ExpressApp.Win
     public class WinApplication : XafApplication
     {
         HostWindowForm mainForm;
+        ApplicationContext context;
         System.Collections.Generic.List<Type> editorTypes;
         public WinApplication()
         {
@@ -31,7 +32,8 @@ namespace DevExpress.ExpressApp.Win
             }
             else Logon();
             ShowMainWindow();
-            System.Windows.Forms.Application.Run(mainForm);
+            context = new ApplicationContext(mainForm);
+            System.Windows.Forms.Application.Run(context);
         }
 
         /// <summary>The logon dialog: a detail view of the logon parameters; Log On authenticates and keeps the dialog open when refused.</summary>
@@ -77,6 +79,14 @@ namespace DevExpress.ExpressApp.Win
             {
                 mainForm = form;
                 form.FormClosed += (s, e) => ShowViewStrategy.OnMainWindowClosed();
+                // A main window whose native window goes without being closed (destroyed from outside) ends the program as closing it
+                // does; the run loop's quit then goes to a window that is still there, not to the form's.
+                form.HandleDestroyed += (s, e) =>
+                {
+                    if (MainWindow != window || form.RecreatingHandle || form.Disposing) return;
+                    if (context != null) context.MainForm = null;
+                    ShowViewStrategy.OnMainWindowClosed();
+                };
             }
             else if (modal) { form.ShowDialog(mainForm); form.Dispose(); }
             else form.Show(mainForm);

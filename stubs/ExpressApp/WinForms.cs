@@ -49,7 +49,9 @@ namespace DevExpress.ExpressApp.Win
         public FlowLayoutPanel Toolbar => toolbar;
         public TreeView Navigation => navigation;
 
-        void IFrameTemplate.SetView(View view) { if (IsHandleCreated || Visible) ShowView(); }
+        void IFrameTemplate.SetView(View view) { if (!destroyed && (IsHandleCreated || Visible)) ShowView(); }
+        bool destroyed;  // the native window is gone (closed, or destroyed from outside): the form shows nothing more
+        protected override void OnHandleDestroyed(EventArgs e) { destroyed = !RecreatingHandle; base.OnHandleDestroyed(e); }
 
         /// <summary>Shows the frame's view and rebuilds the navigation and the buttons.</summary>
         public void ShowView()
@@ -76,6 +78,7 @@ namespace DevExpress.ExpressApp.Win
 
         void UpdateCaptionAndStatus(WindowTemplateController c)
         {
+            if (destroyed) return;
             if (!string.IsNullOrEmpty(c.WindowCaptionText)) Text = c.WindowCaptionText;
             status.Items.Clear();
             foreach (var m in c.StatusMessages) status.Items.Add(new ToolStripStatusLabel(m));
