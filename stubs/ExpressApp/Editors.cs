@@ -139,6 +139,28 @@ namespace DevExpress.ExpressApp.Editors
         protected override object CreateControlCore() => null;
     }
 
+    /// <summary>Shows a collection property in a nested list view of the collection's objects.</summary>
+    public class ListPropertyEditor : PropertyEditor
+    {
+        public ListPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        public ListView ListView { get; private set; }
+        protected override object CreateControlCore()
+        {
+            var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
+            ListView = View.Application.CreateListView(XafTypesInfo.Instance.FindTypeInfo(ObjectType).Name + "_" + PropertyName + "_ListView", source, false);
+            ListView.CreateControls();
+            return ListView.Control;
+        }
+        protected override void ReadValueCore()
+        {
+            var source = (PropertyCollectionSource)ListView?.CollectionSource;
+            if (source == null) return;
+            if (source.MasterObject != CurrentObject) source.SetMasterObject(CurrentObject);
+            else ListView.Editor?.Refresh();
+        }
+        public override void Dispose() { ListView?.Dispose(); base.Dispose(); }
+    }
+
     /// <summary>Marks a property editor class for the types it edits.</summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class PropertyEditorAttribute : Attribute

@@ -62,8 +62,9 @@ namespace DevExpress.ExpressApp
             Closed?.Invoke(this, EventArgs.Empty);
             Dispose();
         }
-        protected void OnCurrentObjectChanged() => CurrentObjectChanged?.Invoke(this, EventArgs.Empty);
-        protected void OnSelectionChanged() => SelectionChanged?.Invoke(this, EventArgs.Empty);
+        // A view being disposed (its grid let go) tells no one of a changed selection.
+        protected void OnCurrentObjectChanged() { if (!IsDisposed) CurrentObjectChanged?.Invoke(this, EventArgs.Empty); }
+        protected void OnSelectionChanged() { if (!IsDisposed) SelectionChanged?.Invoke(this, EventArgs.Empty); }
         public virtual void Dispose()
         {
             if (IsDisposed) return;

@@ -101,15 +101,15 @@ namespace DevExpress.ExpressApp.Win
         public override ListEditor CreateListEditor(Type objectType) => new DevExpress.ExpressApp.Win.Editors.GridListEditor();
         protected override DevExpress.ExpressApp.Layout.LayoutManager CreateLayoutManager() => new DevExpress.ExpressApp.Win.Layout.WinLayoutManager();
 
-        /// <summary>One property editor a member of the view's class (collections aside), hidden members too, as controllers find
-        /// them by name; each of the class that the member's alias or type calls for among the editors of the framework and the modules.</summary>
+        /// <summary>One property editor a member of the view's class, hidden members too, as controllers find them by name; each of
+        /// the class that the member's alias or type calls for among the editors of the framework and the modules.</summary>
         protected override void AddPropertyEditors(DetailView view)
         {
             if (editorTypes == null)
                 editorTypes = new[] { typeof(WinApplication).Assembly }.Concat(Modules.Select(m => m.GetType().Assembly)).Distinct().SelectMany(ModuleBase.SafeTypes)
                     .Where(t => !t.IsAbstract && typeof(PropertyEditor).IsAssignableFrom(t) && t.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
             var model = (DevExpress.ExpressApp.Model.Core.ModelNode)view.Model;
-            foreach (var member in view.ObjectTypeInfo.Members.Where(m => !m.IsList || m.MemberType == typeof(byte[])))
+            foreach (var member in view.ObjectTypeInfo.Members)
             {
                 var item = (DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode)model[member.Name];
                 if (item == null) model.AddNode(item = DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode.Create(member));

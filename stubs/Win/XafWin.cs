@@ -145,7 +145,7 @@ namespace DevExpress.ExpressApp.Win.Editors
     }
 
     /// <summary>The editor class of a member: the one registered for its [EditorAlias] (or named by it), else the default one
-    /// registered for its type, else by kind: an enumeration's, an image's, a business object's lookup; else a text editor.</summary>
+    /// registered for its type, else by kind: an enumeration's, a collection's list, an image's, a business object's lookup; else a text editor.</summary>
     internal static class PropertyEditorTypes
     {
         public static Type Find(IMemberInfo member, IList<Type> registered)
@@ -158,6 +158,7 @@ namespace DevExpress.ExpressApp.Win.Editors
             found = found ?? registered.FirstOrDefault(t => Registrations(t).Any(a => a.IsDefaultEditor && a.PropertyType == type));
             if (found != null) return found;
             if (type.IsEnum) return typeof(EnumPropertyEditor);
+            if (member.IsList && member.ListElementType != typeof(string) && (member.ListElementType.IsClass || member.ListElementTypeInfo.IsDomainComponent)) return typeof(ListPropertyEditor);
             if (typeof(Image).IsAssignableFrom(type)) return typeof(ImagePropertyEditor);
             if (XafTypesInfo.Instance.FindTypeInfo(type).IsPersistent || type.IsClass && XafTypesInfo.Instance.FindTypeInfo(type).IsDomainComponent) return typeof(LookupPropertyEditor);
             return typeof(StringPropertyEditor);
