@@ -185,7 +185,12 @@ namespace DevExpress.ExpressApp.Xpo
             SetModifiedCore(false);
             Reloaded?.Invoke(this, EventArgs.Empty);
         }
-        public void SetModified(object obj) => SetModifiedCore(true);
+        /// <summary>The object is saved with the next commit (an edit of a plain property tells the unit of work so).</summary>
+        public void SetModified(object obj)
+        {
+            if (obj is PersistentBase pb && pb.Session == Session) Session.Save(obj);
+            SetModifiedCore(true);
+        }
         void SetModifiedCore(bool value)
         {
             if (modified == value) return;

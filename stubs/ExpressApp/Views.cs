@@ -166,7 +166,7 @@ namespace DevExpress.ExpressApp
         {
             var shown = Items.Where(i => !(i is PropertyEditor editor) || editor.MemberInfo == null || IsShown(editor.MemberInfo)).ToList();
             foreach (var item in shown) { item.CurrentObject = current; item.CreateControl(); }
-            foreach (var editor in Items.OfType<PropertyEditor>()) editor.ValueStored += (s, e) => ReadValues();
+            foreach (var editor in Items.OfType<PropertyEditor>()) editor.ValueStored += (s, e) => { ObjectSpace?.SetModified(current); ReadValues(); };
             return LayoutManager?.LayoutControls(Model, shown);
         }
         static bool IsShown(IMemberInfo member) => member.IsVisible && member.FindAttribute<Persistent.Base.VisibleInDetailViewAttribute>()?.Value != false;

@@ -218,17 +218,22 @@ namespace DevExpress.ExpressApp.ReportsV2
     {
         public string GetReportContainerHandle(IReportDataV2 reportData) { return ((ReportDataV2)reportData).Oid.ToString(); }
 
+        /// <summary>Keeps the layout, with a CollectionDataSource's criteria as its filter (LoadReport gives it back to the data source).</summary>
         public void SaveReport(IReportDataV2 reportData, XtraReport report)
         {
             var data = (ReportDataV2)reportData;
+            var source = report.DataSource as CollectionDataSource;
+            string filter = report.FilterString;
+            if (source != null && !string.IsNullOrEmpty(source.CriteriaString))
+                report.FilterString = source.CriteriaString;
             using (var stream = new MemoryStream())
             {
                 report.SaveLayout(stream);
                 data.Content = stream.ToArray();
             }
+            report.FilterString = filter;
             if (!string.IsNullOrEmpty(report.DisplayName))
                 data.DisplayName = report.DisplayName;
-            var source = report.DataSource as CollectionDataSource;
             if (source != null)
                 data.DataTypeName = source.ObjectTypeName;
         }

@@ -5,10 +5,15 @@ using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Reports;
+using DevExpress.ExpressApp.ReportsV2;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
+using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Win.Layout;
+using DevExpress.Persistent.Base.ReportsV2;
+using DevExpress.Persistent.BaseImpl;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Preview;
 using Xunit;
@@ -19,6 +24,7 @@ using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Controllers;
 using ZalroTor.Module.Win.Controllers;
+using ZalroTor.Module.Win.Controllers.ReportV2;
 using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Utils;
 using ZalroTor.Win;
@@ -154,6 +160,31 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A list opened from the navigation gets view controllers made as it opens, after the main window's
+        // HideItemWindowController set the session's flags from the user's rights: for a user allowed rescoring,
+        // StudentScore, made then, has its ReScore action.
+        [Fact]
+        public void NavigationListGetsControllersMadeAfterTheSessionFlagsAreSet()
+        {
+            RunInOwnDomain(OpenListAfterLogon, "admin");
+        }
+        static void OpenListAfterLogon()
+        {
+            using (var app = SetUp())
+            {
+                IObjectSpace rights = app.CreateObjectSpace();
+                var admin = rights.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'"));
+                admin.Rescoring = true;
+                rights.SetModified(admin);
+                rights.CommitChanges();
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                Assert.Null(main.GetController<ZalroTor.Module.Controllers.CBSE.StudentScore>().Actions["ReScore"]);
+                ShowNavigationItem(main, "HomeWorkEntry_ListView");
+                Assert.NotNull(main.GetController<ZalroTor.Module.Controllers.CBSE.StudentScore>().Actions["ReScore"]);
+            }
+        }
+
         // Stock Reports on the Item list shows its dialog over a StockParameters detail view; "With Value" ticked and
         // Preview (its OK) run the action's handler, which previews the stock value report and keeps the dialog open
         // until Cancel.
@@ -197,6 +228,39 @@ namespace ZalroTor.Tests
                 Assert.Equal("Overall Stock Value", preview);
                 Assert.True(Captions.DeptStock);
                 Assert.False(Captions.ShowQty);  // Cancel closed the dialog through the action's Cancel handler
+            }
+        }
+
+        // "Convert V2" on the stored v1 reports' list carries the v1 report's filter into the v2 report's data source;
+        // the v2 reports' list then opens, its layout bytes shown as no image.
+        [Fact]
+        public void ConvertV2KeepsTheV1ReportsFilterAndTheV2ListOpens()
+        {
+            RunInOwnDomain(ConvertReportWithFilter, "admin");
+        }
+        static void ConvertReportWithFilter()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                IObjectSpace seed = app.CreateObjectSpace();
+                var report = new XafReport { DisplayName = "Demo school only", DataType = typeof(School) };
+                report.Filtering.Filter = "[Name] = 'Demo School'";
+                seed.CreateObject<ReportData>().SaveReport(report);
+                seed.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                ListView reports = app.CreateListView(app.CreateObjectSpace(), typeof(ReportData), true);
+                main.SetView(reports);
+                ((SimpleAction)main.GetController<ConvertV1toV2>().Actions["ConvertV2"]).DoExecute();
+                reports.ObjectSpace.CommitChanges();
+
+                ListView converted = app.CreateListView(app.CreateObjectSpace(), typeof(ReportDataV2), true);
+                main.SetView(converted);
+                Assert.Equal(1, ((GridListEditor)converted.Editor).GridView.RowCount);
+                var source = (CollectionDataSource)ReportDataProvider.ReportsStorage.LoadReport((ReportDataV2)converted.CurrentObject).DataSource;
+                Assert.Equal(typeof(School).FullName, source.ObjectTypeName);
+                Assert.Equal("[Name] = 'Demo School'", source.CriteriaString);
             }
         }
     }
