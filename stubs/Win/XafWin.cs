@@ -294,8 +294,10 @@ namespace DevExpress.ExpressApp.Win.Layout
             foreach (var item in items)
             {
                 if (!(item.Control is Control control)) continue;
+                control.Dock = DockStyle.None;
                 control.Location = new Point(130, top);
                 control.Width = 300;
+                if (!(control is BaseEdit)) control.Size = new Size(600, 200);  // a nested list or an analysis
                 layout.Controls.Add(control);
                 layout.Root.Items.Add(new LayoutControlItem { Control = control, Text = item.Caption, Name = item.Id, TextSize = new Size(115, 13) });
                 top += control.Height + 8;
@@ -334,6 +336,7 @@ namespace DevExpress.ExpressApp.Win.SystemModule
     {
         public ChooseSkinController()
         {
+            TargetWindowType = WindowType.Main;
             ChooseSkinAction = new SingleChoiceAction(this, "ChooseSkin", PredefinedCategory.Tools) { Caption = "Choose Skin" };
             foreach (var skin in new[] { "DevExpress Style", "Office 2013", "The Asphalt World" }) ChooseSkinAction.Items.Add(new ChoiceActionItem(skin, skin));
             ChooseSkinAction.Execute += (s, e) => LookAndFeel.UserLookAndFeel.Default.SetSkinStyle((string)e.SelectedChoiceActionItem.Data);
