@@ -117,7 +117,7 @@ namespace DevExpress.ExpressApp.Editors
         public event EventHandler ValueRead;
         public event EventHandler ValueStored;
         /// <summary>True while the editor writes its value to the object.</summary>
-        public bool IsWriting { get; private set; }
+        internal bool IsWriting { get; private set; }
         public void ReadValue() { ReadValueCore(); ValueRead?.Invoke(this, EventArgs.Empty); }
         public void WriteValue()
         {
@@ -143,7 +143,7 @@ namespace DevExpress.ExpressApp.Editors
     public class ListPropertyEditor : PropertyEditor
     {
         public ListPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
-        public ListView ListView { get; private set; }
+        ListView ListView { get; set; }
         protected override object CreateControlCore()
         {
             var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
