@@ -1,14 +1,31 @@
 using System;
 using System.IO;
 using System.Linq;
+using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.Reports;
+using DevExpress.ExpressApp.ReportsV2;
 using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Win;
+using DevExpress.ExpressApp.Win.Editors;
+using DevExpress.ExpressApp.Win.Layout;
+using DevExpress.Persistent.Base.ReportsV2;
+using DevExpress.Persistent.BaseImpl;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Controllers;
+using ZalroTor.Module.Win.Controllers;
+using ZalroTor.Module.Win.Controllers.ReportV2;
+using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Utils;
 using ZalroTor.Win;
 
@@ -97,6 +114,153 @@ namespace ZalroTor.Tests
                 var e = Assert.Throws<AuthenticationException>(() => app.Logon());
                 Assert.Equal("Password mismatch.", e.Message);
                 Assert.False(SecuritySystem.IsAuthenticated);
+            }
+        }
+
+        // The main window's navigation item of a list, run as a click on it does.
+        static void ShowNavigationItem(Window main, string id)
+        {
+            var nav = main.GetController<ShowNavigationItemController>().ShowNavigationItemAction;
+            nav.DoExecute(nav.Items.SelectMany(g => g.Items).Single(i => i.Id == id));
+        }
+
+        // Homework → New opens a detail view laid out in the layout manager's LayoutControl; the title typed into its
+        // editor and Save store the homework, its hidden school, academic year and data input filled by the module's
+        // SetSchoolId, SetAcademicYearId and SetDataInput from the logged-on session.
+        [Fact]
+        public void NewHomeworkIsSavedThroughItsEditorsWithTheSessionsSchoolYearAndDataInput()
+        {
+            RunInOwnDomain(SaveNewHomework, "admin");
+        }
+        static void SaveNewHomework()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                ShowNavigationItem(main, "HomeWorkEntry_ListView");
+                SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                newAction.DoExecute(newAction.Items.Single());
+                Window window = app.Windows.Last();
+                var view = (DetailView)window.View;
+                Assert.Same(((WinLayoutManager)view.LayoutManager).Container, view.Control);
+                Assert.Equal("Views", view.Model.Parent.ToString());
+
+                var title = (PropertyEditor)view.FindItem("Title");
+                ((System.Windows.Forms.Control)title.Control).Text = "Fractions, exercise 4";
+                Assert.Null(view.FindItem("SchoolId").Control);
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                IObjectSpace os = app.CreateObjectSpace();
+                HomeWorkEntry saved = os.GetObjects<HomeWorkEntry>().Single();
+                Assert.Equal("Fractions, exercise 4", saved.Title);
+                Assert.Equal("Demo School", saved.SchoolId.Name);
+                Assert.Equal("2026-2027", saved.AcademicYearId.AcademicYear);
+                Assert.Same(os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")), saved.DataInput);
+            }
+        }
+
+        // A list opened from the navigation gets view controllers made as it opens, after the main window's
+        // HideItemWindowController set the session's flags from the user's rights: for a user allowed rescoring,
+        // StudentScore, made then, has its ReScore action.
+        [Fact]
+        public void NavigationListGetsControllersMadeAfterTheSessionFlagsAreSet()
+        {
+            RunInOwnDomain(OpenListAfterLogon, "admin");
+        }
+        static void OpenListAfterLogon()
+        {
+            using (var app = SetUp())
+            {
+                IObjectSpace rights = app.CreateObjectSpace();
+                var admin = rights.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'"));
+                admin.Rescoring = true;
+                rights.SetModified(admin);
+                rights.CommitChanges();
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                Assert.Null(main.GetController<ZalroTor.Module.Controllers.CBSE.StudentScore>().Actions["ReScore"]);
+                ShowNavigationItem(main, "HomeWorkEntry_ListView");
+                Assert.NotNull(main.GetController<ZalroTor.Module.Controllers.CBSE.StudentScore>().Actions["ReScore"]);
+            }
+        }
+
+        // Stock Reports on the Item list shows its dialog over a StockParameters detail view; "With Value" ticked and
+        // Preview (its OK) run the action's handler, which previews the stock value report and keeps the dialog open
+        // until Cancel.
+        [Fact]
+        public void StockReportsDialogPreviewsTheReportItsParametersChoose()
+        {
+            RunInOwnDomain(PreviewStockReport, "admin");
+        }
+        static void PreviewStockReport()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                ShowNavigationItem(main, "ItemMaster_ListView");
+                var stockReports = (PopupWindowShowAction)main.GetController<ShowCustomXtraReport>().Actions["StockReports"];
+                string preview = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    HostWindowForm dialog = System.Windows.Forms.Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View?.CurrentObject is StockParameters);
+                    if (dialog == null) return;
+                    var view = (DetailView)dialog.Window.View;
+                    var shown = System.Windows.Forms.Application.OpenForms.OfType<PrintPreviewFormEx>().SingleOrDefault();
+                    System.Windows.Forms.Button Button(string text) => dialog.Toolbar.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text == text);
+                    if (shown == null && preview == null)
+                    {
+                        ((CheckEdit)view.FindItem("WithValue").Control).Checked = true;
+                        Button("Preview").PerformClick();
+                    }
+                    else if (shown != null)
+                    {
+                        preview = shown.PrintingSystem.Lines.First();
+                        shown.Close();
+                        Button("Cancel").PerformClick();
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+                stockReports.ShowPopupWindow();
+                Assert.Equal("Overall Stock Value", preview);
+                Assert.True(Captions.DeptStock);
+                Assert.False(Captions.ShowQty);  // Cancel closed the dialog through the action's Cancel handler
+            }
+        }
+
+        // "Convert V2" on the stored v1 reports' list carries the v1 report's filter into the v2 report's data source;
+        // the v2 reports' list then opens, its layout bytes shown as no image.
+        [Fact]
+        public void ConvertV2KeepsTheV1ReportsFilterAndTheV2ListOpens()
+        {
+            RunInOwnDomain(ConvertReportWithFilter, "admin");
+        }
+        static void ConvertReportWithFilter()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                IObjectSpace seed = app.CreateObjectSpace();
+                var report = new XafReport { DisplayName = "Demo school only", DataType = typeof(School) };
+                report.Filtering.Filter = "[Name] = 'Demo School'";
+                seed.CreateObject<ReportData>().SaveReport(report);
+                seed.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                ListView reports = app.CreateListView(app.CreateObjectSpace(), typeof(ReportData), true);
+                main.SetView(reports);
+                ((SimpleAction)main.GetController<ConvertV1toV2>().Actions["ConvertV2"]).DoExecute();
+                reports.ObjectSpace.CommitChanges();
+
+                ListView converted = app.CreateListView(app.CreateObjectSpace(), typeof(ReportDataV2), true);
+                main.SetView(converted);
+                Assert.Equal(1, ((GridListEditor)converted.Editor).GridView.RowCount);
+                var source = (CollectionDataSource)ReportDataProvider.ReportsStorage.LoadReport((ReportDataV2)converted.CurrentObject).DataSource;
+                Assert.Equal(typeof(School).FullName, source.ObjectTypeName);
+                Assert.Equal("[Name] = 'Demo School'", source.CriteriaString);
             }
         }
     }
