@@ -98,7 +98,7 @@ namespace ZalroTor.Tests
         static ListView ShowList<T>(XafApplication app, Window main, IObjectSpace os)
         {
             ListView list = app.CreateListView(os, typeof(T), true);
-            main.SetView(list);
+            ProgramTests.Show(app, main, list);
             return list;
         }
 
@@ -173,7 +173,7 @@ namespace ZalroTor.Tests
             IObjectSpace os = app.CreateObjectSpace();
             MarksEntry entry = os.CreateObject<MarksEntry>();
             DetailView view = app.CreateDetailView(os, entry);
-            main.SetView(view);
+            ProgramTests.Show(app, main, view);
             entry.SubjectMarkName = os.FindObject<MarkEntrySetting>(CriteriaOperator.Parse("SubjectName.SubjectName.SubjectName = ?", subject));
             entry.ScholasticArea = entry.SubjectMarkName.MarkEntrySettingDetail.Single();
             ExecuteWithDialog<ShowCBSEMark>(main.GetController<CBSEMark>().Actions["CBSEMark"], f =>
@@ -233,7 +233,7 @@ namespace ZalroTor.Tests
 
                 IObjectSpace planSpace = app.CreateObjectSpace();
                 ExamPlanning plan = planSpace.GetObjects<ExamPlanning>().Single();
-                main.SetView(app.CreateDetailView(planSpace, plan));
+                ProgramTests.Show(app, main, app.CreateDetailView(planSpace, plan));
                 ((SimpleAction)main.GetController<GenerateClassRank>().Actions["GenRank"]).DoExecute();
 
                 IObjectSpace fresh = app.CreateObjectSpace();
@@ -277,7 +277,7 @@ namespace ZalroTor.Tests
                     IObjectSpace os = app.CreateObjectSpace();
                     MarksEntry entry = os.CreateObject<MarksEntry>();
                     entry.EntryType = EntryType.Subject;
-                    main.SetView(app.CreateDetailView(os, entry));
+                    ProgramTests.Show(app, main, app.CreateDetailView(os, entry));
                     entry.SubjectMarkName = os.FindObject<MarkEntrySetting>(CriteriaOperator.Parse("SubjectName.SubjectName.SubjectName = 'Maths'"));
                     entry.ScholasticArea = entry.SubjectMarkName.MarkEntrySettingDetail.Single();
                     var create = (SimpleAction)main.GetController<CreateExcel>().Actions["Excel"];

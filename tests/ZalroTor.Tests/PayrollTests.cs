@@ -271,7 +271,7 @@ namespace ZalroTor.Tests
             var member = os.TypesInfo.FindTypeInfo(typeof(IAllowanceDeduction)).FindMember("AllowanceDeductionGradeDetails");
             ListView list = app.CreateListView(new PropertyCollectionSource(os, typeof(IAllowanceDeduction), allowance, member), false);
             window = app.ShowMainWindow();
-            window.SetView(list);
+            ProgramTests.Show(app, window, list);
             return list;
         }
 
@@ -332,7 +332,7 @@ namespace ZalroTor.Tests
                     os.CommitChanges();
 
                     Window window = app.ShowMainWindow();
-                    window.SetView(app.CreateListView(os, typeof(ISalaryProcess), true));
+                    ProgramTests.Show(app, window, app.CreateListView(os, typeof(ISalaryProcess), true));
                     var run = window.GetController<WinSalaryProcessController>().Actions["actionSalaryProcess"];
                     var warnings = Execute<frmGenerateAttendance>(run, f => { f.cboMonth.Text = "4"; f.cboYear.Text = year.ToString(); Click(f, "OK"); });
                     Assert.Empty(warnings);
@@ -371,7 +371,7 @@ namespace ZalroTor.Tests
                     AddEmployees(app);
                     EnterFormula(app, "[BASIC] * 0.1 + 500");
                     Window window = app.ShowMainWindow();
-                    window.SetView(app.CreateListView(app.CreateObjectSpace(), typeof(IAllowanceDeduction), true));
+                    ProgramTests.Show(app, window, app.CreateListView(app.CreateObjectSpace(), typeof(IAllowanceDeduction), true));
                     var warnings = Execute<Form>(window.GetController<WinResetAllowance>().Actions["Allowance Reset"], null);
                     Assert.Equal(2, warnings.Count);
 

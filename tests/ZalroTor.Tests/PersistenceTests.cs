@@ -401,7 +401,7 @@ namespace ZalroTor.Tests
 
                 Window main = app.ShowMainWindow();
                 ListView students = app.CreateListView(app.CreateObjectSpace(), typeof(StudentMaster), true);
-                main.SetView(students);
+                ProgramTests.Show(app, main, students);
                 var listed = (StudentMaster)Assert.Single(students.CollectionSource.List.Cast<object>());
                 Assert.Equal("AD-1", listed.AdmissionNo);
                 Assert.Equal("New Admission", listed.OldNew);

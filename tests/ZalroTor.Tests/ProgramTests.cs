@@ -90,7 +90,7 @@ namespace ZalroTor.Tests
 
                 Window main = app.ShowMainWindow();
                 ListView receipts = app.CreateListView(os, typeof(FeeReceipt), true);
-                main.SetView(receipts);
+                Show(app, main, receipts);
                 var choice = (SingleChoiceAction)main.GetController<DisplayReceipt_Cancel>().Actions["ReceiptCancel"];
                 Assert.True(choice.Active);
                 Assert.Equal("([Cancel] = 0) Or ([Cancel] Is Null)", receipts.CollectionSource.Criteria["FilterByStatus"].ToString());
@@ -115,6 +115,12 @@ namespace ZalroTor.Tests
                 Assert.Equal("Password mismatch.", e.Message);
                 Assert.False(SecuritySystem.IsAuthenticated);
             }
+        }
+
+        // A view shown in the main window as the navigation shows one: with view controllers made for it.
+        internal static void Show(XafApplication app, Window main, View view)
+        {
+            app.ShowViewStrategy.ShowView(new ShowViewParameters(view) { TargetWindow = TargetWindow.Current }, new ShowViewSource(main, null));
         }
 
         // The main window's navigation item of a list, run as a click on it does.
@@ -251,12 +257,12 @@ namespace ZalroTor.Tests
 
                 Window main = app.ShowMainWindow();
                 ListView reports = app.CreateListView(app.CreateObjectSpace(), typeof(ReportData), true);
-                main.SetView(reports);
+                Show(app, main, reports);
                 ((SimpleAction)main.GetController<ConvertV1toV2>().Actions["ConvertV2"]).DoExecute();
                 reports.ObjectSpace.CommitChanges();
 
                 ListView converted = app.CreateListView(app.CreateObjectSpace(), typeof(ReportDataV2), true);
-                main.SetView(converted);
+                Show(app, main, converted);
                 Assert.Equal(1, ((GridListEditor)converted.Editor).GridView.RowCount);
                 var source = (CollectionDataSource)ReportDataProvider.ReportsStorage.LoadReport((ReportDataV2)converted.CurrentObject).DataSource;
                 Assert.Equal(typeof(School).FullName, source.ObjectTypeName);

@@ -71,7 +71,7 @@ namespace ZalroTor.Tests
 
                 Window main = app.ShowMainWindow();
                 ListView ledger = app.CreateListView(app.CreateObjectSpace(), typeof(LedgerBook), true);
-                main.SetView(ledger);
+                ProgramTests.Show(app, main, ledger);
                 var choice = (SingleChoiceAction)main.GetController<DisplayFinanceYear>().Actions["AY"];
                 Assert.True(choice.IsActive);
                 Assert.Equal(new[] { "2026-2027", "2027-2028" }, choice.Items.Select(i => i.Caption).OrderBy(c => c));
@@ -85,9 +85,9 @@ namespace ZalroTor.Tests
             }
         }
 
-        // The rights in the user's record reach the session when the main window sets up its navigation: those
-        // ticked open the library's Book Reader (shown on the lending list), progress generation and date edits;
-        // rescoring, left unticked, stays off.
+        // The rights in the user's record reach the session when the main window sets up its navigation: the shipped
+        // admin's open the library's Book Reader (shown on the lending list), progress generation and date edits;
+        // rescoring, unticked here, stays off.
         [Fact]
         public void RightsInTheUsersRecordReachTheSessionWithTheMainWindow()
         {
@@ -99,7 +99,7 @@ namespace ZalroTor.Tests
             {
                 IObjectSpace os = app.CreateObjectSpace();
                 UserAccess admin = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", "admin"));
-                admin.BookReader = admin.ExamProgressGenerate = admin.DateEdit = true;
+                admin.Rescoring = false;
                 admin.Save();
                 os.CommitChanges();
                 app.Logon();
@@ -108,7 +108,7 @@ namespace ZalroTor.Tests
                 Window main = app.ShowMainWindow();
                 Assert.True(Captions.EditBookReader && Captions.ExamProgressGenerate && Captions.GlobalSeqDateChange);
                 Assert.False(Captions.Rescore);
-                main.SetView(app.CreateListView(app.CreateObjectSpace(), typeof(LendingBooks), true));
+                ProgramTests.Show(app, main, app.CreateListView(app.CreateObjectSpace(), typeof(LendingBooks), true));
                 Assert.True(main.GetController<LibBarcode>().Actions["Barcode"].IsActive);
             }
         }
