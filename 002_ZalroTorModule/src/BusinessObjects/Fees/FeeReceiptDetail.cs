@@ -96,7 +96,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             get { return objReceiptNo; }
             set
             {
-                SetPropertyValue("Oid", ref objReceiptNo, value);
+                SetPropertyValue("ReceiptNo", ref objReceiptNo, value);
                 FeeReceipt obj = objReceiptNo;
                 if (!IsLoading && !IsSaving && obj != objReceiptNo)
                 {

@@ -85,8 +85,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             }
             set
             {
-                // The change notification carries the name "Oid", not "PromotionNo".
-                SetPropertyValue("Oid", ref _PromotionNo, value);
+                SetPropertyValue("PromotionNo", ref _PromotionNo, value);
             }
         }
         
