@@ -415,8 +415,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             {
                 SetPropertyValue<bool>("Cancel", ref boolCancel, value);
                 // Any assignment, even of the same value, restamps CancelDate with the current
-                // time. That includes restoring the value on load.
+                // time and CancelUser with the current user. That includes restoring the value on load.
                 CancelDate = DateTime.Now;
+                CancelUser = Session.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
             }
         }
         private bool boolCancel;
@@ -425,6 +426,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         VisibleInDetailView(true), VisibleInListView(false),
         Appearance("Disable FeeReceipt.CancelDate", Enabled = false)]
         public DateTime CancelDate { get; set; }
+
+        [VisibleInListView(false), Appearance("Disable FeeReceipt.CancelUser", Enabled = false)]
+        public UserAccess CancelUser { get; set; }
 
 
         [RuleRequiredField("RuleRequiredField for FeeReceipt.RupeesInWords", DefaultContexts.Save)]
