@@ -24,6 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
         private int intIndexValue;
         private ConstantInfo objTerm;
         private ConstantInfo objAssessment;
+        private CCEPattern objPattern;
         public ConstantInfo(Session session) : base(session) { }
         public override void AfterConstruction()
         {
@@ -69,7 +70,8 @@ namespace ZalroTor.Module.BusinessObjects.Master
             set { SetPropertyValue<string>("Display", ref strDisplay, value); }
         }
         /// <summary>
-        /// For an assessment (group 141): the term it belongs to and its kind (FA or SA).
+        /// For an assessment (group 141): the term it belongs to, its kind (FA or SA) and the
+        /// pattern it is used under.
         /// </summary>
         [DataSourceCriteria("constantName = 121")]
         public ConstantInfo Term
@@ -81,6 +83,11 @@ namespace ZalroTor.Module.BusinessObjects.Master
         {
             get { return objAssessment; }
             set { SetPropertyValue<ConstantInfo>("Assessment", ref objAssessment, value); }
+        }
+        public CCEPattern Pattern
+        {
+            get { return objPattern; }
+            set { SetPropertyValue<CCEPattern>("Pattern", ref objPattern, value); }
         }
 
         /// <summary>
