@@ -124,6 +124,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public string UnitOfMeasurement { get { object tmp = EvaluateAlias("UnitOfMeasurement"); if (tmp != null) { return (string)tmp; } else { return ""; } } }
         public ConstantInfo FeeIndex { get { return objFeeIndex; } set { SetPropertyValue("FeeIndex", ref objFeeIndex, value); } }
         ConstantInfo objFeeIndex;
+        /// <summary>
+        /// The term the item is billed for: the fee index under the name the sales bill's term filters use.
+        /// </summary>
+        [PersistentAlias("FeeIndex"), VisibleInDetailView(false), VisibleInListView(false)]
+        public ConstantInfo Terms { get { return (ConstantInfo)EvaluateAlias("Terms"); } }
         public FeeReceiptScreenType CollectOn { get { return objCollectOn; } set { SetPropertyValue("CollectOn", ref objCollectOn, value); } }
         FeeReceiptScreenType objCollectOn;
         [RuleRequiredField("RuleRequiredField for ClassItems.Quantity", DefaultContexts.Save)]
