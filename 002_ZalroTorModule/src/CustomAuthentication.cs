@@ -157,6 +157,7 @@ namespace ZalroTor.Module
                 Captions.LibraryStock = user.LibraryBook;
                 Captions.KitchenStock = user.MessItem;
                 Captions.PhotoBulkUpload = user.PhotoBulkUpload;
+                Captions.PermententRemove = user.PermententRemove;
             }
 
             #region General Settings
@@ -214,6 +215,7 @@ namespace ZalroTor.Module
                 Captions.VerifyQuantity = settings.VerifyQuantity;
                 Captions.Attend = settings.Attend;
                 Captions.ShowDetail = settings.ShowDetail;
+                Captions.HR_Enable = settings.Payroll;
 
                 // Fonts are installed from a "Font" subfolder of the mail copy folder. A failure
                 // there throws and aborts the logon before anything is committed.
@@ -452,9 +454,20 @@ namespace ZalroTor.Module
 
 
 
+            // The session's tracking row; closing the program stamps its logout time through
+            // Captions.UTOid (MyShowViewStrategy).
+            UserTracking userTracking = objectSpace.CreateObject<UserTracking>();
+            userTracking.SchoolId = schoolId;
+            userTracking.AcademicYearId = academicYearId;
+            userTracking.LoginUser = user;
+            userTracking.LoginDateTime = Captions.LoginDatetime;
+            userTracking.SystemName = Captions.SystemName;
+            userTracking.IP = Captions.IPAdd;
+
             // One commit saves the settings change, the new year rows, the workstation record, the
-            // sequences and the assessment defaults together.
+            // sequences, the assessment defaults and the tracking row together.
             objectSpace.CommitChanges();
+            Captions.UTOid = String.Format("{0}({1})", userTracking.GetType().Name, userTracking.Oid);
 
             // Sequence registration runs only after the commit, so it sees the seeded Sequence
             // rows.
