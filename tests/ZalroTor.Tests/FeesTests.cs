@@ -1,0 +1,333 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Win.Editors;
+using Xunit;
+using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
+using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Scholastic;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentExam;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.Win.Controllers.CBSE;
+using ZalroTor.Module.Win.Controllers.FeeDue;
+using ZalroTor.Module.Win.ShowFeeDueList;
+using ZalroTor.Win;
+
+namespace ZalroTor.Tests
+{
+    public class FeesTests
+    {
+        static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
+        {
+            var c = os.CreateObject<ConstantInfo>();
+            c.constantName = (ConstantInfo.ConstantName)group;
+            c.ShortDesc = shortDesc;
+            c.Description = description;
+            return c;
+        }
+
+        // The year's data a fee clerk and a class teacher work with, made through the module's classes: the
+        // constants the code looks up (student status 34, result 97, gender 109, admission type 5, gender group 110,
+        // terms 121, payment type 77, medium 139), class rooms I and II with a section A each, the year's
+        // settings, the next year with its settings (promotion on), the tuition fee of class I (5000 in Term1,
+        // 1200 in Term2) and two boys admitted to I-A.
+        static void MakeSchool(IObjectSpace os)
+        {
+            foreach (var s in new[] { "A", "N", "T", "P", "R", "E", "B" }) Constant(os, 34, s, "Status " + s);
+            Constant(os, 97, "P", "Pass");
+            Constant(os, 97, "F", "Fail");
+            var male = Constant(os, 109, "M", "Male");
+            Constant(os, 5, "N", "New Admission");
+            Constant(os, 5, "O", "Old Admission");
+            var everyAdmission = Constant(os, 5, "A", "All");
+            Constant(os, 110, "B", "Boys");
+            Constant(os, 110, "G", "Girls");
+            var everyGender = Constant(os, 110, "A", "All");
+            var no = Constant(os, 100, "N", "No");
+            Constant(os, 77, "C", "Cash");
+            var medium = Constant(os, 139, "E", "English");
+            var school = os.FindObject<School>(null);
+            var year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            var input = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            var next = os.CreateObject<AcademicYearMaster>();
+            next.StartYear = 2027;
+            next.EndYear = 2028;
+            var yearSettings = os.CreateObject<YearlySettings>();
+            yearSettings.AcademicYearId = year;
+            yearSettings.SchoolId = school;
+            var nextSettings = os.CreateObject<YearlySettings>();
+            nextSettings.EffectiveOn = DateTime.Today.AddDays(1);
+            nextSettings.AcademicYearId = next;
+            nextSettings.SchoolId = school;
+            nextSettings.StudentPromotion = true;
+            var classroom = os.CreateObject<ERPMaster>();
+            classroom.MasterName = (ERPMaster.ERPMasterName)67; classroom.ShortName = "CR"; classroom.Description = "Class Room";
+            var one = os.CreateObject<ClassMaster>();
+            one.ClassName = "I"; one.Hierarchy = 1; one.SchoolId = school; one.RoomCategory = classroom;
+            var two = os.CreateObject<ClassMaster>();
+            two.ClassName = "II"; two.Hierarchy = 2; two.SchoolId = school; two.RoomCategory = classroom;
+            foreach (var c in new[] { one, two })
+            {
+                var section = os.CreateObject<SectionMaster>();
+                section.ClassID = c; section.SectionName = "A"; section.MaxStudent = 40; section.Medium = medium;
+            }
+            var fee = os.CreateObject<FeeMaster>();
+            fee.FeeName = "Tuition Fee"; fee.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt; fee.StudentWiseFee = no; fee.SchoolId = school;
+            fee.Applicablefor = everyAdmission; fee.GenderGroup = everyGender;
+            foreach (var term in new[] { "Term1", "Term2" })
+            {
+                var structure = os.CreateObject<FeeStructure>();
+                structure.ClassName = one; structure.FeeType = eFeeType.Term; structure.FeeIndex = Constant(os, 121, term, term);
+                structure.FeeName = fee; structure.Amount = term == "Term1" ? 5000 : 1200; structure.AcademicYearId = year; structure.SchoolId = school;
+            }
+            os.CommitChanges();
+            for (int i = 1; i <= 2; i++)
+            {
+                var application = os.CreateObject<StudentApplication>();
+                application.ApplicationNo = "AP" + i; application.FirstName = "Boy"; application.LastName = "No" + i;
+                application.Birthday = new DateTime(2019, 6, i); application.Gender = male; application.ClassApplied = one;
+                application.AcademicYearId = year; application.SchoolId = school; application.DataInput = input;
+                os.CommitChanges();
+                var student = os.CreateObject<StudentMaster>();
+                student.ApplicationNo = application; student.AdmissionNo = "AD" + i; student.ClassJoined = one;
+                student.SectionJoined = one.Sections.Single(); student.SchoolId = school; student.DataInput = input;
+                os.CommitChanges();
+            }
+        }
+
+        // The program started anew on the same data file: the logon reads the settings the data now holds.
+        static ZalroTorWindowsFormsApplication Restart(string academicYear)
+        {
+            var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") };
+            app.Setup();
+            var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
+            p.ObjectSpace = app.CreateObjectSpace();
+            p.AcademicYear = p.AvailableAcademicYear.Single(y => y.AcademicYear == academicYear);
+            p.School = p.AvailableSchools.Single();
+            p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "admin");
+            p.Password = (string)AppDomain.CurrentDomain.GetData("password");
+            app.Logon();
+            return app;
+        }
+
+        // A modal dialog the next action opens is answered as the user answers it.
+        static void WhenShown<T>(Action<T> answer, string caption = null) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => caption == null || f.Text == caption);
+                if (form == null) return;
+                timer.Stop();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        // The main window with a list opened from its navigation, as the user clicks it.
+        static Window Open(ZalroTorWindowsFormsApplication app, string listViewId)
+        {
+            Window main = app.ShowMainWindow();
+            var navigation = main.GetController<ShowNavigationItemController>().ShowNavigationItemAction;
+            navigation.DoExecute(navigation.Items.SelectMany(g => g.Items).Single(i => i.Id == listViewId));
+            return main;
+        }
+
+        // List → New: the new record's detail view, in a window of its own.
+        static DetailView NewRecord(ZalroTorWindowsFormsApplication app, string listViewId)
+        {
+            Window main = Open(app, listViewId);
+            var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+            newAction.DoExecute(newAction.Items.Single());
+            return (DetailView)app.Windows.Last().View;
+        }
+
+        // A lookup editor of the view set to the entry the user picks from its list.
+        static void Choose<T>(DetailView view, string member, Func<T, bool> entry)
+        {
+            var editor = (LookupEdit)view.FindItem(member).Control;
+            editor.EditValue = ((System.Collections.IEnumerable)editor.Properties.DataSource).Cast<T>().Single(entry);
+        }
+
+        static StudentSection Student(IObjectSpace os, string admissionNo)
+        {
+            return os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = ?", admissionNo));
+        }
+
+        // A receipt taken for a student through the fee due list: the clerk ticks both dues in the dialog and
+        // saves; the receipt holds both lines and their total.
+        [Fact]
+        public void ReceiptTakenThroughTheFeeDueListHoldsEveryLineAndItsTotal()
+        {
+            ProgramTests.RunInOwnDomain(TakeReceiptThroughFeeDueList, "admin");
+        }
+        static void TakeReceiptThroughFeeDueList()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                MakeSchool(app.CreateObjectSpace());
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Window window = app.Windows.Last();
+                Choose(view, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
+                int dues = 0;
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    dues = f.gvFeeDueList.RowCount;
+                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                Assert.Equal(2, dues);
+                Assert.Equal(6200, ((FeeReceipt)view.CurrentObject).Amountpaid);
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
+                Assert.Equal(new[] { 1200.0, 5000.0 }, saved.FeeReceiptDetails.Select(d => d.Payable).OrderBy(x => x));
+                Assert.Equal(6200, saved.Amountpaid);
+            }
+        }
+
+        // The day's collection (F10 on the receipt list) counts the user's receipts of the day and the
+        // receipts the user cancelled today, with their amounts.
+        [Fact]
+        public void DaysCollectionShowsTheDaysReceiptsAndCancellations()
+        {
+            ProgramTests.RunInOwnDomain(ShowDaysCollection, "admin");
+        }
+        static void ShowDaysCollection()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                foreach (var amount in new[] { 5000, 1200, 700 })
+                {
+                    var receipt = os.CreateObject<FeeReceipt>();
+                    receipt.StudentName = Student(os, "AD1");
+                    receipt.SchoolId = receipt.StudentName.SchoolId;
+                    receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+                    receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    var line = os.CreateObject<FeeReceiptDetail>();
+                    line.FeeType = eFeeType.Term;
+                    line.FeeIndex = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 121 and ShortDesc = 'Term1'"));
+                    line.FeeName = os.FindObject<FeeMaster>(null);
+                    line.FeeAmount = line.NetAmount = line.Payable = amount;
+                    receipt.FeeReceiptDetails.Add(line);
+                    os.CommitChanges();
+                }
+                var cancelled = os.GetObjects<FeeReceipt>().Single(r => r.Amountpaid == 700);
+                cancelled.Cancel = true;
+                os.CommitChanges();
+
+                Window main = Open(app, "FeeReceipt_ListView");
+                string[] shown = null;
+                WhenShown<ZalroTor.Module.Win.Controllers.FeeDue.FeeCollection>(f =>
+                {
+                    shown = new[] { f.LabelReceipts.Text, f.LabelAmount.Text, f.LabelNoOfCancel.Text, f.LabelCancelAmount.Text, f.LabelUserName.Text };
+                    f.Close();
+                });
+                ((SimpleAction)main.GetController<UserFeeCollection>().Actions["UserFeeCollectionForm"]).DoExecute();
+                Assert.Equal(new[] { "2", "6200", "1", "700", "admin" }, shown);
+            }
+        }
+
+        // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
+        // those of another pattern.
+        [Fact]
+        public void MarksEntryListOpensWithTheAssessmentsOfThePattern()
+        {
+            ProgramTests.RunInOwnDomain(OpenMarksEntry, "admin");
+        }
+        static void OpenMarksEntry()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                foreach (var pattern in new[] { Captions.CCEPattern, CCEPattern.NEP2020 })
+                {
+                    var assessment = Constant(os, 141, "F", "Final " + pattern);
+                    assessment.Display = "Final " + pattern;
+                    assessment.Pattern = pattern;
+                }
+                os.CommitChanges();
+
+                Window main = Open(app, "MarksEntry_ListView");
+                var filter = (SingleChoiceAction)main.GetController<ZalroTor.Module.Controllers.DisplayExamPlanning>().Actions["Ftr_MarksEntry"];
+                var offered = filter.Items.Select(i => i.Caption).ToList();
+                Assert.Contains("Final " + Captions.CCEPattern, offered);
+                Assert.DoesNotContain("Final " + CCEPattern.NEP2020, offered);
+            }
+        }
+
+        // A new promotion: choosing the section loads the section's students as its rows.
+        [Fact]
+        public void PromotionLoadsTheSectionsStudentsWhenTheSectionIsChosen()
+        {
+            ProgramTests.RunInOwnDomain(ChooseSection, "admin");
+        }
+        static void ChooseSection()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                MakeSchool(app.CreateObjectSpace());
+                DetailView view = NewRecord(app, "StudentClassPromotion_ListView");
+                Choose(view, "FromClass", (ClassMaster c) => c.ClassName == "I");
+                Choose(view, "FromSection", (SectionMaster s) => s.SectionName == "A");
+                ((Control)view.Control).FindForm().ValidateChildren();  // the user leaves the section's editor
+                var promotion = (StudentClassPromotion)view.CurrentObject;
+                Assert.Equal(new[] { "AD1", "AD2" }, promotion.StuClassPromotionDetails.Select(d => d.AdmissionNo).OrderBy(x => x));
+            }
+        }
+
+        // Next-year allocation of a completed promotion: each student gets next year's section in the next
+        // class, and this year's section is marked promoted.
+        [Fact]
+        public void NextYearAllocationSavesTheNextYearsSections()
+        {
+            ProgramTests.RunInOwnDomain(AllocateToNextYear, "admin");
+        }
+        static void AllocateToNextYear()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                MakeSchool(app.CreateObjectSpace());
+            }
+            using (var app = Restart(Captions.GlobalAcademicYear))
+            {
+                IObjectSpace os = app.CreateObjectSpace();
+                var promotion = os.CreateObject<StudentClassPromotion>();
+                promotion.FromClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+                promotion.FromSection = promotion.FromClass.Sections.Single();
+                promotion.ToSection = promotion.ToClass.Sections.Single();
+                promotion.CurrentYearStatus = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'P'"));
+                promotion.Status = TaskStatus.Completed;
+                promotion.SchoolId = promotion.FromClass.SchoolId;
+                promotion.AcademicYearId = promotion.FromAcademicYear;
+                promotion.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                os.CommitChanges();
+
+                Window main = Open(app, "StudentClassPromotion_ListView");
+                main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Close(), "Information");  // the confirmation, when it shows
+                ((SimpleAction)main.GetController<StudentPromotion>().Actions["AllocateToNextYear"]).DoExecute();
+
+                var sections = app.CreateObjectSpace().GetObjects<StudentSection>().ToList();
+                Assert.Equal(new[] { "AD1 2026-2027 I A P", "AD1 2027-2028 II A A", "AD2 2026-2027 I A P", "AD2 2027-2028 II A A" },
+                    sections.Select(s => string.Join(" ", s.StudentName.AdmissionNo, s.AcademicYearId.AcademicYear, s.ClassName.ClassName, s.SectionName.SectionName, s.Status.ShortDesc)).OrderBy(x => x));
+            }
+        }
+    }
+}
