@@ -325,6 +325,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         [VisibleInDetailView(true), VisibleInListView(false), Appearance("Disable ChallanEntry.CancelDate", Enabled = false)]
         public DateTime CancelDate { get; set; }
 
+        [VisibleInListView(false), Appearance("Disable ChallanEntry.CancelUser", Enabled = false)]
+        public UserAccess CancelUser { get; set; }
+
         [RuleRequiredField("RuleRequiredField for Challan.RupeesInWords", DefaultContexts.Save)]
         [VisibleInListView(false)]
         public string RupeesInWords
