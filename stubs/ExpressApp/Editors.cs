@@ -101,6 +101,7 @@ namespace DevExpress.ExpressApp.Editors
                 MemberInfo = XafTypesInfo.Instance.FindTypeInfo(objectType)?.FindMember(PropertyName);
                 Caption = model.Caption ?? MemberInfo?.DisplayName;
                 ImmediatePostData = model.ImmediatePostData;
+                AllowEdit.SetItemValue("Model", model.AllowEdit);
             }
         }
         public IModelMemberViewItem Model { get; }
@@ -115,8 +116,15 @@ namespace DevExpress.ExpressApp.Editors
         }
         public event EventHandler ValueRead;
         public event EventHandler ValueStored;
+        /// <summary>True while the editor writes its value to the object.</summary>
+        internal bool IsWriting { get; private set; }
         public void ReadValue() { ReadValueCore(); ValueRead?.Invoke(this, EventArgs.Empty); }
-        public void WriteValue() { WriteValueCore(); ValueStored?.Invoke(this, EventArgs.Empty); }
+        public void WriteValue()
+        {
+            if (!AllowEdit) return;
+            IsWriting = true;
+            try { WriteValueCore(); ValueStored?.Invoke(this, EventArgs.Empty); } finally { IsWriting = false; }
+        }
         protected virtual void ReadValueCore() { }
         protected virtual void WriteValueCore() { }
         protected override void OnControlCreated() { base.OnControlCreated(); ReadValue(); }
@@ -129,6 +137,28 @@ namespace DevExpress.ExpressApp.Editors
         public DetailView DetailView { get; set; }
         public Frame Frame { get; set; }
         protected override object CreateControlCore() => null;
+    }
+
+    /// <summary>Shows a collection property in a nested list view of the collection's objects.</summary>
+    public class ListPropertyEditor : PropertyEditor
+    {
+        public ListPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        ListView ListView { get; set; }
+        protected override object CreateControlCore()
+        {
+            var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
+            ListView = View.Application.CreateListView(XafTypesInfo.Instance.FindTypeInfo(ObjectType).Name + "_" + PropertyName + "_ListView", source, false);
+            ListView.CreateControls();
+            return ListView.Control;
+        }
+        protected override void ReadValueCore()
+        {
+            var source = (PropertyCollectionSource)ListView?.CollectionSource;
+            if (source == null) return;
+            if (source.MasterObject != CurrentObject) source.SetMasterObject(CurrentObject);
+            else ListView.Editor?.Refresh();
+        }
+        public override void Dispose() { ListView?.Dispose(); base.Dispose(); }
     }
 
     /// <summary>Marks a property editor class for the types it edits.</summary>

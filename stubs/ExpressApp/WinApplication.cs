@@ -15,6 +15,8 @@ namespace DevExpress.ExpressApp.Win
     public class WinApplication : XafApplication
     {
         HostWindowForm mainForm;
+        ApplicationContext context;
+        System.Collections.Generic.List<Type> editorTypes;
         public WinApplication()
         {
             ObjectSpaceCreated += (s, e) => e.ObjectSpace.Committed += (s2, e2) => RefreshListViews((IObjectSpace)s2);
@@ -30,7 +32,8 @@ namespace DevExpress.ExpressApp.Win
             }
             else Logon();
             ShowMainWindow();
-            System.Windows.Forms.Application.Run(mainForm);
+            context = new ApplicationContext(mainForm);
+            System.Windows.Forms.Application.Run(context);
         }
 
         /// <summary>The logon dialog: a detail view of the logon parameters; Log On authenticates and keeps the dialog open when refused.</summary>
@@ -48,7 +51,7 @@ namespace DevExpress.ExpressApp.Win
             var controllers = CreateLogonWindowControllers();
             controllers.Insert(0, dialog);
             var window = new Window(this, TemplateContext.LogonWindow, controllers, false, true);
-            var view = new DetailView(os, XafTypesInfo.Instance.FindTypeInfo(parameters.GetType()), parameters, true);
+            var view = CreateDetailView(os, parameters, true);
             window.SetView(view);
             using (var form = new HostWindowForm(window, false))
             {
@@ -76,6 +79,14 @@ namespace DevExpress.ExpressApp.Win
             {
                 mainForm = form;
                 form.FormClosed += (s, e) => ShowViewStrategy.OnMainWindowClosed();
+                // A main window whose native window goes without being closed (destroyed from outside) ends the program as closing it
+                // does; the run loop's quit then goes to a window that is still there, not to the form's.
+                form.HandleDestroyed += (s, e) =>
+                {
+                    if (MainWindow != window || form.RecreatingHandle || form.Disposing) return;
+                    if (context != null) context.MainForm = null;
+                    ShowViewStrategy.OnMainWindowClosed();
+                };
             }
             else if (modal) { form.ShowDialog(mainForm); form.Dispose(); }
             else form.Show(mainForm);
@@ -88,6 +99,24 @@ namespace DevExpress.ExpressApp.Win
         }
 
         public override ListEditor CreateListEditor(Type objectType) => new DevExpress.ExpressApp.Win.Editors.GridListEditor();
+        protected override DevExpress.ExpressApp.Layout.LayoutManager CreateLayoutManager() => new DevExpress.ExpressApp.Win.Layout.WinLayoutManager();
+
+        /// <summary>One property editor a member of the view's class, hidden members too, as controllers find them by name; each of
+        /// the class that the member's alias or type calls for among the editors of the framework and the modules.</summary>
+        protected override void AddPropertyEditors(DetailView view)
+        {
+            if (editorTypes == null)
+                editorTypes = new[] { typeof(WinApplication).Assembly }.Concat(Modules.Select(m => m.GetType().Assembly)).Distinct().SelectMany(ModuleBase.SafeTypes)
+                    .Where(t => !t.IsAbstract && typeof(PropertyEditor).IsAssignableFrom(t) && t.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
+            var model = (DevExpress.ExpressApp.Model.Core.ModelNode)view.Model;
+            foreach (var member in view.ObjectTypeInfo.Members)
+            {
+                var item = (DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode)model[member.Name];
+                if (item == null) model.AddNode(item = DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode.Create(member));
+                var editorType = DevExpress.ExpressApp.Win.Editors.PropertyEditorTypes.Find(member, editorTypes);
+                view.AddItem((PropertyEditor)Activator.CreateInstance(editorType, view.ObjectTypeInfo.Type, item));
+            }
+        }
 
         /// <summary>After a save in any window, the list views of the other windows read their objects again.</summary>
         void RefreshListViews(IObjectSpace committed)

@@ -82,11 +82,8 @@ namespace ZalroTor.Module.BusinessObjects
         Deferred,
         [ImageName("State_Task_Completed")]
         Completed,
-        Planed,
-        Assigned,
-        Started,
-        FinalApproved,
-        Pending
+        Assigned = 6,
+        Pending = 9
     }
 
 }
