@@ -118,7 +118,7 @@ namespace DevExpress.ExpressApp.Editors
         public event EventHandler ValueStored;
         /// <summary>True while the editor writes its value to the object.</summary>
         internal bool IsWriting { get; private set; }
-        public void ReadValue() { ReadValueCore(); ValueRead?.Invoke(this, EventArgs.Empty); }
+        public void ReadValue() { ReadValueCore(); if (Control != null) ValueRead?.Invoke(this, EventArgs.Empty); }
         public void WriteValue()
         {
             if (!AllowEdit) return;

@@ -113,7 +113,8 @@ namespace DevExpress.Xpo
         {
             if (owner != null)
             {
-                if (!Contains(newObject)) AssociationHelper.SetReference(newObject, ownerMember, owner);
+                // Seen anew whatever name the child's setter reports its change under.
+                if (!Contains(newObject)) { AssociationHelper.SetReference(newObject, ownerMember, owner); assocStamp = -1; }
             }
             else
             {
@@ -128,7 +129,7 @@ namespace DevExpress.Xpo
         public bool BaseRemove(object theObject)
         {
             bool had = Contains(theObject);
-            if (owner != null) { if (had) AssociationHelper.SetReference(theObject, ownerMember, null); }
+            if (owner != null) { if (had) { AssociationHelper.SetReference(theObject, ownerMember, null); assocStamp = -1; } }
             else if (loaded != null) loaded.Remove(theObject);
             Changed();
             return had;

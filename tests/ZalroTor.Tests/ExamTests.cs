@@ -21,9 +21,6 @@ namespace ZalroTor.Tests
 {
     public class ExamTests
     {
-        // Each passes with the work of issues 13, 14 and 17 merged (run so on branch i18); drop the skip then.
-        const string Waits = "needs the stand-in's case-insensitive member lookup (issue 14) and ConstantInfo.Pattern (issue 17)";
-        const string WaitsForDetailViews = "needs the stand-in's detail views (issue 13), its case-insensitive member lookup (issue 14) and ConstantInfo.Pattern (issue 17)";
         // The school's exam masters as its staff keeps them: class X with section A and the main subjects Maths and
         // Science, two students in the section, the written area (each subject's "Over All" rubric for class X on the
         // Marks scale), the Marks scale's grades (A from 60, F below), pass and fail, the school's settings and the FA1
@@ -105,7 +102,7 @@ namespace ZalroTor.Tests
         // "Mark Entry Setting Generate": the dialog lists class X, the assessments and the scales; class X and FA1 list
         // one row per subject and area of the section's FA1 planning; the ticked rows become the subjects' settings
         // with the maximum mark given in the row.
-        [Fact(Skip = Waits)]
+        [Fact]
         public void MarkEntrySettingDialogListsThePlanningsSubjectsAndCreatesTheTickedSettings()
         {
             ProgramTests.RunInOwnDomain(GenerateMarkEntrySettings, "admin");
@@ -193,7 +190,7 @@ namespace ZalroTor.Tests
         // section's main subjects and the subject categories), then "Rank Generate" on the exam planning: each
         // subject's mark is scaled to its conversion mark, the totals, percentages and grades follow, and the
         // better total ranks first in the section and in the class.
-        [Fact(Skip = WaitsForDetailViews)]
+        [Fact]
         public void MarksOfTwoStudentsInTwoSubjectsGiveTotalsGradesAndRanks()
         {
             ProgramTests.RunInOwnDomain(MarksToRanks, "admin");
@@ -256,7 +253,7 @@ namespace ZalroTor.Tests
         // "Create Or Open" on a subject marks entry writes Desktop\ExamMark\<board>_<year>_<term>_<assessment>_<class>_<section>.xls:
         // sheet1 with admission no, name and roll no of each student and one Subject/MaxMark/Area column per area of the
         // planning's subjects, as the mark import reads it.
-        [Fact(Skip = WaitsForDetailViews)]
+        [Fact]
         public void CreateOrOpenWritesTheExamMarkWorkbookTheImportReads()
         {
             ProgramTests.RunInOwnDomain(CreateExamMarkWorkbook, "admin");

@@ -163,7 +163,7 @@ namespace ZalroTor.Tests
 
         // A receipt taken for a student through the fee due list: the clerk ticks both dues in the dialog and
         // saves; the receipt holds both lines and their total.
-        [Fact(Skip = "needs the stand-in's PropertyEditor.ReadValue to raise ValueRead only for an editor that has its control: the receipt's hidden RptDate and LastChangeDate editors have none, and 002 DetailViewDateFormatEditorController formats the control on ValueRead")]
+        [Fact]
         public void ReceiptTakenThroughTheFeeDueListHoldsEveryLineAndItsTotal()
         {
             ProgramTests.RunInOwnDomain(TakeReceiptThroughFeeDueList, "admin");

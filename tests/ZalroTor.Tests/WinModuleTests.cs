@@ -95,8 +95,6 @@ namespace ZalroTor.Tests
 
         // Each form and report of the module that reads its resource set is created and shown in the running program
         // after logon, as its controller creates and shows it: its resources are built in under the name it asks for.
-        // (CBSE/ImportExcelMark_Frm reads them too, but outside NEP2020 its constructor then filters ConstantInfo by a
-        // member Pattern that the class lacks.)
         [Theory]
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.FeeDue.ChallanToFeeReceipt_frm))]
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.FeeDue.StudentClassPromte_frm))]
@@ -106,6 +104,7 @@ namespace ZalroTor.Tests
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.Section.ShowSectionAlloted))]
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.CBSE.CBSEMarkAllSub_frm))]
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.CBSE.CBSEMarkEdit_frm))]
+        [InlineData(typeof(ZalroTor.Module.Win.Controllers.CBSE.ImportExcelMark_Frm))]
         [InlineData(typeof(ZalroTor.Module.Win.Controllers.StudInterTransfer_frm))]
         [InlineData(typeof(ZalroTor.Module.Win.ShowFeeDueList.ChallanGenerate_frm))]
         [InlineData(typeof(ZalroTor.Module.Win.StudentAttendance.StudRegister_frm))]
