@@ -384,8 +384,8 @@ namespace ZalroTor.Tests
             });
         }
 
-        // A loan of 12000 at 12 % over 12 months, scheduled from its detail view by "Loan Scheduler" and saved
-        // (the view in a frame of the scheduler's own: the window's detail-view controllers need the host's model):
+        // A loan of 12000 at 12 % over 12 months, scheduled from its detail view (shown in the main window) by
+        // "Loan Scheduler" and saved:
         // flat interest charges 120 on the amount every month, reducing interest charges on what is left; both
         // schedules pay the loan off, ending at balance 0.
         [Fact]
@@ -406,13 +406,13 @@ namespace ZalroTor.Tests
                     var name = os.CreateObject<ILoanMaster>();
                     name.LoanName = "Festival"; name.MaxLimit = 50000;
                     os.CommitChanges();
-                    var window = new Frame(app, TemplateContext.View, app.CreateController<WinGenerateLoanScheduler>());
+                    Window window = app.ShowMainWindow();
                     foreach (var type in new[] { eInterestType.FlatInterest, eInterestType.ReducingInterest })
                     {
                         var loan = os.CreateObject<ILoanApplication>();
                         loan.EmployeeName = Employee(os, "Anand"); loan.LoanName = name; loan.InterestType = type;
                         loan.Amount = 12000; loan.Rate = 12; loan.NoOfMonths = 12;
-                        window.SetView(app.CreateDetailView(os, loan));
+                        ProgramTests.Show(app, window, app.CreateDetailView(os, loan));
                         ((SimpleAction)window.GetController<WinGenerateLoanScheduler>().Actions["GenerateScheduler"]).DoExecute();
                         os.CommitChanges();
                     }

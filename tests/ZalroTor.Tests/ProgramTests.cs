@@ -124,7 +124,7 @@ namespace ZalroTor.Tests
         }
 
         // The main window's navigation item of a list, run as a click on it does.
-        static void ShowNavigationItem(Window main, string id)
+        internal static void ShowNavigationItem(Window main, string id)
         {
             var nav = main.GetController<ShowNavigationItemController>().ShowNavigationItemAction;
             nav.DoExecute(nav.Items.SelectMany(g => g.Items).Single(i => i.Id == id));

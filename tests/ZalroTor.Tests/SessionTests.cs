@@ -3,6 +3,8 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.XtraEditors;
 using Xunit;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Library;
@@ -16,12 +18,18 @@ namespace ZalroTor.Tests
 {
     public class SessionTests
     {
-        // The school's Settings row has the payroll switch off: the logon makes no payroll year. Switched on
-        // and saved, the next start's logon makes the payroll year that CurrentYearId() finds.
+        // The school's Settings row has the payroll switch off: the logon makes no payroll year and the payroll
+        // menus are hidden. Ticked in the row's detail view (Settings list, Open) and saved, the next start's logon
+        // makes the payroll year that CurrentYearId() finds, and the main window shows the payroll menus.
         [Fact]
         public void PayrollSwitchInSettingsMakesThePayrollYearAtTheNextLogon()
         {
             ProgramTests.RunInOwnDomain(SwitchPayrollOnAndLogOnAgain, "admin");
+        }
+        static bool Shown(Window main, string id)
+        {
+            var nav = main.GetController<ShowNavigationItemController>().ShowNavigationItemAction;
+            return nav.Items.Any(g => g.Active && g.Items.Any(i => i.Id == id && i.Active));
         }
         static void SwitchPayrollOnAndLogOnAgain()
         {
@@ -29,18 +37,20 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Assert.False(Captions.HR_Enable);
-                IObjectSpace os = app.CreateObjectSpace();
-                // Ticked and saved through the object (the stand-in's detail view of Settings does not open yet).
-                Settings settings = os.GetObjects<Settings>().Single();
-                settings.Payroll = true;
-                settings.Save();
-                os.CommitChanges();
+                Window main = app.ShowMainWindow();
+                Assert.False(Shown(main, "ISalaryProcess_ListView"));
+                ProgramTests.ShowNavigationItem(main, "Settings_ListView");
+                main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                Window window = app.Windows.Last();
+                ((CheckEdit)((DetailView)window.View).FindItem("Payroll").Control).Checked = true;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
                 Assert.Empty(app.CreateObjectSpace().GetObjects<IGenericYear>());
             }
             using (var app = ProgramTests.SetUp())
             {
                 app.Logon();
                 Assert.True(Captions.HR_Enable);
+                Assert.True(Shown(app.ShowMainWindow(), "ISalaryProcess_ListView"));
                 IGenericYear year = app.CreateObjectSpace().FindObject<IGenericYear>(CriteriaOperator.Parse("Oid = CurrentYearId()"));
                 Assert.Equal("2026-2027", year.PayYear);
                 Assert.Equal(new DateTime(2026, 3, 1), year.StartDate);
@@ -48,8 +58,10 @@ namespace ZalroTor.Tests
             }
         }
 
-        // On the LedgerBook list the finance-year choice offers the years of the academic year's start and end,
-        // the logon's year chosen; choosing the other makes it the session's finance year and filters the list by it.
+        // On the LedgerBook list (Accounts, shown with the school's accounts switch on) the finance-year choice
+        // offers the years of the academic year's start and end, the logon's year chosen; choosing the other makes
+        // it the session's finance year and filters the list by it. The lists are opened from the navigation of the shown
+        // main window, the finance years' list (with its row) before the LedgerBook list.
         [Fact]
         public void FinanceYearChoiceOnTheLedgerBookListSwitchesTheYear()
         {
@@ -66,12 +78,17 @@ namespace ZalroTor.Tests
                 next.EndYear = 2028;
                 next.StartDate = new DateTime(2027, 3, 1);
                 next.EndDate = new DateTime(2028, 2, 29);
+                Settings settings = setup.GetObjects<Settings>().Single();
+                settings.Accounts = true;
+                setup.SetModified(settings);
                 setup.CommitChanges();
                 app.Logon();
 
                 Window main = app.ShowMainWindow();
-                ListView ledger = app.CreateListView(app.CreateObjectSpace(), typeof(LedgerBook), true);
-                ProgramTests.Show(app, main, ledger);
+                app.MainForm.Show();
+                ProgramTests.ShowNavigationItem(main, "FinanceYearMaster_ListView");
+                ProgramTests.ShowNavigationItem(main, "LedgerBook_ListView");
+                var ledger = (ListView)main.View;
                 var choice = (SingleChoiceAction)main.GetController<DisplayFinanceYear>().Actions["AY"];
                 Assert.True(choice.IsActive);
                 Assert.Equal(new[] { "2026-2027", "2027-2028" }, choice.Items.Select(i => i.Caption).OrderBy(c => c));
