@@ -96,6 +96,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
         /// </summary>
         public enum ConstantName
         {
+            ApplicationStatus = 6,
             StudentAdmissionStatus = 34,
             BloodGroup = 13,
             BloodGrp = 13,
