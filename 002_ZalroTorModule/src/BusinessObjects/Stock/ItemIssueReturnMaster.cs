@@ -297,7 +297,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public override void AfterConstruction()
         {
             base.AfterConstruction();
-            edit = ReturnNo.edit;
+            if (ReturnNo != null) edit = ReturnNo.edit;
         }
         bool CallFromLoad = false;
         public bool edit = Captions.EditReceiptPayable;
