@@ -25,12 +25,13 @@ namespace ZalroTor.Module.Win.Controllers
         protected override void OnActivated()
         {
             base.OnActivated();
-            // These inventory views keep the full ItemType list. Every other detail view with an
-            // ItemType editor is filtered.
+            // These inventory views keep the full ItemType list (SalesBillCollection's ItemType is
+            // text). Every other detail view with an ItemType editor is filtered.
             if (View.Id == "ItemMaster_DetailView"
                 || View.Id == "ItemFineReceipt_DetailView"
                 || View.Id == "ItemConsumptionDetail_DetailView"
                 || View.Id == "SalesBillDetail_DetailView"
+                || View.Id == "SalesBillCollection_DetailView"
                 || View.Id == "ItemGeneralDetail_DetailView"
                 || View.Id == "PurchaseInWardDetails_DetailView"
                 || View.Id == "StockParameters_DetailView")
