@@ -166,6 +166,8 @@ namespace ZalroTor.Module.Win.Controllers
                         case "Destination":
                         case "BoardingPoint":
                         case "BusStop":
+                        case "MainBusStop":
+                        case "DropBusStopName":
                             iERPMAsterID = 36;
                             strNew = "BusStop";
                             break;
@@ -236,6 +238,8 @@ namespace ZalroTor.Module.Win.Controllers
                         case "AppliedFor":
                         case "PostingFor":
                         case "Designation":
+                        case "PromotedFrom":
+                        case "PromotedTo":
                             iERPMAsterID = 11;
                             strNew = "Designation";
                             break;
@@ -260,6 +264,7 @@ namespace ZalroTor.Module.Win.Controllers
                             strNew = "InsuranceCompanyName";
                             break;
                         case "InterviewTest":
+                        case "TestName":
                             iERPMAsterID = 60;
                             strNew = "InterviewTest";
                             break;
@@ -332,6 +337,7 @@ namespace ZalroTor.Module.Win.Controllers
                             break;
                         case "Specialty":
                         case "Speciality":
+                        case "ActivityType":
                             iERPMAsterID = 16;
                             strNew = "Speciality";
                             break;
