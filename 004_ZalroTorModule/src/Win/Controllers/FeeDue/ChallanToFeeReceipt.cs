@@ -365,6 +365,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             objFeeReceipt.Save();
                             objchallan.Status = eChallanStatus.Cancel;
                             objchallan.CancelDate = System.DateTime.Now;
+                            objchallan.CancelUser = objFeeReceipt.CancelUser;
                         }
                     }
                 }
