@@ -112,7 +112,8 @@ namespace DevExpress.ExpressApp.Editors
         public object PropertyValue
         {
             get => MemberInfo?.GetValue(CurrentObject);
-            set { if (MemberInfo != null && CurrentObject != null) MemberInfo.SetValue(CurrentObject, value); }
+            // A text member takes the text of an object set to it (002 SetDataInput sets the data location to FeeCollection's text DataInput).
+            set { if (MemberInfo != null && CurrentObject != null) MemberInfo.SetValue(CurrentObject, MemberInfo.MemberType == typeof(string) && value != null ? value.ToString() : value); }
         }
         public event EventHandler ValueRead;
         public event EventHandler ValueStored;
