@@ -24,7 +24,7 @@ namespace ZalroTor.Tests
 {
     public class FeesTests
     {
-        static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
+        internal static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
         {
             var c = os.CreateObject<ConstantInfo>();
             c.constantName = (ConstantInfo.ConstantName)group;
@@ -103,7 +103,7 @@ namespace ZalroTor.Tests
         }
 
         // The program started anew on the same data file: the logon reads the settings the data now holds.
-        static ZalroTorWindowsFormsApplication Restart(string academicYear)
+        internal static ZalroTorWindowsFormsApplication Restart(string academicYear)
         {
             var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") };
             app.Setup();
@@ -150,7 +150,7 @@ namespace ZalroTor.Tests
         }
 
         // A lookup editor of the view set to the entry the user picks from its list.
-        static void Choose<T>(DetailView view, string member, Func<T, bool> entry)
+        internal static void Choose<T>(DetailView view, string member, Func<T, bool> entry)
         {
             var editor = (LookupEdit)view.FindItem(member).Control;
             editor.EditValue = ((System.Collections.IEnumerable)editor.Properties.DataSource).Cast<T>().Single(entry);

@@ -18,6 +18,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
@@ -163,6 +164,72 @@ namespace ZalroTor.Tests
                 Assert.Equal("Demo School", saved.SchoolId.Name);
                 Assert.Equal("2026-2027", saved.AcademicYearId.AcademicYear);
                 Assert.Same(os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")), saved.DataInput);
+            }
+        }
+
+        // The school's staff keep the application statuses (constant group 6) in Constant Info; Student Master → New:
+        // the application (status A, which its save gave it) chosen in its lookup, the admission number typed and the
+        // class chosen; Save stores the student with the session's school, academic year and data input, marks the
+        // application admitted, and the student is there after a restart.
+        [Fact]
+        public void NewStudentIsSavedThroughItsEditorsFromAnApplication()
+        {
+            RunInOwnDomain(SaveNewStudent, "admin");
+        }
+        static void SaveNewStudent()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                DetailView New(string listViewId)
+                {
+                    ShowNavigationItem(main, listViewId);
+                    SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    return (DetailView)app.Windows.Last().View;
+                }
+                void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
+                void Save() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                DetailView status = New("ConstantInfo_ListView");
+                var group = (ComboBoxEdit)((PropertyEditor)status.FindItem("constantName")).Control;
+                group.EditValue = group.Properties.Items.Cast<object>().Single(i => i.ToString() == "ApplicationStatus");
+                Type(status, "ShortDesc", "A");
+                Type(status, "Description", "Applied");
+                Save();
+
+                IObjectSpace os = app.CreateObjectSpace();
+                FeesTests.Constant(os, 6, "Adm", "Admitted");
+                FeesTests.Constant(os, 34, "N", "Newly Admitted");
+                FeesTests.Constant(os, 34, "A", "Active");
+                var classroom = os.CreateObject<ERPMaster>();
+                classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
+                var one = os.CreateObject<ClassMaster>();
+                one.ClassName = "I"; one.SchoolId = os.FindObject<School>(null); one.RoomCategory = classroom;
+                os.CommitChanges();
+                var application = os.CreateObject<StudentApplication>();
+                application.ApplicationNo = "AP1"; application.Title = StudTitle.Boy; application.FirstName = "Arun"; application.LastName = "Kumar"; application.Birthday = new DateTime(2020, 6, 1);
+                application.Gender = FeesTests.Constant(os, 109, "M", "Male"); application.ClassApplied = one; application.SchoolId = one.SchoolId;
+                application.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                application.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                os.CommitChanges();
+
+                DetailView student = New("StudentMaster_ListView");
+                FeesTests.Choose(student, "ApplicationNo", (StudentApplication a) => a.ApplicationNo == "AP1");
+                Type(student, "AdmissionNo", "ADM1");
+                FeesTests.Choose(student, "ClassJoined", (ClassMaster c) => c.ClassName == "I");
+                Save();
+            }
+            using (var app = FeesTests.Restart("2026-2027"))
+            {
+                IObjectSpace os = app.CreateObjectSpace();
+                StudentMaster saved = os.GetObjects<StudentMaster>().Single();
+                Assert.Equal("ADM1 Arun  Kumar I", string.Join(" ", saved.AdmissionNo, saved.StudentName, saved.ClassJoined.ClassName));
+                Assert.Equal("Demo School", saved.SchoolId.Name);
+                Assert.Equal("2026-2027", saved.AcademicYearJoined.AcademicYear);
+                Assert.Same(os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")), saved.DataInput);
+                Assert.Equal("Adm", saved.ApplicationNo.ApplicationStatus.ShortDesc);
             }
         }
 
