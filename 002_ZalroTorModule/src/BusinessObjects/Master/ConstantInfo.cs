@@ -100,11 +100,18 @@ namespace ZalroTor.Module.BusinessObjects.Master
             StudentAdmissionStatus = 34,
             BloodGroup = 13,
             BloodGrp = 13,
+            Applicablefor = 5,
+            StudentWiseFee = 29,
             BookReceive = 63,
+            PaymentType = 77,
+            Result = 97,
             Gender = 109,
             Sex = 109,
+            GenderGroup = 110,
             TransportMode = 120,
+            Term = 121,
             BookStatus = 138,
+            Medium = 139,
             FASA = 141
         }
     }
