@@ -415,6 +415,8 @@ namespace DevExpress.XtraEditors.Repository
         internal static object GetMember(object row, string member)
         {
             if (row == null || string.IsNullOrEmpty(member)) return row;
+            int dot = member.IndexOf('.');  // a path: the member of the object the first member holds
+            if (dot > 0) return GetMember(GetMember(row, member.Substring(0, dot)), member.Substring(dot + 1));
             var p = TypeDescriptor.GetProperties(row).Find(member, true);
             return p == null ? null : p.GetValue(row);
         }

@@ -177,8 +177,11 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override void SetupRepositoryItem(RepositoryItem item)
         {
             base.SetupRepositoryItem(item);
-            var info = XafTypesInfo.Instance.FindTypeInfo(MemberInfo.MemberType);
-            ((RepositoryItemLookUpEdit)item).DisplayMember = info.FindAttribute<DC.XafDefaultPropertyAttribute>()?.Name ?? info.FindAttribute<DefaultPropertyAttribute>()?.Name ?? "";
+            // The default member, followed through referenced objects to their own default member (a student section shows its student's name).
+            string path = "";
+            for (var type = MemberInfo.MemberType; PivotChart.Win.AnalysisControlWin.DefaultPropertyOf(type) is string next && TypeDescriptor.GetProperties(type).Find(next, false) is PropertyDescriptor member; type = member.PropertyType)
+                path += (path.Length > 0 ? "." : "") + next;
+            ((RepositoryItemLookUpEdit)item).DisplayMember = path;
         }
         protected override void ReadValueCore()
         {
@@ -481,7 +484,7 @@ namespace DevExpress.ExpressApp.PivotChart.Win
                 }
             }
         }
-        static string DefaultPropertyOf(Type type)
+        internal static string DefaultPropertyOf(Type type)
         {
             if (type.IsPrimitive || type == typeof(string) || type.IsEnum || type.IsValueType) return null;
             var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute));
