@@ -387,7 +387,8 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemComboBox();
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)PropertiesCore;
 
-        public object SelectedItem { get { return Combo.SelectedItem; } set { Combo.SelectedItem = value; } }
+        // A typed text that is no item is the selected item too, as the editor holds it (004's fee dialogs read a typed admission number from it).
+        public object SelectedItem { get { return Combo.SelectedItem ?? EditValue; } set { Combo.SelectedItem = value; } }
         public int SelectedIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
