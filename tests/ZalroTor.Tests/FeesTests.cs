@@ -240,6 +240,66 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A challan of the tuition fee taken to a receipt ("Receipt", its date dialog's OK) gets a receipt with the
+        // challan's lines; cancelling the receipted challan (Cancel/Pending, Yes) cancels the receipt and stamps
+        // the challan's cancel date and user, as the day's collection reads them.
+        [Fact]
+        public void ChallanTakenToReceiptAndCancelledKeepsItsLinesAndWhoCancelled()
+        {
+            ProgramTests.RunInOwnDomain(TakeChallanToReceipt, "admin");
+        }
+        static void TakeChallanToReceipt()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                Constant(os, 77, "L", "Challan");
+                var ledger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                ledger.LedgerName = "Tuition"; ledger.SchoolId = os.FindObject<School>(null);
+                ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = "Fee Income";
+                os.FindObject<FeeMaster>(null).AccountLedger = ledger;
+                os.CommitChanges();
+                var challan = os.CreateObject<Challan>();
+                challan.StudentName = Student(os, "AD1");
+                challan.SchoolId = challan.StudentName.SchoolId;
+                challan.AcademicYearId = challan.StudentName.AcademicYearId;
+                challan.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                challan.PaymentType = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 77 and ShortDesc = 'C'"));
+                challan.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt;
+                foreach (var fee in os.GetObjects<FeeStructure>())
+                {
+                    var line = os.CreateObject<ChallanDetail>();
+                    line.FeeType = fee.FeeType; line.FeeIndex = fee.FeeIndex; line.FeeName = fee.FeeName;
+                    line.FeeAmount = line.NetAmount = line.Payable = fee.Amount;
+                    challan.ChallanDetails.Add(line);
+                }
+                os.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                DevExpress.ExpressApp.ListView challans = app.CreateListView(app.CreateObjectSpace(), typeof(Challan), true);
+                ProgramTests.Show(app, main, challans);
+                challans.CurrentObject = challans.CollectionSource.List.Cast<object>().Single();
+                var controller = main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.ChallanToFeeReceipt>();
+                WhenShown<ChallanToFeeReceipt_frm>(f => ((DevExpress.XtraEditors.SimpleButton)f.Controls.Find("btnOk", true)[0]).PerformClick());
+                ((SimpleAction)controller.Actions["ChallanReceipt"]).DoExecute();
+                var receipt = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
+                Assert.Equal(new[] { 1200.0, 5000.0 }, receipt.FeeReceiptDetails.Select(d => d.Payable).OrderBy(x => x));
+                Assert.Equal(6200, receipt.Amountpaid);
+
+                challans.CurrentObject = challans.CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Information!");
+                ((SimpleAction)controller.Actions["ChallanCancel"]).DoExecute();
+                IObjectSpace after = app.CreateObjectSpace();
+                Assert.True(after.GetObjects<FeeReceipt>().Single().Cancel);
+                var cancelled = after.GetObjects<Challan>().Single();
+                Assert.Equal(DateTime.Today, cancelled.CancelDate.Date);
+                Assert.Equal("admin", cancelled.CancelUser.UserName);
+            }
+        }
+
         // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
         // those of another pattern.
         [Fact]
