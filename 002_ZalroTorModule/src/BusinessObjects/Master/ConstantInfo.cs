@@ -96,14 +96,22 @@ namespace ZalroTor.Module.BusinessObjects.Master
         /// </summary>
         public enum ConstantName
         {
+            ApplicationStatus = 6,
             StudentAdmissionStatus = 34,
             BloodGroup = 13,
             BloodGrp = 13,
+            Applicablefor = 5,
+            StudentWiseFee = 29,
             BookReceive = 63,
+            PaymentType = 77,
+            Result = 97,
             Gender = 109,
             Sex = 109,
+            GenderGroup = 110,
             TransportMode = 120,
+            Term = 121,
             BookStatus = 138,
+            Medium = 139,
             FASA = 141
         }
     }
