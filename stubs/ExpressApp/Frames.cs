@@ -59,9 +59,10 @@ namespace DevExpress.ExpressApp
                 foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.RaiseViewControlsDestroying();
                 View.ControlsCreated -= View_ControlsCreated;
                 View.Closed -= View_Closed;
+                View.LetGo = true;
             }
             View = view;
-            if (view != null) { view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; view.Closed += View_Closed; }
+            if (view != null) { view.LetGo = false; view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; view.Closed += View_Closed; }
             foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.SetView(view);
             ViewChanged?.Invoke(this, EventArgs.Empty);
             if (view != null && createControls)

@@ -62,9 +62,10 @@ namespace DevExpress.ExpressApp
             Closed?.Invoke(this, EventArgs.Empty);
             Dispose();
         }
-        // A view being disposed (its grid let go) tells no one of a changed selection.
-        protected void OnCurrentObjectChanged() { if (!IsDisposed) CurrentObjectChanged?.Invoke(this, EventArgs.Empty); }
-        protected void OnSelectionChanged() { if (!IsDisposed) SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        // A view being disposed (its grid let go), or let go by its frame (its editor's links to the controls broken), tells no one of a changed selection.
+        internal bool LetGo;
+        protected void OnCurrentObjectChanged() { if (!IsDisposed && !LetGo) CurrentObjectChanged?.Invoke(this, EventArgs.Empty); }
+        protected void OnSelectionChanged() { if (!IsDisposed && !LetGo) SelectionChanged?.Invoke(this, EventArgs.Empty); }
         public virtual void Dispose()
         {
             if (IsDisposed) return;
