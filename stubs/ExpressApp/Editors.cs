@@ -149,7 +149,23 @@ namespace DevExpress.ExpressApp.Editors
             var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
             ListView = View.Application.CreateListView(XafTypesInfo.Instance.FindTypeInfo(ObjectType).Name + "_" + PropertyName + "_ListView", source, false);
             ListView.CreateControls();
-            return ListView.Control;
+            // The nested list's New: an object of the collection in the master's object space, added to the collection and
+            // edited in a detail view of its own window (saved with the master).
+            var panel = new System.Windows.Forms.Panel();
+            var add = new System.Windows.Forms.Button { Text = "New", Dock = System.Windows.Forms.DockStyle.Top };
+            add.Click += (s, e) =>
+            {
+                object obj = View.ObjectSpace.CreateObject(MemberInfo.ListElementType);
+                ((IList)MemberInfo.GetValue(CurrentObject)).Add(obj);
+                ListView.Editor?.Refresh();
+                DetailView detail = View.Application.CreateDetailView(View.ObjectSpace, obj, false);
+                detail.Closed += (o, a) => ListView.Editor?.Refresh();
+                View.Application.ShowViewStrategy.ShowView(new ShowViewParameters(detail) { TargetWindow = TargetWindow.NewWindow }, new ShowViewSource(View.Frame, null));
+            };
+            ((System.Windows.Forms.Control)ListView.Control).Dock = System.Windows.Forms.DockStyle.Fill;
+            panel.Controls.Add((System.Windows.Forms.Control)ListView.Control);
+            panel.Controls.Add(add);
+            return panel;
         }
         protected override void ReadValueCore()
         {
