@@ -298,7 +298,8 @@ namespace DevExpress.Persistent.Validation
             {
                 if (obj == null) return null;
                 var p = obj.GetType().GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance);
-                obj = p?.GetValue(obj, null);
+                // '@This.X' may name a field of the object (ExamPlanning's Pattern, StudentMaster's AYM).
+                obj = p != null ? p.GetValue(obj, null) : obj.GetType().GetField(part.Trim(), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(obj);
             }
             return obj;
         }
