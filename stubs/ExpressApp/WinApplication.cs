@@ -118,12 +118,14 @@ namespace DevExpress.ExpressApp.Win
             }
         }
 
-        /// <summary>After a save in any window, the list views of the other windows read their objects again.</summary>
+        /// <summary>After a save in any window, the list views of the other windows read their objects again, and the list views of that object space read their lists again.</summary>
         void RefreshListViews(IObjectSpace committed)
         {
             foreach (var w in Windows.ToList())
-                if (w.View is ListView lv && lv.ObjectSpace != committed && !lv.IsDisposed && lv.IsRoot)
+                if (w.View is ListView lv && !lv.IsDisposed && lv.IsRoot)
                 {
+                    // A list's own object space: the objects made and saved in it join the list.
+                    if (lv.ObjectSpace == committed) { lv.CollectionSource.Reload(); continue; }
                     lv.ObjectSpace.Refresh();
                     lv.Refresh();
                 }
