@@ -109,8 +109,10 @@ namespace DevExpress.ExpressApp.Win.Editors
             SetupRepositoryItem(item);
             Control.SetProperties(item);
             Control.Name = PropertyName;
-            Control.EditValueChanged += (s, e) => { if (!reading && ImmediatePostData) WriteValue(); };
-            Control.Validated += (s, e) => { if (!reading) WriteValue(); };
+            // Only a value changed in the editor is written back (a setter's side effects, MarksEntry.SubjectMarkName's
+            // clearing of ScholasticArea, run only then, not each time the editor is validated).
+            Control.EditValueChanged += (s, e) => { if (!reading && ImmediatePostData) { WriteValue(); Control.IsModified = false; } };
+            Control.Validated += (s, e) => { if (!reading && Control.IsModified) { WriteValue(); Control.IsModified = false; } };
             AllowEdit.ResultValueChanged += (s, e) => SetRepositoryItemReadOnly(Control.Properties, !AllowEdit.ResultValue);
             base.OnControlCreated();
         }
@@ -125,6 +127,7 @@ namespace DevExpress.ExpressApp.Win.Editors
                 try { value = PropertyValue; Control.ErrorText = null; }
                 catch (System.Reflection.TargetInvocationException e) { value = null; Control.ErrorText = e.InnerException?.Message; }
                 Control.EditValue = value;
+                Control.IsModified = false;
             }
             finally { reading = false; }
         }
