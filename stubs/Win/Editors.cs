@@ -485,7 +485,8 @@ namespace DevExpress.XtraEditors
             try
             {
                 if (value is DateTime d && d >= Picker.MinDate && d <= Picker.MaxDate) Picker.Value = d;
-                Picker.CustomFormat = value == null ? " " : CustomFormat();
+                // No date, or the null date DateTime.MinValue (a date never entered), shows empty.
+                Picker.CustomFormat = value == null || value is DateTime n && n == DateTime.MinValue ? " " : CustomFormat();
                 Picker.Format = DateTimePickerFormat.Custom;
             }
             finally { showingDate = false; }
