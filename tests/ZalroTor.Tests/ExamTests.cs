@@ -231,7 +231,9 @@ namespace ZalroTor.Tests
                 IObjectSpace planSpace = app.CreateObjectSpace();
                 ExamPlanning plan = planSpace.GetObjects<ExamPlanning>().Single();
                 ProgramTests.Show(app, main, app.CreateDetailView(planSpace, plan));
-                ((SimpleAction)main.GetController<GenerateClassRank>().Actions["GenRank"]).DoExecute();
+                var rank = (SimpleAction)main.GetController<GenerateClassRank>().Actions["GenRank"];
+                Assert.True(rank.Active);  // both subjects completed leave the planning Completed
+                rank.DoExecute();
 
                 IObjectSpace fresh = app.CreateObjectSpace();
                 ProgressEntry progress = fresh.GetObjects<ProgressEntry>().Single();

@@ -206,6 +206,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 // be saved first.
                                 updateEntrySetting.Status = updateEntrySetting.EntryStatus();
                                 updateEntrySetting.Save();
+                                // The section reads its settings through a unit of work of its own:
+                                // this one is committed first, as the detail view's roll-up does.
+                                uow.CommitChanges();
                             }
 
                             SectionExamPlanning updateSection = uow.FindObject<SectionExamPlanning>(CriteriaOperator.Parse("Oid =?", obj.PlanningName.Oid));
