@@ -60,7 +60,6 @@ namespace DevExpress.ExpressApp
                 foreach (var vc in controllers.OfType<ViewController>().ToList()) vc.RaiseViewControlsDestroying();
                 View.ControlsCreated -= View_ControlsCreated;
                 View.Closed -= View_Closed;
-                View.LetGo = true;
             }
             View = view;
             if (view != null) { view.LetGo = false; view.Frame = this; view.Application = Application; view.ControlsCreated += View_ControlsCreated; view.Closed += View_Closed; }
