@@ -279,9 +279,11 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             if (!showing && (Inner is TextBoxBase || Inner is Panel || Inner is ComboBox c && c.DropDownStyle != ComboBoxStyle.DropDownList && c.SelectedIndex < 0))
-                UpdateEditValue(Inner.Text);
+                UpdateEditValue(ParseText(Inner.Text));
             base.OnTextChanged(e);
         }
+        /// <summary>The value that typed text stands for.</summary>
+        protected virtual object ParseText(string text) => text;
         protected override void SetEditValue(object value)
         {
             ShowEditValue(value);
@@ -460,37 +462,38 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)PropertiesCore;
     }
 
-    /// <summary>A date editor over a DateTimePicker; EditValue is a DateTime or null.</summary>
+    /// <summary>A date editor: the date as text, typed in its display format (or the culture's short date), and a button that drops
+    /// a month calendar down to pick one; EditValue is a DateTime or null. An empty value (null, or a date member's DateTime.MinValue) shows blank.</summary>
     public class DateEdit : PopupBaseEdit
     {
-        bool showingDate;
+        readonly Button dropButton = new Button { Dock = DockStyle.Right, Width = 20 };
         public DateEdit()
         {
-            Picker.ValueChanged += (s, e) => { if (!showingDate) { UpdateEditValue(Picker.Value); ShowText(Picker.Value); } };
-            ShowText(null);
+            Controls.Add(dropButton);
+            dropButton.Click += (s, e) => ShowCalendar();
+            dropButton.Paint += (s, e) => ControlPaint.DrawComboButton(e.Graphics, dropButton.ClientRectangle, dropButton.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+            ShowEditValue(null);
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
-        protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Short };
+        protected override Control CreateInnerControl() => new TextBox();
         public new RepositoryItemDateEdit Properties => (RepositoryItemDateEdit)PropertiesCore;
-        DateTimePicker Picker => (DateTimePicker)Inner;
 
         public DateTime DateTime
         {
             get { return EditValue is DateTime d ? d : DateTime.MinValue; }
             set { EditValue = value; }
         }
-        protected override void ShowText(object value)
+        static bool IsEmpty(object value) => !(value is DateTime d) || d == DateTime.MinValue;
+        protected override void ShowText(object value) { Inner.Text = IsEmpty(value) ? "" : ((DateTime)value).ToString(DateFormat()); }
+        /// <summary>Typed text is the date it reads as, in the display format or the culture's short date and within the editor's range; until then the value stays.</summary>
+        protected override object ParseText(string text)
         {
-            showingDate = true;
-            try
-            {
-                if (value is DateTime d && d >= Picker.MinDate && d <= Picker.MaxDate) Picker.Value = d;
-                Picker.CustomFormat = value == null ? " " : CustomFormat();
-                Picker.Format = DateTimePickerFormat.Custom;
-            }
-            finally { showingDate = false; }
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            if (text.Trim().Length == 0) return null;
+            return DateTime.TryParseExact(text.Trim(), new[] { DateFormat(), culture.DateTimeFormat.ShortDatePattern }, culture, System.Globalization.DateTimeStyles.None, out var d) && InRange(d) ? d : EditValue;
         }
-        string CustomFormat()
+        bool InRange(DateTime d) => d >= Properties.MinValue && (Properties.MaxValue == DateTime.MinValue || d <= Properties.MaxValue);
+        string DateFormat()
         {
             string f = Properties.DisplayFormat.FormatString;
             return string.IsNullOrEmpty(f) ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern : f.Length == 1 ? DateFormatOf(f) : f;
@@ -508,14 +511,26 @@ namespace DevExpress.XtraEditors
                 default: return info.ShortDatePattern;
             }
         }
+        /// <summary>The drop-down month calendar, on the editor's date (else today) within its range; a day clicked is the new value.</summary>
+        void ShowCalendar()
+        {
+            if (Properties.ReadOnly) return;
+            var calendar = new MonthCalendar { MaxSelectionCount = 1 };
+            if (Properties.MinValue > calendar.MinDate) calendar.MinDate = Properties.MinValue;
+            if (Properties.MaxValue != DateTime.MinValue && Properties.MaxValue < calendar.MaxDate) calendar.MaxDate = Properties.MaxValue;
+            var start = IsEmpty(EditValue) ? DateTime.Today : (DateTime)EditValue;
+            if (start >= calendar.MinDate && start <= calendar.MaxDate) calendar.SetDate(start);
+            var drop = new ToolStripDropDown { Padding = Padding.Empty };
+            drop.Items.Add(new ToolStripControlHost(calendar) { Padding = Padding.Empty, Margin = Padding.Empty });
+            calendar.DateSelected += (s, e) => { drop.Close(); EditValue = e.Start; Inner.Focus(); };
+            drop.Show(this, new Point(0, Height));
+        }
         protected override void OnPropertiesChanged()
         {
-            Picker.MinDate = Clamp(Properties.MinValue, DateTimePicker.MinimumDateTime);
-            Picker.MaxDate = Properties.MaxValue == DateTime.MinValue ? DateTimePicker.MaximumDateTime : Clamp(Properties.MaxValue, DateTimePicker.MinimumDateTime);
-            Picker.Enabled = !Properties.ReadOnly;
-            ShowText(EditValue);
+            base.OnPropertiesChanged();
+            dropButton.Enabled = !Properties.ReadOnly;
+            ShowEditValue(EditValue);
         }
-        static DateTime Clamp(DateTime d, DateTime min) => d < min ? min : d > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : d;
     }
 
     public class TimeEdit : DateEdit
