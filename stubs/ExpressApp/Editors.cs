@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Linq;
 using DevExpress.ExpressApp.DC;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Utils;
@@ -139,17 +140,28 @@ namespace DevExpress.ExpressApp.Editors
         protected override object CreateControlCore() => null;
     }
 
-    /// <summary>Shows a collection property in a nested list view of the collection's objects.</summary>
+    /// <summary>Shows a collection property in a nested list view of the collection's objects, in a nested frame with the view
+    /// controllers made for it (those targeting nested views become active there) and their actions on the frame's toolbar.</summary>
     public class ListPropertyEditor : PropertyEditor
     {
         public ListPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
         ListView ListView { get; set; }
+        public NestedFrame Frame { get; private set; }
         protected override object CreateControlCore()
         {
             var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
             ListView = View.Application.CreateListView(XafTypesInfo.Instance.FindTypeInfo(ObjectType).Name + "_" + PropertyName + "_ListView", source, false);
-            ListView.CreateControls();
-            return ListView.Control;
+            Frame = new NestedFrame(View.Application, TemplateContext.NestedFrame, this, View.Application.CreateControllers(typeof(ViewController), true).ToArray());
+            Frame.SetTemplate(new Win.NestedFrameTemplate(Frame));
+            Frame.SetView(ListView);
+            View.ObjectSpace.ObjectChanged += ObjectSpace_ObjectChanged;
+            if (View.Frame != null) View.Frame.Disposing += (s, e) => Dispose();  // a closed window takes its nested frames along
+            return Frame.Template;
+        }
+        /// <summary>An object of the list edited elsewhere (in its own detail view) shows its new values in the grid.</summary>
+        void ObjectSpace_ObjectChanged(object sender, ObjectChangedEventArgs e)
+        {
+            if (ListView?.Editor != null && ListView.CollectionSource.List.Contains(e.Object)) ListView.Editor.Refresh();
         }
         protected override void ReadValueCore()
         {
@@ -158,7 +170,11 @@ namespace DevExpress.ExpressApp.Editors
             if (source.MasterObject != CurrentObject) source.SetMasterObject(CurrentObject);
             else ListView.Editor?.Refresh();
         }
-        public override void Dispose() { ListView?.Dispose(); base.Dispose(); }
+        public override void Dispose()
+        {
+            if (ListView != null) ListView.ObjectSpace.ObjectChanged -= ObjectSpace_ObjectChanged;
+            Frame?.Dispose(); ListView?.Dispose(); base.Dispose();
+        }
     }
 
     /// <summary>Marks a property editor class for the types it edits.</summary>

@@ -105,7 +105,8 @@ namespace DevExpress.ExpressApp.SystemModule
         }
     }
 
-    /// <summary>New: creates an object of the view's class and shows it in a detail view.</summary>
+    /// <summary>New: creates an object of the view's class and shows it in a detail view; in a nested list, in the master's object space,
+    /// added to the collection and shown in a nested detail view (the master's Save stores it).</summary>
     public class NewObjectViewController : ViewController
     {
         public NewObjectViewController()
@@ -126,14 +127,17 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             var type = (args.SelectedChoiceActionItem?.Data as Type) ?? (View as ObjectView)?.ObjectTypeInfo?.Type;
             if (type == null) return;
-            var os = View is DetailView && View.IsRoot ? View.ObjectSpace : Application.CreateObjectSpace();
+            var nested = View is ListView list && !list.IsRoot ? list : null;
+            var os = View is DetailView && View.IsRoot || nested != null ? View.ObjectSpace : Application.CreateObjectSpace();
             var obj = os.CreateObject(type);
             if (View is DetailView && View.IsRoot) { View.CurrentObject = obj; return; }
-            args.ShowViewParameters.CreatedView = Application.CreateDetailView(os, obj, true);
+            if (nested != null) { nested.CollectionSource.Add(obj); nested.Refresh(); nested.CurrentObject = obj; }
+            args.ShowViewParameters.CreatedView = Application.CreateDetailView(os, obj, nested == null);
         }
     }
 
-    /// <summary>Delete: deletes the selected objects and saves at once in a root list view.</summary>
+    /// <summary>Delete: deletes the selected objects and saves at once in a root list view; in a nested list they leave the collection
+    /// and are deleted with the master's Save.</summary>
     public class DeleteObjectsViewController : ViewController
     {
         public DeleteObjectsViewController()
@@ -151,12 +155,14 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             var objects = args.SelectedObjects.Cast<object>().ToList();
             foreach (var o in objects) ObjectSpace.Delete(o);
-            if (View is ListView) { ObjectSpace.CommitChanges(); ((ListView)View).CollectionSource.Reload(); View.Refresh(); }
+            if (View is ListView nested && !nested.IsRoot) { foreach (var o in objects) nested.CollectionSource.Remove(o); nested.Refresh(); }
+            else if (View is ListView) { ObjectSpace.CommitChanges(); ((ListView)View).CollectionSource.Reload(); View.Refresh(); }
             else { ObjectSpace.CommitChanges(); View.Close(); }
         }
     }
 
-    /// <summary>Open: shows the list view's current object in a detail view of its own object space.</summary>
+    /// <summary>Open: shows the list view's current object in a detail view of its own object space; a nested list's in a nested detail
+    /// view of the master's object space.</summary>
     public class ListViewProcessCurrentObjectController : ViewController<ListView>
     {
         public ListViewProcessCurrentObjectController()
@@ -168,6 +174,7 @@ namespace DevExpress.ExpressApp.SystemModule
         protected virtual void ProcessCurrentObject(SimpleActionExecuteEventArgs args)
         {
             if (args.CurrentObject == null) return;
+            if (!View.IsRoot) { args.ShowViewParameters.CreatedView = Application.CreateDetailView(View.ObjectSpace, args.CurrentObject, false); return; }
             var os = Application.CreateObjectSpace();
             var obj = os.GetObject(args.CurrentObject) ?? args.CurrentObject;
             args.ShowViewParameters.CreatedView = Application.CreateDetailView(os, obj, true);

@@ -87,6 +87,13 @@ namespace DevExpress.ExpressApp
         public ViewItem FindItem(string id) => items.FirstOrDefault(i => i.Id == id);
         public IList<T> GetItems<T>() => items.OfType<T>().ToList();
         public void AddItem(ViewItem item) { items.Add(item); item.View = this; item.CurrentObject = CurrentObject; }
+        /// <summary>The view's items go with it (a nested list's frame and controllers too).</summary>
+        public override void Dispose()
+        {
+            if (IsDisposed) return;
+            base.Dispose();
+            foreach (var item in items) item.Dispose();
+        }
     }
 
     public abstract class ObjectView : CompositeView
@@ -255,6 +262,9 @@ namespace DevExpress.ExpressApp
         public object MasterObject { get; private set; }
         public IMemberInfo MemberInfo { get; }
         public void SetMasterObject(object masterObject) { MasterObject = masterObject; Reload(); }
+        /// <summary>An object added or removed goes into or out of the master object's collection.</summary>
+        public override void Add(object obj) { if (MemberInfo.GetValue(MasterObject) is IList all && !all.Contains(obj)) all.Add(obj); base.Add(obj); }
+        public override void Remove(object obj) { (MemberInfo.GetValue(MasterObject) as IList)?.Remove(obj); base.Remove(obj); }
         protected override IList CreateList()
         {
             var all = MemberInfo.GetValue(MasterObject) as IEnumerable;

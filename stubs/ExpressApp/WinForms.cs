@@ -19,7 +19,7 @@ namespace DevExpress.ExpressApp.Win
     public class HostWindowForm : Form, IFrameTemplate
     {
         readonly Window window;
-        readonly FlowLayoutPanel toolbar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, WrapContents = true, Padding = new Padding(2) };
+        readonly ActionsToolbar toolbar;
         readonly Panel viewSite = new Panel { Dock = DockStyle.Fill };
         readonly StatusStrip status = new StatusStrip();
         readonly TreeView navigation;
@@ -28,6 +28,8 @@ namespace DevExpress.ExpressApp.Win
         public HostWindowForm(Window window, bool isMain)
         {
             this.window = window;
+            toolbar = new ActionsToolbar(window);
+            toolbar.ActionRun += (s, e) => { if (!IsDisposed && window.View != null && window.View == shownView) { (shownView as DetailView)?.Refresh(); UpdateActions(); } };
             Text = window.Application?.Title ?? "";
             Size = isMain ? new Size(1100, 720) : new Size(800, 600);
             StartPosition = FormStartPosition.CenterScreen;
@@ -102,17 +104,67 @@ namespace DevExpress.ExpressApp.Win
         {
             if (item?.Data == null) return;
             var nav = window.GetController<ShowNavigationItemController>();
-            Run(nav.ShowNavigationItemAction, () => nav.ShowNavigationItemAction.DoExecute(item));
+            toolbar.Run(nav.ShowNavigationItemAction, () => nav.ShowNavigationItemAction.DoExecute(item));
         }
 
         /// <summary>The buttons of the active actions of the window's controllers.</summary>
+        public void UpdateActions() => toolbar.UpdateActions();
+        /// <summary>Executes a simple or popup action as its button does.</summary>
+        public void ExecuteAction(ActionBase action) => toolbar.ExecuteAction(action);
+    }
+
+    /// <summary>The control of a nested frame (a collection's list in a detail view): the frame's active actions on a small toolbar above its view's control.</summary>
+    public class NestedFrameTemplate : Panel, IFrameTemplate
+    {
+        readonly Frame frame;
+        readonly ActionsToolbar toolbar;
+        readonly Panel viewSite = new Panel { Dock = DockStyle.Fill };
+        View shownView;
+        public NestedFrameTemplate(Frame frame)
+        {
+            this.frame = frame;
+            toolbar = new ActionsToolbar(frame) { Padding = Padding.Empty };
+            toolbar.ActionRun += (s, e) => { if (!IsDisposed && frame.View != null) { frame.View.Refresh(); toolbar.UpdateActions(); } };
+            Controls.Add(viewSite);
+            Controls.Add(toolbar);
+        }
+        public FlowLayoutPanel Toolbar => toolbar;
+        public void SetView(View view)
+        {
+            if (shownView != null) { shownView.SelectionChanged -= View_Changed; shownView.CurrentObjectChanged -= View_Changed; }
+            shownView = view;
+            viewSite.Controls.Clear();
+            if (view != null)
+            {
+                view.SelectionChanged += View_Changed;
+                view.CurrentObjectChanged += View_Changed;
+                if (view.Control is Control control) { control.Dock = DockStyle.Fill; viewSite.Controls.Add(control); }
+                if (view is ListView lv && lv.Editor != null) lv.Editor.ProcessSelectedItem += (s, e) => toolbar.ExecuteAction(frame.GetController<ListViewProcessCurrentObjectController>()?.ProcessCurrentObjectAction);
+            }
+            toolbar.UpdateActions();
+        }
+        void View_Changed(object sender, EventArgs e) { if (!IsDisposed) toolbar.UpdateActions(); }
+    }
+
+    /// <summary>The active actions of a frame's controllers as buttons (a single-choice action as a drop-down, a parametrized one as a box and a button).</summary>
+    public class ActionsToolbar : FlowLayoutPanel
+    {
+        readonly Frame frame;
+        public ActionsToolbar(Frame frame)
+        {
+            this.frame = frame;
+            Dock = DockStyle.Top; AutoSize = true; WrapContents = true; Padding = new Padding(2);
+        }
+        /// <summary>After an action has run from its button.</summary>
+        public event EventHandler ActionRun;
+
         public void UpdateActions()
         {
-            toolbar.SuspendLayout();
-            foreach (Control c in toolbar.Controls.Cast<Control>().ToList()) c.Dispose();
-            toolbar.Controls.Clear();
-            bool dialog = window.Context == TemplateContext.PopupWindow || window.Context == TemplateContext.LogonWindow;
-            foreach (var controller in window.Controllers.Where(c => c.IsActivated))
+            SuspendLayout();
+            foreach (Control c in Controls.Cast<Control>().ToList()) c.Dispose();
+            Controls.Clear();
+            bool dialog = frame.Context == TemplateContext.PopupWindow || frame.Context == TemplateContext.LogonWindow;
+            foreach (var controller in frame.Controllers.Where(c => c.IsActivated))
                 foreach (var action in controller.Actions)
                 {
                     if (!action.IsActive || action is SingleChoiceAction nav && controller is ShowNavigationItemController) continue;
@@ -120,9 +172,9 @@ namespace DevExpress.ExpressApp.Win
                     var control = CreateActionControl(action);
                     control.Enabled = action.IsEnabled;
                     control.Tag = action;
-                    toolbar.Controls.Add(control);
+                    Controls.Add(control);
                 }
-            toolbar.ResumeLayout();
+            ResumeLayout();
         }
 
         Control CreateActionControl(ActionBase action)
@@ -174,16 +226,17 @@ namespace DevExpress.ExpressApp.Win
             if (action is PopupWindowShowAction popup) Run(action, popup.ShowPopupWindow);
             else if (action is SimpleAction simple) Run(action, () => simple.DoExecute());
         }
-        void Run(ActionBase action, Action run)
+        internal void Run(ActionBase action, Action run)
         {
-            if (!string.IsNullOrEmpty(action.ConfirmationMessage) && MessageBox.Show(this, action.ConfirmationMessage, action.Caption, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+            var owner = FindForm();
+            if (!string.IsNullOrEmpty(action.ConfirmationMessage) && MessageBox.Show(owner, action.ConfirmationMessage, action.Caption, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             try { run(); }
             catch (Exception ex)
             {
                 var e = ex is System.Reflection.TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
-                MessageBox.Show(this, e.Message, action.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(owner, e.Message, action.Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (!IsDisposed && window.View != null && window.View == shownView) { (shownView as DetailView)?.Refresh(); UpdateActions(); }
+            ActionRun?.Invoke(this, EventArgs.Empty);
         }
     }
 }
