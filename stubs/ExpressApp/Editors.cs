@@ -168,7 +168,7 @@ namespace DevExpress.ExpressApp.Editors
             var source = (PropertyCollectionSource)ListView?.CollectionSource;
             if (source == null) return;
             if (source.MasterObject != CurrentObject) source.SetMasterObject(CurrentObject);
-            else ListView.Editor?.Refresh();
+            else source.Reload();
         }
         public override void Dispose()
         {

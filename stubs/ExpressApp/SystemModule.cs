@@ -131,7 +131,7 @@ namespace DevExpress.ExpressApp.SystemModule
             var os = View is DetailView && View.IsRoot || nested != null ? View.ObjectSpace : Application.CreateObjectSpace();
             var obj = os.CreateObject(type);
             if (View is DetailView && View.IsRoot) { View.CurrentObject = obj; return; }
-            if (nested != null) { nested.CollectionSource.Add(obj); nested.Refresh(); nested.CurrentObject = obj; }
+            if (nested != null) { nested.CollectionSource.Add(obj); nested.CurrentObject = obj; }
             args.ShowViewParameters.CreatedView = Application.CreateDetailView(os, obj, nested == null);
         }
     }
@@ -155,7 +155,7 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             var objects = args.SelectedObjects.Cast<object>().ToList();
             foreach (var o in objects) ObjectSpace.Delete(o);
-            if (View is ListView nested && !nested.IsRoot) { foreach (var o in objects) nested.CollectionSource.Remove(o); nested.Refresh(); }
+            if (View is ListView nested && !nested.IsRoot) foreach (var o in objects) nested.CollectionSource.Remove(o);
             else if (View is ListView) { ObjectSpace.CommitChanges(); ((ListView)View).CollectionSource.Reload(); View.Refresh(); }
             else { ObjectSpace.CommitChanges(); View.Close(); }
         }

@@ -262,16 +262,16 @@ namespace DevExpress.ExpressApp
         public object MasterObject { get; private set; }
         public IMemberInfo MemberInfo { get; }
         public void SetMasterObject(object masterObject) { MasterObject = masterObject; Reload(); }
-        /// <summary>An object added or removed goes into or out of the master object's collection.</summary>
-        public override void Add(object obj) { if (MemberInfo.GetValue(MasterObject) is IList all && !all.Contains(obj)) all.Add(obj); base.Add(obj); }
-        public override void Remove(object obj) { (MemberInfo.GetValue(MasterObject) as IList)?.Remove(obj); base.Remove(obj); }
+        /// <summary>An object added or removed goes into or out of the master object's collection, which is read again.</summary>
+        public override void Add(object obj) { if (MemberInfo.GetValue(MasterObject) is IList all && !all.Contains(obj)) all.Add(obj); Reload(); }
+        public override void Remove(object obj) { (MemberInfo.GetValue(MasterObject) as IList)?.Remove(obj); Reload(); }
+        /// <summary>The collection's objects as they are now (a list of their own: a grid showing it is not changed under it).</summary>
         protected override IList CreateList()
         {
             var all = MemberInfo.GetValue(MasterObject) as IEnumerable;
             var result = new ArrayList();
             if (all == null) return result;
             var criteria = Criteria.GetCriteria();
-            if (ReferenceEquals(criteria, null) && all is IList whole) return whole;
             var fitting = ReferenceEquals(criteria, null) ? null : new HashSet<object>(ObjectSpace.GetObjects(ObjectTypeInfo.Type, criteria).Cast<object>());
             foreach (var o in all) if (fitting == null || fitting.Contains(o)) result.Add(o);
             return result;
