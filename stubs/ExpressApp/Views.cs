@@ -269,12 +269,20 @@ namespace DevExpress.ExpressApp
         protected override IList CreateList()
         {
             var all = MemberInfo.GetValue(MasterObject) as IEnumerable;
-            var result = new ArrayList();
+            var result = new TypedList(ObjectTypeInfo.Type);
             if (all == null) return result;
             var criteria = Criteria.GetCriteria();
             var fitting = ReferenceEquals(criteria, null) ? null : new HashSet<object>(ObjectSpace.GetObjects(ObjectTypeInfo.Type, criteria).Cast<object>());
             foreach (var o in all) if (fitting == null || fitting.Contains(o)) result.Add(o);
             return result;
+        }
+        /// <summary>A list whose rows' properties are those of the collection's element type, as the collection's are.</summary>
+        sealed class TypedList : ArrayList, ITypedList
+        {
+            readonly Type type;
+            public TypedList(Type type) { this.type = type; }
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(type);
+            public string GetListName(PropertyDescriptor[] listAccessors) => type.Name;
         }
     }
 }
