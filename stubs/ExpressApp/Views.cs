@@ -87,6 +87,13 @@ namespace DevExpress.ExpressApp
         public ViewItem FindItem(string id) => items.FirstOrDefault(i => i.Id == id);
         public IList<T> GetItems<T>() => items.OfType<T>().ToList();
         public void AddItem(ViewItem item) { items.Add(item); item.View = this; item.CurrentObject = CurrentObject; }
+        /// <summary>The view's items go with it (a nested list's frame and controllers too).</summary>
+        public override void Dispose()
+        {
+            if (IsDisposed) return;
+            base.Dispose();
+            foreach (var item in items) item.Dispose();
+        }
     }
 
     public abstract class ObjectView : CompositeView
@@ -255,16 +262,27 @@ namespace DevExpress.ExpressApp
         public object MasterObject { get; private set; }
         public IMemberInfo MemberInfo { get; }
         public void SetMasterObject(object masterObject) { MasterObject = masterObject; Reload(); }
+        /// <summary>An object added or removed goes into or out of the master object's collection, which is read again.</summary>
+        public override void Add(object obj) { if (MemberInfo.GetValue(MasterObject) is IList all && !all.Contains(obj)) all.Add(obj); Reload(); }
+        public override void Remove(object obj) { (MemberInfo.GetValue(MasterObject) as IList)?.Remove(obj); Reload(); }
+        /// <summary>The collection's objects as they are now (a list of their own: a grid showing it is not changed under it).</summary>
         protected override IList CreateList()
         {
             var all = MemberInfo.GetValue(MasterObject) as IEnumerable;
-            var result = new ArrayList();
+            var result = new TypedList(ObjectTypeInfo.Type);
             if (all == null) return result;
             var criteria = Criteria.GetCriteria();
-            if (ReferenceEquals(criteria, null) && all is IList whole) return whole;
             var fitting = ReferenceEquals(criteria, null) ? null : new HashSet<object>(ObjectSpace.GetObjects(ObjectTypeInfo.Type, criteria).Cast<object>());
             foreach (var o in all) if (fitting == null || fitting.Contains(o)) result.Add(o);
             return result;
+        }
+        /// <summary>A list whose rows' properties are those of the collection's element type, as the collection's are.</summary>
+        sealed class TypedList : ArrayList, ITypedList
+        {
+            readonly Type type;
+            public TypedList(Type type) { this.type = type; }
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) => TypeDescriptor.GetProperties(type);
+            public string GetListName(PropertyDescriptor[] listAccessors) => type.Name;
         }
     }
 }
