@@ -585,19 +585,23 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (row == null || string.IsNullOrEmpty(fieldName)) return null;
             var p = props.Find(fieldName, false) ?? props.Find(fieldName, true);
-            if (p != null) return p.GetValue(row);
-            if (fieldName.Contains(".") && props.Find(fieldName.Split('.')[0], true) != null)
+            try
             {
-                object value = row;
-                foreach (var part in fieldName.Split('.'))
+                if (p != null) return p.GetValue(row);
+                if (fieldName.Contains(".") && props.Find(fieldName.Split('.')[0], true) != null)
                 {
-                    if (value == null || value == DBNull.Value) return null;
-                    var q = TypeDescriptor.GetProperties(value).Find(part, true);
-                    if (q == null) return null;
-                    value = q.GetValue(value);
+                    object value = row;
+                    foreach (var part in fieldName.Split('.'))
+                    {
+                        if (value == null || value == DBNull.Value) return null;
+                        var q = TypeDescriptor.GetProperties(value).Find(part, true);
+                        if (q == null) return null;
+                        value = q.GetValue(value);
+                    }
+                    return value;
                 }
-                return value;
             }
+            catch (System.Reflection.TargetInvocationException) { return null; }  // a getter that throws leaves its cell empty, as it leaves a detail view's editor
             return unbound.TryGetValue(row, out var cells) && cells.TryGetValue(fieldName, out var v) ? v : null;
         }
         void SetValue(object row, string fieldName, object value)

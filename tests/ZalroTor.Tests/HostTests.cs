@@ -13,6 +13,7 @@ using Xunit;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
+using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using ZalroTor.Module.Win.Editors;
 using ListView = DevExpress.ExpressApp.ListView;
@@ -109,6 +110,40 @@ namespace ZalroTor.Tests
                     Assert.Empty(list.CollectionSource.List);
                     daWindow.GetController<ModificationsController>().SaveAction.DoExecute();
                     Assert.Empty(app.CreateObjectSpace().GetObjects<IAllowanceDeductionGradeDetails>());
+                }
+            });
+        }
+
+        // Purchase Inward → New: New in its nested InWardDetails list adds a row whose Edition getter throws (a PO inward's row
+        // has no PO item yet); the grid shows that cell empty and goes on, and the row opens in its own detail view.
+        [Fact]
+        public void NewInwardRowWhoseGetterThrowsShowsInTheNestedGrid()
+        {
+            ProgramTests.RunInOwnDomain(AddInwardRow, "admin");
+        }
+        static void AddInwardRow()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "PurchaseInWardMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var inward = (DetailView)app.Windows.Last().View;
+                    var rows = (ListPropertyEditor)inward.FindItem("InWardDetails");
+                    var list = (ListView)rows.Frame.View;
+                    var nestedNew = rows.Frame.GetController<NewObjectViewController>().NewObjectAction;
+                    nestedNew.DoExecute(nestedNew.Items.Single());
+
+                    var row = (DetailView)app.Windows.Last().View;
+                    Assert.IsType<PurchaseInWardDetails>(row.CurrentObject);
+                    Assert.Same(row.CurrentObject, list.CollectionSource.List.Cast<object>().Single());
+                    var grid = ((GridListEditor)list.Editor).GridView;
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal("", grid.GetRowCellDisplayText(0, "Edition"));
                 }
             });
         }
