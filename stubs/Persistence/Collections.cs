@@ -31,7 +31,7 @@ namespace DevExpress.Xpo
 
     /// <summary>
     /// Base of XPCollection: either a query (class, criteria, sorting, top) loaded on first use, or an association
-    /// collection that shows the objects whose reference points at the owner.
+    /// collection that shows the objects whose reference points at the owner (or, many-to-many, the objects it links to).
     /// </summary>
     public abstract class XPBaseCollection : IBindingList, ITypedList, IDisposable
     {
@@ -39,6 +39,7 @@ namespace DevExpress.Xpo
         readonly XPMemberInfo ownerMember;
         List<object> loaded;
         List<object> assocCache;
+        internal List<object> links;
         int assocStamp = -1, assocVersion = -1;
         CriteriaOperator criteria, filter;
         SortingCollection sorting = new SortingCollection();
@@ -88,7 +89,8 @@ namespace DevExpress.Xpo
                 int stamp = ReferenceEquals(criteria, null) && ReferenceEquals(filter, null) && sorting.Count == 0 ? Session.AssocStamp : Session.Stamp;
                 if (assocStamp != stamp || assocVersion != store.Version)
                 {
-                    var items = Session.AllObjects(ObjectType, true).Where(o => ReferenceEquals(AssociationHelper.ReferenceValue(o, ownerMember), owner)).Cast<object>();
+                    var items = ownerMember.ManyToManyPartner != null ? Links().Where(o => !((PersistentBase)o).IsDeleted)
+                        : Session.AllObjects(ObjectType, true).Where(o => ReferenceEquals(AssociationHelper.ReferenceValue(o, ownerMember), owner)).Cast<object>();
                     if (!ReferenceEquals(criteria, null)) items = items.Where(o => CriteriaEvaluator.Fit(criteria, o, Session, true));
                     if (!ReferenceEquals(filter, null)) items = items.Where(o => CriteriaEvaluator.Fit(filter, o, Session));
                     assocCache = CriteriaEvaluator.Sort(items.ToList(), sorting, Session);
@@ -103,6 +105,28 @@ namespace DevExpress.Xpo
             return loaded.Where(o => CriteriaEvaluator.Fit(filter, o, Session)).ToList();
         }
 
+        /// <summary>The objects a many-to-many collection links to: read from the owner's stored row once, then kept here (and saved with the owner).</summary>
+        List<object> Links()
+        {
+            if (links != null) return links;
+            links = new List<object>();
+            foreach (var s in (Session.StoredValue(owner, ownerMember.Name) ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var o = Session.LoadReference(s.Substring(0, s.LastIndexOf('|')), s.Substring(s.LastIndexOf('|') + 1));
+                if (o != null) links.Add(o);
+            }
+            return links;
+        }
+        /// <summary>Links (or unlinks) an object here and the owner in the object's collection at the other end; both objects are saved with the link.</summary>
+        void Link(object other, bool add)
+        {
+            var back = (XPBaseCollection)ownerMember.ManyToManyPartner.GetValue(other);
+            Links(); back.Links();
+            if (add) { links.Add(other); back.links.Add(owner); } else { links.Remove(other); back.links.Remove(owner); }
+            Session.MarkModified(owner); Session.MarkModified((PersistentBase)other);
+            back.assocStamp = -1; back.Changed();
+        }
+
         public int Count { get { return Items().Count; } }
         public object this[int index] { get { return Items()[index]; } set { throw new NotSupportedException(); } }
         public int IndexOf(object value) { return Items().IndexOf(value); }
@@ -114,7 +138,7 @@ namespace DevExpress.Xpo
             if (owner != null)
             {
                 // Seen anew whatever name the child's setter reports its change under.
-                if (!Contains(newObject)) { AssociationHelper.SetReference(newObject, ownerMember, owner); assocStamp = -1; }
+                if (!Contains(newObject)) { if (ownerMember.ManyToManyPartner != null) Link(newObject, true); else AssociationHelper.SetReference(newObject, ownerMember, owner); assocStamp = -1; }
             }
             else
             {
@@ -129,7 +153,7 @@ namespace DevExpress.Xpo
         public bool BaseRemove(object theObject)
         {
             bool had = Contains(theObject);
-            if (owner != null) { if (had) { AssociationHelper.SetReference(theObject, ownerMember, null); assocStamp = -1; } }
+            if (owner != null) { if (had) { if (ownerMember.ManyToManyPartner != null) Link(theObject, false); else AssociationHelper.SetReference(theObject, ownerMember, null); assocStamp = -1; } }
             else if (loaded != null) loaded.Remove(theObject);
             Changed();
             return had;

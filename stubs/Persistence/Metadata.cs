@@ -139,6 +139,20 @@ namespace DevExpress.Xpo.Metadata
             return null;
         }
 
+        XPMemberInfo partner;
+        bool partnerFound;
+        /// <summary>The collection at the other end of a many-to-many association (both ends collections), or null.</summary>
+        internal XPMemberInfo ManyToManyPartner
+        {
+            get
+            {
+                if (!partnerFound && IsAssociationList)
+                    partner = XPClassInfo.Get(CollectionElementType).Members.FirstOrDefault(m => m != this && m.IsAssociationList && m.Association.Name == Association.Name);
+                partnerFound = true;
+                return partner;
+            }
+        }
+
         public override string ToString() { return Name; }
     }
 

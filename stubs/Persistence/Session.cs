@@ -141,6 +141,17 @@ namespace DevExpress.Xpo
             return Load(row, type);
         }
 
+        /// <summary>A member's value as the store holds it for a stored object (null for a new one).</summary>
+        internal string StoredValue(PersistentBase o, string memberName)
+        {
+            if (newObjects.Contains(o)) return null;
+            lock (Store.SyncRoot)
+            {
+                Dictionary<string, StoredRow> t; StoredRow row; string s;
+                return Store.Tables.TryGetValue(o.GetType().FullName, out t) && t.TryGetValue(KeyToString(o.ClassInfo.GetId(o)), out row) && row.Values.TryGetValue(memberName, out s) ? s : null;
+            }
+        }
+
         /// <summary>Every object of the class (or interface) in this session: stored ones loaded through the identity map, then new ones.</summary>
         internal List<PersistentBase> AllObjects(Type type, bool includeNew, bool includeDeleted = false)
         {
@@ -289,7 +300,7 @@ namespace DevExpress.Xpo
             o.IsLoading = true;
             try { FillValues(o, row); o.IsDeleted = row.GCRecord != 0; } finally { o.IsLoading = false; }
             toSave.Remove(o); toDelete.Remove(o); Stamp++; AssocStamp++;
-            foreach (var c in o.collections.Values) ((XPBaseCollection)c).Reload();
+            foreach (XPBaseCollection c in o.collections.Values) { c.links = null; c.Reload(); }
         }
 
         /// <summary>Forgets the loaded objects, so that the next query reads the store again (pending changes are dropped).</summary>
@@ -342,6 +353,13 @@ namespace DevExpress.Xpo
                         var row = new StoredRow { TypeName = o.GetType().FullName, Key = KeyToString(o.ClassInfo.GetId(o)) };
                         foreach (var m in o.ClassInfo.PersistentProperties)
                             if (!m.IsKey) row.Values[m.Name] = ValueSerializer.ToStorage(m.GetValue(o), m);
+                        foreach (var m in o.ClassInfo.CollectionProperties.Where(x => x.ManyToManyPartner != null))
+                        {
+                            // A many-to-many collection's links as "Type|key;...": those it holds when it was read, else those stored.
+                            object c;
+                            var links = o.collections.TryGetValue(m.Name, out c) ? ((XPBaseCollection)c).links : null;
+                            row.Values[m.Name] = links == null ? StoredValue(o, m.Name) : string.Join(";", links.Where(l => !((PersistentBase)l).IsDeleted).Select(l => ValueSerializer.ToStorage(l, m)));
+                        }
                         Store.Table(row.TypeName)[row.Key] = row;
                         identityMap[MapKey(o.GetType(), row.Key)] = o;
                     }

@@ -8,12 +8,14 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
+using DevExpress.ExpressApp.Xpo;
 using DevExpress.XtraEditors;
 using Xunit;
 using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using ZalroTor.Module.Win.Editors;
 using ListView = DevExpress.ExpressApp.ListView;
@@ -144,6 +146,55 @@ namespace ZalroTor.Tests
                     var grid = ((GridListEditor)list.Editor).GridView;
                     Assert.Equal(1, grid.RowCount);
                     Assert.Equal("", grid.GetRowCellDisplayText(0, "Edition"));
+                }
+            });
+        }
+
+        // Student Reference ↔ Student Section is many-to-many (StudentReferenceStudentSection, a collection at both ends): a section
+        // added to a reference's StudentSections is in the section's StudentReferences too, and the link is stored with both. After
+        // a restart the reference's detail view lists the section in its nested list; taken out on the section's side and saved,
+        // the link is gone at both ends.
+        [Fact]
+        public void StudentReferenceLinkedToASectionStaysLinkedAfterARestart()
+        {
+            ProgramTests.RunInOwnDomain(LinkReference, "admin");
+        }
+        static void LinkReference()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                    var year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    var student = os.CreateObject<StudentMaster>(); student.AdmissionNo = "AD7"; student.SchoolId = school;
+                    var classX = os.CreateObject<ClassMaster>(); classX.ClassName = "X"; classX.SchoolId = school;
+                    var sectionA = os.CreateObject<SectionMaster>(); sectionA.ClassID = classX; sectionA.SectionName = "A";
+                    var active = os.CreateObject<ConstantInfo>(); active.constantName = (ConstantInfo.ConstantName)34; active.ShortDesc = "A";
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                    var section = os.CreateObject<StudentSection>(); section.StudentName = student; section.SchoolId = school; section.AcademicYearId = year;
+                    section.ClassName = classX; section.SectionName = sectionA; section.Status = active;
+                    var reference = os.CreateObject<StudentReference>(); reference.StudentName = section; reference.SchoolId = school; reference.AcademicYearId = year;
+                    reference.StudentSections.Add(section);
+                    Assert.Same(reference, section.StudentReferences.Single());
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                }
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    DetailView view = Open(app, app.ShowMainWindow(), "StudentReference_ListView", o => true);
+                    var sections = (ListView)((ListPropertyEditor)view.FindItem("StudentSections")).Frame.View;
+                    var section = (StudentSection)sections.CollectionSource.List.Cast<object>().Single();
+                    Assert.Equal("AD7", section.StudentName.AdmissionNo);
+                    section.StudentReferences.Remove((StudentReference)view.CurrentObject);
+                    Assert.Empty(((StudentReference)view.CurrentObject).StudentSections);
+                    ((Window)view.Frame).GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    IObjectSpace os = app.CreateObjectSpace();
+                    Assert.Empty(os.GetObjects<StudentReference>().Single().StudentSections);
+                    Assert.Empty(os.GetObjects<StudentSection>().Single().StudentReferences);
                 }
             });
         }
