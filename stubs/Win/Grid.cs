@@ -629,7 +629,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         bool ValidHandle(int rowHandle) => rowHandle >= 0 && rowHandle < order.Count;
-        public object GetRow(int rowHandle) => ValidHandle(rowHandle) ? list[order[rowHandle]] : null;
+        // The rows shown may outnumber a live list until it is read again (a collection drops its deleted objects at once).
+        public object GetRow(int rowHandle) => ValidHandle(rowHandle) && order[rowHandle] < list.Count ? list[order[rowHandle]] : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
         public object GetFocusedRow() => GetRow(focusedRowHandle);
         public DataRow GetFocusedDataRow() => GetDataRow(focusedRowHandle);
