@@ -124,8 +124,12 @@ namespace DevExpress.ExpressApp.Win
             foreach (var w in Windows.ToList())
                 if (w.View is ListView lv && !lv.IsDisposed && lv.IsRoot)
                 {
-                    // A list's own object space: the objects made and saved in it join the list.
-                    if (lv.ObjectSpace == committed) { lv.CollectionSource.Reload(); continue; }
+                    // A list's own object space: the objects made and saved in it join the list, once the action that saved is done.
+                    if (lv.ObjectSpace == committed)
+                    {
+                        if (w.Template is Form form && form.IsHandleCreated) form.BeginInvoke(new Action(() => { if (!lv.IsDisposed) lv.CollectionSource.Reload(); }));
+                        continue;
+                    }
                     lv.ObjectSpace.Refresh();
                     lv.Refresh();
                 }
