@@ -108,6 +108,11 @@ namespace DevExpress.ExpressApp.Win
         /// <summary>The buttons of the active actions of the window's controllers.</summary>
         public void UpdateActions()
         {
+            foreach (var action in window.Controllers.SelectMany(c => c.Actions))
+            {
+                action.Active.ResultValueChanged -= ActionStateChanged; action.Active.ResultValueChanged += ActionStateChanged;
+                action.Enabled.ResultValueChanged -= ActionStateChanged; action.Enabled.ResultValueChanged += ActionStateChanged;
+            }
             toolbar.SuspendLayout();
             foreach (Control c in toolbar.Controls.Cast<Control>().ToList()) c.Dispose();
             toolbar.Controls.Clear();
@@ -123,6 +128,16 @@ namespace DevExpress.ExpressApp.Win
                     toolbar.Controls.Add(control);
                 }
             toolbar.ResumeLayout();
+        }
+
+        // An action its controller shows, hides, enables or disables (CBSEMark's Exam Mark once a mark setting is
+        // picked) shows so on the toolbar once the current event is done.
+        bool actionsPending;
+        void ActionStateChanged(object sender, EventArgs e)
+        {
+            if (actionsPending || IsDisposed || !IsHandleCreated) return;
+            actionsPending = true;
+            BeginInvoke(new Action(() => { actionsPending = false; if (!IsDisposed) UpdateActions(); }));
         }
 
         Control CreateActionControl(ActionBase action)
