@@ -145,12 +145,24 @@ namespace DevExpress.ExpressApp.Editors
     {
         public ListPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
         ListView ListView { get; set; }
+        /// <summary>The nested list's frame: the framework's New for the collection, a button over its grid.</summary>
+        public Frame Frame { get; private set; }
         protected override object CreateControlCore()
         {
             var source = new PropertyCollectionSource(View.ObjectSpace, ObjectType, CurrentObject, MemberInfo);
             ListView = View.Application.CreateListView(XafTypesInfo.Instance.FindTypeInfo(ObjectType).Name + "_" + PropertyName + "_ListView", source, false);
             ListView.CreateControls();
-            return ListView.Control;
+            var newController = new SystemModule.NewObjectViewController();
+            Frame = new NestedFrame(View.Application, TemplateContext.NestedFrame, this, newController);
+            Frame.SetView(ListView, false);
+            var action = newController.NewObjectAction;
+            var button = new System.Windows.Forms.Button { Text = action.Caption, AutoSize = true, Dock = System.Windows.Forms.DockStyle.Top, Visible = action.IsActive };
+            button.Click += (s, e) => { if (action.IsActive && action.Items.Count > 0) action.DoExecute(action.Items[0]); };
+            var panel = new System.Windows.Forms.Panel();
+            ((System.Windows.Forms.Control)ListView.Control).Dock = System.Windows.Forms.DockStyle.Fill;
+            panel.Controls.Add((System.Windows.Forms.Control)ListView.Control);
+            panel.Controls.Add(button);
+            return panel;
         }
         protected override void ReadValueCore()
         {
@@ -159,7 +171,7 @@ namespace DevExpress.ExpressApp.Editors
             if (source.MasterObject != CurrentObject) source.SetMasterObject(CurrentObject);
             else ListView.Editor?.Refresh();
         }
-        public override void Dispose() { ListView?.Dispose(); base.Dispose(); }
+        public override void Dispose() { Frame?.Dispose(); ListView?.Dispose(); base.Dispose(); }
     }
 
     /// <summary>Marks a property editor class for the types it edits.</summary>

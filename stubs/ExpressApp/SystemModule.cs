@@ -126,6 +126,14 @@ namespace DevExpress.ExpressApp.SystemModule
         {
             var type = (args.SelectedChoiceActionItem?.Data as Type) ?? (View as ObjectView)?.ObjectTypeInfo?.Type;
             if (type == null) return;
+            // In a nested list the new object joins the master's collection, in the master's object space.
+            if (View is ListView nested && !View.IsRoot)
+            {
+                var line = View.ObjectSpace.CreateObject(type);
+                nested.CollectionSource.Add(line);
+                args.ShowViewParameters.CreatedView = Application.CreateDetailView(View.ObjectSpace, line, false);
+                return;
+            }
             var os = View is DetailView && View.IsRoot ? View.ObjectSpace : Application.CreateObjectSpace();
             var obj = os.CreateObject(type);
             if (View is DetailView && View.IsRoot) { View.CurrentObject = obj; return; }
