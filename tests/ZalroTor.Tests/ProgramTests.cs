@@ -233,6 +233,38 @@ namespace ZalroTor.Tests
             }
         }
 
+        // New from the navigation opens the flat fee and sales-bill collection rows (the data location set as the text
+        // the fee row keeps), a store return's line without its return yet, and a bus-stop landmark, whose main bus
+        // stop lookup, entered, names the bus-stop group for an entry made from it.
+        [Fact]
+        public void NewOpensTheCollectionRowsAReturnLineAndALandmarkWithItsBusStopGroup()
+        {
+            RunInOwnDomain(OpenNewRecords, "admin");
+        }
+        static void OpenNewRecords()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                DetailView New(string listViewId)
+                {
+                    ShowNavigationItem(main, listViewId);
+                    SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    return (DetailView)app.Windows.Last().View;
+                }
+                var location = app.CreateObjectSpace().FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                Assert.Equal(location.SystemRef, ((FeeCollection)New("FeeCollection_ListView").CurrentObject).DataInput);
+                Assert.IsType<SalesBillCollection>(New("SalesBillCollection_ListView").CurrentObject);
+                Assert.Null(((ZalroTor.Module.BusinessObjects.Stock.ItemIssueReturnDetail)New("ItemIssueReturnDetail_ListView").CurrentObject).ReturnNo);
+
+                var busStop = (System.Windows.Forms.Control)((PropertyEditor)New("Landmark_ListView").FindItem("MainBusStop")).Control;
+                typeof(System.Windows.Forms.Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(busStop, new object[] { EventArgs.Empty });
+                Assert.Equal(36, Captions.ERPMAsterID);
+            }
+        }
+
         // A list opened from the navigation gets view controllers made as it opens, after the main window's
         // HideItemWindowController set the session's flags from the user's rights: for a user allowed rescoring,
         // StudentScore, made then, has its ReScore action.
