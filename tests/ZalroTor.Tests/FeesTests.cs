@@ -300,6 +300,62 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A general purchase inward entered in its detail view: supplier, department and purchase ledger chosen, the
+        // line added through the inward's nested New (item chosen, received quantity and rate typed); Save stores
+        // the inward with its net amount and the line's verified quantity (the school verifies inward quantities).
+        [Fact]
+        public void PurchaseInwardEnteredWithItsLineSavesItsNetAmount()
+        {
+            ProgramTests.RunInOwnDomain(EnterPurchaseInward, "admin");
+        }
+        static void EnterPurchaseInward()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                IObjectSpace setup = app.CreateObjectSpace();
+                var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                settings.VerifyQuantity = true;
+                setup.SetModified(settings);
+                var school = setup.FindObject<School>(null);
+                foreach (var (name, group) in new[] { ("Stationers", "Sundry Creditors"), ("Purchase", "Purchase Accounts") })
+                {
+                    var ledger = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                    ledger.LedgerName = name; ledger.SchoolId = school;
+                    ledger.GroupName = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                    ledger.GroupName.GroupName = group;
+                }
+                var office = setup.CreateObject<ERPMaster>();
+                office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Store;
+                var nos = setup.CreateObject<ERPMaster>();
+                nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                setup.CommitChanges();
+                app.Logon();
+                IObjectSpace items = app.CreateObjectSpace();
+                var pencil = items.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ItemMaster>();
+                pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = items.GetObject(nos);
+                items.CommitChanges();
+
+                DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
+                Window window = app.Windows.Last();
+                ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-1";
+                Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
+                Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
+                Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+                ((Control)inward.FindItem("InWardDetails").Control).Controls.OfType<Button>().Single(b => b.Text == "New").PerformClick();
+                var line = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 2.5;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
+                Assert.Equal(25.0, saved.NetAmount);
+                Assert.Equal(10.0, saved.InWardDetails.Single().Quantity);
+            }
+        }
+
         // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
         // those of another pattern.
         [Fact]
