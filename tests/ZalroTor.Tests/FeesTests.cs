@@ -342,7 +342,8 @@ namespace ZalroTor.Tests
                 ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
                 Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
                 Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
-                ((Control)inward.FindItem("InWardDetails").Control).Controls.OfType<Button>().Single(b => b.Text == "New").PerformClick();
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
                 var line = (DetailView)app.Windows.Last().View;
                 ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
                 Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
