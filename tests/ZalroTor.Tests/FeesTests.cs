@@ -24,7 +24,7 @@ namespace ZalroTor.Tests
 {
     public class FeesTests
     {
-        static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
+        internal static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
         {
             var c = os.CreateObject<ConstantInfo>();
             c.constantName = (ConstantInfo.ConstantName)group;
@@ -103,7 +103,7 @@ namespace ZalroTor.Tests
         }
 
         // The program started anew on the same data file: the logon reads the settings the data now holds.
-        static ZalroTorWindowsFormsApplication Restart(string academicYear)
+        internal static ZalroTorWindowsFormsApplication Restart(string academicYear)
         {
             var app = new ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") };
             app.Setup();
@@ -150,7 +150,7 @@ namespace ZalroTor.Tests
         }
 
         // A lookup editor of the view set to the entry the user picks from its list.
-        static void Choose<T>(DetailView view, string member, Func<T, bool> entry)
+        internal static void Choose<T>(DetailView view, string member, Func<T, bool> entry)
         {
             var editor = (LookupEdit)view.FindItem(member).Control;
             editor.EditValue = ((System.Collections.IEnumerable)editor.Properties.DataSource).Cast<T>().Single(entry);
@@ -237,6 +237,123 @@ namespace ZalroTor.Tests
                 });
                 ((SimpleAction)main.GetController<UserFeeCollection>().Actions["UserFeeCollectionForm"]).DoExecute();
                 Assert.Equal(new[] { "2", "6200", "1", "700", "admin" }, shown);
+            }
+        }
+
+        // A challan of the tuition fee taken to a receipt ("Receipt", its date dialog's OK) gets a receipt with the
+        // challan's lines; cancelling the receipted challan (Cancel/Pending, Yes) cancels the receipt and stamps
+        // the challan's cancel date and user, as the day's collection reads them.
+        [Fact]
+        public void ChallanTakenToReceiptAndCancelledKeepsItsLinesAndWhoCancelled()
+        {
+            ProgramTests.RunInOwnDomain(TakeChallanToReceipt, "admin");
+        }
+        static void TakeChallanToReceipt()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                Constant(os, 77, "L", "Challan");
+                var ledger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                ledger.LedgerName = "Tuition"; ledger.SchoolId = os.FindObject<School>(null);
+                ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = "Fee Income";
+                os.FindObject<FeeMaster>(null).AccountLedger = ledger;
+                os.CommitChanges();
+                var challan = os.CreateObject<Challan>();
+                challan.StudentName = Student(os, "AD1");
+                challan.SchoolId = challan.StudentName.SchoolId;
+                challan.AcademicYearId = challan.StudentName.AcademicYearId;
+                challan.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                challan.PaymentType = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 77 and ShortDesc = 'C'"));
+                challan.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt;
+                foreach (var fee in os.GetObjects<FeeStructure>())
+                {
+                    var line = os.CreateObject<ChallanDetail>();
+                    line.FeeType = fee.FeeType; line.FeeIndex = fee.FeeIndex; line.FeeName = fee.FeeName;
+                    line.FeeAmount = line.NetAmount = line.Payable = fee.Amount;
+                    challan.ChallanDetails.Add(line);
+                }
+                os.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                DevExpress.ExpressApp.ListView challans = app.CreateListView(app.CreateObjectSpace(), typeof(Challan), true);
+                ProgramTests.Show(app, main, challans);
+                challans.CurrentObject = challans.CollectionSource.List.Cast<object>().Single();
+                var controller = main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.ChallanToFeeReceipt>();
+                WhenShown<ChallanToFeeReceipt_frm>(f => ((DevExpress.XtraEditors.SimpleButton)f.Controls.Find("btnOk", true)[0]).PerformClick());
+                ((SimpleAction)controller.Actions["ChallanReceipt"]).DoExecute();
+                var receipt = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
+                Assert.Equal(new[] { 1200.0, 5000.0 }, receipt.FeeReceiptDetails.Select(d => d.Payable).OrderBy(x => x));
+                Assert.Equal(6200, receipt.Amountpaid);
+
+                challans.CurrentObject = challans.CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Information!");
+                ((SimpleAction)controller.Actions["ChallanCancel"]).DoExecute();
+                IObjectSpace after = app.CreateObjectSpace();
+                Assert.True(after.GetObjects<FeeReceipt>().Single().Cancel);
+                var cancelled = after.GetObjects<Challan>().Single();
+                Assert.Equal(DateTime.Today, cancelled.CancelDate.Date);
+                Assert.Equal("admin", cancelled.CancelUser.UserName);
+            }
+        }
+
+        // A general purchase inward entered in its detail view: supplier, department and purchase ledger chosen, the
+        // line added through the inward's nested New (item chosen, received quantity and rate typed); Save stores
+        // the inward with its net amount and the line's verified quantity (the school verifies inward quantities).
+        [Fact]
+        public void PurchaseInwardEnteredWithItsLineSavesItsNetAmount()
+        {
+            ProgramTests.RunInOwnDomain(EnterPurchaseInward, "admin");
+        }
+        static void EnterPurchaseInward()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                IObjectSpace setup = app.CreateObjectSpace();
+                var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                settings.VerifyQuantity = true;
+                setup.SetModified(settings);
+                var school = setup.FindObject<School>(null);
+                foreach (var (name, group) in new[] { ("Stationers", "Sundry Creditors"), ("Purchase", "Purchase Accounts") })
+                {
+                    var ledger = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                    ledger.LedgerName = name; ledger.SchoolId = school;
+                    ledger.GroupName = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                    ledger.GroupName.GroupName = group;
+                }
+                var office = setup.CreateObject<ERPMaster>();
+                office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Store;
+                var nos = setup.CreateObject<ERPMaster>();
+                nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                setup.CommitChanges();
+                app.Logon();
+                IObjectSpace items = app.CreateObjectSpace();
+                var pencil = items.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ItemMaster>();
+                pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = items.GetObject(nos);
+                items.CommitChanges();
+
+                DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
+                Window window = app.Windows.Last();
+                ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-1";
+                Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
+                Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
+                Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 2.5;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
+                Assert.Equal(25.0, saved.NetAmount);
+                Assert.Equal(10.0, saved.InWardDetails.Single().Quantity);
             }
         }
 
