@@ -160,6 +160,11 @@ namespace DevExpress.ExpressApp.Win
 
         public void UpdateActions()
         {
+            foreach (var action in frame.Controllers.SelectMany(c => c.Actions))
+            {
+                action.Active.ResultValueChanged -= ActionStateChanged; action.Active.ResultValueChanged += ActionStateChanged;
+                action.Enabled.ResultValueChanged -= ActionStateChanged; action.Enabled.ResultValueChanged += ActionStateChanged;
+            }
             SuspendLayout();
             foreach (Control c in Controls.Cast<Control>().ToList()) c.Dispose();
             Controls.Clear();
@@ -175,6 +180,16 @@ namespace DevExpress.ExpressApp.Win
                     Controls.Add(control);
                 }
             ResumeLayout();
+        }
+
+        // An action its controller shows, hides, enables or disables (CBSEMark's Exam Mark once a mark setting is
+        // picked) shows so on the toolbar once the current event is done.
+        bool actionsPending;
+        void ActionStateChanged(object sender, EventArgs e)
+        {
+            if (actionsPending || IsDisposed || !IsHandleCreated) return;
+            actionsPending = true;
+            BeginInvoke(new Action(() => { actionsPending = false; if (!IsDisposed) UpdateActions(); }));
         }
 
         Control CreateActionControl(ActionBase action)
