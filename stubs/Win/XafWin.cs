@@ -56,6 +56,13 @@ namespace DevExpress.ExpressApp.Win.Editors
             GridView.FocusedRowChanged += (s, e) => FocusedObject = GridView.GetFocusedRow();
             GridView.SelectionChanged += (s, e) => OnSelectionChanged();
             GridView.DoubleClick += (s, e) => OnProcessSelectedItem();
+            // A referenced object shows by its default member, followed through referenced objects to theirs.
+            GridView.CustomColumnDisplayText += (s, e) =>
+            {
+                object value = e.Value;
+                for (int depth = 0; depth < 4 && value != null && PivotChart.Win.AnalysisControlWin.DefaultPropertyOf(value.GetType()) is string name && TypeDescriptor.GetProperties(value).Find(name, false) is PropertyDescriptor p; depth++) value = p.GetValue(value);
+                if (value != e.Value) e.DisplayText = value?.ToString() ?? "";
+            };
             return Grid;
         }
         protected override void AssignDataSourceToControl(object dataSource)
