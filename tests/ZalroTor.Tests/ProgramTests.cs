@@ -124,6 +124,15 @@ namespace ZalroTor.Tests
             app.ShowViewStrategy.ShowView(new ShowViewParameters(view) { TargetWindow = TargetWindow.Current }, new ShowViewSource(main, null));
         }
 
+        // List → New: the new record's detail view, in a window of its own.
+        static DetailView New(XafApplication app, Window main, string listViewId)
+        {
+            ShowNavigationItem(main, listViewId);
+            SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+            newAction.DoExecute(newAction.Items.Single());
+            return (DetailView)app.Windows.Last().View;
+        }
+
         // The main window's navigation item of a list, run as a click on it does.
         internal static void ShowNavigationItem(Window main, string id)
         {
@@ -145,11 +154,8 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Window main = app.ShowMainWindow();
-                ShowNavigationItem(main, "HomeWorkEntry_ListView");
-                SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                newAction.DoExecute(newAction.Items.Single());
+                DetailView view = New(app, main, "HomeWorkEntry_ListView");
                 Window window = app.Windows.Last();
-                var view = (DetailView)window.View;
                 Assert.Same(((WinLayoutManager)view.LayoutManager).Container, view.Control);
                 Assert.Equal("Views", view.Model.Parent.ToString());
 
@@ -182,17 +188,10 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Window main = app.ShowMainWindow();
-                DetailView New(string listViewId)
-                {
-                    ShowNavigationItem(main, listViewId);
-                    SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                    newAction.DoExecute(newAction.Items.Single());
-                    return (DetailView)app.Windows.Last().View;
-                }
                 void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
                 void Save() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
 
-                DetailView status = New("ConstantInfo_ListView");
+                DetailView status = New(app, main, "ConstantInfo_ListView");
                 var group = (ComboBoxEdit)((PropertyEditor)status.FindItem("constantName")).Control;
                 group.EditValue = group.Properties.Items.Cast<object>().Single(i => i.ToString() == "ApplicationStatus");
                 Type(status, "ShortDesc", "A");
@@ -215,7 +214,7 @@ namespace ZalroTor.Tests
                 application.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                 os.CommitChanges();
 
-                DetailView student = New("StudentMaster_ListView");
+                DetailView student = New(app, main, "StudentMaster_ListView");
                 FeesTests.Choose(student, "ApplicationNo", (StudentApplication a) => a.ApplicationNo == "AP1");
                 Type(student, "AdmissionNo", "ADM1");
                 FeesTests.Choose(student, "ClassJoined", (ClassMaster c) => c.ClassName == "I");
@@ -247,19 +246,12 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Window main = app.ShowMainWindow();
-                DetailView New(string listViewId)
-                {
-                    ShowNavigationItem(main, listViewId);
-                    SingleChoiceAction newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                    newAction.DoExecute(newAction.Items.Single());
-                    return (DetailView)app.Windows.Last().View;
-                }
                 var location = app.CreateObjectSpace().FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                Assert.Equal(location.SystemRef, ((FeeCollection)New("FeeCollection_ListView").CurrentObject).DataInput);
-                Assert.IsType<SalesBillCollection>(New("SalesBillCollection_ListView").CurrentObject);
-                Assert.Null(((ZalroTor.Module.BusinessObjects.Stock.ItemIssueReturnDetail)New("ItemIssueReturnDetail_ListView").CurrentObject).ReturnNo);
+                Assert.Equal(location.SystemRef, ((FeeCollection)New(app, main, "FeeCollection_ListView").CurrentObject).DataInput);
+                Assert.IsType<SalesBillCollection>(New(app, main, "SalesBillCollection_ListView").CurrentObject);
+                Assert.Null(((ZalroTor.Module.BusinessObjects.Stock.ItemIssueReturnDetail)New(app, main, "ItemIssueReturnDetail_ListView").CurrentObject).ReturnNo);
 
-                var busStop = (System.Windows.Forms.Control)((PropertyEditor)New("Landmark_ListView").FindItem("MainBusStop")).Control;
+                var busStop = (System.Windows.Forms.Control)((PropertyEditor)New(app, main, "Landmark_ListView").FindItem("MainBusStop")).Control;
                 typeof(System.Windows.Forms.Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(busStop, new object[] { EventArgs.Empty });
                 Assert.Equal(36, Captions.ERPMAsterID);
             }
