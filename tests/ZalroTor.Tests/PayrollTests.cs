@@ -8,6 +8,9 @@ using DevExpress.ExpressApp.Xpo;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Security;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Win;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
@@ -159,7 +162,8 @@ namespace ZalroTor.Tests
                     }
                 };
                 timer.Start();
-                ((SimpleAction)action).DoExecute();
+                if (action is PopupWindowShowAction popup) popup.ShowPopupWindow();
+                else ((SimpleAction)action).DoExecute();
             }
             return warnings;
         }
@@ -424,6 +428,47 @@ namespace ZalroTor.Tests
                         Assert.Equal(120m, Math.Round(rows[0].InterestComponent, 2));
                         Assert.Equal(0m, Math.Round(rows[11].LoanBalance, 2));
                     }
+                }
+            });
+        }
+
+        // A repayment of 1000 accepted on a loan; on the repayment list the user selects it and runs Cancel, its
+        // [Action] method, which asks for the comments in a popup; OK cancels it with them and saves.
+        [Fact]
+        public void CancelOnALoanRepaymentAsksForTheCommentsAndCancelsIt()
+        {
+            ProgramTests.RunInOwnDomain(CancelRepayment, "admin");
+        }
+        static void CancelRepayment()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    var os = (XPObjectSpace)app.CreateObjectSpace();
+                    var repayment = os.CreateObject<ILoanRepayment>();
+                    repayment.LoanApplication = LoanWithSchedule(os);
+                    repayment.Status = eLoanRepayStatus.Accept;
+                    repayment.AmountPaying = 1000m;
+                    os.Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ILoanRepayment_ListView");
+                    var list = (ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List[0];
+                    var cancel = main.GetController<ObjectMethodActionsViewController>().Actions.Single(a => a.IsActive && a.Caption == "Cancel");
+                    Assert.True(cancel.IsEnabled);
+                    var warnings = Execute<HostWindowForm>(cancel, f =>
+                    {
+                        ((Control)((PropertyEditor)((DetailView)f.Window.View).FindItem("Comments")).Control).Text = "entered twice";
+                        f.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
+                    Assert.Empty(warnings);
+
+                    var saved = app.CreateObjectSpace().GetObjects<ILoanRepayment>().Single();
+                    Assert.Equal(eLoanRepayStatus.Cancel, saved.Status);
+                    Assert.Equal("entered twice", saved.Comments);
                 }
             });
         }
