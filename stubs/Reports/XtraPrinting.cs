@@ -206,7 +206,7 @@ namespace DevExpress.XtraPrinting
         public bool IncreaseMarginsByContent { get; set; }
     }
 
-    /// <summary>Prints a component: the document is the header, the component's text and the footer.</summary>
+    /// <summary>Prints a component: the document is the header, the component's text (split at its line breaks) and the footer.</summary>
     public class PrintableComponentLink : Component
     {
         public PrintableComponentLink() : this(new PrintingSystem()) { }
@@ -234,7 +234,7 @@ namespace DevExpress.XtraPrinting
             if (phf != null)
                 lines.AddRange(FillIn(string.Join(" ", phf.Header.Content)).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
             var control = Component as System.Windows.Forms.Control;
-            lines.Add(control != null ? control.Text : Convert.ToString(Component));
+            lines.AddRange((control != null ? control.Text : Convert.ToString(Component)).Split(new[] { Environment.NewLine }, StringSplitOptions.None));
             if (phf != null)
                 lines.Add(FillIn(string.Join("  ", phf.Footer.Content)));
         }

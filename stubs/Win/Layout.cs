@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress library: DevExpress.XtraLayout (layout control and its items),
 // XtraTab (tab control), XtraBars (bar items), XtraSplashScreen and XtraWaitForm (wait form),
-// XtraPivotGrid (pivot grid settings). Layout items keep their settings; the controls they hold are
-// placed by the designer code, and the layout control draws the item captions beside them.
+// XtraPivotGrid (pivot grid: its fields, its cells as a text table). Layout items keep their settings; the controls they
+// hold are placed by the designer code, and the layout control draws the item captions beside them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -482,9 +482,13 @@ namespace DevExpress.XtraPivotGrid
         public bool PrintHeadersOnEveryPage { get; set; }
     }
 
-    /// <summary>A pivot grid: its fields and print settings.</summary>
+    /// <summary>A pivot grid: its fields and print settings; RefreshData computes its cells into its Text, which a read-only
+    /// text box in it shows and a link prints.</summary>
     public class PivotGridControl : Control, ISupportInitialize
     {
+        readonly TextBox table = new TextBox { Multiline = true, ReadOnly = true, WordWrap = false, ScrollBars = ScrollBars.Both, Font = new Font(FontFamily.GenericMonospace, 9f) };
+        public PivotGridControl() { Controls.Add(table); }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); table.Size = ClientSize; }
         public PivotGridFieldCollection Fields { get; } = new PivotGridFieldCollection();
         public PivotGridOptionsPrint OptionsPrint { get; } = new PivotGridOptionsPrint();
         object dataSource;
@@ -497,12 +501,43 @@ namespace DevExpress.XtraPivotGrid
                 dataSource = value;
                 if (value == null) return;
                 foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(value))
-                    if (Fields[p.Name] == null) Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea) { Caption = p.DisplayName, Visible = false });
+                    if (Fields[p.Name] == null) Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea) { Caption = p.DisplayName });
             }
         }
         public void BeginInit() { }
         public void EndInit() { }
-        public void RefreshData() { }
+        /// <summary>The cells: a row for each set of row-field values and a column for each set of column-field values (fields in
+        /// area order, values ascending, then Grand Total); a cell holds the data fields' summaries of the objects under it, a sum
+        /// of numbers or a count of other values. The table is laid out as lines of padded columns.</summary>
+        public void RefreshData()
+        {
+            var objects = (ListBindingHelper.GetList(dataSource) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            PivotGridField[] In(PivotArea area) => Fields.Where(f => f.Visible && f.Area == area).OrderBy(f => f.AreaIndex).ToArray();
+            PivotGridField[] rowFields = In(PivotArea.RowArea), columnFields = In(PivotArea.ColumnArea), dataFields = In(PivotArea.DataArea);
+            string Key(object o, PivotGridField[] area) => string.Join("\t", area.Select(f => Value(o, f.FieldName)));
+            List<object> Keys(PivotGridField[] area)
+            {
+                var keys = objects.GroupBy(o => Key(o, area)).Select(g => g.First()).OrderBy(o => 0);
+                foreach (var f in area) keys = keys.ThenBy(o => Value(o, f.FieldName), Comparer<object>.Default);
+                return area.Length == 0 ? keys.ToList<object>() : keys.Concat(new object[] { null }).ToList();
+            }
+            string Title(object key, PivotGridField[] area) => key == null ? "Grand Total" : Key(key, area).Replace("\t", " ");
+            bool IsNumber(object v) => v is IConvertible c && !(v is Enum) && c.GetTypeCode() >= TypeCode.SByte && c.GetTypeCode() <= TypeCode.Decimal;
+            string Summary(List<object> under) => under.Count == 0 ? "" : string.Join(" ", dataFields.Select(f => under.Select(o => Value(o, f.FieldName)) is var values
+                && values.All(v => v == null || IsNumber(v)) && values.Any(IsNumber) ? values.Sum(v => Convert.ToDecimal(v ?? 0)).ToString() : under.Count.ToString()));
+            List<object> rows = Keys(rowFields), columns = Keys(columnFields);
+            var cells = new List<string[]> { new[] { string.Join(" ", dataFields.Select(f => f.Caption ?? f.FieldName)) }.Concat(columns.Select(c => Title(c, columnFields))).ToArray() };
+            foreach (var row in rows)
+                cells.Add(new[] { Title(row, rowFields) }.Concat(columns.Select(c => Summary(objects.Where(o => (row == null || Key(o, rowFields) == Key(row, rowFields))
+                    && (c == null || Key(o, columnFields) == Key(c, columnFields))).ToList()))).ToArray());
+            int[] widths = cells[0].Select((_, i) => cells.Max(r => r[i].Length)).ToArray();
+            table.Text = Text = string.Join(Environment.NewLine, cells.Select(r => string.Join("  ", r.Select((cell, i) => cell.PadRight(widths[i]))).TrimEnd()));
+        }
+        static object Value(object o, string path)
+        {
+            foreach (string name in path.Split('.')) o = o == null ? null : TypeDescriptor.GetProperties(o).Find(name, false)?.GetValue(o);
+            return o;
+        }
     }
 }
 

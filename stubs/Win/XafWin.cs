@@ -460,7 +460,7 @@ namespace DevExpress.ExpressApp.PivotChart.Win
         public AnalysisControlWin()
         {
             PivotGrid = new XtraPivotGrid.PivotGridControl { Dock = DockStyle.Fill };
-            ChartControl = new XtraCharts.ChartControl { Dock = DockStyle.Bottom, Height = 200 };
+            ChartControl = new XtraCharts.ChartControl { Dock = DockStyle.Right, Width = 200 };
             Controls.Add(PivotGrid);
             Controls.Add(ChartControl);
         }
@@ -490,7 +490,7 @@ namespace DevExpress.ExpressApp.PivotChart.Win
                         path += "." + next;
                         type = member.PropertyType;
                     }
-                    if (path != p.Name && Fields[path] == null) Fields.Add(new XtraPivotGrid.PivotGridField(path, XtraPivotGrid.PivotArea.FilterArea) { Visible = false });
+                    if (path != p.Name && Fields[path] == null) Fields.Add(new XtraPivotGrid.PivotGridField(path, XtraPivotGrid.PivotArea.FilterArea));
                 }
             }
         }
@@ -530,7 +530,7 @@ namespace DevExpress.ExpressApp.PivotChart.Win
         }
     }
 
-    /// <summary>Shows the Analysis property of an analysis in an AnalysisControlWin, with the pivot layout the analysis keeps.</summary>
+    /// <summary>Shows the Analysis property of an analysis in an AnalysisControlWin: the pivot layout the analysis keeps, and its cells.</summary>
     public class AnalysisEditorWin : PropertyEditor
     {
         public AnalysisEditorWin(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
@@ -542,6 +542,7 @@ namespace DevExpress.ExpressApp.PivotChart.Win
             var objects = new global::DevExpress.Xpo.XPCollection(analysis.Session, analysis.DataType, global::DevExpress.Data.Filtering.CriteriaOperator.Parse(analysis.Criteria ?? ""));
             Control.DataSource = new AnalysisDataSource(analysis, objects);
             PivotGridSettingsHelper.LoadPivotGridSettings(new PivotGridControlSettingsStore(Control.PivotGrid), analysis);
+            Control.PivotGrid.RefreshData();
         }
     }
 
