@@ -1,13 +1,45 @@
-// Stand-in for the DevExpress library: pivot-chart analysis (the control contract, stored pivot layouts, the data source of an analysis).
+// Stand-in for the DevExpress library: pivot-chart analysis (the module with the analyses in the navigation, the control contract,
+// stored pivot layouts, the data source of an analysis).
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.IO;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.SystemModule;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.XtraPivotGrid;
 
 namespace DevExpress.ExpressApp.PivotChart
 {
+    /// <summary>The analyses: the Analysis class and its list in the navigation.</summary>
+    public sealed class PivotChartModuleBase : ModuleBase
+    {
+        public PivotChartModuleBase()
+        {
+            AdditionalExportedTypes.Add(typeof(Analysis));
+            AdditionalControllerTypes.Add(typeof(AnalysisNavigationController));
+        }
+    }
+
+    /// <summary>Adds the Analysis list to the main window's navigation, in the Reports group.</summary>
+    public class AnalysisNavigationController : WindowController
+    {
+        public AnalysisNavigationController() { TargetWindowType = WindowType.Main; }
+        protected override void OnFrameAssigned()
+        {
+            base.OnFrameAssigned();
+            var navigation = Frame.GetController<ShowNavigationItemController>();
+            if (navigation == null) return;
+            navigation.ItemsInitialized += (s, e) =>
+            {
+                var items = navigation.ShowNavigationItemAction.Items;
+                var group = items["Reports"];
+                if (group == null) items.Add(group = new ChoiceActionItem("Reports", "Reports", null));
+                group.Items.Add(new ChoiceActionItem("Analysis_ListView", "Analysis", typeof(Analysis)));
+            };
+        }
+    }
+
     /// <summary>A control that shows an analysis as a pivot grid and chart.</summary>
     public interface IAnalysisControl
     {

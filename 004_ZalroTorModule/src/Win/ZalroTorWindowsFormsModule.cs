@@ -15,6 +15,7 @@ namespace ZalroTor.Module.Win
         public ZalroTorWindowsFormsModule()
         {
             RequiredModuleTypes.Add(typeof(ZalroTor.Module.ZalroTorModule));
+            RequiredModuleTypes.Add(typeof(DevExpress.ExpressApp.PivotChart.PivotChartModuleBase));
         }
 
         public override IEnumerable<ModuleUpdater> GetModuleUpdaters(IObjectSpace objectSpace, Version versionFromDB)
