@@ -2,13 +2,20 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.PivotChart.Win;
+using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Reports;
 using DevExpress.Persistent.BaseImpl;
+using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using DevExpress.ExpressApp.Security;
 using ZalroTor.Module;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.TimeTable;
+using ZalroTor.Module.Win;
 using ZalroTor.Module.Win.Controllers.ReportV2;
 using ZalroTor.Module.Win.TT;
 
@@ -139,6 +146,67 @@ namespace ZalroTor.Tests
                 tool.ShowPreview();
                 return tool.PreviewForm;
             }
+        }
+
+        // Analysis → Student Enquiry: the updater's layout (enquiry numbers in the data area, the class enquired in rows, the
+        // enquiry type in columns) shows the count of enquiries per class and type with grand totals, and Print Preview →
+        // Pivot Grid prints the same table under the analysis's header.
+        [Fact]
+        public void EnquiryAnalysisCountsEnquiriesPerClassAndTypeOnScreenAndInItsPrintPreview()
+        {
+            ProgramTests.RunInOwnDomain(CountEnquiries, "admin");
+        }
+        static void CountEnquiries()
+        {
+            // xunit's assertion exceptions do not cross application domains; their text does.
+            try
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var school = os.FindObject<School>(null);
+                    school.Photo = new System.Drawing.Bitmap(60, 30);  // the logo the print header shows
+                    ClassMaster one = os.CreateObject<ClassMaster>(); one.ClassName = "I"; one.SchoolId = school;
+                    ClassMaster two = os.CreateObject<ClassMaster>(); two.ClassName = "II"; two.SchoolId = school;
+                    var boy = FeesTests.Constant(os, 109, "M", "Male");
+                    foreach (var (name, classEnquired, type) in new[] { ("Anu", one, eEnquiryTyoe.Acadmic), ("Bala", two, eEnquiryTyoe.Acadmic),
+                        ("Chitra", one, eEnquiryTyoe.SummerCourse), ("Devi", one, eEnquiryTyoe.Acadmic) })
+                    {
+                        StudentEnquiry enquiry = os.CreateObject<StudentEnquiry>();
+                        enquiry.ApplicantName = name; enquiry.Gender = boy; enquiry.ClassEnquired = classEnquired; enquiry.EnquiryTyoe = type;
+                        enquiry.SchoolId = school; enquiry.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                        enquiry.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    }
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "Analysis_ListView");
+                    var list = (DevExpress.ExpressApp.ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<Analysis>().Single(a => a.Name == "Student Enquiry");
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    Window window = app.Windows.Last();
+                    var pivot = ((DetailView)window.View).GetItems<AnalysisEditorWin>().Single().Control.PivotGrid;
+                    var table = new[] { "EnquiryNo    Acadmic  SummerCourse  Grand Total", "I            2        1             3", "II           1                      1", "Grand Total  3        1             4" };
+                    Assert.Equal(table, pivot.Text.Split('\n'));
+
+                    string[] printed = null;
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var shown = System.Windows.Forms.Application.OpenForms.OfType<PrintPreviewFormEx>().SingleOrDefault();
+                        if (shown == null) return;
+                        timer.Stop();
+                        printed = shown.PrintingSystem.Lines.ToArray();
+                        shown.Close();
+                    };
+                    timer.Start();
+                    var preview = (SingleChoiceAction)window.GetController<WinAnalysisPrintPreviewController>().Actions["AnalysisPrintPreview"];
+                    preview.DoExecute(preview.Items.Single(i => (string)i.Data == "PivotGrid"));
+                    Assert.Equal(table, printed.SkipWhile(l => !l.StartsWith("EnquiryNo")).Take(4));
+                }
+            }
+            catch (System.Exception e) { throw new System.Exception(e.ToString()); }
         }
 
         class FixedUser : AuthenticationBase
