@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress library: the report layout file of DevExpress.XtraReports (SaveLayout/LoadLayout).
-// The layout is kept as XML: report settings (an XafReport's filter too), calculated fields, parameters, and the bands with their controls.
+// The layout is kept as XML: report settings (an XafReport's filter too, a CollectionDataSource's object type), calculated fields,
+// parameters, and the bands with their controls.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -30,6 +31,9 @@ namespace DevExpress.XtraReports.UI
             var xafReport = report as DevExpress.ExpressApp.Reports.XafReport;
             if (xafReport != null)
                 root.Add(new XAttribute("Filter", xafReport.Filtering.Filter ?? ""));
+            var source = report.DataSource as DevExpress.Persistent.Base.ReportsV2.CollectionDataSource;
+            if (source != null)
+                root.Add(new XAttribute("DataSource", source.ObjectTypeName ?? ""));
             root.Save(stream);
         }
 
@@ -72,6 +76,8 @@ namespace DevExpress.XtraReports.UI
             var xafReport = report as DevExpress.ExpressApp.Reports.XafReport;
             if (xafReport != null)
                 xafReport.Filtering.Filter = NullIfEmpty((string)root.Attribute("Filter"));
+            if (root.Attribute("DataSource") != null)
+                report.DataSource = new DevExpress.Persistent.Base.ReportsV2.CollectionDataSource { ObjectTypeName = (string)root.Attribute("DataSource") };
             report.PaperKind = (System.Drawing.Printing.PaperKind)Enum.Parse(typeof(System.Drawing.Printing.PaperKind), (string)root.Attribute("PaperKind"));
             int[] m = ((string)root.Attribute("Margins")).Split(',').Select(int.Parse).ToArray();
             report.Margins = new System.Drawing.Printing.Margins(m[0], m[1], m[2], m[3]);

@@ -38,7 +38,7 @@ namespace ZalroTor.Tests
         // terms 121, payment type 77, medium 139), class rooms I and II with a section A each, the year's
         // settings, the next year with its settings (promotion on), the tuition fee of class I (5000 in Term1,
         // 1200 in Term2) and two boys admitted to I-A.
-        static void MakeSchool(IObjectSpace os)
+        internal static void MakeSchool(IObjectSpace os)
         {
             foreach (var s in new[] { "A", "N", "T", "P", "R", "E", "B" }) Constant(os, 34, s, "Status " + s);
             Constant(os, 97, "P", "Pass");

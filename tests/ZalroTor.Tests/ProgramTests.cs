@@ -354,8 +354,8 @@ namespace ZalroTor.Tests
 
                 ListView converted = app.CreateListView(app.CreateObjectSpace(), typeof(ReportDataV2), true);
                 Show(app, main, converted);
-                Assert.Equal(1, ((GridListEditor)converted.Editor).GridView.RowCount);
-                var source = (CollectionDataSource)ReportDataProvider.ReportsStorage.LoadReport((ReportDataV2)converted.CurrentObject).DataSource;
+                Assert.Equal(10, ((GridListEditor)converted.Editor).GridView.RowCount);  // with the module's nine bundled reports
+                var source = (CollectionDataSource)ReportDataProvider.ReportsStorage.LoadReport(converted.CollectionSource.List.Cast<ReportDataV2>().Single(r => r.DisplayName == "Demo school only")).DataSource;
                 Assert.Equal(typeof(School).FullName, source.ObjectTypeName);
                 Assert.Equal("[Name] = 'Demo School'", source.CriteriaString);
             }

@@ -46,7 +46,7 @@ namespace ZalroTor.Module.DatabaseUpdate
         }
 
         /// <summary>
-        /// Seeds the default roles and the analyses once the schema is in place.
+        /// Seeds the default roles, the analyses and the bundled reports once the schema is in place.
         /// </summary>
         public override void UpdateDatabaseAfterUpdateSchema()
         {
@@ -54,6 +54,9 @@ namespace ZalroTor.Module.DatabaseUpdate
             UpdateAnalysisCriteriaColumn();
             CreateDefaultRole();
             CreateDataToBeAnalysed();
+            foreach (string report in new[] { "FeeReceipt_RPrint", "Challan_RPrint", "FeeGrpReceipt_RPrint", "ApplicationFee_RPrint", "RegistrationFee_RPrint",
+                "MiscellaneousFee_RPrint", "ActivityReceipt_RPrint", "FeeRefund_RPrint", "SalesBill_RPrint" })
+                CreateReportV2(report);
             ObjectSpace.CommitChanges();
         }
 

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.Persistent.BaseImpl;
+using DevExpress.XtraPrinting.Preview;
+using Xunit;
+using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.Win.ShowFeeDueList;
+
+namespace ZalroTor.Tests
+{
+    public class ReportTests
+    {
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+
+        // A modal dialog the next action opens is answered as the user answers it.
+        static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        // A receipt saved in its detail view (both dues ticked in the fee due list) opens the bundled FeeReceipt_RPrint
+        // preview of that receipt, with its lines, total and amount in words, and is marked printed; the next start's
+        // updater adds none of the bundled reports again.
+        [Fact]
+        public void SavedReceiptPreviewsItsLinesAndTotalAndIsMarkedPrinted()
+        {
+            ProgramTests.RunInOwnDomain(SaveReceipt, "admin");
+        }
+        static void SaveReceipt()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    FeesTests.MakeSchool(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "FeeReceipt_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    Window window = app.Windows.Last();
+                    FeesTests.Choose((DetailView)window.View, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
+                    WhenShown<ShowFeeDueList_frm>(f =>
+                    {
+                        for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                        ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                    });
+                    ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    var preview = Application.OpenForms.OfType<PrintPreviewFormEx>().Single();
+                    string text = string.Join("\n", preview.PrintingSystem.Lines);
+                    var receipt = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
+                    Assert.Contains("Receipt No:  " + receipt.ReceiptCode, text);
+                    Assert.Contains("Student:  Boy  No1  Adm No:  AD1", text);
+                    Assert.Contains("Term1  Tuition Fee  5,000.00", text);
+                    Assert.Contains("Term2  Tuition Fee  1,200.00", text);
+                    Assert.Contains("Total:  6,200.00", text);
+                    Assert.Contains(receipt.RupeesInWords, text);
+                    Assert.True(receipt.Print);
+                }
+                using (var app = FeesTests.Restart("2026-2027"))
+                {
+                    var names = app.CreateObjectSpace().GetObjects<ReportDataV2>().Select(r => r.DisplayName).ToList();
+                    Assert.Equal(9, names.Count);
+                    Assert.Equal(9, names.Distinct().Count());
+                }
+            });
+        }
+    }
+}
