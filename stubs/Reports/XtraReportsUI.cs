@@ -576,7 +576,7 @@ namespace DevExpress.XtraReports.UI
             get
             {
                 if (previewForm == null || previewForm.IsDisposed)
-                    previewForm = new XtraPrinting.Preview.PrintPreviewFormEx(PrintingSystem);
+                    previewForm = new XtraPrinting.Preview.PrintPreviewFormEx(PrintingSystem) { Report = Report as XtraReport };
                 return previewForm;
             }
         }

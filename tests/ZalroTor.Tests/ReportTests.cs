@@ -10,6 +10,7 @@ using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.Win.Controllers;
 using ZalroTor.Module.Win.ShowFeeDueList;
 
 namespace ZalroTor.Tests
@@ -83,6 +84,39 @@ namespace ZalroTor.Tests
                     var names = app.CreateObjectSpace().GetObjects<ReportDataV2>().Select(r => r.DisplayName).ToList();
                     Assert.Equal(9, names.Count);
                     Assert.Equal(9, names.Distinct().Count());
+                }
+            });
+        }
+
+        // The Bonafide certificate of a student (Student Master → Reports → Student Bonafied Certificate) previews with
+        // its Reason and Reference No in the preview's parameters panel; the typed values print after Submit.
+        [Fact]
+        public void BonafidePrintsTheReasonTypedInThePreviewsParametersPanel()
+        {
+            ProgramTests.RunInOwnDomain(PreviewBonafide, "admin");
+        }
+        static void PreviewBonafide()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    FeesTests.MakeSchool(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "StudentMaster_ListView");
+                    var list = (DevExpress.ExpressApp.ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<StudentMaster>().Single(s => s.AdmissionNo == "AD1");
+                    var reports = (SingleChoiceAction)main.GetController<ShowCustomXtraReport>().Actions["Stud_M"];
+                    reports.DoExecute(reports.Items.Single(i => i.Caption == "Student Bonafied Certificate"));
+
+                    var preview = Application.OpenForms.OfType<PrintPreviewFormEx>().Single();
+                    preview.Controls.Find("Reason", true).OfType<TextBox>().Single().Text = "Passport application";
+                    preview.Controls.Find("ReferenceNo", true).OfType<TextBox>().Single().Text = "REF-7";
+                    preview.Controls.Find("ParametersPanel", true).Single().Controls.OfType<Button>().Single(b => b.Text == "Submit").PerformClick();
+                    string text = string.Join("\n", preview.PrintingSystem.Lines);
+                    Assert.Contains("Passport application", text);
+                    Assert.Contains("REF-7", text);
                 }
             });
         }
