@@ -607,7 +607,7 @@ namespace ZalroTor.Module.Win.Controllers.Section
                 InPlus2.GlyphAlignment = HorzAlignment.Default;
                 InPlus2.Caption = "";
                 InPlus2.PictureUnchecked = null;
-                InPlus2.PictureChecked = Image.FromFile(Application.StartupPath + "\\Images\\Check.png");
+                InPlus2.PictureChecked = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "Images", "Check.png"));
                 InPlus2.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Style15;
                 gvStud.Columns[i].ColumnEdit = InPlus2;
                 gcStud.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { InPlus2 });
