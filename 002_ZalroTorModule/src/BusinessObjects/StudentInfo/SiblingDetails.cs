@@ -51,8 +51,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         }
 
         /// <summary>
-        /// Collection side of the SiblingDetailsReferenceStudentMaster association. StudentMaster
-        /// must declare the matching end.
+        /// One end of the SiblingDetailsReferenceStudentMaster association; StudentMaster.SiblingDetails
+        /// is the other, so a student can be listed in several sibling records.
         /// </summary>
         [Association("SiblingDetailsReferenceStudentMaster")]
         public XPCollection<StudentMaster> Siblings

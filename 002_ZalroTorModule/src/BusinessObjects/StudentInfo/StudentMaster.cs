@@ -651,6 +651,15 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             }
         }
 
+        [Association("SiblingDetailsReferenceStudentMaster")]
+        public XPCollection<SiblingDetails> SiblingDetails
+        {
+            get
+            {
+                return GetCollection<SiblingDetails>("SiblingDetails");
+            }
+        }
+
         /// <summary>
         /// The image is used only when auto photo loading is on and no Photo is stored. A file
         /// loaded here is also copied into Photo, so later reads use Photo instead.
