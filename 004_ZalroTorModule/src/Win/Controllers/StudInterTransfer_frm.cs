@@ -256,7 +256,8 @@ namespace ZalroTor.Module.Win.Controllers
             //App NO
             ZalroTor.Module.BusinessObjects.StudentInfo.StudentApplication objApp = os.CreateObject<ZalroTor.Module.BusinessObjects.StudentInfo.StudentApplication>();
             objApp.Photo = objCurrStudentApplication.Photo;
-            objApp.ApplicationNo = objCurrStudentApplication.ApplicationNo;
+            // Application numbers are unique, so the copy is filed under the new admission number.
+            objApp.ApplicationNo = txtNewAdmNo.Text.Trim();
             objApp.ApplicationDate = objCurrStudentApplication.ApplicationDate;
             objApp.Title = objCurrStudentApplication.Title;
             objApp.FirstName = objCurrStudentApplication.FirstName;
@@ -308,6 +309,7 @@ namespace ZalroTor.Module.Win.Controllers
             objApp.AcademicYearId = objCurrentAcademicYear;
             objApp.SchoolId = objCurrentSchoolId;
             objApp.ClassApplied = objToClass;
+            objApp.DataInput = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
             // The application is committed before the master record is built, so ApplicationNo
             // below points at a saved object.
             os.CommitChanges();
@@ -356,6 +358,7 @@ namespace ZalroTor.Module.Win.Controllers
             objStudentMaster.ClassJoined = objToClass;
             objStudentMaster.SectionJoined = null;  
             objStudentMaster.ApplicationNo  = objApp;  
+            objStudentMaster.DataInput = objApp.DataInput;
             os.CommitChanges();
 
             //Insert Into StudentTransferForReceipt
