@@ -284,7 +284,7 @@ namespace ZalroTor.Module.Controllers
 				{
                     // Index 0 is the newline, so the text reads "Mail sent failed." followed by
                     // the message and the source on separate lines.
-                    XtraMessageBox.Show(string.Format("Mail sent failed. {1}{2}{1}{3}", Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", MessageBoxButtons.OK);
+                    XtraMessageBox.Show(string.Format("Mail sent failed. {0}{1}{0}{2}", Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", MessageBoxButtons.OK);
 				}
 			}
 
@@ -467,7 +467,7 @@ namespace ZalroTor.Module.Controllers
 			}
 			catch (Exception ex)
 			{
-                XtraMessageBox.Show(string.Format("Mail sent failed. {1}{2}{1}{3}", Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", MessageBoxButtons.OK);
+                XtraMessageBox.Show(string.Format("Mail sent failed. {0}{1}{0}{2}", Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", MessageBoxButtons.OK);
 			}
 		}
 
