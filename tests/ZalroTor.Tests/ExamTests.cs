@@ -252,6 +252,39 @@ namespace ZalroTor.Tests
             }
         }
 
+        // The MarksEntry list from the navigation, filtered by an assessment (its filter action): FA1 shows both subjects'
+        // FA1 entries, FA2 none.
+        [Fact]
+        public void MarksEntryListFilteredByAnAssessmentShowsItsEntries()
+        {
+            ProgramTests.RunInOwnDomain(FilterMarksEntries, "admin");
+        }
+        static void FilterMarksEntries()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                AddExamMasters(app);
+                AddMarkEntrySettings(app);
+                Window main = app.ShowMainWindow();
+                EnterMarks(app, main, "Maths", 40, 35);
+                EnterMarks(app, main, "Science", 70, 90);
+
+                ProgramTests.ShowNavigationItem(main, "MarksEntry_ListView");
+                var filter = (SingleChoiceAction)main.GetController<ZalroTor.Module.Controllers.DisplayExamPlanning>().Actions["Ftr_MarksEntry"];
+                var grid = ((DevExpress.ExpressApp.Win.Editors.GridListEditor)((ListView)main.View).Editor).GridView;
+                IObjectSpace os = app.CreateObjectSpace();
+                Func<string, int> shown = assessment =>
+                {
+                    Guid key = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = ?", assessment)).Oid;
+                    filter.DoExecute(filter.Items.Single(i => Equals(i.Data, key)));
+                    return grid.RowCount;
+                };
+                Assert.Equal(2, shown("FA1"));
+                Assert.Equal(0, shown("FA2"));
+            }
+        }
+
         // "Create Or Open" on a subject marks entry writes Desktop\ExamMark\<board>_<year>_<term>_<assessment>_<class>_<section>.xls:
         // sheet1 with admission no, name and roll no of each student and one Subject/MaxMark/Area column per area of the
         // planning's subjects, as the mark import reads it.

@@ -275,7 +275,7 @@ namespace ZalroTor.Module.Controllers
             {
                 CriteriaOperator searchCriteria;
                 if (e.SelectedChoiceActionItem != null && e.SelectedChoiceActionItem.Data != null)
-                    searchCriteria = new BinaryOperator("Assessments", e.SelectedChoiceActionItem.Data);
+                    searchCriteria = new BinaryOperator("PlanningName.MasterId.Assessments", e.SelectedChoiceActionItem.Data);
                 else
                     searchCriteria = null;
                 if (String.Compare(View.GetType().Name, "DetailView", false) != 0)
