@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
@@ -26,6 +29,7 @@ using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Controllers;
 using ZalroTor.Module.Win.Controllers;
 using ZalroTor.Module.Win.Controllers.ReportV2;
+using ZalroTor.Module.Win.Controllers.Section;
 using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Utils;
 using ZalroTor.Win;
@@ -36,13 +40,15 @@ namespace ZalroTor.Tests
     {
         // Each run in an application domain of its own, as the program runs: the application's setup registers
         // every business class and leaves the data layer, the session state and the security system set.
-        internal static void RunInOwnDomain(CrossAppDomainDelegate run, string password)
+        internal static void RunInOwnDomain(CrossAppDomainDelegate run, string password, string config = null)
         {
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            if (config != null) setup.ConfigurationFile = config;
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "ZalroTor.Win", "ZalroTor.xml"))) dir = dir.Parent;
             string data = Path.Combine(Path.GetTempPath(), "zalrotor-" + Guid.NewGuid().ToString("N") + ".xml");
             File.Copy(Path.Combine(dir.FullName, "ZalroTor.Win", "ZalroTor.xml"), data);
-            AppDomain domain = AppDomain.CreateDomain("ZalroTor.Win", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomain domain = AppDomain.CreateDomain("ZalroTor.Win", null, setup);
             try
             {
                 domain.SetData("data", data);
@@ -359,6 +365,292 @@ namespace ZalroTor.Tests
                 Assert.Equal(typeof(School).FullName, source.ObjectTypeName);
                 Assert.Equal("[Name] = 'Demo School'", source.CriteriaString);
             }
+        }
+
+        // The dialog or message of type T with the caption, when it shows, answered as the user answers it; an exception
+        // in the answer closes it and is kept for the test.
+        static Func<Exception> WhenShown<T>(string caption, Action<T> answer) where T : System.Windows.Forms.Form
+        {
+            Exception error = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => caption == null || f.Text == caption);
+                if (form == null) return;
+                timer.Stop();
+                try { answer(form); }
+                catch (Exception ex) { error = ex; form.Close(); }
+            };
+            timer.Start();
+            return () => error;
+        }
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+        static string MessageText(System.Windows.Forms.Form message) => (string)message.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(message);
+        static System.Windows.Forms.Control Named(System.Windows.Forms.Form form, string name) => form.Controls.Find(name, true).Single();
+
+        // A class room of the school with its section A, as the school's staff keep them.
+        static ClassMaster ClassRoom(IObjectSpace os, School school, string name)
+        {
+            var room = os.CreateObject<ERPMaster>();
+            room.MasterName = ERPMaster.ERPMasterName.RoomCategory; room.ShortName = "CR"; room.Description = "Class Room";
+            var c = os.CreateObject<ClassMaster>();
+            c.ClassName = name; c.SchoolId = school; c.RoomCategory = room;
+            var a = os.CreateObject<SectionMaster>();
+            a.ClassID = c; a.SectionName = "A"; a.MaxStudent = 40; a.Medium = FeesTests.Constant(os, 139, "E", "English");
+            return c;
+        }
+
+        // A boy admitted to the class in the year from his application; admitted this year, his save places him in the
+        // class without a section (status N).
+        static StudentMaster Admit(IObjectSpace os, ClassMaster c, AcademicYearMaster year, string no)
+        {
+            var application = os.CreateObject<StudentApplication>();
+            application.ApplicationNo = "AP" + no; application.Title = StudTitle.Boy; application.FirstName = "Boy"; application.LastName = no; application.Birthday = new DateTime(2020, 6, 1);
+            application.Gender = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 109"));
+            application.ClassApplied = c; application.SchoolId = c.SchoolId; application.AcademicYearId = year;
+            application.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            os.CommitChanges();
+            var student = os.CreateObject<StudentMaster>();
+            student.ApplicationNo = application; student.AdmissionNo = no; student.ClassJoined = c; student.SchoolId = c.SchoolId;
+            student.AcademicYearJoined = year; student.DataInput = application.DataInput;
+            os.CommitChanges();
+            return student;
+        }
+
+        static AcademicYearMaster ThisYear(IObjectSpace os) => os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+
+        // Student Section → Section Alloted: class I chosen in the dialog lists its two students without a section (the
+        // check columns show Images\Check.png), A ticked for AD1 and Ok: AD1 is in I-A, AD2 still waits for a section.
+        [Fact]
+        public void SectionAllotedDialogAllotsTheTickedSection()
+        {
+            RunInOwnDomain(AllotSection, "admin");
+        }
+        static void AllotSection()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.Constant(os, 34, "N", "Newly Admitted"); FeesTests.Constant(os, 34, "A", "Active"); FeesTests.Constant(os, 109, "M", "Male");
+                    ClassMaster one = ClassRoom(os, os.FindObject<School>(null), "I");
+                    os.CommitChanges();
+                    Admit(os, one, ThisYear(os), "AD1"); Admit(os, one, ThisYear(os), "AD2");
+
+                    Window main = app.ShowMainWindow();
+                    ShowNavigationItem(main, "StudentSection_ListView");
+                    int listed = 0;
+                    var dialog = WhenShown<ShowSectionAlloted>(null, f =>
+                    {
+                        f.comboBoxEdit1.SelectedItem = "I";
+                        listed = f.gvStud.RowCount - 1;  // the grid's last row is blank
+                        f.gvStud.SetRowCellValue(Enumerable.Range(0, listed).Single(r => (string)f.gvStud.GetRowCellValue(r, "Admin No") == "AD1"), "A", true);
+                        ((System.Windows.Forms.Button)Named(f, "btnOk")).PerformClick();
+                    });
+                    string done = null;
+                    WhenShown<System.Windows.Forms.Form>("Sucess", f => { done = MessageText(f); f.Close(); });
+                    ((SimpleAction)main.GetController<SectionAlloted>().Actions["SectionAlloted"]).DoExecute();
+                    Assert.Null(dialog());
+                    Assert.Equal(2, listed);
+                    Assert.Equal("New Student Section Alloted Sucessfully Generated...!", done);
+
+                    var sections = app.CreateObjectSpace().GetObjects<StudentSection>().OrderBy(s => s.StudentName.AdmissionNo);
+                    Assert.Equal(new[] { "AD1 I A A", "AD2 I  N" }, sections.Select(s => string.Join(" ", s.StudentName.AdmissionNo, s.ClassName.ClassName, s.SectionName?.SectionName, s.Status.ShortDesc)));
+                }
+            });
+        }
+
+        // Sibling Details → New: the sibling chosen in its lookup and Save; the record is there after a restart.
+        [Fact]
+        public void SiblingRecordIsSavedAndLasts()
+        {
+            RunInOwnDomain(SaveSibling, "admin");
+        }
+        static void SaveSibling()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.Constant(os, 34, "N", "Newly Admitted"); FeesTests.Constant(os, 34, "A", "Active"); FeesTests.Constant(os, 109, "M", "Male");
+                    ClassMaster one = ClassRoom(os, os.FindObject<School>(null), "I");
+                    os.CommitChanges();
+                    Admit(os, one, ThisYear(os), "AD1");
+
+                    DetailView view = New(app, app.ShowMainWindow(), "SiblingDetails_ListView");
+                    FeesTests.Choose(view, "SiblingName", (StudentMaster s) => s.AdmissionNo == "AD1");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                }
+                using (var app = FeesTests.Restart("2026-2027"))
+                {
+                    Assert.Equal("AD1", app.CreateObjectSpace().GetObjects<SiblingDetails>().Single().SiblingName.AdmissionNo);
+                }
+            });
+        }
+
+        // Student Master → Student Transfer: B7 of the branch school's I-A last year chosen in the dialog, with this school's
+        // class II and the new admission number T1; Transfer admits him here as T1 in class II this year (his application
+        // copied) and records the transfer in.
+        [Fact]
+        public void StudentTransfersFromABranchSchool()
+        {
+            RunInOwnDomain(TransferFromBranch, "admin");
+        }
+        static void TransferFromBranch()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.Constant(os, 34, "N", "Newly Admitted"); FeesTests.Constant(os, 109, "M", "Male");
+                    ConstantInfo active = FeesTests.Constant(os, 34, "A", "Active");
+                    var branch = os.CreateObject<School>();
+                    branch.Name = branch.FullName = branch.DisplayName = "Branch School";
+                    var last = os.CreateObject<AcademicYearMaster>();
+                    last.StartYear = 2025; last.EndYear = 2026;
+                    ClassMaster there = ClassRoom(os, branch, "I");
+                    ClassRoom(os, os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()")), "II");
+                    os.CommitChanges();
+                    StudentMaster boy = Admit(os, there, last, "B7");
+                    var placed = os.CreateObject<StudentSection>();
+                    placed.StudentName = boy; placed.ClassName = there; placed.SectionName = there.Sections.Single();
+                    placed.AcademicYearId = last; placed.SchoolId = branch; placed.Status = active;
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ShowNavigationItem(main, "StudentMaster_ListView");
+                    var dialog = WhenShown<StudInterTransfer_frm>(null, f =>
+                    {
+                        f.cboClass.SelectedItem = "I";
+                        f.cboSection.SelectedItem = "A";
+                        f.cboAdmissionNo.SelectedItem = "B7";
+                        f.cboToClass.SelectedItem = "II";
+                        Named(f, "txtNewAdmNo").Text = "T1";
+                        ((System.Windows.Forms.Button)Named(f, "btnOk")).PerformClick();
+                    });
+                    string done = null;
+                    WhenShown<System.Windows.Forms.Form>("OK", f => { done = MessageText(f); f.Close(); });
+                    ((SimpleAction)main.GetController<StudInterTransfer>().Actions["StudentTransfer"]).DoExecute();
+                    Assert.Null(dialog());
+                    Assert.Equal("Boy  B7 From Branch School(2025-2026) To (2026-2027)  Transferred....!", done);
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    var moved = fresh.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = 'T1'"));
+                    Assert.Equal("Demo School Demo School II 2026-2027 N", string.Join(" ", moved.StudentName.SchoolId.Name, moved.SchoolId.Name, moved.ClassName.ClassName, moved.AcademicYearId.AcademicYear, moved.Status.ShortDesc));
+                    Assert.Equal("T1 Boy  B7", moved.StudentName.ApplicationNo.ApplicationNo + " " + moved.StudentName.StudentName);
+                    var transfer = fresh.GetObjects<ZalroTor.Module.BusinessObjects.Fees.StudentTransferForReceipt>().Single();
+                    Assert.Equal("B7 In II", string.Join(" ", transfer.StudentName.StudentName.AdmissionNo, transfer.Mode, transfer.ToClass.ClassName));
+                }
+            });
+        }
+
+        // The school's settings name its SMTP server (this machine, on a port nothing listens on); Settings → Testing,
+        // No (e-mail): the message tells that the mail failed and why.
+        [Fact]
+        public void MailTestShowsItsFailure()
+        {
+            RunInOwnDomain(TestMailFails, "admin");
+        }
+        static void TestMailFails()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    var closed = new TcpListener(IPAddress.Loopback, 0);
+                    closed.Start();
+                    int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+                    closed.Stop();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var smtp = os.CreateObject<ERPMaster>();
+                    smtp.Description = "127.0.0.1";
+                    var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId()"));
+                    settings.SMTP = smtp; settings.PortNo = port.ToString();
+                    settings.EMailID = "office@school.example"; settings.PassWord = "secret"; settings.CCEmail = "head@school.example";
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ShowNavigationItem(main, "Settings_ListView");
+                    WhenShown<System.Windows.Forms.Form>("Information!", f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick());
+                    string shown = null;
+                    WhenShown<System.Windows.Forms.Form>("Error Mail Send !", f => { shown = MessageText(f); f.Close(); });
+                    ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
+                    Assert.StartsWith("Mail sent failed. " + Environment.NewLine, shown);
+                }
+            });
+        }
+
+        // The program's settings file names the SMS gateway on this machine; moved to a listener's port, Settings → Testing,
+        // Yes (SMS) with the ViaNett provider sends the test message to it.
+        [Fact]
+        public void SmsTestReachesTheGatewayTheSettingNames()
+        {
+            var gateway = new TcpListener(IPAddress.Loopback, 0);
+            gateway.Start();
+            string request = null;
+            var serve = new System.Threading.Thread(() =>
+            {
+                using (TcpClient client = gateway.AcceptTcpClient())
+                {
+                    var reader = new StreamReader(client.GetStream());
+                    string line = reader.ReadLine();
+                    while (reader.ReadLine() != "") { }
+                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n<reply errorcode=\"0\">OK</reply>");
+                    client.GetStream().Write(reply, 0, reply.Length);
+                    request = line;
+                }
+            });
+            serve.Start();
+            XDocument config = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZalroTor.Win.exe.config"));
+            XElement url = config.Descendants("add").Single(a => (string)a.Attribute("key") == "ViaNettSMSUrl");
+            var shipped = new Uri((string)url.Attribute("value"));
+            Assert.Equal("127.0.0.1", shipped.Host);
+            url.SetAttributeValue("value", new UriBuilder(shipped) { Port = ((IPEndPoint)gateway.LocalEndpoint).Port }.Uri.ToString());
+            string file = Path.Combine(Path.GetTempPath(), "zalrotor-" + Guid.NewGuid().ToString("N") + ".config");
+            config.Save(file);
+            try
+            {
+                RunInOwnDomain(SendTestSms, "admin", file);
+                Assert.True(serve.Join(10000));
+                Assert.StartsWith("GET " + shipped.AbsolutePath + "?", request);
+                Assert.Contains("tel=919000000000", request);
+            }
+            finally
+            {
+                gateway.Stop();
+                File.Delete(file);
+            }
+        }
+        static void SendTestSms()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId()"));
+                    settings.Provider = eSMSProvider.ViaNett; settings.SMSMobileNo = "9000000000";
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ShowNavigationItem(main, "Settings_ListView");
+                    WhenShown<System.Windows.Forms.Form>("Information!", f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                    ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
+                }
+            });
         }
     }
 }
