@@ -832,6 +832,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 table.Rows.Clear();
                 table.Columns.Clear();
                 var columns = VisibleColumnsList.ToList();
+                if (focusedColumn == null && columns.Count > 0) focusedColumn = columns[0];  // a shown grid has a focused column
                 shownColumns = columns.Select(MakeColumn).ToArray();
                 table.Columns.AddRange(shownColumns);
                 ApplyOptions(table);
