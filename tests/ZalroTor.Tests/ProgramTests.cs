@@ -579,6 +579,7 @@ namespace ZalroTor.Tests
                     var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId()"));
                     settings.SMTP = smtp; settings.PortNo = port.ToString();
                     settings.EMailID = "office@school.example"; settings.PassWord = "secret"; settings.CCEmail = "head@school.example";
+                    os.SetModified(settings);
                     os.CommitChanges();
 
                     Window main = app.ShowMainWindow();
@@ -643,6 +644,7 @@ namespace ZalroTor.Tests
                     IObjectSpace os = app.CreateObjectSpace();
                     var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId()"));
                     settings.Provider = eSMSProvider.ViaNett; settings.SMSMobileNo = "9000000000";
+                    os.SetModified(settings);
                     os.CommitChanges();
 
                     Window main = app.ShowMainWindow();
