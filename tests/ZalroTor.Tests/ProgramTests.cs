@@ -390,6 +390,7 @@ namespace ZalroTor.Tests
             try { test(); }
             catch (Exception e) { throw new Exception(e.ToString()); }
         }
+        // The text a message box shows (Mono's message form holds it in msgbox_text).
         static string MessageText(System.Windows.Forms.Form message) => (string)message.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(message);
         static System.Windows.Forms.Control Named(System.Windows.Forms.Form form, string name) => form.Controls.Find(name, true).Single();
 
