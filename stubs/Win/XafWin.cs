@@ -202,7 +202,12 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             var source = MemberInfo.FindAttribute<DataSourcePropertyAttribute>();
             if (source != null)
-                return (CurrentObject.GetType().GetProperty(source.DataSourceProperty)?.GetValue(CurrentObject, null) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            {
+                // The property may be named by a path through referenced objects (a membership's ClassName.Sections).
+                object list = CurrentObject;
+                foreach (var name in source.DataSourceProperty.Split('.')) list = list?.GetType().GetProperty(name)?.GetValue(list, null);
+                return (list as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            }
             var objectSpace = View?.ObjectSpace;
             if (objectSpace == null) return new List<object>();
             var criteria = MemberInfo.FindAttribute<DataSourceCriteriaAttribute>();
@@ -497,7 +502,9 @@ namespace DevExpress.ExpressApp.PivotChart.Win
         internal static string DefaultPropertyOf(Type type)
         {
             if (type.IsPrimitive || type == typeof(string) || type.IsEnum || type.IsValueType) return null;
-            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute));
+            // A domain component's generated class has it on the interface it implements (IEmployeeMaster's FullName).
+            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute))
+                ?? type.GetInterfaces().Select(i => (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(i, typeof(DC.XafDefaultPropertyAttribute))).FirstOrDefault(a => a != null);
             if (xaf != null) return xaf.Name;
             var attr = (DefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DefaultPropertyAttribute));
             return attr?.Name;

@@ -11,10 +11,13 @@ using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.XtraEditors;
 using Xunit;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Accounts;
+using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using ZalroTor.Module.Win.Editors;
@@ -195,6 +198,80 @@ namespace ZalroTor.Tests
                     IObjectSpace os = app.CreateObjectSpace();
                     Assert.Empty(os.GetObjects<StudentReference>().Single().StudentSections);
                     Assert.Empty(os.GetObjects<StudentSection>().Single().StudentReferences);
+                }
+            });
+        }
+
+        // Staff Advance/Salary → ISalary Process: a month's salary row of an employee (as the salary run makes it) shows the employee
+        // by the default property that IEmployeeMaster, a domain component, names: FullName, from the staff application's names.
+        [Fact]
+        public void SalaryListShowsTheEmployeeByTheDefaultPropertyOfItsDomainComponent()
+        {
+            ProgramTests.RunInOwnDomain(ShowSalaryList, "admin");
+        }
+        static void ShowSalaryList()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var application = setup.CreateObject<StaffApplication>(); application.FirstName = "Anand"; application.LastName = "Kumar";
+                    var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1"; staff.ApplicationNo = application;
+                    var employee = setup.CreateObject<IEmployeeMaster>(); employee.StaffCode = staff;
+                    var salary = setup.CreateObject<ISalaryProcess>(); salary.EmployeeName = employee; salary.Month = eMonthName.Apr; salary.Year = 2026;
+                    salary.SchoolId = setup.FindObject<School>(null); salary.AcademicYearId = setup.FindObject<AcademicYearMaster>(null);
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ISalaryProcess_ListView");
+                    Assert.Equal("Anand  Kumar", ((GridListEditor)((ListView)main.View).Editor).GridView.GetRowCellDisplayText(0, "EmployeeName"));
+                }
+            });
+        }
+
+        // Library → Student & Staff Membership → New: the class picked, the section lookup (its data source the path ClassName.Sections)
+        // lists that class's sections only; the section picked fills the membership's rows with the section's students, and Save
+        // stores the membership with its class and section.
+        [Fact]
+        public void StudentMembershipPicksASectionOfItsClassAndSaves()
+        {
+            ProgramTests.RunInOwnDomain(SaveMembership, "admin");
+        }
+        static void SaveMembership()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var year = setup.FindObject<AcademicYearMaster>(null);
+                    var classX = setup.CreateObject<ClassMaster>(); classX.ClassName = "X"; classX.SchoolId = school;
+                    var classIX = setup.CreateObject<ClassMaster>(); classIX.ClassName = "IX"; classIX.SchoolId = school;
+                    foreach (var name in new[] { "A", "B" }) { var s = setup.CreateObject<SectionMaster>(); s.ClassID = classX; s.SectionName = name; }
+                    var other = setup.CreateObject<SectionMaster>(); other.ClassID = classIX; other.SectionName = "C";
+                    var student = setup.CreateObject<StudentMaster>(); student.AdmissionNo = "AD7"; student.SchoolId = school;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    var section = setup.CreateObject<StudentSection>(); section.StudentName = student; section.SchoolId = school; section.AcademicYearId = year;
+                    section.ClassName = classX; section.SectionName = classX.Sections.Single(s => s.SectionName == "A");
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "Membership_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var membership = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(membership, "ClassName", (ClassMaster c) => c.ClassName == "X");
+                    var sections = (LookupEdit)membership.FindItem("SectionName").Control;
+                    Assert.Equal(new[] { "A", "B" }, ((System.Collections.IEnumerable)sections.Properties.DataSource).Cast<SectionMaster>().Select(s => s.SectionName).OrderBy(s => s));
+                    FeesTests.Choose(membership, "SectionName", (SectionMaster s) => s.SectionName == "A");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    Membership saved = app.CreateObjectSpace().GetObjects<Membership>().Single();
+                    Assert.Equal("X A X/A/AD7", string.Join(" ", saved.ClassName.ClassName, saved.SectionName.SectionName, saved.StudentMembershipDetails.Single().MembershipNo));
                 }
             });
         }
