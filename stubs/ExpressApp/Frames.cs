@@ -108,15 +108,18 @@ namespace DevExpress.ExpressApp
         public event EventHandler Closing;
         public event EventHandler Closed;
         bool closing;
-        /// <summary>Closes the window's form and disposes the window with its view and controllers.</summary>
+        /// <summary>Closes the window's form and disposes the window with its view and controllers (the view's grid, in a dialog's
+        /// form still painting as it closes, then calls no controller that has let the view go).</summary>
         public bool Close()
         {
             if (closing) return true;
             closing = true;
+            var view = View;
             Closing?.Invoke(this, EventArgs.Empty);
             if (Template is System.Windows.Forms.Form form && !form.IsDisposed && form.Visible) form.Close();
             Closed?.Invoke(this, EventArgs.Empty);
             Dispose();
+            view?.Dispose();
             return true;
         }
     }

@@ -9,6 +9,7 @@ using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Xpo;
+using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 using DevExpress.XtraEditors;
 using Xunit;
 using ZalroTor.Module.BusinessObjects;
@@ -198,6 +199,69 @@ namespace ZalroTor.Tests
                     IObjectSpace os = app.CreateObjectSpace();
                     Assert.Empty(os.GetObjects<StudentReference>().Single().StudentSections);
                     Assert.Empty(os.GetObjects<StudentSection>().Single().StudentReferences);
+                }
+            });
+        }
+
+        // Default → Users → New: a clerk of the school (a staff record of the school's, as the staff import makes) gets the Default
+        // role through Link in the user's nested Roles list (a dialog listing the roles, the Default row picked, OK) and Save. Logged
+        // on, the clerk's role runs HideItemWindowController's rights loop: a role not administrative loses the Default, Settings and
+        // School Master menus, which the admin keeps.
+        [Fact]
+        public void UserLinkedToTheDefaultRoleSeesOnlyTheMenusItsRightsAllow()
+        {
+            ProgramTests.RunInOwnDomain(LinkDefaultRole, "admin");
+        }
+        static void LinkDefaultRole()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var staff = setup.CreateObject<StaffMaster>();
+                    staff.StaffCode = "ST1"; staff.SchoolId = setup.FindObject<School>(null);
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "UserAccess_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var user = (DetailView)app.Windows.Last().View;
+                    ((Control)user.FindItem("UserName").Control).Text = "clerk";
+                    FeesTests.Choose(user, "StaffName", (StaffMaster m) => m.StaffCode == "ST1");
+                    FeesTests.Choose(user, "School", (School m) => m.Name == "Demo School");
+                    var roles = (ListPropertyEditor)user.FindItem("Roles");
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View is ListView l && l.ObjectTypeInfo.Type == typeof(PermissionPolicyRole));
+                            if (form == null) return;
+                            timer.Stop();
+                            var grid = ((GridListEditor)((ListView)form.Window.View).Editor).GridView;
+                            grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(h => ((PermissionPolicyRole)grid.GetRow(h)).Name == "Default");
+                            form.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        ((NestedFrameTemplate)roles.Control).Toolbar.Controls.OfType<Button>().Single(b => b.Text == "Link").PerformClick();
+                    }
+                    Assert.Equal("Default", ((PermissionPolicyRole)((ListView)roles.Frame.View).CollectionSource.List.Cast<object>().Single()).Name);
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.True(main.GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items["Default"].Active);
+                }
+                using (var app = new ZalroTor.Win.ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") })
+                {
+                    app.Setup();
+                    var logon = (ZalroTor.Module.CustomLogonParameters)DevExpress.ExpressApp.SecuritySystem.LogonParameters;
+                    logon.ObjectSpace = app.CreateObjectSpace();
+                    logon.AcademicYear = logon.AvailableAcademicYear.Single();
+                    logon.School = logon.AvailableSchools.Single();
+                    logon.LoginAs = logon.AvailableUsers.Single(u => u.UserName == "clerk");
+                    app.Logon();
+                    var menus = app.ShowMainWindow().GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items;
+                    Assert.Equal(new[] { false, false, false, true }, new[] { "Default", "Settings", "School Master", "Library" }.Select(m => (bool)menus[m].Active));
                 }
             });
         }
