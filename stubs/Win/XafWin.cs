@@ -193,6 +193,33 @@ namespace DevExpress.ExpressApp.Win.Editors
                 path += (path.Length > 0 ? "." : "") + next;
             ((RepositoryItemLookUpEdit)item).DisplayMember = path;
         }
+        protected override void OnControlCreated()
+        {
+            base.OnControlCreated();
+            Control.NewButton.Click += (s, e) => AddNewObject();
+        }
+        /// <summary>New: the New of the lookup's list view (Type_LookupListView, in a frame of its own with the view controllers made for
+        /// it, as the framework makes it when the lookup is used) opens the new object's detail view in a dialog, and the object its OK
+        /// saves goes into the lookup; where those controllers hide New, the button goes.</summary>
+        void AddNewObject()
+        {
+            var app = View.Application;
+            using (var list = app.CreateListView(MemberInfo.MemberTypeInfo.Name + "_LookupListView", new CollectionSource(app.CreateObjectSpace(), MemberInfo.MemberType), false))
+            using (var frame = new Frame(app, TemplateContext.LookupWindow, app.CreateControllers(typeof(ViewController), true).ToArray()))
+            {
+                frame.SetView(list, false);
+                var newAction = frame.GetController<NewObjectViewController>()?.NewObjectAction;
+                if (newAction == null || !newAction.IsActive) { Control.NewButton.Visible = false; return; }
+                newAction.Executed += (s, e) =>
+                {
+                    var created = e.ShowViewParameters.CreatedView;
+                    e.ShowViewParameters.TargetWindow = TargetWindow.NewModalWindow;
+                    e.ShowViewParameters.Controllers.Add(new DialogController());
+                    created.ObjectSpace.Committed += (s2, e2) => { var saved = View.ObjectSpace.GetObject(created.CurrentObject); ReadValue(); Control.EditValue = saved; WriteValue(); };
+                };
+                newAction.DoExecute(newAction.Items.FirstOrDefault());
+            }
+        }
         protected override void ReadValueCore()
         {
             if (Control != null && CurrentObject != null) Control.Properties.DataSource = GetLookupObjects();
@@ -251,8 +278,13 @@ namespace DevExpress.ExpressApp.Win.Editors
     {
         public override BaseEdit CreateEditor() => new StringEdit();
     }
-    /// <summary>The framework's lookup of referenced objects.</summary>
-    public class LookupEdit : LookUpEditBase { }
+    /// <summary>The framework's lookup of referenced objects, with a New button beside its list.</summary>
+    public class LookupEdit : LookUpEditBase
+    {
+        public LookupEdit() { Controls.Add(NewButton); }
+        public Button NewButton { get; } = new Button { Text = "New", Dock = DockStyle.Right, Width = 44, Font = new Font(FontFamily.GenericSansSerif, 7f) };
+        protected override void OnPropertiesChanged() { base.OnPropertiesChanged(); NewButton.Enabled = !Properties.ReadOnly; }
+    }
 
     [PropertyEditor(typeof(string), true)]
     public class StringPropertyEditor : DXPropertyEditor

@@ -266,6 +266,70 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Staff Payroll → New: the employee's Category lookup has New, which opens a new category's detail view in a dialog; the
+        // category typed there is saved by OK and goes into the lookup, and the employee saves with it. The staff record's lookup
+        // (StaffCode) offers no New: 004's DisableNewInLookupEditor hides New in StaffMaster_LookupListView.
+        [Fact]
+        public void CategoryMadeThroughTheEmployeesLookupIsPickedAndTheEmployeeSaves()
+        {
+            ProgramTests.RunInOwnDomain(NewCategoryInLookup, "admin");
+        }
+        static void NewCategoryInLookup()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1"; staff.SchoolId = school;
+                    var department = setup.CreateObject<IDepartment>(); department.Name = "Teaching"; department.code = "T";
+                    var teacher = setup.CreateObject<IDesignation>(); teacher.Name = "Teacher";
+                    department.Positions.Add(teacher);
+                    var grade = setup.CreateObject<IEMPGrade>(); grade.SchoolId = school; grade.Name = "G1"; grade.Level = "1";
+                    var shift = setup.CreateObject<IShiftMaster>(); shift.SchoolId = school; shift.Name = "Day";
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "IEmployeeMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var employee = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(employee, "StaffCode", (StaffMaster m) => m.StaffCode == "ST1");
+                    FeesTests.Choose(employee, "Department", (IDepartment d) => d.Name == "Teaching");
+                    FeesTests.Choose(employee, "Designation", (IDesignation d) => d.Name == "Teacher");
+                    FeesTests.Choose(employee, "Grade", (IEMPGrade g) => g.Name == "G1");
+                    FeesTests.Choose(employee, "Shift", (IShiftMaster m) => m.Name == "Day");
+                    ((Control)employee.FindItem("EmployeeCodeInDevice").Control).Text = "E1";
+                    var staffCode = (LookupEdit)employee.FindItem("StaffCode").Control;
+                    Assert.True(staffCode.NewButton.Visible);
+                    staffCode.NewButton.PerformClick();
+                    Assert.False(staffCode.NewButton.Visible);
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View?.CurrentObject is IEmployeeCategory);
+                            if (form == null) return;
+                            timer.Stop();
+                            var category = (DetailView)form.Window.View;
+                            ((Control)category.FindItem("CategoryName").Control).Text = "Teaching Staff";
+                            ((Control)category.FindItem("ShortName").Control).Text = "TS";
+                            form.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        ((LookupEdit)employee.FindItem("Category").Control).NewButton.PerformClick();
+                    }
+                    Assert.Equal("Teaching Staff", ((IEmployeeCategory)((LookupEdit)employee.FindItem("Category").Control).EditValue).CategoryName);
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    IEmployeeMaster saved = app.CreateObjectSpace().GetObjects<IEmployeeMaster>().Single();
+                    Assert.Equal("ST1 Teaching Staff TS", string.Join(" ", saved.StaffCode.StaffCode, saved.Category.CategoryName, saved.Category.ShortName));
+                }
+            });
+        }
+
         // Staff Advance/Salary → ISalary Process: a month's salary row of an employee (as the salary run makes it) shows the employee
         // by the default property that IEmployeeMaster, a domain component, names: FullName, from the staff application's names.
         [Fact]
