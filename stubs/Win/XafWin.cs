@@ -193,6 +193,33 @@ namespace DevExpress.ExpressApp.Win.Editors
                 path += (path.Length > 0 ? "." : "") + next;
             ((RepositoryItemLookUpEdit)item).DisplayMember = path;
         }
+        protected override void OnControlCreated()
+        {
+            base.OnControlCreated();
+            Control.NewButton.Click += (s, e) => AddNewObject();
+        }
+        /// <summary>New: the New of the lookup's list view (Type_LookupListView, in a frame of its own with the view controllers made for
+        /// it, as the framework makes it when the lookup is used) opens the new object's detail view in a dialog, and the object its OK
+        /// saves goes into the lookup; where those controllers hide New, the button goes.</summary>
+        void AddNewObject()
+        {
+            var app = View.Application;
+            using (var list = app.CreateListView(MemberInfo.MemberTypeInfo.Name + "_LookupListView", new CollectionSource(app.CreateObjectSpace(), MemberInfo.MemberType), false))
+            using (var frame = new Frame(app, TemplateContext.LookupWindow, app.CreateControllers(typeof(ViewController), true).ToArray()))
+            {
+                frame.SetView(list, false);
+                var newAction = frame.GetController<NewObjectViewController>()?.NewObjectAction;
+                if (newAction == null || !newAction.IsActive) { Control.NewButton.Visible = false; return; }
+                newAction.Executed += (s, e) =>
+                {
+                    var created = e.ShowViewParameters.CreatedView;
+                    e.ShowViewParameters.TargetWindow = TargetWindow.NewModalWindow;
+                    e.ShowViewParameters.Controllers.Add(new DialogController());
+                    created.ObjectSpace.Committed += (s2, e2) => { var saved = View.ObjectSpace.GetObject(created.CurrentObject); ReadValue(); Control.EditValue = saved; WriteValue(); };
+                };
+                newAction.DoExecute(newAction.Items.FirstOrDefault());
+            }
+        }
         protected override void ReadValueCore()
         {
             if (Control != null && CurrentObject != null) Control.Properties.DataSource = GetLookupObjects();
@@ -202,7 +229,12 @@ namespace DevExpress.ExpressApp.Win.Editors
         {
             var source = MemberInfo.FindAttribute<DataSourcePropertyAttribute>();
             if (source != null)
-                return (CurrentObject.GetType().GetProperty(source.DataSourceProperty)?.GetValue(CurrentObject, null) as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            {
+                // The property may be named by a path through referenced objects (a membership's ClassName.Sections).
+                object list = CurrentObject;
+                foreach (var name in source.DataSourceProperty.Split('.')) list = list?.GetType().GetProperty(name)?.GetValue(list, null);
+                return (list as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+            }
             var objectSpace = View?.ObjectSpace;
             if (objectSpace == null) return new List<object>();
             var criteria = MemberInfo.FindAttribute<DataSourceCriteriaAttribute>();
@@ -246,8 +278,13 @@ namespace DevExpress.ExpressApp.Win.Editors
     {
         public override BaseEdit CreateEditor() => new StringEdit();
     }
-    /// <summary>The framework's lookup of referenced objects.</summary>
-    public class LookupEdit : LookUpEditBase { }
+    /// <summary>The framework's lookup of referenced objects, with a New button beside its list.</summary>
+    public class LookupEdit : LookUpEditBase
+    {
+        public LookupEdit() { Controls.Add(NewButton); }
+        public Button NewButton { get; } = new Button { Text = "New", Dock = DockStyle.Right, Width = 44, Font = new Font(FontFamily.GenericSansSerif, 7f) };
+        protected override void OnPropertiesChanged() { base.OnPropertiesChanged(); NewButton.Enabled = !Properties.ReadOnly; }
+    }
 
     [PropertyEditor(typeof(string), true)]
     public class StringPropertyEditor : DXPropertyEditor
@@ -497,7 +534,9 @@ namespace DevExpress.ExpressApp.PivotChart.Win
         internal static string DefaultPropertyOf(Type type)
         {
             if (type.IsPrimitive || type == typeof(string) || type.IsEnum || type.IsValueType) return null;
-            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute));
+            // A domain component's generated class has it on the interface it implements (IEmployeeMaster's FullName).
+            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute))
+                ?? type.GetInterfaces().Select(i => (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(i, typeof(DC.XafDefaultPropertyAttribute))).FirstOrDefault(a => a != null);
             if (xaf != null) return xaf.Name;
             var attr = (DefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DefaultPropertyAttribute));
             return attr?.Name;

@@ -9,12 +9,16 @@ using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
 using DevExpress.ExpressApp.Xpo;
+using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 using DevExpress.XtraEditors;
 using Xunit;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Accounts;
+using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using ZalroTor.Module.Win.Editors;
@@ -195,6 +199,207 @@ namespace ZalroTor.Tests
                     IObjectSpace os = app.CreateObjectSpace();
                     Assert.Empty(os.GetObjects<StudentReference>().Single().StudentSections);
                     Assert.Empty(os.GetObjects<StudentSection>().Single().StudentReferences);
+                }
+            });
+        }
+
+        // Default → Users → New: a clerk of the school (a staff record of the school's, as the staff import makes) gets the Default
+        // role through Link in the user's nested Roles list (a dialog listing the roles, the Default row picked, OK) and Save. Logged
+        // on, the clerk's role runs HideItemWindowController's rights loop: a role not administrative loses the Default, Settings and
+        // School Master menus, which the admin keeps.
+        [Fact]
+        public void UserLinkedToTheDefaultRoleSeesOnlyTheMenusItsRightsAllow()
+        {
+            ProgramTests.RunInOwnDomain(LinkDefaultRole, "admin");
+        }
+        static void LinkDefaultRole()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var staff = setup.CreateObject<StaffMaster>();
+                    staff.StaffCode = "ST1"; staff.SchoolId = setup.FindObject<School>(null);
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "UserAccess_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var user = (DetailView)app.Windows.Last().View;
+                    ((Control)user.FindItem("UserName").Control).Text = "clerk";
+                    FeesTests.Choose(user, "StaffName", (StaffMaster m) => m.StaffCode == "ST1");
+                    FeesTests.Choose(user, "School", (School m) => m.Name == "Demo School");
+                    var roles = (ListPropertyEditor)user.FindItem("Roles");
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View is ListView l && l.ObjectTypeInfo.Type == typeof(PermissionPolicyRole));
+                            if (form == null) return;
+                            timer.Stop();
+                            var grid = ((GridListEditor)((ListView)form.Window.View).Editor).GridView;
+                            grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(h => ((PermissionPolicyRole)grid.GetRow(h)).Name == "Default");
+                            form.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        ((NestedFrameTemplate)roles.Control).Toolbar.Controls.OfType<Button>().Single(b => b.Text == "Link").PerformClick();
+                    }
+                    Assert.Equal("Default", ((PermissionPolicyRole)((ListView)roles.Frame.View).CollectionSource.List.Cast<object>().Single()).Name);
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.True(main.GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items["Default"].Active);
+                }
+                using (var app = new ZalroTor.Win.ZalroTorWindowsFormsApplication { ConnectionString = "XpoProvider=InMemoryDataStore;Data Source=" + AppDomain.CurrentDomain.GetData("data") })
+                {
+                    app.Setup();
+                    var logon = (ZalroTor.Module.CustomLogonParameters)DevExpress.ExpressApp.SecuritySystem.LogonParameters;
+                    logon.ObjectSpace = app.CreateObjectSpace();
+                    logon.AcademicYear = logon.AvailableAcademicYear.Single();
+                    logon.School = logon.AvailableSchools.Single();
+                    logon.LoginAs = logon.AvailableUsers.Single(u => u.UserName == "clerk");
+                    app.Logon();
+                    var menus = app.ShowMainWindow().GetController<ShowNavigationItemController>().ShowNavigationItemAction.Items;
+                    Assert.Equal(new[] { false, false, false, true }, new[] { "Default", "Settings", "School Master", "Library" }.Select(m => (bool)menus[m].Active));
+                }
+            });
+        }
+
+        // Staff Payroll → New: the employee's Category lookup has New, which opens a new category's detail view in a dialog; the
+        // category typed there is saved by OK and goes into the lookup, and the employee saves with it. The staff record's lookup
+        // (StaffCode) offers no New: 004's DisableNewInLookupEditor hides New in StaffMaster_LookupListView.
+        [Fact]
+        public void CategoryMadeThroughTheEmployeesLookupIsPickedAndTheEmployeeSaves()
+        {
+            ProgramTests.RunInOwnDomain(NewCategoryInLookup, "admin");
+        }
+        static void NewCategoryInLookup()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1"; staff.SchoolId = school;
+                    var department = setup.CreateObject<IDepartment>(); department.Name = "Teaching"; department.code = "T";
+                    var teacher = setup.CreateObject<IDesignation>(); teacher.Name = "Teacher";
+                    department.Positions.Add(teacher);
+                    var grade = setup.CreateObject<IEMPGrade>(); grade.SchoolId = school; grade.Name = "G1"; grade.Level = "1";
+                    var shift = setup.CreateObject<IShiftMaster>(); shift.SchoolId = school; shift.Name = "Day";
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "IEmployeeMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var employee = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(employee, "StaffCode", (StaffMaster m) => m.StaffCode == "ST1");
+                    FeesTests.Choose(employee, "Department", (IDepartment d) => d.Name == "Teaching");
+                    FeesTests.Choose(employee, "Designation", (IDesignation d) => d.Name == "Teacher");
+                    FeesTests.Choose(employee, "Grade", (IEMPGrade g) => g.Name == "G1");
+                    FeesTests.Choose(employee, "Shift", (IShiftMaster m) => m.Name == "Day");
+                    ((Control)employee.FindItem("EmployeeCodeInDevice").Control).Text = "E1";
+                    var staffCode = (LookupEdit)employee.FindItem("StaffCode").Control;
+                    Assert.True(staffCode.NewButton.Visible);
+                    staffCode.NewButton.PerformClick();
+                    Assert.False(staffCode.NewButton.Visible);
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View?.CurrentObject is IEmployeeCategory);
+                            if (form == null) return;
+                            timer.Stop();
+                            var category = (DetailView)form.Window.View;
+                            ((Control)category.FindItem("CategoryName").Control).Text = "Teaching Staff";
+                            ((Control)category.FindItem("ShortName").Control).Text = "TS";
+                            form.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        ((LookupEdit)employee.FindItem("Category").Control).NewButton.PerformClick();
+                    }
+                    Assert.Equal("Teaching Staff", ((IEmployeeCategory)((LookupEdit)employee.FindItem("Category").Control).EditValue).CategoryName);
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    IEmployeeMaster saved = app.CreateObjectSpace().GetObjects<IEmployeeMaster>().Single();
+                    Assert.Equal("ST1 Teaching Staff TS", string.Join(" ", saved.StaffCode.StaffCode, saved.Category.CategoryName, saved.Category.ShortName));
+                }
+            });
+        }
+
+        // Staff Advance/Salary → ISalary Process: a month's salary row of an employee (as the salary run makes it) shows the employee
+        // by the default property that IEmployeeMaster, a domain component, names: FullName, from the staff application's names.
+        [Fact]
+        public void SalaryListShowsTheEmployeeByTheDefaultPropertyOfItsDomainComponent()
+        {
+            ProgramTests.RunInOwnDomain(ShowSalaryList, "admin");
+        }
+        static void ShowSalaryList()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var application = setup.CreateObject<StaffApplication>(); application.FirstName = "Anand"; application.LastName = "Kumar";
+                    var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1"; staff.ApplicationNo = application;
+                    var employee = setup.CreateObject<IEmployeeMaster>(); employee.StaffCode = staff;
+                    var salary = setup.CreateObject<ISalaryProcess>(); salary.EmployeeName = employee; salary.Month = eMonthName.Apr; salary.Year = 2026;
+                    salary.SchoolId = setup.FindObject<School>(null); salary.AcademicYearId = setup.FindObject<AcademicYearMaster>(null);
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ISalaryProcess_ListView");
+                    Assert.Equal("Anand  Kumar", ((GridListEditor)((ListView)main.View).Editor).GridView.GetRowCellDisplayText(0, "EmployeeName"));
+                }
+            });
+        }
+
+        // Library → Student & Staff Membership → New: the class picked, the section lookup (its data source the path ClassName.Sections)
+        // lists that class's sections only; the section picked fills the membership's rows with the section's students, and Save
+        // stores the membership with its class and section.
+        [Fact]
+        public void StudentMembershipPicksASectionOfItsClassAndSaves()
+        {
+            ProgramTests.RunInOwnDomain(SaveMembership, "admin");
+        }
+        static void SaveMembership()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var year = setup.FindObject<AcademicYearMaster>(null);
+                    var classX = setup.CreateObject<ClassMaster>(); classX.ClassName = "X"; classX.SchoolId = school;
+                    var classIX = setup.CreateObject<ClassMaster>(); classIX.ClassName = "IX"; classIX.SchoolId = school;
+                    foreach (var name in new[] { "A", "B" }) { var s = setup.CreateObject<SectionMaster>(); s.ClassID = classX; s.SectionName = name; }
+                    var other = setup.CreateObject<SectionMaster>(); other.ClassID = classIX; other.SectionName = "C";
+                    var student = setup.CreateObject<StudentMaster>(); student.AdmissionNo = "AD7"; student.SchoolId = school;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    var section = setup.CreateObject<StudentSection>(); section.StudentName = student; section.SchoolId = school; section.AcademicYearId = year;
+                    section.ClassName = classX; section.SectionName = classX.Sections.Single(s => s.SectionName == "A");
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "Membership_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var membership = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(membership, "ClassName", (ClassMaster c) => c.ClassName == "X");
+                    var sections = (LookupEdit)membership.FindItem("SectionName").Control;
+                    Assert.Equal(new[] { "A", "B" }, ((System.Collections.IEnumerable)sections.Properties.DataSource).Cast<SectionMaster>().Select(s => s.SectionName).OrderBy(s => s));
+                    FeesTests.Choose(membership, "SectionName", (SectionMaster s) => s.SectionName == "A");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    Membership saved = app.CreateObjectSpace().GetObjects<Membership>().Single();
+                    Assert.Equal("X A X/A/AD7", string.Join(" ", saved.ClassName.ClassName, saved.SectionName.SectionName, saved.StudentMembershipDetails.Single().MembershipNo));
                 }
             });
         }
