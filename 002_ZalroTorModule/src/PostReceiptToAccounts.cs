@@ -425,6 +425,7 @@ namespace ZalroTor.Module {
                     // for every receipt of that date. The other receipts keep their current
                     // status.
                     objRcpt.PostingStatus = eTallyPost.Posted;
+                    objRcpt.Save();
                     View.ObjectSpace.CommitChanges();
                 }
             }

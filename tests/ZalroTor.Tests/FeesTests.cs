@@ -24,6 +24,13 @@ namespace ZalroTor.Tests
 {
     public class FeesTests
     {
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+
         internal static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
         {
             var c = os.CreateObject<ConstantInfo>();
@@ -354,6 +361,100 @@ namespace ZalroTor.Tests
                 var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
                 Assert.Equal(25.0, saved.NetAmount);
                 Assert.Equal(10.0, saved.InWardDetails.Single().Quantity);
+            }
+        }
+
+        // A receipt of both dues taken for each student through the fee due list; then the school turns Accounts on
+        // (fee receipts posted as its setting says) with the ledgers a cash receipt posts to: Tuition on the tuition
+        // fee, Cash the counter ledger. The receipt list opens with the first receipt chosen.
+        static Window TakeReceiptsToPost(ZalroTorWindowsFormsApplication app, ePostLedger posting, params string[] admissionNos)
+        {
+            app.Logon();
+            IObjectSpace os = app.CreateObjectSpace();
+            MakeSchool(os);
+            foreach (var no in admissionNos)
+            {
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Window window = app.Windows.Last();
+                Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == no);
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+            }
+            var school = os.FindObject<School>(null);
+            var cash = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+            var tuition = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+            foreach (var (ledger, name, group) in new[] { (cash, "Cash", "Cash-in-Hand"), (tuition, "Tuition", "Fee Income") })
+            {
+                ledger.LedgerName = name; ledger.SchoolId = school;
+                ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = group;
+            }
+            os.FindObject<FeeMaster>(null).Ledger = tuition;
+            var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+            settings.Accounts = true;
+            settings.FeeReceipt = posting;
+            os.SetModified(settings);
+            os.CommitChanges();
+            Window main = Open(app, "FeeReceipt_ListView");
+            main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<FeeReceipt>().OrderBy(r => r.ReceiptNo).First();
+            return main;
+        }
+
+        static string[] LedgerRows(ZalroTorWindowsFormsApplication app)
+        {
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>()
+                .Select(l => l.AccountLedger.LedgerName + " " + l.DebitAmount + "/" + l.CreditAmount).OrderBy(x => x).ToArray();
+        }
+
+        // Receipt-wise posting from the receipt list: "Accounts" writes the receipt's pair (Tuition debit, Cash credit)
+        // and marks it Posted; on the row chosen again the action reads "Cancel", and Yes removes the pair and sets
+        // the receipt Active again.
+        [Fact]
+        public void ReceiptPostedToAccountsAndItsPostingCancelled()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(PostAndCancelReceipt), "admin");
+        }
+        static void PostAndCancelReceipt()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                var post = (SimpleAction)main.GetController<PostReceiptToAccounts>().Actions["PostAccounts"];
+                post.DoExecute();
+                Assert.Equal(new[] { "Cash 0/6200", "Tuition 6200/0" }, LedgerRows(app));
+                Assert.Equal(eTallyPost.Posted, app.CreateObjectSpace().GetObjects<FeeReceipt>().Single().PostingStatus);
+
+                var receipt = main.View.CurrentObject;
+                main.View.CurrentObject = null;  // the user clicks the row again
+                main.View.CurrentObject = receipt;
+                Assert.Equal("Cancel", post.Caption);
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Cancel Warning!");
+                post.DoExecute();
+                Assert.Empty(LedgerRows(app));
+                Assert.Equal(eTallyPost.Active, app.CreateObjectSpace().GetObjects<FeeReceipt>().Single().PostingStatus);
+            }
+        }
+
+        // Day-wise posting (Settings' fee receipt posting Consolidated): "Accounts" on one receipt writes the day's pair
+        // over both students' receipts and marks the chosen receipt Posted.
+        [Fact]
+        public void DayWisePostingWritesTheDaysPair()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(PostTheDay), "admin");
+        }
+        static void PostTheDay()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.Consolidated, "AD1", "AD2");
+                ((SimpleAction)main.GetController<PostReceiptToAccounts>().Actions["PostAccounts"]).DoExecute();
+                Assert.Equal(new[] { "Cash 0/12400", "Tuition 12400/0" }, LedgerRows(app));
+                Assert.Equal(new[] { "1 Posted", "2 Active" }, app.CreateObjectSpace().GetObjects<FeeReceipt>().Select(r => r.ReceiptNo + " " + r.PostingStatus).OrderBy(x => x));
             }
         }
 

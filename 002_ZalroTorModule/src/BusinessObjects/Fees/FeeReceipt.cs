@@ -731,6 +731,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         private void fnInsertReceiptIntoAccountBook()
         {
             if (ReceiptNo == 0) return;
+            // A receipt the Accounts action (PostReceiptToAccounts) posted, or whose posting it cancelled
+            // (PostingNo "0"), keeps what that action left; a cancelled or deleted one still loses its rows below.
+            if (!(IsDelete || Cancel) && (PostingStatus == eTallyPost.Posted || PostingNo == "0")) return;
 
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
