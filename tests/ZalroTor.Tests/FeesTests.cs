@@ -458,6 +458,74 @@ namespace ZalroTor.Tests
             }
         }
 
+        // Last year's dues carried over: AD1 paid Term1 (5000) of 2026-2027 and owes 1200, AD2 owes 6200; both study in
+        // II-A in 2027-2028, whose yearly settings name the transport fee and deposit (the import reads both). Logged on
+        // to 2027-2028, Fee Arrear Detail → Previous Arrear writes each student's dues as one "General Arrear Fee" row on
+        // the student's new section, which the fee due list of AD1's new receipt then offers.
+        [Fact]
+        public void PreviousArrearWritesLastYearsDuesAsOneArrearAStudent()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(ImportPreviousArrear), "admin");
+        }
+        static void ImportPreviousArrear()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var school = os.FindObject<School>(null);
+                var no = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 100 and ShortDesc = 'N'"));
+                foreach (var name in new[] { "General Arrear Fee", "Transport Fee" })
+                {
+                    var fee = os.CreateObject<FeeMaster>();
+                    fee.FeeName = name; fee.StudentWiseFee = no; fee.SchoolId = school; fee.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt;
+                }
+                os.CommitChanges();
+                var next = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId.StartYear = 2027"));
+                next.TransportFee = next.TransportDeposit = os.FindObject<FeeMaster>(CriteriaOperator.Parse("FeeName = 'Transport Fee'"));
+                var receipt = os.CreateObject<FeeReceipt>();
+                receipt.StudentName = Student(os, "AD1");
+                receipt.SchoolId = school;
+                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                var line = os.CreateObject<FeeReceiptDetail>();
+                line.FeeType = eFeeType.Term;
+                line.FeeIndex = os.FindObject<FeeStructure>(CriteriaOperator.Parse("Amount = 5000")).FeeIndex;
+                line.FeeName = os.FindObject<FeeMaster>(CriteriaOperator.Parse("FeeName = 'Tuition Fee'"));
+                line.FeeAmount = line.NetAmount = line.Payable = 5000;
+                receipt.FeeReceiptDetails.Add(line);
+                var two = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'II'"));
+                foreach (var student in os.GetObjects<StudentMaster>())
+                {
+                    var section = os.CreateObject<StudentSection>();
+                    section.StudentName = student; section.AcademicYearId = next.AcademicYearId; section.SchoolId = school;
+                    section.ClassName = two; section.SectionName = two.Sections.Single();
+                    section.Status = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'A'"));
+                }
+                os.CommitChanges();
+            }
+            using (var app = Restart("2027-2028"))
+            {
+                Window main = Open(app, "FeeArrearDetail_ListView");
+                ((SimpleAction)main.GetController<ZalroTor.Module.Controllers.Fees.ImportFeeArrearDetail>().Actions["PreviousArrear"]).DoExecute();
+                var arrears = app.CreateObjectSpace().GetObjects<FeeArrearDetail>();
+                Assert.Equal(new[] { "AD1 2027-2028 General Arrear Fee 1200", "AD2 2027-2028 General Arrear Fee 6200" },
+                    arrears.Select(a => string.Join(" ", a.StudentName.StudentName.AdmissionNo, a.StudentName.AcademicYearId.AcademicYear, a.ArrearFeeName.FeeName, a.ArrearAmount)).OrderBy(x => x));
+
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD1");
+                string[] offered = null;
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    offered = Enumerable.Range(0, f.gvFeeDueList.RowCount).Select(i => f.gvFeeDueList.GetRowCellValue(i, "FeeName") + " " + f.gvFeeDueList.GetRowCellValue(i, "BalanceAmount")).ToArray();
+                    ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+                });
+                ((SimpleAction)app.Windows.Last().GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                Assert.Equal(new[] { "General Arrear Fee 1200" }, offered);
+            }
+        }
+
         // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
         // those of another pattern.
         [Fact]

@@ -832,12 +832,11 @@ namespace ZalroTor.Module.Controllers.Fees {
                     return;
                 foreach (object item in lst) {
                     StudentFeeDueList myFeeItemList = (StudentFeeDueList)item;
-                    // The fee row's student is turned into text with Convert.ToString and matched
-                    // against StudentMaster.StudentName. The match depends on that text equalling
-                    // the master's name.
+                    // The fee row's student name (as the grouping below reads it) is matched
+                    // against StudentMaster.StudentName.
                     StudentMaster objStudent = ObjectSpace.FindObject<StudentMaster>(
                         CriteriaOperator.Parse("StudentName = ? And SchoolId = ?",
-                        Convert.ToString(myFeeItemList.StudentName), objSchool.Oid));
+                        myFeeItemList.StudentName.StudentName.StudentName, objSchool.Oid));
                     if (objStudent == null)
                         continue;
                     // A student who already has an arrear in the current year is skipped, so
