@@ -526,6 +526,49 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A refund against a receipt line with Accounts on: the year's settings name the refund ledger (Fee Refund), the
+        // refund account ledger (Cash) and an application fee (without which the posting shows "Yearly Setting Not
+        // Available"). A refund posts and words its lines (FeeWiseBreakup, set on every new refund). Fee Refund / Reversal → New: student, date, amount 500, a line refunding 500 of AD1's
+        // Term1 receipt line; Save stores the refund with its amount in words and posts its pair.
+        [Fact]
+        public void FeeRefundSavedWithItsWordsAndLedgerPair()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(RefundFee), "admin");
+        }
+        static void RefundFee()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                IObjectSpace os = app.CreateObjectSpace();
+                var settings = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = CurrentAcademicYearId()"));
+                settings.RefundAccountLedger = os.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Cash'"));
+                settings.RefundLedger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                settings.RefundLedger.LedgerName = "Fee Refund"; settings.RefundLedger.SchoolId = settings.SchoolId;
+                settings.RefundLedger.GroupName = settings.RefundAccountLedger.GroupName;
+                settings.ApplicationFee = os.FindObject<FeeMaster>(null);
+                os.SetModified(settings);
+                os.CommitChanges();
+
+                DetailView refund = NewRecord(app, "FeeRefund_ListView");
+                Window window = app.Windows.Last();
+                Choose(refund, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD1");
+                ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("ReceiptDate").Control).EditValue = DateTime.Today;
+                ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("RefundAmount").Control).EditValue = 500.0;
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)refund.FindItem("FeeRefundDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "FeeReceiptNo", (FeeReceiptDetail d) => d.Payable == 5000);
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("RefundAmount").Control).EditValue = 500.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<FeeRefund>().Single();
+                Assert.Equal("Five Hundred", saved.RupeesInWords);
+                Assert.Equal(new[] { "Cash 500/0", "Fee Refund 0/500" }, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>()
+                    .Where(l => l.VoucherName == "FeeRefund").Select(l => l.AccountLedger.LedgerName + " " + l.DebitAmount + "/" + l.CreditAmount).OrderBy(x => x));
+            }
+        }
+
         // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
         // those of another pattern.
         [Fact]
