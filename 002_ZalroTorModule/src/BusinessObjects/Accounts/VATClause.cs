@@ -21,6 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
         private double dblTaxPer;
         private AccountLedger objInputVATLedger;
         private AccountLedger objPurchaseVATLedger;
+        private bool boolActive;
         public VATClause(Session session) : base(session) { }
 
         [RuleRequiredField("RuleRequiredField for VATClause.TaxName", DefaultContexts.Save)]
@@ -52,6 +53,14 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
         {
             get { return objPurchaseVATLedger; }
             set { SetPropertyValue<AccountLedger>("PurchaseVATLedger", ref objPurchaseVATLedger, value); }
+        }
+        /// <summary>
+        /// Only active taxes are offered on purchase orders, inwards and returns.
+        /// </summary>
+        public bool Active
+        {
+            get { return boolActive; }
+            set { SetPropertyValue<bool>("Active", ref boolActive, value); }
         }
         [VisibleInDetailView(false), VisibleInListView(false)]
         [DataSourceCriteria("Oid = CurrentUserSchoolId()")]
