@@ -117,7 +117,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
         public static bool KitchenStock;
         public static bool LibraryStock;
         public static bool StoreStock;
-        public static bool ShowSupplierCredit;
+        public static bool ShowSupplierCredit = true;  // no right sets it: an inward's invoice, paid, approval and balance show
         public static bool PermententRemove;
         public static bool WebApplicationDataDownload;
         public static bool RTEControlColor;
