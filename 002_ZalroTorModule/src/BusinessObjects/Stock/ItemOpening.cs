@@ -399,9 +399,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                                CriteriaOperator.Parse("ItemName = ? and ReturnNo.ReceivedDept =?  and ReturnNo.Cancel = 0", Item, Department));
             if (tempSum6 != null) dblSalesRecRet = Convert.ToDouble(tempSum6);
 
-            // Sales bills are matched only through InwItemName here.
-            object tempSum7 = Session.Evaluate<SalesBillDetail>(CriteriaOperator.Parse("Sum(DeliveryQty)"),
-                               CriteriaOperator.Parse("InwItemName.ItemName = ? and (IBD.BillNo.Department =? and IBD.BillNo.Cancel = 0)", Item, Department));
+            object tempSum7 = Session.Evaluate<SalesBillDetail>(CriteriaOperator.Parse("Sum(Quantity)"),
+                               CriteriaOperator.Parse("ItemName = ? and (BillNo.Department =? and BillNo.Cancel = 0)", Item, Department));
             if (tempSum7 != null) dblBillQty = Convert.ToDouble(tempSum7);
 
 
