@@ -569,6 +569,165 @@ namespace ZalroTor.Tests
             }
         }
 
+        // The school's store: the supplier and purchase ledgers, the Office department (a store), the unit Nos, the taxes
+        // GST 5% (active) and VAT 4% (no longer active), then, logged on, the item Pencil.
+        static void StockSchool(ZalroTorWindowsFormsApplication app)
+        {
+            IObjectSpace setup = app.CreateObjectSpace();
+            var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+            settings.VerifyQuantity = true;
+            setup.SetModified(settings);
+            var school = setup.FindObject<School>(null);
+            foreach (var (name, group) in new[] { ("Stationers", "Sundry Creditors"), ("Purchase", "Purchase Accounts"), ("Input GST", "Duties & Taxes") })
+            {
+                var ledger = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                ledger.LedgerName = name; ledger.SchoolId = school;
+                ledger.GroupName = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = group;
+            }
+            var office = setup.CreateObject<ERPMaster>();
+            office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Store;
+            var nos = setup.CreateObject<ERPMaster>();
+            nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+            setup.CommitChanges();
+            foreach (var (name, rate, active) in new[] { ("GST 5%", 5.0, true), ("VAT 4%", 4.0, false) })
+            {
+                var tax = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.VATClause>();
+                tax.TaxName = name; tax.TaxPer = rate; tax.Active = active; tax.SchoolId = school;
+                tax.InputVATLedger = setup.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Input GST'"));
+                tax.PurchaseVATLedger = setup.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Purchase'"));
+            }
+            setup.CommitChanges();
+            app.Logon();
+            IObjectSpace items = app.CreateObjectSpace();
+            var pencil = items.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ItemMaster>();
+            pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = items.GetObject(nos);
+            items.CommitChanges();
+        }
+
+        // Purchase Inward → New: invoice INV-1 from Stationers into Office, GST 5% chosen (the only tax its lookup offers),
+        // a line of 10 pencils at 150; Save.
+        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app)
+        {
+            DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
+            Window window = app.Windows.Last();
+            ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-1";
+            Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+            ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
+            Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
+            Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+            Choose(inward, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
+            var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+            lineNew.DoExecute(lineNew.Items.Single());
+            var line = (DetailView)app.Windows.Last().View;
+            ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+            Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 150.0;
+            window.GetController<ModificationsController>().SaveAction.DoExecute();
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
+        }
+
+        // Once taxes exist, a purchase order and an inward take the active one: Purchase Order → New with Stationers,
+        // Office, the purchase ledger and GST 5% (its only tax offered), a line of 10 pencils at 150; Save. Then the
+        // inward of the same. Both save with the tax, at 1500 + 5%.
+        [Fact]
+        public void PurchaseOrderAndInwardSaveWithTheActiveTax()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(OrderAndInwardWithTax), "admin");
+        }
+        static void OrderAndInwardWithTax()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                DetailView order = NewRecord(app, "PurchaseOrderMaster_ListView");
+                Window window = app.Windows.Last();
+                Choose(order, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                Choose(order, "Department", (ERPMaster d) => d.Description == "Office");
+                Choose(order, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+                Choose(order, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)order.FindItem("Purchase_Details")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderQty").Control).EditValue = 10.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderPrice").Control).EditValue = 150.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseOrderMaster>().Single();
+                Assert.Equal("GST 5% 1575", saved.TaxName.TaxName + " " + saved.NetAmount);
+
+                var inward = EnterTaxedInward(app);
+                Assert.Equal("GST 5% 1575", inward.TaxName.TaxName + " " + inward.NetAmount);
+            }
+        }
+
+        // Supplier credit: the inward of 1575 (GST 5%) brought to its invoice figures by "Posted" (Yes) on the inward list;
+        // Payment Approval → New for Stationers, a line on that inward (offered while it has a balance) approving 800;
+        // Save leaves the inward 800 under approval and 775 still to approve.
+        [Fact]
+        public void PaymentApprovalOnAnInwardLeavesItsBalance()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(ApprovePayment), "admin");
+        }
+        static void ApprovePayment()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app);
+                Window main = Open(app, "PurchaseInWardMaster_ListView");
+                main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Re-Update");
+                ((SimpleAction)main.GetController<ZalroTor.Module.Controllers.Inven.StockQty>().Actions["Update2"]).DoExecute();
+
+                DetailView approval = NewRecord(app, "PaymentApproval_ListView");
+                Window window = app.Windows.Last();
+                Choose(approval, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)approval.FindItem("ApprovalInvoiceDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "InwardNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("PayableAmount").Control).EditValue = 800.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.Payment.PaymentApprovalDetails>().Single();
+                Assert.Equal("1575 800 775", saved.InvoiceAmount + " " + saved.PaymentApproval + " " + saved.ApprovalWithBalance);
+            }
+        }
+
+        // Stock after a sale: 10 pencils came into Office by the inward; Sales Bill → New from Office with a line of 3
+        // pencils; Save. Office's stock of pencils then reads 7.
+        [Fact]
+        public void StockAfterASalesBillReadsLessTheSoldQuantity()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(SellPencils), "admin");
+        }
+        static void SellPencils()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app);
+                DetailView bill = NewRecord(app, "SalesBill_ListView");
+                Window window = app.Windows.Last();
+                Choose(bill, "Department", (ERPMaster d) => d.Description == "Office");
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)bill.FindItem("SalesBillDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 3.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 5.0;
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Cancel").PerformClick(), "Information!");  // print the bill? no
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                Assert.Equal(3, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.SalesBillDetail>().Single().Quantity);
+                var stock = app.CreateObjectSpace().FindObject<ZalroTor.Module.BusinessObjects.Stock.ItemOpening>(CriteriaOperator.Parse("ItemName.ItemName = 'Pencil' and Department.Description = 'Office'"));
+                Assert.Equal(7, stock.StockInHand);
+            }
+        }
+
         // The MarksEntry list opens; its assessment filter offers the assessments of the school's pattern, not
         // those of another pattern.
         [Fact]
