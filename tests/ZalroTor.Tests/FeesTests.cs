@@ -24,6 +24,13 @@ namespace ZalroTor.Tests
 {
     public class FeesTests
     {
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+
         internal static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
         {
             var c = os.CreateObject<ConstantInfo>();
@@ -354,6 +361,370 @@ namespace ZalroTor.Tests
                 var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
                 Assert.Equal(25.0, saved.NetAmount);
                 Assert.Equal(10.0, saved.InWardDetails.Single().Quantity);
+            }
+        }
+
+        // A receipt of both dues taken for each student through the fee due list; then the school turns Accounts on
+        // (fee receipts posted as its setting says) with the ledgers a cash receipt posts to: Tuition on the tuition
+        // fee, Cash the counter ledger. The receipt list opens with the first receipt chosen.
+        static Window TakeReceiptsToPost(ZalroTorWindowsFormsApplication app, ePostLedger posting, params string[] admissionNos)
+        {
+            app.Logon();
+            IObjectSpace os = app.CreateObjectSpace();
+            MakeSchool(os);
+            foreach (var no in admissionNos)
+            {
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Window window = app.Windows.Last();
+                Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == no);
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+            }
+            var school = os.FindObject<School>(null);
+            var cash = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+            var tuition = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+            foreach (var (ledger, name, group) in new[] { (cash, "Cash", "Cash-in-Hand"), (tuition, "Tuition", "Fee Income") })
+            {
+                ledger.LedgerName = name; ledger.SchoolId = school;
+                ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = group;
+            }
+            os.FindObject<FeeMaster>(null).Ledger = tuition;
+            var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+            settings.Accounts = true;
+            settings.FeeReceipt = posting;
+            os.SetModified(settings);
+            os.CommitChanges();
+            Window main = Open(app, "FeeReceipt_ListView");
+            main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<FeeReceipt>().OrderBy(r => r.ReceiptNo).First();
+            return main;
+        }
+
+        static string[] LedgerRows(ZalroTorWindowsFormsApplication app)
+        {
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>()
+                .Select(l => l.AccountLedger.LedgerName + " " + l.DebitAmount + "/" + l.CreditAmount).OrderBy(x => x).ToArray();
+        }
+
+        // Receipt-wise posting from the receipt list: "Accounts" writes the receipt's pair (Tuition debit, Cash credit)
+        // and marks it Posted; on the row chosen again the action reads "Cancel", and Yes removes the pair and sets
+        // the receipt Active again.
+        [Fact]
+        public void ReceiptPostedToAccountsAndItsPostingCancelled()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(PostAndCancelReceipt), "admin");
+        }
+        static void PostAndCancelReceipt()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                var post = (SimpleAction)main.GetController<PostReceiptToAccounts>().Actions["PostAccounts"];
+                post.DoExecute();
+                Assert.Equal(new[] { "Cash 0/6200", "Tuition 6200/0" }, LedgerRows(app));
+                Assert.Equal(eTallyPost.Posted, app.CreateObjectSpace().GetObjects<FeeReceipt>().Single().PostingStatus);
+
+                var receipt = main.View.CurrentObject;
+                main.View.CurrentObject = null;  // the user clicks the row again
+                main.View.CurrentObject = receipt;
+                Assert.Equal("Cancel", post.Caption);
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Cancel Warning!");
+                post.DoExecute();
+                Assert.Empty(LedgerRows(app));
+                Assert.Equal(eTallyPost.Active, app.CreateObjectSpace().GetObjects<FeeReceipt>().Single().PostingStatus);
+            }
+        }
+
+        // Day-wise posting (Settings' fee receipt posting Consolidated): "Accounts" on one receipt writes the day's pair
+        // over both students' receipts and marks the chosen receipt Posted.
+        [Fact]
+        public void DayWisePostingWritesTheDaysPair()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(PostTheDay), "admin");
+        }
+        static void PostTheDay()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.Consolidated, "AD1", "AD2");
+                ((SimpleAction)main.GetController<PostReceiptToAccounts>().Actions["PostAccounts"]).DoExecute();
+                Assert.Equal(new[] { "Cash 0/12400", "Tuition 12400/0" }, LedgerRows(app));
+                Assert.Equal(new[] { "1 Posted", "2 Active" }, app.CreateObjectSpace().GetObjects<FeeReceipt>().Select(r => r.ReceiptNo + " " + r.PostingStatus).OrderBy(x => x));
+            }
+        }
+
+        // Last year's dues carried over: AD1 paid Term1 (5000) of 2026-2027 and owes 1200, AD2 owes 6200; both study in
+        // II-A in 2027-2028, whose yearly settings name the transport fee and deposit (the import reads both). Logged on
+        // to 2027-2028, Fee Arrear Detail → Previous Arrear writes each student's dues as one "General Arrear Fee" row on
+        // the student's new section, which the fee due list of AD1's new receipt then offers.
+        [Fact]
+        public void PreviousArrearWritesLastYearsDuesAsOneArrearAStudent()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(ImportPreviousArrear), "admin");
+        }
+        static void ImportPreviousArrear()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var school = os.FindObject<School>(null);
+                var no = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 100 and ShortDesc = 'N'"));
+                foreach (var name in new[] { "General Arrear Fee", "Transport Fee" })
+                {
+                    var fee = os.CreateObject<FeeMaster>();
+                    fee.FeeName = name; fee.StudentWiseFee = no; fee.SchoolId = school; fee.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt;
+                }
+                os.CommitChanges();
+                var next = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId.StartYear = 2027"));
+                next.TransportFee = next.TransportDeposit = os.FindObject<FeeMaster>(CriteriaOperator.Parse("FeeName = 'Transport Fee'"));
+                var receipt = os.CreateObject<FeeReceipt>();
+                receipt.StudentName = Student(os, "AD1");
+                receipt.SchoolId = school;
+                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                var line = os.CreateObject<FeeReceiptDetail>();
+                line.FeeType = eFeeType.Term;
+                line.FeeIndex = os.FindObject<FeeStructure>(CriteriaOperator.Parse("Amount = 5000")).FeeIndex;
+                line.FeeName = os.FindObject<FeeMaster>(CriteriaOperator.Parse("FeeName = 'Tuition Fee'"));
+                line.FeeAmount = line.NetAmount = line.Payable = 5000;
+                receipt.FeeReceiptDetails.Add(line);
+                var two = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'II'"));
+                foreach (var student in os.GetObjects<StudentMaster>())
+                {
+                    var section = os.CreateObject<StudentSection>();
+                    section.StudentName = student; section.AcademicYearId = next.AcademicYearId; section.SchoolId = school;
+                    section.ClassName = two; section.SectionName = two.Sections.Single();
+                    section.Status = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'A'"));
+                }
+                os.CommitChanges();
+            }
+            using (var app = Restart("2027-2028"))
+            {
+                Window main = Open(app, "FeeArrearDetail_ListView");
+                ((SimpleAction)main.GetController<ZalroTor.Module.Controllers.Fees.ImportFeeArrearDetail>().Actions["PreviousArrear"]).DoExecute();
+                var arrears = app.CreateObjectSpace().GetObjects<FeeArrearDetail>();
+                Assert.Equal(new[] { "AD1 2027-2028 General Arrear Fee 1200", "AD2 2027-2028 General Arrear Fee 6200" },
+                    arrears.Select(a => string.Join(" ", a.StudentName.StudentName.AdmissionNo, a.StudentName.AcademicYearId.AcademicYear, a.ArrearFeeName.FeeName, a.ArrearAmount)).OrderBy(x => x));
+
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD1");
+                string[] offered = null;
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    offered = Enumerable.Range(0, f.gvFeeDueList.RowCount).Select(i => f.gvFeeDueList.GetRowCellValue(i, "FeeName") + " " + f.gvFeeDueList.GetRowCellValue(i, "BalanceAmount")).ToArray();
+                    ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+                });
+                ((SimpleAction)app.Windows.Last().GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                Assert.Equal(new[] { "General Arrear Fee 1200" }, offered);
+            }
+        }
+
+        // A refund against a receipt line with Accounts on: the year's settings name the refund ledger (Fee Refund), the
+        // refund account ledger (Cash) and an application fee (without which the posting shows "Yearly Setting Not
+        // Available"). A refund posts and words its lines (FeeWiseBreakup, set on every new refund). Fee Refund / Reversal → New: student, date, amount 500, a line refunding 500 of AD1's
+        // Term1 receipt line; Save stores the refund with its amount in words and posts its pair.
+        [Fact]
+        public void FeeRefundSavedWithItsWordsAndLedgerPair()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(RefundFee), "admin");
+        }
+        static void RefundFee()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                IObjectSpace os = app.CreateObjectSpace();
+                var settings = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = CurrentAcademicYearId()"));
+                settings.RefundAccountLedger = os.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Cash'"));
+                settings.RefundLedger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                settings.RefundLedger.LedgerName = "Fee Refund"; settings.RefundLedger.SchoolId = settings.SchoolId;
+                settings.RefundLedger.GroupName = settings.RefundAccountLedger.GroupName;
+                settings.ApplicationFee = os.FindObject<FeeMaster>(null);
+                os.SetModified(settings);
+                os.CommitChanges();
+
+                DetailView refund = NewRecord(app, "FeeRefund_ListView");
+                Window window = app.Windows.Last();
+                Choose(refund, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD1");
+                ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("ReceiptDate").Control).EditValue = DateTime.Today;
+                ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("RefundAmount").Control).EditValue = 500.0;
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)refund.FindItem("FeeRefundDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "FeeReceiptNo", (FeeReceiptDetail d) => d.Payable == 5000);
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("RefundAmount").Control).EditValue = 500.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<FeeRefund>().Single();
+                Assert.Equal("Five Hundred", saved.RupeesInWords);
+                Assert.Equal(new[] { "Cash 500/0", "Fee Refund 0/500" }, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>()
+                    .Where(l => l.VoucherName == "FeeRefund").Select(l => l.AccountLedger.LedgerName + " " + l.DebitAmount + "/" + l.CreditAmount).OrderBy(x => x));
+            }
+        }
+
+        // The school's store: the supplier and purchase ledgers, the Office department (a store), the unit Nos, the taxes
+        // GST 5% (active) and VAT 4% (no longer active), then, logged on, the item Pencil.
+        static void StockSchool(ZalroTorWindowsFormsApplication app)
+        {
+            IObjectSpace setup = app.CreateObjectSpace();
+            var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+            settings.VerifyQuantity = true;
+            setup.SetModified(settings);
+            var school = setup.FindObject<School>(null);
+            foreach (var (name, group) in new[] { ("Stationers", "Sundry Creditors"), ("Purchase", "Purchase Accounts"), ("Input GST", "Duties & Taxes") })
+            {
+                var ledger = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                ledger.LedgerName = name; ledger.SchoolId = school;
+                ledger.GroupName = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                ledger.GroupName.GroupName = group;
+            }
+            var office = setup.CreateObject<ERPMaster>();
+            office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Store;
+            var nos = setup.CreateObject<ERPMaster>();
+            nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+            setup.CommitChanges();
+            foreach (var (name, rate, active) in new[] { ("GST 5%", 5.0, true), ("VAT 4%", 4.0, false) })
+            {
+                var tax = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.VATClause>();
+                tax.TaxName = name; tax.TaxPer = rate; tax.Active = active; tax.SchoolId = school;
+                tax.InputVATLedger = setup.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Input GST'"));
+                tax.PurchaseVATLedger = setup.FindObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>(CriteriaOperator.Parse("LedgerName = 'Purchase'"));
+            }
+            setup.CommitChanges();
+            app.Logon();
+            IObjectSpace items = app.CreateObjectSpace();
+            var pencil = items.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ItemMaster>();
+            pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = items.GetObject(nos);
+            items.CommitChanges();
+        }
+
+        // Purchase Inward → New: invoice INV-1 from Stationers into Office, GST 5% chosen (the only tax its lookup offers),
+        // a line of 10 pencils at 150; Save.
+        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app)
+        {
+            DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
+            Window window = app.Windows.Last();
+            ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-1";
+            Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+            ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
+            Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
+            Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+            Choose(inward, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
+            var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+            lineNew.DoExecute(lineNew.Items.Single());
+            var line = (DetailView)app.Windows.Last().View;
+            ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+            Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 150.0;
+            window.GetController<ModificationsController>().SaveAction.DoExecute();
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
+        }
+
+        // Once taxes exist, a purchase order and an inward take the active one: Purchase Order → New with Stationers,
+        // Office, the purchase ledger and GST 5% (its only tax offered), a line of 10 pencils at 150; Save. Then the
+        // inward of the same. Both save with the tax, at 1500 + 5%.
+        [Fact]
+        public void PurchaseOrderAndInwardSaveWithTheActiveTax()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(OrderAndInwardWithTax), "admin");
+        }
+        static void OrderAndInwardWithTax()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                DetailView order = NewRecord(app, "PurchaseOrderMaster_ListView");
+                Window window = app.Windows.Last();
+                Choose(order, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                Choose(order, "Department", (ERPMaster d) => d.Description == "Office");
+                Choose(order, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+                Choose(order, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)order.FindItem("Purchase_Details")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderQty").Control).EditValue = 10.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderPrice").Control).EditValue = 150.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseOrderMaster>().Single();
+                Assert.Equal("GST 5% 1575", saved.TaxName.TaxName + " " + saved.NetAmount);
+
+                var inward = EnterTaxedInward(app);
+                Assert.Equal("GST 5% 1575", inward.TaxName.TaxName + " " + inward.NetAmount);
+            }
+        }
+
+        // Supplier credit: the inward of 1575 (GST 5%) brought to its invoice figures by "Posted" (Yes) on the inward list;
+        // Payment Approval → New for Stationers, a line on that inward (offered while it has a balance) approving 800;
+        // Save leaves the inward 800 under approval and 775 still to approve.
+        [Fact]
+        public void PaymentApprovalOnAnInwardLeavesItsBalance()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(ApprovePayment), "admin");
+        }
+        static void ApprovePayment()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app);
+                Window main = Open(app, "PurchaseInWardMaster_ListView");
+                main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Re-Update");
+                ((SimpleAction)main.GetController<ZalroTor.Module.Controllers.Inven.StockQty>().Actions["Update2"]).DoExecute();
+
+                DetailView approval = NewRecord(app, "PaymentApproval_ListView");
+                Window window = app.Windows.Last();
+                Choose(approval, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)approval.FindItem("ApprovalInvoiceDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                Choose(line, "InwardNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("PayableAmount").Control).EditValue = 800.0;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.Payment.PaymentApprovalDetails>().Single();
+                Assert.Equal("1575 800 775", saved.InvoiceAmount + " " + saved.PaymentApproval + " " + saved.ApprovalWithBalance);
+            }
+        }
+
+        // Stock after a sale: 10 pencils came into Office by the inward; Sales Bill → New from Office with a line of 3
+        // pencils; Save. Office's stock of pencils then reads 7.
+        [Fact]
+        public void StockAfterASalesBillReadsLessTheSoldQuantity()
+        {
+            ProgramTests.RunInOwnDomain(() => Reported(SellPencils), "admin");
+        }
+        static void SellPencils()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app);
+                DetailView bill = NewRecord(app, "SalesBill_ListView");
+                Window window = app.Windows.Last();
+                Choose(bill, "Department", (ERPMaster d) => d.Description == "Office");
+                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)bill.FindItem("SalesBillDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                lineNew.DoExecute(lineNew.Items.Single());
+                var line = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
+                Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 3.0;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 5.0;
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Cancel").PerformClick(), "Information!");  // print the bill? no
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                Assert.Equal(3, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.SalesBillDetail>().Single().Quantity);
+                var stock = app.CreateObjectSpace().FindObject<ZalroTor.Module.BusinessObjects.Stock.ItemOpening>(CriteriaOperator.Parse("ItemName.ItemName = 'Pencil' and Department.Description = 'Office'"));
+                Assert.Equal(7, stock.StockInHand);
             }
         }
 
