@@ -90,7 +90,7 @@ namespace ZalroTor.Module.Win.Controllers
         {
             InitializeComponent();
             RegisterActions(components);
-            TargetViewType = ViewType.DetailView;
+            TargetViewType = ViewType.ListView;
             TargetObjectType = typeof(AttendanceMaster);
 
 

@@ -96,7 +96,7 @@ namespace ZalroTor.Module.Win.Controllers
         {
             InitializeComponent();
             RegisterActions(components);
-            TargetViewType = ViewType.DetailView;
+            TargetViewType = ViewType.ListView;
             TargetObjectType = typeof(AttendanceRegisterMast);
             actionStuAttendance = new SimpleAction(this, "Register", DevExpress.Persistent.Base.PredefinedCategory.PopupActions);
             actionStuAttendance.ImageName = "BO_Task";
