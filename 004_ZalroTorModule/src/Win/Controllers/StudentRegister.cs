@@ -269,24 +269,24 @@ namespace ZalroTor.Module.Win.Controllers
                                         for (int i = 1; i < 32; i++)
                                         {
 
-                                            // Days past the month's end are marked FullDayA. In a
+                                            // Days past the month's end are marked A. In a
                                             // 28-day February, D29 to D31 get it.
                                             if (i > DateTime.DaysInMonth(objdate.Year, objdate.Month))
                                             {
                                                 // i starts at 1, so ToString("#") always yields "1"
                                                 // to "31" here.
-                                                StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.FullDayA);
+                                                StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.A);
 
                                             }
                                             else
                                             {
                                                 DateTime seDate = new DateTime(objdate.Year, objdate.Month, i);
-                                                // Weekend days are marked Saturday or Sunday. Other
+                                                // Weekend days are marked Sa or Su. Other
                                                 // weekdays take myStatus only when objCheck is set,
                                                 // and otherwise keep their default.
-                                                if (seDate.DayOfWeek == DayOfWeek.Saturday) StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.Saturday);
+                                                if (seDate.DayOfWeek == DayOfWeek.Saturday) StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.Sa);
 
-                                                else if (seDate.DayOfWeek == DayOfWeek.Sunday) StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.Sunday);
+                                                else if (seDate.DayOfWeek == DayOfWeek.Sunday) StdAttDet.SetMemberValue("D" + i.ToString("#"), eAttend.Su);
 
                                                 else if (objCheck == true) StdAttDet.SetMemberValue("D" + i.ToString("#"), myStatus);
                                             }
@@ -300,17 +300,17 @@ namespace ZalroTor.Module.Win.Controllers
 
                                     if (objStuLea != null)
                                     {
-                                        // Single-day leave: FN to FN gives SingleDayFN, AN to AN
-                                        // gives SingleDayAN, and FN to AN gives FullDayLv. AN to
+                                        // Single-day leave: FN to FN gives LP, AN to AN
+                                        // gives PL, and FN to AN gives L. AN to
                                         // FN sets nothing, so the day keeps its earlier value.
                                         if (objStuLea.FromDate == objStuLea.ToDate)
                                         {
                                             if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Morning)
-                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayFN);
+                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.LP);
                                             if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Evening && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening)
-                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayAN);
+                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.PL);
                                             if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning && objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening)
-                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
+                                                StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.L);
 
 
                                         }
@@ -325,19 +325,19 @@ namespace ZalroTor.Module.Win.Controllers
                                             {
                                                 if (objStuLea.FromDate.Date == objdate.Date)
                                                 {
-                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
-                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayAN);
+                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.L);
+                                                    if (objStuLea.FromSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.PL);
 
                                                 }
                                                 else if (objStuLea.ToDate.Date == objdate.Date)
                                                 {
-                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.SingleDayFN);
-                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
+                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Morning) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.LP);
+                                                    if (objStuLea.ToSession == StudentLeaveApplication.eLeaveSession.Evening) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.L);
 
                                                 }
                                                 else
                                                 {
-                                                    StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.FullDayLv);
+                                                    StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), eAttend.L);
 
                                                 }
                                             }
@@ -347,7 +347,7 @@ namespace ZalroTor.Module.Win.Controllers
                                     else
                                     {
                                         // Without a leave, every branch sets the chosen day to
-                                        // myStatus, including over the Saturday mark placed on new
+                                        // myStatus, including over the Sa mark placed on new
                                         // rows.
                                         DateTime WrkDate = new DateTime(objdate.Year, objdate.Month, objdate.Day);
                                         if (WrkDate.DayOfWeek == DayOfWeek.Saturday && objCheck == true) StdAttDet.SetMemberValue("D" + objdate.Day.ToString("#"), myStatus);

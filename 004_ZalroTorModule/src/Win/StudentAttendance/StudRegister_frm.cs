@@ -234,34 +234,34 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                                 if (lap != null) {
                                     if (lap.FromDate == lap.ToDate)
                                     {
-                                        // A single-day leave writes exactly one of LF, LFN or LDFN
+                                        // A single-day leave writes L or LP
                                         // depending on the session pair; any other pair leaves the
                                         // day cell as it was, so the selected mark is not applied
                                         // either. The cell name is "D" plus the day without
                                         // padding, e.g. the 7th gives "D7" and the 23rd gives
                                         // "D23".
-                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LF);
-                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
-                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN);
+                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
+                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LP);
+                                        if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay && lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
                                     }
                                     else if (lap.FromDate != lap.ToDate)
                                     {
                                         // For a multi-day leave, the first day is keyed on
                                         // FromSession, the last day on ToSession for FullDay and
                                         // on FromSession for ForenoonOnly, and every day in
-                                        // between is written as LDFN.
+                                        // between is written as L.
                                         if (lap.FromDate.Date == Dt1.Value.Date)
                                         {
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN);
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LFN);
+                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
+                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LP);
                                         }
                                         else if (lap.ToDate.Date == Dt1.Value.Date)
                                         {
-                                            if (lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LF);
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN); 
+                                            if (lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
+                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L); 
                                         }
                                         else
-                                            d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LDFN); 
+                                            d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L); 
                                     }
                                 } else { 
                                 d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), s);

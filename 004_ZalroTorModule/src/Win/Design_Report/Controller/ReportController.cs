@@ -408,7 +408,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
 
         /// <summary>
         /// Counts as present every mark listed in the first test. A second test also adds External
-        /// and Holiday marks.
+        /// and H (holiday) marks.
         /// </summary>
         public static double Get_Present(IStudentAttendanceDetail obj, IObjectSpace os)
         {
@@ -424,7 +424,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             {
                 // Comparison is by enum name, so the member values are read as strings. A null
                 // member value would throw here.
-                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Present.ToString() ||
+                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.P.ToString() ||
                     i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Noon.ToString() ||
                     i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Late.ToString() ||
                 i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.EntrExam.ToString() ||
@@ -442,14 +442,14 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
                     i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.PTI.ToString())
                     dVal += 1;
                 if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.External.ToString() ||
-                    i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Holiday.ToString())
+                    i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.H.ToString())
                     dVal += 1;
             }
             return dVal;
         }
 
         /// <summary>
-        /// Counts only rows marked Absent for that day.
+        /// Counts only rows marked A for that day.
         /// </summary>
         public static double Get_Absent(IStudentAttendanceDetail obj, IObjectSpace os)
         {
@@ -462,13 +462,13 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             obj.Master.Date.Month, obj.Master.Date.Year, obj.ClassName, obj.SectionName));
             if (ar == null) return dVal;
             foreach (AttendanceRegisterDet i in ar)
-                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Absent.ToString())
+                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.A.ToString())
                     dVal += 1;
             return dVal;
         }
 
         /// <summary>
-        /// Counts only rows marked Leave for that day.
+        /// Counts only rows marked L for that day.
         /// </summary>
         public static double Get_Leave(IStudentAttendanceDetail obj, IObjectSpace os)
         {
@@ -482,7 +482,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             if (ar == null) return dVal;
             foreach (AttendanceRegisterDet i in ar)
             {
-                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.Leave.ToString())
+                if (i.GetMemberValue(String.Concat("D", iDay)).ToString() == eAttend.L.ToString())
                     dVal += 1;
             }
             return dVal;
