@@ -539,8 +539,9 @@ namespace ZalroTor.Module.Win.Controllers
                 gridColumn1.Caption = "";
                 gridColumn1.PictureUnchecked = null;
                 // The image is loaded from an Images folder beside the executable, and loading
-                // throws if the file is absent.
-                gridColumn1.PictureChecked = Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\Images\\Check.png");
+                // throws if the file is absent. The path is joined with the system's separator, which
+                // the image loader needs as it is.
+                gridColumn1.PictureChecked = Image.FromFile(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "Check.png"));
                 gridColumn1.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Style14;
                 gvStud.Columns[i].ColumnEdit = gridColumn1;
                 gcStud.RepositoryItems.AddRange(new RepositoryItem[] { gridColumn1 });
