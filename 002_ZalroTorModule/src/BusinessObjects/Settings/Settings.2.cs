@@ -144,6 +144,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
         public bool FeeReceiptSMS { get; set; }
         public string FeeReceiptSMSMsg { get; set; }
         public string LibraryBookDueSMSMsg { get; set; }
+        public bool StudentLeaveSMS { get; set; }
         public string StudentLeaveSMSMsg { get; set; }
 
 

@@ -207,6 +207,8 @@ namespace ZalroTor.Module.Win.Controllers
                     // startup folder.
                     StreamReader reader = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
                     string content = reader.ReadToEnd();
+                    // Closed, so the next student's reply can be written over it.
+                    reader.Close();
                     //Push status
                     if (Func.GetResult(content))
                     {
