@@ -18,7 +18,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for Eligibility.LibraryName,EligibilityType", DefaultContexts.Save, "LibraryName, EligibilityType")]
     public class Eligibility : BaseObject
     {
-        private ERPMaster objLibraryName;
+        private LibrarianAssociation objLibraryName;
         private LendingBooks.eLendToWhom objEligibilityType;
         private int intBooksEligible;
         private int intDaysEligible;
@@ -26,11 +26,10 @@ namespace ZalroTor.Module.BusinessObjects.Library
         public Eligibility(Session session) : base(session) { }
 
         [RuleRequiredField("RuleRequiredField for Eligibility.LibraryName", DefaultContexts.Save)]
-        [DataSourceCriteria("MasterName = 14 and DepartmentType = 2")]
-        public ERPMaster LibraryName
+        public LibrarianAssociation LibraryName
         {
             get { return objLibraryName; }
-            set { SetPropertyValue<ERPMaster>("LibraryName", ref objLibraryName, value); }
+            set { SetPropertyValue<LibrarianAssociation>("LibraryName", ref objLibraryName, value); }
         }
         public LendingBooks.eLendToWhom EligibilityType
         {

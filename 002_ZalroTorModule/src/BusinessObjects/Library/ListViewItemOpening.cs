@@ -45,9 +45,9 @@ namespace ZalroTor.Module.BusinessObjects.Library {
                 if(UserPermission != null) {
                     ERPMaster[] DptRows = UserPermission.UserDepts.AsEnumerable().Select( row => row.Department ).ToArray();
                     if(DptRows.Count() > 0) {
-                        // In operator over the department objects, so a row passes only when its
-                        // LibraryName is one of the user's departments.
-                        filteritem = new InOperator( "LibraryName", DptRows );
+                        // In operator over the department objects, so a row passes only when the
+                        // library's department (LibraryName.LibraryName) is one of the user's.
+                        filteritem = new InOperator( "LibraryName.LibraryName", DptRows );
                         if(string.Compare( View.GetType().Name, "DetailView", false ) != 0) {
                             // Stored under a fixed key so reactivating the view overwrites the
                             // filter rather than adding another.
