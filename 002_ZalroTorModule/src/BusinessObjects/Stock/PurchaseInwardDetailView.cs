@@ -64,6 +64,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 // Counts only library book lines. The count becomes part of each copy's barcode,
                 // so copies from different lines get different barcodes.
                 int i = 0;
+                int iCopy = 0;
                 var today = DateTime.Today.Date;
                 LibrarianAssociation Library = this.ObjectSpace.FindObject<LibrarianAssociation>(CriteriaOperator.Parse("EffectiveDate < ?", today));
                 foreach (PurchaseInWardDetails item in objGrpName.InWardDetails)
@@ -82,9 +83,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                             for (int it = 1; it <= item.Quantity; it++)
                             {
                                 // New copies are not committed yet, so this maximum stays the same
-                                // for every copy of the line. Adding it still numbers them in
-                                // order: with a maximum of 400 and three copies, the accession
-                                // numbers are 401, 402 and 403.
+                                // for every copy of the inward. Adding the copies counted over all
+                                // its lines numbers them in order: with a maximum of 400, two
+                                // copies of one line and one of the next get 401, 402 and 403.
                                 object sMaxRecordOut = currentSession.Evaluate<LibraryItems>(CriteriaOperator.Parse("Max(AccessionNo)"), null);
                                 // The barcode joins, as text, the finance year with its dashes
                                 // removed, the inward number, the line counter and the copy index.
@@ -101,7 +102,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                                 objLibrary.TitleOfBook = item.ItemName;
                                 if (Library != null && Library.LibraryName != null)
                                     objLibrary.LibraryName = Library.LibraryName;
-                                objLibrary.AccessionNo = Convert.ToInt32(sMaxRecordOut) + it;
+                                objLibrary.AccessionNo = Convert.ToInt32(sMaxRecordOut) + ++iCopy;
                                 objLibrary.Barcode = inewBarCode.ToString();
                                 objLibrary.Edition = item.Edition;
                                 objLibrary.YearOfEdition = item.YearOfEdition;
