@@ -1,0 +1,509 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Editors;
+using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Xpo;
+using DevExpress.XtraEditors;
+using ListView = DevExpress.ExpressApp.ListView;
+using Xunit;
+using ZalroTor.Module.BusinessObjects;
+using ZalroTor.Module.BusinessObjects.Library;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentAttendance;
+using ZalroTor.Module.BusinessObjects.Stock;
+using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.Win.Controllers;
+using ZalroTor.Module.Win.Design_Report.Controller;
+using ZalroTor.Module.Win.StudentAttendance;
+
+namespace ZalroTor.Tests
+{
+    public class AttendanceTests
+    {
+        // xunit's assertion exceptions do not cross application domains; their text does.
+        static void Reported(Action test)
+        {
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.ToString()); }
+        }
+
+        // A wednesday of the year the shipped data holds.
+        static readonly DateTime Day = new DateTime(2026, 7, 8);
+
+        // The class a teacher keeps the register of, made through the module's classes: the student statuses
+        // (constant group 34), class room I with section A, and three students admitted to I-A, their fathers'
+        // mobile numbers 9000000001 to 9000000003.
+        static void MakeClass(IObjectSpace os)
+        {
+            foreach (var s in new[] { "A", "N" }) FeesTests.Constant(os, 34, s, "Status " + s);
+            var male = FeesTests.Constant(os, 109, "M", "Male");
+            var school = os.FindObject<School>(null);
+            var input = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            var classroom = os.CreateObject<ERPMaster>();
+            classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
+            var one = os.CreateObject<ClassMaster>();
+            one.ClassName = "I"; one.Hierarchy = 1; one.SchoolId = school; one.RoomCategory = classroom;
+            var section = os.CreateObject<SectionMaster>();
+            section.ClassID = one; section.SectionName = "A"; section.MaxStudent = 40; section.Medium = FeesTests.Constant(os, 139, "E", "English");
+            os.CommitChanges();
+            for (int i = 1; i <= 3; i++)
+            {
+                var application = os.CreateObject<StudentApplication>();
+                application.ApplicationNo = "AP" + i; application.FirstName = "Child" + i; application.LastName = "K";
+                application.Birthday = new DateTime(2019, 6, i); application.Gender = male; application.ClassApplied = one;
+                application.FatherMobileNo = "900000000" + i;
+                application.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                application.SchoolId = school; application.DataInput = input;
+                os.CommitChanges();
+                var student = os.CreateObject<StudentMaster>();
+                student.ApplicationNo = application; student.AdmissionNo = "AD" + i; student.ClassJoined = one;
+                student.SectionJoined = section; student.SchoolId = school; student.DataInput = input;
+                os.CommitChanges();
+            }
+        }
+
+        // Runs an action that shows, as a user would: each dialog of type T it opens is answered in turn (from a WinForms
+        // timer, after the tick, so that a message box the answer opens is seen in its turn); any other modal form (a
+        // message box) is noted by its caption and closed.
+        static List<string> Execute<T>(ActionBase action, params Action<T>[] answers) where T : Form
+        {
+            var shown = new List<string>();
+            var answered = new HashSet<Form>();
+            var queue = new Queue<Action<T>>(answers);
+            Exception failed = null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList())
+                    {
+                        answered.Add(form);
+                        if (form is T dialog && queue.Count > 0)
+                        {
+                            var answer = queue.Dequeue();
+                            form.BeginInvoke((Action)(() => { try { answer(dialog); } catch (Exception x) { failed = x; form.Close(); } }));
+                        }
+                        else { shown.Add(form.Text); form.Close(); }
+                    }
+                };
+                timer.Start();
+                Assert.True(action.IsActive, action.Id + " is not shown");
+                ((SimpleAction)action).DoExecute();
+            }
+            if (failed != null) throw new Exception("The dialog's answer failed", failed);
+            return shown;
+        }
+
+        // The program reads and writes files beside itself (Application.StartupPath), which under the test runner is the
+        // runner's folder: the tick the attendance grid loads is put there, and the gateway's reply (SMS.xml) taken away,
+        // for the length of a test.
+        static void BesideTheProgram(Action test)
+        {
+            string images = System.IO.Path.Combine(Application.StartupPath, "Images"), check = System.IO.Path.Combine(images, "Check.png");
+            bool put = !System.IO.Directory.Exists(images);
+            if (put) { System.IO.Directory.CreateDirectory(images); System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Check.png"), check); }
+            try { test(); }
+            finally
+            {
+                if (put) System.IO.Directory.Delete(images, true);
+                System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml"));
+            }
+        }
+
+        static void Click(Control form, string name) => ((Button)form.Controls.Find(name, true).Single()).PerformClick();
+
+        // The register of I-A for the day's month made through Register on its list: class, section, the day, 22 working
+        // days and the day's mark chosen, OK; the dialog opens again for the next class and Cancel ends.
+        static void MakeRegister(XafApplication app, Window main, eAttend mark)
+        {
+            ProgramTests.ShowNavigationItem(main, "AttendanceRegisterMast_ListView");
+            Execute<StudRegister_frm>(main.GetController<StudentRegister>().Actions["Register"], f =>
+            {
+                f.cboClass.SelectedItem = "I";
+                f.cboSection.SelectedItem = "A";
+                f.Dt1.Value = Day;
+                f.txtWork.Text = "22";
+                f.cboatt.SelectedItem = mark;
+                Click(f, "btnOk");
+            }, f => Click(f, "btnCancel"));
+        }
+
+        // The SMS gateway as a listener on this machine while the program runs: it records each request's number and text
+        // and answers as a gateway that took the message ({"ErrorCode":"000"}). The school's settings, set before the
+        // logon that reads them, point their SMS URL at it.
+        static List<string> Gateway(XafApplication app, Action<ZalroTor.Module.BusinessObjects.Settings.Settings> set, Action run)
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            IObjectSpace os = app.CreateObjectSpace();
+            var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+            settings.Provider = eSMSProvider.CommGateway;
+            settings.SMSUrl = "http://127.0.0.1:" + port;
+            set(settings);
+            os.CommitChanges();
+            var requests = new List<string>();
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                AsyncCallback answer = null;
+                answer = r =>
+                {
+                    System.Net.HttpListenerContext context;
+                    try { context = listener.EndGetContext(r); } catch (Exception) { return; }
+                    lock (requests) requests.Add(context.Request.QueryString["number"] + " " + context.Request.QueryString["text"]);
+                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("{\"ErrorCode\":\"000\",\"JobId\":\"1\"}");
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                    listener.BeginGetContext(answer, null);
+                };
+                listener.BeginGetContext(answer, null);
+                run();
+            }
+            return requests;
+        }
+
+        // The Class Attendance Status of the day with its row for I-A, entered in its detail view and saved.
+        static DetailView ClassAttendanceStatus(XafApplication app, Window main)
+        {
+            ProgramTests.ShowNavigationItem(main, "IStudentAttendance_ListView");
+            var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+            newAction.DoExecute(newAction.Items.Single());
+            Window window = app.Windows.Last();
+            var status = (DetailView)window.View;
+            ((DateEdit)status.FindItem("Date").Control).Text = Day.ToString("dd/MM/yyyy");
+            var rows = ((ListPropertyEditor)status.FindItem("Details")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+            rows.DoExecute(rows.Items.Single());
+            var row = (DetailView)app.Windows.Last().View;
+            FeesTests.Choose(row, "ClassName", (ClassMaster c) => c.ClassName == "I");
+            FeesTests.Choose(row, "SectionName", (SectionMaster c) => c.SectionName == "A");
+            ((Window)row.Frame).Close();
+            window.GetController<ModificationsController>().SaveAction.DoExecute();
+            return status;
+        }
+
+        // Attendance and Register show on their lists (their work is for whole classes): Attendance makes the day's
+        // header of I-A, Register the month's register with a row for each of its three students, the day marked.
+        [Fact]
+        public void AttendanceAndRegisterOnTheirListsMakeTheDaysHeaderAndTheMonthsRegister()
+        {
+            ProgramTests.RunInOwnDomain(MakeHeaderAndRegister, "admin");
+        }
+        static void MakeHeaderAndRegister()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "AttendanceMaster_ListView");
+                    Execute<StuAttendanceGenerate_frm>(main.GetController<StudentAttendance>().Actions["Attendance"], f =>
+                    {
+                        f.radioGroup1.SelectedIndex = 2;
+                        f.cboClass.Text = "I";
+                        f.cboSection.Text = "A";
+                        f.Dt1.Value = Day;
+                        Click(f, "btnOk");
+                    });
+                    MakeRegister(app, main, eAttend.P);
+
+                    IObjectSpace os = app.CreateObjectSpace();
+                    AttendanceMaster header = os.GetObjects<AttendanceMaster>().Single();
+                    Assert.Equal("I A " + Day, header.Class.ClassName + " " + header.Section.SectionName + " " + header.AttendanceDate);
+                    AttendanceRegisterMast register = os.GetObjects<AttendanceRegisterMast>().Single();
+                    Assert.Equal(22, register.TotalWorkingDays);
+                    Assert.Equal(new[] { "AD1 P", "AD2 P", "AD3 P" }, os.GetObjects<AttendanceRegisterDet>().Select(d => d.StudentName.StudentName.AdmissionNo + " " + d.D8).OrderBy(x => x));
+                }
+            });
+        }
+
+        // Manual Attendance on the register's list: the day of I-A loaded, AD2 and AD3 ticked absent, OK writes P, A, A;
+        // the Class Attendance Status of that day, its row for I-A added in its nested list, counts present 1, absent 2.
+        [Fact]
+        public void ManualAttendanceMarksAreCountedByTheClassAttendanceStatus()
+        {
+            ProgramTests.RunInOwnDomain(MarkAndCount, "admin");
+        }
+        static void MarkAndCount()
+        {
+            Reported(() => BesideTheProgram(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    MakeRegister(app, main, eAttend.P);
+                    var shown = Execute<ManualAttendance>(main.GetController<ManualAttendanceUpdate>().Actions["ManualAttendance"], f =>
+                    {
+                        f.dctDate.DateTime = Day;
+                        f.comboBoxEdit1.SelectedItem = "I";
+                        f.cboSection.SelectedItem = "A";
+                        for (int row = 0; row < f.gvStud.RowCount - 1; row++)
+                            if ((string)f.gvStud.GetRowCellValue(row, "Admin No") != "AD1")
+                            {
+                                f.gvStud.SetRowCellValue(row, "Present", false);
+                                f.gvStud.SetRowCellValue(row, "Absent", true);
+                            }
+                        Click(f, "btnOk");
+                    });
+                    Assert.Equal(new[] { "Sucess" }, shown);
+
+                    ClassAttendanceStatus(app, main);
+                    IStudentAttendanceDetail counted = app.CreateObjectSpace().GetObjects<IStudentAttendance>().Single().Details.Single();
+                    Assert.Equal("roll 3, present 1, absent 2, leave 0", $"roll {counted.NoonRoll}, present {counted.Present}, absent {counted.Absent}, leave {counted.Leave}");
+                }
+            }));
+        }
+
+        // SMS Attendance, switched on in the school's settings with its message, on the Class Attendance Status of a day
+        // all of I-A were marked absent: the gateway the settings name gets each absentee's father's number and message,
+        // and each student's SMS of the day is recorded as sent.
+        [Fact]
+        public void SmsAttendanceSendsEachAbsenteesMessageThroughTheGateway()
+        {
+            ProgramTests.RunInOwnDomain(SendAbsenceMessages, "admin");
+        }
+        static void SendAbsenceMessages()
+        {
+            Reported(() => BesideTheProgram(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    List<string> shown = null;
+                    var sent = Gateway(app, s => { s.StudentLeaveSMS = true; s.StudentLeaveSMSMsg = "{0} was absent on {1}"; }, () =>
+                    {
+                        app.Logon();
+                        MakeClass(app.CreateObjectSpace());
+                        Window main = app.ShowMainWindow();
+                        MakeRegister(app, main, eAttend.A);
+                        Frame details = ((ListPropertyEditor)ClassAttendanceStatus(app, main).FindItem("Details")).Frame;
+                        ((ListView)details.View).CurrentObject = ((ListView)details.View).CollectionSource.List[0];
+                        shown = Execute<Form>(details.GetController<SendAttendanceSMS>().Actions["SMSAttendance"]);
+                    });
+                    Assert.Equal(new[] { "Success" }, shown);
+                    string day = Day.ToShortDateString();
+                    Assert.Equal(new[] { "9000000001 Child1 was absent on " + day, "9000000002 Child2 was absent on " + day, "9000000003 Child3 was absent on " + day }, sent.OrderBy(x => x));
+                    Assert.Equal(3, app.CreateObjectSpace().GetObjects<AttendanceSMS>().Count(m => m.D8));
+                }
+            }));
+        }
+
+        // A message of the day for I-A in SMSMessage: Bulk SMS on it and OK send the text through the school's gateway to
+        // each of the section's fathers, and the message is marked sent.
+        [Fact]
+        public void BulkSmsSendsTheMessageToTheSectionAndMarksItSent()
+        {
+            ProgramTests.RunInOwnDomain(SendBulkMessage, "admin");
+        }
+        static void SendBulkMessage()
+        {
+            Reported(() => BesideTheProgram(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    var sent = Gateway(app, s => { }, () =>
+                    {
+                        app.Logon();
+                        IObjectSpace os = app.CreateObjectSpace();
+                        MakeClass(os);
+                        var message = os.CreateObject<StudentSMS>();
+                        message.SMSDate = Day; message.ClassName = os.FindObject<ClassMaster>(null); message.SectionName = message.ClassName.Sections.Single();
+                        message.Message = "School closed tomorrow";
+                        message.SchoolId = message.ClassName.SchoolId;
+                        message.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                        message.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                        os.CommitChanges();
+                        Window main = app.ShowMainWindow();
+                        ProgramTests.ShowNavigationItem(main, "StudentSMS_ListView");
+                        var list = (ListView)main.View;
+                        list.CurrentObject = list.CollectionSource.List[0];
+                        Execute<Form>(main.GetController<ZalroTor.Module.Win.Controllers.Email_SMS.SMSCall>().Actions["SendSMS"], f => Click(f, "btnOk"));
+                    });
+                    Assert.Equal(new[] { "9000000001 School closed tomorrow", "9000000002 School closed tomorrow", "9000000003 School closed tomorrow" }, sent.OrderBy(x => x));
+                    Assert.True(app.CreateObjectSpace().GetObjects<StudentSMS>().Single().Send);
+                }
+            }));
+        }
+
+        // The library's lending rule for the students of class I (two books for seven days, 2 a day late) under its
+        // librarian association, four books on the shelf (constant group 138: A on the shelf, I lent, L lost), and AD2's
+        // loan of the fourth lent ten days ago; made through the module's classes.
+        static void MakeLibrary(IObjectSpace os)
+        {
+            var school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+            var input = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            var shelf = FeesTests.Constant(os, 138, "A", "Available");
+            var lent = FeesTests.Constant(os, 138, "I", "Issued");
+            FeesTests.Constant(os, 138, "L", "Lost");
+            var library = os.CreateObject<ERPMaster>();
+            library.MasterName = ERPMaster.ERPMasterName.Department; library.ShortName = "LIB"; library.Description = "Library";
+            var association = os.CreateObject<LibrarianAssociation>();
+            association.LibraryName = library; association.EffectiveDate = Day.AddMonths(-1); association.SchoolId = school;
+            var rule = os.CreateObject<Eligibility>();
+            rule.LibraryName = association; rule.EligibilityType = LendingBooks.eLendToWhom.Student;
+            rule.BooksEligible = 2; rule.DaysEligible = 7; rule.FineAmount = 2;
+            var classes = os.CreateObject<EligibilityClass>();
+            classes.Eligiblity = rule; classes.ClassName = os.FindObject<ClassMaster>(null);
+            var purchased = FeesTests.Constant(os, 63, "SR", "Purchased");
+            for (int i = 1; i <= 4; i++)
+            {
+                var title = os.CreateObject<ItemMaster>();
+                title.ItemName = "Book " + i; title.ItemType = eItemType.LibraryBooks;
+                var book = os.CreateObject<LibraryItems>();
+                book.TitleOfBook = book.BookName = title; book.Barcode = "B" + i; book.AccessionNo = i; book.YearOfEdition = 2020;
+                book.ReceivedType = purchased; book.LibraryName = library; book.DataInput = input; book.Status = i < 4 ? shelf : lent;
+            }
+            ((XPObjectSpace)os).Session.CommitChanges();
+            var loan = os.CreateObject<LendingBooks>();
+            loan.Barcode = os.FindObject<LibraryItems>(CriteriaOperator.Parse("Barcode = 'B4'"));
+            loan.Eligible = rule; loan.LendingToWhom = LendingBooks.eLendToWhom.Student;
+            loan.Student = os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = 'AD2'"));
+            loan.StudentName = loan.Student.StudentName;
+            loan.LendingDate = DateTime.Today.AddDays(-10); loan.DueDate = DateTime.Today.AddDays(-3);
+            loan.SchoolId = school; loan.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            ((XPObjectSpace)os).Session.CommitChanges();
+        }
+
+        // A code typed into the Book Reader's box and Enter, as a scanner gives it.
+        static void Scan(Form reader, string box, string code)
+        {
+            var text = (TextBox)reader.Controls.Find(box, true).Single();
+            text.Text = code;
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(text, new object[] { new KeyEventArgs(Keys.Return) });
+        }
+
+        // The Book Reader on the lending list, after the rule the library keeps for class I: AD1 scanned, two books
+        // scanned are taken and the third refused, Enter and Yes lend the two for the rule's seven days; Clear, AD2 scanned
+        // shows the loan three days late with its fine, the book scanned comes back, and Yes stores the return with it.
+        [Fact]
+        public void BookReaderLendsWithinTheEligibilityAndFinesALateReturn()
+        {
+            ProgramTests.RunInOwnDomain(LendAndReturn, "admin");
+        }
+        static void LendAndReturn()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    MakeLibrary(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "LendingBooks_ListView");
+                    string refused = null;
+                    object fine = null;
+                    Action<Form> yes = box => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+                    var shown = Execute<Form>(main.GetController<ZalroTor.Module.Win.Controllers.Library.LibBarcode>().Actions["Barcode"], reader =>
+                    {
+                        Scan(reader, "textBox2", "AD1");
+                        foreach (var code in new[] { "B1", "B2", "B3" }) Scan(reader, "textBox1", code);
+                        refused = reader.Controls.Find("Msg", true).Single().Text;
+                        Scan(reader, "textBox1", "");
+                        Click(reader, "button3");
+                        Scan(reader, "textBox2", "AD2");
+                        fine = ((ZalroTor.Module.Win.Library.BarcodeReader)reader).GvExistData.GetRowCellValue(0, "FineAmount");
+                        Scan(reader, "textBox1", "B4");
+                        Scan(reader, "textBox1", "");
+                        reader.Close();
+                    }, yes, yes);
+                    Assert.Empty(shown);
+                    Assert.Equal("More than Books No Eligibility", refused);
+                    Assert.Equal(6.0, fine);
+
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var loans = os.GetObjects<LendingBooks>().OrderBy(l => l.Barcode.Barcode).ToList();
+                    Assert.Equal(new[] { "B1 AD1 7 I", "B2 AD1 7 I", "B4 AD2 -3 A" }, loans.Select(l => l.Barcode.Barcode + " " + l.StudentName.AdmissionNo + " " + (l.DueDate - DateTime.Today).Days + " " + l.Barcode.Status.ShortDesc));
+                    Assert.True(loans[2].Returned);
+                    Assert.Equal(6, loans[2].FineAmount);
+                }
+            });
+        }
+
+        // A general purchase inward of two book titles for the library (two copies of one, one of the other), entered in
+        // its detail view, its lines added through its nested New; Save makes the library's copies, numbered 1, 2, 3 in
+        // one run over both lines.
+        [Fact]
+        public void PurchaseInwardOfTwoBookLinesNumbersItsCopiesInOneRun()
+        {
+            ProgramTests.RunInOwnDomain(ReceiveBooks, "admin");
+        }
+        static void ReceiveBooks()
+        {
+            Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                    settings.VerifyQuantity = true;
+                    setup.SetModified(settings);
+                    setup.CommitChanges();
+                    app.Logon();
+                    setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    foreach (var (name, group) in new[] { ("Book House", "Sundry Creditors"), ("Purchase", "Purchase Accounts") })
+                    {
+                        var ledger = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                        ledger.LedgerName = name; ledger.SchoolId = school;
+                        ledger.GroupName = setup.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>();
+                        ledger.GroupName.GroupName = group;
+                    }
+                    var library = setup.CreateObject<ERPMaster>();
+                    library.MasterName = ERPMaster.ERPMasterName.Department; library.Description = "Library"; library.DepartmentType = DepartmentType.Library;
+                    var nos = setup.CreateObject<ERPMaster>();
+                    nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                    FeesTests.Constant(setup, 138, "R", "Received");
+                    FeesTests.Constant(setup, 63, "SR", "Purchased");
+                    foreach (var title in new[] { "Atlas", "Botany" })
+                    {
+                        var book = setup.CreateObject<ItemMaster>();
+                        book.ItemType = eItemType.LibraryBooks; book.ItemCode = title.Substring(0, 1); book.ItemName = title; book.ShortName = title.Substring(0, 2); book.UnitOfMeasurement = nos;
+                    }
+                    var association = setup.CreateObject<LibrarianAssociation>();
+                    association.LibraryName = library; association.EffectiveDate = DateTime.Today.AddMonths(-1); association.SchoolId = school;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "PurchaseInWardMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    Window window = app.Windows.Last();
+                    var inward = (DetailView)window.View;
+                    ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-7";
+                    FeesTests.Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Book House");
+                    ((ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = PurchaseInWardMaster.InwardTypes.General;
+                    FeesTests.Choose(inward, "Department", (ERPMaster d) => d.Description == "Library");
+                    FeesTests.Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
+                    foreach (var (title, copies) in new[] { ("Atlas", 2.0), ("Botany", 1.0) })
+                    {
+                        var lineNew = ((ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
+                        lineNew.DoExecute(lineNew.Items.Single());
+                        var line = (DetailView)app.Windows.Last().View;
+                        ((ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.LibraryBooks;
+                        FeesTests.Choose(line, "ItemName", (ItemMaster i) => i.ItemName == title);
+                        ((Control)line.FindItem("Edition").Control).Text = "First";
+                        ((BaseEdit)line.FindItem("YearOfEdition").Control).EditValue = 2024;
+                        ((BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = copies;
+                        ((BaseEdit)line.FindItem("Rate").Control).EditValue = 300.0;
+                        ((Window)line.Frame).Close();
+                    }
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    var made = app.CreateObjectSpace().GetObjects<LibraryItems>().OrderBy(b => b.AccessionNo).Select(b => b.AccessionNo + " " + b.TitleOfBook.ItemName);
+                    Assert.Equal(new[] { "1 Atlas", "2 Atlas", "3 Botany" }, made);
+                }
+            });
+        }
+    }
+}
