@@ -837,8 +837,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 table.Columns.AddRange(shownColumns);
                 ApplyOptions(table);
                 for (int h = 0; h < order.Count; h++) table.Rows.Add(RowValues(h));
-                // Shown rows have a focused column, the first visible one until another is focused.
-                if (focusedColumn == null && columns.Count > 0) focusedColumn = columns[0];
                 if (ValidHandle(focusedRowHandle) && shownColumns.Length > 0) table.CurrentCell = table.Rows[focusedRowHandle].Cells[Math.Max(0, focusedColumn == null ? 0 : columns.IndexOf(focusedColumn))];
             }
             finally { showing = false; }

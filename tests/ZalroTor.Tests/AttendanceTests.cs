@@ -100,20 +100,11 @@ namespace ZalroTor.Tests
             return shown;
         }
 
-        // The program reads and writes files beside itself (Application.StartupPath), which under the test runner is the
-        // runner's folder: the tick the attendance grid loads is put there, and the gateway's reply (SMS.xml) taken away,
-        // for the length of a test.
+        // The program writes the gateway's reply (SMS.xml) beside itself (Application.StartupPath): it is taken away after a test.
         static void BesideTheProgram(Action test)
         {
-            string images = System.IO.Path.Combine(Application.StartupPath, "Images"), check = System.IO.Path.Combine(images, "Check.png");
-            bool put = !System.IO.Directory.Exists(images);
-            if (put) { System.IO.Directory.CreateDirectory(images); System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Check.png"), check); }
             try { test(); }
-            finally
-            {
-                if (put) System.IO.Directory.Delete(images, true);
-                System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml"));
-            }
+            finally { System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml")); }
         }
 
         static void Click(Control form, string name) => ((Button)form.Controls.Find(name, true).Single()).PerformClick();
