@@ -26,12 +26,6 @@ namespace ZalroTor.Tests
 {
     public class AttendanceTests
     {
-        // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
-        {
-            try { test(); }
-            catch (Exception e) { throw new Exception(e.ToString()); }
-        }
 
         // A wednesday of the year the shipped data holds.
         static readonly DateTime Day = new DateTime(2026, 7, 8);
@@ -171,9 +165,7 @@ namespace ZalroTor.Tests
             Window window = app.Windows.Last();
             var status = (DetailView)window.View;
             ((DateEdit)status.FindItem("Date").Control).Text = Day.ToString("dd/MM/yyyy");
-            var rows = ((ListPropertyEditor)status.FindItem("Details")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-            rows.DoExecute(rows.Items.Single());
-            var row = (DetailView)app.Windows.Last().View;
+            var row = ProgramTests.NewRow(app, status, "Details");
             FeesTests.Choose(row, "ClassName", (ClassMaster c) => c.ClassName == "I");
             FeesTests.Choose(row, "SectionName", (SectionMaster c) => c.SectionName == "A");
             ((Window)row.Frame).Close();
@@ -190,7 +182,7 @@ namespace ZalroTor.Tests
         }
         static void MakeHeaderAndRegister()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -227,7 +219,7 @@ namespace ZalroTor.Tests
         }
         static void MarkAndCount()
         {
-            Reported(() => BesideTheProgram(() =>
+            ProgramTests.Reported(() => BesideTheProgram(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -267,7 +259,7 @@ namespace ZalroTor.Tests
         }
         static void SendAbsenceMessages()
         {
-            Reported(() => BesideTheProgram(() =>
+            ProgramTests.Reported(() => BesideTheProgram(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -299,7 +291,7 @@ namespace ZalroTor.Tests
         }
         static void SendBulkMessage()
         {
-            Reported(() => BesideTheProgram(() =>
+            ProgramTests.Reported(() => BesideTheProgram(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -384,7 +376,7 @@ namespace ZalroTor.Tests
         }
         static void LendAndReturn()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -432,7 +424,7 @@ namespace ZalroTor.Tests
         }
         static void ReceiveBooks()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -478,9 +470,7 @@ namespace ZalroTor.Tests
                     FeesTests.Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
                     foreach (var (title, copies) in new[] { ("Atlas", 2.0), ("Botany", 1.0) })
                     {
-                        var lineNew = ((ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                        lineNew.DoExecute(lineNew.Items.Single());
-                        var line = (DetailView)app.Windows.Last().View;
+                        var line = ProgramTests.NewRow(app, inward, "InWardDetails");
                         ((ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.LibraryBooks;
                         FeesTests.Choose(line, "ItemName", (ItemMaster i) => i.ItemName == title);
                         ((Control)line.FindItem("Edition").Control).Text = "First";

@@ -24,12 +24,6 @@ namespace ZalroTor.Tests
 {
     public class FeesTests
     {
-        // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
-        {
-            try { test(); }
-            catch (Exception e) { throw new Exception(e.ToString()); }
-        }
 
         internal static ConstantInfo Constant(IObjectSpace os, int group, string shortDesc, string description)
         {
@@ -349,9 +343,7 @@ namespace ZalroTor.Tests
                 ((DevExpress.XtraEditors.ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster.InwardTypes.General;
                 Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
                 Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
-                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                lineNew.DoExecute(lineNew.Items.Single());
-                var line = (DetailView)app.Windows.Last().View;
+                var line = ProgramTests.NewRow(app, inward, "InWardDetails");
                 ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
                 Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
@@ -417,7 +409,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void ReceiptPostedToAccountsAndItsPostingCancelled()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(PostAndCancelReceipt), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PostAndCancelReceipt), "admin");
         }
         static void PostAndCancelReceipt()
         {
@@ -445,7 +437,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void DayWisePostingWritesTheDaysPair()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(PostTheDay), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PostTheDay), "admin");
         }
         static void PostTheDay()
         {
@@ -465,7 +457,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void PreviousArrearWritesLastYearsDuesAsOneArrearAStudent()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(ImportPreviousArrear), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ImportPreviousArrear), "admin");
         }
         static void ImportPreviousArrear()
         {
@@ -533,7 +525,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void FeeRefundSavedWithItsWordsAndLedgerPair()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(RefundFee), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(RefundFee), "admin");
         }
         static void RefundFee()
         {
@@ -555,9 +547,7 @@ namespace ZalroTor.Tests
                 Choose(refund, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD1");
                 ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("ReceiptDate").Control).EditValue = DateTime.Today;
                 ((DevExpress.XtraEditors.BaseEdit)refund.FindItem("RefundAmount").Control).EditValue = 500.0;
-                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)refund.FindItem("FeeRefundDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                lineNew.DoExecute(lineNew.Items.Single());
-                var line = (DetailView)app.Windows.Last().View;
+                var line = ProgramTests.NewRow(app, refund, "FeeRefundDetails");
                 Choose(line, "FeeReceiptNo", (FeeReceiptDetail d) => d.Payable == 5000);
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("RefundAmount").Control).EditValue = 500.0;
                 window.GetController<ModificationsController>().SaveAction.DoExecute();
@@ -617,9 +607,7 @@ namespace ZalroTor.Tests
             Choose(inward, "Department", (ERPMaster d) => d.Description == "Office");
             Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
             Choose(inward, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
-            var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)inward.FindItem("InWardDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-            lineNew.DoExecute(lineNew.Items.Single());
-            var line = (DetailView)app.Windows.Last().View;
+            var line = ProgramTests.NewRow(app, inward, "InWardDetails");
             ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
             Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
             ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
@@ -634,7 +622,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void PurchaseOrderAndInwardSaveWithTheActiveTax()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(OrderAndInwardWithTax), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(OrderAndInwardWithTax), "admin");
         }
         static void OrderAndInwardWithTax()
         {
@@ -647,9 +635,7 @@ namespace ZalroTor.Tests
                 Choose(order, "Department", (ERPMaster d) => d.Description == "Office");
                 Choose(order, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
                 Choose(order, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => true);
-                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)order.FindItem("Purchase_Details")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                lineNew.DoExecute(lineNew.Items.Single());
-                var line = (DetailView)app.Windows.Last().View;
+                var line = ProgramTests.NewRow(app, order, "Purchase_Details");
                 Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderQty").Control).EditValue = 10.0;
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("OrderPrice").Control).EditValue = 150.0;
@@ -668,7 +654,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void PaymentApprovalOnAnInwardLeavesItsBalance()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(ApprovePayment), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ApprovePayment), "admin");
         }
         static void ApprovePayment()
         {
@@ -684,9 +670,7 @@ namespace ZalroTor.Tests
                 DetailView approval = NewRecord(app, "PaymentApproval_ListView");
                 Window window = app.Windows.Last();
                 Choose(approval, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
-                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)approval.FindItem("ApprovalInvoiceDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                lineNew.DoExecute(lineNew.Items.Single());
-                var line = (DetailView)app.Windows.Last().View;
+                var line = ProgramTests.NewRow(app, approval, "ApprovalInvoiceDetails");
                 Choose(line, "InwardNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("PayableAmount").Control).EditValue = 800.0;
                 window.GetController<ModificationsController>().SaveAction.DoExecute();
@@ -701,7 +685,7 @@ namespace ZalroTor.Tests
         [Fact]
         public void StockAfterASalesBillReadsLessTheSoldQuantity()
         {
-            ProgramTests.RunInOwnDomain(() => Reported(SellPencils), "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(SellPencils), "admin");
         }
         static void SellPencils()
         {
@@ -712,9 +696,7 @@ namespace ZalroTor.Tests
                 DetailView bill = NewRecord(app, "SalesBill_ListView");
                 Window window = app.Windows.Last();
                 Choose(bill, "Department", (ERPMaster d) => d.Description == "Office");
-                var lineNew = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)bill.FindItem("SalesBillDetails")).Frame.GetController<NewObjectViewController>().NewObjectAction;
-                lineNew.DoExecute(lineNew.Items.Single());
-                var line = (DetailView)app.Windows.Last().View;
+                var line = ProgramTests.NewRow(app, bill, "SalesBillDetails");
                 ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
                 Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
                 ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 3.0;

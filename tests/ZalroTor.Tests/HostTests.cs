@@ -28,12 +28,6 @@ namespace ZalroTor.Tests
 {
     public class HostTests
     {
-        // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
-        {
-            try { test(); }
-            catch (Exception e) { throw new Exception(e.ToString()); }
-        }
 
         // The main window's list of a class with the row of the given object opened, as a click on the row and Open do.
         static DetailView Open(XafApplication app, Window main, string listId, Func<object, bool> row)
@@ -56,7 +50,7 @@ namespace ZalroTor.Tests
         }
         static void AddGradeRow()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -129,7 +123,7 @@ namespace ZalroTor.Tests
         }
         static void AddInwardRow()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -165,7 +159,7 @@ namespace ZalroTor.Tests
         }
         static void LinkReference()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -214,7 +208,7 @@ namespace ZalroTor.Tests
         }
         static void LinkDefaultRole()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -276,7 +270,7 @@ namespace ZalroTor.Tests
         }
         static void NewCategoryInLookup()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -339,7 +333,7 @@ namespace ZalroTor.Tests
         }
         static void ShowSalaryList()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -369,7 +363,7 @@ namespace ZalroTor.Tests
         }
         static void SaveMembership()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -413,7 +407,7 @@ namespace ZalroTor.Tests
         }
         static void TypeVoucherDate()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {

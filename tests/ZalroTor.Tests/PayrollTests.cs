@@ -167,12 +167,6 @@ namespace ZalroTor.Tests
             }
             return warnings;
         }
-        // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
-        {
-            try { test(); }
-            catch (Exception e) { throw new Exception(e.ToString()); }
-        }
         static void Click(Form form, string text)
         {
             form.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
@@ -289,7 +283,7 @@ namespace ZalroTor.Tests
         }
         static void EditFormula()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -319,7 +313,7 @@ namespace ZalroTor.Tests
         }
         static void RunSalary()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -366,7 +360,7 @@ namespace ZalroTor.Tests
         }
         static void ResetAllowances()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -399,7 +393,7 @@ namespace ZalroTor.Tests
         }
         static void ScheduleLoans()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -441,7 +435,7 @@ namespace ZalroTor.Tests
         }
         static void CancelRepayment()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {

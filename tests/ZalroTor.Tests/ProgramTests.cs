@@ -130,6 +130,14 @@ namespace ZalroTor.Tests
             app.ShowViewStrategy.ShowView(new ShowViewParameters(view) { TargetWindow = TargetWindow.Current }, new ShowViewSource(main, null));
         }
 
+        // New in a detail view's nested list (its own toolbar's New): the new row's detail view.
+        internal static DetailView NewRow(XafApplication app, DetailView master, string collection)
+        {
+            var rowNew = ((ListPropertyEditor)master.FindItem(collection)).Frame.GetController<NewObjectViewController>().NewObjectAction;
+            rowNew.DoExecute(rowNew.Items.Single());
+            return (DetailView)app.Windows.Last().View;
+        }
+
         // List → New: the new record's detail view, in a window of its own.
         static DetailView New(XafApplication app, Window main, string listViewId)
         {
@@ -385,7 +393,7 @@ namespace ZalroTor.Tests
             return () => error;
         }
         // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
+        internal static void Reported(Action test)
         {
             try { test(); }
             catch (Exception e) { throw new Exception(e.ToString()); }

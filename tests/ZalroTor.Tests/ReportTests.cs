@@ -17,12 +17,6 @@ namespace ZalroTor.Tests
 {
     public class ReportTests
     {
-        // xunit's assertion exceptions do not cross application domains; their text does.
-        static void Reported(Action test)
-        {
-            try { test(); }
-            catch (Exception e) { throw new Exception(e.ToString()); }
-        }
 
         // A modal dialog the next action opens is answered as the user answers it.
         static void WhenShown<T>(Action<T> answer) where T : Form
@@ -48,7 +42,7 @@ namespace ZalroTor.Tests
         }
         static void SaveReceipt()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
@@ -97,7 +91,7 @@ namespace ZalroTor.Tests
         }
         static void PreviewBonafide()
         {
-            Reported(() =>
+            ProgramTests.Reported(() =>
             {
                 using (var app = ProgramTests.SetUp())
                 {
