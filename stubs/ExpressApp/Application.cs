@@ -200,6 +200,7 @@ namespace DevExpress.ExpressApp
             {
                 var os = CreateObjectSpace();
                 Security.Logon(os);
+                if (Security.User is IAuthenticationStandardUser user && user.ChangePasswordOnFirstLogon) ChangePasswordOnLogon(os, user);
                 if (parameters is ICustomObjectSerialize serialize)
                 {
                     var storage = new FileSettingsStorage(LogonSettingsFile);
@@ -208,6 +209,24 @@ namespace DevExpress.ExpressApp
                 }
             }
             LoggedOn?.Invoke(this, new LogonEventArgs(parameters));
+        }
+        /// <summary>The dialog at logon that asks the user for a new password (new and confirmed); OK sets it and clears
+        /// ChangePasswordOnFirstLogon, Cancel refuses the logon.</summary>
+        void ChangePasswordOnLogon(IObjectSpace os, IAuthenticationStandardUser user)
+        {
+            var parameters = new ChangePasswordOnLogonParameters();
+            var dialog = new DialogController { SaveOnAccept = false };
+            dialog.Accepting += (s, e) =>
+            {
+                if (parameters.NewPassword != parameters.ConfirmPassword) throw new UserFriendlyException("The passwords do not match.");
+                user.SetPassword(parameters.NewPassword);
+                user.ChangePasswordOnFirstLogon = false;
+                os.CommitChanges();
+            };
+            var window = CreatePopupWindow(TemplateContext.PopupWindow, dialog);
+            window.SetView(CreateDetailView(CreateObjectSpace(), parameters));
+            ShowWindow(window, true);
+            if (!dialog.IsAccepted) throw new AuthenticationException(user.UserName, "The password must be changed to log on.");
         }
         public virtual void Logoff()
         {

@@ -11,7 +11,7 @@ using DevExpress.Xpo;
 
 namespace DevExpress.Persistent.BaseImpl.PermissionPolicy
 {
-    public class PermissionPolicyUser : BaseObject
+    public class PermissionPolicyUser : BaseObject, IAuthenticationStandardUser
     {
         string userName, storedPassword, roleKeys;
         bool isActive = true, changePasswordOnFirstLogon;

@@ -663,5 +663,75 @@ namespace ZalroTor.Tests
                 }
             });
         }
+
+        // Default → Users → New: the clerk's name, staff record and school, Change Password On First Logon ticked, Reset Password (its
+        // dialog's password pw1, OK) and Save. The clerk's logon with a wrong password is refused; with pw1 it asks for a new password
+        // (pw2, confirmed, OK) before going on; the next logon refuses pw1 and takes pw2.
+        [Fact]
+        public void UserGetsAPasswordThroughResetPasswordAndChangesItAtFirstLogon()
+        {
+            RunInOwnDomain(ResetAndChangePassword, "admin");
+        }
+        static void ResetAndChangePassword()
+        {
+            Reported(() =>
+            {
+                using (var app = SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var staff = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>();
+                    staff.StaffCode = "ST1"; staff.SchoolId = os.FindObject<School>(null);
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                    DetailView user = New(app, app.ShowMainWindow(), "UserAccess_ListView");
+                    Window window = app.Windows.Last();
+                    ((System.Windows.Forms.Control)user.FindItem("UserName").Control).Text = "clerk";
+                    FeesTests.Choose(user, "StaffName", (ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster m) => m.StaffCode == "ST1");
+                    FeesTests.Choose(user, "School", (School m) => m.Name == "Demo School");
+                    ((CheckEdit)user.FindItem("ChangePasswordOnFirstLogon").Control).Checked = true;
+                    var reset = window.GetController<ResetPasswordController>().ResetPasswordAction;
+                    Assert.True(reset.IsActive && reset.IsEnabled);
+                    Answer<ResetPasswordParameters>("Password", "pw1");
+                    reset.ShowPopupWindow();
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    app.Logoff();
+
+                    void LogOn(string password)
+                    {
+                        var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
+                        p.ObjectSpace = app.CreateObjectSpace();
+                        p.AcademicYear = p.AvailableAcademicYear.Single();
+                        p.School = p.AvailableSchools.Single();
+                        p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "clerk");
+                        p.Password = password;
+                        app.Logon();
+                    }
+                    Assert.Equal("Password mismatch.", Assert.Throws<AuthenticationException>(() => LogOn("wrong")).Message);
+                    Answer<ChangePasswordOnLogonParameters>("NewPassword", "pw2", "ConfirmPassword", "pw2");
+                    LogOn("pw1");
+                    Assert.Equal("clerk", SecuritySystem.CurrentUserName);
+                    Assert.False(app.CreateObjectSpace().FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'clerk'")).ChangePasswordOnFirstLogon);
+                    app.Logoff();
+                    Assert.Throws<AuthenticationException>(() => LogOn("pw1"));
+                    LogOn("pw2");
+                    Assert.Equal("clerk", SecuritySystem.CurrentUserName);
+                }
+            });
+        }
+        // The dialog of a T, when it shows: its editors typed as given (member, text, ...) and OK.
+        static void Answer<T>(params string[] typed)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                HostWindowForm dialog = System.Windows.Forms.Application.OpenForms.OfType<HostWindowForm>().FirstOrDefault(f => f.Window.View?.CurrentObject is T);
+                if (dialog == null) return;
+                timer.Stop();
+                for (int i = 0; i < typed.Length; i += 2) ((System.Windows.Forms.Control)((DetailView)dialog.Window.View).FindItem(typed[i]).Control).Text = typed[i + 1];
+                dialog.Toolbar.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+            timer.Start();
+        }
     }
 }
