@@ -57,16 +57,17 @@ namespace DevExpress.ExpressApp.Model.DomainLogics
         public static string Get_DefaultDetailViewImage(IModelClass modelClass) => modelClass.ImageName;
         public static bool Get_DefaultListViewAllowEdit(IModelClass modelClass) => ModelHelper.ClassDefault(modelClass.TypeInfo, "DefaultListViewAllowEdit", false);
         public static MasterDetailMode Get_DefaultListViewMasterDetailMode(IModelClass modelClass) => ModelHelper.ClassDefault(modelClass.TypeInfo, "DefaultListViewMasterDetailMode", MasterDetailMode.ListViewOnly);
-        /// <summary>The class's default property: its XafDefaultProperty or DefaultProperty attribute, else a member named Name.</summary>
-        public static string Get_DefaultProperty(IModelClass modelClass)
+        /// <summary>The class's default property: its XafDefaultProperty (a domain component's generated class: its interface's) or
+        /// DefaultProperty attribute, else a member named Name, else the first whose name contains "Name", as the framework takes it.</summary>
+        public static string Get_DefaultProperty(IModelClass modelClass) => modelClass.TypeInfo == null ? null : DefaultPropertyOf(modelClass.TypeInfo);
+        internal static string DefaultPropertyOf(ITypeInfo info)
         {
-            var info = modelClass.TypeInfo;
-            if (info == null) return null;
-            var xaf = info.FindAttribute<XafDefaultPropertyAttribute>();
+            var xaf = info.FindAttribute<XafDefaultPropertyAttribute>()
+                ?? info.Type.GetInterfaces().Select(i => (XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(i, typeof(XafDefaultPropertyAttribute))).FirstOrDefault(a => a != null);
             if (xaf != null) return xaf.Name;
             var dp = info.FindAttribute<System.ComponentModel.DefaultPropertyAttribute>();
             if (dp != null) return dp.Name;
-            return info.FindMember("Name")?.Name;
+            return (info.FindMember("Name") ?? info.Members.FirstOrDefault(m => m.Name.Contains("Name")))?.Name;
         }
         public static string Get_FriendlyKeyProperty(IModelClass modelClass) => ModelHelper.ClassDefault<string>(modelClass.TypeInfo, "FriendlyKeyProperty", null);
         public static string Get_ObjectCaptionFormat(IModelClass modelClass) => string.IsNullOrEmpty(modelClass.DefaultProperty) ? null : "{0:" + modelClass.DefaultProperty + "}";

@@ -11,6 +11,7 @@ using DevExpress.Xpo;
 
 namespace DevExpress.Persistent.BaseImpl.PermissionPolicy
 {
+    [DefaultProperty("UserName")]
     public class PermissionPolicyUser : BaseObject
     {
         string userName, storedPassword, roleKeys;

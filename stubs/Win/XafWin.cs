@@ -196,12 +196,13 @@ namespace DevExpress.ExpressApp.Win.Editors
         protected override void OnControlCreated()
         {
             base.OnControlCreated();
-            Control.NewButton.Click += (s, e) => AddNewObject();
+            AddNewObject(false);
+            Control.NewButton.Click += (s, e) => AddNewObject(true);
         }
         /// <summary>New: the New of the lookup's list view (Type_LookupListView, in a frame of its own with the view controllers made for
         /// it, as the framework makes it when the lookup is used) opens the new object's detail view in a dialog, and the object its OK
-        /// saves goes into the lookup; where those controllers hide New, the button goes.</summary>
-        void AddNewObject()
+        /// saves goes into the lookup; the button shows only where those controllers leave New active, asked when the control is made.</summary>
+        void AddNewObject(bool execute)
         {
             var app = View.Application;
             using (var list = app.CreateListView(MemberInfo.MemberTypeInfo.Name + "_LookupListView", new CollectionSource(app.CreateObjectSpace(), MemberInfo.MemberType), false))
@@ -209,7 +210,9 @@ namespace DevExpress.ExpressApp.Win.Editors
             {
                 frame.SetView(list, false);
                 var newAction = frame.GetController<NewObjectViewController>()?.NewObjectAction;
-                if (newAction == null || !newAction.IsActive) { Control.NewButton.Visible = false; return; }
+                bool active = newAction != null && newAction.IsActive;
+                Control.NewButton.Visible = active;
+                if (!execute || !active) return;
                 newAction.Executed += (s, e) =>
                 {
                     var created = e.ShowViewParameters.CreatedView;
@@ -534,12 +537,8 @@ namespace DevExpress.ExpressApp.PivotChart.Win
         internal static string DefaultPropertyOf(Type type)
         {
             if (type.IsPrimitive || type == typeof(string) || type.IsEnum || type.IsValueType) return null;
-            // A domain component's generated class has it on the interface it implements (IEmployeeMaster's FullName).
-            var xaf = (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DC.XafDefaultPropertyAttribute))
-                ?? type.GetInterfaces().Select(i => (DC.XafDefaultPropertyAttribute)Attribute.GetCustomAttribute(i, typeof(DC.XafDefaultPropertyAttribute))).FirstOrDefault(a => a != null);
-            if (xaf != null) return xaf.Name;
-            var attr = (DefaultPropertyAttribute)Attribute.GetCustomAttribute(type, typeof(DefaultPropertyAttribute));
-            return attr?.Name;
+            // The model's rule (a domain component's generated class has it on the interface it implements: IEmployeeMaster's FullName).
+            return Model.DomainLogics.ModelClassLogic.DefaultPropertyOf(XafTypesInfo.Instance.FindTypeInfo(type));
         }
     }
 

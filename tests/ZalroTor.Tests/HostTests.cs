@@ -261,8 +261,10 @@ namespace ZalroTor.Tests
         }
 
         // Staff Payroll → New: the employee's Category lookup has New, which opens a new category's detail view in a dialog; the
-        // category typed there is saved by OK and goes into the lookup, and the employee saves with it. The staff record's lookup
-        // (StaffCode) offers no New: 004's DisableNewInLookupEditor hides New in StaffMaster_LookupListView.
+        // category typed there is saved by OK and goes into the lookup, and the employee saves with it. The logon dialog's Login As
+        // (shown by the user's name) and the staff record's lookup (StaffCode) show no New: 004's DisableNewInLookupEditor hides New
+        // in their lookup list views. Grade, Shift and Category (domain components naming no default property) show by Name and
+        // CategoryName in the lookups and in the employee list.
         [Fact]
         public void CategoryMadeThroughTheEmployeesLookupIsPickedAndTheEmployeeSaves()
         {
@@ -274,7 +276,27 @@ namespace ZalroTor.Tests
             {
                 using (var app = ProgramTests.SetUp())
                 {
-                    app.Logon();
+                    string loginAs = null;
+                    using (var timer = new Timer { Interval = 50 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Visible);
+                            if (form == null) return;
+                            timer.Stop();
+                            var logon = (DetailView)form.Window.View;
+                            FeesTests.Choose(logon, "AcademicYear", (AcademicYearMaster y) => true);
+                            FeesTests.Choose(logon, "School", (School m) => m.Name == "Demo School");
+                            FeesTests.Choose(logon, "LoginAs", (UserAccess u) => u.UserName == "admin");
+                            ((Control)logon.FindItem("Password").Control).Text = "admin";
+                            var login = (LookupEdit)logon.FindItem("LoginAs").Control;
+                            loginAs = login.Text + " " + login.NewButton.Visible;
+                            form.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "Log On").PerformClick();
+                        };
+                        timer.Start();
+                        Assert.True(app.ShowLogonWindow());
+                    }
+                    Assert.Equal("admin False", loginAs);
                     IObjectSpace setup = app.CreateObjectSpace();
                     var school = setup.FindObject<School>(null);
                     var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1"; staff.SchoolId = school;
@@ -296,10 +318,8 @@ namespace ZalroTor.Tests
                     FeesTests.Choose(employee, "Grade", (IEMPGrade g) => g.Name == "G1");
                     FeesTests.Choose(employee, "Shift", (IShiftMaster m) => m.Name == "Day");
                     ((Control)employee.FindItem("EmployeeCodeInDevice").Control).Text = "E1";
-                    var staffCode = (LookupEdit)employee.FindItem("StaffCode").Control;
-                    Assert.True(staffCode.NewButton.Visible);
-                    staffCode.NewButton.PerformClick();
-                    Assert.False(staffCode.NewButton.Visible);
+                    Assert.Equal(new[] { false, true }, new[] { "StaffCode", "Category" }.Select(m => ((LookupEdit)employee.FindItem(m).Control).NewButton.Visible));
+                    Assert.Equal("G1 Day", ((LookupEdit)employee.FindItem("Grade").Control).Text + " " + ((LookupEdit)employee.FindItem("Shift").Control).Text);
                     using (var timer = new Timer { Interval = 50 })
                     {
                         timer.Tick += (s, e) =>
@@ -320,6 +340,9 @@ namespace ZalroTor.Tests
 
                     IEmployeeMaster saved = app.CreateObjectSpace().GetObjects<IEmployeeMaster>().Single();
                     Assert.Equal("ST1 Teaching Staff TS", string.Join(" ", saved.StaffCode.StaffCode, saved.Category.CategoryName, saved.Category.ShortName));
+                    ProgramTests.ShowNavigationItem(main, "IEmployeeMaster_ListView");
+                    var grid = ((GridListEditor)((ListView)main.View).Editor).GridView;
+                    Assert.Equal("G1 Day Teaching Staff", string.Join(" ", new[] { "Grade", "Shift", "Category" }.Select(c => grid.GetRowCellDisplayText(0, c))));
                 }
             });
         }
