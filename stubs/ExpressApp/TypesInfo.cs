@@ -209,7 +209,9 @@ namespace DevExpress.ExpressApp.DC
         public ITypeInfo ListElementTypeInfo => ListElementType == null ? null : XafTypesInfo.Instance.FindTypeInfo(ListElementType);
         public object GetValue(object obj) => obj == null ? null : Property.GetValue(obj, null);
         public void SetValue(object obj, object value) => Property.SetValue(obj, value, null);
-        public T FindAttribute<T>() where T : Attribute => (T)Property.GetCustomAttributes(typeof(T), true).FirstOrDefault();
+        /// <summary>The member's attribute, or, on a domain component's generated class, that of the interface member it implements.</summary>
+        public T FindAttribute<T>() where T : Attribute => (T)Property.GetCustomAttributes(typeof(T), true).FirstOrDefault()
+            ?? Property.DeclaringType.GetInterfaces().Where(i => i.IsDefined(typeof(DomainComponentAttribute), true)).Select(i => i.GetProperty(Name)?.GetCustomAttributes(typeof(T), true).FirstOrDefault() as T).FirstOrDefault(a => a != null);
         public override string ToString() => Name;
     }
 }

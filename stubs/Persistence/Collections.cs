@@ -192,6 +192,32 @@ namespace DevExpress.Xpo
         string ITypedList.GetListName(PropertyDescriptor[] listAccessors) { return ObjectType.Name; }
     }
 
+    /// <summary>A many-to-many list of ManyToManyAlias: the objects that the owner's link objects point to. Adding an object makes a
+    /// link object joining the owner to it; removing one deletes the link objects that join them.</summary>
+    sealed class ManyToManyAliasList<T> : System.Collections.ObjectModel.Collection<T> where T : class
+    {
+        readonly PersistentBase owner;
+        readonly XPMemberInfo links;
+        readonly string reference;
+        internal ManyToManyAliasList(PersistentBase owner, XPMemberInfo links, string reference)
+            : base(((IEnumerable)links.GetValue(owner)).Cast<PersistentBase>().Select(l => l.GetMemberValue(reference) as T).Where(v => v != null).ToList())
+        {
+            this.owner = owner; this.links = links; this.reference = reference;
+        }
+        protected override void InsertItem(int index, T item)
+        {
+            var link = (PersistentBase)XPClassInfo.Get(links.CollectionElementType).CreateNewObject(owner.Session);
+            link.SetMemberValue(links.GetAssociatedMember().Name, owner);
+            link.SetMemberValue(reference, item);
+            base.InsertItem(index, item);
+        }
+        protected override void RemoveItem(int index)
+        {
+            foreach (var link in ((IEnumerable)links.GetValue(owner)).Cast<PersistentBase>().Where(l => l.GetMemberValue(reference) == this[index]).ToList()) link.Delete();
+            base.RemoveItem(index);
+        }
+    }
+
     public class XPCollection : XPBaseCollection
     {
         public XPCollection(Session session, Type objType) : base(session, objType, null, null) { }

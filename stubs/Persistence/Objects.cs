@@ -161,20 +161,11 @@ namespace DevExpress.Xpo
             }
             return (XPCollection)c;
         }
-        /// <summary>A list property: an association list, or a many-to-many list read through link objects.</summary>
+        /// <summary>A list property: an association list, or a many-to-many list read and changed through link objects.</summary>
         protected IList<T> GetList<T>(string propertyName) where T : class
         {
             var m = ClassInfo.GetMember(propertyName);
-            if (m.ManyToMany != null)
-            {
-                var result = new List<T>();
-                foreach (var link in (IEnumerable)GetMemberValue(m.ManyToMany.OneToManyCollectionName))
-                {
-                    var v = ((PersistentBase)link).GetMemberValue(m.ManyToMany.ReferenceInTheIntermediateTableName) as T;
-                    if (v != null) result.Add(v);
-                }
-                return result;
-            }
+            if (m.ManyToMany != null) return new ManyToManyAliasList<T>(this, ClassInfo.GetMember(m.ManyToMany.OneToManyCollectionName), m.ManyToMany.ReferenceInTheIntermediateTableName);
             return GetCollection<T>(propertyName);
         }
         protected IList GetList(string propertyName) { return (IList)GetMemberValue(propertyName); }

@@ -11,6 +11,7 @@ using DevExpress.ExpressApp.Actions;
 using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
+using DevExpress.ExpressApp.Win.Editors;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
@@ -463,6 +464,54 @@ namespace ZalroTor.Tests
                     var saved = app.CreateObjectSpace().GetObjects<ILoanRepayment>().Single();
                     Assert.Equal(eLoanRepayStatus.Cancel, saved.Status);
                     Assert.Equal("entered twice", saved.Comments);
+                }
+            });
+        }
+
+        // School Master → Department → New: Teaching, its Positions linked through Link (Teacher and Clerk picked in the dialog, OK)
+        // and saved; read back, it holds both. A new employee of Teaching is offered only those two in the Designation lookup
+        // (its DataSourceProperty, Department.Positions, stands on IEmployeeMaster's member), not Accountant.
+        [Fact]
+        public void DepartmentSavesItsLinkedPositionsAndTheEmployeeIsOfferedOnlyThose()
+        {
+            ProgramTests.RunInOwnDomain(LinkPositions, "admin");
+        }
+        static void LinkPositions()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    foreach (var name in new[] { "Teacher", "Clerk", "Accountant" }) setup.CreateObject<IDesignation>().Name = name;
+                    setup.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "IDepartment_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var department = (DetailView)app.Windows.Last().View;
+                    ((Control)department.FindItem("Name").Control).Text = "Teaching";
+                    ((Control)department.FindItem("code").Control).Text = "T";
+                    var positions = (ListPropertyEditor)department.FindItem("Positions");
+                    var warnings = Execute<HostWindowForm>(positions.Frame.GetController<LinkUnlinkController>().LinkAction, f =>
+                    {
+                        var grid = ((GridListEditor)((ListView)f.Window.View).Editor).GridView;
+                        foreach (var h in Enumerable.Range(0, grid.RowCount).Where(h => ((IDesignation)grid.GetRow(h)).Name != "Accountant")) grid.SelectRow(h);
+                        f.Toolbar.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
+                    Assert.Empty(warnings);
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.Equal(new[] { "Clerk", "Teacher" }, app.CreateObjectSpace().FindObject<IDepartment>(null).Positions.Select(p => p.Name).OrderBy(n => n));
+
+                    ProgramTests.ShowNavigationItem(main, "IEmployeeMaster_ListView");
+                    newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var employee = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(employee, "Department", (IDepartment d) => d.Name == "Teaching");
+                    var designations = (System.Collections.IEnumerable)((LookupEdit)employee.FindItem("Designation").Control).Properties.DataSource;
+                    Assert.Equal(new[] { "Clerk", "Teacher" }, designations.Cast<IDesignation>().Select(d => d.Name).OrderBy(n => n));
                 }
             });
         }
