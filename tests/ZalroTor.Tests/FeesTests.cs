@@ -799,5 +799,97 @@ namespace ZalroTor.Tests
                     sections.Select(s => string.Join(" ", s.StudentName.AdmissionNo, s.AcademicYearId.AcademicYear, s.ClassName.ClassName, s.SectionName.SectionName, s.Status.ShortDesc)).OrderBy(x => x));
             }
         }
+
+        // The receipt previews the last save opened, as text; closed, so that the next save's are the only ones open.
+        static string PreviewText()
+        {
+            var previews = Application.OpenForms.OfType<DevExpress.XtraPrinting.Preview.PrintPreviewFormEx>().ToList();
+            previews.ForEach(p => p.Close());
+            return string.Join("\n", previews.SelectMany(p => p.PrintingSystem.Lines));
+        }
+
+        // Application fees, posted day-wise (the shipped setting) to the Forms ledger against Cash: the year's settings
+        // name the Application Form fee (300), which the school takes with each enquiry given an application number.
+        // Student Enquiry → New: Anu (application E1) → Save previews Anu's receipt of 300; Bala, with none, saves without.
+        // Application Fee → New for the enquiry Bala, 250 → Save previews Bala's receipt of 250.
+        [Fact]
+        public void ApplicationFeeSavedFromTheEnquiryOrItsOwnViewPreviewsItsReceipt()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PreviewApplicationFees), "admin");
+        }
+        static void PreviewApplicationFees()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var fee = os.CreateObject<FeeMaster>();
+                fee.FeeName = "Application Form"; fee.CollectOn = FeeReceiptScreenType.ApplicationFeeReceipt; fee.FixedAmount = 300; fee.SchoolId = os.FindObject<School>(null);
+                foreach (var name in new[] { "Cash", "Forms" })
+                {
+                    var ledger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                    ledger.LedgerName = name; ledger.SchoolId = fee.SchoolId; ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>(); ledger.GroupName.GroupName = name;
+                    if (name == "Cash") fee.AccountLedger = ledger; else fee.Ledger = ledger;
+                }
+                var yearSettings = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = CurrentAcademicYearId()"));
+                yearSettings.ApplicationFee = fee;
+                var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                settings.AppliFee = true;
+                os.SetModified(settings);
+                os.SetModified(yearSettings);
+                os.CommitChanges();
+                string text = null;
+                foreach (var (name, applicationNo) in new[] { ("Anu", "E1"), ("Bala", "") })
+                {
+                    DetailView enquiry = NewRecord(app, "StudentEnquiry_ListView");
+                    ((Control)enquiry.FindItem("ApplicantName").Control).Text = name;
+                    ((Control)enquiry.FindItem("ApplicationNo").Control).Text = applicationNo;
+                    Choose(enquiry, "Gender", (ConstantInfo g) => g.ShortDesc == "M");
+                    Choose(enquiry, "ClassEnquired", (ClassMaster c) => c.ClassName == "I");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    text = text ?? PreviewText();
+                }
+                Assert.Contains("Student:  Anu", text);
+                Assert.Contains("Total:  300.00", text);
+
+                DetailView view = NewRecord(app, "ApplicationFee_ListView");
+                Choose(view, "EnquiryApplicantName", (StudentEnquiry e) => e.ApplicantName == "Bala");
+                Choose(view, "FeeName", (FeeMaster f) => true);
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Amount").Control).EditValue = 250.0;
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                text = PreviewText();
+                Assert.Contains("Student:  Bala", text);
+                Assert.Contains("Total:  250.00", text);
+            }
+        }
+
+        // Registration Fee → New for the application AP1 (Boy No1), the Registration fee, 400 → Save previews that
+        // application's receipt: its name, number and amount.
+        [Fact]
+        public void RegistrationFeeSavedInItsOwnViewPreviewsItsReceipt()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PreviewRegistrationFee), "admin");
+        }
+        static void PreviewRegistrationFee()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var fee = os.CreateObject<FeeMaster>();
+                fee.FeeName = "Registration"; fee.CollectOn = FeeReceiptScreenType.RegistrationFeeReceipt; fee.SchoolId = os.FindObject<School>(null);
+                os.CommitChanges();
+                DetailView view = NewRecord(app, "RegistrationFee_ListView");
+                Choose(view, "ApplicantName", (StudentApplication a) => a.ApplicationNo == "AP1");
+                Choose(view, "FeeName", (FeeMaster f) => true);
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Amount").Control).EditValue = 400.0;
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                string text = PreviewText();
+                Assert.Contains("Student:  Boy  No1  Adm No:  AP1", text);
+                Assert.Contains("Total:  400.00", text);
+            }
+        }
     }
 }

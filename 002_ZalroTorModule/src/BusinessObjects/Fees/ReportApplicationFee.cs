@@ -374,9 +374,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 Captions.Enq_App = "Enq1";
             }
 
-            // Looks up a fee whose applicant key equals the current object's key, so the receipt
+            // Looks up a fee whose applicant key equals the current applicant's key: the enquiry on
+            // the enquiry view, the enquiry the fee names on the fee's own view, so the receipt
             // preview matches the current applicant. It runs even when no entries were posted.
-            ApplicationFee appFee = base.ObjectSpace.FindObject<ApplicationFee>(new DevExpress.Data.Filtering.BinaryOperator("EnquiryApplicantName", base.ObjectSpace.GetKeyValue(((ObjectView)View).CurrentObject)));
+            object applicant = View.Id == "ApplicationFee_DetailView" ? ((ApplicationFee)View.CurrentObject).EnquiryApplicantName : View.CurrentObject;
+            ApplicationFee appFee = base.ObjectSpace.FindObject<ApplicationFee>(new DevExpress.Data.Filtering.BinaryOperator("EnquiryApplicantName", base.ObjectSpace.GetKeyValue(applicant)));
             if (appFee != null)
             {
                 string reportName = "ApplicationFee_RPrint";
@@ -395,7 +397,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         {
                             // The preview is filtered to the current applicant by the applicant's
                             // key value.
-                            reportHelperController.ShowPreview(reportContainerHandle, new BinaryOperator("EnquiryApplicantName", base.ObjectSpace.GetKeyValue(((ObjectView)View).CurrentObject)));
+                            reportHelperController.ShowPreview(reportContainerHandle, new BinaryOperator("EnquiryApplicantName", base.ObjectSpace.GetKeyValue(applicant)));
                         }
                     }
                 }

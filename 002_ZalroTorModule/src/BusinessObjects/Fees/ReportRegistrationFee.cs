@@ -317,7 +317,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 }
             }
             // The report is found by its display name. Its preview is filtered on ApplicantName,
-            // using the key of the object currently shown in the view.
+            // using the key of the application: the view's own, or the one the fee names on the
+            // fee's own view.
             IList<ReportDataV2> reportData = ObjectSpace.GetObjects<ReportDataV2>(new BinaryOperator("DisplayName", DocumentType, BinaryOperatorType.Equal));
             if (reportData != null)
             {
@@ -328,7 +329,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     ReportServiceController controller = Frame.GetController<ReportServiceController>();
                     if (controller != null)
                     {
-                        controller.ShowPreview(reportContainerHandle, CriteriaOperator.Parse("ApplicantName = ?", ObjectSpace.GetKeyValue(View.CurrentObject)));
+                        controller.ShowPreview(reportContainerHandle, CriteriaOperator.Parse("ApplicantName = ?", ObjectSpace.GetKeyValue(View.Id == "RegistrationFee_DetailView" ? ((RegistrationFee)View.CurrentObject).ApplicantName : View.CurrentObject)));
                     }
                 }
             }
