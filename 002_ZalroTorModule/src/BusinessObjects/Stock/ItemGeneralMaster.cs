@@ -172,7 +172,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         [Appearance("Appearance Disable Edit ItemGeneralMaster.RequisitionNo1", Visibility = DevExpress.ExpressApp.Editors.ViewItemVisibility.Hide, Criteria = "IssueType=0")]
         [Appearance("Appearance Disable Edit ItemGeneralMaster.RequisitionNo", Enabled = false, Criteria = "Cancel = 'True' or edit ='False'")]
         [RuleRequiredField("RuleRequiredField for ItemGeneralMaster.RequisitionNo", DefaultContexts.Save, TargetCriteria = "IssueType=1")]
-        [DataSourceCriteria("ReceivedDept = '@this.IssueDept' and (Cancel=False or Cancel is Null)  and Status=0")]
+        [DataSourceCriteria("ReceivedDept = '@This.IssueDept' and (Cancel=False or Cancel is Null)  and Status=0")]
         [ImmediatePostData]
         public ItemRequisitionMaster RequisitionNo
         {
@@ -454,11 +454,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
                         string BookCode = Convert.ToString(GenMaster.ItemName.ItemName).Substring(0, irslt);
                         object MaxAcessNo = Session.Evaluate<LibraryItems>(CriteriaOperator.Parse("Max(AccessionNo)"), null);
-                        // Builds the barcode from the finance year, IssueNo, the 1-based line
-                        // position and the 0-based copy index, concatenated as digits and then
-                        // parsed. For example, issue 12, line 3 and copy 0 append "1230" to the
-                        // finance year text. The result must parse as an Int32.
-                        int Barcode = Convert.ToInt32(FinanceYearId.ToString() + IssueNo.ToString() + icount.ToString() + i.ToString());
+                        // Builds the barcode from the finance year with its dashes removed, IssueNo,
+                        // the 1-based line position and the 0-based copy index, concatenated as
+                        // digits and then parsed, as the purchase inward's. For example, issue 12,
+                        // line 3 and copy 0 append "1230" to "20262027".
+                        Int64 Barcode = Convert.ToInt64(FinanceYearId.FinanceYear.Replace("-", "") + IssueNo.ToString() + icount.ToString() + i.ToString());
                         LibraryItems Lbr = ObjectSpace.CreateObject<LibraryItems>();
                         Lbr.TitleOfBook = GenMaster.ItemName;
                         // Accession numbers continue from the highest one already stored.
