@@ -414,11 +414,13 @@ namespace ZalroTor.Tests
             });
         }
 
-        // A general purchase inward of two book titles for the library (two copies of one, one of the other), entered in
+        // A general purchase inward of two book titles into the Store (two copies of one, one of the other), entered in
         // its detail view, its lines added through its nested New; Save makes the library's copies, numbered 1, 2, 3 in
-        // one run over both lines.
+        // one run over both lines. The Library's requisition of the same from the Store (made through the module's classes);
+        // General Store Issues → New, of type Requisition, the requisition chosen fills its lines, each line opened and its
+        // quantity typed; Save makes the Library's copies 4, 5, 6, in one run over both lines.
         [Fact]
-        public void PurchaseInwardOfTwoBookLinesNumbersItsCopiesInOneRun()
+        public void PurchaseInwardAndIssueOfTwoBookLinesNumberTheirCopiesInOneRun()
         {
             ProgramTests.RunInOwnDomain(ReceiveBooks, "admin");
         }
@@ -430,7 +432,7 @@ namespace ZalroTor.Tests
                 {
                     IObjectSpace setup = app.CreateObjectSpace();
                     var settings = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
-                    settings.VerifyQuantity = true;
+                    settings.VerifyQuantity = settings.MaterialRequisition = true;
                     setup.SetModified(settings);
                     setup.CommitChanges();
                     app.Logon();
@@ -445,13 +447,18 @@ namespace ZalroTor.Tests
                     }
                     var library = setup.CreateObject<ERPMaster>();
                     library.MasterName = ERPMaster.ERPMasterName.Department; library.Description = "Library"; library.DepartmentType = DepartmentType.Library;
+                    var store = setup.CreateObject<ERPMaster>();
+                    store.MasterName = ERPMaster.ERPMasterName.Department; store.Description = "Store"; store.DepartmentType = DepartmentType.Store;
                     var nos = setup.CreateObject<ERPMaster>();
                     nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                    ((XPObjectSpace)setup).Session.CommitChanges();
                     FeesTests.Constant(setup, 138, "R", "Received");
                     FeesTests.Constant(setup, 63, "SR", "Purchased");
+                    var books = new List<ItemMaster>();
                     foreach (var title in new[] { "Atlas", "Botany" })
                     {
                         var book = setup.CreateObject<ItemMaster>();
+                        books.Add(book);
                         book.ItemType = eItemType.LibraryBooks; book.ItemCode = title.Substring(0, 1); book.ItemName = title; book.ShortName = title.Substring(0, 2); book.UnitOfMeasurement = nos;
                     }
                     var association = setup.CreateObject<LibrarianAssociation>();
@@ -466,7 +473,7 @@ namespace ZalroTor.Tests
                     ((Control)inward.FindItem("InvoiceNo").Control).Text = "INV-7";
                     FeesTests.Choose(inward, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Book House");
                     ((ComboBoxEdit)inward.FindItem("InwardType").Control).EditValue = PurchaseInWardMaster.InwardTypes.General;
-                    FeesTests.Choose(inward, "Department", (ERPMaster d) => d.Description == "Library");
+                    FeesTests.Choose(inward, "Department", (ERPMaster d) => d.Description == "Store");
                     FeesTests.Choose(inward, "PurchaseUnit", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Purchase");
                     foreach (var (title, copies) in new[] { ("Atlas", 2.0), ("Botany", 1.0) })
                     {
@@ -483,6 +490,37 @@ namespace ZalroTor.Tests
 
                     var made = app.CreateObjectSpace().GetObjects<LibraryItems>().OrderBy(b => b.AccessionNo).Select(b => b.AccessionNo + " " + b.TitleOfBook.ItemName);
                     Assert.Equal(new[] { "1 Atlas", "2 Atlas", "3 Botany" }, made);
+
+                    var requisition = setup.CreateObject<ItemRequisitionMaster>();
+                    requisition.RequisitionDept = setup.GetObject(library); requisition.ReceivedDept = setup.GetObject(store); requisition.SchoolId = school;
+                    requisition.AcademicYearId = setup.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    requisition.DataInput = setup.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    foreach (var book in books)
+                    {
+                        var wanted = setup.CreateObject<ItemRequisitionDetail>();
+                        wanted.ItemRequisitionNo = requisition; wanted.ItemType = eItemType.LibraryBooks; wanted.ItemName = book;
+                        wanted.Edition = "First"; wanted.YearOfEdition = 2024; wanted.RequestQty = book.ItemName == "Atlas" ? 2 : 1;
+                    }
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    ProgramTests.ShowNavigationItem(main, "ItemGeneralMaster_ListView");
+                    newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    window = app.Windows.Last();
+                    var issue = (DetailView)window.View;
+                    ((ComboBoxEdit)issue.FindItem("IssueType").Control).EditValue = eIssueType.Requisistion;
+                    FeesTests.Choose(issue, "RequisitionNo", (ItemRequisitionMaster r) => true);
+                    var rows = (ListPropertyEditor)issue.FindItem("ItemGeneralDetails");
+                    foreach (ItemGeneralDetail row in ((ListView)rows.Frame.View).CollectionSource.List.Cast<ItemGeneralDetail>().ToList())
+                    {
+                        rows.Frame.View.CurrentObject = row;
+                        rows.Frame.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                        var line = (DetailView)app.Windows.Last().View;
+                        ((BaseEdit)line.FindItem("Quantity").Control).EditValue = row.ItemName.ItemName == "Atlas" ? 2.0 : 1.0;
+                        ((Window)line.Frame).Close();
+                    }
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    made = app.CreateObjectSpace().GetObjects<LibraryItems>().OrderBy(b => b.AccessionNo).Select(b => b.AccessionNo + " " + b.TitleOfBook.ItemName);
+                    Assert.Equal(new[] { "1 Atlas", "2 Atlas", "3 Botany", "4 Atlas", "5 Atlas", "6 Botany" }, made);
                 }
             });
         }

@@ -430,6 +430,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             if (ObjectSpace == null) return;
             ConstantInfo objRS = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(String.Format("constantName = 138 And ShortDesc = 'R'")));
             int icount = 0;
+            int iCopy = 0;
             foreach (ItemGeneralDetail GenMaster in ItemGeneralDetails)
             {
                 icount++;
@@ -463,8 +464,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         Lbr.TitleOfBook = GenMaster.ItemName;
                         // Accession numbers continue from the highest one already stored.
                         // MaxAcessNo is read once per copy, while new objects stay unsaved, so
-                        // copies are numbered Max+1, Max+2 and so on by adding i.
-                        Lbr.AccessionNo = Convert.ToInt32(MaxAcessNo) + i + 1;
+                        // the copies counted over all lines of the issue number them Max+1,
+                        // Max+2 and so on in one run.
+                        Lbr.AccessionNo = Convert.ToInt32(MaxAcessNo) + ++iCopy;
                         Lbr.Barcode = Barcode.ToString();
                         Lbr.LibraryName = ReceivedDept;
                         Lbr.Edition = GenMaster.Edition;
