@@ -120,9 +120,10 @@ namespace ZalroTor.Tests
         }
 
         // The SMS gateway as a listener on this machine while the program runs: it records each request's number and text
-        // and answers as a gateway that took the message ({"ErrorCode":"000"}). The school's settings, set before the
-        // logon that reads them, point their SMS URL at it.
-        static List<string> Gateway(XafApplication app, Action<ZalroTor.Module.BusinessObjects.Settings.Settings> set, Action run)
+        // and answers as a gateway that took the message ({"ErrorCode":"000"}), or with the reply given. The school's
+        // settings, set before the logon that reads them, point their SMS URL at it.
+        static List<string> Gateway(XafApplication app, Action<ZalroTor.Module.BusinessObjects.Settings.Settings> set, Action run,
+            string reply = "{\"ErrorCode\":\"000\",\"JobId\":\"1\"}")
         {
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
@@ -145,8 +146,8 @@ namespace ZalroTor.Tests
                     System.Net.HttpListenerContext context;
                     try { context = listener.EndGetContext(r); } catch (Exception) { return; }
                     lock (requests) requests.Add(context.Request.QueryString["number"] + " " + context.Request.QueryString["text"]);
-                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("{\"ErrorCode\":\"000\",\"JobId\":\"1\"}");
-                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    byte[] body = System.Text.Encoding.ASCII.GetBytes(reply);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                     listener.BeginGetContext(answer, null);
                 };
@@ -317,6 +318,38 @@ namespace ZalroTor.Tests
                     Assert.True(app.CreateObjectSpace().GetObjects<StudentSMS>().Single().Send);
                 }
             }));
+        }
+
+        // The school's Settings with the F9 provider, its SMS URL on the gateway, which answers the balance: twenty edits of
+        // the Settings detail view (the test message typed and left), each reading the balance again, show it each time.
+        [Fact]
+        public void SettingsWithTheF9ProviderReadTheBalanceAtEachOfTwentyEdits()
+        {
+            ProgramTests.RunInOwnDomain(EditSettings, "admin");
+        }
+        static void EditSettings()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    Gateway(app, s => { string url = s.SMSUrl; s.Provider = eSMSProvider.F9; s.SMSUrl = url; s.SMSUserName = "school"; }, () =>
+                    {
+                        app.Logon();
+                        Window main = app.ShowMainWindow();
+                        ProgramTests.ShowNavigationItem(main, "Settings_ListView");
+                        main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                        var settings = (DetailView)app.Windows.Last().View;
+                        for (int edit = 1; edit <= 20; edit++)
+                        {
+                            var message = (BaseEdit)settings.FindItem("TestSMSMessage").Control;
+                            message.Text = "Test " + edit;
+                            message.DoValidate();
+                            Assert.Equal("#Credit Balance SMS : 500   ", ((Control)settings.FindItem("SMSBalDetails").Control).Text);
+                        }
+                    }, "<sms><credit>500</credit></sms>");
+                }
+            });
         }
 
         // The library's lending rule for the students of class I (two books for seven days, 2 a day late) under its

@@ -212,6 +212,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                         else if (reader.NodeType == XmlNodeType.Text)
                             sResult = sResult + reader.Value + "   ";
                     }
+                    // Closed, so the reply's connection is free for the next reading of the balance.
+                    reader.Close();
                 }
                 if (Provider == eSMSProvider.CAN)
                 {
