@@ -172,7 +172,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         [Appearance("Appearance Disable Edit ItemGeneralMaster.RequisitionNo1", Visibility = DevExpress.ExpressApp.Editors.ViewItemVisibility.Hide, Criteria = "IssueType=0")]
         [Appearance("Appearance Disable Edit ItemGeneralMaster.RequisitionNo", Enabled = false, Criteria = "Cancel = 'True' or edit ='False'")]
         [RuleRequiredField("RuleRequiredField for ItemGeneralMaster.RequisitionNo", DefaultContexts.Save, TargetCriteria = "IssueType=1")]
-        [DataSourceCriteria("ReceivedDept = '@this.IssueDept' and (Cancel=False or Cancel is Null)  and Status=0")]
+        [DataSourceCriteria("ReceivedDept = '@This.IssueDept' and (Cancel=False or Cancel is Null)  and Status=0")]
         [ImmediatePostData]
         public ItemRequisitionMaster RequisitionNo
         {
@@ -430,6 +430,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             if (ObjectSpace == null) return;
             ConstantInfo objRS = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(String.Format("constantName = 138 And ShortDesc = 'R'")));
             int icount = 0;
+            int iCopy = 0;
             foreach (ItemGeneralDetail GenMaster in ItemGeneralDetails)
             {
                 icount++;
@@ -454,17 +455,18 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
                         string BookCode = Convert.ToString(GenMaster.ItemName.ItemName).Substring(0, irslt);
                         object MaxAcessNo = Session.Evaluate<LibraryItems>(CriteriaOperator.Parse("Max(AccessionNo)"), null);
-                        // Builds the barcode from the finance year, IssueNo, the 1-based line
-                        // position and the 0-based copy index, concatenated as digits and then
-                        // parsed. For example, issue 12, line 3 and copy 0 append "1230" to the
-                        // finance year text. The result must parse as an Int32.
-                        int Barcode = Convert.ToInt32(FinanceYearId.ToString() + IssueNo.ToString() + icount.ToString() + i.ToString());
+                        // Builds the barcode from the finance year with its dashes removed, IssueNo,
+                        // the 1-based line position and the 0-based copy index, concatenated as
+                        // digits and then parsed, as the purchase inward's. For example, issue 12,
+                        // line 3 and copy 0 append "1230" to "20262027".
+                        Int64 Barcode = Convert.ToInt64(FinanceYearId.FinanceYear.Replace("-", "") + IssueNo.ToString() + icount.ToString() + i.ToString());
                         LibraryItems Lbr = ObjectSpace.CreateObject<LibraryItems>();
                         Lbr.TitleOfBook = GenMaster.ItemName;
                         // Accession numbers continue from the highest one already stored.
                         // MaxAcessNo is read once per copy, while new objects stay unsaved, so
-                        // copies are numbered Max+1, Max+2 and so on by adding i.
-                        Lbr.AccessionNo = Convert.ToInt32(MaxAcessNo) + i + 1;
+                        // the copies counted over all lines of the issue number them Max+1,
+                        // Max+2 and so on in one run.
+                        Lbr.AccessionNo = Convert.ToInt32(MaxAcessNo) + ++iCopy;
                         Lbr.Barcode = Barcode.ToString();
                         Lbr.LibraryName = ReceivedDept;
                         Lbr.Edition = GenMaster.Edition;
