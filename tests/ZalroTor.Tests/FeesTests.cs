@@ -810,7 +810,7 @@ namespace ZalroTor.Tests
 
         // Application fees, posted day-wise (the shipped setting) to the Forms ledger against Cash: the year's settings
         // name the Application Form fee (300), which the school takes with each enquiry given an application number.
-        // Student Enquiry → New: Anu (application E1) → Save previews Anu's receipt of 300; Bala, with none, saves without.
+        // Student Enquiry → New: Anu (application E1) → Save previews Anu's receipt of 300, once; Bala, with none, saves without.
         // Application Fee → New for the enquiry Bala, 250 → Save previews Bala's receipt of 250.
         [Fact]
         public void ApplicationFeeSavedFromTheEnquiryOrItsOwnViewPreviewsItsReceipt()
@@ -848,6 +848,8 @@ namespace ZalroTor.Tests
                     Choose(enquiry, "Gender", (ConstantInfo g) => g.ShortDesc == "M");
                     Choose(enquiry, "ClassEnquired", (ClassMaster c) => c.ClassName == "I");
                     app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    // One receipt for the save, though the enquiry commits twice; none without a number.
+                    Assert.Equal(applicationNo == "" ? 0 : 1, Application.OpenForms.OfType<DevExpress.XtraPrinting.Preview.PrintPreviewFormEx>().Count());
                     text = text ?? PreviewText();
                 }
                 Assert.Contains("Student:  Anu", text);

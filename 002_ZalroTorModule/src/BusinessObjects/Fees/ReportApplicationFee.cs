@@ -63,8 +63,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         {
 
             // From the enquiry view, entries are posted only when the shared caption flag is
-            // "App". The flag is set to "Enq1" after posting, so a repeated commit from the
-            // enquiry view skips posting until something sets "App" again.
+            // "App". The flag is set to "Enq1" after the posting step, posted or not, so a
+            // repeated commit from the enquiry view neither posts nor previews until something
+            // sets "App" again.
             if (View.Id == "StudentEnquiry_DetailView" && Captions.Enq_App != "App")
                 return;
             IObjectSpace Os = (IObjectSpace)sender;
@@ -368,11 +369,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         }
                     }
                 }
-
-                // Marks posting as done for the enquiry flow; the check at the top of this method
-                // reads it.
-                Captions.Enq_App = "Enq1";
             }
+
+            // Marks this commit as handled for the enquiry flow, posted or not (Accounts off); the
+            // check at the top of this method reads it, so a repeated commit previews no more.
+            Captions.Enq_App = "Enq1";
 
             // Looks up a fee whose applicant key equals the current applicant's key: the enquiry on
             // the enquiry view, the enquiry the fee names on the fee's own view, so the receipt
