@@ -102,14 +102,18 @@ namespace DevExpress.ExpressApp.Win
         protected override DevExpress.ExpressApp.Layout.LayoutManager CreateLayoutManager() => new DevExpress.ExpressApp.Win.Layout.WinLayoutManager();
 
         /// <summary>One property editor a member of the view's class, hidden members too, as controllers find them by name; each of
-        /// the class that the member's alias or type calls for among the editors of the framework and the modules.</summary>
+        /// the class that the member's alias or type calls for among the editors of the framework and the modules. A domain
+        /// component's generated class has those of the members its interfaces declare (not the link rows of a many-to-many).</summary>
         protected override void AddPropertyEditors(DetailView view)
         {
             if (editorTypes == null)
                 editorTypes = new[] { typeof(WinApplication).Assembly }.Concat(Modules.Select(m => m.GetType().Assembly)).Distinct().SelectMany(ModuleBase.SafeTypes)
                     .Where(t => !t.IsAbstract && typeof(PropertyEditor).IsAssignableFrom(t) && t.IsDefined(typeof(PropertyEditorAttribute), false)).ToList();
             var model = (DevExpress.ExpressApp.Model.Core.ModelNode)view.Model;
-            foreach (var member in view.ObjectTypeInfo.Members)
+            var dc = view.ObjectTypeInfo.Type.GetInterfaces().Where(i => i.IsDefined(typeof(DomainComponentAttribute), true)).ToList();
+            var declared = dc.Any(i => DomainComponentResolver.Resolve(i) == view.ObjectTypeInfo.Type)
+                ? dc.SelectMany(i => i.GetInterfaces().Concat(new[] { i })).SelectMany(i => i.GetProperties()).Select(p => p.Name).ToList() : null;
+            foreach (var member in view.ObjectTypeInfo.Members.Where(m => declared == null || declared.Contains(m.Name)))
             {
                 var item = (DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode)model[member.Name];
                 if (item == null) model.AddNode(item = DevExpress.ExpressApp.Model.Core.ModelPropertyEditorNode.Create(member));

@@ -495,6 +495,7 @@ namespace ZalroTor.Tests
                     ((Control)department.FindItem("Name").Control).Text = "Teaching";
                     ((Control)department.FindItem("code").Control).Text = "T";
                     var positions = (ListPropertyEditor)department.FindItem("Positions");
+                    Assert.DoesNotContain(department.Items, i => i.Id.EndsWith("__Links")); // the many-to-many's link rows are no member of IDepartment
                     var warnings = Execute<HostWindowForm>(positions.Frame.GetController<LinkUnlinkController>().LinkAction, f =>
                     {
                         var grid = ((GridListEditor)((ListView)f.Window.View).Editor).GridView;
