@@ -17,6 +17,7 @@ using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win.Controllers.CBSE;
 using ZalroTor.Module.Win.Controllers.FeeDue;
+using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Win.ShowFeeDueList;
 using ZalroTor.Win;
 
@@ -596,8 +597,8 @@ namespace ZalroTor.Tests
         }
 
         // Purchase Inward → New: invoice INV-1 from Stationers into Office, GST 5% chosen (the only tax its lookup offers),
-        // a line of 10 pencils at 150; Save.
-        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app)
+        // a line of 10 pencils at 150 (or the rate given); Save.
+        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app, double rate = 150)
         {
             DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
             Window window = app.Windows.Last();
@@ -611,7 +612,7 @@ namespace ZalroTor.Tests
             ((DevExpress.XtraEditors.ComboBoxEdit)line.FindItem("ItemType").Control).EditValue = eItemType.Stationary;
             Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
             ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
-            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = 150.0;
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = rate;
             window.GetController<ModificationsController>().SaveAction.DoExecute();
             return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
         }
@@ -707,6 +708,92 @@ namespace ZalroTor.Tests
                 Assert.Equal(3, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.SalesBillDetail>().Single().Quantity);
                 var stock = app.CreateObjectSpace().FindObject<ZalroTor.Module.BusinessObjects.Stock.ItemOpening>(CriteriaOperator.Parse("ItemName.ItemName = 'Pencil' and Department.Description = 'Office'"));
                 Assert.Equal(7, stock.StockInHand);
+            }
+        }
+
+        // Pencils came into Office at 5 by the inward INV-1; Purchase Return → New from Stationers and Office on INV-1, a row of
+        // 2 of its pencils; Save stores the return with gross 10, net 10 and its words.
+        [Fact]
+        public void PurchaseReturnSavesWithItsTotalsAndWords()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ReturnPencils), "admin");
+        }
+        static void ReturnPencils()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app, 5);
+                DetailView ret = NewRecord(app, "PurchaseReturnMaster_ListView");
+                Choose(ret, "Department", (ERPMaster d) => d.Description == "Office");
+                Choose(ret, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+                Choose(ret, "InvoiceNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
+                var line = ProgramTests.NewRow(app, ret, "PurchaseReturnDetails");
+                Choose(line, "ProductName", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardDetails d) => true);
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 2.0;
+                app.Windows.First(w => w.View == ret).GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster>().Single();
+                Assert.Equal("10 10 Ten", saved.GrossTotal + " " + saved.NetAmount + " " + saved.RupeesInWords);
+            }
+        }
+
+        // Class Items of class I: 2 notebooks at 50 and 5 pencils at 6; Item Due Generate → New for class I, Generate ItemDue:
+        // each student's items are 100 + 30, Gross Total 130.
+        [Fact]
+        public void ItemDuesGeneratedForAClassTotalEachStudentsItems()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(GenerateItemDues), "admin");
+        }
+        static void GenerateItemDues()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var nos = os.CreateObject<ERPMaster>();
+                nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                foreach (var (name, type, quantity, rate) in new[] { ("Notebook", eItemType.NoteBook, 2, 50.0), ("Pencil", eItemType.Stationary, 5, 6.0) })
+                {
+                    var item = os.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ItemMaster>();
+                    item.ItemType = type; item.ItemCode = item.ItemName = item.ShortName = name; item.UnitOfMeasurement = nos;
+                    var classItem = os.CreateObject<ZalroTor.Module.BusinessObjects.Stock.ClassItems>();
+                    classItem.Class = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'")); classItem.ClassItemName = item;
+                    classItem.Quantity = quantity; classItem.SalesRate = rate; classItem.SchoolId = os.FindObject<School>(null);
+                    classItem.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                }
+                os.CommitChanges();
+                DetailView due = NewRecord(app, "ItemDueGenerate_ListView");
+                Choose(due, "ClassName", (ClassMaster c) => c.ClassName == "I");
+                WhenShown<Form>(f => f.Close(), "Sucess");
+                ((SimpleAction)app.Windows.Last().GetController<GenerateItemDueList>().Actions["GenerateItemDue"]).DoExecute();
+
+                var dues = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.StudentItemMaster>();
+                Assert.Equal(new[] { "130 100+30", "130 100+30" }, dues.Select(m => m.GrossTotal + " " + string.Join("+", m.StudentItemDetail.Select(d => d.NetAmount).OrderByDescending(a => a))));
+            }
+        }
+
+        // 10 pencils (stationery) came in at 150 today; IStock Consolidate Value → New with today's dates, Save: its rows are there
+        // for each item type, the stationery purchase valued 1500.
+        [Fact]
+        public void StockConsolidationListsTheValuesOfEachItemType()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ConsolidateStock), "admin");
+        }
+        static void ConsolidateStock()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app);
+                DetailView view = NewRecord(app, "IStockConsolidateValue_ListView");
+                foreach (var date in new[] { "FromDate", "ToDate" }) ((DevExpress.XtraEditors.BaseEdit)view.FindItem(date).Control).EditValue = DateTime.Today;
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var rows = app.CreateObjectSpace().GetObjects<IStockConsolidateValue>().Single().Details;
+                Assert.Equal(Enum.GetValues(typeof(eItemType)).Length - 1, rows.Count(r => r.Title == eheaderTitle.Puchase));
+                Assert.Equal(1500, rows.Single(r => r.ItemType == eItemType.Stationary && r.Title == eheaderTitle.Puchase).Value);
             }
         }
 

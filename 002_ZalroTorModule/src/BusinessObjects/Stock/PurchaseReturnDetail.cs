@@ -68,10 +68,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             {
                 // The change notification is raised under the name Oid rather than this property's
                 // name.
-                SetPropertyValue<PurchaseReturnMaster>(nameof(Oid), ref ObjPurchaseReturnMaterId, value);
-                
                 //Parent
                 var pm = ObjPurchaseReturnMaterId;
+                SetPropertyValue<PurchaseReturnMaster>(nameof(Oid), ref ObjPurchaseReturnMaterId, value);
                 
                 if (!IsLoading && !IsSaving && pm != ObjPurchaseReturnMaterId)
                 {
@@ -165,9 +164,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             set
             {
                 SetPropertyValue<double>("Quantity", ref dblQuantity, value);
-                // Only the parent's total quantity is refreshed here; the amount totals are not
-                // recalculated on a quantity change.
-                if (!IsLoading && !IsSaving && PurchaseReturnMasterId != null) PurchaseReturnMasterId.UpdateTotalQuantity(true);
+                // The parent's total quantity and gross total follow a quantity change.
+                if (!IsLoading && !IsSaving && PurchaseReturnMasterId != null) { PurchaseReturnMasterId.UpdateTotalQuantity(true); PurchaseReturnMasterId.UpdateGrossTotal(true); }
             }
         }
 

@@ -103,7 +103,13 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public StudentItemMaster StudentItemMaster
         {
             get { return objStudentItemMaster; }
-            set { SetPropertyValue<StudentItemMaster>("StudentItemMaster", ref objStudentItemMaster, value); }
+            set
+            {
+                StudentItemMaster oldMaster = objStudentItemMaster;
+                SetPropertyValue<StudentItemMaster>("StudentItemMaster", ref objStudentItemMaster, value);
+                // The master the line leaves, or the one it joins, totals its lines again.
+                if (!IsLoading && !IsSaving && oldMaster != objStudentItemMaster) (oldMaster ?? objStudentItemMaster).UpdateGrossTotal(true);
+            }
         }
         [RuleRequiredField("RuleRequiredField for StudentItemDetail.ItemName", DefaultContexts.Save)]
         public ClassItems ItemName
@@ -130,12 +136,12 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public double Quantity
         {
             get { return dblQuantity; }
-            set { SetPropertyValue<double>("Quantity", ref dblQuantity, value); }
+            set { SetPropertyValue<double>("Quantity", ref dblQuantity, value); if (!IsLoading && !IsSaving && StudentItemMaster != null) StudentItemMaster.UpdateGrossTotal(true); }
         }
         public double Rate
         {
             get { return dblRate; }
-            set { SetPropertyValue<double>("Rate", ref dblRate, value); }
+            set { SetPropertyValue<double>("Rate", ref dblRate, value); if (!IsLoading && !IsSaving && StudentItemMaster != null) StudentItemMaster.UpdateGrossTotal(true); }
         }
         [PersistentAlias("Quantity * Rate")]
         public double NetAmount

@@ -250,8 +250,21 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
     [DomainLogic(typeof(IStockConsolidateValue))]
     public class StockConsolidateValueLogic
     {
+        /// <summary>
+        /// A new consolidation gets one row for each item type but None and each title; Get_Value
+        /// computes the row.
+        /// </summary>
         public static void AfterConstruction(IStockConsolidateValue obj, IObjectSpace os)
         {
+            foreach (eItemType itemType in Enum.GetValues(typeof(eItemType)))
+                if (itemType != eItemType.None)
+                    foreach (eheaderTitle title in Enum.GetValues(typeof(eheaderTitle)))
+                    {
+                        IStockConsolidateValueDetail detail = os.CreateObject<IStockConsolidateValueDetail>();
+                        detail.Master = obj;
+                        detail.ItemType = itemType;
+                        detail.Title = title;
+                    }
         }
         public static void AfterChange_ItemType(IStockConsolidateValue obj, IObjectSpace os)
         {
