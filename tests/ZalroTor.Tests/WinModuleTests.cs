@@ -14,8 +14,12 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.BusinessObjects.StaffInfo;
+using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.BusinessObjects.TimeTable;
+using ZalroTor.Module.BusinessObjects.Transport;
 using ZalroTor.Module.Win;
+using ZalroTor.Module.Win.Controllers.Approval;
 using ZalroTor.Module.Win.Controllers.ReportV2;
 using ZalroTor.Module.Win.TT;
 
@@ -207,6 +211,121 @@ namespace ZalroTor.Tests
                 }
             }
             catch (System.Exception e) { throw new System.Exception(e.ToString()); }
+        }
+
+        // Approval Settings name admin the final approver of item requisitions and recruitment specifications; a requisition
+        // and two specifications saved (Submitted, next approver admin). Each opened from its list: Approved approves the
+        // requisition and the first specification, Reject marks the second Rejected.
+        [Fact]
+        public void NextApproverApprovesARequisitionAndApprovesOrRejectsSpecifications()
+        {
+            ProgramTests.RunInOwnDomain(ApproveAndReject, "admin");
+        }
+        static void ApproveAndReject()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var admin = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'"));
+                    foreach (var screen in new[] { eScreenName.MaterialRequisition, eScreenName.RecruitmentSpecification })
+                    {
+                        var setting = os.CreateObject<ApprovalSetting>(); setting.ScreenName = screen; setting.FinalApproval = admin;
+                    }
+                    os.CommitChanges();
+                    ERPMaster Master(int name, string description) { var m = os.CreateObject<ERPMaster>(); m.MasterName = (ERPMaster.ERPMasterName)name; m.Description = description; return m; }
+                    var school = os.FindObject<School>(null);
+                    var year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    var pencil = os.CreateObject<ItemMaster>();
+                    pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = Master(25, "Nos");
+                    var requisition = os.CreateObject<ItemRequisitionMaster>();
+                    requisition.RequisitionDept = Master(14, "Office"); requisition.ReceivedDept = Master(14, "Store");
+                    requisition.SchoolId = school; requisition.AcademicYearId = year; requisition.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    var line = os.CreateObject<ItemRequisitionDetail>();
+                    line.ItemRequisitionNo = requisition; line.ItemType = eItemType.Stationary; line.ItemName = pencil; line.RequestQty = 5;
+                    for (int i = 1; i <= 2; i++)
+                    {
+                        var spec = os.CreateObject<RecruitmentSpecification>();
+                        spec.Date = System.DateTime.Today; spec.Department = requisition.RequisitionDept; spec.StaffCategories = Master(13, "Teaching");
+                        spec.Designation = Master(11, "Teacher"); spec.RequiredCount = i; spec.SchoolId = school; spec.AcademicYearId = year;
+                    }
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    void Press<T>(string listViewId, System.Func<object, bool> record, string action) where T : Controller
+                    {
+                        ProgramTests.ShowNavigationItem(main, listViewId);
+                        var list = (DevExpress.ExpressApp.ListView)main.View;
+                        list.CurrentObject = list.CollectionSource.List.Cast<object>().Single(record);
+                        main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                        var pressed = (SimpleAction)app.Windows.Last().GetController<T>().Actions[action];
+                        Assert.True(pressed.IsActive && pressed.IsEnabled, action);
+                        pressed.DoExecute();
+                    }
+                    Press<ItemRequisitionApproval>("ItemRequisitionMaster_ListView", r => true, "IRA");
+                    Press<ItemRequisitionApproval>("RecruitmentSpecification_ListView", s => ((RecruitmentSpecification)s).RequiredCount == 1, "RSA");
+                    Press<ItemRequisitionReject>("RecruitmentSpecification_ListView", s => ((RecruitmentSpecification)s).RequiredCount == 2, "RSR");
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    var approved = fresh.GetObjects<ItemRequisitionMaster>().Single();
+                    Assert.Equal("Approved admin", approved.ApprovalStatus + " " + approved.FinalApproval.UserName + approved.NextUser?.UserName);
+                    Assert.Equal(new[] { "1 Approved admin", "2 Rejected admin" }, fresh.GetObjects<RecruitmentSpecification>().OrderBy(s => s.RequiredCount)
+                        .Select(s => s.RequiredCount + " " + s.Status + " " + s.FinalApproval.UserName + s.NextUser?.UserName));
+                }
+            });
+        }
+
+        // Transport: Stop A at 300/300/500 a month, June to August in Term1 (which the shipped assessments FA1, FA2 and SA1
+        // also name); Transport Fee Structure → New, Term, ReLoad New Bus Stop (Yes): Stop A's Term1 is 900/900/1500.
+        [Fact]
+        public void TermTransportStructureCountsTheTermsMonths()
+        {
+            ProgramTests.RunInOwnDomain(ReloadTermStructure, "admin");
+        }
+        static void ReloadTermStructure()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var stop = os.CreateObject<ERPMaster>();
+                    stop.MasterName = ERPMaster.ERPMasterName.BusStop; stop.Description = "Stop A";
+                    var rate = os.CreateObject<BusStopRate>();
+                    rate.BusStopName = stop; rate.PickupRate = 300; rate.DropRate = 300; rate.BothRate = 500;
+                    var term1 = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 121 and ShortDesc = 'Term1'"));
+                    foreach (var month in new[] { "Jun", "Jul", "Aug" }) FeesTests.Constant(os, 50, month, month).Term = term1;
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "TransportFeeStructure_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    Window window = app.Windows.Last();
+                    ((DevExpress.XtraEditors.ComboBoxEdit)((DetailView)window.View).FindItem("FeeType").Control).EditValue = eFeeType.Term;
+                    Click("Information!", "Yes"); Click("Sucess", "OK");
+                    ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.TransportBusStopList>().Actions["TransportBusStop"]).DoExecute();
+
+                    var row = app.CreateObjectSpace().GetObjects<TransportFeeStructureDetail>().Single();
+                    Assert.Equal("Stop A Term1 900 900 1500", string.Join(" ", row.BusStopName.Description, row.FeeIndex.ShortDesc, row.PickupRate, row.DropRate, row.BothRate));
+                }
+            });
+        }
+        // The message with the caption, when it shows, answered with the button.
+        static void Click(string caption, string button)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == caption);
+                if (form == null) return;
+                timer.Stop();
+                form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
+            };
+            timer.Start();
         }
 
         class FixedUser : AuthenticationBase

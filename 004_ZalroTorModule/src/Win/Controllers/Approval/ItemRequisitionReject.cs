@@ -215,8 +215,8 @@ namespace ZalroTor.Module.Win.Controllers.Approval
             
 
         /// <summary>
-        /// The recruitment status is not changed here. The note built below records whatever Status
-        /// the record already holds.
+        /// The specification is marked Rejected before the levels are recorded. The note built below
+        /// records that status.
         /// </summary>
         private void RecruitmentReject_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
@@ -227,6 +227,7 @@ namespace ZalroTor.Module.Win.Controllers.Approval
                 if (objdocument == null) return;               
                 BusinessObjects.Master.UserAccess objemployeecheck = ObjectSpace.FindObject<BusinessObjects.Master.UserAccess>(CriteriaOperator.Parse("UserName=?", SecuritySystem.CurrentUserName));
                 if (objemployeecheck == null) return;                    
+                objItemrequest.Status = BusinessObjects.eApprovalstatus.Rejected;
 
                 // Each approval level is checked on its own, not as an else-if chain. A user who
                 // is configured at several levels is recorded as the approver at each of those

@@ -129,13 +129,13 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             drop = ign.DropRate;
                             both = ign.BothRate;
 
-                            // Term-wise fees scale each base rate by the number of ConstantInfo
-                            // records whose Term is this fee index. For example, a PickupRate of
+                            // Term-wise fees scale each base rate by the number of month
+                            // constants whose Term is this fee index. For example, a PickupRate of
                             // 500 with 3 such records gives 1500. With no such records the count
                             // is 0, so the rates become 0.
                             if (trFeeStructure.FeeType == eFeeType.Term)
                             {
-                                IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("Term = ?", itm));
+                                IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = ? And Term = ?", (int)eFeeType.Month, itm));
                                 if (constantInfo != null)
                                     noOfTerm = constantInfo.Count;
                                 else
@@ -204,7 +204,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                             if (trFeeStructure.FeeType == eFeeType.Term)
                             {
-                                IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("Term = ?", itm));
+                                IList<ConstantInfo> constantInfo = ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = ? And Term = ?", (int)eFeeType.Month, itm));
                                 if (constantInfo != null)
                                     noOfTerm = constantInfo.Count;
                                 else
