@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
@@ -12,9 +13,11 @@ using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Win;
 using DevExpress.ExpressApp.Win.Editors;
+using DevExpress.XtraEditors;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
+using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using Xunit;
@@ -513,6 +516,193 @@ namespace ZalroTor.Tests
                     FeesTests.Choose(employee, "Department", (IDepartment d) => d.Name == "Teaching");
                     var designations = (System.Collections.IEnumerable)((LookupEdit)employee.FindItem("Designation").Control).Properties.DataSource;
                     Assert.Equal(new[] { "Clerk", "Teacher" }, designations.Cast<IDesignation>().Select(d => d.Name).OrderBy(n => n));
+                }
+            });
+        }
+
+        // List → New: the new record's detail view, in a window of its own.
+        static DetailView New(XafApplication app, Window main, string listViewId)
+        {
+            ProgramTests.ShowNavigationItem(main, listViewId);
+            var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+            newAction.DoExecute(newAction.Items.Single());
+            return (DetailView)app.Windows.Last().View;
+        }
+        static void Save(XafApplication app)
+        {
+            app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+        }
+
+        // Staff member ST2, joined on 1 Jan, with every member an employee's save requires (grade Senior, the Day shift of
+        // 9:00 to 17:00, ...). Stored through the session, as AddEmployees does.
+        static void AddStaff(XafApplication app)
+        {
+            var os = (XPObjectSpace)app.CreateObjectSpace();
+            var staff = os.CreateObject<StaffMaster>(); staff.StaffCode = "ST2"; staff.JoiningDate = new DateTime(DateTime.Today.Year, 1, 1);
+            var e = os.CreateObject<IEmployeeMaster>();
+            e.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()")); e.StaffCode = staff; e.EmployeeCodeInDevice = "ST2";
+            e.Department = os.CreateObject<IDepartment>(); e.Designation = os.CreateObject<IDesignation>(); e.Category = os.CreateObject<IEmployeeCategory>();
+            e.Grade = os.CreateObject<IEMPGrade>(); e.Grade.Name = "Senior";
+            e.Shift = os.CreateObject<IShiftMaster>(); e.Shift.Name = "Day";
+            e.Shift.StartTime = DateTime.Today.AddHours(9); e.Shift.HalfDayEndTime = DateTime.Today.AddHours(13); e.Shift.EndTime = DateTime.Today.AddHours(17);
+            os.Session.CommitChanges();
+        }
+
+        // Allowance / Deduction: HRA opened, Is Adjustment ticked, saved. Monthly Adjustment → New offers only HRA as the
+        // breakup (its lookup takes IsAdjustment = 1); Anand's adjustment of 500 saves as MA/0001, an earning.
+        [Fact]
+        public void MonthlyAdjustmentOffersTheBreakupTickedAsAdjustment()
+        {
+            ProgramTests.RunInOwnDomain(AdjustMonthly, "admin");
+        }
+        static void AdjustMonthly()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "IAllowanceDeduction_ListView");
+                    var list = (ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<IAllowanceDeduction>().Single(a => a.ShortName == "HRA");
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    ((CheckEdit)((DetailView)app.Windows.Last().View).FindItem("IsAdjustment").Control).Checked = true;
+                    Save(app);
+
+                    DetailView adjustment = New(app, main, "IMonthlyAdjustment_ListView");
+                    var breakups = (System.Collections.IEnumerable)((LookupEdit)adjustment.FindItem("BreakupName").Control).Properties.DataSource;
+                    Assert.Equal(new[] { "HRA" }, breakups.Cast<IAllowanceDeduction>().Select(a => a.ShortName));
+                    FeesTests.Choose(adjustment, "EmployeeName", (IEmployeeMaster e) => e.EmployeeCodeInDevice == "Anand");
+                    FeesTests.Choose(adjustment, "BreakupName", (IAllowanceDeduction a) => true);
+                    ((BaseEdit)adjustment.FindItem("Amount").Control).EditValue = 500m;
+                    Save(app);
+                    var saved = app.CreateObjectSpace().FindObject<IMonthlyAdjustment>(null);
+                    Assert.Equal("MA/0001 Earning 500", saved.Code + " " + saved.Type + " " + saved.Amount.ToString("0"));
+                }
+            });
+        }
+
+        // Staff group G1; ST2 opened in Staff Payroll, given G1 and saved. Staff Class Taken → Staff List: the dialog lists G1;
+        // picked, with 26 working days, it makes ST2's row.
+        [Fact]
+        public void StaffListMakesTheRowsOfTheChosenStaffGroup()
+        {
+            ProgramTests.RunInOwnDomain(ListStaffOfGroup, "admin");
+        }
+        static void ListStaffOfGroup()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    AddStaff(app);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var group = os.CreateObject<IStaffGroup>(); group.GroupName = "G1"; group.FromDate = group.ToDate = DateTime.Today;
+                    os.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "IEmployeeMaster_ListView");
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    FeesTests.Choose((DetailView)app.Windows.Last().View, "StaffGroup", (IStaffGroup g) => true);
+                    Save(app);
+
+                    ProgramTests.ShowNavigationItem(main, "IStaffClassTaken_ListView");
+                    var warnings = Execute<frmImport>(main.GetController<WinImportStaff>().Actions["actionImportStaff"], f =>
+                    {
+                        f.cboStaffGroup.SelectedIndex = f.cboStaffGroup.Properties.Items.IndexOf("G1");
+                        f.txtWorkingDays.Text = "26";
+                        Click(f, "OK");
+                    });
+                    Assert.Empty(warnings);
+                    var row = app.CreateObjectSpace().FindObject<IStaffClassTaken>(null);
+                    Assert.Equal("ST2 26", row.StaffName.StaffCode.StaffCode + " " + row.WorkingDays);
+                }
+            });
+        }
+
+        // Payroll switched on in Settings (from the next start), leave master Casual Leave gives the grade 12 days a year (Anand's opening in the payroll year). Two
+        // applications of Anand's, 3 and 2 days from first half to first half (2.5 + 1.5), granted and saved: the opening's
+        // balance reads 8, a new application shows Leave Eligible 8, and a Leave Encashment on basic offers 8 days, 15000 / 26 * 8.
+        [Fact]
+        public void GrantedLeaveCountsAgainstTheOpeningAndTheEncashment()
+        {
+            ProgramTests.RunInOwnDomain(GrantLeave, "admin");
+        }
+        static void GrantLeave()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var first = ProgramTests.SetUp())
+                {
+                    first.Logon();
+                    Window window = first.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(window, "Settings_ListView");
+                    window.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    ((CheckEdit)((DetailView)first.Windows.Last().View).FindItem("Payroll").Control).Checked = true;
+                    Save(first);
+                }
+                using (var app = FeesTests.Restart("2026-2027"))
+                {
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var leave = os.CreateObject<ILeaveMaster>(); leave.LeaveName = "Casual Leave"; leave.ShortName = "CL"; leave.LeaveType = eLeavetype.YearlyOnce;
+                    var days = os.CreateObject<IGradeLeaveDays>(); days.Grade = os.FindObject<IEMPGrade>(null); days.Days = 12;
+                    leave.GradeLeaveDays.Add(days);
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    DetailView application = null;
+                    foreach (int n in new[] { 3, 2, 0 })
+                    {
+                        application = New(app, main, "ILeaveApplication_ListView");
+                        FeesTests.Choose(application, "EmployeeName", (IEmployeeMaster e) => e.EmployeeCodeInDevice == "Anand");
+                        FeesTests.Choose(application, "LeaveName", (ILeaveMaster l) => true);
+                        if (n == 0) break;
+                        ((BaseEdit)application.FindItem("NoOfDays").Control).EditValue = n;
+                        ((ComboBoxEdit)application.FindItem("ToSession").Control).EditValue = eLeaveSession.FirstHalf;
+                        ((ComboBoxEdit)application.FindItem("Status").Control).EditValue = eLeaveStatus.Grant;
+                        Save(app);
+                    }
+                    Assert.Equal(8.0, ((ILeaveApplication)application.CurrentObject).LeaveEligible);
+                    Assert.Equal(8.0, app.CreateObjectSpace().FindObject<ILeaveOpening>(CriteriaOperator.Parse("EmployeeMaster.EmployeeCodeInDevice = 'Anand'")).BalanceDays);
+
+                    DetailView encashment = New(app, main, "ILeaveEncashment_ListView");
+                    FeesTests.Choose(encashment, "LeaveName", (ILeaveMaster l) => true);
+                    ((ComboBoxEdit)encashment.FindItem("CalculateOn").Control).EditValue = eCalculateOn.BasicSalary;
+                    DetailView row = ProgramTests.NewRow(app, encashment, "Employees");
+                    FeesTests.Choose(row, "EmployeeName", (IEmployeeMaster e) => e.EmployeeCodeInDevice == "Anand");
+                    var offered = (ILeaveEncashmentEmployee)row.CurrentObject;
+                    Assert.Equal("8 4615.38", offered.LeaveDays + " " + Math.Round(offered.Amount, 2));
+                }
+            });
+        }
+
+        // Daily Shift Change → New for ST2, changed to the Day shift from today to today and saved: it stores the month of its
+        // date (today's), not the month before.
+        [Fact]
+        public void DailyShiftChangeStoresTheMonthOfItsDate()
+        {
+            ProgramTests.RunInOwnDomain(ChangeShift, "admin");
+        }
+        static void ChangeShift()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    AddStaff(app);
+                    DetailView change = New(app, app.ShowMainWindow(), "IDailyShiftChange_ListView");
+                    FeesTests.Choose(change, "EmployeeName", (IEmployeeMaster e) => true);
+                    FeesTests.Choose(change, "ChangeShift", (IShiftMaster s) => true);
+                    ((BaseEdit)change.FindItem("StartDate").Control).EditValue = ((BaseEdit)change.FindItem("EndDate").Control).EditValue = DateTime.Today;
+                    Save(app);
+                    var saved = app.CreateObjectSpace().FindObject<IDailyShiftChange>(null);
+                    Assert.Equal(saved.Date.ToString("MMM", CultureInfo.InvariantCulture), saved.Month.ToString());
                 }
             });
         }

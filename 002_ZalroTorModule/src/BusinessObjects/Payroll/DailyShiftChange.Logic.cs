@@ -47,9 +47,9 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                 shiftChange.ChangeEndTime = shiftChange.ChangeShift.EndTime;
                 shiftChange.ChangeHalfTime = shiftChange.ChangeShift.HalfDayEndTime;
                 shiftChange.ChangeShiftType = shiftChange.ChangeShift.ShiftType;
-                // This cast uses the month minus one, so a March date gives the enum value 2.
+                // eMonthName starts with None = 0, so the month itself casts to its name (March gives Mar).
                 // Month and Year are only set when a change shift applies.
-                shiftChange.Month = (eMonthName)(shiftChange.Date.Month - 1);
+                shiftChange.Month = (eMonthName)shiftChange.Date.Month;
                 shiftChange.Year = shiftChange.Date.Year;
             }
         }

@@ -121,6 +121,9 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [XafDisplayName("Is ESI")]
         bool IsESI { get; set; }
 
+        [VisibleInListView(false)]
+        bool IsAdjustment { get; set; }
+
         /// <summary>
         /// Aggregated, so the grade rows are owned by this record and deleted with it.
         /// </summary>

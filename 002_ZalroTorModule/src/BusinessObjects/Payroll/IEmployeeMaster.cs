@@ -81,6 +81,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         [RuleRequiredField("EmployeeDesignationIsRequired", DefaultContexts.Save, CustomMessageTemplate = "Designation Is Required")]
         [DataSourceProperty("Department.Positions")]
         IDesignation Designation { get; set; }
+        IStaffGroup StaffGroup { get; set; }
         [RuleRequiredField("EmployeeMasterValidationRules.GradeIsRequired", DefaultContexts.Save, CustomMessageTemplate = "Grade Is Required")]
         IEMPGrade Grade { get; set; }
         eEmployeeType Type { get; set; }

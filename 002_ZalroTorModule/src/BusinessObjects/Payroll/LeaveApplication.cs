@@ -44,6 +44,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             // Only the date part is kept so comparisons with stored dates are not thrown off by
             // the time of day.
             leaveApplication.AppliedOn = DateTime.Now.Date;
+            // Counted in the year flagged current, as the leave openings are.
+            leaveApplication.YearId = os.FindObject<IGenericYear>(CriteriaOperator.Parse("Oid = CurrentYearId()"));
 
             // Start with current month
             if (Captions.GlobalYearEndDate >= DateTime.Now.Date)

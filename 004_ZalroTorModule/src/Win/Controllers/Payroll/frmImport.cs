@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Payroll;
 
 namespace ZalroTor.Module.Win.Controllers.Payroll
 {
@@ -23,6 +25,10 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 cboYear.Properties.Items.Add(i.ToString());
             cboYear.Text = DateTime.Today.Year.ToString();
             cboStaffGroup.Enabled = showstaffgroup;
+            // The caller finds the chosen group by its name.
+            if (showstaffgroup)
+                foreach (IStaffGroup group in Captions.myObjectSpace.GetObjects<IStaffGroup>())
+                    cboStaffGroup.Properties.Items.Add(group.GroupName);
         }
     }
 }
