@@ -152,7 +152,9 @@ namespace DevExpress.Xpo
             }
         }
 
-        /// <summary>Every object of the class (or interface) in this session: stored ones loaded through the identity map, then new ones.</summary>
+        /// <summary>Every object of the class (or interface) in this session: stored ones loaded through the identity map, then new ones.
+        /// An object whose row a commit under way has written stays new until the commit ends: the stored ones leave it out (as the
+        /// database does, which has no row of the commit yet), so that a query of them calls none of its getters.</summary>
         internal List<PersistentBase> AllObjects(Type type, bool includeNew, bool includeDeleted = false)
         {
             var rows = new List<KeyValuePair<Type, StoredRow>>();
@@ -164,7 +166,7 @@ namespace DevExpress.Xpo
             foreach (var r in rows)
             {
                 var o = Load(r.Value, r.Key);
-                if (includeDeleted || !o.IsDeleted) result.Add(o);
+                if ((includeDeleted || !o.IsDeleted) && !newObjects.Contains(o)) result.Add(o);
             }
             if (includeNew)
                 foreach (var o in newObjects.ToArray())

@@ -324,6 +324,17 @@ namespace DevExpress.ExpressApp.Win.Editors
         public DatePropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
     }
+    /// <summary>Edits a TimeSpan member as text: a time typed as 10:00 or 01:30 is written back as that TimeSpan; text that reads as none leaves the member as it is.</summary>
+    [PropertyEditor(typeof(TimeSpan), true)]
+    public class TimeSpanPropertyEditor : DXPropertyEditor
+    {
+        public TimeSpanPropertyEditor(Type objectType, IModelMemberViewItem model) : base(objectType, model) { }
+        protected override void WriteValueCore()
+        {
+            if (!(Control?.EditValue is string s)) base.WriteValueCore();
+            else if (TimeSpan.TryParse(s, System.Globalization.CultureInfo.InvariantCulture, out var time)) PropertyValue = time;
+        }
+    }
     [PropertyEditor(typeof(bool), true)]
     public class BooleanPropertyEditor : DXPropertyEditor
     {

@@ -17,6 +17,7 @@ using ZalroTor.Module.BusinessObjects.Accounts;
 using ZalroTor.Module.BusinessObjects.Library;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
+using ZalroTor.Module.BusinessObjects.QuestionPaper;
 using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
@@ -458,6 +459,89 @@ namespace ZalroTor.Tests
                     LedgerBook saved = app.CreateObjectSpace().GetObjects<LedgerBook>().Single();
                     Assert.Equal(new DateTime(2027, 1, 15), saved.VoucherDate);
                     Assert.Equal("Cash", saved.LedgerName.LedgerName);
+                }
+            });
+        }
+
+        // Staff Att'd/Leave/Loan → LC / Permission → New: an employee, Entry Type Permission, From Time 10:00 and To Time 11:30
+        // typed into their editors; Save stores the times and the Duration the module's AfterChange_ToTime makes of them, and
+        // the entry's detail view shows all three after a restart.
+        [Fact]
+        public void TimesTypedIntoAPermissionAreSavedWithItsDuration()
+        {
+            ProgramTests.RunInOwnDomain(TypePermissionTimes, "admin");
+        }
+        static void TypePermissionTimes()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1";
+                    setup.CreateObject<IEmployeeMaster>().StaffCode = staff;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ILCPermission_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var view = (DetailView)app.Windows.Last().View;
+                    FeesTests.Choose(view, "EmployeeName", (IEmployeeMaster e) => true);
+                    ((ComboBoxEdit)view.FindItem("EntryType").Control).EditValue = eLCPermission.Permission;
+                    ((Control)view.FindItem("FromTime").Control).Text = "10:00";
+                    ((Control)view.FindItem("ToTime").Control).Text = "11:30";
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                }
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    DetailView view = Open(app, app.ShowMainWindow(), "ILCPermission_ListView", o => true);
+                    Assert.Equal("10:00:00 11:30:00 01:30:00", string.Join(" ", new[] { "FromTime", "ToTime", "Duration" }.Select(m => ((Control)view.FindItem(m).Control).Text)));
+                }
+            });
+        }
+
+        // Question Paper → Question Master → New (class X, Maths, Theory, Unit 1) with three questions added through New in its
+        // nested Question Details list: Save stores the master with the three (a new question's QNo getter evaluates Max(QNo)
+        // over the stored questions), and after a restart its detail view lists them.
+        [Fact]
+        public void QuestionMasterWithThreeNewQuestionsSavesThemAll()
+        {
+            ProgramTests.RunInOwnDomain(SaveThreeQuestions, "admin");
+        }
+        static void SaveThreeQuestions()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    setup.CreateObject<ClassMaster>().ClassName = "X";
+                    setup.CreateObject<SubjectMaster>().SubjectName = "Maths";
+                    foreach (var m in new[] { (ERPMaster.ERPMasterName.SubjectType, "Theory"), (ERPMaster.ERPMasterName.Syllabus, "Unit 1") })
+                    { var e = setup.CreateObject<ERPMaster>(); e.MasterName = m.Item1; e.Description = e.ShortName = m.Item2; }
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "QuestionMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var master = (DetailView)app.Windows.Last().View;
+                    foreach (var member in new[] { "ClassName", "SubjectName", "SubjectType", "SyllabusName" }) ((LookupEdit)master.FindItem(member).Control).ItemIndex = 0;
+                    for (int i = 0; i < 3; i++)
+                    {
+                        var row = ProgramTests.NewRow(app, master, "QuestionDetails");
+                        ((BaseEdit)row.FindItem("Mark").Control).EditValue = 5.0;
+                        ((Window)row.Frame).Close();
+                    }
+                    ((Window)master.Frame).GetController<ModificationsController>().SaveAction.DoExecute();
+                }
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    DetailView view = Open(app, app.ShowMainWindow(), "QuestionMaster_ListView", o => true);
+                    Assert.Equal(3, ((ListView)((ListPropertyEditor)view.FindItem("QuestionDetails")).Frame.View).CollectionSource.List.Count);
                 }
             });
         }
