@@ -120,7 +120,7 @@ namespace ZalroTor.Tests
         }
 
         // A modal dialog the next action opens is answered as the user answers it.
-        static void WhenShown<T>(Action<T> answer, string caption = null) where T : Form
+        internal static void WhenShown<T>(Action<T> answer, string caption = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -143,7 +143,7 @@ namespace ZalroTor.Tests
         }
 
         // List → New: the new record's detail view, in a window of its own.
-        static DetailView NewRecord(ZalroTorWindowsFormsApplication app, string listViewId)
+        internal static DetailView NewRecord(ZalroTorWindowsFormsApplication app, string listViewId)
         {
             Window main = Open(app, listViewId);
             var newAction = main.GetController<NewObjectViewController>().NewObjectAction;

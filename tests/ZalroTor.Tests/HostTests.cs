@@ -482,11 +482,7 @@ namespace ZalroTor.Tests
                     var staff = setup.CreateObject<StaffMaster>(); staff.StaffCode = "ST1";
                     setup.CreateObject<IEmployeeMaster>().StaffCode = staff;
                     ((XPObjectSpace)setup).Session.CommitChanges();
-                    Window main = app.ShowMainWindow();
-                    ProgramTests.ShowNavigationItem(main, "ILCPermission_ListView");
-                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                    newAction.DoExecute(newAction.Items.Single());
-                    var view = (DetailView)app.Windows.Last().View;
+                    DetailView view = FeesTests.NewRecord(app, "ILCPermission_ListView");
                     FeesTests.Choose(view, "EmployeeName", (IEmployeeMaster e) => true);
                     ((ComboBoxEdit)view.FindItem("EntryType").Control).EditValue = eLCPermission.Permission;
                     ((Control)view.FindItem("FromTime").Control).Text = "10:00";
@@ -523,11 +519,7 @@ namespace ZalroTor.Tests
                     foreach (var m in new[] { (ERPMaster.ERPMasterName.SubjectType, "Theory"), (ERPMaster.ERPMasterName.Syllabus, "Unit 1") })
                     { var e = setup.CreateObject<ERPMaster>(); e.MasterName = m.Item1; e.Description = e.ShortName = m.Item2; }
                     ((XPObjectSpace)setup).Session.CommitChanges();
-                    Window main = app.ShowMainWindow();
-                    ProgramTests.ShowNavigationItem(main, "QuestionMaster_ListView");
-                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                    newAction.DoExecute(newAction.Items.Single());
-                    var master = (DetailView)app.Windows.Last().View;
+                    DetailView master = FeesTests.NewRecord(app, "QuestionMaster_ListView");
                     foreach (var member in new[] { "ClassName", "SubjectName", "SubjectType", "SyllabusName" }) ((LookupEdit)master.FindItem(member).Control).ItemIndex = 0;
                     for (int i = 0; i < 3; i++)
                     {

@@ -520,14 +520,6 @@ namespace ZalroTor.Tests
             });
         }
 
-        // List → New: the new record's detail view, in a window of its own.
-        static DetailView New(XafApplication app, Window main, string listViewId)
-        {
-            ProgramTests.ShowNavigationItem(main, listViewId);
-            var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-            newAction.DoExecute(newAction.Items.Single());
-            return (DetailView)app.Windows.Last().View;
-        }
         static void Save(XafApplication app)
         {
             app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
@@ -572,7 +564,7 @@ namespace ZalroTor.Tests
                     ((CheckEdit)((DetailView)app.Windows.Last().View).FindItem("IsAdjustment").Control).Checked = true;
                     Save(app);
 
-                    DetailView adjustment = New(app, main, "IMonthlyAdjustment_ListView");
+                    DetailView adjustment = FeesTests.NewRecord(app, "IMonthlyAdjustment_ListView");
                     var breakups = (System.Collections.IEnumerable)((LookupEdit)adjustment.FindItem("BreakupName").Control).Properties.DataSource;
                     Assert.Equal(new[] { "HRA" }, breakups.Cast<IAllowanceDeduction>().Select(a => a.ShortName));
                     FeesTests.Choose(adjustment, "EmployeeName", (IEmployeeMaster e) => e.EmployeeCodeInDevice == "Anand");
@@ -654,11 +646,10 @@ namespace ZalroTor.Tests
                     leave.GradeLeaveDays.Add(days);
                     os.CommitChanges();
 
-                    Window main = app.ShowMainWindow();
                     DetailView application = null;
                     foreach (int n in new[] { 3, 2, 0 })
                     {
-                        application = New(app, main, "ILeaveApplication_ListView");
+                        application = FeesTests.NewRecord(app, "ILeaveApplication_ListView");
                         FeesTests.Choose(application, "EmployeeName", (IEmployeeMaster e) => e.EmployeeCodeInDevice == "Anand");
                         FeesTests.Choose(application, "LeaveName", (ILeaveMaster l) => true);
                         if (n == 0) break;
@@ -670,7 +661,7 @@ namespace ZalroTor.Tests
                     Assert.Equal(8.0, ((ILeaveApplication)application.CurrentObject).LeaveEligible);
                     Assert.Equal(8.0, app.CreateObjectSpace().FindObject<ILeaveOpening>(CriteriaOperator.Parse("EmployeeMaster.EmployeeCodeInDevice = 'Anand'")).BalanceDays);
 
-                    DetailView encashment = New(app, main, "ILeaveEncashment_ListView");
+                    DetailView encashment = FeesTests.NewRecord(app, "ILeaveEncashment_ListView");
                     FeesTests.Choose(encashment, "LeaveName", (ILeaveMaster l) => true);
                     ((ComboBoxEdit)encashment.FindItem("CalculateOn").Control).EditValue = eCalculateOn.BasicSalary;
                     DetailView row = ProgramTests.NewRow(app, encashment, "Employees");
@@ -696,7 +687,7 @@ namespace ZalroTor.Tests
                 {
                     app.Logon();
                     AddStaff(app);
-                    DetailView change = New(app, app.ShowMainWindow(), "IDailyShiftChange_ListView");
+                    DetailView change = FeesTests.NewRecord(app, "IDailyShiftChange_ListView");
                     FeesTests.Choose(change, "EmployeeName", (IEmployeeMaster e) => true);
                     FeesTests.Choose(change, "ChangeShift", (IShiftMaster s) => true);
                     ((BaseEdit)change.FindItem("StartDate").Control).EditValue = ((BaseEdit)change.FindItem("EndDate").Control).EditValue = DateTime.Today;

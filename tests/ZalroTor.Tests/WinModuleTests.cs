@@ -300,12 +300,9 @@ namespace ZalroTor.Tests
                     foreach (var month in new[] { "Jun", "Jul", "Aug" }) FeesTests.Constant(os, 50, month, month).Term = term1;
                     ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
 
-                    Window main = app.ShowMainWindow();
-                    ProgramTests.ShowNavigationItem(main, "TransportFeeStructure_ListView");
-                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
-                    newAction.DoExecute(newAction.Items.Single());
-                    Window window = app.Windows.Last();
-                    ((DevExpress.XtraEditors.ComboBoxEdit)((DetailView)window.View).FindItem("FeeType").Control).EditValue = eFeeType.Term;
+                    DetailView structure = FeesTests.NewRecord(app, "TransportFeeStructure_ListView");
+                    Window window = (Window)structure.Frame;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)structure.FindItem("FeeType").Control).EditValue = eFeeType.Term;
                     Click("Information!", "Yes"); Click("Sucess", "OK");
                     ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.TransportBusStopList>().Actions["TransportBusStop"]).DoExecute();
 
@@ -317,15 +314,7 @@ namespace ZalroTor.Tests
         // The message with the caption, when it shows, answered with the button.
         static void Click(string caption, string button)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == caption);
-                if (form == null) return;
-                timer.Stop();
-                form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
-            };
-            timer.Start();
+            FeesTests.WhenShown<System.Windows.Forms.Form>(f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick(), caption);
         }
 
         class FixedUser : AuthenticationBase
