@@ -724,18 +724,23 @@ namespace ZalroTor.Tests
             {
                 StockSchool(app);
                 EnterTaxedInward(app, 5);
-                DetailView ret = NewRecord(app, "PurchaseReturnMaster_ListView");
-                Choose(ret, "Department", (ERPMaster d) => d.Description == "Office");
-                Choose(ret, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
-                Choose(ret, "InvoiceNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
-                var line = ProgramTests.NewRow(app, ret, "PurchaseReturnDetails");
-                Choose(line, "ProductName", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardDetails d) => true);
-                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 2.0;
-                app.Windows.First(w => w.View == ret).GetController<ModificationsController>().SaveAction.DoExecute();
-
-                var saved = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster>().Single();
+                var saved = EnterReturn(app, 2);
                 Assert.Equal("10 10 Ten", saved.GrossTotal + " " + saved.NetAmount + " " + saved.RupeesInWords);
             }
+        }
+
+        // Purchase Return → New from Stationers and Office on INV-1, a row of the given number of its pencils; Save.
+        static ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster EnterReturn(ZalroTorWindowsFormsApplication app, double quantity)
+        {
+            DetailView ret = NewRecord(app, "PurchaseReturnMaster_ListView");
+            Choose(ret, "Department", (ERPMaster d) => d.Description == "Office");
+            Choose(ret, "SupplierName", (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger l) => l.LedgerName == "Stationers");
+            Choose(ret, "InvoiceNo", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster i) => i.InvoiceNo == "INV-1");
+            var line = ProgramTests.NewRow(app, ret, "PurchaseReturnDetails");
+            Choose(line, "ProductName", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardDetails d) => true);
+            ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = quantity;
+            app.Windows.First(w => w.View == ret).GetController<ModificationsController>().SaveAction.DoExecute();
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster>().Single();
         }
 
         // Class Items of class I: 2 notebooks at 50 and 5 pencils at 6; Item Due Generate → New for class I, Generate ItemDue:
@@ -774,8 +779,8 @@ namespace ZalroTor.Tests
             }
         }
 
-        // 10 pencils (stationery) came in at 150 today; IStock Consolidate Value → New with today's dates, Save: its rows are there
-        // for each item type, the stationery purchase valued 1500.
+        // 10 pencils (stationery) came in at 150 today and 6 went back; IStock Consolidate Value → New with today's dates, Save: its
+        // rows are there for each item type, the stationery purchase valued 1500, the return 900 and the closing 600.
         [Fact]
         public void StockConsolidationListsTheValuesOfEachItemType()
         {
@@ -787,13 +792,15 @@ namespace ZalroTor.Tests
             {
                 StockSchool(app);
                 EnterTaxedInward(app);
+                EnterReturn(app, 6);
                 DetailView view = NewRecord(app, "IStockConsolidateValue_ListView");
                 foreach (var date in new[] { "FromDate", "ToDate" }) ((DevExpress.XtraEditors.BaseEdit)view.FindItem(date).Control).EditValue = DateTime.Today;
                 app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
 
                 var rows = app.CreateObjectSpace().GetObjects<IStockConsolidateValue>().Single().Details;
                 Assert.Equal(Enum.GetValues(typeof(eItemType)).Length - 1, rows.Count(r => r.Title == eheaderTitle.Puchase));
-                Assert.Equal(1500, rows.Single(r => r.ItemType == eItemType.Stationary && r.Title == eheaderTitle.Puchase).Value);
+                Assert.Equal(new[] { 1500.0, 900, 600 }, new[] { eheaderTitle.Puchase, eheaderTitle.Return, eheaderTitle.ClosingValue }
+                    .Select(t => rows.Single(r => r.ItemType == eItemType.Stationary && r.Title == t).Value));
             }
         }
 

@@ -313,7 +313,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
                 obj.Master.FromDate,obj.ItemType));
                 if (opdel != null) IssVal = Convert.ToDouble(opdel);
 
-                Object opret = session.Evaluate(typeof(PurchaseReturnDetail), CriteriaOperator.Parse("Sum(Quantity)"),
+                Object opret = session.Evaluate(typeof(PurchaseReturnDetail), CriteriaOperator.Parse("Sum(Quantity*Rate)"),
                 CriteriaOperator.Parse("PurchaseReturnMasterId.ReturnDate < ? and ItemName.ItemType =? and PurchaseReturnMasterId.Cancel = 0",
                  obj.Master.FromDate, obj.ItemType));
                 if (opret != null) RetVal = Convert.ToDouble(opret);
@@ -352,7 +352,7 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
             if (obj.Title == eheaderTitle.Return || obj.Title == eheaderTitle.ClosingValue)
             {
                 RetVal = 0;
-                Object opret = session.Evaluate(typeof(PurchaseReturnDetail), CriteriaOperator.Parse("Sum(Quantity)"),
+                Object opret = session.Evaluate(typeof(PurchaseReturnDetail), CriteriaOperator.Parse("Sum(Quantity*Rate)"),
                 CriteriaOperator.Parse("PurchaseReturnMasterId.ReturnDate Between(?, ?)  and ItemName.ItemType =? and PurchaseReturnMasterId.Cancel = 0",
                  obj.Master.FromDate, obj.Master.ToDate, obj.ItemType));
                 if (opret != null) RetVal = Convert.ToDouble(opret);
