@@ -246,6 +246,58 @@ namespace ZalroTor.Tests
             }
         }
 
+        // The school's staff make a fee month in Constant Info, choosing its group (Month, 50) in the group editor;
+        // Settings → Fee structure → New with Fee Type Month: the Fee Index lookup offers that month, and Save stores
+        // the monthly fee.
+        [Fact]
+        public void MonthMadeInConstantInfoIsTheFeeIndexOfAMonthlyFeeStructure()
+        {
+            RunInOwnDomain(SaveMonthlyFeeStructure, "admin");
+        }
+        static void SaveMonthlyFeeStructure()
+        {
+            using (var app = SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
+                void Pick(DetailView view, string member, string name)
+                {
+                    var editor = (ComboBoxEdit)((PropertyEditor)view.FindItem(member)).Control;
+                    editor.EditValue = editor.Properties.Items.Cast<object>().Single(i => i.ToString() == name);
+                }
+                void Save() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                DetailView month = New(app, main, "ConstantInfo_ListView");
+                Pick(month, "constantName", "Month");
+                Type(month, "ShortDesc", "Jun");
+                Type(month, "Description", "June");
+                Save();
+
+                IObjectSpace os = app.CreateObjectSpace();
+                var classroom = os.CreateObject<ERPMaster>();
+                classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
+                var one = os.CreateObject<ClassMaster>();
+                one.ClassName = "I"; one.SchoolId = os.FindObject<School>(null); one.RoomCategory = classroom;
+                var fee = os.CreateObject<FeeMaster>();
+                fee.FeeName = "Tuition Fee"; fee.StudentWiseFee = FeesTests.Constant(os, 29, "N", "No"); fee.SchoolId = one.SchoolId;
+                os.CommitChanges();
+
+                DetailView structure = New(app, main, "FeeStructure_ListView");
+                FeesTests.Choose(structure, "ClassName", (ClassMaster c) => c.ClassName == "I");
+                Pick(structure, "FeeType", "Month");
+                FeesTests.Choose(structure, "FeeIndex", (ConstantInfo c) => c.Description == "June");
+                FeesTests.Choose(structure, "FeeName", (FeeMaster f) => f.FeeName == "Tuition Fee");
+                Type(structure, "Amount", "800");
+                Save();
+            }
+            using (var app = FeesTests.Restart("2026-2027"))
+            {
+                FeeStructure saved = app.CreateObjectSpace().GetObjects<FeeStructure>().Single();
+                Assert.Equal("I Month June Tuition Fee 800", string.Join(" ", saved.ClassName.ClassName, saved.FeeType, saved.FeeIndex.Description, saved.FeeName.FeeName, saved.Amount));
+            }
+        }
+
         // New from the navigation opens the flat fee and sales-bill collection rows (the data location set as the text
         // the fee row keeps), a store return's line without its return yet, and a bus-stop landmark, whose main bus
         // stop lookup, entered, names the bus-stop group for an entry made from it.

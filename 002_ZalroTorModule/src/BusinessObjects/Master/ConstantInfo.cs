@@ -112,7 +112,23 @@ namespace ZalroTor.Module.BusinessObjects.Master
             Term = 121,
             BookStatus = 138,
             Medium = 139,
-            FASA = 141
+            FASA = 141,
+            MediumStudied = 3,
+            ConcessionCategory = 26,
+            ConcessionType = 28,
+            StaffStatus = 35,
+            Session = 46,
+            Month = 50,
+            FeeUnder = 52,
+            MaritalStatus = 64,
+            ReferenceType = 67,
+            AttendanceMonth = 69,
+            PayType = 78,
+            GuardianRelation = 92,
+            RelieveReason = 93,
+            PhysicallyChallenged = 100,
+            PreviousBoard = 111,
+            Assessments = 142
         }
     }
 }
