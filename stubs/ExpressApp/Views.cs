@@ -152,7 +152,7 @@ namespace DevExpress.ExpressApp
             current = obj;
             (objectSpace as Xpo.XPObjectSpace)?.Track(obj);
             ViewEditMode = ViewEditMode.Edit;
-            if (objectSpace != null) objectSpace.ObjectChanged += ObjectSpace_ObjectChanged;
+            if (objectSpace != null) { objectSpace.ObjectChanged += ObjectSpace_ObjectChanged; objectSpace.Reloaded += ObjectSpace_Reloaded; }
         }
         public ViewEditMode ViewEditMode { get; set; }
         public new IModelDetailView Model { get => base.Model as IModelDetailView; set => base.Model = value; }
@@ -184,10 +184,15 @@ namespace DevExpress.ExpressApp
         {
             if (e.Object == current && IsControlCreated && !Items.OfType<PropertyEditor>().Any(i => i.IsWriting)) ReadValues();
         }
+        /// <summary>The object space read the store again (Refresh): the view shows its object as stored now (a new one it keeps).</summary>
+        void ObjectSpace_Reloaded(object sender, EventArgs e)
+        {
+            if (current != null) CurrentObject = ObjectSpace.GetObjectByKey(current.GetType(), ObjectSpace.GetKeyValue(current)) ?? current;
+        }
         void ReadValues() { foreach (var item in Items.OfType<PropertyEditor>()) if (!item.IsWriting) item.ReadValue(); }
         public override void Dispose()
         {
-            if (ObjectSpace != null) ObjectSpace.ObjectChanged -= ObjectSpace_ObjectChanged;
+            if (ObjectSpace != null) { ObjectSpace.ObjectChanged -= ObjectSpace_ObjectChanged; ObjectSpace.Reloaded -= ObjectSpace_Reloaded; }
             base.Dispose();
         }
     }
@@ -256,12 +261,23 @@ namespace DevExpress.ExpressApp
         public PropertyCollectionSource(IObjectSpace objectSpace, Type masterObjectType, object masterObject, IMemberInfo memberInfo)
             : base(objectSpace, memberInfo.ListElementType)
         {
-            MasterObjectType = masterObjectType; MasterObject = masterObject; MemberInfo = memberInfo;
+            MasterObjectType = masterObjectType; MemberInfo = memberInfo; SetMasterObject(masterObject);
         }
         public Type MasterObjectType { get; }
         public object MasterObject { get; private set; }
         public IMemberInfo MemberInfo { get; }
-        public void SetMasterObject(object masterObject) { MasterObject = masterObject; Reload(); }
+        DevExpress.Xpo.XPBaseCollection watched;
+        /// <summary>The master object's collection is read again whenever code adds an object to it or removes one.</summary>
+        public void SetMasterObject(object masterObject)
+        {
+            if (watched != null) watched.CollectionChanged -= Watched_Changed;
+            MasterObject = masterObject;
+            watched = masterObject == null ? null : MemberInfo.GetValue(masterObject) as DevExpress.Xpo.XPBaseCollection;
+            if (watched != null) watched.CollectionChanged += Watched_Changed;
+            Reload();
+        }
+        void Watched_Changed(object sender, EventArgs e) => Reload();
+        public override void Dispose() { if (watched != null) watched.CollectionChanged -= Watched_Changed; base.Dispose(); }
         /// <summary>An object added or removed goes into or out of the master object's collection, which is read again.</summary>
         public override void Add(object obj) { if (MemberInfo.GetValue(MasterObject) is IList all && !all.Contains(obj)) all.Add(obj); Reload(); }
         public override void Remove(object obj) { (MemberInfo.GetValue(MasterObject) as IList)?.Remove(obj); Reload(); }

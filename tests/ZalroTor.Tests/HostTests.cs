@@ -537,5 +537,42 @@ namespace ZalroTor.Tests
                 }
             });
         }
+
+        // Question Paper → Exam Question Paper → New with a pattern chosen (class X, Maths: three short questions of Unit 1) and
+        // Generate Questions: the module's action adds three rows to the paper's collection, and the paper's nested list of
+        // question rows shows them at once, before any Save.
+        [Fact]
+        public void GeneratedQuestionsShowInThePapersNestedListAtOnce()
+        {
+            ProgramTests.RunInOwnDomain(GenerateQuestions, "admin");
+        }
+        static void GenerateQuestions()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var x = setup.CreateObject<ClassMaster>(); x.ClassName = "X";
+                    var maths = setup.CreateObject<SubjectMaster>(); maths.SubjectName = "Maths";
+                    var unit = setup.CreateObject<ERPMaster>(); unit.MasterName = ERPMaster.ERPMasterName.Syllabus; unit.Description = unit.ShortName = "Unit 1";
+                    var type = setup.CreateObject<ERPMaster>(); type.MasterName = (ERPMaster.ERPMasterName)23; type.Description = type.ShortName = "Short";
+                    var master = setup.CreateObject<QuestionMaster>(); master.ClassName = x; master.SubjectName = maths; master.SyllabusName = unit;
+                    for (int i = 0; i < 3; i++) { var q = setup.CreateObject<QuestionDetail>(); q.QuestionType = type; master.QuestionDetails.Add(q); }
+                    var pattern = setup.CreateObject<QuestionPattern>(); pattern.ClassName = x; pattern.SubjectName = maths;
+                    var section = setup.CreateObject<QuestionPatternDetail>(); section.QuestionPatternNo = pattern; section.QuestionType = type; section.QuestionGiven = 3;
+                    var syllabus = setup.CreateObject<QuestionPatternSyllabus>(); syllabus.TitleNo = section; syllabus.Syllabus = unit;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    DetailView paper = FeesTests.NewRecord(app, "ExamQuestionPaper_ListView");
+                    FeesTests.Choose(paper, "PatternCode", (QuestionPattern p) => true);
+                    ((SimpleAction)((Window)paper.Frame).GetController<ZalroTor.Module.Win.Controllers.QuestionPaper.GenerateQuestion>().Actions["GenerateQuestion"]).DoExecute();
+                    var rows = (ListView)((ListPropertyEditor)paper.FindItem("ExamQuestionPaperDetail")).Frame.View;
+                    Assert.Equal(3, rows.CollectionSource.List.Count);
+                    Assert.Equal(3, ((GridListEditor)rows.Editor).GridView.RowCount);
+                }
+            });
+        }
     }
 }
