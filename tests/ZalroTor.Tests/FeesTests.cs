@@ -744,7 +744,7 @@ namespace ZalroTor.Tests
         }
 
         // Class Items of class I: 2 notebooks at 50 and 5 pencils at 6; Item Due Generate → New for class I, Generate ItemDue:
-        // each student's items are 100 + 30, Gross Total 130.
+        // each student's items are 100 + 30, Gross Total 130, and the open view lists their dues.
         [Fact]
         public void ItemDuesGeneratedForAClassTotalEachStudentsItems()
         {
@@ -776,6 +776,7 @@ namespace ZalroTor.Tests
 
                 var dues = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.StudentItemMaster>();
                 Assert.Equal(new[] { "130 100+30", "130 100+30" }, dues.Select(m => m.GrossTotal + " " + string.Join("+", m.StudentItemDetail.Select(d => d.NetAmount).OrderByDescending(a => a))));
+                Assert.Equal(2, ((DevExpress.ExpressApp.ListView)((DevExpress.ExpressApp.Editors.ListPropertyEditor)due.FindItem("StudentItemMasters")).Frame.View).CollectionSource.List.Count);  // the open view shows them
             }
         }
 
