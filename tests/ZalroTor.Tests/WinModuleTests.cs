@@ -311,6 +311,45 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // AD1 and AD2 take transport at Stop A; Settings → Transport on. Transport Entry → Create Transport twice, no stop
+        // changed: each student has one entry with one open row. AD1 moved to Stop B and Create Transport again: his Stop A
+        // row is closed and one row at Stop B is open.
+        [Fact]
+        public void CreateTransportRunTwiceLeavesOneOpenRowPerStudent()
+        {
+            ProgramTests.RunInOwnDomain(CreateTransportTwice, "admin");
+        }
+        static void CreateTransportTwice()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.MakeSchool(os);
+                    ERPMaster Stop(string name) { var m = os.CreateObject<ERPMaster>(); m.MasterName = ERPMaster.ERPMasterName.BusStop; m.Description = name; return m; }
+                    var (a, b) = (Stop("Stop A"), Stop("Stop B"));
+                    foreach (var s in os.GetObjects<StudentSection>()) { s.Transport = true; s.BusStopName = a; }
+                    os.CommitChanges();
+                    var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                    settings.Transport = true; os.SetModified(settings); os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "TransportEntryMaster_ListView");
+                    var create = (SimpleAction)main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport>().Actions["Create Transport"];
+                    create.DoExecute(); create.DoExecute();
+                    Assert.Equal("AD1 Stop A open, AD2 Stop A open", Rows(app));
+                    os.GetObjects<StudentSection>().Single(s => s.StudentName.AdmissionNo == "AD1").BusStopName = b;
+                    os.CommitChanges();
+                    create.DoExecute();
+                    Assert.Equal("AD1 Stop A closed, AD1 Stop B open, AD2 Stop A open", Rows(app));
+                }
+            });
+        }
+        static string Rows(XafApplication app) => string.Join(", ", app.CreateObjectSpace().GetObjects<TransportEntryDetail>()
+            .Select(d => d.StudentName.StudentName.StudentName.AdmissionNo + " " + d.PickupPoint.Description + (d.StopDate == System.DateTime.MinValue ? " open" : " closed")).OrderBy(r => r));
+
         // The message with the caption, when it shows, answered with the button.
         static void Click(string caption, string button)
         {

@@ -719,7 +719,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
 
-            TransportEntryMaster _old = ObjectSpace.FindObject<TransportEntryMaster>(CriteriaOperator.Parse("StudentName = ? and SchoolId= ? and AcademicYearId =?", this, SchoolId, AcademicYearId));
+            // The entry and its open row are looked up among the unsaved changes too, so that the ones
+            // Create Transport adds before this save are not made a second time.
+            TransportEntryMaster _old = ObjectSpace.FindObject<TransportEntryMaster>(CriteriaOperator.Parse("StudentName = ? and SchoolId= ? and AcademicYearId =?", this, SchoolId, AcademicYearId), true);
             if (_old == null)
             {
                 // A new entry is created only when transport is ticked and a stop is chosen. The
@@ -742,7 +744,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             else
             {
                 // The open detail row is the one that has no StopDate yet.
-                TransportEntryDetail _tr = ObjectSpace.FindObject<TransportEntryDetail>(CriteriaOperator.Parse("StudentName=? and StopDate is null", _old));
+                TransportEntryDetail _tr = ObjectSpace.FindObject<TransportEntryDetail>(CriteriaOperator.Parse("StudentName=? and StopDate is null", _old), true);
                 if (_tr != null)
                 {
                     // The open row is closed when the stop changed or transport was unticked.

@@ -203,9 +203,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
 
 
-                            // Opens a replacement row starting now, using the section's stop for
-                            // both pickup and drop.
-                            if (ss.Transport == true && ss.BusStopName != null && (objTransportEntryDetail.PickupPoint != null || objTransportEntryDetail.PickupPoint != null))
+                            // Opens a replacement row starting now when the stop changed, using the
+                            // section's stop for both pickup and drop.
+                            if (ss.Transport == true && ss.BusStopName != null && objTransportEntryDetail.PickupPoint != ss.BusStopName)
                             {
                                 TransportEntryDetail objTransportEntryDetaill;
                                 objTransportEntryDetaill = ObjectSpace.CreateObject<TransportEntryDetail>();
