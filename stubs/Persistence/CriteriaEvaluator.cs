@@ -107,7 +107,7 @@ namespace DevExpress.Data.Filtering.Helpers
                 switch (u.OperatorType)
                 {
                     case UnaryOperatorType.Not: return val == null ? (object)null : !ToBool(val);
-                    case UnaryOperatorType.IsNull: return val == null || val is DBNull;
+                    case UnaryOperatorType.IsNull: return IsNullValue(val);
                     case UnaryOperatorType.Minus: return val == null ? null : Arith(0, val, BinaryOperatorType.Minus);
                     case UnaryOperatorType.Plus: return val;
                     default: return val == null ? null : (object)~Convert.ToInt64(val, Inv);
@@ -254,6 +254,9 @@ namespace DevExpress.Data.Filtering.Helpers
         }
 
         // ----- values
+
+        /// <summary>A null as the database holds it: a DateTime member left at DateTime.MinValue is stored as NULL.</summary>
+        static bool IsNullValue(object v) => v == null || v is DBNull || v is DateTime && (DateTime)v == DateTime.MinValue;
 
         public static bool ToBool(object v)
         {
@@ -439,7 +442,7 @@ namespace DevExpress.Data.Filtering.Helpers
                         if (fn == null) throw new InvalidOperationException("Custom function '" + name + "' is not registered");
                         return fn.Evaluate(args.Skip(1).ToArray());
                     }
-                case FunctionOperatorType.IsNull: return args.Length == 1 ? (object)(a0 == null || a0 is DBNull) : (a0 ?? args[1]);
+                case FunctionOperatorType.IsNull: return args.Length == 1 ? (object)IsNullValue(a0) : (IsNullValue(a0) ? args[1] : a0);
                 case FunctionOperatorType.Concat: return string.Concat(args.Select(ToStr));
                 case FunctionOperatorType.ToStr: return a0 == null ? null : ToStr(a0);
                 case FunctionOperatorType.ToInt: return a0 == null ? null : (object)(a0 is string ? int.Parse((string)a0, Inv) : Convert.ToInt32(a0 is Enum ? Convert.ToInt64(a0) : a0, Inv));
