@@ -187,6 +187,24 @@ namespace ZalroTor.Tests
             }
         }
 
+        static void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
+        // The entry of the given name chosen in an enumeration's drop-down.
+        static void Pick(DetailView view, string member, string name)
+        {
+            var editor = (ComboBoxEdit)((PropertyEditor)view.FindItem(member)).Control;
+            editor.EditValue = editor.Properties.Items.Cast<object>().Single(i => i.ToString() == name);
+        }
+        static void Save(XafApplication app) => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+        // Class I of the school, in a class room.
+        static ClassMaster ClassOne(IObjectSpace os)
+        {
+            var classroom = os.CreateObject<ERPMaster>();
+            classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
+            var one = os.CreateObject<ClassMaster>();
+            one.ClassName = "I"; one.SchoolId = os.FindObject<School>(null); one.RoomCategory = classroom;
+            return one;
+        }
+
         // The school's staff keep the application statuses (constant group 6) in Constant Info; Student Master → New:
         // the application (status A, which its save gave it) chosen in its lookup, the admission number typed and the
         // class chosen; Save stores the student with the session's school, academic year and data input, marks the
@@ -202,24 +220,18 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Window main = app.ShowMainWindow();
-                void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
-                void Save() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
 
                 DetailView status = New(app, main, "ConstantInfo_ListView");
-                var group = (ComboBoxEdit)((PropertyEditor)status.FindItem("constantName")).Control;
-                group.EditValue = group.Properties.Items.Cast<object>().Single(i => i.ToString() == "ApplicationStatus");
+                Pick(status, "constantName", "ApplicationStatus");
                 Type(status, "ShortDesc", "A");
                 Type(status, "Description", "Applied");
-                Save();
+                Save(app);
 
                 IObjectSpace os = app.CreateObjectSpace();
                 FeesTests.Constant(os, 6, "Adm", "Admitted");
                 FeesTests.Constant(os, 34, "N", "Newly Admitted");
                 FeesTests.Constant(os, 34, "A", "Active");
-                var classroom = os.CreateObject<ERPMaster>();
-                classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
-                var one = os.CreateObject<ClassMaster>();
-                one.ClassName = "I"; one.SchoolId = os.FindObject<School>(null); one.RoomCategory = classroom;
+                var one = ClassOne(os);
                 os.CommitChanges();
                 var application = os.CreateObject<StudentApplication>();
                 application.ApplicationNo = "AP1"; application.Title = StudTitle.Boy; application.FirstName = "Arun"; application.LastName = "Kumar"; application.Birthday = new DateTime(2020, 6, 1);
@@ -232,7 +244,7 @@ namespace ZalroTor.Tests
                 FeesTests.Choose(student, "ApplicationNo", (StudentApplication a) => a.ApplicationNo == "AP1");
                 Type(student, "AdmissionNo", "ADM1");
                 FeesTests.Choose(student, "ClassJoined", (ClassMaster c) => c.ClassName == "I");
-                Save();
+                Save(app);
             }
             using (var app = FeesTests.Restart("2026-2027"))
             {
@@ -260,25 +272,15 @@ namespace ZalroTor.Tests
             {
                 app.Logon();
                 Window main = app.ShowMainWindow();
-                void Type(DetailView view, string member, string text) => ((System.Windows.Forms.Control)((PropertyEditor)view.FindItem(member)).Control).Text = text;
-                void Pick(DetailView view, string member, string name)
-                {
-                    var editor = (ComboBoxEdit)((PropertyEditor)view.FindItem(member)).Control;
-                    editor.EditValue = editor.Properties.Items.Cast<object>().Single(i => i.ToString() == name);
-                }
-                void Save() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
 
                 DetailView month = New(app, main, "ConstantInfo_ListView");
                 Pick(month, "constantName", "Month");
                 Type(month, "ShortDesc", "Jun");
                 Type(month, "Description", "June");
-                Save();
+                Save(app);
 
                 IObjectSpace os = app.CreateObjectSpace();
-                var classroom = os.CreateObject<ERPMaster>();
-                classroom.MasterName = ERPMaster.ERPMasterName.RoomCategory; classroom.ShortName = "CR"; classroom.Description = "Class Room";
-                var one = os.CreateObject<ClassMaster>();
-                one.ClassName = "I"; one.SchoolId = os.FindObject<School>(null); one.RoomCategory = classroom;
+                var one = ClassOne(os);
                 var fee = os.CreateObject<FeeMaster>();
                 fee.FeeName = "Tuition Fee"; fee.StudentWiseFee = FeesTests.Constant(os, 29, "N", "No"); fee.SchoolId = one.SchoolId;
                 os.CommitChanges();
@@ -289,7 +291,7 @@ namespace ZalroTor.Tests
                 FeesTests.Choose(structure, "FeeIndex", (ConstantInfo c) => c.Description == "June");
                 FeesTests.Choose(structure, "FeeName", (FeeMaster f) => f.FeeName == "Tuition Fee");
                 Type(structure, "Amount", "800");
-                Save();
+                Save(app);
             }
             using (var app = FeesTests.Restart("2026-2027"))
             {
