@@ -297,7 +297,7 @@ namespace ZalroTor.Module.VC
                     // The check runs after every row, so the first balanced prefix wins. For
                     // example, Dr 100, Cr 100, Dr 50 balances at i = 1, and the Dr 50 row is
                     // removed.
-                    if (dbl2 == dbl1)
+                    if (Convert.ToDecimal(dbl2) == Convert.ToDecimal(dbl1))
                     {
                         DeleteControlsFrom(i + 1);
                         GoToCreation = false;
