@@ -463,6 +463,45 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Account Ledger → New: Cash in its group with an opening balance of 1000; Save posts the ledger's opening row (a
+        // debit of 1000). The balance changed to 2500 in the same view and saved again updates that row.
+        [Fact]
+        public void OpeningBalanceChangedInTheLedgersDetailViewUpdatesItsOpeningRow()
+        {
+            ProgramTests.RunInOwnDomain(ChangeOpeningBalance, "admin");
+        }
+        static void ChangeOpeningBalance()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    setup.CreateObject<AccountGroup>().GroupName = "Cash-in-Hand";
+                    setup.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "AccountLedger_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    Window window = app.Windows.Last();
+                    var view = (DetailView)window.View;
+                    ((Control)view.FindItem("LedgerName").Control).Text = "Cash";
+                    ((LookupEdit)view.FindItem("GroupName").Control).ItemIndex = 0;
+                    ((BaseEdit)view.FindItem("OpeningBalance").Control).EditValue = 1000.0;
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    Func<string> opening = () => string.Join(" ", app.CreateObjectSpace().GetObjects<LedgerBook>()
+                        .Where(l => l.VoucherName == "Opening").Select(l => l.DebitAmount + "/" + l.CreditAmount));
+                    Assert.Equal("1000/0", opening());
+
+                    ((BaseEdit)view.FindItem("OpeningBalance").Control).EditValue = 2500.0;
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.Equal("2500/0", opening());
+                }
+            });
+        }
+
         // Staff Att'd/Leave/Loan → LC / Permission → New: an employee, Entry Type Permission, From Time 10:00 and To Time 11:30
         // typed into their editors; Save stores the times and the Duration the module's AfterChange_ToTime makes of them, and
         // the entry's detail view shows all three after a restart.

@@ -40,12 +40,12 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
 
             LedgerBook objLedgerBook;
             AccountLedger objAccountLedger = (AccountLedger)View.CurrentObject;
-            // Only the detail view with a positive opening balance posts. A zero or negative
-            // balance writes nothing.
-            if (View.Id == "AccountLedger_DetailView" && objAccountLedger.OpeningBalance > 0)
+            // Only the detail view with a zero or positive opening balance posts. A negative
+            // balance writes nothing, and a zero balance only updates an existing opening entry.
+            if (View.Id == "AccountLedger_DetailView" && objAccountLedger.OpeningBalance >= 0)
             {
                 // The handler is detached before the nested commits below, so they do not re-enter
-                // it. After this, later commits in the same view no longer trigger a post.
+                // it. It is attached again once they finish.
                 View.ObjectSpace.Committed -= new EventHandler(ObjectSpace_Committed);
                 DataLocation objDataInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                 AcademicYearMaster objAsstAcademicYear = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
@@ -60,6 +60,11 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
                 objLedgerBook = os.FindObject<LedgerBook>(CriteriaOperator.Parse("LedgerName = ? And VoucherName = 'Opening' and InvoiceNo='Nil' and SchoolId = CurrentUserSchoolId()", objAccountLedger));
                 if (objAccountLedger.OpeningBalance > 0 && objLedgerBook == null)
                     objLedgerBook = os.CreateObject<LedgerBook>();
+                if (objLedgerBook == null)
+                {
+                    View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
+                    return;
+                }
 
                 objLedgerBook.TransCode = 0;
                 objLedgerBook.VoucherNo = "0";
@@ -84,6 +89,7 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
                 // both stay in step.
                 os.CommitChanges();
                 this.View.ObjectSpace.CommitChanges();
+                View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
             }
         }
     }
