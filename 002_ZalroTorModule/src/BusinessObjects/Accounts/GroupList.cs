@@ -19,14 +19,30 @@ namespace ZalroTor.Module.BusinessObjects.Accounts
         /// </summary>
         protected static Int32 myOid;
 
+        private static readonly object myOidLock = new object();
+        private static bool myOidSeeded;
+
         protected GroupList() { }
 
         public GroupList(DevExpress.Xpo.Session session)
             : base(session)
         {
-            // Each call takes the next number, so the third object built this way gets Oid 3.
-            myOid = myOid + 1;
-            Oid = myOid;
+            // Each call takes the next number after the highest Oid stored when the counter was first used.
+            lock (myOidLock)
+            {
+                if (!myOidSeeded)
+                {
+                    // Set first: the query below may load stored objects, which run this constructor again.
+                    myOidSeeded = true;
+                    object maxOid = session.Evaluate(typeof(GroupList), CriteriaOperator.Parse("Max(Oid)"), null);
+                    if (maxOid != null && !(maxOid is DBNull))
+                    {
+                        myOid = Math.Max(myOid, Convert.ToInt32(maxOid));
+                    }
+                }
+                myOid = myOid + 1;
+                Oid = myOid;
+            }
         }
         // Constructor
         protected GroupList(DevExpress.Xpo.Session session, DevExpress.Xpo.Metadata.XPClassInfo classInfo)
