@@ -38,7 +38,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter3", "[ReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -14) AND [ReceiptDate] < LocalDateTimeToday()", "In two Weeks   ", Index = 3)]
     [ListViewFilter("Filter4", "[ReceiptDate] > LocalDateTimeThisWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4)]
     [ListViewFilter("Filter5", "[ReceiptDate] > LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
-    [ListViewFilter("Filter6", "[ReceiptDate] > LocalDateTimeThisMonth() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "This Month     ", Index = 6)]
+    [ListViewFilter("Filter6", "[ReceiptDate] > LocalDateTimeThisMonth() AND [ReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
     [ListViewFilter("Filter7", "", "This Year", Index = 7)]
     public class ActivityReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {
@@ -251,10 +251,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             get { return boolCancel; }
             set
             {
-                SetPropertyValue<Boolean>("Cancel", ref boolCancel, value);
-                // CancelDate takes the current time on every assignment, whatever the value
-                // assigned.
-                CancelDate = DateTime.Now;
+                // CancelDate takes the current time when the receipt is newly cancelled, not while
+                // it is loaded from storage.
+                if (SetPropertyValue<Boolean>("Cancel", ref boolCancel, value) && !IsLoading && value)
+                    CancelDate = DateTime.Now;
             }
         }
 

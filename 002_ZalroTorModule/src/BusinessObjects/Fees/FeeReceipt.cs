@@ -413,11 +413,13 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             get { return boolCancel; }
             set
             {
-                SetPropertyValue<bool>("Cancel", ref boolCancel, value);
-                // Any assignment, even of the same value, restamps CancelDate with the current
-                // time and CancelUser with the current user. That includes restoring the value on load.
-                CancelDate = DateTime.Now;
-                CancelUser = Session.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
+                // A receipt newly cancelled gets the current time as CancelDate and the current
+                // user as CancelUser; restoring the value on load stamps nothing.
+                if (SetPropertyValue<bool>("Cancel", ref boolCancel, value) && !IsLoading && value)
+                {
+                    CancelDate = DateTime.Now;
+                    CancelUser = Session.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
+                }
             }
         }
         private bool boolCancel;

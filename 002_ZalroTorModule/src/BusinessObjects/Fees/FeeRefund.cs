@@ -157,10 +157,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 			get { return boolCancel; }
 			set
 			{
-				SetPropertyValue("Cancel", ref boolCancel, value);
-				// CancelDate is stamped on every assignment, whether the new value is true or
-				// false.
-				CancelDate = DateTime.Now;
+				// CancelDate is stamped when the refund is newly cancelled, not while it is
+				// loaded from storage.
+				if (SetPropertyValue("Cancel", ref boolCancel, value) && !IsLoading && value)
+					CancelDate = DateTime.Now;
 			}
 		}
 

@@ -302,10 +302,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             get { return boolCancel; }
             set
             {
-                // CancelDate takes the local clock, not the database clock, and is stamped on
-                // every assignment, including setting Cancel to false.
-                SetPropertyValue<bool>("Cancel", ref boolCancel, value);
-                CancelDate = DateTime.Now;
+                // CancelDate takes the local clock, not the database clock, and is stamped when
+                // the receipt is newly cancelled, not while it is loaded from storage.
+                if (SetPropertyValue<bool>("Cancel", ref boolCancel, value) && !IsLoading && value)
+                    CancelDate = DateTime.Now;
             }
         }
 
