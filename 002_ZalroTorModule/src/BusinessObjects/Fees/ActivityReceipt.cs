@@ -36,9 +36,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter1", "[ReceiptDate] = LocalDateTimeToday()", "Today          ", true, Index = 1)]
     [ListViewFilter("Filter2", "[ReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -3)  AND [ReceiptDate] < LocalDateTimeToday()", "In three Days  ", Index = 2)]
     [ListViewFilter("Filter3", "[ReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -14) AND [ReceiptDate] < LocalDateTimeToday()", "In two Weeks   ", Index = 3)]
-    [ListViewFilter("Filter4", "[ReceiptDate] > LocalDateTimeThisWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4)]
-    [ListViewFilter("Filter5", "[ReceiptDate] > LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
-    [ListViewFilter("Filter6", "[ReceiptDate] > LocalDateTimeThisMonth() AND [ReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
+    [ListViewFilter("Filter4", "[ReceiptDate] >= LocalDateTimeThisWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4)]
+    [ListViewFilter("Filter5", "[ReceiptDate] >= LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
+    [ListViewFilter("Filter6", "[ReceiptDate] >= LocalDateTimeThisMonth() AND [ReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
     [ListViewFilter("Filter7", "", "This Year", Index = 7)]
     public class ActivityReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {

@@ -33,9 +33,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("ChallanFilter1", "[ChallanDate] = LocalDateTimeToday()", "Today          ", true, Index = 1),
      ListViewFilter("ChallanFilter2", "[ChallanDate] >= ADDDAYS(LocalDateTimeToday(), -3)  AND [ChallanDate] < LocalDateTimeToday()", "In three Days  ", Index = 2),
      ListViewFilter("ChallanFilter3", "[ChallanDate] >= ADDDAYS(LocalDateTimeToday(), -14) AND [ChallanDate] < LocalDateTimeToday()", "In two Weeks   ", Index = 3),
-     ListViewFilter("ChallanFilter4", "[ChallanDate] > LocalDateTimeThisWeek() AND [ChallanDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4),
-     ListViewFilter("ChallanFilter5", "[ChallanDate] > LocalDateTimeLastWeek() AND [ChallanDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5),
-     ListViewFilter("ChallanFilter6", "[ChallanDate] > LocalDateTimeThisMonth() AND [ChallanDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "This Month     ", Index = 6),
+     ListViewFilter("ChallanFilter4", "[ChallanDate] >= LocalDateTimeThisWeek() AND [ChallanDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4),
+     ListViewFilter("ChallanFilter5", "[ChallanDate] >= LocalDateTimeLastWeek() AND [ChallanDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5),
+     ListViewFilter("ChallanFilter6", "[ChallanDate] >= LocalDateTimeThisMonth() AND [ChallanDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6),
      ListViewFilter("ChallanFilter7", "", "This Year", Index = 7)]
     public class Challan : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent, ISupportSequentialNumber
     {
@@ -152,9 +152,15 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
         // The date can only be edited when Captions.GlobalSeqDateChange allows it. The flag is
         // re-read on every load.
-        [Appearance("Disable ChallanEntry.ChallanDate", Enabled = false, Criteria = "FeeDateVisible= 'False'")]
+        [Appearance("Disable ChallanEntry.ChallanDate", Enabled = false, Criteria = "IsFeeDateVisible= 'False'")]
         [RuleRequiredField("RuleRequiredField for ChallanEntry.ChallanDate", DefaultContexts.Save)]
         public DateTime ChallanDate { get; set; }
+
+        [NonPersistent, Browsable(false)]
+        public bool IsFeeDateVisible
+        {
+            get { return FeeDateVisible; }
+        }
 
         [VisibleInListView(false), VisibleInDetailView(false), Appearance("Disable ChallanEntry.RptDate", Enabled = false)]
         public DateTime RptDate { get; set; }
@@ -304,9 +310,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         {
             get
             {
-                Double tmpValue = 0;
-                tmpValue = (Double)EvaluateAlias("NetAmountpaid");
-                return tmpValue;
+                object tmpValue = null;
+                tmpValue = EvaluateAlias("NetAmountpaid");
+                return tmpValue != null ? Convert.ToDouble(tmpValue) : 0;
             }
         }
 

@@ -54,9 +54,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
      DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter1", "[ReceiptDate] = LocalDateTimeToday()", "Today          ", true, Index = 1),
     DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter2", "[ReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -3)  AND [ReceiptDate] < LocalDateTimeToday()", "In three Days  ", Index = 2),
     DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter3", "[ReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -14) AND [ReceiptDate] < LocalDateTimeToday()", "In two Weeks   ", Index = 3),
-    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter4", "[ReceiptDate] > LocalDateTimeThisWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4),
-    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter5", "[ReceiptDate] > LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5),
-    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter6", "[ReceiptDate] > LocalDateTimeThisMonth() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "This Month     ", Index = 6),
+    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter4", "[ReceiptDate] >= LocalDateTimeThisWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4),
+    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter5", "[ReceiptDate] >= LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5),
+    DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter6", "[ReceiptDate] >= LocalDateTimeThisMonth() AND [ReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6),
     DevExpress.ExpressApp.SystemModule.ListViewFilter("Filter7", "", "This Year", Index = 7),
     DefaultProperty("ReceiptNo"),
     Appearance("Disable FeeReceipt by TallyStatusReason", TargetItems = "*", Criteria = "PostingStatus == 1", Enabled = false)]
@@ -399,11 +399,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         {
             get
             {
-                double temp = 0;
-                // The cast assumes the alias always evaluates to a number. Both parts default to 0
-                // only in their own getters, not inside this expression.
-                temp = (double)EvaluateAlias("NetAmountpaid");
-                return temp;
+                object temp = null;
+                // The alias is null when the receipt has no details; that reads as 0.
+                temp = EvaluateAlias("NetAmountpaid");
+                return temp != null ? Convert.ToDouble(temp) : 0;
             }
         }
 
