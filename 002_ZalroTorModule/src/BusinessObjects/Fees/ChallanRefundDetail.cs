@@ -25,6 +25,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         /// Screen type that the PaidFeeName lookup criteria compares against FeeName.CollectOn.
         /// </summary>
         FeeReceiptScreenType FRST = Captions.ChallanRefundFRST;
+        [Browsable(false), NonPersistent]
+        public FeeReceiptScreenType ScreenType
+        {
+            get { return FRST; }
+        }
         
 
         public ChallanRefundDetail(Session session)
@@ -38,7 +43,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         /// Lists only fees of the parent refund's student that have a paid amount, and whose fee is
         /// collected on this screen or has no collection setting.
         /// </summary>
-        [DataSourceCriteria("StudentName='@This.MasterId.StudentName' and CPaidAmount > 0 And (FeeName.CollectOn = '@This.FRST' Or FeeName.CollectOn is Null) " )]
+        [DataSourceCriteria("StudentName='@This.MasterId.StudentName' and CPaidAmount > 0 And (FeeName.CollectOn = '@This.ScreenType' Or FeeName.CollectOn is Null) " )]
         [ImmediatePostData]
         [NonPersistent]
         public ZalroTor.Module.BusinessObjects.StudentInfo.StudentFeeDetails PaidFeeName
