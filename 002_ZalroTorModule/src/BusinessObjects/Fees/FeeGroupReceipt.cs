@@ -27,9 +27,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter1", "[GroupReceiptDate] = LocalDateTimeToday()", "Today          ", true, Index = 1)]
     [ListViewFilter("Filter2", "[GroupReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -3)  AND [GroupReceiptDate] < LocalDateTimeToday()", "In three Days  ", Index = 2)]
     [ListViewFilter("Filter3", "[GroupReceiptDate] >= ADDDAYS(LocalDateTimeToday(), -14) AND [GroupReceiptDate] < LocalDateTimeToday()", "In two Weeks   ", Index = 3)]
-    [ListViewFilter("Filter4", "[GroupReceiptDate] > LocalDateTimeThisWeek() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4)]
-    [ListViewFilter("Filter5", "[GroupReceiptDate] > LocalDateTimeLastWeek() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
-    [ListViewFilter("Filter6", "[GroupReceiptDate] > LocalDateTimeThisMonth() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "This Month     ", Index = 6)]
+    [ListViewFilter("Filter4", "[GroupReceiptDate] >= LocalDateTimeThisWeek() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeThisWeek(), 5)", "This Week      ", Index = 4)]
+    [ListViewFilter("Filter5", "[GroupReceiptDate] >= LocalDateTimeLastWeek() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
+    [ListViewFilter("Filter6", "[GroupReceiptDate] >= LocalDateTimeThisMonth() AND [GroupReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
     [ListViewFilter("Filter7", "", "This Year", Index = 7)]
     public class FeeGroupReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
     {
