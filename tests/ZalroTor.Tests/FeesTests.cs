@@ -433,6 +433,36 @@ namespace ZalroTor.Tests
             }
         }
 
+        // With Accounts on, saving a receipt in its detail view posts its lines (receipt-wise); the clerk then ticks
+        // Cancel in the same view and saves again, which removes every row the receipt posted.
+        [Fact]
+        public void ReceiptCancelledInItsDetailViewLosesItsLedgerRows()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(CancelPostedReceipt), "admin");
+        }
+        static void CancelPostedReceipt()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Window window = app.Windows.Last();
+                Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD2");
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+                Assert.NotEmpty(LedgerRows(app));
+
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Cancel").Control).EditValue = true;
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+                Assert.Empty(LedgerRows(app));
+            }
+        }
+
         // Day-wise posting (Settings' fee receipt posting Consolidated): "Accounts" on one receipt writes the day's pair
         // over both students' receipts and marks the chosen receipt Posted.
         [Fact]

@@ -72,6 +72,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         // those commits would otherwise raise Committed again and re-enter this
                         // method.
                         View.ObjectSpace.Committed -= ObjectSpace_Committed;
+                        try
+                        {
                         DataLocation objInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                         AcademicYearMaster objAcademicYear = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
                         School objSchoolName = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
@@ -136,7 +138,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 }
                                 // A cancelled receipt keeps its old entries deleted and gets no
                                 // new ones. The return also skips previewing and printing.
-                                if (FeeRecord.Cancel) return;
+                                if (FeeRecord.Cancel) { ObjectSpace.CommitChanges(); if (Item != FeeRecord.FeeReceiptDetails.Last()) continue; return; }
                                 {
 
                                     // Each pair is numbered 1 for the debit and 2 for the credit
@@ -360,6 +362,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     ObjectSpace.CommitChanges();
                                 }
                             }
+                        }
+                        }
+                        finally
+                        {
+                            View.ObjectSpace.Committed += ObjectSpace_Committed;
                         }
                     }
                 }
