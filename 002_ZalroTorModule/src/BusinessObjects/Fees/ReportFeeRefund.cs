@@ -53,6 +53,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Unsubscribes first, because the handler calls CommitChanges itself. A
                     // still-attached handler would run again on that inner commit.
                     View.ObjectSpace.Committed -= new EventHandler(ObjectSpace_Committed);
+                    try
+                    {
                     IObjectSpace LOS = sender as IObjectSpace;
                     Session ses = ((XPObjectSpace)LOS).Session;
                     FeeRefund fr = (FeeRefund)View.CurrentObject;
@@ -87,7 +89,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         return;
                     }
                     objLedgerBook = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse(
-                   "[VoucherNo] = ? And VoucherName = 'FeeRefund' And SchoolId = ?", Convert.ToString(fr.ReceiptCode), schid.Oid));
+                   "[VoucherNo] = ? And VoucherName = 'FeeRefund' And SchoolId = ?", Convert.ToString(fr.ReceiptCode), schid.Oid), true);
                     if (objLedgerBook == null)
                     {
                         View.ObjectSpace.Committed -= new EventHandler(ObjectSpace_Committed);
@@ -196,6 +198,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             }
                             ObjectSpace.CommitChanges();
                         }
+                    }
+                    }
+                    finally
+                    {
+                        View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
                     }
                 }
             // The refund is re-read by key so the preview runs against the committed object.
