@@ -120,19 +120,19 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     }
                     else
                     {
-                        if (Rt.FeeName.AccountLedger == null )
+                        if (Rt.FeeName.Ledger == null || Rt.FeeName.AccountLedger == null )
                         {
                             MessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
                             return;
                         }
                         acLedger = Rt.FeeName.AccountLedger;
                     }
-                    // Existing rows are looked up by ReceiptNo, but new rows are written with
-                    // ReceiptCode. Rows are replaced only when those two values match.
-                    LedgerBook LedgerBook = base.ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'ApplicationFee' And SchoolId = ?", Convert.ToString(Rt.ReceiptNo), School.Oid));
+                    // Existing rows are looked up by ReceiptCode, the voucher number new rows are
+                    // written with, so a re-save replaces them.
+                    LedgerBook LedgerBook = base.ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'ApplicationFee' And SchoolId = ?", Convert.ToString(Rt.ReceiptCode), School.Oid));
                     if (LedgerBook != null)
                     {
-                        using (XPCollection<LedgerBook> LedgerBooks = new XPCollection<LedgerBook>(S, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'ApplicationFee' And SchoolId = ?", Convert.ToString(Rt.ReceiptNo), School.Oid)))
+                        using (XPCollection<LedgerBook> LedgerBooks = new XPCollection<LedgerBook>(S, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'ApplicationFee' And SchoolId = ?", Convert.ToString(Rt.ReceiptCode), School.Oid)))
                         {
                             // Deletes the old rows through the raw session, so the reposted pair
                             // replaces them and does not sit beside them.
@@ -144,7 +144,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Removes a cancelled receipt's old entries but writes none, so cancelling a
                     // receipt clears it from the books.
                     if (Rt.Cancel)
+                    {
+                        base.ObjectSpace.CommitChanges();
                         return;
+                    }
                     Amt = Rt.Amount;
                     // Example narration: "R12 ( Asha/Form Fee : 500/Cash/REF1 ) ".
                     Narra = Rt.ReceiptNo + " ( " + Rt.EnquiryApplicantName.ApplicantName + "/" + Rt.FeeName.FeeName + " : " + Rt.Amount.ToString() + "/" + Rt.PaymentMode + "/" + Rt.PaymentRef + " ) ";

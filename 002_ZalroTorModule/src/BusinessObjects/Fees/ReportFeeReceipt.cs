@@ -112,7 +112,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 {
                                     // For every other payment type, the counter ledger is the
                                     // fee's AccountLedger.
-                                    if (Item.FeeName.AccountLedger == null)
+                                    if (Item.FeeName.Ledger == null || Item.FeeName.AccountLedger == null)
                                     {
                                         System.Windows.Forms.MessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
                                         return;
@@ -130,10 +130,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 // Entries already posted for this receipt line are found and
                                 // deleted first, so saving the receipt again replaces its entries
                                 // instead of doubling them.
-                                Ledger = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(FeeRecord.ReceiptNo), objSchoolName.Oid, Narration));
+                                Ledger = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(FeeRecord.ReceiptCode), objSchoolName.Oid, Narration));
                                 if (Ledger != null)
                                 {
-                                    using (XPCollection<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook> _listObj = new XPCollection<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(_session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(FeeRecord.ReceiptNo), objSchoolName.Oid, Narration)))
+                                    using (XPCollection<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook> _listObj = new XPCollection<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(_session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(FeeRecord.ReceiptCode), objSchoolName.Oid, Narration)))
                                     { _session.Delete( _listObj); };
                                 }
                                 // A cancelled receipt keeps its old entries deleted and gets no

@@ -65,6 +65,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 				// The handler detaches itself before it commits, so the CommitChanges calls below
 				// do not raise Committed again and re-enter this method.
 				this.View.ObjectSpace.Committed -= new EventHandler(ObjectSpace_Committed);
+				try
+				{
 				IObjectSpace os = (IObjectSpace)sender;
 				Session session = ((XPObjectSpace)os).Session;
 				AccountLedger ledger;
@@ -98,7 +100,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					}
 					else
 					{
-						if (feeobj.FeeName.AccountLedger == null)
+						if (feeobj.FeeName.Ledger == null || feeobj.FeeName.AccountLedger == null)
 						{
 							DevExpress.XtraEditors.XtraMessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
 							return;
@@ -106,14 +108,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						ledger = feeobj.FeeName.AccountLedger;
 					}
 					lgrbook = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ?", 
-						Convert.ToString(feeobj.ReceiptNo), ((BaseObject)sc).Oid));
+						Convert.ToString(feeobj.ReceiptCode), ((BaseObject)sc).Oid));
 
 					// Existing entries for this receipt are deleted first, so saving an edited
 					// receipt replaces its two entries instead of adding another pair.
 					if (lgrbook != null)
 					{
 						using (XPCollection<LedgerBook> instxn = new XPCollection<LedgerBook>(session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ?", 
-							Convert.ToString(feeobj.ReceiptNo), ((BaseObject)sc).Oid)))
+							Convert.ToString(feeobj.ReceiptCode), ((BaseObject)sc).Oid)))
 						{
 							session.Delete(instxn);
 						}
@@ -122,13 +124,15 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					// The cancel check comes after the delete, so cancelling a posted receipt
 					// removes its entries and posts nothing. This return also skips the print
 					// preview.
-					if (feeobj.Cancel) return;
+					if (feeobj.Cancel) { ObjectSpace.CommitChanges(); return; }
 					a = feeobj.Amount;
 
 					if (feeobj.ReceiptTo == MiscellaneousFee.Option.ClassSectionwise)
 						p = feeobj.ReceiptNo + " ( " + feeobj.ClassName.ClassName + "/" + feeobj.SectionName.SectionName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
-					else
+					else if (feeobj.ReceiptTo == MiscellaneousFee.Option.Studentwise)
 						p = feeobj.ReceiptNo + " ( " + feeobj.StudentName.StudentName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
+					else
+						p = feeobj.ReceiptNo + " ( " + feeobj.ApplicantName.ApplicantName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
 					// Each receipt posts two entries of equal amount, a debit and a credit, so the
 					// voucher balances.
 					sno = 1;
@@ -339,6 +343,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						}
 					}
 
+				}
+				}
+				finally
+				{
+					this.View.ObjectSpace.Committed += ObjectSpace_Committed;
 				}
 			}
 

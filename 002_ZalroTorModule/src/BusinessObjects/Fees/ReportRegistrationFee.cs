@@ -102,7 +102,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     }
                     else
                     {
-                        if (registrationfee.FeeName.AccountLedger == null)
+                        if (registrationfee.FeeName.Ledger == null || registrationfee.FeeName.AccountLedger == null)
                         {
                             XtraMessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
                             return;
@@ -110,13 +110,13 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         else
                             ledger = registrationfee.FeeName.AccountLedger;
                     }
-                    // Receipt-wise mode finds existing entries by receipt number, voucher name and
+                    // Receipt-wise mode finds existing entries by receipt code, voucher name and
                     // school. It deletes them before posting, so saving the same receipt again
                     // replaces its pair instead of adding a second one.
-                    LedgerBook ls = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'RegistrationFee' And SchoolId = ?", Convert.ToString(registrationfee.ReceiptNo), school.Oid));
+                    LedgerBook ls = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'RegistrationFee' And SchoolId = ?", Convert.ToString(registrationfee.ReceiptCode), school.Oid));
                     if (ls != null)
                     {
-                        using (XPCollection<LedgerBook> ls1 = new XPCollection<LedgerBook>(_session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'RegistrationFee' And SchoolId = ?", Convert.ToString(registrationfee.ReceiptNo), school.Oid)))
+                        using (XPCollection<LedgerBook> ls1 = new XPCollection<LedgerBook>(_session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'RegistrationFee' And SchoolId = ?", Convert.ToString(registrationfee.ReceiptCode), school.Oid)))
                         {
                             _session.Delete(ls1);
                         }
@@ -124,7 +124,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // This check comes after the delete, so a cancelled receipt ends with its old
                     // entries removed and no new ones. Cancelling therefore reverses the posting.
                     if (registrationfee.Cancel == true)
+                    {
+                        ObjectSpace.CommitChanges();
                         return;
+                    }
                     dr = registrationfee.Amount;
                     // The narration lists the receipt number, applicant, fee name, amount, payment
                     // mode and payment reference, so the entry can be traced back to its receipt.

@@ -786,7 +786,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             }
                             else
                             {
-                                if (feeReceiptDetail.FeeName.AccountLedger == null)
+                                if (feeReceiptDetail.FeeName.Ledger == null || feeReceiptDetail.FeeName.AccountLedger == null)
                                 {
                                     MessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
                                     return;
@@ -802,11 +802,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // Entries already there with the same voucher, school and narration
                             // are removed first, so posting the same detail again replaces its
                             // entries instead of doubling them.
-                            LedgerBook aLedgerDelete = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(feeReceipt.ReceiptNo), aSchool.Oid.ToString(), strNarration));
+                            LedgerBook aLedgerDelete = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(feeReceipt.ReceiptCode), aSchool.Oid.ToString(), strNarration));
 
                             if (aLedgerDelete != null)
                             {
-                                using (var myVM = new XPCollection<LedgerBook>(xpoSession, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(feeReceipt.ReceiptNo), aSchool.Oid.ToString(), strNarration)))
+                                using (var myVM = new XPCollection<LedgerBook>(xpoSession, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? and Narration=?", Convert.ToString(feeReceipt.ReceiptCode), aSchool.Oid.ToString(), strNarration)))
                                 {
                                     xpoSession.Delete(myVM);
                                 }
