@@ -452,9 +452,8 @@ namespace ZalroTor.Module.BusinessObjects.Library
             get
             {
                 object tempObject = EvaluateAlias("BookPrice");
-                // Unboxing the result throws if the loan has no barcode, because the alias then
-                // evaluates to null.
-                return (double)tempObject;
+                // The alias evaluates to null if the loan has no barcode; that counts as 0.
+                return tempObject != null ? (double)tempObject : 0;
             }
         }
 
