@@ -58,6 +58,7 @@ namespace DevExpress.ExpressApp
         void CommitChanges();
         void Rollback();
         void Refresh();
+        object ReloadObject(object obj);
         void SetModified(object obj);
         IEnumerable GetObjectsToSave(bool includeParent);
         event EventHandler<ObjectChangedEventArgs> ObjectChanged;
@@ -185,6 +186,8 @@ namespace DevExpress.ExpressApp.Xpo
             SetModifiedCore(false);
             Reloaded?.Invoke(this, EventArgs.Empty);
         }
+        /// <summary>Reads the object again from the store.</summary>
+        public object ReloadObject(object obj) { Session.Reload(obj); return obj; }
         /// <summary>The object is saved with the next commit (an edit of a plain property tells the unit of work so).</summary>
         public void SetModified(object obj)
         {

@@ -447,6 +447,42 @@ namespace ZalroTor.Tests
             });
         }
 
+        // AD2's loan (fine 6) opened from the lending list: a fine payment of 2 added in its nested list and Save, then one of
+        // 4 and Save again, in the same detail view; the loan shows and stores 6 paid, and Paid.
+        [Fact]
+        public void FinePaymentsSavedTwiceInTheLoansDetailViewMakeItPaid()
+        {
+            ProgramTests.RunInOwnDomain(PayFineTwice, "admin");
+        }
+        static void PayFineTwice()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    MakeLibrary(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "LendingBooks_ListView");
+                    main.View.CurrentObject = ((ListView)main.View).CollectionSource.List.Cast<LendingBooks>().Single();
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    Window window = app.Windows.Last();
+                    var loan = (DetailView)window.View;
+                    foreach (double paid in new[] { 2.0, 4.0 })
+                    {
+                        var payment = ProgramTests.NewRow(app, loan, "LibraryFineAmounts");
+                        ((BaseEdit)payment.FindItem("PaidAmount").Control).EditValue = paid;
+                        ((Window)payment.Frame).Close();
+                        window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    }
+                    Assert.Equal("6 True", ((LendingBooks)loan.CurrentObject).PaidAmount + " " + ((LendingBooks)loan.CurrentObject).Paid);
+                    var stored = app.CreateObjectSpace().GetObjects<LendingBooks>().Single();
+                    Assert.Equal("6 True", stored.PaidAmount + " " + stored.Paid);
+                }
+            });
+        }
+
         // A general purchase inward of two book titles into the Store (two copies of one, one of the other), entered in
         // its detail view, its lines added through its nested New; Save makes the library's copies, numbered 1, 2, 3 in
         // one run over both lines. The Library's requisition of the same from the Store (made through the module's classes);

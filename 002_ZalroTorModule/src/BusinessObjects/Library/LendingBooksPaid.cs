@@ -48,7 +48,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
                 LendingBooks objLending = (LendingBooks)View.CurrentObject;
                 object objPaidAmount = ses.Evaluate<LibraryFineAmount>(CriteriaOperator.Parse("Sum(PaidAmount)"), CriteriaOperator.Parse("LendingID = ?  and Cancel=0", objLending));
                 // A separate unit of work on the same data layer writes the loan outside the
-                // view's object space, so the view is refreshed afterward to show it.
+                // view's object space, so the loan is reloaded and the view refreshed afterward to show it.
                 using (UnitOfWork unitOfWork = new UnitOfWork(ses.DataLayer))
                 {
                     // The filter is on the current loan's key, so the collection holds at most
@@ -68,7 +68,9 @@ namespace ZalroTor.Module.BusinessObjects.Library
                     }
                     unitOfWork.CommitChanges();
                 }
+                iobj.ReloadObject(objLending);
                 View.Refresh();
+                View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
             }
 
         }
