@@ -422,6 +422,46 @@ namespace ZalroTor.Tests
             });
         }
 
+        // A membership's section changed from A (AD7's row filled) to B: A's rows go, B's student AD8 fills the rows, and
+        // Save stores section B with AD8's row only.
+        [Fact]
+        public void StudentMembershipsSectionChangedRefillsItsRows()
+        {
+            ProgramTests.RunInOwnDomain(ChangeMembershipSection, "admin");
+        }
+        static void ChangeMembershipSection()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var classX = setup.CreateObject<ClassMaster>(); classX.ClassName = "X"; classX.SchoolId = school;
+                    foreach (var name in new[] { "A", "B" }) { var s = setup.CreateObject<SectionMaster>(); s.ClassID = classX; s.SectionName = name; }
+                    foreach (var (admission, name) in new[] { ("AD7", "A"), ("AD8", "B") })
+                    {
+                        var student = setup.CreateObject<StudentMaster>(); student.AdmissionNo = admission; student.SchoolId = school;
+                        ((XPObjectSpace)setup).Session.CommitChanges();
+                        var section = setup.CreateObject<StudentSection>(); section.StudentName = student; section.SchoolId = school;
+                        section.AcademicYearId = setup.FindObject<AcademicYearMaster>(null); section.ClassName = classX; section.SectionName = classX.Sections.Single(s => s.SectionName == name);
+                        ((XPObjectSpace)setup).Session.CommitChanges();
+                    }
+
+                    var membership = FeesTests.NewRecord(app, "Membership_ListView");
+                    FeesTests.Choose(membership, "ClassName", (ClassMaster c) => c.ClassName == "X");
+                    FeesTests.Choose(membership, "SectionName", (SectionMaster s) => s.SectionName == "A");
+                    Assert.Single(((Membership)membership.CurrentObject).StudentMembershipDetails);
+                    FeesTests.Choose(membership, "SectionName", (SectionMaster s) => s.SectionName == "B");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    Membership saved = app.CreateObjectSpace().GetObjects<Membership>().Single();
+                    Assert.Equal("B X/B/AD8", saved.SectionName.SectionName + " " + string.Join(" ", saved.StudentMembershipDetails.Select(d => d.MembershipNo)));
+                }
+            });
+        }
+
         // Ledger Book → New: the voucher date's DateEdit shows the empty date blank; a date typed into it as the view shows
         // dates, and the ledger picked, are stored by Save (the date is required).
         [Fact]

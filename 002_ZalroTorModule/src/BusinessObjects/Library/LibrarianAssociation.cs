@@ -331,7 +331,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
             // rows remain, since each delete shrinks the collection.
             if (StudentMembershipDetails.Count > 0)
             {
-                for (int j = 0; j <= StudentMembershipDetails.Count; j++)
+                for (int j = 0; j < StudentMembershipDetails.Count; j++)
                 {
                     StudentMembershipDetails[0].Delete();
                     if (StudentMembershipDetails.Count == 1 || j >= StudentMembershipDetails.Count)
@@ -379,7 +379,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
             #region Clear All StaffMemberShipDetail Rows
             if (StaffMembershipDetails.Count > 0)
             {
-                for (int j = 0; j <= StaffMembershipDetails.Count; j++)
+                for (int j = 0; j < StaffMembershipDetails.Count; j++)
                 {
                     StaffMembershipDetails[0].Delete();
                     if (StaffMembershipDetails.Count == 1 || j >= StaffMembershipDetails.Count)
