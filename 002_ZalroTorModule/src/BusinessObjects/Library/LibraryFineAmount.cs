@@ -28,6 +28,9 @@ namespace ZalroTor.Module.BusinessObjects.Library
         bool objverfi;
         protected IObjectSpace ObjectSpace { get; set; }
         bool edit = Captions.EditReceiptPayable;
+        [NonPersistent]
+        [Browsable(false)]
+        public bool EditAllowed { get { return edit; } }
         public LibraryFineAmount(Session session)
             : base(session) { }
         public override void AfterConstruction()
@@ -57,16 +60,31 @@ namespace ZalroTor.Module.BusinessObjects.Library
             get;
             set;
         }
+        int receiptNo;
         /// <summary>
         /// AND binds tighter than OR, so a paid loan always locks these fields, while a cancelled
         /// receipt locks them only when editing is off.
         /// </summary>
-        [Appearance("Disable LibraryFineAmount.ReceiptNo", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and edit = 'False'")]
-        public int ReceiptNo { get; set; }
-        [Appearance("Disable LibraryFineAmount.PaidDate", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and edit = 'False'")]
-        public DateTime PaidDate { get; set; }
-        [Appearance("Disable LibraryFineAmount.PaidAmount", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and edit = 'False'")]
-        public double PaidAmount { get; set; }
+        [Appearance("Disable LibraryFineAmount.ReceiptNo", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and EditAllowed = 'False'")]
+        public int ReceiptNo
+        {
+            get { return receiptNo; }
+            set { SetPropertyValue("ReceiptNo", ref receiptNo, value); }
+        }
+        DateTime paidDate;
+        [Appearance("Disable LibraryFineAmount.PaidDate", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and EditAllowed = 'False'")]
+        public DateTime PaidDate
+        {
+            get { return paidDate; }
+            set { SetPropertyValue("PaidDate", ref paidDate, value); }
+        }
+        double paidAmount;
+        [Appearance("Disable LibraryFineAmount.PaidAmount", Enabled = false, Criteria = "LendingID.Paid='True' or Cancel = 'True' and EditAllowed = 'False'")]
+        public double PaidAmount
+        {
+            get { return paidAmount; }
+            set { SetPropertyValue("PaidAmount", ref paidAmount, value); }
+        }
 
         [PersistentAlias("LendingID.BalanceAmount")]
         public double BalanceAmount
@@ -74,13 +92,13 @@ namespace ZalroTor.Module.BusinessObjects.Library
             get
             {
                 object balanceamt = EvaluateAlias("BalanceAmount");
-                // Unboxing throws if the receipt has no loan, because the alias then evaluates to
-                // null.
-                return (double)(balanceamt);
+                // The alias evaluates to null when the receipt has no loan; the balance then
+                // reads as zero.
+                return balanceamt == null ? 0 : (double)(balanceamt);
             }
         }
 
-        [Appearance("Disable LendingBooks Verifed", Enabled = false, Criteria = "Cancel = 'True' or edit= 'False'")]
+        [Appearance("Disable LendingBooks Verifed", Enabled = false, Criteria = "Cancel = 'True' or EditAllowed= 'False'")]
         public bool Verifed
         {
             get { return objverfi; }
@@ -89,17 +107,17 @@ namespace ZalroTor.Module.BusinessObjects.Library
                 SetPropertyValue("Verifed", ref objverfi, value);
                 // The verifier is set when the checkbox is ticked. Clearing the tick later leaves
                 // VerifyStaff as it was.
-                if (Verifed == true)
+                if (!IsLoading && Verifed == true)
                 {
                     UserAccess userName = SecuritySystem.CurrentUser as UserAccess;
-                    if (userName.StaffName != null)
+                    if (userName != null && userName.StaffName != null)
                         VerifyStaff = userName.StaffName;
                 }
             }
         }
         [Appearance("Disable LendingBooks.VerifyStaff", Enabled = false)]
         public StaffMaster VerifyStaff { get; set; }
-        [Appearance("Disable LibraryFineAmount.Cancel", Enabled = false, Criteria = "Cancel = 'True' or edit= 'False'")]
+        [Appearance("Disable LibraryFineAmount.Cancel", Enabled = false, Criteria = "Cancel = 'True' or EditAllowed= 'False'")]
         public bool Cancel { get; set; }
         [Appearance("Disable LibraryFineAmount.CancelDate", Enabled = false)]
         public DateTime CancelDate { get; set; }
