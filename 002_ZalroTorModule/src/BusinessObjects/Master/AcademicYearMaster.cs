@@ -192,8 +192,8 @@ namespace ZalroTor.Module.BusinessObjects.Master
 
         /// <summary>
         /// Copies fee settings from the year just before the signed-in user's current year, for the
-        /// user's school. It does this only when this year has no settings yet. It returns silently
-        /// whenever any lookup fails.
+        /// user's school. It does this only when this year has no settings for that school yet. It
+        /// returns silently whenever any lookup fails.
         /// </summary>
         public void CreateYearlySettings()
         {
@@ -227,7 +227,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
             /*
              * for fetching current academic year object 
              */
-            YearlySettings yearlySettings = ObjectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId=?", this));
+            YearlySettings yearlySettings = ObjectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId=? and SchoolId = ?", this, SchoolName));
             if (yearlySettings == null)
             {
                 YearlySettings CurrentyearlySettings = ObjectSpace.CreateObject<YearlySettings>();
