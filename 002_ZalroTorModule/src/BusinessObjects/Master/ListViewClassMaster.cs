@@ -22,10 +22,14 @@ namespace ZalroTor.Module.BusinessObjects.Master
     /// </summary>
     public class ListViewClassMaster : ViewController<ListView>
     {
+        public ListViewClassMaster()
+        {
+            TargetObjectType = typeof(ClassMaster);
+        }
+
         protected override void OnActivated()
         {
             base.OnActivated();
-            TargetObjectType = typeof(ClassMaster);
             string employeeRequestCategory = Captions.Customer_PID;
 
 
