@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.DC;
+using DevExpress.ExpressApp.Model;
 using DevExpress.Xpo;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl;
@@ -40,6 +41,9 @@ namespace ZalroTor.Module.BusinessObjects.Master
 
         public string ServerName { get; set; }
 
+        [ModelDefault("IsPassword", "True")]
+        [VisibleInListView(false)]
+        [VisibleInLookupListView(false)]
         public string SaPwd { get; set; }
 
         public string DBName { get; set; }
