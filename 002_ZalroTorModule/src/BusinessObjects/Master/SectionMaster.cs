@@ -142,9 +142,9 @@ namespace ZalroTor.Module.BusinessObjects.Master
                 return objSubject; 
             }
             set { SetPropertyValue("ResetOrLoadSubjectName", ref objSubject, value);
-            // Every change made while not loading deletes the current subjects. A true value then
-            // refills them from the subject group, and a false value leaves the section empty.
-            if (!IsLoading) fnLoadSubjects(ResetOrLoadSubjectName);
+            // Every change made while not loading and with a class set deletes the current subjects.
+            // A true value then refills them from the subject group, and a false value leaves the section empty.
+            if (!IsLoading && ClassID != null) fnLoadSubjects(ResetOrLoadSubjectName);
             }
         }
 
