@@ -165,10 +165,9 @@ namespace ZalroTor.Module.BusinessObjects.Master
                     if (str == null)
                         return;
 
-                    IQueryable<SubjectMaster> rows = str
+                    IQueryable<SectionSubject> rows = str
                         .Where(e => e.SectionName.ClassID.StaffCategories == User.StaffName.StaffCategories)
-                        .OrderBy(e => e.SubjectName)
-                        .Select(e => e.SubjectName);
+                        .OrderBy(e => e.SubjectName);
 
                     CriteriaOperator cc = new InOperator("Oid", rows);
                     // The filter is applied only when the view is not a DetailView, since only
