@@ -104,8 +104,8 @@ namespace ZalroTor.Module.BusinessObjects.Master
         public UserTracking UserTracking
         {
             get { return objUserTracking; }
-            // The change notice is raised under the name "Oid", not "UserTracking".
-            set { SetPropertyValue<UserTracking>("Oid", ref objUserTracking, value); }
+            // The change notice is raised under the name "UserTracking".
+            set { SetPropertyValue<UserTracking>("UserTracking", ref objUserTracking, value); }
         }
 
         [ModelDefault("AllowEdit", "false")]
