@@ -23,11 +23,21 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
         public CompOffLeaveParameters(Session session)
             : base(session)
         {
-            // Each construction with a session takes the next value of a counter shared by all
-            // instances in the process, so the first such object gets Oid 1 and later ones count
-            // up from there.
-            myOid = myOid + 1;
-            Oid = myOid;
+            // Each new object takes the next value of a counter shared by all instances in the
+            // process; the counter starts from the highest stored Oid, and later ones count up from
+            // there. An object being loaded keeps its stored Oid.
+            if (session.IsObjectsLoading)
+                return;
+            lock (typeof(CompOffLeaveParameters))
+            {
+                if (myOid == 0)
+                {
+                    object storedMax = session.Evaluate<CompOffLeaveParameters>(CriteriaOperator.Parse("Max(Oid)"), null);
+                    myOid = storedMax == null ? 0 : Convert.ToInt32(storedMax);
+                }
+                myOid = myOid + 1;
+                Oid = myOid;
+            }
     	}
        
 
