@@ -60,6 +60,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// </summary>
         public static void AfterChange_EmployeeName(IDailyShiftChange shiftChange, IObjectSpace os)
         {
+            if (shiftChange.EmployeeName == null || shiftChange.EmployeeName.Shift == null)
+                return;
             shiftChange.ChangeStartTime = shiftChange.EmployeeName.Shift.StartTime;
             shiftChange.ChangeEndTime = shiftChange.EmployeeName.Shift.EndTime;
             shiftChange.ChangeHalfTime = shiftChange.EmployeeName.Shift.HalfDayEndTime;
@@ -68,6 +70,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 
         public static void AfterChange_ChangeShift(IDailyShiftChange shiftChange, IObjectSpace os)
         {
+            if (shiftChange.ChangeShift == null)
+                return;
             shiftChange.ChangeStartTime = shiftChange.ChangeShift.StartTime;
             shiftChange.ChangeEndTime = shiftChange.ChangeShift.EndTime;
             shiftChange.ChangeHalfTime = shiftChange.ChangeShift.HalfDayEndTime;
