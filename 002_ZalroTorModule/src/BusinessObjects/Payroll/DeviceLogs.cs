@@ -20,6 +20,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
     public class DeviceLogs : XPObject
     {
         protected static int myOid;
+        private static readonly object myOidLock = new object();
+        private static bool myOidLoaded;
         private string mdevicedirection;
         public int PunchDirectionId = 0;
         protected DeviceLogs()
@@ -29,10 +31,22 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
         public DeviceLogs(Session session)
             : base(session)
         {
-            // Oid comes from a counter shared by all DeviceLogs in the process, so the first such
-            // log gets 1.
-            myOid = myOid + 1;
-            Oid = myOid;
+            // Oid comes from a counter shared by all DeviceLogs in the process, seeded from the
+            // highest stored Oid the first time a log is created; a loaded log keeps its stored Oid.
+            if (session.IsObjectsLoading)
+                return;
+            lock (myOidLock)
+            {
+                if (!myOidLoaded)
+                {
+                    object maxOid = session.Evaluate(typeof(DeviceLogs), CriteriaOperator.Parse("Max(Oid)"), null);
+                    if (maxOid != null && maxOid != DBNull.Value)
+                        myOid = Math.Max(myOid, Convert.ToInt32(maxOid));
+                    myOidLoaded = true;
+                }
+                myOid = myOid + 1;
+                Oid = myOid;
+            }
         }
         protected DeviceLogs(Session session, XPClassInfo classInfo)
             : base(session, classInfo)
