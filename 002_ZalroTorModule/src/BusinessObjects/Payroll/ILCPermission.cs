@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
     [DomainComponent, NavigationItem("Staff Att'd/Leave/Loan"), ImageName("BO_List"), VisibleInReports]
     [RuleCriteria("ILCPermission  Entry Valid Checking ",DefaultContexts.Save,"EntryType != 0",CustomMessageTemplate = "Permission EntryType Not Valid",SkipNullOrEmptyValues = true)]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ILCPermission Permission", DefaultContexts.Save, "Month ,EmployeeName,EntryType", SkipNullOrEmptyValues = false, TargetCriteria = "EntryType = 1", FoundObjectMessageFormat = "This Month Employee Name Already Exist")]
-    [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ILCPermission OnDuty", DefaultContexts.Save, "AttendanceDate ,EmployeeName,EntryType", SkipNullOrEmptyValues = false, TargetCriteria = "EntryType = 2", FoundObjectMessageFormat = "This Date Employee Name Already Exist")]
+    [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ILCPermission OnDuty", DefaultContexts.Save, "AttendanceDate ,EmployeeName,EntryType", SkipNullOrEmptyValues = false, TargetCriteria = "EntryType = 4", FoundObjectMessageFormat = "This Date Employee Name Already Exist")]
     [Appearance("Appearance ILCPermission Cancel", TargetItems = "*", Criteria = "Cancel = 'True'", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     public interface ILCPermission: DrareLixDependent, IRestrictForUserDependent, IAcademicYearDependent {
         /// <summary>
