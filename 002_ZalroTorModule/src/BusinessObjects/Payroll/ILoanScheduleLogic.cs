@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 
             foreach (ILoanRepayment repayment in mRepaysSchedule)
             {
-                decEMIRepaid = repayment.AmountPaying;
+                decEMIRepaid += repayment.AmountPaying;
             }
 
 
