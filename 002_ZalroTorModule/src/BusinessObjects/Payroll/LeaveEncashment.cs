@@ -84,6 +84,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             Session session = ((XPObjectSpace)os).Session;
 
             // Getting Latest Effective date
+            if (employee.EmployeeName == null)
+                return 0;
             DateTime effDate = Convert.ToDateTime(session.Evaluate<ISalaryMaster>(CriteriaOperator.Parse("Max(EffectiveOn)"), CriteriaOperator.Parse("EmployeeName = ? And EffectiveOn <= ?", employee.EmployeeName,employee.LeaveEncashment.Date)));
             // Max over no rows converts to DateTime.MinValue, so this means no salary record up to
             // that date.
@@ -96,9 +98,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             // Salary masters are matched on the exact effective date found above.
             ISalaryMaster salaryMaster = os.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EmployeeName = ? And EffectiveOn = ?", employee.EmployeeName, effDate));
 
-            // Only the first matching detail row is read, so just one allowance figures in gross
-            // or basic.
-            ISalaryDetails salaryDetails = os.FindObject<ISalaryDetails>(CriteriaOperator.Parse("SalaryMaster.EmployeeName = ? And SalaryMaster = ?", employee.EmployeeName, salaryMaster));
+            // The first detail row flagged for the chosen basis (gross or basic) is read.
+            ISalaryDetails salaryDetails = os.FindObject<ISalaryDetails>(CriteriaOperator.Parse("SalaryMaster.EmployeeName = ? And SalaryMaster = ? And " + (calculateOn == eCalculateOn.BasicSalary ? "AllowanceName.IsBasicSalary" : "AllowanceName.IsGrossSalary") + " = True", employee.EmployeeName, salaryMaster));
 
             if (salaryDetails != null)
             {
