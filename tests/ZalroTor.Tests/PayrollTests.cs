@@ -148,6 +148,29 @@ namespace ZalroTor.Tests
             Assert.False(loan.LoanSchedule[2].IsRecovered);
         }
 
+        // Repayments of 2,000 and 1,000 fill all three instalments; cancelling the 1,000 empties the last one exactly
+        // and leaves the earlier two as they were.
+        [Fact]
+        public void CancellingARepaymentThatEmptiesAnInstalmentLeavesTheEarlierOnes()
+        {
+            var os = LoggedOnObjectSpace();
+            var loan = LoanWithSchedule(os);
+            ILoanRepayment last = null;
+            foreach (var amount in new[] { 2000m, 1000m })
+            {
+                last = os.CreateObject<ILoanRepayment>();
+                last.LoanApplication = loan;
+                last.Status = eLoanRepayStatus.Accept;
+                last.AmountPaying = amount;
+                os.Session.CommitChanges();
+            }
+
+            last.Cancel(new CancelLoanRepayment { Comments = "entered twice" });
+            os.Session.CommitChanges();
+
+            Assert.Equal(new[] { 1000m, 1000m, 0m }, new[] { loan.LoanSchedule[0].EMIRepaid, loan.LoanSchedule[1].EMIRepaid, loan.LoanSchedule[2].EMIRepaid });
+        }
+
         // Runs an action as a user would: the dialog it opens is answered (from a WinForms timer, while it is
         // shown modally); any other modal form (a warning box) is noted by its caption and closed, so that a test
         // sees it instead of waiting on it. Returns the warnings.

@@ -124,6 +124,8 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                         break;
                     }
                     repayAmount = repayAmount - emiRepaid;
+                    if (repayAmount <= 0)
+                        break;
                 }
             }
         }
