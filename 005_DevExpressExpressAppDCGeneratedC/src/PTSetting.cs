@@ -91,6 +91,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         protected virtual void InvokeAfterConstructionLogic() {
             ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.PTSettingLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         
         protected virtual void CreateLogics() {

@@ -53,6 +53,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
 		protected virtual void InitializeDefaultValues() {
 		}
 		protected virtual void InvokeAfterConstructionLogic() {
+			ZalroTor.Module.BusinessObjects.Payroll.StaffGroupLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
 		}
 		#region DomainXafObject members
 		DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IStaffGroup> DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IStaffGroup>.PersistentInterfaceData {

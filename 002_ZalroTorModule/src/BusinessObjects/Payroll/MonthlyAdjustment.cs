@@ -55,7 +55,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DomainLogic(typeof(IStaffGroup))]
     public class StaffGroupLogic
     {
-        public static void AfterContruction(IStaffGroup staffgroup, IObjectSpace os)
+        public static void AfterConstruction(IStaffGroup staffgroup, IObjectSpace os)
         {
             staffgroup.ToDate = DateTime.Now.Date;
         }

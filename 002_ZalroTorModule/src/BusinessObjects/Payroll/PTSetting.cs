@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         /// <summary>
         /// Sets a new professional tax setting to take effect from today.
         /// </summary>
-        public static void AfterContruction(IPTSetting PTSetting, IObjectSpace os)
+        public static void AfterConstruction(IPTSetting PTSetting, IObjectSpace os)
         {
             PTSetting.EffectiveDate = DateTime.Now.Date;
         }
