@@ -227,7 +227,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                     {
                         // Math.Round on a decimal rounds half to even: 2.5 becomes 2 and 3.5
                         // becomes 4.
-                        p.Amount = Math.Round(Convert.ToDecimal(table.Rows[0][dc]));
+                        p.Amount = table.Rows[0][dc] == DBNull.Value ? decimal.Zero : Math.Round(Convert.ToDecimal(table.Rows[0][dc]));
                         if (p.AllowanceName.IsGrossSalary)
                         {
                             // Diff is the entered Amount minus the computed gross. It is set only

@@ -196,7 +196,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                     dt.Columns.Add(s.AllowanceName.ShortName, typeof(int));
 
                     if (s.AllowanceName.CalculateOn == eCalculateOn.Formula)
-                        dt.Columns[s.AllowanceName.ShortName].Expression = s.Formula;
+                        dt.Columns[s.AllowanceName.ShortName].Expression = string.IsNullOrEmpty(s.Formula) ? "0" : s.Formula;
                     else if (s.AllowanceName.CalculateOn == eCalculateOn.BasicSalary)
                     {
                         var objBasicSalary = View.ObjectSpace.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsBasicSalary = 1"));
