@@ -30,6 +30,11 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
         /// so it is refreshed from Captions.GlobalSchoolBoardSD for both new and loaded objects.
         /// </summary>
         string Board;
+        [NonPersistent, Browsable(false)]
+        public string SchoolBoard
+        {
+            get { return Board; }
+        }
         public ExamQuestionPaper(Session session) : base(session) { }
         public override void AfterConstruction() {
             base.AfterConstruction();
@@ -78,7 +83,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
         /// <summary>
         /// Hidden when the board code is C or MC, so those boards see Assessments instead.
         /// </summary>
-        [PersistentAlias("PatternCode.ExamName"),Appearance("Apperance for ExamQuestionPaper.ExamName", Visibility = ViewItemVisibility.Hide, Criteria = "'@This.Board' In ('C','MC')")]
+        [PersistentAlias("PatternCode.ExamName"),Appearance("Apperance for ExamQuestionPaper.ExamName", Visibility = ViewItemVisibility.Hide, Criteria = "SchoolBoard In ('C','MC')")]
         public ExamMaster ExamName
         {
             get { object tempObject = EvaluateAlias("ExamName"); if (tempObject != null) { return (ExamMaster)tempObject; } else { return null; } }
@@ -88,7 +93,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
         /// <summary>
         /// Hidden when the board code is M or S, the boards that see ExamName.
         /// </summary>
-        [PersistentAlias("PatternCode.Assessments"), Appearance("Apperance for ExamQuestionPaper.Assessments", Visibility = ViewItemVisibility.Hide, Criteria = "'@This.Board' In ('M','S')")]
+        [PersistentAlias("PatternCode.Assessments"), Appearance("Apperance for ExamQuestionPaper.Assessments", Visibility = ViewItemVisibility.Hide, Criteria = "SchoolBoard In ('M','S')")]
         public ConstantInfo Assessments
         {
             get { object tempObject = EvaluateAlias("Assessments"); if (tempObject != null) { return (ConstantInfo)tempObject; } else { return null; } }
