@@ -27,8 +27,12 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
             Active = true;
     }
 
+    private QuestionMaster objQMasterID;
     [Association("QuestionMaster_Detail"), ImmediatePostData]
-    public QuestionMaster QMasterID { get; set; }
+    public QuestionMaster QMasterID {
+      get { return objQMasterID; }
+      set { SetPropertyValue("QMasterID", ref objQMasterID, value); }
+    }
 
     private int strQNo;
     [RuleRequiredField("RuleRequiredField for QuestionDetail.QNo", DefaultContexts.Save)]
@@ -53,8 +57,11 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
         {
         get { String tempCode;
         // Example: "Q0007/2/MCQ(Class/Subject/Type/Syllabus)". Each segment in brackets appears
-        // only when set. This line dereferences QMasterID, so a question without a master cannot
-        // build its code.
+        // only when set. A question without a master has no code.
+        if (QMasterID == null)
+        {
+        return null;
+        }
         tempCode = QMasterID.QuestionNo + @"/" + QNo + @"/" + QuestionType + "(";
         if (QMasterID.ClassName != null)
         {
