@@ -150,10 +150,16 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
 
         public ZalroTor.Module.BusinessObjects.Master.ConstantInfo Assessments
         {
-            // An auto-property, so it has no change notification through SetPropertyValue, unlike
+            // Backed by the XPO property store, so changes are notified through SetPropertyValue like
             // the other references.
-            get;
-            set;
+            get
+            {
+                return GetPropertyValue<ZalroTor.Module.BusinessObjects.Master.ConstantInfo>("Assessments");
+            }
+            set
+            {
+                SetPropertyValue<ZalroTor.Module.BusinessObjects.Master.ConstantInfo>("Assessments", value);
+            }
         }
 
         #region--RuleRequiredField for QuestionPattern.SubjectName
