@@ -105,13 +105,13 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
         /// <summary>
         /// Shows the subject grade when the area is graded; otherwise the mark with one decimal,
-        /// where "#.0" prints 0 as ".0" and 7.25 as "7.3". Throws if ScholasticArea is null.
+        /// where "#.0" prints 0 as ".0" and 7.25 as "7.3". Shows the mark if ScholasticArea is null.
         /// </summary>
         public string MarkGrade 
         { 
             get 
             {
-                return ScholasticArea.Description=="Grade"? SubjectGrade: Convert.ToString(Mark.ToString("#.0"));
+                return ScholasticArea != null && ScholasticArea.Description=="Grade"? SubjectGrade: Convert.ToString(Mark.ToString("#.0"));
             } 
         }
     }
