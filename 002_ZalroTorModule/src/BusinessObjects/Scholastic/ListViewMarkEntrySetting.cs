@@ -52,7 +52,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 if (superUsers != null)
                 {
                     // Classes, sections and subjects come from the same UserDeptAcademic rows.
-                    // Each one becomes its own independent IN list.
+                    // When all three are present, each row is matched as one combination.
                     var classNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName).ToArray();
                     if (classNames.Count() > 0)
                     {
@@ -62,9 +62,9 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                             var subjectNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SubjectName).ToArray();
                             if (subjectNames.Count() > 0)
                             {
-                                // Each IN list is checked on its own, so combinations are not kept
-                                // together. Rows (C1, S1) and (C2, S2) also admit C1 with S2.
-                                crit = currentSession.ParseCriteria(String.Format("{0} And {1} And {2}", new InOperator("PlanningName.MasterId.ClassName", classNames), new InOperator("PlanningName.SectionName", sectionNames), new InOperator("SubjectName", subjectNames)));
+                                // Each row's class, section and subject are kept together, so rows
+                                // (C1, S1) and (C2, S2) do not admit C1 with S2.
+                                crit = CriteriaOperator.Or(superUsers.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("PlanningName.MasterId.ClassName", row.ClassName), new BinaryOperator("PlanningName.SectionName", row.SectionName), new BinaryOperator("SubjectName", row.SubjectName))));
                                 // The fixed key replaces any earlier criterion under the same key,
                                 // so activating again never stacks filters.
                                 View.CollectionSource.Criteria["FilterBySubject"] = crit;

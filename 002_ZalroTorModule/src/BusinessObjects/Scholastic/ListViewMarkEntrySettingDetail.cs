@@ -66,10 +66,9 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                             var subjectNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SubjectName.SubjectName.SubjectName).ToArray();
                             if (subjectNames.Count() > 0)
                             {
-                                // The three IN lists are independent. A detail row passes when its
-                                // parent's class, section and subject each appear somewhere in the
-                                // granted rows, even if they never appear together in one row.
-                                crit = currentSession.ParseCriteria(String.Format("{0} And {1} And {2}", new InOperator("MasterId.PlanningName.MasterId.ClassName.ClassName", classNames), new InOperator("MasterId.PlanningName.SectionName.SectionName", sectionNames), new InOperator("MasterId.SubjectName.SubjectName.SubjectName", subjectNames)));
+                                // Each granted row's class, section and subject are matched together,
+                                // so a detail row passes only when one granted row holds all three.
+                                crit = CriteriaOperator.Or(superUsers.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.PlanningName.MasterId.ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("MasterId.PlanningName.SectionName.SectionName", row.SectionName.SectionName), new BinaryOperator("MasterId.SubjectName.SubjectName.SubjectName", row.SubjectName.SubjectName.SubjectName))));
                                 // Uses the same key as the parent-level controller. Setting it
                                 // again replaces the earlier value.
                                 View.CollectionSource.Criteria["FilterBySubject"] = crit;

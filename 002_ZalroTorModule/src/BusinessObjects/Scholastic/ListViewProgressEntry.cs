@@ -78,7 +78,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                             string[] SectionRights = DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName.SectionName).ToArray();
                             if (SectionRights.Count() > 0)
                             {
-                                c = XpoObjectInCriteriaProcessingHelper.ParseCriteria(session, $"{new InOperator("ClassName.ClassName", CategoriesInRights)} And {new InOperator("SectionName.SectionName", SectionRights)}");
+                                // Each granted row's class and section are matched as one pair.
+                                c = CriteriaOperator.Or(DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName.SectionName))));
                                 View.CollectionSource.Criteria["FilterBySubject"] = c;
                             }
                             else
