@@ -252,6 +252,47 @@ namespace ZalroTor.Tests
             }
         }
 
+        // The progress entry list of a user whose academic department grants X / A and IX / B (the shipped admin, who has no
+        // staff member) opens with the entries of those two sections, not those of X / B or IX / A.
+        [Fact]
+        public void ProgressEntryListShowsOnlyTheSectionsTheAcademicDepartmentGrants()
+        {
+            ProgramTests.RunInOwnDomain(ListGrantedProgressEntries, "admin");
+        }
+        static void ListGrantedProgressEntries()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                ERPMaster academic = os.CreateObject<ERPMaster>();
+                academic.MasterName = ERPMaster.ERPMasterName.Department; academic.Description = "Academic"; academic.DepartmentType = DepartmentType.Academic;
+                UserRightDept right = os.CreateObject<UserRightDept>();
+                right.UserAccess = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'")); right.Department = academic;
+                foreach (string name in new[] { "X", "IX" })
+                {
+                    ClassMaster c = os.CreateObject<ClassMaster>(); c.ClassName = name;
+                    foreach (string sectionName in new[] { "A", "B" })
+                    {
+                        SectionMaster section = os.CreateObject<SectionMaster>(); section.ClassID = c; section.SectionName = sectionName;
+                        ProgressEntry entry = os.CreateObject<ProgressEntry>(); entry.ClassName = c; entry.SectionName = section;
+                        entry.Assessments = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = 'FA1'"));
+                        entry.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                        entry.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                        entry.DataInput = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                        if (name + sectionName == "XA" || name + sectionName == "IXB")
+                        {
+                            UserRightAcademic granted = os.CreateObject<UserRightAcademic>(); granted.UserRightDept = right; granted.ClassName = c; granted.SectionName = section;
+                        }
+                    }
+                }
+                ((XPObjectSpace)os).Session.CommitChanges();
+
+                ListView list = ShowList<ProgressEntry>(app, app.ShowMainWindow(), app.CreateObjectSpace());
+                Assert.Equal(new[] { "IX B", "X A" }, list.CollectionSource.List.Cast<ProgressEntry>().Select(p => p.ClassName.ClassName + " " + p.SectionName.SectionName).OrderBy(x => x));
+            }
+        }
+
         // The MarksEntry list from the navigation, filtered by an assessment (its filter action): FA1 shows both subjects'
         // FA1 entries, FA2 none.
         [Fact]

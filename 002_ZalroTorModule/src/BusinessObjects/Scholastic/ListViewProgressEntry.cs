@@ -44,7 +44,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 {
                     // Category in-charge staff see every class whose ClassID carries their staff
                     // categories, whatever their own department rows say.
-                    if (User.StaffName.CategoriesIncharge)
+                    if (User.StaffName != null && User.StaffName.CategoriesIncharge)
                     {
                         XPQuery<SectionSubject> ss = new XPQuery<SectionSubject>(session);
                         if (ss != null)
