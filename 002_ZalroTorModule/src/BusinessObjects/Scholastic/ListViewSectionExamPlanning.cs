@@ -45,8 +45,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 var DepartmentAsing = os.FindObject<UserRightDept>(CriteriaOperator.Parse("UserAccess = ? and Department.DepartmentType = 4", User));
                 if (null != DepartmentAsing)
                 {
-                    // Class and section names are gathered separately, so any listed class pairs
-                    // with any listed section, not just the pair held in one row.
+                    // Class and section names are gathered separately, but the filter admits only
+                    // the class-section pair held in each row.
                     string[] classResult = DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName.ClassName).ToArray();
 
                     if (classResult.Count() > 0)
@@ -55,7 +55,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
                         if (sectionResult.Count() > 0)
                         {
-                            cp = XpoObjectInCriteriaProcessingHelper.ParseCriteria(session, string.Format("{0} And {1}", new InOperator("MasterId.ClassName.ClassName", classResult), new InOperator("SectionName.SectionName", sectionResult)));
+                            cp = new GroupOperator(GroupOperatorType.Or, DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName.SectionName))).ToArray());
                             View.CollectionSource.Criteria["FilterBySubject"] = cp;
                         }
                         else
