@@ -65,6 +65,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             get
             {
                 double v = 0;
+                if (MarksEntryMaster == null)
+                    return v;
 
                 GradeSetting gradeSettingObject = Session.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and Pattern=?", MarksEntryMaster.Scale,Captions.CCEPattern));
                 
@@ -74,7 +76,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
                 // ExamMarks of 0 makes this division produce NaN or Infinity instead of throwing,
                 // because the operands are doubles.
-                if (TotalSkillMark <= MarksEntryMaster.ExamMarks)
+                if (gradeSettingObject != null && TotalSkillMark <= MarksEntryMaster.ExamMarks)
                     v = Math.Round((TotalSkillMark / MarksEntryMaster.ExamMarks) * gradeSettingObject.ConversionMark, 1);
                 return v;
             }
@@ -94,7 +96,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 if (MarksEntryMaster!=null)
                 {
                     GradeSetting gradeSettingObject = Session.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and Pattern=?", MarksEntryMaster.Scale, Captions.CCEPattern));
-                    if (TotalSkillMark <= MarksEntryMaster.ExamMarks)
+                    if (gradeSettingObject != null && TotalSkillMark <= MarksEntryMaster.ExamMarks)
                     {
                         double temp = Math.Round((TotalSkillMark / MarksEntryMaster.ExamMarks) * gradeSettingObject.ConversionMark, 1);
 
@@ -127,7 +129,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
          public GradeSetting FinalGrade
         {
             get { return lblGrade; }
-            set { SetPropertyValue<GradeSetting>("Grade", ref lblGrade, value); }
+            set { SetPropertyValue<GradeSetting>("FinalGrade", ref lblGrade, value); }
         }
 
         [PersistentAlias("FinalGrade.GradePoint")]
