@@ -58,10 +58,14 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         /// <summary>
-        /// This is a plain auto-property with no SetPropertyValue, so XPO gets no change
-        /// notification when it is set.
+        /// Set through SetPropertyValue, so XPO gets a change notification when it is set.
         /// </summary>
-        public bool Absent { get; set; }
+        bool blnAbsent;
+        public bool Absent
+        {
+            get { return blnAbsent; }
+            set { SetPropertyValue("Absent", ref blnAbsent, value); }
+        }
 
         private double dblTotalMarksEarned;
         [Appearance("Appearance for ProgressEntrytdetail.TotalMarksEarned", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
@@ -148,11 +152,16 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         /// <summary>
-        /// A plain auto-property, unlike Rank. It is locked by the same criteria but carries no
+        /// Set through SetPropertyValue, like Rank. It is locked by the same criteria but carries no
         /// required rule.
         /// </summary>
+        int intClassRank;
         [Appearance("Appearance for ProgressEntrytdetail.ClassRank", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
-        public int ClassRank { get; set; }
+        public int ClassRank
+        {
+            get { return intClassRank; }
+            set { SetPropertyValue("ClassRank", ref intClassRank, value); }
+        }
 
       
 
