@@ -50,7 +50,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         public StudentSelf GradedId
         {
             get { return ObjGradedId; }
-            set { SetPropertyValue("Oid", ref ObjGradedId, value); }
+            set { SetPropertyValue("GradedId", ref ObjGradedId, value); }
         }
 
         /// <summary>
