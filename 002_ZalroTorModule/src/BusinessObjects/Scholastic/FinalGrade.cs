@@ -34,6 +34,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// </summary>
         [PersistentAlias("SubjectName.SubjectCategory")]
         public SubjectCategory SubjectCategory { get { object tempObject = EvaluateAlias("SubjectCategory"); return tempObject != null ? (SubjectCategory)tempObject : default(SubjectCategory); } }
+        [NonPersistent, VisibleInListView(false), VisibleInDetailView(false), VisibleInLookupListView(false)]
+        public bool Admin { get { return Captions.IsAdministrator; } }
         [Appearance("Appearance for FinalGrade.Absent", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
         public bool Absent { get; set; }
         [DataSourceCriteria("MasterName=68")]

@@ -40,8 +40,15 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// Read once when the object is built, so the appearance rules keep the value seen at
         /// construction even if the administrator status changes later.
         /// </summary>
-        bool Admin = Captions.IsAdministrator;
+        bool blnAdmin = Captions.IsAdministrator;
         StaffClassSubjectHandling objSubjectTeacher;
+
+        [NonPersistent]
+        [VisibleInListView(false), VisibleInDetailView(false), VisibleInLookupListView(false)]
+        public bool Admin
+        {
+            get { return blnAdmin; }
+        }
 
 
         
