@@ -27,9 +27,12 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     {
         /// <summary>
         /// Read once when the object is built; the OptionalSubject appearance rule reads this
-        /// field, so the editor shows only when it is true.
+        /// field through OptionalSubFeesEnabled, so the editor shows only when it is true.
         /// </summary>
         bool OptionalSubFees = Captions.OptionalSubjectFeeStrcture;
+
+        [Browsable(false), NonPersistent]
+        public bool OptionalSubFeesEnabled { get { return OptionalSubFees; } }
         public FeeStructure(Session session) : base(session) { }
 
         public override void AfterConstruction()
@@ -54,7 +57,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         public ERPMaster SectionGroup { get; set; }
 
 
-        [Appearance("Apperance for FeeStructure.OptionalSubject", Visibility = ViewItemVisibility.Hide, Criteria = "OptionalSubFees == 'False'")]   
+        [Appearance("Apperance for FeeStructure.OptionalSubject", Visibility = ViewItemVisibility.Hide, Criteria = "OptionalSubFeesEnabled = False")]   
         public SubjectMaster OptionalSubject { get; set; }
 
         /// <summary>
