@@ -103,8 +103,8 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
         public eSMSProvider Provider {
             get { return objProvider; }
             set {
-                SetPropertyValue("Provider", ref objProvider, value);
-                // Any assignment to Provider replaces the URL, send format, route, flash and
+                if (!SetPropertyValue("Provider", ref objProvider, value) || IsLoading) return;
+                // Changing Provider outside loading replaces the URL, send format, route, flash and
                 // channel with this provider's defaults. Edits made to those fields before
                 // choosing a provider are lost. This format takes nine placeholders, {0} to {8}.
                 if (objProvider == eSMSProvider.JS) {
