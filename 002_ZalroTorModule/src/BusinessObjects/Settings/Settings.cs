@@ -160,10 +160,10 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         }
 
         /// <summary>
-        /// Hidden when the master's concession type has ShortDesc 'P'. The required rule still runs
-        /// whether or not the field is shown.
+        /// Hidden when the master's concession type has ShortDesc 'P'. The required rule runs only
+        /// when the field is shown.
         /// </summary>
-        [RuleRequiredField("RuleRequiredField for ConcessionSetting.ConcessionAmount", DefaultContexts.Save)]
+        [RuleRequiredField("RuleRequiredField for ConcessionSetting.ConcessionAmount", DefaultContexts.Save, TargetCriteria = "Not (ConcessionName.ConcessionType.ShortDesc = 'P')")]
         [Appearance("ConcessionAmount", Visibility = ViewItemVisibility.Hide, Criteria = "ConcessionName.ConcessionType.ShortDesc = 'P'")]
         public double ConcessionAmount
         {
@@ -173,10 +173,10 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         }
 
         /// <summary>
-        /// Hidden when the master's concession type has ShortDesc 'F'. The required rule still runs
-        /// whether or not the field is shown.
+        /// Hidden when the master's concession type has ShortDesc 'F'. The required rule runs only
+        /// when the field is shown.
         /// </summary>
-        [RuleRequiredField("RuleRequiredField for ConcessionSetting.ConcessionPercentage", DefaultContexts.Save)]
+        [RuleRequiredField("RuleRequiredField for ConcessionSetting.ConcessionPercentage", DefaultContexts.Save, TargetCriteria = "Not (ConcessionName.ConcessionType.ShortDesc = 'F')")]
         [Appearance("ConcessionPercentage", Visibility = ViewItemVisibility.Hide, Criteria = "ConcessionName.ConcessionType.ShortDesc = 'F'")]
         public double ConcessionPercentage
         {
