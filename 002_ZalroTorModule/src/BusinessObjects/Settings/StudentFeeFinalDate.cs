@@ -49,7 +49,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
 
         /// <summary>
         /// DueDate is computed from FeeName.DueDate and is not stored. While FeeName is unset the
-        /// alias evaluates to null, and the cast to DateTime then throws.
+        /// alias evaluates to null, and DueDate then returns default(DateTime).
         /// </summary>
         [PersistentAlias("FeeName.DueDate")]
         public DateTime DueDate
@@ -57,7 +57,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
             get
             {
                 object tempObject = EvaluateAlias("DueDate");
-                return (DateTime)tempObject;
+                return tempObject == null ? default(DateTime) : (DateTime)tempObject;
             }
         }
 
