@@ -20,6 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [NavigationItem("Settings")]
     [System.ComponentModel.DisplayName("Yearly Settings")]
     [DefaultProperty("TransportFee")]
+    [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for YearlySettings.EffectiveOn", DefaultContexts.Save, "EffectiveOn;SchoolId;AcademicYearId")]
     public class YearlySettings : BaseObject, DrareLixDependent, IAcademicYearDependent
     {
         private DateTime dtpEffectiveOn;
@@ -43,9 +44,9 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         public override void AfterConstruction()
         {
             base.AfterConstruction();
-            // New records default to today; EffectiveOn must be unique across all saved records,
-            // so a second record created on the same day fails validation until the date is
-            // changed.
+            // New records default to today; EffectiveOn must be unique per school and academic year,
+            // so a second record for the same school and year created on the same day fails
+            // validation until the date is changed.
             this.dtpEffectiveOn = DateTime.Today;
         }
 
@@ -54,10 +55,9 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         #region General Fee
 
         /// <summary>
-        /// Uniqueness is checked over every YearlySettings record, not per school or academic year.
+        /// Uniqueness is checked per school and academic year, together with SchoolId and AcademicYearId.
         /// </summary>
         [RuleRequiredField("RuleRequiredField for YearlySettings.EffectiveOn", DefaultContexts.Save)]
-        [RuleUniqueValue("RuleUniqueValue for YearlySettings.EffectiveOn", DefaultContexts.Save)]
         [ModelDefault("DisplayFormat", "{0: dd/MM/yyyy}")]
         [ModelDefault("EditMask", "dd/MM/yyyy")]
         public DateTime EffectiveOn
