@@ -56,8 +56,8 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
         public StaffMaster StaffName
         {
             get { return objStaffName; }
-            // The change is raised under the name "Oid", not "StaffName".
-            set { SetPropertyValue<StaffMaster>("Oid", ref objStaffName, value); }
+            // The change is raised under the name "StaffName".
+            set { SetPropertyValue<StaffMaster>("StaffName", ref objStaffName, value); }
         }
 
 
