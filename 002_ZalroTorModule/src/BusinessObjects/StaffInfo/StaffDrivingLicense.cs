@@ -33,13 +33,13 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
         }
 
         /// <summary>
-        /// The change is raised under the name "Oid", not "StaffName".
+        /// The change is raised under the name "StaffName".
         /// </summary>
         [RuleRequiredField("RuleRequiredField for StaffDrivingLicense.StaffName", DefaultContexts.Save),RuleUniqueValue("RuleUniqueValue for StaffDrivingLicense.StaffName", DefaultContexts.Save),Association("StaffDrivingLicenseReferenceStaffApplication")]
         public StaffMaster StaffName
         {
             get { return objstaff; }
-            set { SetPropertyValue<StaffMaster>("Oid", ref objstaff, value); }
+            set { SetPropertyValue<StaffMaster>("StaffName", ref objstaff, value); }
         }
 
 
