@@ -30,21 +30,19 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             base.AfterConstruction();
         }
         /// <summary>
-        /// The change is raised under the name "Oid", not "StaffName".
+        /// The change is raised under the name "StaffName".
         /// </summary>
         [RuleRequiredField("RuleRequiredField for StaffExperience.StaffName", DefaultContexts.Save),Association("ExperienceReferenceStaffApplication")]
         public StaffApplication StaffName
         {
             get { return objstaff; }
-            set { SetPropertyValue<StaffApplication>("Oid", ref objstaff, value); }
+            set { SetPropertyValue<StaffApplication>("StaffName", ref objstaff, value); }
         }
 
 
         /// <summary>
-        /// Uniqueness is checked across all applications, so two applicants cannot list the same
-        /// organisation. Empty values skip the check.
+        /// The same organisation may appear on any number of applications and jobs.
         /// </summary>
-        [RuleUniqueValue("RuleUniqueValue for StaffExperience.OrganisationName", DefaultContexts.Save)]
         public string OrganisationName
         {
             get { return strOrganisation; }
