@@ -32,14 +32,14 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
 
 
         /// <summary>
-        /// The change is raised under the name "Oid". The association ties this language to the
+        /// The change is raised under the name "StaffName". The association ties this language to the
         /// application's aggregated StaffLanguages collection.
         /// </summary>
         [RuleRequiredField("RuleRequiredField for StaffLanguages.StaffName", DefaultContexts.Save),Association("LanguagesReferenceStaffApplication")]
         public StaffApplication StaffName
         {
             get { return objstaff; }
-            set { SetPropertyValue<StaffApplication>("Oid", ref objstaff, value); }
+            set { SetPropertyValue<StaffApplication>("StaffName", ref objstaff, value); }
         }
         
         /// <summary>
