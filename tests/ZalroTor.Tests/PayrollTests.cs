@@ -638,6 +638,36 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Staff Info → Staff Master → New: ST3 of Anand's application, joining today (the date picked, without a time), saves;
+        // the appointment date it starts with, which joining may not precede, is today's date.
+        [Fact]
+        public void StaffMasterJoiningTodaySaves()
+        {
+            ProgramTests.RunInOwnDomain(JoinToday, "admin");
+        }
+        static void JoinToday()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    FeesTests.Constant(setup, 35, "A", "Active");
+                    var application = setup.CreateObject<StaffApplication>(); application.FirstName = "Anand";
+                    application.ApplicationStatus = FeesTests.Constant(setup, 6, "A", "Applied");
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    DetailView staff = FeesTests.NewRecord(app, "StaffMaster_ListView");
+                    ((Control)staff.FindItem("StaffCode").Control).Text = "ST3";
+                    FeesTests.Choose(staff, "ApplicationNo", (StaffApplication a) => true);
+                    ((BaseEdit)staff.FindItem("JoiningDate").Control).EditValue = DateTime.Today;
+                    Save(app);
+                    Assert.Equal("ST3", app.CreateObjectSpace().FindObject<StaffMaster>(null).StaffCode);
+                }
+            });
+        }
+
         // Payroll switched on in Settings (from the next start), leave master Casual Leave gives the grade 12 days a year (Anand's opening in the payroll year). Two
         // applications of Anand's, 3 and 2 days from first half to first half (2.5 + 1.5), granted and saved: the opening's
         // balance reads 8, a new application shows Leave Eligible 8, and a Leave Encashment on basic offers 8 days, 15000 / 26 * 8.

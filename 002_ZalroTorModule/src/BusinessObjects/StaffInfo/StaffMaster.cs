@@ -50,9 +50,9 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
                 fnAssignStatus();
                 UpdateLibrary();
             }                
-            // AppointmentDate starts as the current time after those steps; JoiningDate must later
-            // be on or after it to save.
-            AppointmentDate = DateTime.Now;
+            // AppointmentDate starts as today's date without a time after those steps; JoiningDate
+            // must later be on or after it to save.
+            AppointmentDate = DateTime.Today;
         }
 
         protected override void OnLoaded()
