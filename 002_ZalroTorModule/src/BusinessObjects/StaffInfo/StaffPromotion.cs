@@ -140,15 +140,15 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
         }
 
         /// <summary>
-        /// Nothing changes if there is no object space. The staff row is found again by its
-        /// StaffName text, not through the referenced object.
+        /// Nothing changes if there is no object space. The staff row is taken from the referenced
+        /// object in this object space.
         /// </summary>
         public void fnUpdateDesignationOnSaving()
         {
             ObjectSpace = DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null)
                 return;
-            StaffMaster extField = ObjectSpace.FindObject<StaffMaster>(CriteriaOperator.Parse("StaffName = ?", this.objStaffName.StaffName));
+            StaffMaster extField = ObjectSpace.GetObject(this.objStaffName);
             if (extField == null)
             {
                 return;
@@ -157,7 +157,8 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             {
                 // The old designation has to be captured before it is overwritten. Otherwise the
                 // delete path would have nothing to restore.
-                objPromotedfrom = extField.Designation;
+                if (Session.IsNewObject(this))
+                    objPromotedfrom = extField.Designation;
                 extField.Designation = PromotedTo;
             }
         }
@@ -167,7 +168,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             ObjectSpace = DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null)
                 return;
-            StaffMaster extField = ObjectSpace.FindObject<StaffMaster>(CriteriaOperator.Parse("StaffName = ?", this.objStaffName.StaffName));
+            StaffMaster extField = ObjectSpace.GetObject(this.objStaffName);
             if (extField == null)
             {
                 return;
