@@ -87,7 +87,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             get { return objStaffName; }
             set
             {
-                SetPropertyValue("Oid", ref objStaffName, value);
+                SetPropertyValue("StaffName", ref objStaffName, value);
             }
         }
 

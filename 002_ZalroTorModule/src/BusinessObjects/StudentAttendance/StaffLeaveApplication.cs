@@ -45,7 +45,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         }
         private StaffMaster objStudentName;
         [ImmediatePostData]
-        public StaffMaster StaffName { get { return objStudentName; } set { SetPropertyValue<StaffMaster>("StudentName", ref objStudentName, value); } }
+        public StaffMaster StaffName { get { return objStudentName; } set { SetPropertyValue<StaffMaster>("StaffName", ref objStudentName, value); } }
         private ConstantInfo refLeaveType;
         private DateTime dtpFromDate;
         public DateTime FromDate
