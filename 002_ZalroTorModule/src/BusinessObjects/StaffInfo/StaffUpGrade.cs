@@ -51,7 +51,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             }
             set
             {
-                SetPropertyValue("Oid", ref objstaff, value);
+                SetPropertyValue("StaffName", ref objstaff, value);
             }
         }
         
