@@ -44,7 +44,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
             }
             set
             {
-                SetPropertyValue("Oid", ref objStaffName, value);
+                SetPropertyValue("StaffName", ref objStaffName, value);
             }
         }
 
