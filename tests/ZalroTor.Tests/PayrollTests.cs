@@ -18,6 +18,7 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Payroll;
 using ZalroTor.Module.BusinessObjects.StaffInfo;
+using ZalroTor.Module.BusinessObjects.StaffInterview;
 using ZalroTor.Module.Utils;
 using ZalroTor.Module.Win.Controllers.Payroll;
 using Xunit;
@@ -664,6 +665,42 @@ namespace ZalroTor.Tests
                     ((BaseEdit)staff.FindItem("JoiningDate").Control).EditValue = DateTime.Today;
                     Save(app);
                     Assert.Equal("ST3", app.CreateObjectSpace().FindObject<StaffMaster>(null).StaffCode);
+                }
+            });
+        }
+
+        // Staff Interview Marks: round R1 of Anand and Bala, its Written test's marks entered. A new entry of R1's Oral test
+        // lists both applicants again.
+        [Fact]
+        public void MarksOfTheRoundsSecondTestListItsApplicants()
+        {
+            ProgramTests.RunInOwnDomain(EnterSecondTest, "admin");
+        }
+        static void EnterSecondTest()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    var setup = (XPObjectSpace)app.CreateObjectSpace();
+                    var round = setup.CreateObject<StaffInterviewSchedule>(); round.InterviewName = "R1";
+                    foreach (var name in new[] { "Anand", "Bala" })
+                    {
+                        var applicant = setup.CreateObject<StaffInterviewScheduleDetail>();
+                        applicant.StaffName = setup.CreateObject<StaffApplication>(); applicant.StaffName.FirstName = name;
+                        round.StaffInterviewDetail.Add(applicant);
+                    }
+                    Func<string, ERPMaster> test = name => { var t = setup.CreateObject<ERPMaster>(); t.MasterName = ERPMaster.ERPMasterName.InterviewTest; t.Description = name; return t; };
+                    var written = test("Written"); test("Oral");
+                    setup.Session.CommitChanges();
+                    var marks = setup.CreateObject<StaffInterviewMarks>(); marks.InterviewName = round; marks.TestName = written;
+                    setup.Session.CommitChanges();
+
+                    DetailView entry = FeesTests.NewRecord(app, "StaffInterviewMarks_ListView");
+                    FeesTests.Choose(entry, "InterviewName", (StaffInterviewSchedule s) => true);
+                    FeesTests.Choose(entry, "TestName", (ERPMaster t) => t.Description == "Oral");
+                    Assert.Equal(new[] { "Anand", "Bala" }, ((StaffInterviewMarks)entry.CurrentObject).StaffInterviewMarkDetail.Select(d => d.StaffName.FirstName).OrderBy(n => n));
                 }
             });
         }

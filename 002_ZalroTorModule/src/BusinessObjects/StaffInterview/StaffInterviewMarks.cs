@@ -67,7 +67,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             {
                 if (ObjInterviewName != value)
                 {
-                    ObjInterviewName = value;
+                    SetPropertyValue("InterviewName", ref ObjInterviewName, value);
                     // Changes made while the object is loading or saving never reload the rows, so
                     // reading a stored record leaves its marks alone.
                     if (!IsLoading && !IsSaving && ObjInterviewName != null)
@@ -118,7 +118,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             {
                 if (ObjTestName != value)
                 {
-                    ObjTestName = value;
+                    SetPropertyValue("TestName", ref ObjTestName, value);
                     // Picking a test reloads the applicant rows just as picking the interview
                     // does, but only when both the interview and the test are set and no other
                     // entry already holds that pair.
@@ -205,7 +205,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             {
                 // Index 0 is deleted on every pass, so each loop removes the current head row
                 // until the collection is empty.
-                for (int i = 0; i <= this.StaffInterviewMarkDetail.Count; i++)
+                for (int i = 0; this.StaffInterviewMarkDetail.Count > 0; i++)
                 {
                     this.StaffInterviewMarkDetail[0].Delete();
                     if (this.StaffInterviewMarkDetail.Count == 1) i = 0;
@@ -224,10 +224,10 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             {
                 foreach (StaffInterviewScheduleDetail detail in idetail)
                 {
-                    // The search is on applicant only, not on interview, so an applicant who
-                    // already has a marks row anywhere gets no new row here.
+                    // The search is on applicant and this entry, so an applicant who already
+                    // has a marks row on this entry gets no new row here.
                     StaffInterviewMarksDetail marksDetail = ObjectSpace.FindObject<StaffInterviewMarksDetail>
-                    (CriteriaOperator.Parse("StaffName = ?", detail.StaffName));
+                    (CriteriaOperator.Parse("StaffName = ? And InterviewName = ?", detail.StaffName, this));
                     if (marksDetail == null)
                     {
                         StaffInterviewScheduleDetail detailStaffEntry = ObjectSpace.FindObject<StaffInterviewScheduleDetail>
