@@ -66,7 +66,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             {
                 if (objInterviewName != value)
                 {
-                    objInterviewName = value;
+                    SetPropertyValue("InterviewName", ref objInterviewName, value);
                     // The rows are loaded only on a user change, and only when no result already
                     // exists for this interview.
                     if (!IsLoading && !IsSaving && objInterviewName != null)                        
@@ -132,7 +132,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
             // The head row is deleted repeatedly until the old result rows are gone.
             if (this.InterviewResultsDetails.Count > 0)
             {
-                for (int i = 0; i <= this.InterviewResultsDetails.Count; i++)
+                for (int i = 0; this.InterviewResultsDetails.Count > 0; i++)
                 {
                     this.InterviewResultsDetails[0].Delete();
                     if (this.InterviewResultsDetails.Count == 1) i = 0;
@@ -180,10 +180,10 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
                     }
 
                     strStaffName = StaffMarkDetails.StaffName.StaffName;
-                    // The marks row is looked up by applicant alone, so the row stored for the
-                    // result may come from any interview.
+                    // The marks row is looked up by applicant within this interview, so the row
+                    // stored for the result belongs to this interview.
                     StaffMarkDetail = ObjectSpace.FindObject<StaffInterviewMarksDetail>
-                                    (CriteriaOperator.Parse("StaffName = ?", StaffMarkDetails.StaffName));
+                                    (CriteriaOperator.Parse("StaffName = ? And InterviewName.InterviewName = ?", StaffMarkDetails.StaffName, objInterviewName));
                     // MaxMarks is summed but never written to the result; only Marks becomes
                     // TotalMarks. For example, marks of 30 and 45 in two tests give 75.
                     MaxMarks += StaffMarkDetails.MaxMarks;
