@@ -62,11 +62,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             {
                 if (DebitNoteDetails.Count > 0)
                 {
-                    for (int cnt = 0; cnt <= DebitNoteDetails.Count - 1; cnt++)
+                    for (int cnt = DebitNoteDetails.Count - 1; cnt >= 0; cnt--)
                     {
                         DebitNoteDetails[cnt].Delete();
-                        if (DebitNoteDetails.Count == 1) cnt = 0;
-                        else if (!(cnt < DebitNoteDetails.Count)) cnt = 0;
                     }
                 }
             }
@@ -240,7 +238,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             if (ObjectSpace == null) return;
             School objSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
             FinanceYearMaster financeYear = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
-            LedgerBook lb = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ? and VoucherName = 'DebitNote' And [FinanceYearId] = ?", Convert.ToString(InvoiceNo), objSchool.Oid, financeYear.Oid));
+            LedgerBook lb = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ? and VoucherName = 'DebitNote' And [FinanceYearId] = ? And [VoucherSNo] = 1", Convert.ToString(InvoiceNo), objSchool.Oid, financeYear.Oid));
 
             if (lb != null && IsDelete || Cancel)
             {
@@ -281,7 +279,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             lb.SchoolId = objSchool;
             lb.FinanceYearId = financeYear;
 
-            lb = ObjectSpace.CreateObject<LedgerBook>();
+            lb = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ? and VoucherName = 'DebitNote' And [FinanceYearId] = ? And [VoucherSNo] = 2", Convert.ToString(InvoiceNo), objSchool.Oid, financeYear.Oid));
+            if (lb == null) lb = ObjectSpace.CreateObject<LedgerBook>();
             iVoucherSNo++;
             lb.VoucherNo = Convert.ToString(InvoiceNo);
             lb.InvoiceNo = Convert.ToString(InvoiceNo);
