@@ -160,6 +160,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public double Amount
         {
             get{
+            if (EntryNo == null)
+                return 0;
             if (EntryNo.DebitNotetype == eDeitNoteType.Quantity)
                 return DNQuantity * Rate;
             else
