@@ -133,7 +133,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             {
                 double dr = 0;
                 ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
-                if (ObjectSpace == null) return 0;
+                if (ObjectSpace == null || EntryNo == null) return 0;
                 ItemOpening obj = ObjectSpace.FindObject<ItemOpening>(CriteriaOperator.Parse("ItemName = ? and Department=? ", ItemName, this.EntryNo.Department));
                 if (obj != null) { dr = obj.StockInHand; }
                 return dr;
@@ -212,7 +212,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
 
-            if (ItemName == null || EntryNo.Department == null) return;
+            if (ItemName == null || EntryNo == null || EntryNo.Department == null) return;
 
             XPCollection<PurchaseInWardDetails> Inwdetails;
             XPCollection<ItemGeneralDetail> IssueDetail;
