@@ -85,7 +85,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                                     i = 0;
                                 }
                             }
-
+                            ObjectSpace.CommitChanges();
                         }
                     }
                     // Non-cancelled purchases of this item for the consumption's department,
@@ -193,6 +193,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 }
                 // Final commit of the whole object space after every detail line is processed.
                 os.CommitChanges();
+                this.View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
             }
         }
     }
