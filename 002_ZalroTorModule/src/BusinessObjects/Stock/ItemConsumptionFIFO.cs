@@ -104,9 +104,12 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
 
         [RuleRequiredField("RuleRequiredField for ItemConsumptionFIFO.ConsumedQty", DefaultContexts.Save)]
-        [Appearance("Disable ItemConsumptionFIFO.ConsumedQty", Enabled = false, Criteria = "ItemConsId.Cancel = 'True' or edit = 'False'")]
+        [Appearance("Disable ItemConsumptionFIFO.ConsumedQty", Enabled = false, Criteria = "ItemConsId.Cancel = 'True' or IsEditable = 'False'")]
         [ImmediatePostData(true)]
         public double ConsumedQty { get; set; }
+
+        [NonPersistent, VisibleInDetailView(false), VisibleInListView(false), VisibleInLookupListView(false)]
+        public bool IsEditable { get { return edit; } }
 
     }
 }
