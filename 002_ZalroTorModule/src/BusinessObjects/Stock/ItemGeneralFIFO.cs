@@ -15,7 +15,7 @@ using ZalroTor.Module.BusinessObjects.Master;
 namespace ZalroTor.Module.BusinessObjects.Stock
 {
     [DefaultClassOptions]
-    [RuleCriteria("RuleRequiredField ItemGeneralFIFO.DeliveryQty", DefaultContexts.Save, "DeliveryQty<='@This.StockQty'+oldDelQty", TargetCriteria = "IRD is null", CustomMessageTemplate = "Stock Qty Not Available")]
+    [RuleCriteria("RuleRequiredField ItemGeneralFIFO.DeliveryQty", DefaultContexts.Save, "DeliveryQty<='@This.StockQty'", TargetCriteria = "IRD is null", CustomMessageTemplate = "Stock Qty Not Available")]
     [NavigationItem(false)]
     [System.ComponentModel.DefaultProperty("ItemName")]
 
@@ -297,9 +297,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             get
             {
                 double BalQty = 0.0;
-                // Sums ReturnQty over rows whose IssuedItemName is this object, skipping cancelled
-                // returns. If the sum is null, the balance is 0 rather than DeliveryQty.
-                object o = Session.Evaluate<ItemGeneralFIFO>(CriteriaOperator.Parse("Sum(ReturnQty)"), CriteriaOperator.Parse("IssuedItemName=? and IRD.Cancel ='False'", this));
+                // Sums ReturnQty over rows whose IssuedItemName is this row's issue line, skipping
+                // cancelled returns. If the sum is null, the balance is DeliveryQty.
+                object o = Session.Evaluate<ItemGeneralFIFO>(CriteriaOperator.Parse("Sum(ReturnQty)"), CriteriaOperator.Parse("IssuedItemName=? and IRD.ReturnNo.Cancel ='False'", IGD));
+                 BalQty = DeliveryQty;
                  if (o != null)
                    BalQty = (DeliveryQty - Convert.ToDouble(o));
                 return BalQty;
