@@ -51,8 +51,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
 
         /// <summary>
-        /// Forces ItemType from the global caption after loading as well, so an item opened under
-        /// caption 1 or 2 shows LibraryBooks or Kitchen whatever type was stored.
+        /// Reads the global caption after loading; ItemType is forced from it only for an item
+        /// not yet saved, so a stored type is kept.
         /// </summary>
         protected override void OnLoaded()
         {
@@ -63,9 +63,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 ItemMasterID = Captions.ItemMasterID;
             }
             // IMPORT VALUE FROM GLOBALVARIABLE
-            if (ItemMasterID == 1)
+            if (ItemMasterID == 1 && Session.IsNewObject(this))
                 ItemType = eItemType.LibraryBooks;
-            if (ItemMasterID == 2)
+            if (ItemMasterID == 2 && Session.IsNewObject(this))
                 ItemType = eItemType.Kitchen;
         }
 
@@ -82,9 +82,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
         /// <summary>
         /// ItemType is read-only when the caption fixes it, which keeps the forced value from
-        /// OnLoaded and AfterConstruction from being edited.
+        /// the caption from being edited.
         /// </summary>
-        [Appearance("Appearance for ItemMaster.ItemType", Enabled = false, Criteria = "ItemMasterID in (1,2)")]
+        [Appearance("Appearance for ItemMaster.ItemType", Enabled = false, Criteria = "ItemMasterIDValue in (1,2)")]
         [RuleRequiredField("RuleRequiredField for ItemMaster.ItemType", DefaultContexts.Save)]
         [ImmediatePostData]
         public eItemType ItemType {
@@ -96,7 +96,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             }
         }
 
-        [Appearance("Appearance for ItemMaster.GenderGroup", Criteria = "ItemType in(4,5) and ItemMasterID in (1,2)", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance for ItemMaster.GenderGroup", Criteria = "ItemType in(4,5) and ItemMasterIDValue in (1,2)", Visibility = ViewItemVisibility.Hide)]
         [DataSourceCriteria("constantName = 110")]
         public ConstantInfo GenderGroup {
             get {
@@ -207,7 +207,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             }
         }
 
-        [Appearance("RuleRequiredField for ItemMaster.SalesRate", Criteria = "Visible = 'False'", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("RuleRequiredField for ItemMaster.SalesRate", Criteria = "VisibleValue = 'False'", Visibility = ViewItemVisibility.Hide)]
         public double SalesRate {
             get {
                 // SalesRate falls back to LastPurchaseRate while it is still zero. Reading it can
@@ -225,7 +225,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private double objSalesRate = 0;
 
         [PersistentAlias("ItemOpenings.Sum(StockInHand)")]
-        [Appearance("RuleRequiredField for ItemMaster.StockQuantity", Criteria = "VisibleAllStock = 'True'", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("RuleRequiredField for ItemMaster.StockQuantity", Criteria = "VisibleAllStockValue = 'True'", Visibility = ViewItemVisibility.Hide)]
         public double StockQuantity {
             get {
                 // The sum is evaluated only when department stock display is on, and it is cached
@@ -384,7 +384,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
 
         [Aggregated]
-        [Appearance("Appearance for ItemMaster.ItemSupplier", Criteria = "ItemType in(4,5) and ItemMasterID in (2)", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance for ItemMaster.ItemSupplier", Criteria = "ItemType in(4,5) and ItemMasterIDValue in (2)", Visibility = ViewItemVisibility.Hide)]
         [Association("ItemMaster-ItemSupplier", typeof(ItemSupplier))]
         public XPCollection<ItemSupplier> ItemSupplier
         {
@@ -408,7 +408,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
 
         [Aggregated]
-        [Appearance("Appearance for ItemMaster.ClassItems", Criteria = "ItemType in(4,5) and ItemMasterID in (1,2)", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance for ItemMaster.ClassItems", Criteria = "ItemType in(4,5) and ItemMasterIDValue in (1,2)", Visibility = ViewItemVisibility.Hide)]
         [Association("ItemMaster-ClassItems", typeof(ClassItems))]
         public XPCollection<ClassItems> ClassItems
         {
@@ -424,7 +424,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
 
         [Association("ItemMaster-LibraryBookItems", typeof(LibraryItems))]
-        [Appearance("Appearance for ItemMaster.LibraryItems", Criteria = "ItemType <> 4 and Not(ItemMasterID in (1))", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance for ItemMaster.LibraryItems", Criteria = "ItemType <> 4 and Not(ItemMasterIDValue in (1))", Visibility = ViewItemVisibility.Hide)]
         public XPCollection<LibraryItems> LibraryItems {
             get {
                 return GetCollection<LibraryItems>("LibraryItems");
@@ -467,6 +467,18 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
 
         protected IObjectSpace ObjectSpace { get; set; }
+
+        [NonPersistent]
+        [Browsable(false)]
+        public int ItemMasterIDValue { get { return ItemMasterID; } }
+
+        [NonPersistent]
+        [Browsable(false)]
+        public bool VisibleValue { get { return Visible; } }
+
+        [NonPersistent]
+        [Browsable(false)]
+        public bool VisibleAllStockValue { get { return VisibleAllStock; } }
 
         eItemType objItemType;
 
