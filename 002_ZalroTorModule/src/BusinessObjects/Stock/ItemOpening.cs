@@ -64,7 +64,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             // Finds the Department master whose Description is "Store". An opening for that
             // department returns before base.OnDeleting runs, so the base delete handling is
             // skipped for it.
-            ERPMaster objSubMaster = ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and Description = ?", "Department", "Store"));
+            ERPMaster objSubMaster = Session.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and Description = ?", "Department", "Store"));
             if (Department == objSubMaster) return; base.OnDeleting();
         }
 
@@ -93,7 +93,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public ItemMaster ItemName
         {
             get { return objItem; }
-            set { SetPropertyValue<ItemMaster>("ItemName", ref objItem, value); }
+            set { if (SetPropertyValue<ItemMaster>("ItemName", ref objItem, value)) { objOP = 0; objSH = 0; } }
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             // above zero, so the department is fixed after an opening exists. Choices are limited
             // to ERPMaster rows with MasterName = 14.
             get { return objDepartment; }
-            set { SetPropertyValue<ERPMaster>("Department", ref objDepartment, value); }
+            set { if (SetPropertyValue<ERPMaster>("Department", ref objDepartment, value)) { objOP = 0; objSH = 0; } }
         }
         ERPMaster objDepartment;
 
@@ -324,7 +324,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
             object tempSum8 = Session.Evaluate<ItemGeneralFIFO>(CriteriaOperator.Parse("Sum(ReturnQty)"),
                               CriteriaOperator.Parse("SalesItemName.ItemName = ? and IRD.ReturnNo.ReceivedDept =?  and IRD.ReturnNo.Cancel = 0", Item, Department));
-            if (tempSum8 != null) dblInwardSalesRecRet = dblInwardTransferRecIssue + Convert.ToDouble(tempSum8);
+            if (tempSum8 != null) dblInwardSalesRecRet += Convert.ToDouble(tempSum8);
 
             // Consumption entries move stock between departments. EntryNo.Department is the
             // outflow, and TransferDepartment (next query) is the inflow.
