@@ -144,7 +144,12 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// Once cancelled, Cancel is locked when GlobalSeqDateChange is off.
         /// </summary>
         [Appearance("Disable FeeReceipt.Cancel", Enabled = false, Criteria = "FeeDateVisible= 'False' and Cancel = 'True'")]
-        public bool Cancel { get; set; }
+        public bool Cancel
+        {
+            get { return bCancel; }
+            set { SetPropertyValue<bool>("Cancel", ref bCancel, value); }
+        }
+        bool bCancel;
 
         
     }
