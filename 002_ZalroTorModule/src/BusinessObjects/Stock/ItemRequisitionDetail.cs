@@ -94,7 +94,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
             { 
 
-                SetPropertyValue<ItemRequisitionMaster>("ItemRequsisionNo", ref objItemReqNo, value); 
+                SetPropertyValue<ItemRequisitionMaster>("ItemRequisitionNo", ref objItemReqNo, value); 
             
             }
 
