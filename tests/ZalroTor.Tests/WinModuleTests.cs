@@ -277,6 +277,40 @@ namespace ZalroTor.Tests
             });
         }
 
+        // admin's department rights name Academic alone; a requisition Academic sends to the Store is in the requisition list.
+        [Fact]
+        public void RequisitionListShowsTheUsersRequisitionToAnotherDepartment()
+        {
+            ProgramTests.RunInOwnDomain(ListOwnRequisition, "admin");
+        }
+        static void ListOwnRequisition()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    ERPMaster Master(int name, string description) { var m = os.CreateObject<ERPMaster>(); m.MasterName = (ERPMaster.ERPMasterName)name; m.Description = description; return m; }
+                    var pencil = os.CreateObject<ItemMaster>();
+                    pencil.ItemType = eItemType.Stationary; pencil.ItemCode = "P1"; pencil.ItemName = "Pencil"; pencil.ShortName = "PN"; pencil.UnitOfMeasurement = Master(25, "Nos");
+                    var requisition = os.CreateObject<ItemRequisitionMaster>();
+                    requisition.RequisitionDept = Master(14, "Academic"); requisition.ReceivedDept = Master(14, "Store");
+                    requisition.SchoolId = os.FindObject<School>(null); requisition.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    requisition.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    var line = os.CreateObject<ItemRequisitionDetail>();
+                    line.ItemRequisitionNo = requisition; line.ItemType = eItemType.Stationary; line.ItemName = pencil; line.RequestQty = 5;
+                    var right = os.CreateObject<UserRightDept>();
+                    right.UserAccess = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'")); right.Department = requisition.RequisitionDept;
+                    os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ItemRequisitionMaster_ListView");
+                    Assert.Single(((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<ItemRequisitionMaster>());
+                }
+            });
+        }
+
         // Transport: Stop A at 300/300/500 a month, June to August in Term1 (which the shipped assessments FA1, FA2 and SA1
         // also name); Transport Fee Structure → New, Term, ReLoad New Bus Stop (Yes): Stop A's Term1 is 900/900/1500.
         [Fact]

@@ -47,11 +47,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
                         if (string.Compare(View.GetType().Name, "DetailView") != 0)
                         {
-                            // Both keys sit in the same criteria collection and are combined with
-                            // AND, so a row shows only when both its requisition and its received
-                            // department are in the user's list.
-                            View.CollectionSource.Criteria["FilterByItem1"] = groupOperator1;
-                            View.CollectionSource.Criteria["FilterByItem2"] = groupOperator2;
+                            // Both department conditions are combined with OR under one key, so a
+                            // row shows when either its requisition or its received department is
+                            // in the user's list.
+                            View.CollectionSource.Criteria["FilterByItem1"] = CriteriaOperator.Or(groupOperator1, groupOperator2);
+                            View.CollectionSource.Criteria["FilterByItem2"] = null;
                         }
 
 
