@@ -233,7 +233,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
         {
             // Nothing is summed when there are no detail rows, and the value becomes 0. The result
             // is rounded to 2 decimals, e.g. 1234.567 becomes 1234.57. The rounded value is kept
-            // in objApprovalAmount for the Paid setter.
+            // in objApprovalAmount.
             get { object tempObject = EvaluateAlias("ApprovalAmount"); objApprovalAmount = Math.Round(tempObject != null ? (double)tempObject : 0, 2); return objApprovalAmount; }
         }
         double objPreClosingAmount;
@@ -272,11 +272,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
                 try
                 {
                     // PaidAmount is the approved payable total plus pre-closing plus advance, e.g.
-                    // 1000 + 50 + 0 = 1050. The first term is the value cached by the last read of
-                    // ApprovalAmount, and 0 if that getter has not run yet. If AdvanceAmount is
-                    // null, the nullable sum becomes null rather than failing. Any exception here
-                    // is swallowed, so PaidDate is still stamped.
-                    PaidAmount = (objApprovalAmount ?? 0) + PreClosingAmount + AdvanceAmount;
+                    // 1000 + 50 + 0 = 1050. The first term is read from ApprovalAmount. If
+                    // AdvanceAmount is null, the nullable sum becomes null rather than failing.
+                    // Any exception here is swallowed, so PaidDate is still stamped.
+                    PaidAmount = (ApprovalAmount ?? 0) + PreClosingAmount + AdvanceAmount;
                 }
                 catch { }
                 // PaidDate is stamped with the current time on every assignment, whether Paid is
@@ -319,7 +318,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         eApprovalstatus objAppStatus;
         [Appearance("Appearance Disable PaymentApproval Status 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval Status 2", Criteria = "objFinal == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval Status 2", Criteria = "FinalLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         public eApprovalstatus ApprovalStatus
         {
             get { return objAppStatus; }
@@ -337,7 +336,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objFirstApproval;
         [Appearance("Appearance Disable PaymentApproval FirstApproval 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval FirstApproval 2", Criteria = "objFirst == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval FirstApproval 2", Criteria = "FirstLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess FirstApproval
         {
@@ -347,7 +346,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objSecondApproval;
         [Appearance("Appearance Disable PaymentApproval SecondApproval 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval SecondApproval 2", Criteria = "objSecond == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval SecondApproval 2", Criteria = "SecondLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess SecondApproval
         {
@@ -357,7 +356,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objThirdApproval;
         [Appearance("Appearance Disable PaymentApproval ThirdApproval 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval ThirdApproval 2", Criteria = "objThird == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval ThirdApproval 2", Criteria = "ThirdLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess ThirdApproval
         {
@@ -367,7 +366,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objFourthApproval;
         [Appearance("Appearance Disable PaymentApproval FourthApproval 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval FourthApproval 2", Criteria = "objFourth == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval FourthApproval 2", Criteria = "FourthLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess FourthApproval
         {
@@ -377,7 +376,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objFinalApproval;
         [Appearance("Disable PaymentApproval FinalApproval 1", Enabled = false)]
-        [Appearance("Disable PaymentApproval FinalApproval 2", Criteria = "objFinal == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Disable PaymentApproval FinalApproval 2", Criteria = "FinalLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess FinalApproval
         {
@@ -387,7 +386,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         UserAccess objNextUser;
         [Appearance("Appearance Disable PaymentApproval NextUser 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval NextUser 2", Criteria = "objFinal == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval NextUser 2", Criteria = "FinalLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [VisibleInListView(false)]
         public UserAccess NextUser
         {
@@ -397,7 +396,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
         string strDetails;
         [Appearance("Appearance Disable PaymentApproval ApprovalDetails 1", Enabled = false)]
-        [Appearance("Appearance Disable PaymentApproval ApprovalDetails 2", Criteria = "objFinal == false", Visibility = ViewItemVisibility.Hide)]
+        [Appearance("Appearance Disable PaymentApproval ApprovalDetails 2", Criteria = "FinalLevelVisible == false", Visibility = ViewItemVisibility.Hide)]
         [Size(-1)]
         [VisibleInListView(false)]
         public string ApprovalDetails
@@ -538,7 +537,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
             get { return GetCollection<PaymentApprovalDetails>("ApprovalInvoiceDetails"); }
         }
         #endregion
-        [Appearance("Appearance for PaymentApproval.AuditDataItemPersistent.ChangeHistory", Visibility = ViewItemVisibility.Hide, Criteria = "AuditChangeHistory = 'False'")]
+        [Appearance("Appearance for PaymentApproval.AuditDataItemPersistent.ChangeHistory", Visibility = ViewItemVisibility.Hide, Criteria = "ChangeHistoryVisible = 'False'")]
         public XPCollection<AuditDataItemPersistent> ChangeHistory
         {
             get
@@ -597,6 +596,18 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
         /// false, so every level is hidden until VisibleApprovel runs.
         /// </summary>
         bool objFirst = false; bool objSecond = false; bool objThird = false; bool objFourth = false; bool objFinal = false;
+        [Browsable(false)]
+        public bool FirstLevelVisible { get { return objFirst; } }
+        [Browsable(false)]
+        public bool SecondLevelVisible { get { return objSecond; } }
+        [Browsable(false)]
+        public bool ThirdLevelVisible { get { return objThird; } }
+        [Browsable(false)]
+        public bool FourthLevelVisible { get { return objFourth; } }
+        [Browsable(false)]
+        public bool FinalLevelVisible { get { return objFinal; } }
+        [Browsable(false)]
+        public bool ChangeHistoryVisible { get { return AuditChangeHistory; } }
         public void VisibleApprovel()
         {
             ApprovalSetting objApprovalSetting = Session.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.PaymentApproval));
