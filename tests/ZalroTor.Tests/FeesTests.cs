@@ -627,8 +627,8 @@ namespace ZalroTor.Tests
         }
 
         // Purchase Inward → New: invoice INV-1 from Stationers into Office, GST 5% chosen (the only tax its lookup offers),
-        // a line of 10 pencils at 150 (or the rate given); Save.
-        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app, double rate = 150)
+        // a line of 10 pencils at 150 (or the rate given), GST 5% on the line too when asked; Save.
+        static ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster EnterTaxedInward(ZalroTorWindowsFormsApplication app, double rate = 150, bool lineTax = false)
         {
             DetailView inward = NewRecord(app, "PurchaseInWardMaster_ListView");
             Window window = app.Windows.Last();
@@ -643,6 +643,7 @@ namespace ZalroTor.Tests
             Choose(line, "ItemName", (ZalroTor.Module.BusinessObjects.Stock.ItemMaster i) => i.ItemName == "Pencil");
             ((DevExpress.XtraEditors.BaseEdit)line.FindItem("BilledQuantity").Control).EditValue = 10.0;
             ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Rate").Control).EditValue = rate;
+            if (lineTax) Choose(line, "TaxName", (ZalroTor.Module.BusinessObjects.Accounts.VATClause t) => t.TaxName == "GST 5%");
             window.GetController<ModificationsController>().SaveAction.DoExecute();
             return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardMaster>().Single();
         }
@@ -676,6 +677,28 @@ namespace ZalroTor.Tests
 
                 var inward = EnterTaxedInward(app);
                 Assert.Equal("GST 5% 1575", inward.TaxName.TaxName + " " + inward.NetAmount);
+            }
+        }
+
+        // The inward's line taxed GST 5% as well, then brought to its received figures by "Posted" (Yes) on the inward list:
+        // the tax register holds the line's tax, 75, and the header tax, 75 on the gross of 1500, as a row of its own.
+        [Fact]
+        public void InwardWithALineTaxAndAHeaderTaxRegistersEach()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(RegisterInwardTaxes), "admin");
+        }
+        static void RegisterInwardTaxes()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app, lineTax: true);
+                Window main = Open(app, "PurchaseInWardMaster_ListView");
+                main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                WhenShown<Form>(f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "Re-Update");
+                ((SimpleAction)main.GetController<ZalroTor.Module.Controllers.Inven.StockQty>().Actions["Update2"]).DoExecute();
+                Assert.Equal(new[] { "GST 5% 75 False", "GST 5% 75 True" }, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.VATRegister>()
+                    .Select(r => r.TaxName + " " + r.TaxValue + " " + r.MasterTax).OrderBy(r => r));
             }
         }
 

@@ -517,7 +517,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
         public double Others { get; set; }
         [RuleRequiredField("RuleRequiredField for PurchaseInWardMaster.NetAmount", DefaultContexts.Save)]
-        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-dblAdvancedPaid) + Others")]
+        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-AdvancedPaid) + Others")]
         public double NetAmount
         {
             get
@@ -755,6 +755,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             // copies again by this status and the inward number.
             ConstantInfo objStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(String.Format("constantName = 138 And ShortDesc = 'R'")));
             int coutDetails = 0;
+            int intRowBase = 0, intLastAccNo = 0;
 
             foreach (PurchaseInWardDetails item in InWardDetails)
             {
@@ -770,6 +771,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         // method returns. Later detail rows are not processed either, so a second
                         // save creates no duplicate copies.
                         if (objLibraryItems != null) return;
+                        intRowBase = intLastAccNo;
                         // One copy per unit of the detail quantity. A quantity of 0 creates none.
                         for (int i = 1; i <= item.Quantity; i++)
                         {
@@ -783,6 +785,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                             // The highest accession number across all library items is read on
                             // every pass.
                             object My_MaxAge = Session.Evaluate<LibraryItems>(CriteriaOperator.Parse("Max(AccessionNo)"), null);
+                            if (Convert.ToInt32(My_MaxAge) < intRowBase)
+                                My_MaxAge = intRowBase;
 
                             // Barcode digits are the finance year text without dashes, then max +
                             // i, then the book-row counter, then i. For example, year text "1-2",
@@ -798,6 +802,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                             // The accession number is the stored maximum plus the copy index. For
                             // example, with max 500, copies 1 to 3 get 501, 502 and 503.
                             objLib.AccessionNo = Convert.ToInt32(My_MaxAge) + i;
+                            intLastAccNo = Convert.ToInt32(My_MaxAge) + i;
                             objLib.Barcode = objAccNo.ToString();
                             objLib.Edition = item.Edition;
                             objLib.YearOfEdition = item.YearOfEdition;
@@ -811,11 +816,12 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     }
                     else
                     {
-                        // Removes one copy with this inward number and status for each
-                        // library-book detail row. A missing copy ends the whole method.
-                        LibraryItems objLibraryItems = ObjectSpace.FindObject<LibraryItems>(CriteriaOperator.Parse("IssueNo=? and Status=?", InwardNo, objStatus));
-                        if (objLibraryItems == null) return;
-                        objLibraryItems.Delete();
+                        // Removes every copy with this inward number and status. Finding
+                        // none ends the whole method.
+                        IList<LibraryItems> lstLibraryItems = ObjectSpace.GetObjects<LibraryItems>(CriteriaOperator.Parse("IssueNo=? and Status=?", InwardNo, objStatus));
+                        if (lstLibraryItems.Count == 0) return;
+                        foreach (LibraryItems objLibraryItems in lstLibraryItems.ToList())
+                            objLibraryItems.Delete();
                     }
                 }
             }
@@ -862,8 +868,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 // Lines without a tax, or with an empty tax name, are left out of the register.
                 if (item.TaxName != null && item.TaxName.TaxName != "")
                 {
-                    // A single-line inward writes one row from that line and returns. No
-                    // master-tax row is written for it in this pass.
+                    // A single-line inward writes one row from that line and leaves the
+                    // loop.
                     if (InWardDetails.Count == 1)
                     {
                         VATRegister objVATRegister = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId] = ? and [MasterTax]= 'False' ", strInvoiceNo, item.TaxName.TaxName, objSchool.Oid, objFinanceYear.Oid));
@@ -883,7 +889,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         objVATRegister.FinanceYearId = objFinanceYear;
                         if (Captions.ShowAccounts)
                             myAddDataList.Add(objVATRegister);
-                        return;
+                        break;
                     }
                     else
                     {
@@ -893,7 +899,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         // taxable 300, net 315.
                         if (String.Compare(strTempVatName, item.TaxName.TaxName, false) != 0 && String.Compare(strTempVatName, "", false) != 0)
                         {
-                            VATRegister objVATRegister = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId] = ? and [MasterTax]= 'False'", strInvoiceNo, item.TaxName.TaxName, objSchool.Oid, objFinanceYear.Oid));
+                            VATRegister objVATRegister = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId] = ? and [MasterTax]= 'False'", strInvoiceNo, strTempVatName, objSchool.Oid, objFinanceYear.Oid));
                             if (objVATRegister == null)
                                 objVATRegister = ObjectSpace.CreateObject<VATRegister>();
                             objVATRegister.TaxName = strTempVatName;
@@ -953,7 +959,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 vatregister.TaxName = TaxName.TaxName;
                 vatregister.TaxRate = TaxName.TaxPer;
                 vatregister.TaxType = strTempTaxType;
-                vatregister.TaxValue = (double)TaxAmount;
+                vatregister.TaxValue = Convert.ToDouble(GrossTotal * (TaxPer / 100));
                 // The taxable value here is the inward's net amount less the whole tax. For
                 // example, net 1245 with tax 80 gives 1165.
                 vatregister.TaxAmount = NetAmount - (double)TaxAmount;

@@ -396,7 +396,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
 
         [RuleRequiredField("RuleRequiredField for PurchaseOrderMaster.NetAmount", DefaultContexts.Save)]
-        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-dblAdvancedPaid)")]
+        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-AdvancedPaid)")]
         public double NetAmount
         {
             get

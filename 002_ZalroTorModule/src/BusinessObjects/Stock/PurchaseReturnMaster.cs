@@ -367,7 +367,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
 
         [RuleRequiredField("RuleRequiredField for PurchaseReturnMaster.NetAmount", DefaultContexts.Save)]
-        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-dblAdvancedPaid)")]
+        [PersistentAlias("((((((GrossTotal - ItemDiscTotal) + TaxAmount)-(LessAddAmount))+(RoundOffAmount))-CashDiscountAmount)-AdvancedPaid)")]
         public double NetAmount
         {
             get
