@@ -782,6 +782,25 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A second return on INV-1, of 1 pencil: each return keeps its own debit note, 10 and 5, under its own number.
+        [Fact]
+        public void TwoPurchaseReturnsKeepTheirOwnPostings()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ReturnPencilsTwice), "admin");
+        }
+        static void ReturnPencilsTwice()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                StockSchool(app);
+                EnterTaxedInward(app, 5);
+                EnterReturn(app, 2);
+                EnterReturn(app, 1);
+                Assert.Equal(new[] { 5.0, 10 }, app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>()
+                    .Where(l => l.VoucherName == "Debit Note" && l.VoucherSNo == 1).Select(l => l.DebitAmount).OrderBy(a => a));
+            }
+        }
+
         // Purchase Return → New from Stationers and Office on INV-1, a row of the given number of its pencils; Save.
         static ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster EnterReturn(ZalroTorWindowsFormsApplication app, double quantity)
         {
@@ -793,7 +812,7 @@ namespace ZalroTor.Tests
             Choose(line, "ProductName", (ZalroTor.Module.BusinessObjects.Stock.PurchaseInWardDetails d) => true);
             ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = quantity;
             app.Windows.First(w => w.View == ret).GetController<ModificationsController>().SaveAction.DoExecute();
-            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster>().Single();
+            return app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Stock.PurchaseReturnMaster>().OrderBy(r => r.ReturnNo).Last();
         }
 
         // Class Items of class I: 2 notebooks at 50 and 5 pencils at 6; Item Due Generate → New for class I, Generate ItemDue:

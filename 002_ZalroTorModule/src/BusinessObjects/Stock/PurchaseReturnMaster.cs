@@ -120,6 +120,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         {
             base.OnSaving();
             CMonth = ReturnDate.Month;
+            // The register and ledger rows are posted under the return's code, its prefix and
+            // padded number, as the return list shows it.
+            strReturnNo = ReturnCode;
             // Postings run only during a real save, never while the object is being loaded.
             if (!(IsLoading) && (IsSaving) && (PurchaseReturnDetails != null))
             {
@@ -258,7 +261,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 // Cash discount is a percentage of the amount after item discount, tax and
                 // less/add. Example: gross 1000, item discount 50, tax 95, less/add 45 gives a
                 // base of 1000. At 2% the discount is 20.00.
-                var temp = (dblGrossTotal - dblItemDiscTotal) + dblTaxAmount - dblLessAddAmount;
+                var temp = ((GrossTotal ?? 0) - (ItemDiscTotal ?? 0)) + (TaxAmount ?? 0) - dblLessAddAmount;
                 temp = (double)temp * ((double)CashDiscountPer / 100);
                 temp = Math.Round((double)temp, 2);
                 // The getter caches its result in dblCashDiscountAmount. The ledger posting reads
@@ -356,7 +359,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 // Round-off brings the payable amount to a whole number. Example: 1234.56 rounds
                 // to 1235, so round-off is 0.44. Math.Round uses banker's rounding by default, so
                 // 1234.50 gives 1234 and a round-off of -0.50.
-                var temp = ((dblGrossTotal - dblItemDiscTotal) + dblTaxAmount - dblLessAddAmount - CashDiscountAmount) - dblAdvancedPaid;
+                var temp = (((GrossTotal ?? 0) - (ItemDiscTotal ?? 0)) + (TaxAmount ?? 0) - dblLessAddAmount - CashDiscountAmount) - dblAdvancedPaid;
                 temp = Math.Round((double)temp) - temp;
                 temp = Math.Round((double)temp, 2);
                 // Cached for the ledger posting, which reads dblRoundOff rather than this
@@ -503,7 +506,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             myAddDataList = new List<VATRegister>();
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
-            if (strReturnNo == null) return;
+            if (string.IsNullOrEmpty(strReturnNo)) return;
             School objSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
             FinanceYearMaster objFinanceYear = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
             VATRegister objPostingToVatRegister = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And SchoolId = ? And [FinanceYearId]=?", strReturnNo, objSchool.Oid, objFinanceYear.Oid));
@@ -546,7 +549,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     }
                     else if (string.Compare(strTempVatName, item.TaxName.TaxName, false) != 0 && string.Compare(strTempVatName, "", false) != 0)
                     {
-                        var objPostingEqlVatInvoice = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId]=?", strReturnNo, item.TaxName.TaxName, objSchool.Oid, objFinanceYear.Oid));
+                        var objPostingEqlVatInvoice = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId]=?", strReturnNo, strTempVatName, objSchool.Oid, objFinanceYear.Oid));
                         if (objPostingEqlVatInvoice == null) objPostingEqlVatInvoice = ObjectSpace.CreateObject<VATRegister>();
                         objPostingEqlVatInvoice.TaxName = strTempVatName;
                         objPostingEqlVatInvoice.TaxRate = dblTempTaxRate;
@@ -576,7 +579,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             // only when more than one line exists and at least one line had a tax name.
             if (PurchaseReturnDetails.Count > 1 && strTempVatName != "")
             {
-                var objPostingEqlVatInvoice = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ?", strReturnNo, strTempVatName, objSchool.Oid));
+                var objPostingEqlVatInvoice = ObjectSpace.FindObject<VATRegister>(CriteriaOperator.Parse("[InvoiceNo] = ? And [TaxName] = ? And SchoolId = ? And [FinanceYearId]=?", strReturnNo, strTempVatName, objSchool.Oid, objFinanceYear.Oid));
                 if (objPostingEqlVatInvoice == null) objPostingEqlVatInvoice = ObjectSpace.CreateObject<VATRegister>();
                 objPostingEqlVatInvoice.TaxName = strTempVatName;
                 objPostingEqlVatInvoice.TaxRate = dblTempTaxRate;
@@ -594,7 +597,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private void fnPostingToLedgerBook()
         {
             int i = 1;
-            if (strReturnNo == null) return;
+            if (string.IsNullOrEmpty(strReturnNo)) return;
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
             if (PurchaseReturnDetails == null) return;
