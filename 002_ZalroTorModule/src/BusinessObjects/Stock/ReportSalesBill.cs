@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         {
             base.OnActivated();
 
-            base.TargetObjectType = typeof(FeeReceipt);
+            base.TargetObjectType = typeof(SalesBill);
 
             // Printing is driven by the commit event, so it happens after the bill has been saved.
             if (base.View.Id == "SalesBill_DetailView" || View.ObjectSpace.TypesInfo == typeof(SalesBill)) { base.View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed); }
@@ -111,9 +111,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                                DialogResult _result = XtraMessageBox.Show(UserLookAndFeel.Default, _reportTitle.Replace('_',' ')+"Direct Print ( Yes ) / Print Preview ( No ).......? " ,"Information!", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
                                if (_result == DialogResult.No)
                                {
-                                   // Older layouts are matched on Name here but on ReportName in
-                                   // the direct-print branch.
-                                   IList<ReportData> navigate = base.ObjectSpace.GetObjects<ReportData>(new BinaryOperator("Name", _reportTitle, BinaryOperatorType.Equal));
+                                   // Older layouts are matched on ReportName here, as in the
+                                   // direct-print branch.
+                                   IList<ReportData> navigate = base.ObjectSpace.GetObjects<ReportData>(new BinaryOperator("ReportName", _reportTitle, BinaryOperatorType.Equal));
                                    if (navigate != null)
                                    {
                                        foreach (ReportData item in navigate)
@@ -139,7 +139,6 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                                            xafReport.Filtering.Filter = _filterOperation.ToString();
 
                                            xafReport.PrintDialog();
-                                           xafReport.Print();
                                        }
 
                                    }
