@@ -37,10 +37,14 @@ public class ReportSalesReceipt : ObjectViewController {
                 else if (Convert.ToDouble(totalReceiptsAmount) == salesBill.BillAmount ) salesBill.Status = eSalesBillStatus.Paid;
                 else salesBill.Status = eSalesBillStatus.Balance;
                 salesBill.Save();
+                base.ObjectSpace.Committed -= ObjectSpace_Committed;
+                base.ObjectSpace.CommitChanges();
+                base.ObjectSpace.Committed += ObjectSpace_Committed;
             }
             else if (View.Id == "SalesBill_ListView")
             {
                 var salesBill = (SalesBill) View.CurrentObject;
+                if (salesBill == null) return;
 
                 var totalReceiptsAmount = session.Evaluate<SalesReceipt>(
                    DevExpress.Data.Filtering.CriteriaOperator.Parse("Sum(ReceiptAmount)"),
