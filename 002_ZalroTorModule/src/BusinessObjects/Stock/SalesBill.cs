@@ -313,10 +313,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             }
             set
             {
-                SetPropertyValue("Cancel", ref boolCancel, value);
-                // The cancel date is restamped whenever the setter runs, even if the value is
-                // unchanged.
-                CancelDate = System.DateTime.Now;
+                // The cancel date is stamped only when a bill is newly marked as cancelled, not on
+                // load.
+                if (SetPropertyValue("Cancel", ref boolCancel, value) && value && !IsLoading)
+                    CancelDate = System.DateTime.Now;
             }
         }
 
