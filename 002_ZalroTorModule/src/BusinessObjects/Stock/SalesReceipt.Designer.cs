@@ -151,8 +151,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
                 return boolCancel;
             }
             set {
-                SetPropertyValue<Boolean>("Cancel", ref boolCancel, value);
-                CancelDate = DateTime.Now;
+                if (SetPropertyValue<Boolean>("Cancel", ref boolCancel, value) && !IsLoading && value)
+                    CancelDate = DateTime.Now;
             }
         }
 
