@@ -48,10 +48,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         RecSchoolObj = new InOperator("ReceivedSchool.Description", arrDept);
                         if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
                         {
-                            // Keyed entries replace the previous criteria under the same key on
-                            // each activation instead of piling up.
-                            View.CollectionSource.Criteria["FilterBySchool1"] = ReqSchoolObj;
-                            View.CollectionSource.Criteria["FilterBySchool2"] = RecSchoolObj;
+                            // Both school conditions are combined with OR under one key, so a
+                            // requisition shows when either school is the user's. Keyed entries
+                            // replace the previous criteria under the same key on each activation.
+                            View.CollectionSource.Criteria["FilterBySchool1"] = CriteriaOperator.Or(ReqSchoolObj, RecSchoolObj);
+                            View.CollectionSource.Criteria["FilterBySchool2"] = null;
                         }
                     }
                 }
@@ -92,7 +93,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         public SchoolRequisitionMaster ItemRequisitionNo
         {
             get { return objItemReqNo; }
-            set { SetPropertyValue<SchoolRequisitionMaster>("ItemRequsisionNo", ref objItemReqNo, value); }
+            set { SetPropertyValue<SchoolRequisitionMaster>("ItemRequisitionNo", ref objItemReqNo, value); }
         }
         #endregion
 
