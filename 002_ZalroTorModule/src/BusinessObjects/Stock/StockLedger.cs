@@ -37,11 +37,16 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         protected override void OnDeleting()
         {
             base.OnDeleting();
+        }
+
+        protected override void OnSaved()
+        {
+            base.OnSaved();
 
             // Only issue and consumption entries have linked rows to mark. Other sources, inward
             // entries among them, leave their linked records as they are. The match on Source is
             // exact and case-sensitive.
-            if (this.Source == "Issue" || this.Source == "Consumed")
+            if (this.IsDeleted && (this.Source == "Issue" || this.Source == "Consumed"))
                 DeleteRef();
         }
 
@@ -154,8 +159,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
         /// <summary>
         /// Marks the source rows of this entry as deleted by writing a GCRecord value directly in
-        /// the database, outside the session, so the changes are not rolled back if the session's
-        /// delete is not committed.
+        /// the database, outside the session. It is called once the deletion of this entry has
+        /// been saved.
         /// </summary>
         public void DeleteRef()
         {
