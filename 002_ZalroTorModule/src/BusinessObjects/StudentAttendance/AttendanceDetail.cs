@@ -39,7 +39,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
             }
             set
             {
-                SetPropertyValue("Oid", ref _AttendanceId, value);
+                SetPropertyValue("AttendanceId", ref _AttendanceId, value);
             }
         }
         public StudentSection StudentName {
