@@ -211,6 +211,31 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Student Attendance → New: class I and section A chosen list I-A's three students; the day typed after them
+        // builds the list again, and Save stores each student once.
+        [Fact]
+        public void NewAttendanceWhoseDayIsChangedStoresEachStudentOnce()
+        {
+            ProgramTests.RunInOwnDomain(ChangeTheDay, "admin");
+        }
+        static void ChangeTheDay()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    DetailView entry = FeesTests.NewRecord(app, "AttendanceMaster_ListView");
+                    FeesTests.Choose(entry, "Class", (ClassMaster c) => c.ClassName == "I");
+                    FeesTests.Choose(entry, "Section", (SectionMaster s) => s.SectionName == "A");
+                    ((DateEdit)entry.FindItem("AttendanceDate").Control).Text = Day.ToString("dd/MM/yyyy");
+                    app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.Equal(new[] { "AD1", "AD2", "AD3" }, app.CreateObjectSpace().GetObjects<AttendanceDetail>().Select(d => d.StudentName.StudentName.AdmissionNo).OrderBy(x => x));
+                }
+            });
+        }
+
         // Manual Attendance on the register's list: the day of I-A loaded, AD2 and AD3 ticked absent, OK writes P, A, A;
         // the Class Attendance Status of that day, its row for I-A added in its nested list, counts present 1, absent 2.
         [Fact]

@@ -187,9 +187,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         public void fnStudentAttenanceDetail()
         {
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
-            // Stored rows for this entry are deleted before any check. If a later check returns
+            // Existing rows for this entry are deleted before any check. If a later check returns
             // early, the list stays empty.
-            ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from AttendanceDetail where AttendanceId = '" + this.Oid.ToString() + "'");
+            Session.Delete(StudentAttendanceDetail.ToList());
             if (ObjectSpace == null)
             {
                 return;
