@@ -327,7 +327,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
             }
         }
         /// <summary>
-        /// H counts a full day; HP, PH, AH, EH and HE count half. WorkingDays subtracts this total,
+        /// H counts a full day; HP, PH, AH, EH, HE and LH count half. WorkingDays subtracts this total,
         /// so a half-holiday leaves half a working day.
         /// </summary>
         public double HoliDay
@@ -358,6 +358,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
                         temp = temp + 0.5;
                     }
                     else if (GetMemberValue("D" + i).ToString() == eAttend.HE.ToString())
+                    {
+                        temp = temp + 0.5;
+                    }
+                    else if (GetMemberValue("D" + i).ToString() == eAttend.LH.ToString())
                     {
                         temp = temp + 0.5;
                     }
