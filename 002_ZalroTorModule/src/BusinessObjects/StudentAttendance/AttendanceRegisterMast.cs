@@ -28,6 +28,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         /// and SectionName for non-administrators compare against this value.
         /// </summary>
         bool Admin = Captions.IsAdministrator;
+        [NonPersistent, Browsable(false)]
+        public bool IsAdmin { get { return Admin; } }
         protected IObjectSpace ObjectSpace
         {
             get;
@@ -68,13 +70,13 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         public int Year { get; set; }
         [ModelDefault("DisplayFormat", "MMM/yyyy")]
         [ModelDefault("EditMask", "MMM/yyyy")]
-        [Appearance("Disable AttendanceRegisterMast.YearMonth", Enabled = false, Criteria = "Admin= 'False'")]
+        [Appearance("Disable AttendanceRegisterMast.YearMonth", Enabled = false, Criteria = "IsAdmin = False")]
         [ImmediatePostData]
         [VisibleInDetailView(false), VisibleInListView(false)]
         public DateTime YearMonth { get; set; }
         public int TotalWorkingDays { get; set; }
         [RuleRequiredField("RuleRequiredField for AttendanceRegisterM.Class", DefaultContexts.Save)]
-        [Appearance("Disable AttendanceRegisterMast.ClassName", Enabled = false, Criteria = "Admin= 'False'")]
+        [Appearance("Disable AttendanceRegisterMast.ClassName", Enabled = false, Criteria = "IsAdmin = False")]
         [ImmediatePostData]
         public ClassMaster ClassName
         {
@@ -91,7 +93,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         }
         [RuleRequiredField("RuleRequiredField for AttendanceRegisterM.Section", DefaultContexts.Save)]
         [DataSourceProperty("ClassName.Sections")]
-        [Appearance("Disable AttendanceRegisterMast.SectionName", Enabled = false, Criteria = "Admin= 'False'")]
+        [Appearance("Disable AttendanceRegisterMast.SectionName", Enabled = false, Criteria = "IsAdmin = False")]
         [ImmediatePostData]
         public SectionMaster SectionName
         {
