@@ -54,8 +54,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         /// change to those Captions values does not reach objects already made. The Appearance
         /// criteria below name them as text, so a rename here would not be caught at compile time.
         /// </summary>
-        private bool Admin = Captions.EditReceiptPayable;
-        private bool Manual = Captions.Attend;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; } = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Manual { get; } = Captions.Attend;
         public AttendanceRegisterDet(Session session)
             : base(session)
         {

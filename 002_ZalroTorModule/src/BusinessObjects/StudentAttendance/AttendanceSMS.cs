@@ -59,11 +59,12 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
 
         private ClassMaster objClass;
         /// <summary>
-        /// Field initializers run for every instance, whether it is created or loaded. Admin
-        /// therefore holds the value of Captions.EditReceiptPayable at that moment, and a later
-        /// change does not reach objects already in memory.
+        /// Admin reads Captions.EditReceiptPayable each time it is evaluated, whether the instance
+        /// was created or loaded, so the appearance rules below see the current value. It is not
+        /// stored and not shown in views.
         /// </summary>
-        private bool Admin = Captions.EditReceiptPayable;
+        [NonPersistent, Browsable(false)]
+        public bool Admin { get { return Captions.EditReceiptPayable; } }
         private bool Manual = Captions.Attend;
         /// <summary>
         /// Day flags D1 to D28 are locked whenever Admin is false, so they are read-only for users
