@@ -54,10 +54,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
 
                         if (SectionIDs.Count() > 0)
                         {
-                            // Class and section are filtered independently. For example, classes
-                            // {1, 2} with sections {A, B} also let class 1 section B through, even
-                            // if only 1A and 2B were assigned.
-                            co = DevExpress.Xpo.XpoObjectInCriteriaProcessingHelper.ParseCriteria(ss, string.Format("{0} And {1}", new InOperator("Class", ClassIDs), new InOperator("Section", SectionIDs)));
+                            // Class and section are filtered as assigned pairs. For example, if
+                            // only 1A and 2B were assigned, class 1 section B is not let through.
+                            co = DevExpress.Xpo.XpoObjectInCriteriaProcessingHelper.ParseCriteria(ss, new GroupOperator(GroupOperatorType.Or, temp.UserDeptAcademic.AsEnumerable().Select(row => (CriteriaOperator)new GroupOperator(GroupOperatorType.And, new BinaryOperator("Class", row.ClassName), new BinaryOperator("Section", row.SectionName)))).ToString());
                             // The fixed key "FilterBySubject" replaces any earlier filter on
                             // reactivation instead of adding to it.
                             View.CollectionSource.Criteria["FilterBySubject"] = co;
@@ -77,7 +76,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
                             // ordering has no effect on an In filter.
                             var aheadClasses = query.Where(e => e.StaffName == User.StaffName).OrderBy(e => e.ClassName).Select(e => e.ClassName);
                             var aheadSections = query.Where(e => e.StaffName == User.StaffName).OrderBy(e => e.SectionName).Select(e => e.SectionName);
-                            co = DevExpress.Xpo.XpoObjectInCriteriaProcessingHelper.ParseCriteria(ss, string.Format("{0} And {1}", new InOperator("Class", aheadClasses), new InOperator("Section", aheadSections)));
+                            var handled = query.Where(e => e.StaffName == User.StaffName).ToList();
+                            string pairText = handled.Count > 0 ? new GroupOperator(GroupOperatorType.Or, handled.Select(e => (CriteriaOperator)new GroupOperator(GroupOperatorType.And, new BinaryOperator("Class", e.ClassName), new BinaryOperator("Section", e.SectionName)))).ToString() : string.Format("{0} And {1}", new InOperator("Class", aheadClasses), new InOperator("Section", aheadSections));
+                            co = DevExpress.Xpo.XpoObjectInCriteriaProcessingHelper.ParseCriteria(ss, pairText);
                             if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
                             View.CollectionSource.Criteria["FilterBySubject"] = co;
                         }
