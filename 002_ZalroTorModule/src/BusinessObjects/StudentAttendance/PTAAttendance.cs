@@ -76,7 +76,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         /// </summary>
         [RuleRequiredField("RuleRequiredField for PTAAttendance.StudentName", DefaultContexts.Save)]
         [ImmediatePostData(true)]
-        [DataSourceCriteria("ClassName =  '@TermID.Class'")]
+        [DataSourceCriteria("ClassName =  '@This.TermID.Class'")]
         public StudentSection StudentName
         {
             get { return objStudentName; }
