@@ -54,7 +54,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
             set
             {
                 SetPropertyValue<DateTime>("FromDate", ref dtpFromDate, value);
-                dtpToDate = ToDate.AddDays(1);
+                if (!IsLoading && ToDate < value) ToDate = value;
             }
         }
         /// <summary>
