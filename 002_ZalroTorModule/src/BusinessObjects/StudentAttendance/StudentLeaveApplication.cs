@@ -146,7 +146,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
         {
             get { return dtpFromDate; }
             set { SetPropertyValue("FromDate", ref dtpFromDate, value);
-                  dtpToDate = this.ToDate.AddDays(1);
+                  if (!IsLoading && ToDate < value) ToDate = value;
             }
         }
         [RuleRequiredField("RuleRequiredField for StudentLeaveApplication.FromSession", DefaultContexts.Save)]
