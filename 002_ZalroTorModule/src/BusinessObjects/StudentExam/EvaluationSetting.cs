@@ -19,6 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     public class EvaluationSetting : BaseObject
     {
         ExamMarkSettingDetail objSubjectName;
+        ExamMarkSettingDetail objExamMarksSettingDetail;
         double dblConvertTo;
         double dblExamMarks;
 
@@ -30,7 +31,11 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         /// matching this reference against the subject's Oid.
         /// </summary>
         [Association("EvaluationSettingReferencesEvaluationSetting")]
-        public ExamMarkSettingDetail ExamMarksSettingDetail { get; set; }
+        public ExamMarkSettingDetail ExamMarksSettingDetail
+        {
+            get { return objExamMarksSettingDetail; }
+            set { SetPropertyValue("ExamMarksSettingDetail", ref objExamMarksSettingDetail, value); }
+        }
 
         [RuleRequiredField("RuleRequiredField for EvaluationSetting.SubjectName", DefaultContexts.Save)]
         [ImmediatePostData()]
