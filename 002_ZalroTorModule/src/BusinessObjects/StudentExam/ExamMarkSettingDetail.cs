@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     /// </summary>
     [DefaultClassOptions]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for ExamMarkSettingDetail.SubjectName", DefaultContexts.Save, "ExamMarksSetting,SubjectName,SubjectType", SkipNullOrEmptyValues = false)]
-    [RuleCriteria("RuleCriteria for EvaluationSetting", DefaultContexts.Save, "IsEvaluate=True", CustomMessageTemplate = "Evaluation Setting should be Entered: '{TargetObject}'", TargetCriteria = "EvaluationSetting.Count<0")]
+    [RuleCriteria("RuleCriteria for EvaluationSetting", DefaultContexts.Save, "IsEvaluate=False", CustomMessageTemplate = "Evaluation Setting should be Entered: '{TargetObject}'", TargetCriteria = "EvaluationSetting.Count=0")]
     [RuleCriteria("RuleCriteria for EvaluationSetting.ExamMarks", DefaultContexts.Save, "ExamMark>0")]
     [RuleCriteria("RuleCriteria for EvaluationSetting.PassMark", DefaultContexts.Save, "PassMark>0")]
     [RuleCriteria("RuleCriteria for EvaluationSetting.ConvertTo", DefaultContexts.Save, "ConvertTo>0")]
@@ -170,9 +170,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         public bool IsEvaluate
         {
             get { return boolEvaluate; }
-            // The property name passed here is "Evaluate", not the property's own name IsEvaluate,
-            // so change notifications are raised under "Evaluate".
-            set { SetPropertyValue("Evaluate", ref boolEvaluate, value); }
+            // The property name passed here is the property's own name IsEvaluate,
+            // so change notifications are raised under "IsEvaluate".
+            set { SetPropertyValue("IsEvaluate", ref boolEvaluate, value); }
         }
 
         /// <summary>
