@@ -71,7 +71,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             get { return objClassName; }
             set
             {
-                objClassName = value;
+                SetPropertyValue("ClassName", ref objClassName, value);
                 if (!IsLoading)
 
                     if (objClassName != null)
@@ -278,7 +278,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                         if (objOptionalSubject == null) { return; }
                         else
                         {
-                            coll = new XPCollection<StudentSection>(Session, DevExpress.Data.Filtering.CriteriaOperator.Parse("ClassName = ? and SectionName = ? and AcademicYearId = ? and (OptionalSubject=? and OptionalGroup.OptionalGroup=?) or  (OptionalSubject1=?   and OptionalGroup1.OptionalGroup=?)", ClassName.ClassName, this.SectionName, AcademicYearId, this.OptionalSubject, SubjectName.SubjectName, this.OptionalSubject, SubjectName.SubjectName));
+                            coll = new XPCollection<StudentSection>(Session, DevExpress.Data.Filtering.CriteriaOperator.Parse("ClassName = ? and SectionName = ? and AcademicYearId = ? and ((OptionalSubject=? and OptionalGroup.OptionalGroup=?) or  (OptionalSubject1=?   and OptionalGroup1.OptionalGroup=?))", ClassName.ClassName, this.SectionName, AcademicYearId, this.OptionalSubject, SubjectName.SubjectName, this.OptionalSubject, SubjectName.SubjectName));
                         }
                     }
                     else
