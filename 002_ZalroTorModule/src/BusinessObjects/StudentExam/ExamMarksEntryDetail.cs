@@ -105,7 +105,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         /// Scales raw marks to the converted scale, e.g. 45 of 50 with ConvertTo 20 gives 45 * (20
         /// / 50) = 18.
         /// </summary>
-        [PersistentAlias("dblMarks * (objMarksEntryNo.ConvertTo / objMarksEntryNo.ExamMarks)")]
+        [PersistentAlias("Marks * ExamMarkEntry.ConvertTo / ExamMarkEntry.ExamMarks")]
         public double ActualMarks
         {
             get
