@@ -77,7 +77,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             get { return objClassName; }
             set
             {
-                objClassName = value;
+                SetPropertyValue("ClassName", ref objClassName, value);
                 // ClassNameList is refreshed only on user changes, not while the object is
                 // loading.
                 if (!IsLoading)
@@ -308,6 +308,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                         foreach (ExamMarkSettingDetail objMarks in objmaster)
                         {
                             intmode = 0;
+                            dblTotalMarksEarnedSum = 0;
+                            dblempexam = 0;
 
                             double dblActual = 0;
                             double dblExamConvert = 0;
@@ -365,6 +367,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                                         foreach (EvaluationSetting objGrade in objGradesetting)
                                         {
                                             intevaluate = 0;
+                                            dblTotalActual = 0;
+                                            dblTotalConvert = 0;
                                             ExamMarksEntryDetail objindivalportiobn1 = ObjectSpace.FindObject<ExamMarksEntryDetail>(CriteriaOperator.Parse("ExamMarkEntry.SettingName=? and ExamMarkEntry.SubjectName=?  and ExamMarkEntry.SubjectName.SubjectType=? And StudentName=?", objGrade.SubjectName.ExamMarksSetting, objGrade.SubjectName, objGrade.SubjectName.SubjectType, item));
                                             // Without a direct entry for the evaluation item, its
                                             // marks come from every setting detail matching its
@@ -408,9 +412,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                                                 // Scales the summed fallback entries to this
                                                 // evaluation item's ConvertTo. For example, 18 of 25
                                                 // with ConvertTo 10 gives 7.2. dblTotalActual and
-                                                // dblTotalConvert are declared outside the grade
-                                                // loop, so they keep adding across evaluation items
-                                                // of the same component.
+                                                // dblTotalConvert are reset for each evaluation
+                                                // item.
                                                 dblTotalExamMarks = dblTotalActual * objGrade.SubjectName.ConvertTo / dblTotalConvert;
                                                 dblSubActual += dblTotalExamMarks;
                                                 dblSubConvert += objGrade.SubjectName.ConvertTo;
@@ -441,9 +444,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                                 // Scales the summed component marks to this subject's final
                                 // ConvertTo. For example, 60 earned out of a component total of
                                 // 80, with ConvertTo 50, gives 60 * 50 / 80 = 37.5.
-                                // dblTotalMarksEarnedSum and dblempexam are reset per student, not
-                                // per subject, so the components of earlier final subjects for the
-                                // same student stay in these sums.
+                                // dblTotalMarksEarnedSum and dblempexam are reset per subject.
                                 dblTotalMarksEarned = dblTotalMarksEarnedSum * objMarks.ConvertTo / dblempexam;
                                 dblTotalExamMarksSum += dblTotalMarksEarned;
                                 dblActual += dblTotalMarksEarned;
@@ -464,7 +465,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                             // matches either neighbouring band, and FindObject returns one of
                             // them.
                             GradeMaster objGradeMaster1 = ObjectSpace.FindObject<GradeMaster>(CriteriaOperator.Parse("(Category=? or Category is null ) and FromPercentage <= ? And ToPercentage >= ?", item.ClassName.Category, dblGrandTotal, dblGrandTotal));
-                            SubjectFinalMarks objFinalReport = ObjectSpace.FindObject<SubjectFinalMarks>(CriteriaOperator.Parse(String.Format("ProgressReportNo.SettingName = '{0}' And ProgressReportNo.ClassName = '{1}' And StudentName = '{2}'", SettingName.Oid, ClassName.Oid, SectionName.Oid)));
+                            SubjectFinalMarks objFinalReport = ObjectSpace.FindObject<SubjectFinalMarks>(CriteriaOperator.Parse("ProgressReportNo = ? And StudentName = ? And SubjectName = ?", this, item, objMarks.SubjectName), true);
                             if (objFinalReport == null)
                             {
                                 objFinalReport = ObjectSpace.CreateObject<SubjectFinalMarks>();
@@ -492,7 +493,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                         dblTotalExamMarks = (dblTotalExamMarksSum / dblConvert) * 100;
                         GradeMaster objGradeMaster = ObjectSpace.FindObject<GradeMaster>(CriteriaOperator.Parse("(Category=? or Category is null ) and FromPercentage <= ? And ToPercentage >= ?", item.ClassName.Category, dblTotalExamMarks, dblTotalExamMarks));
 
-                        ProgressReportDetail objprogressreport = ObjectSpace.FindObject<ProgressReportDetail>(CriteriaOperator.Parse(String.Format("ProgressReportNo.SettingName = '{0}' And ProgressReportNo.ClassName = '{1}' And StudentName = '{2}'", SettingName.Oid, ClassName.Oid, SectionName.Oid)));
+                        ProgressReportDetail objprogressreport = ObjectSpace.FindObject<ProgressReportDetail>(CriteriaOperator.Parse("ProgressReportNo = ? And StudentName = ?", this, item), true);
                         if (objprogressreport == null)
                         {
                             objprogressreport = ObjectSpace.CreateObject<ProgressReportDetail>();
