@@ -928,6 +928,38 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A marks-based promotion, the final assessment having failed AD1 and holding no entry for AD2: choosing the section
+        // lists AD1 as failed and discontinued, AD2 as passed and promoted.
+        [Fact]
+        public void MarksBasedPromotionPassesAStudentWithoutAFinalEntryListedAfterOneWhoFailed()
+        {
+            ProgramTests.RunInOwnDomain(ChooseSectionMarksBased, "admin");
+        }
+        static void ChooseSectionMarksBased()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var one = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+                var final = os.CreateObject<ProgressEntry>();
+                final.Assessments = Constant(os, 141, "F", "Final"); final.ClassName = one; final.SectionName = one.Sections.Single();
+                final.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()")); final.SchoolId = one.SchoolId;
+                var grade = os.CreateObject<GradeSetting>(); grade.Grade = "E"; grade.ExamResult = false;
+                var failed = os.CreateObject<ProgressEntryDetail>(); failed.ProgressEntry = final; failed.StudentName = Student(os, "AD1"); failed.Grade = grade; failed.TotalMarksEarned = 20;
+                ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                DetailView view = NewRecord(app, "StudentClassPromotion_ListView");
+                ((DevExpress.XtraEditors.ComboBoxEdit)view.FindItem("PromotionMode").Control).EditValue = StudentClassPromotion.EPromotionMode.MarksBased;
+                Choose(view, "FromClass", (ClassMaster c) => c.ClassName == "I");
+                Choose(view, "FromSection", (SectionMaster s) => s.SectionName == "A");
+                ((Control)view.Control).FindForm().ValidateChildren();
+                var promotion = (StudentClassPromotion)view.CurrentObject;
+                Assert.Equal(new[] { "AD1 F DisContinue", "AD2 P Promote" }, promotion.StuClassPromotionDetails.Select(d => d.AdmissionNo + " " + d.Result.ShortDesc + " " + d.DoublePromotion).OrderBy(x => x));
+            }
+        }
+
         // Next-year allocation of a completed promotion: each student gets next year's section in the next
         // class, and this year's section is marked promoted.
         [Fact]

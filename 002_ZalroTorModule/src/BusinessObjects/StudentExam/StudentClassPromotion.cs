@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
      [NavigationItem("Student Exam")]
      [System.ComponentModel.DisplayNameAttribute("Student Class Promotion")]
      [RuleCriteria("RuleCriteria for ClassPromotionYear",DefaultContexts.Save, "FromAcademicYear.StartYear < ToAcademicYear.StartYear", CustomMessageTemplate = "From AcademicYear should be Lesser than To AcademicYear ")]
-     [RuleCriteria("RuleCriteria for ClassPromotionClass",DefaultContexts.Save, "FromClass.Hierarchy < ToClass.Hierarchy", CustomMessageTemplate = "From Class should be Lesser than To Class")]
+     [RuleCriteria("RuleCriteria for ClassPromotionClass",DefaultContexts.Save, "FromClass.Hierarchy < ToClass.Hierarchy", CustomMessageTemplate = "From Class should be Lesser than To Class", TargetCriteria = "FromClass.AllowToCourseCompletion='False'")]
      [RuleCombinationOfPropertiesIsUnique("FromClass+ToClass+FromSection+FromAcademicYear+ToAcademicYear.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save,"FromClass,ToClass,FromSection,FromAcademicYear,ToAcademicYear,", CustomMessageTemplate = "For this class and this Academicyear record is exist", SkipNullOrEmptyValues = false)]
      public class StudentClassPromotion : BaseObject, DrareLixDependent, IAcademicYearDependent,IDataInputDependent
     {
@@ -150,7 +150,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                 SetPropertyValue("FromClass", ref objFrmClass, value);
             // The proposed next class is the one whose hierarchy is one higher in the user's
             // school. For example, hierarchy 3 proposes hierarchy 4.
-            if (!IsLoading && !IsSaving && ToClass == null)
+            if (!IsLoading && !IsSaving && ToClass == null && (ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this)) != null)
                     ToClass =ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and Hierarchy = ?", FromClass.Hierarchy + 1));
             }
         }
@@ -326,8 +326,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                         foreach (StudentSection sec in collstusection)
                         {
                             // Only the assessment with ShortDesc 'F' is used. A student with no
-                            // matching entry is added with 0 marks and keeps the last ResultType
-                            // computed in the loop. That is 'P' until some student fails.
+                            // matching entry is added with 0 marks and a 'P' result.
                             ProgressEntryDetail ProgressEntryColl = ObjectSpace.FindObject<ProgressEntryDetail>(CriteriaOperator.Parse("ProgressEntry.Assessments.ShortDesc='F' and ProgressEntry.ClassName=? and ProgressEntry.SectionName=? and ProgressEntry.AcademicYearId=? and ProgressEntry.SchoolId=? and StudentName=? ", objFrmClass, FromSection, AcademicYearId, SchoolId, sec));
                             if (ProgressEntryColl != null)
                             {
@@ -339,7 +338,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                             }
                             else
                             {
-                                fnInsertClassPromotionDetail(sec, 0, ResultType, null, null);
+                                fnInsertClassPromotionDetail(sec, 0, Session.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 97 And ShortDesc = 'P'")), null, null);
                             }
                         }
                     }
@@ -365,8 +364,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             {
                 SplashScreenManager.CloseForm();
             }
-            // This runs after the catch too, so CloseForm is called a second time after an error.
-            SplashScreenManager.CloseForm();
+            // This runs after the catch too, and does not throw when the form is already closed.
+            SplashScreenManager.CloseForm(false);
         }
 
         /// <summary>
@@ -378,9 +377,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         {
             try
             {
-                // The lookup is by student only, across the whole object space. A student who
-                // already has a detail row is skipped, so a student never gets two rows.
-                StudentClasspromotionDetail objCPromotionDetail = ObjectSpace.FindObject<StudentClasspromotionDetail>(CriteriaOperator.Parse("StudentName = ?", StudentName));
+                // The lookup is by student within this promotion's rows. A student who
+                // already has a detail row here is skipped, so a student never gets two rows.
+                StudentClasspromotionDetail objCPromotionDetail = StuClassPromotionDetails.FirstOrDefault(d => !d.IsDeleted && d.StudentName == StudentName);
                 if (objCPromotionDetail == null)
                 {
                     objCPromotionDetail = ObjectSpace.CreateObject<StudentClasspromotionDetail>();
@@ -492,6 +491,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
                                 else
                                 {
                                     stuSectionToAcademicYear.ClassName = ToClass;
+                                    stuSectionToAcademicYear.SectionName = ToSection;
                                 }
                                 // Optional subjects are carried over only while the matching
                                 // section subject in the student's current section is not closed.
