@@ -40,8 +40,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             get { return _ProgressReportNo; }
             set
             {
-                // The change notification is raised under "Oid", not the property name.
-                SetPropertyValue<ProgressReport>("Oid", ref _ProgressReportNo, value);
+                // The change notification is raised under the property name.
+                SetPropertyValue<ProgressReport>("ProgressReportNo", ref _ProgressReportNo, value);
             }
         }
         [RuleRequiredField("Rulerequired for SubjectFinalMarks:StudentName", DefaultContexts.Save)]
