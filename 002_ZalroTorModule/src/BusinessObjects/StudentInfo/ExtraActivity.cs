@@ -21,6 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     {
         private StudentSection objStudentName;
         private ERPMaster objActivity;
+        private ERPMaster objCategory;
 
         public ExtraActivity(Session session)
             : base(session)
@@ -123,7 +124,17 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// The lookup is limited to ERPMaster rows with MasterName 81.
         /// </summary>
         [DataSourceCriteria("MasterName=81")]
-        public ERPMaster Category { get; set; }
+        public ERPMaster Category
+        {
+            get
+            {
+                return objCategory;
+            }
+            set
+            {
+                SetPropertyValue(nameof(Category), ref objCategory, value);
+            }
+        }
 
         /// <summary>
         /// Hidden from both views and without a setter, this always returns the check mark "√".
