@@ -58,8 +58,13 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             base.AfterConstruction();
         }
 
+        GeneralEvents eventName;
         [Association("EventStudentListReferenceEvents")]
-        public GeneralEvents EventName { get; set; } 
+        public GeneralEvents EventName
+        {
+            get { return eventName; }
+            set { SetPropertyValue("EventName", ref eventName, value); }
+        }
 
 
         [Association("EventStudentListReferenceStudentSection")]
