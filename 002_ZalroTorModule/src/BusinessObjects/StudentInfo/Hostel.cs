@@ -89,7 +89,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             return Session.IsNewObject(this);
         }
         [RuleRequiredField("RuleRequiredField for Hostel.Status", DefaultContexts.Save)]
-        [DataSourceCriteria("constantName = 34 and ShortDesc in ('R')")]
+        [DataSourceCriteria("constantName = 34 and ShortDesc in ('A','D','R')")]
         [ImmediatePostData]
         public ConstantInfo Status
         {
@@ -151,9 +151,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             get
             {
                 double cautionRefundedAmount = 0;
-                // Uses the ObjectSpace field assigned by CautionFee, fnConvertIntoMonth or
-                // fnAssignStatus, so one of those must have run first. Cancelled caution entries
-                // are left out.
+                // Looks up the object space for this record and returns 0 when there is none.
+                // Cancelled caution entries are left out.
+                ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
+                if (ObjectSpace == null) return cautionRefundedAmount;
                 IList<HostelCautionFee> objOtherLedgerTransactions = ObjectSpace.GetObjects<HostelCautionFee>(CriteriaOperator.Parse("StudentName = ? and Cancel=0", this));
                 foreach (var current in objOtherLedgerTransactions)
                 {
@@ -379,7 +380,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         public Hostel StudentName
         {
             get { return objStudentid; }
-            set { SetPropertyValue("Oid", ref objStudentid, value); }
+            set { SetPropertyValue("StudentName", ref objStudentid, value); }
         }
         [RuleRequiredField("RuleRequiredField for HostelCautionFee.ExpensesType", DefaultContexts.Save)]
         [DataSourceCriteria("MasterName = 79")]
@@ -426,7 +427,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         public Hostel StudentName
         {
             get { return objStudentid; }
-            set { SetPropertyValue("Oid", ref objStudentid, value); }
+            set { SetPropertyValue("StudentName", ref objStudentid, value); }
         }
         [RuleRequiredField("RuleRequiredField for HostelFees.FeeName", DefaultContexts.Save)]
         [Appearance("Disable  FeeName", Enabled = false)]
