@@ -51,7 +51,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             StudentEnquiry xpSE = (StudentEnquiry)View.CurrentObject;
             if (xpSE.ApplicationNo == null)
                 return;
-            if (View.Id == "StudentEnquiry_DetailView" && Captions.NewAppliFee && (xpSE.ApplicationNo != null || xpSE.ApplicationNo.Trim() != ""))
+            if (View.Id == "StudentEnquiry_DetailView" && Captions.NewAppliFee && (xpSE.ApplicationNo != null && xpSE.ApplicationNo.Trim() != ""))
             {
                 IObjectSpace objectSpace = (IObjectSpace)sender;
                 Session session = ((XPObjectSpace)objectSpace).Session;
