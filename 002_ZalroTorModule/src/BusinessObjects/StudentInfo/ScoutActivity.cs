@@ -46,7 +46,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             }
             set
             {
-                SetPropertyValue<StudentSection>("Oid", ref objStudentName, value);
+                SetPropertyValue<StudentSection>("StudentName", ref objStudentName, value);
                 OnChanged("StudentName");
             }
         }
