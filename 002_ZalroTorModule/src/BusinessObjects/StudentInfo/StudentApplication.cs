@@ -158,13 +158,11 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                 }
 
                 // pay is set only inside fnInsertRegistrationFee and is never cleared in this
-                // class. Once a receipt has been written, every later save of this instance sets
-                // Cash. The receipt copied PaymentMode before this line runs, so it keeps the mode
-                // the form had at that moment.
-                if (pay == true)
+                // class. Once a receipt has been written, a save with no mode chosen sets Cash,
+                // and a chosen mode is kept. The receipt copied PaymentMode before this line runs,
+                // so it keeps the mode the form had at that moment.
+                if (pay == true && PaymentMode == ePaymentMode.None)
                     PaymentMode = ePaymentMode.Cash;
-                else
-                    PaymentMode = ePaymentMode.None;
             }
         }
         /// <summary>
