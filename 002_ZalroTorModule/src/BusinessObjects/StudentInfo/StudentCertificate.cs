@@ -42,8 +42,20 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// ImmediatePostData makes the view refresh ClassName and SectionName as soon as a student
         /// is picked.
         /// </summary>
+        private StudentSection studentName;
         [Association("StudentCertificateReferenceStudentSection"), ImmediatePostData]
-        public StudentSection StudentName { get; set; }
+        public StudentSection StudentName
+        {
+            get { return studentName; }
+            set
+            {
+                if (SetPropertyValue("StudentName", ref studentName, value))
+                {
+                    OnChanged("ClassName");
+                    OnChanged("SectionName");
+                }
+            }
+        }
 
         /// <summary>
         /// Read-only alias of StudentName.ClassName. It is null when no student is set. The lookup
