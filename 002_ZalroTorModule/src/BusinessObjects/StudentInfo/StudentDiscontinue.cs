@@ -389,6 +389,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             if (xpStudSection1 == null)
             {
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Null", "Student Not found in StudentSection for this Academicyear");
+                return;
             }
             // When restoring "A" to a current-year section that has no SectionName, the result
             // depends on the year. In the joining year both statuses become "N". In a later year
