@@ -217,7 +217,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         //Standard Fee
         [VisibleInDetailView(false), VisibleInListView(false)]
         [Appearance("Disable Settings.Percentage)", Visibility = ViewItemVisibility.Show, Criteria = "Due = 'False'")]
-        [ModelDefault("DisplayFormat", "{0:#0.#)")]
+        [ModelDefault("DisplayFormat", "{0:#0.#}")]
         [ModelDefault("EditMask", "N")]
         public double Percentage
         {
@@ -227,7 +227,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 
         [VisibleInDetailView(false), VisibleInListView(false)]
         [EditorAlias(ProgressPropertyAlias)]
-        [ModelDefault("DisplayFormat", "{0:#0.#)")]
+        [ModelDefault("DisplayFormat", "{0:#0.#}")]
         [ModelDefault("EditMask", "{N}")]
         public float Completed
         {
@@ -349,7 +349,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 
         [VisibleInDetailView(false), VisibleInListView(false)]
         [Appearance("Disable Settings.ChalanPercentage", Visibility = ViewItemVisibility.Show, Criteria = "Due = 'False'")]
-        [ModelDefault("DisplayFormat", "{0:#0.#)")]
+        [ModelDefault("DisplayFormat", "{0:#0.#}")]
         [ModelDefault("EditMask", "N")]
         public double ChalanPercentage
         {
@@ -359,7 +359,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 
         [VisibleInDetailView(false), VisibleInListView(false)]
         [EditorAlias(ProgressPropertyAlias)]
-        [ModelDefault("DisplayFormat", "{0:#0.#)")]
+        [ModelDefault("DisplayFormat", "{0:#0.#}")]
         [ModelDefault("EditMask", "{N}")]
         public float ChallanCompleted
         {
@@ -485,7 +485,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
 
                                         TransportFeeStructureDetail objDropRate = Session.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and TransportFeeStructure.SchoolId =? and FeeIndex=?", objTED.DropPoint, objTED.StudentName.AcademicYearId, objTED.StudentName.SchoolId, FeeIndex));
                                         if (objDropRate != null)
-                                            dbFeeAmount = objDropRate.DropRate;
+                                            dbFeeAmount = (objPickupRate != null ? objPickupRate.PickupRate : 0) + objDropRate.DropRate;
                                     }
                                 }
                             }
