@@ -54,6 +54,7 @@ namespace DevExpress.ExpressApp
         bool IsDeletedObject(object obj);
         IList CreateCollection(Type objectType, CriteriaOperator criteria);
         IList CreateCollection(Type objectType);
+        IList CreateCollection(Type objectType, CriteriaOperator criteria, IList<SortProperty> sorting);
         void Delete(object obj);
         void CommitChanges();
         void Rollback();
@@ -138,6 +139,7 @@ namespace DevExpress.ExpressApp.Xpo
         public IList GetObjects(Type type) => GetObjects(type, null);
         public IList CreateCollection(Type objectType, CriteriaOperator criteria) => GetObjects(objectType, criteria);
         public IList CreateCollection(Type objectType) => GetObjects(objectType, null);
+        public IList CreateCollection(Type objectType, CriteriaOperator criteria, IList<SortProperty> sorting) => new XPCollection(Session, objectType, criteria, sorting?.ToArray());
         public T GetObject<T>(T obj) => (T)GetObject((object)obj);
         /// <summary>The same object in this object space.</summary>
         public object GetObject(object obj)

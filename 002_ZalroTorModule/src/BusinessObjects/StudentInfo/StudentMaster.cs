@@ -199,7 +199,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             set
             {
                 if (strAdmissionNo == value) return;
-                strAdmissionNo = value;
+                SetPropertyValue<string>("AdmissionNo", ref strAdmissionNo, value);
             }
         }
 
@@ -682,7 +682,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                         catch { }
 
                     }
-                    else _image = Resources.NoImage;
+                    else if (_image == null) _image = Resources.NoImage;
                 }
                 return _image;
             }
@@ -785,7 +785,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             StrCurrentAcademicYearClass = string.Empty;
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
-            StudentSection objStudentSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse(string.Format("StudentName = '{0}'", this.Oid), new SortProperty("[AcademicYearId.StartYear]", DevExpress.Xpo.DB.SortingDirection.Descending)));
+            System.Collections.IList lstStudentSection = ObjectSpace.CreateCollection(typeof(StudentSection), CriteriaOperator.Parse(string.Format("StudentName = '{0}'", this.Oid)), new SortProperty[] { new SortProperty("[AcademicYearId.StartYear]", DevExpress.Xpo.DB.SortingDirection.Descending) });
+            StudentSection objStudentSection = lstStudentSection.Count > 0 ? (StudentSection)lstStudentSection[0] : null;
             if (objStudentSection == null) return;            
             StrCurrentAcademicYearClass = objStudentSection.AcademicYearId.AcademicYear + " ( " + objStudentSection.ClassName.ClassName + " - " + ((objStudentSection.SectionName == null ? " " : objStudentSection.SectionName.SectionName)) + " ) ";
         }
