@@ -384,6 +384,41 @@ namespace ZalroTor.Tests
         static string Rows(XafApplication app) => string.Join(", ", app.CreateObjectSpace().GetObjects<TransportEntryDetail>()
             .Select(d => d.StudentName.StudentName.StudentName.AdmissionNo + " " + d.PickupPoint.Description + (d.StopDate == System.DateTime.MinValue ? " open" : " closed")).OrderBy(r => r));
 
+        // AD1 and AD2 take transport at Stop A, Settings → Transport on, and Create Transport opens their rows; AD1's
+        // Transport unticked and saved closes his row and makes his mode of transport private (PWT), AD2's stays ST.
+        [Fact]
+        public void TransportUntickedClosesTheRowAndMakesTheModePrivate()
+        {
+            ProgramTests.RunInOwnDomain(UntickTransport, "admin");
+        }
+        static void UntickTransport()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.MakeSchool(os);
+                    var stop = os.CreateObject<ERPMaster>(); stop.MasterName = ERPMaster.ERPMasterName.BusStop; stop.Description = "Stop A";
+                    foreach (var name in new[] { "ST", "PWT" }) { var m = os.CreateObject<ERPMaster>(); m.MasterName = ERPMaster.ERPMasterName.TransportMode; m.ShortName = m.Description = name; }
+                    foreach (var s in os.GetObjects<StudentSection>()) { s.Transport = true; s.BusStopName = stop; }
+                    os.CommitChanges();
+                    var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                    settings.Transport = true; os.SetModified(settings); os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "TransportEntryMaster_ListView");
+                    ((SimpleAction)main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport>().Actions["Create Transport"]).DoExecute();
+                    var ad1 = os.GetObjects<StudentSection>().Single(s => s.StudentName.AdmissionNo == "AD1");
+                    ad1.Transport = false; os.SetModified(ad1); os.CommitChanges();
+                    Assert.Equal("AD1 Stop A closed, AD2 Stop A open", Rows(app));
+                    Assert.Equal("AD1 PWT, AD2 ST", string.Join(", ", app.CreateObjectSpace().GetObjects<StudentSection>()
+                        .Select(s => s.StudentName.AdmissionNo + " " + s.ModeOfTransport.ShortName).OrderBy(r => r)));
+                }
+            });
+        }
+
         // The message with the caption, when it shows, answered with the button.
         static void Click(string caption, string button)
         {

@@ -703,7 +703,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                {
                    ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
                    _old.Status = by;
-                   _old.DiscontinueDate = DateTime.Now;
+                   _old.DiscontinueDate = DateTime.MinValue;
                    _old.Remarks = "Student Section Checked Automatically Hostel Continue";
                }
            }
@@ -767,19 +767,22 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                         _new.EffectiveFrom = DateTime.Now;
                         _old.TransportEntryDetail.Add(_new);
                     }
-                    this.ModeOfTransport =  ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and ShortName = ?", ERPMaster.ERPMasterName.TransportMode ,"ST"));
+                    this.ModeOfTransport =  ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and ShortName = ?", ERPMaster.ERPMasterName.TransportMode ,this.Transport ? "ST" : "PWT"));
                 }
                 else
                 {
-                     // An entry with no open row gets a new row even when the box is unticked. In
-                     // that case the mode is set to "PWT", not "ST".
+                     // An entry with no open row gets a new row only when transport is ticked with
+                     // a stop. The mode is "ST" when ticked and "PWT" otherwise.
+                    if (this.Transport && BusStopName != null)
+                    {
                      TransportEntryDetail _new = ObjectSpace.CreateObject<TransportEntryDetail>();
                     _new.StudentName = _old;
                     _new.PickupPoint = BusStopName;
                     _new.DropPoint = BusStopName;
                     _new.EffectiveFrom = DateTime.Now;
                     _old.TransportEntryDetail.Add(_new);
-                    this.ModeOfTransport =  ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and ShortName = ?", ERPMaster.ERPMasterName.TransportMode ,"PWT"));
+                    }
+                    this.ModeOfTransport =  ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and ShortName = ?", ERPMaster.ERPMasterName.TransportMode ,this.Transport ? "ST" : "PWT"));
                 }
             }
             // The link is cleared when transport is off, so TransportEntryNo only points at active
