@@ -64,7 +64,11 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         public StudentSection StudentName
         {
             get { return objStudentid; }
-            set { SetPropertyValue("StudentName", ref objStudentid, value); }
+            set
+            {
+                if (SetPropertyValue("StudentName", ref objStudentid, value) && !IsLoading)
+                    ChangeFrom = value == null ? null : value.SectionName;
+            }
         }
         [PersistentAlias("StudentName.ClassName")]
         public ClassMaster ClassName
@@ -139,7 +143,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             _objStudent.ChangeFrom = _objStudent.SectionName;
             if (_objOpts != null)
                 _objStudent.OptionalSubjectName = _objOpts.SubjectName;
-            ChangeFrom = _objStudent.SectionName;
+            if (Session.IsNewObject(this))
+                ChangeFrom = _objStudent.SectionName;
             _objStudent.SectionName = ChangeSection;
         }
     }
