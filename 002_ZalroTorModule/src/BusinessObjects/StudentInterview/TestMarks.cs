@@ -107,9 +107,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
             get { return objSubjectName; }
             set
             {
-                // Assigned straight to the field, not through SetPropertyValue, so no
-                // property-changed notification is raised for this property.
-                objSubjectName = value;
+                // Assigned through SetPropertyValue, so a property-changed notification is
+                // raised for this property.
+                SetPropertyValue<TestScheduleDetail>("SubjectName", ref objSubjectName, value);
 
                 // SubjectNameList mirrors the chosen subject's name, or is empty when no subject
                 // is chosen. It is left untouched while loading.
@@ -249,11 +249,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
 
 
                     {
-                        // Looks the schedule detail up by applicant alone, so it can return that
-                        // applicant's row from another schedule.
+                        // Looks the schedule detail up by applicant and the selected schedule.
                         StudentInterviewScheduleDetail objScheduledetail =
                         ObjectSpace.FindObject<StudentInterviewScheduleDetail>(
-                        CriteriaOperator.Parse(string.Format("ApplicantName = '{0}'", objstudent.ApplicantName.Oid)));
+                        CriteriaOperator.Parse("ApplicantName = ? And [InterviewScheduleNo] = ?", objstudent.ApplicantName, objScheduleName));
                         objstudenttest = ObjectSpace.CreateObject<TestMarksDetail>();
                         objstudenttest.StudentName = objScheduledetail;
                         TestMarkDetails.Add(objstudenttest);
