@@ -46,10 +46,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
             }
             set
             {
-                // The change notification uses the name "EntranceMarksNo", not this property's
-                // name.
+                // The change notification uses this property's name.
                 SetPropertyValue<TestMarks>
-                    ("EntranceMarksNo", ref objTestMarks, value);
+                    ("EntryNo", ref objTestMarks, value);
             }
         }
         /// <summary>
