@@ -278,7 +278,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
 
                     }
                 }
-                TestResultsDetail ObjTestResultDetail = ObjectSpace.FindObject<TestResultsDetail>(CriteriaOperator.Parse(string.Format("TestResultNo.ExamName = '{0}' And TestResultNo.ClassName = '{1}' And ApplicantName = '{2}'", objExamName.Oid, objClassName.Oid, ObjStudent.Oid)));
+                TestResultsDetail ObjTestResultDetail = ObjectSpace.FindObject<TestResultsDetail>(CriteriaOperator.Parse("TestResultNo = ? And ApplicantName = ?", this, ObjStudent), true);
                 if (ObjTestResultDetail == null)
 
                     ObjTestResultDetail = ObjectSpace.CreateObject<TestResultsDetail>();
