@@ -41,9 +41,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
             get { return ObjTestResultNo; }
             set
             {
-                // The change notification is raised under the name "Oid" rather than
+                // The change notification is raised under the name
                 // "TestResultNo".
-                SetPropertyValue<TestResults>("Oid", ref ObjTestResultNo, value);
+                SetPropertyValue<TestResults>("TestResultNo", ref ObjTestResultNo, value);
             }
         }
         [RuleRequiredField("Rulerequired for TestResultsDetail:ApplicantName", DefaultContexts.Save)]
