@@ -40,7 +40,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
             get { return objTestScheduleMaster; }
             set
             {
-                SetPropertyValue("OId", ref objTestScheduleMaster, value);
+                SetPropertyValue("TestName", ref objTestScheduleMaster, value);
             }
         }
 
