@@ -90,7 +90,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
                 // Rate is computed on every read and needs the object's object space; an object
                 // not yet tracked by one reports 0.
                 ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
-                if (ObjectSpace == null)
+                if (ObjectSpace == null || StudentName == null)
                     return sum;
                 else
                 {
@@ -100,8 +100,8 @@ namespace ZalroTor.Module.BusinessObjects.Transport
                     // here, but 1000 if the drop point were another stop with the same rates.
                     if (PickupPoint == DropPoint)
                     {
-                        // StudentName is read without a null check, so this branch and the ones
-                        // below need the master record set before Rate is read.
+                        // StudentName is checked above, so this branch and the ones below only
+                        // run once the master record is set.
                         IList<TransportFeeStructureDetail> studList = ObjectSpace.GetObjects<TransportFeeStructureDetail>
                             (CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =?", PickupPoint, StudentName.AcademicYearId));
                         // Every fee detail row matching the stop and academic year is added, so
