@@ -129,7 +129,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             get { return objBusStopName; }
             set
             {
-                if (objBusStopName == value) { return; } objBusStopName = value;
+                if (objBusStopName == value) { return; } SetPropertyValue<ERPMaster>("BusStopName", ref objBusStopName, value);
             }
         }
 
@@ -149,7 +149,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             set
             {
                 if (objFeeIndex == value) { return; }
-                objFeeIndex = value;
+                SetPropertyValue<ConstantInfo>("FeeIndex", ref objFeeIndex, value);
             }
         }
 
@@ -161,7 +161,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             set
             {
                 if (dblPickupRate == value) { return; }
-                dblPickupRate = value;
+                SetPropertyValue<Double>("PickupRate", ref dblPickupRate, value);
             }
         }
 
@@ -173,7 +173,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             set
             {
                 if (dblDropRate == value) { return; }
-                dblDropRate = value;
+                SetPropertyValue<Double>("DropRate", ref dblDropRate, value);
             }
         }
         /// <summary>
@@ -188,7 +188,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             set
             {
                 if (dblRate == value) { return; }
-                dblRate = value;
+                SetPropertyValue<Double>("BothRate", ref dblRate, value);
             }
         }
     }
