@@ -121,11 +121,14 @@ namespace ZalroTor.Module.Controllers
                     int Sec = TS * 2;
                     int ss = Sec % 60;
                     int mm = Math.Abs(Sec / 60);
-                    DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait " + i + "/" + a.Count.ToString() + "  ( " + mm.ToString() + ":" + ss.ToString() + " Secs )");
-                    if (rowView[0].ToString() == "0")
-                        DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Student Name ==> " + rowView[8].ToString());
-                    else
-                        DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Staff Name ==> " + rowView[8].ToString());
+                    if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null)
+                    {
+                        DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait " + i + "/" + a.Count.ToString() + "  ( " + mm.ToString() + ":" + ss.ToString() + " Secs )");
+                        if (rowView[0].ToString() == "0")
+                            DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Student Name ==> " + rowView[8].ToString());
+                        else
+                            DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Staff Name ==> " + rowView[8].ToString());
+                    }
                     // Single quotes are doubled because the Oid is placed inside a quoted literal
                     // in the UPDATE text.
                     string rowOid = rowView[7].ToString().Replace("'", "''");
@@ -138,10 +141,10 @@ namespace ZalroTor.Module.Controllers
                                 // smsMessage is a format string in which {0} becomes the book name
                                 // (column 2).
                                 string rowMessage = string.Format(smsMessage, rowView[2].ToString());
-                                // Every SMS goes to the configured smsMobileNo, which also follows
-                                // ".SPS:". The row's MobileNo column is not used. smsURL must end
-                                // with the parameter name that "={1}" completes.
-                                fnApiCall(string.Format("{0}={1}&msg={2}.SPS:{1}&userid={3}&password={4}&v=1.1&msg_type=TEXT&auth_scheme=PLAIN", smsURL, smsMobileNo, rowMessage, smsUserName, smsPassword));
+                                // Each SMS goes to the row's MobileNo (column 1), which also follows
+                                // ".SPS:". smsURL must end with the parameter name that "={1}"
+                                // completes.
+                                fnApiCall(string.Format("{0}={1}&msg={2}.SPS:{1}&userid={3}&password={4}&v=1.1&msg_type=TEXT&auth_scheme=PLAIN", smsURL, rowView[1].ToString(), rowMessage, smsUserName, smsPassword));
 
                             }
                             else if (smsProvider == ZalroTor.Module.BusinessObjects.eSMSProvider.F9)
@@ -149,7 +152,7 @@ namespace ZalroTor.Module.Controllers
                                 // The F9 URL uses smsMessage unformatted, so any {0} stays
                                 // literal. fnApiCall stores the response in SMS.xml, which is read
                                 // back next.
-                                fnApiCall(string.Format("{0}={1}&password={2}&mobiles={3}&senderid={4}&sms={5}", smsURL, smsUserName, smsPassword, smsMobileNo, smsSenderName, smsMessage));
+                                fnApiCall(string.Format("{0}={1}&password={2}&mobiles={3}&senderid={4}&sms={5}", smsURL, smsUserName, smsPassword, rowView[1].ToString(), smsSenderName, smsMessage));
                                 System.Data.DataSet ds = new System.Data.DataSet();
                                 // ReadXml throws if SMS.xml is missing or not XML. The catch below
                                 // then skips the flag update for this row.
@@ -157,7 +160,7 @@ namespace ZalroTor.Module.Controllers
                             }
                             else if (smsProvider == ZalroTor.Module.BusinessObjects.eSMSProvider.API)
                             {
-                                string reqString = buildSmsXmlString(smsSenderName, smsMobileNo, smsSenderName, smsMessage);
+                                string reqString = buildSmsXmlString(smsSenderName, rowView[1].ToString(), smsSenderName, smsMessage);
                                 string response = sendRequest(smsURL, reqString);
                             }
 
@@ -172,12 +175,12 @@ namespace ZalroTor.Module.Controllers
                         catch (Exception ex)
                         {
                             // The error text shows the configured number, not the row's.
-                            DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Mail sent failed. {1}{2}{1}{3}{1} MobileNo : {4}", System.Environment.NewLine, ex.Message, ex.Source, smsMobileNo), "Error Mail Send !", System.Windows.Forms.MessageBoxButtons.OK);
+                            DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Mail sent failed. {0}{1}{0}{2}{0} MobileNo : {3}", System.Environment.NewLine, ex.Message, ex.Source, smsMobileNo), "Error Mail Send !", System.Windows.Forms.MessageBoxButtons.OK);
                         }
                     }
                     else
                     {
-                        if ((rowView[3].ToString() != "" || rowView[3].ToString() != "") && (rowView[3].ToString() != ""))
+                        if (rowView[3].ToString() != "" || rowView[4].ToString() != "" || rowView[5].ToString() != "" || rowView[6].ToString() != "")
                         {
                             if (sm.EMailID != null) emailUserName = sm.EMailID;
                             if (sm.PassWord != null) emailPassWord = sm.PassWord;
@@ -237,7 +240,7 @@ namespace ZalroTor.Module.Controllers
                             } // end try
                             catch (Exception ex)
                             {
-                                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Mail sent failed. {1}{2}{1}{3}", System.Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", System.Windows.Forms.MessageBoxButtons.OK);
+                                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Mail sent failed. {0}{1}{0}{2}", System.Environment.NewLine, ex.Message, ex.Source), "Error Mail Send !", System.Windows.Forms.MessageBoxButtons.OK);
                             }
                         }
                     } // SMS or Email
