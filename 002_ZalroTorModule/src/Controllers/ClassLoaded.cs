@@ -110,13 +110,13 @@ namespace ZalroTor.Module.Controllers
                             // The CROSS JOIN pairs every StudentSelf row, not only the imported
                             // class, with every ERPMaster row of MasterName 80. For example, 30
                             // students and 8 subjects give 240 rows. A student holding any row for
-                            // this term and academic year is skipped entirely.
+                            // this term is skipped entirely; each StudentSelf row is of one year.
                             strsql = strsql + "SELECT NEWID()" +
                                      " AS Oid,StudentSelf.Oid as GradedId, ERPMaster.OId " +
                                      " as GradedSubjectName ,'" + term1.Oid + "'" +
                                      " FROM ERPMaster CROSS JOIN StudentSelf " +
                                      " WHERE (ERPMaster.MasterName = 80) and not " +
-                                     " StudentSelf.Oid in (select GradedId from StudentGradedSubject where Term = '" + term1.Oid + "' and AcademicYearId = '" + year.Oid + "')";
+                                     " StudentSelf.Oid in (select GradedId from StudentGradedSubject where Term = '" + term1.Oid + "')";
                             Func.ExecuteQuery(strsql);
                             ////////////Term I Update-------------------
 
@@ -130,7 +130,7 @@ namespace ZalroTor.Module.Controllers
                                      " as GradedSubjectName ,'" + term2.Oid + "'" +
                                      " FROM ERPMaster CROSS JOIN StudentSelf " +
                                      " WHERE (ERPMaster.MasterName = 80) and not " +
-                                     " StudentSelf.Oid in (select GradedId from StudentGradedSubject where Term = '" + term2.Oid + "' and AcademicYearId = '" + year.Oid + "')";
+                                     " StudentSelf.Oid in (select GradedId from StudentGradedSubject where Term = '" + term2.Oid + "')";
                             Func.ExecuteQuery(strsql);
                             ////////////Term II Update-------------------
                             View.Refresh();
