@@ -25,7 +25,8 @@ namespace ZalroTor.Module.Controllers
         {
             // DefaultDataLayer must be assigned before the first evaluation, or this throws
             // ArgumentNullException, even for a user with no restriction.
-            euow = new ExplicitUnitOfWork(DefaultDataLayer);
+            ExplicitUnitOfWork unitOfWork = new ExplicitUnitOfWork(DefaultDataLayer);
+            unitOfWork.Dispose();
             UserAccess currentUser = SecuritySystem.CurrentUser as UserAccess;
 
             if (currentUser != null)
