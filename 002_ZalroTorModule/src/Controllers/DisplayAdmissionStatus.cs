@@ -72,7 +72,7 @@ namespace ZalroTor.Module.Controllers
             {
                 // This preselects the row whose ShortDesc equals that of the 'A' row; if several
                 // match, the last one wins. If none match, indexy stays -1 and no filter runs.
-                if (currentAdmissionType.ShortDesc == c_class.ShortDesc)
+                if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
                 {
                     indexy = z;
                     term = c_class.Description;
