@@ -618,5 +618,37 @@ namespace ZalroTor.Tests
                 }
             });
         }
+
+        // With the book statuses Received and Issued only (constant group 138 without A), a book title opened from the
+        // Item list shows its copies' list, whose Book Status choice offers both, none chosen.
+        [Fact]
+        public void ABookTitleOpensWithItsCopiesWhenNoStatusIsA()
+        {
+            ProgramTests.RunInOwnDomain(OpenBookTitle, "admin");
+        }
+        static void OpenBookTitle()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.Constant(os, 138, "R", "Received");
+                    FeesTests.Constant(os, 138, "I", "Issued");
+                    var title = os.CreateObject<ItemMaster>();
+                    title.ItemName = "Atlas"; title.ItemType = eItemType.LibraryBooks;
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ItemMaster_ListView");
+                    main.View.CurrentObject = ((ListView)main.View).CollectionSource.List.Cast<ItemMaster>().Single(i => i.ItemName == "Atlas");
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    var copies = (ListPropertyEditor)((DetailView)app.Windows.Last().View).FindItem("LibraryItems");
+                    var status = (SingleChoiceAction)copies.Frame.GetController<ZalroTor.Module.Controllers.DisplayBookStatus>().Actions["BookStatus"];
+                    Assert.Equal(new[] { "Received", "Issued" }, status.Items.Select(i => i.Caption));
+                    Assert.Null(status.SelectedItem);
+                }
+            });
+        }
     }
 }

@@ -69,7 +69,7 @@ namespace ZalroTor.Module.Controllers
             {
                 // This preselects the row whose ShortDesc equals that of the 'A' row; the last
                 // match wins. Without a match nothing is filtered.
-                if (currentAdmissionType.ShortDesc == c_class.ShortDesc)
+                if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
                 {
                     indexy = z;
                     term = c_class.Description;
