@@ -62,7 +62,7 @@ namespace ZalroTor.Module.Controllers
             
             foreach (ConstantInfo ci in itemThemesTypes)
             {                
-                if (stdActiveInfo.ShortDesc == ci.ShortDesc)
+                if (stdActiveInfo != null && stdActiveInfo.ShortDesc == ci.ShortDesc)
                 {
                     selectedItemIndex = itemIndex;
                     stdStatus = ci.Description;
