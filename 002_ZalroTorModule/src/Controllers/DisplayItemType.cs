@@ -69,7 +69,10 @@ namespace ZalroTor.Module.Controllers
                     // No filter is set when the school shows no types or the user's
                     // DisplayStoreItems is None.
                     if (User.DisplayStoreItems == ZalroTor.Module.BusinessObjects.eItemType.None) return;
-                    CriteriaOperator inST = new InOperator("ItemType", User.School.ShowItem);
+                    System.Collections.Generic.List<object> shownTypes = new System.Collections.Generic.List<object>();
+                    foreach (object status in Enum.GetValues(typeof(ZalroTor.Module.BusinessObjects.eItemType)))
+                        if (Array.Exists(User.School.ShowItem, s => s.Trim() == status.ToString())) shownTypes.Add(status);
+                    CriteriaOperator inST = new InOperator("ItemType", shownTypes);
                     if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
                     {
                         ((ListView)View).CollectionSource.Criteria["FilterByItem"] = inST;

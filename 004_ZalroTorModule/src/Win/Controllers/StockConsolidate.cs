@@ -60,10 +60,11 @@ namespace ZalroTor.Module.Win.Controllers
                     // unfiltered instead of empty.
                     if (objUserAcess.School.ShowItem.Length == 0) return;
                     if (objUserAcess.DisplayStoreItems == eItemType.None) return;
-                    CriteriaOperator _operator = new InOperator("ItemType", objUserAcess.School.ShowItem);
-                    // The criterion applied is the one parsed from ShowItemString, so that string
-                    // must read as a comma-separated list inside "in (...)".
-                    _operator = CriteriaOperator.Parse("ItemType in (" + objUserAcess.School.ShowItemString + ")");
+                    // ItemType is compared with the enum values whose names the school lists.
+                    System.Collections.Generic.List<object> shownTypes = new System.Collections.Generic.List<object>();
+                    foreach (object status in System.Enum.GetValues(typeof(eItemType)))
+                        if (System.Array.IndexOf(objUserAcess.School.ShowItem, status.ToString()) >= 0) shownTypes.Add(status);
+                    CriteriaOperator _operator = new InOperator("ItemType", shownTypes);
                     // Writing to the named "FilterByItem" entry replaces any earlier value, so
                     // recreating the controls does not stack filters.
                     if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
