@@ -148,7 +148,7 @@ namespace ZalroTor.Module.Controllers
 								else if (View.ObjectTypeInfo.Type == typeof(ApplicationFee)) c1 = new InOperator("EnquiryApplicantName.ClassEnquired.ClassName", MyClassList);
 								else if (View.ObjectTypeInfo.Type == typeof(MiscellaneousFee)) c1 = new InOperator("CurrentClass.ClassName", MyClassList);
 								else if (View.ObjectTypeInfo.Type == typeof(FeeArrearDetail)) c1 = new InOperator("StudentName.ClassName.ClassName", MyClassList);
-								else if (View.ObjectTypeInfo.Type == typeof(FeeDueList)) c1 = new InOperator("ClassName.ClassName", MyClassList);
+								else if (View.ObjectTypeInfo.Type == typeof(FeeDueList)) c1 = new InOperator("ClassName", MyClassList);
 								else c1 = new InOperator("ClassName.ClassName", MyClassList);
 							}
 						}
