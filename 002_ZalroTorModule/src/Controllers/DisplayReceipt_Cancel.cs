@@ -53,7 +53,7 @@ namespace ZalroTor.Module.Controllers
             CriteriaOperator criteria = null;
             ((DevExpress.ExpressApp.ListView)View).CollectionSource.Criteria.Remove("FilterByStatus");
             UserAccess user = SecuritySystem.CurrentUser as UserAccess;
-            Guid oId = user.Oid;
+            Guid oId = user != null ? user.Oid : Guid.Empty;
             if (e.SelectedChoiceActionItem != null && e.SelectedChoiceActionItem.Data != null)
             {
                 if (e.SelectedChoiceActionItem.Data.ToString() == "1")
@@ -95,7 +95,7 @@ namespace ZalroTor.Module.Controllers
             }
             // A nonzero Receipt setting limits FeeReceipt rows by FeeReceiptScreenType and Challan
             // rows by CollectOn. Both are checked against School.ShowReceipt.
-            if (user.Receipt != 0)
+            if (user != null && user.Receipt != 0)
             {
                 if (View.ObjectTypeInfo.Type == typeof(FeeReceipt))
                 {
