@@ -50,8 +50,9 @@ namespace ZalroTor.Module.Controllers
                 return;
             if (this.View.Id == "SalesBill_LookupListView")
                 return;
-            // The items list is never cleared, so each activation appends another five entries;
+            // The items list is cleared first, so each activation holds the same five entries;
             // Data holds the enum value that is compared with Status.
+            SalesBillStatus.Items.Clear();
             SalesBillStatus.Items.Add(new ChoiceActionItem("NotPaid", eSalesBillStatus.NotPaid));
             SalesBillStatus.Items.Add(new ChoiceActionItem("Cancel", eSalesBillStatus.Cancel));
             SalesBillStatus.Items.Add(new ChoiceActionItem("Paid", eSalesBillStatus.Paid));
