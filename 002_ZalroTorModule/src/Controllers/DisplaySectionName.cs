@@ -86,7 +86,7 @@ namespace ZalroTor.Module.Controllers
                     // used instead.
                     if (teams.Count() > 0)
                     {
-                        crit = new InOperator("SectionName", teams);
+                        crit = new InOperator("SectionName.SectionName", teams);
                         if (string.Compare(View.GetType().Name, "DetailView") != 0)
                             ((ListView)View).CollectionSource.Criteria["FilterBySection"] = crit;
                     }
