@@ -60,7 +60,7 @@ namespace ZalroTor.Module.Controllers
 
             foreach (ConstantInfo ci in statusTypes)
             {
-                if (activeStatusInfo.ShortDesc == ci.ShortDesc)
+                if (activeStatusInfo != null && activeStatusInfo.ShortDesc == ci.ShortDesc)
                 {
                     selectedItemIndex = itemIndex;
                     sectionStatus = ci.Description;
