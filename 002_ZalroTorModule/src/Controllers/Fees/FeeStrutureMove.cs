@@ -63,9 +63,10 @@ namespace ZalroTor.Module.Controllers.Fees
                 objprevAcademicYear = base.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("StartYear = ? and EndYear = ?", StartYear, EndYear));
                 if (objprevAcademicYear == null)
                     return;
-                // This visibility check counts rows from all schools. The copy itself checks only
-                // the user's school, and only rows that have FeeName and FeeIndex.
-                IList<FeeStructure> objList = base.ObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse("AcademicYearId = ?", objCurrentAcademicYear));
+                // This visibility check counts rows of the user's school. The copy itself checks
+                // only the user's school, and only rows that have FeeName and FeeIndex.
+                objSchool = base.ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                IList<FeeStructure> objList = base.ObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse("AcademicYearId = ? And SchoolId = ?", objCurrentAcademicYear, objSchool));
                 if (objList.Count == 0)
                 {
 
