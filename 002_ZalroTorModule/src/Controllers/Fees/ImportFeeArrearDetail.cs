@@ -439,8 +439,8 @@ namespace ZalroTor.Module.Controllers.Fees {
                                             {
                                                 // In this branch pickup and drop are the same stop,
                                                 // so the message names the stop that was looked up.
-                                                // The catch around the whole import discards this
-                                                // exception without showing the text.
+                                                // The catch around the whole import shows this
+                                                // exception's message.
                                                 throw new ArgumentNullException("\n\t "+objTransport.DropPoint +"\n\t this Bus Stop Name Not Added On Transport Fee Structure  ","Please Reset Transport Fee Structure ....");
                                             }
                                         } else {
@@ -633,9 +633,11 @@ namespace ZalroTor.Module.Controllers.Fees {
                     // and turned into due rows below.
                     List<StudentFeeDue> FeeTypeitems = new List<StudentFeeDue>();
                     //StudentTerm Fees
-                    IList<StudentItemDetail> Studentlist = ObjectSpace.GetObjects<StudentItemDetail>(
-                        CriteriaOperator.Parse("StudentItemMaster.StudentName = ?", myStudentName,
-                            new SortProperty("[ReceiptType]", DevExpress.Xpo.DB.SortingDirection.Ascending)));
+                    List<StudentItemDetail> sortedItems = new List<StudentItemDetail>(ObjectSpace.GetObjects<StudentItemDetail>(
+                        CriteriaOperator.Parse("StudentItemMaster.StudentName = ?", myStudentName)));
+                    sortedItems.Sort((a, b) => string.Compare(a.ItemName.ItemName.ItemType.ToString(),
+                        b.ItemName.ItemName.ItemType.ToString(), StringComparison.Ordinal));
+                    IList<StudentItemDetail> Studentlist = sortedItems;
                     if(Studentlist == null)
                         return;
                     string myCurrentFeeName = string.Empty;
@@ -666,6 +668,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                                 myFees.FeeName = myCurrentFeeName;
                                 myFees.Amount = Rowtotal;
                                 FeeTypeitems.Add(myFees);
+                                Rowtotal = 0;
                             }
                             myCurrentFeeName = item.ItemName.ItemName.ItemType.ToString();
                             Rowtotal += item.NetAmount;
@@ -766,6 +769,11 @@ namespace ZalroTor.Module.Controllers.Fees {
                         foreach (HostelFees item in myHostelFeeList) {
                             StudentFeeDueList myFeeItemList =
                                 this.ObjectSpace.CreateObject<StudentFeeDueList>();
+                            myFeeItemList.StudentName = myStudentName;
+                            myFeeItemList.ClassName = myStudentName.ClassName;
+                            if (myStudentName.SectionName != null) {
+                                myFeeItemList.SectionName = myStudentName.SectionName;
+                            }
                             myFeeItemList.FeeType = item.StudentName.FeeType;
                             myFeeItemList.FeeIndex = item.FeeIndex;
                             myFeeItemList.FeeName = item.FeeName;
@@ -806,6 +814,9 @@ namespace ZalroTor.Module.Controllers.Fees {
                                                       myFeeItemList.ExclusionAmount + myFeeItemList.PaidAmount) +
                                                      myFeeItemList.RefundAmount;
                             myFeeItemList.BalanceAmount = AmountMyBalance;
+                            myFeeItemList.AcademicYearId = objAcademicYear;
+                            myFeeItemList.SchoolId = objSchool;
+                            myFeeItemList.DataInput = objDataInput;
 
                             if (AmountMyBalance != 0) {
                                 collectionList.Add(myFeeItemList);
@@ -851,7 +862,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                     {
                         StudentMaster objStudent1 = ObjectSpace.FindObject<StudentMaster>(
                         CriteriaOperator.Parse("StudentName = ? And SchoolId = ?",
-                        myCurrentArrear, objSchool.Oid));
+                        myFeeItemList.StudentName.StudentName.StudentName, objSchool.Oid));
                         if (objStudent1 == null)
                             continue;
                         // As in the grouped case, the arrear goes to the current-year section of
@@ -865,7 +876,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                             ObjectSpace.CreateObject<FeeArrearDetail>();
                         myFeeArrearDetail.StudentName = objSectionNew1;
                         myFeeArrearDetail.ArrearFeeName = objGenArrear;
-                        myFeeArrearDetail.ArrearAmount = myFeeItemList.NetAmount;
+                        myFeeArrearDetail.ArrearAmount = myFeeItemList.BalanceAmount;
                         myFeeArrearDetail.SchoolId = objSchool;
                         myFeeArrearDetail.AcademicYearId = myCurrentAcademicYear;
                         myFeeArrearDetail.Save();
@@ -898,7 +909,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                                 myCurrentArrear = string.Empty;
                                 myCurrentBal = 0;
                                 myCurrentArrear = myFeeItemList.StudentName.StudentName.StudentName;
-                                myCurrentBal += myFeeItemList.NetAmount;
+                                myCurrentBal += myFeeItemList.BalanceAmount;
                                 continue;
                             }
                             FeeArrearDetail myFeeArrearDetail = 
@@ -913,7 +924,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                             myCurrentBal = 0;
                         }
                         myCurrentArrear = myFeeItemList.StudentName.StudentName.StudentName;
-                        myCurrentBal += myFeeItemList.NetAmount;
+                        myCurrentBal += myFeeItemList.BalanceAmount;
                     }
                 }
 
@@ -957,11 +968,12 @@ namespace ZalroTor.Module.Controllers.Fees {
                 //Refreshing View
                 if (View != null) View.Refresh();
                 Messaging.DefaultMessaging.Show("Sucess", " Last Year Fee Arrear Import Sucessfully ...!");
-            } catch {
-                // Any exception thrown during the import ends up here. The wait form is closed, no
-                // message is shown and CommitChanges is never reached, so nothing from the run is
+            } catch (Exception ex) {
+                // Any exception thrown during the import ends up here. The wait form is closed, the
+                // error message is shown and CommitChanges is never reached, so nothing from the run is
                 // saved.
                 SplashScreenManager.CloseForm();
+                Messaging.DefaultMessaging.Show("Error", ex.Message);
             } finally {
                 SplashScreenManager.CloseForm();
             }
