@@ -45,6 +45,7 @@ namespace DevExpress.ExpressApp
         IList<T> GetObjects<T>(CriteriaOperator criteria, bool inTransaction);
         IList GetObjects(Type type, CriteriaOperator criteria);
         IList GetObjects(Type type);
+        int GetObjectsCount(Type objectType, CriteriaOperator criteria);
         T GetObject<T>(T obj);
         object GetObject(object obj);
         T GetObjectByKey<T>(object key);
@@ -137,6 +138,7 @@ namespace DevExpress.ExpressApp.Xpo
             => inTransaction ? new XPCollection<T>(PersistentCriteriaEvaluationBehavior.InTransaction, Session, criteria) : GetObjects<T>(criteria);
         public IList GetObjects(Type type, CriteriaOperator criteria) => new XPCollection(Session, type, criteria);
         public IList GetObjects(Type type) => GetObjects(type, null);
+        public int GetObjectsCount(Type objectType, CriteriaOperator criteria) => GetObjects(objectType, criteria).Count;
         public IList CreateCollection(Type objectType, CriteriaOperator criteria) => GetObjects(objectType, criteria);
         public IList CreateCollection(Type objectType) => GetObjects(objectType, null);
         public IList CreateCollection(Type objectType, CriteriaOperator criteria, IList<SortProperty> sorting) => new XPCollection(Session, objectType, criteria, sorting?.ToArray());

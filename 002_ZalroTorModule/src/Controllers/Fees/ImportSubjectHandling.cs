@@ -39,8 +39,8 @@ namespace ZalroTor.Module.Controllers.Fees
         protected override void OnActivated()
         {
             base.OnActivated();
-            // Every activation sets the action inactive under the "ObjectType" key.
-            actionSubjectHandling.Active.SetItemValue("ObjectType", false);
+            // Every activation sets the action active under the "ObjectType" key.
+            actionSubjectHandling.Active.SetItemValue("ObjectType", true);
         }
         /// <summary>
         /// Returns without a message when the user's school, the current year or the previous year
@@ -67,9 +67,14 @@ namespace ZalroTor.Module.Controllers.Fees
             if (PrevAcademicYear == null)
                 return;
 
-            // Previous-year rows are not filtered by school, and existing current-year rows are
-            // not checked, so running the action again creates another full set of copies.
-            IList<StaffClassSubjectHandling> objList = base.ObjectSpace.GetObjects<StaffClassSubjectHandling>(CriteriaOperator.Parse("AcademicYearId = ?", PrevAcademicYear));
+            // Previous-year rows are filtered by school, and nothing is copied when the school
+            // already has current-year rows, so running the action again creates no copies.
+            if (base.ObjectSpace.GetObjectsCount(typeof(StaffClassSubjectHandling), CriteriaOperator.Parse("AcademicYearId = ? and SchoolId = ?", objAcademicYear, objSchool)) > 0)
+            {
+                DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Import", " Current Year Staff Class Wise Subject Handling Already Exists ...!");
+                return;
+            }
+            IList<StaffClassSubjectHandling> objList = base.ObjectSpace.GetObjects<StaffClassSubjectHandling>(CriteriaOperator.Parse("AcademicYearId = ? and SchoolId = ?", PrevAcademicYear, objSchool));
 
             if (objList.Count == 0)
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Import", " Last Year Staff Class Wise Subject Handling Not Found ...!");
