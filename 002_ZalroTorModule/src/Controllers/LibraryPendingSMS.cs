@@ -91,7 +91,7 @@ namespace ZalroTor.Module.Controllers
                     // row. An existing match is left untouched, so running the import twice adds
                     // no duplicates.
                     ZalroTor.Module.BusinessObjects.Scholastic.StudentGradedSubject aStudentGradedSubject = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Scholastic.StudentGradedSubject>(CriteriaOperator.Parse("GradedId = ? and Term = ? and GradedSubjectName=? ",
-                          aStudent, term, graduatefields));
+                          aStudent, term, graduatefields), true);
 
                     if (aStudentGradedSubject == null)
                     {
