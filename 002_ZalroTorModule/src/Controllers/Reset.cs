@@ -87,9 +87,9 @@ namespace ZalroTor.Module.Controllers
 
                 // All LedgerBook rows are renumbered from 1, ordered by voucher date with Oid
                 // breaking ties. For example, vouchers dated the 1st, 1st and 2nd get 1, 2 and 3,
-                // with the same-day pair ordered by Oid. The numbering has no partition, so it
-                // runs across every school and year.
-                string Query = "UPDATE D SET SequentialNumber = RowId FROM ( SELECT ROW_NUMBER() OVER (ORDER BY VoucherDate,Oid) AS RowId ,SequentialNumber    FROM LedgerBook ) D";
+                // with the same-day pair ordered by Oid. The numbering covers only this school's
+                // and year's entries.
+                string Query = "UPDATE D SET SequentialNumber = RowId FROM ( SELECT ROW_NUMBER() OVER (ORDER BY VoucherDate,Oid) AS RowId ,SequentialNumber    FROM LedgerBook where SchoolId ='" + School.Oid + "' and FinanceYearId ='" + FinanceYearMaster.Oid + "' ) D";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(Query);
 
 
@@ -97,8 +97,8 @@ namespace ZalroTor.Module.Controllers
                 // this school's and year's entries plus one, so a maximum of 57 gives 58. With no
                 // entries, MAX yields NULL, and NextSequence is set to NULL.
                 Query = "update Sequence set NextSequence = (select Max(SequentialNumber)+1 from LedgerBook where SchoolId ='" + School.Oid + "' and FinanceYearId ='" + FinanceYearMaster.Oid + "') where ModelName = 'LedgerBook' and SchoolId ='" + School.Oid + "' and FinanceYear ='" + FinanceYearMaster.Oid + "'";
-                // If School or FinanceYearMaster was not found, building this query throws after
-                // the renumbering has already run, and the error goes to the message box.
+                // If School or FinanceYearMaster was not found, building the renumbering query
+                // throws before anything has run, and the error goes to the message box.
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(Query);
 
 
