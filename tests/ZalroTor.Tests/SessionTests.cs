@@ -102,6 +102,36 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A Tax Register row of the earlier finance year, opened from its list after logon, keeps its year:
+        // SetFinanceYearId gives the session's year to a new record only.
+        [Fact]
+        public void RowOfAnEarlierFinanceYearKeepsItsYearWhenOpened()
+        {
+            ProgramTests.RunInOwnDomain(OpenEarlierYearsTaxRow, "admin");
+        }
+        static void OpenEarlierYearsTaxRow()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                IObjectSpace setup = app.CreateObjectSpace();
+                var earlier = setup.CreateObject<FinanceYearMaster>();
+                earlier.FinanceYear = "2025-2026";
+                earlier.StartYear = 2025;
+                earlier.EndYear = 2026;
+                var row = setup.CreateObject<VATRegister>();
+                row.InvoiceNo = "P-17";
+                row.FinanceYearId = earlier;
+                setup.CommitChanges();
+                app.Logon();
+
+                Window main = app.ShowMainWindow();
+                ProgramTests.ShowNavigationItem(main, "VATRegister_ListView");
+                main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                var view = (DetailView)app.Windows.Last().View;
+                Assert.Equal("2025-2026", ((VATRegister)view.CurrentObject).FinanceYearId.FinanceYear);
+            }
+        }
+
         // The rights in the user's record reach the session when the main window sets up its navigation: the shipped
         // admin's open the library's Book Reader (shown on the lending list), progress generation and date edits;
         // rescoring, unticked here, stays off.

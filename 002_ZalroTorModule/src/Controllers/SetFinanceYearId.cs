@@ -44,10 +44,10 @@ namespace ZalroTor.Module.Controllers
             {
                 if (View.AllowEdit == false)
                     return;
-                // In an editable detail view the existing value is always replaced. There is no
+                // In an editable detail view the value is set only for a new object. There is no
                 // check for a global placeholder here.
                 PropertyEditor property1 = ((DetailView)View).FindItem("FinanceYearId") as PropertyEditor;
-                if (property1 != null)
+                if (property1 != null && objectSpace.IsNewObject(View.CurrentObject))
                     property1.PropertyValue = ((FinanceYearMaster)View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()")));
             }
             else
