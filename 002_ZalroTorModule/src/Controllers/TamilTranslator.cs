@@ -78,6 +78,8 @@ namespace ZalroTor.Module.Controllers
 		{
 			// The wait form stays open for the whole run and is closed at the end of the method.
 			DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
+			try
+			{
 			if (View.ObjectTypeInfo.Type == typeof(School) && View != null)
 			{
 				ArrayList schls = new ArrayList();
@@ -125,7 +127,7 @@ namespace ZalroTor.Module.Controllers
 							ObjectSpace.CommitChanges();
 						}
 						catch
-						{ }
+						{ ObjectSpace.Rollback(); }
 					}
 					// Reloads the list after the commits so it shows the new Tamil values.
 					ObjectSpace.Refresh();
@@ -169,7 +171,7 @@ namespace ZalroTor.Module.Controllers
 							ObjectSpace.CommitChanges();
 						}
 						catch
-						{ }
+						{ ObjectSpace.Rollback(); }
 					}
 					ObjectSpace.Refresh();
 				}
@@ -227,8 +229,12 @@ namespace ZalroTor.Module.Controllers
 					ObjectSpace.Refresh();
 				}
 			}
+			}
+			finally
+			{
 			// Closes the wait form opened at the start.
 			DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+			}
 		}
 
 		protected override void OnViewControlsCreated()
