@@ -30,8 +30,8 @@ namespace ZalroTor.Module
             UserAccess User = SecuritySystem.CurrentUser as UserAccess;
             if (User != null)
             {
-                // Throws if the user has no School assigned.
-                return User.School.Oid;
+                // Null if the user has no School assigned, so comparisons against it match nothing.
+                return User.School == null ? null : (object)User.School.Oid;
             }
             else
             {
