@@ -78,14 +78,14 @@ namespace ZalroTor.Module
             bool LogonSuccess = true;
             CustomLogonParameters currentLogonParameters = logonParameters;
 
-            // School and AcademicYear are dereferenced without a null check, so an unset selection
-            // raises NullReferenceException rather than this message.
-            if (String.IsNullOrEmpty(currentLogonParameters.School.FullName))
+            // School and AcademicYear are checked for null first, so an unset selection raises
+            // this message.
+            if (currentLogonParameters.School == null || String.IsNullOrEmpty(currentLogonParameters.School.FullName))
             {
                 LogonSuccess = false;
                 throw new ArgumentNullException("School", "Please Select The School Name . . . ");
             }
-            if (String.IsNullOrEmpty(currentLogonParameters.AcademicYear.AcademicYear))
+            if (currentLogonParameters.AcademicYear == null || String.IsNullOrEmpty(currentLogonParameters.AcademicYear.AcademicYear))
             {
                 LogonSuccess = false;
                 throw new ArgumentNullException("AcademicYear", "Please Select The Academic Year . . . ");

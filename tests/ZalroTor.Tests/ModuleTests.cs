@@ -96,6 +96,16 @@ namespace ZalroTor.Tests
             Assert.Equal(new DateTime(2024, 2, 29), financeYear.EndDate);
         }
 
+        // Logon with no academic year chosen is refused with the logon's own request to choose one.
+        [Fact]
+        public void LogonWithoutAcademicYearAsksForIt()
+        {
+            var os = NewSchoolDatabase(out var school, out var year, out var user);
+            var ex = Assert.Throws<ArgumentNullException>(() => NewSecurity(os, school, null, user, "secret").Logon(os));
+            Assert.StartsWith("Please Select The Academic Year", ex.Message);
+            Assert.Null(SecuritySystem.CurrentUser);
+        }
+
         // Fee receipt numbering: after logon each receipt screen has its own counter per school
         // and year; a receipt takes the counter's value and the counter moves on by one, while the
         // challan counter ("CR") is kept apart.
