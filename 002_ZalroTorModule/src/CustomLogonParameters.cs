@@ -174,7 +174,7 @@ namespace ZalroTor.Module {
                 // exact UserName match.
                 LoginAs = null;
 
-                if (objuser != "" || objuser == null)
+                if (!string.IsNullOrEmpty(objuser))
                 {
                     UserAccess user = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName =?", objuser));
                     if (user != null) { LoginAs = user; };
@@ -263,6 +263,7 @@ namespace ZalroTor.Module {
 
             AcademicYear = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(new BinaryOperator("AcademicYear", storage.LoadOption(string.Empty, "Academic")));
             if (AcademicYear != null) { AcademicYear = AcademicYear; };
+            LoginAs = u_id;
             FinanceYear = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.FinanceYearMaster>(new BinaryOperator("FinanceYear", storage.LoadOption(string.Empty, "Financial")));
             if (FinanceYear != null) { FinanceYear = FinanceYear; };   
             }
