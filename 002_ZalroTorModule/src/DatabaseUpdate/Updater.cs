@@ -237,7 +237,7 @@ namespace ZalroTor.Module.DatabaseUpdate
                 permissionPolicyUser = ObjectSpace.CreateObject<PermissionPolicyUser>();
                 permissionPolicyUser.UserName = securitySystemUser.UserName;
                 permissionPolicyUser.IsActive = securitySystemUser.IsActive;
-                permissionPolicyUser.SetPassword("123");
+                permissionPolicyUser.SetMemberValue("StoredPassword", securitySystemUser.GetMemberValue("StoredPassword"));
                 permissionPolicyUser.ChangePasswordOnFirstLogon = securitySystemUser.ChangePasswordOnFirstLogon;
             }
             foreach (SecuritySystemRole securitySystemRole in securitySystemUser.Roles)
