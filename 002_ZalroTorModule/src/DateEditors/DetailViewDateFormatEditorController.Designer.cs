@@ -185,7 +185,7 @@ namespace ZalroTor.Module.DateEditors {
                     case "ClassName":
                         editor.Properties.Mask.MaskType = MaskType.RegEx;
                         editor.Properties.MaxLength = 4;
-                        editor.Properties.Mask.EditMask = @"[a-zA-Z0-9 /-()]+";
+                        editor.Properties.Mask.EditMask = @"[a-zA-Z0-9 /()-]+";
                         break;
                 }
             }
@@ -208,7 +208,7 @@ namespace ZalroTor.Module.DateEditors {
                 String Str = propertyEditor.PropertyName;
                 editor.Properties.Mask.MaskType = MaskType.RegEx;
                 editor.Properties.MaxLength = 40;
-                editor.Properties.Mask.EditMask = @"[a-zA-Z0-9_-.@]+";
+                editor.Properties.Mask.EditMask = @"[a-zA-Z0-9_.@-]+";
             }
              
         }
