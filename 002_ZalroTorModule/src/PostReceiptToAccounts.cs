@@ -136,8 +136,10 @@ namespace ZalroTor.Module {
                             }
                             // For a receipt flagged Cancel, the entries are removed but its status
                             // and PostingNo stay as they are.
-                            if (objStud.Cancel)
+                            if (objStud.Cancel) {
+                                View.ObjectSpace.CommitChanges();
                                 return;
+                            }
                             objRcpt.PostingNo = "0";
                             objRcpt.PostingStatus = eTallyPost.Active;
                             objRcpt.Save();
@@ -259,7 +261,7 @@ namespace ZalroTor.Module {
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (Result == DialogResult.Yes) {
                             IList<FeeReceipt> objRef = ObjectSpace.GetObjects
-                                <FeeReceipt>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' ", objRcpt.ReceiptDate));
+                                <FeeReceipt>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and SchoolId = ? ", objRcpt.ReceiptDate, objSchool.Oid));
                             foreach (FeeReceipt pc in objRef) {
                                 // The lookup uses the selected receipt's date and not pc's, so
                                 // every pass targets the same day's entries. After the first pass,
@@ -295,14 +297,14 @@ namespace ZalroTor.Module {
                     objLedger1 = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
                     objLedger2 = objLedger1;
 
-                    // The cash pass covers every non-cancelled cash receipt of the date, grouped
+                    // The cash pass covers the school's non-cancelled cash receipts of the date, grouped
                     // by fee ledger, with Cash as the counter ledger.
-                    XPCollection<FeeReceiptDetail> FeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ?  ", objRcpt.ReceiptDate,"C"));
+                    XPCollection<FeeReceiptDetail> FeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate,"C", objSchool.Oid));
                     AccountLedger[] feeReceiptDetail1 = FeeRec.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                     foreach (AccountLedger glem in feeReceiptDetail1) {
                         totalAmount = 0;
                         strNarration1 = "FeeReceipt : ";
-                        IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=?", objRcpt.ReceiptDate, "C",glem));
+                        IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C",glem, objSchool.Oid));
                         if (objCashDetails != null)
                         {
                             foreach (FeeReceiptDetail rw in objCashDetails)
@@ -361,11 +363,11 @@ namespace ZalroTor.Module {
                     // The non-cash pass groups first by fee ledger and then by the fee's
                     // AccountLedger. Each (Ledger, AccountLedger) combination gets its own pair,
                     // and the receipt's BankName is not consulted here.
-                    XPCollection<FeeReceiptDetail> FeeRec1 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  ", objRcpt.ReceiptDate, "C"));
+                    XPCollection<FeeReceiptDetail> FeeRec1 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate, "C", objSchool.Oid));
                     AccountLedger[] feeReceiptDetail2 = FeeRec1.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                     foreach (AccountLedger glem in feeReceiptDetail2)
                     {
-                        XPCollection<FeeReceiptDetail> FeeRec2 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=?", objRcpt.ReceiptDate, "C", glem));
+                        XPCollection<FeeReceiptDetail> FeeRec2 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, objSchool.Oid));
                         AccountLedger[] feeReceiptDetail3 = FeeRec2.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
                         foreach (AccountLedger glmm in feeReceiptDetail3) {
                             totalAmount1 = 0;
@@ -373,7 +375,7 @@ namespace ZalroTor.Module {
                             // Example: two cheque fees of 200 and 100, both mapped to Tuition and
                             // Bank A, give one pair of 300. A third fee of 50 mapped to Tuition
                             // and Bank B gives a separate pair of 50.
-                            IList<FeeReceiptDetail> objCashDetails1 = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=?", objRcpt.ReceiptDate, "C", glem, glmm));
+                            IList<FeeReceiptDetail> objCashDetails1 = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, glmm, objSchool.Oid));
                             if (objCashDetails1 != null) {
                                 foreach (FeeReceiptDetail rw1 in objCashDetails1) {
                                     totalAmount1 = totalAmount1 + rw1.Payable;

@@ -225,11 +225,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     AccountLedger acLedger = base.ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", School.Oid));
 
 
-                    // The cash fees of the day, grouped by each fee's income ledger. The filter
-                    // has no school condition, so the grouping sees every school's fees for that
-                    // date.
-                    DevExpress.Xpo.XPCollection<ApplicationFee> xp = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode= ?  ",
-                    Rt.ReceiptDate, ePaymentMode.Cash));
+                    // The school's cash fees of the day, grouped by each fee's income ledger.
+                    DevExpress.Xpo.XPCollection<ApplicationFee> xp = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ",
+                    Rt.ReceiptDate, ePaymentMode.Cash, School.Oid));
 
                     // Example: three cash fees of 200, 300 and 500, two on ledger A and one on
                     // ledger B, give a pair for A with amount 500 and a pair for B with amount
@@ -241,8 +239,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         // only its own ledger.
                         Amt = 0;
                         Narra = "ApplicationFee : ";
-                        IList<ApplicationFee> object1 = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=?",
-                     Rt.ReceiptDate, ePaymentMode.Cash, Ledger));
+                        IList<ApplicationFee> object1 = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?",
+                     Rt.ReceiptDate, ePaymentMode.Cash, Ledger, School.Oid));
                         if (object1 != null)
                         {
                             foreach (ApplicationFee fee in object1)
@@ -299,14 +297,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
                     // Non-cash fees are grouped in two levels: first by income ledger, then by the
                     // fee's bank or account ledger. Each distinct combination gets its own pair.
-                    DevExpress.Xpo.XPCollection<ApplicationFee> xp1 = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ?  ",
-                      Rt.ReceiptDate, ePaymentMode.Cash));
+                    DevExpress.Xpo.XPCollection<ApplicationFee> xp1 = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
+                      Rt.ReceiptDate, ePaymentMode.Cash, School.Oid));
 
                     AccountLedger[] LA1 = xp1.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                     foreach (AccountLedger Ledger1 in LA1)
                     {
-                        DevExpress.Xpo.XPCollection<ApplicationFee> fx = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=?",
-                           Rt.ReceiptDate, ePaymentMode.Cash, Ledger1));
+                        DevExpress.Xpo.XPCollection<ApplicationFee> fx = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
+                           Rt.ReceiptDate, ePaymentMode.Cash, Ledger1, School.Oid));
 
                         // Example: two fees on ledger A, one paid to bank X and one to bank Y,
                         // give two pairs under A.
@@ -317,8 +315,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             // ledger pair.
                             Amt1 = 0;
                             Narra1 = " ApplicationFee :";
-                            IList<ApplicationFee> fobject = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=?",
-                        Rt.ReceiptDate, ePaymentMode.Cash, Ledger1, fee));
+                            IList<ApplicationFee> fobject = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?",
+                        Rt.ReceiptDate, ePaymentMode.Cash, Ledger1, fee, School.Oid));
                             if (fobject != null)
                             {
                                 foreach (ApplicationFee fees in fobject)

@@ -199,8 +199,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         else
                         {
                             // Day-wise posting first deletes every FeeReceipt entry of this school
-                            // on the receipt date. It then rebuilds them from all non-cancelled
-                            // receipts of that date, so the result does not depend on which
+                            // on the receipt date. It then rebuilds them from all the school's
+                            // non-cancelled receipts of that date, so the result does not depend on which
                             // receipt was saved last.
                             Ledger = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(CriteriaOperator.Parse("[VoucherDate] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? ", Convert.ToDateTime(FeeRecord.ReceiptDate), objSchoolName.Oid));
                             if (Ledger != null)
@@ -214,8 +214,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
                             // Receipts paid with "C" are grouped by each fee's Ledger, and every
                             // group is posted against the "Cash" ledger.
-                            XPCollection<FeeReceiptDetail> ChallanPayCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ?  "
-                                                        , FeeRecord.ReceiptDate, "C"), new SortProperty[0]);
+                            XPCollection<FeeReceiptDetail> ChallanPayCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? "
+                                                        , FeeRecord.ReceiptDate, "C", objSchoolName.Oid), new SortProperty[0]);
                             ZalroTor.Module.BusinessObjects.Accounts.AccountLedger[] drChallanPayArray =
                                 ChallanPayCollection.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
 
@@ -226,8 +226,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 // The amounts of a group are summed into one pair. For example,
                                 // payables of 300 and 200 on the same fee ledger post a single
                                 // debit and credit of 500.
-                                IList<FeeReceiptDetail> objChallanPayDetail = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=?"
-                                                                , FeeRecord.ReceiptDate, "C", acChallanPayLedger));
+                                IList<FeeReceiptDetail> objChallanPayDetail = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?"
+                                                                , FeeRecord.ReceiptDate, "C", acChallanPayLedger, objSchoolName.Oid));
                                 int LedgerSNo;
                                 if (objChallanPayDetail != null)
                                 {
@@ -288,23 +288,23 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
                             // Receipts not paid with "C" are grouped first by fee Ledger, then by
                             // the fee's AccountLedger. One pair is posted for each combination.
-                            XPCollection<FeeReceiptDetail> OtherPayCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  "
-                                                            , FeeRecord.ReceiptDate, "C"), new SortProperty[0]);
+                            XPCollection<FeeReceiptDetail> OtherPayCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? "
+                                                            , FeeRecord.ReceiptDate, "C", objSchoolName.Oid), new SortProperty[0]);
                             ZalroTor.Module.BusinessObjects.Accounts.AccountLedger[] drReceiptArray =
                                 OtherPayCollection.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
 
                             foreach (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger acReceiptLedger in drReceiptArray)
                             {
-                                XPCollection<FeeReceiptDetail> ReceiptBanKCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=?"
-                                                            , FeeRecord.ReceiptDate, "C", acReceiptLedger), new SortProperty[0]);
+                                XPCollection<FeeReceiptDetail> ReceiptBanKCollection = new XPCollection<FeeReceiptDetail>(_session, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?"
+                                                            , FeeRecord.ReceiptDate, "C", acReceiptLedger, objSchoolName.Oid), new SortProperty[0]);
                                 ZalroTor.Module.BusinessObjects.Accounts.AccountLedger[] drReceiptBankArray =
                                     ReceiptBanKCollection.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
                                 foreach (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger acBankReceiptLedger in drReceiptBankArray)
                                 {
                                     amount1 = 0;
                                     Narration1 = " FeeReceipt :";
-                                    IList<FeeReceiptDetail> objChallanPayDetail = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=?"
-                                                                    , FeeRecord.ReceiptDate, "C", acReceiptLedger, acBankReceiptLedger));
+                                    IList<FeeReceiptDetail> objChallanPayDetail = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?"
+                                                                    , FeeRecord.ReceiptDate, "C", acReceiptLedger, acBankReceiptLedger, objSchoolName.Oid));
                                     int LedgerSNo;
                                     if (objChallanPayDetail != null)
                                     {

@@ -199,8 +199,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
 					AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", ((BaseObject)sc).Oid));
 					ledger = csh;
-					XPCollection<MiscellaneousFee> first1 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ?  ",
-						 feeobj.ReceiptDate, ePaymentMode.Cash), new SortProperty[0]);
+					XPCollection<MiscellaneousFee> first1 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ",
+						 feeobj.ReceiptDate, ePaymentMode.Cash, ((BaseObject)sc).Oid), new SortProperty[0]);
 					// Cash receipts of the day are grouped by fee ledger, and each distinct ledger
 					// gets one debit/credit pair against the Cash ledger.
 					AccountLedger[] list11 = first1.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
@@ -212,7 +212,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						p = "MiscellaneousFee : ";
 						// Example: cash receipts of 500 and 300 on the same fee ledger give one
 						// pair with debit 800 and credit 800. The narration lists both receipts.
-						IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=?", feeobj.ReceiptDate, ePaymentMode.Cash, dr));
+						IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", feeobj.ReceiptDate, ePaymentMode.Cash, dr, ((BaseObject)sc).Oid));
 						if (fcols != null)
 						{
 							foreach (MiscellaneousFee line in fcols)
@@ -270,13 +270,13 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
 					// Receipts in any mode other than cash are kept apart from cash and are
 					// grouped by fee ledger.
-					XPCollection<MiscellaneousFee> first2 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ?  ",
-						 feeobj.ReceiptDate, ePaymentMode.Cash), new SortProperty[0]);
+					XPCollection<MiscellaneousFee> first2 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
+						 feeobj.ReceiptDate, ePaymentMode.Cash, ((BaseObject)sc).Oid), new SortProperty[0]);
 					AccountLedger[] list12 = first2.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
 					foreach (AccountLedger drrec in list12)
 					{
-						XPCollection<MiscellaneousFee> first3 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=?",
-							feeobj.ReceiptDate, ePaymentMode.Cash, drrec), new SortProperty[0]);
+						XPCollection<MiscellaneousFee> first3 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
+							feeobj.ReceiptDate, ePaymentMode.Cash, drrec, ((BaseObject)sc).Oid), new SortProperty[0]);
 						// Within one fee ledger they are further split by the fee's AccountLedger,
 						// giving one pair per fee ledger and account ledger combination.
 						AccountLedger[] list22 = first3.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.AccountLedger).Distinct<AccountLedger>().ToArray<AccountLedger>();
@@ -286,8 +286,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							r = " MiscellaneousFee :";
 							// Example: cheque receipts of 1000 to bank A and 400 to bank B under
 							// the same fee ledger post two pairs, one for 1000 and one for 400.
-							IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=?",
-								feeobj.ReceiptDate, ePaymentMode.Cash, drrec, drpay));
+							IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?",
+								feeobj.ReceiptDate, ePaymentMode.Cash, drrec, drpay, ((BaseObject)sc).Oid));
 							if (fcols != null)
 							{
 								foreach (MiscellaneousFee line in fcols)

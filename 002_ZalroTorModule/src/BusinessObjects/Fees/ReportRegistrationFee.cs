@@ -185,8 +185,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         return;
                     }
                     // Day-wise mode deletes every registration-fee entry of the school for the
-                    // receipt date. It then rebuilds them from all uncancelled receipts of that
-                    // day, so saving any single receipt regenerates the whole day.
+                    // receipt date. It then rebuilds them from all the school's uncancelled
+                    // receipts of that day, so saving any single receipt regenerates the whole day.
                     LedgerBook ls = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherDate] = ? And VoucherName = 'RegistrationFee' And SchoolId = ? ", Convert.ToDateTime(registrationfee.ReceiptDate), school.Oid));
                     if (ls != null)
                     {
@@ -201,7 +201,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Ledger gets one summed pair against the school's Cash ledger. For example,
                     // cash receipts of 500 and 300 on the same fee Ledger give one debit of 800
                     // and one credit of 800.
-                    XPCollection<RegistrationFee> fees = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ?  ", registrationfee.ReceiptDate, ePaymentMode.Cash));
+                    XPCollection<RegistrationFee> fees = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ", registrationfee.ReceiptDate, ePaymentMode.Cash, school.Oid));
                     var query = (from row in fees.AsEnumerable() select row.FeeName.Ledger).Distinct().ToArray();
                     foreach (var item in query)
                     {
@@ -209,7 +209,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         // from one ledger do not carry into the next.
                         dr = 0;
                         Narration = "RegistrationFee : ";
-                        IList<RegistrationFee> a = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=?", registrationfee.ReceiptDate, ePaymentMode.Cash, item));
+                        IList<RegistrationFee> a = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
                         if (a != null)
                         {
                             foreach (RegistrationFee req in a)
@@ -260,17 +260,17 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Non-cash receipts are grouped by the pair of Ledger and AccountLedger, so
                     // each distinct pair gets its own summed entries. For example, 200 by cheque
                     // and 100 by card with the same two ledgers give one pair of 300.
-                    XPCollection<RegistrationFee> fees1 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ?  ", registrationfee.ReceiptDate, ePaymentMode.Cash));
+                    XPCollection<RegistrationFee> fees1 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ", registrationfee.ReceiptDate, ePaymentMode.Cash, school.Oid));
                     var query1 = (from row in fees1.AsEnumerable() select row.FeeName.Ledger).Distinct().ToArray();
                     foreach (var item in query1)
                     {
-                        XPCollection<RegistrationFee> fees2 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=?", registrationfee.ReceiptDate, ePaymentMode.Cash, item));
+                        XPCollection<RegistrationFee> fees2 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
                         var query2 = (from row in fees2.AsEnumerable() select row.FeeName.AccountLedger).Distinct().ToArray();
                         foreach (var item1 in query2)
                         {
                             cr = 0;
                             Narration1 = " RegistrationFee :";
-                            IList<RegistrationFee> b = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, item1));
+                            IList<RegistrationFee> b = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, item1, school.Oid));
                             if (b != null)
                             {
                                 foreach (RegistrationFee req in b)

@@ -861,7 +861,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     else if (myAccounts.FeeReceipt == ePostLedger.Header)
                     {
                         // In header mode every FeeReceipt voucher for the receipt date is deleted
-                        // and rebuilt from all non-cancelled receipts of that date. Cash details
+                        // and rebuilt from the school's non-cancelled receipts of that date. Cash details
                         // are summed per fee ledger against "Cash". For example, cash details of
                         // 500 and 300 on one ledger become one debit and one credit of 800 each.
                         myAccountsList = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherDate] = ? And VoucherName = 'FeeReceipt' And SchoolId = ? ", Convert.ToDateTime(feeReceipt.ReceiptDate), aSchool.Oid));
@@ -875,7 +875,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         AccountLedger aLedgerCash = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", aSchool.Oid)));
                         LedgerBook aLedgerDel = null;
                         Account = aLedgerCash;
-                        var myIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ?  ", feeReceipt.ReceiptDate, "C"), new SortProperty[0]);
+                        var myIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
                         AccountLedger[] rows = myIssueVM.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                         foreach (AccountLedger rowDetail in rows)
                         {
@@ -883,7 +883,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             DebitAmount = 0;
                             strNarration = "FeeReceipt : ";
 
-                            var myList = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=?", feeReceipt.ReceiptDate, "C", rowDetail));
+                            var myList = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", feeReceipt.ReceiptDate, "C", rowDetail, aSchool.Oid));
                             if (myList != null)
                             {
                                 foreach (FeeReceiptDetail row in myList)
@@ -934,11 +934,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         }
                         // Non-cash details are summed per pair of fee ledger and bank ledger
                         // (FeeName.AccountLedger), and each pair gets its own two entries.
-                        var myNonCashIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  ", feeReceipt.ReceiptDate, "C"), new SortProperty[0]);
+                        var myNonCashIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
                         AccountLedger[] accRow = myNonCashIssueVM.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                         foreach (AccountLedger accLedger in accRow)
                         {
-                            var bankRow = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=?", feeReceipt.ReceiptDate, "C", accLedger), new SortProperty[] { });
+                            var bankRow = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", feeReceipt.ReceiptDate, "C", accLedger, aSchool.Oid), new SortProperty[] { });
                             AccountLedger[] bankAccRow = bankRow.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
                             foreach (AccountLedger bankAcc in bankAccRow)
                             {
@@ -947,7 +947,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 strNarrationGroup = " FeeReceipt :";
 
 
-                                var myList = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=?", feeReceipt.ReceiptDate, "C", accLedger, bankAcc));
+                                var myList = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?", feeReceipt.ReceiptDate, "C", accLedger, bankAcc, aSchool.Oid));
                                 if (myList != null)
                                 {
                                     foreach (FeeReceiptDetail row in myList)
