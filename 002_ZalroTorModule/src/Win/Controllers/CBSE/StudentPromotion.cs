@@ -105,7 +105,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         protected override void OnActivated()
         {
             base.OnActivated();
-            UpdateView();
+            if (Captions.StudentPromotion)
+                UpdateView();
 
         }
         /// <summary>
@@ -145,13 +146,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         }
         /// <summary>
         /// NextYearAllocated takes the value of boolTranfer, and all changes are committed
-        /// together. An exception ends the method with no commit and no message.
+        /// together. An exception discards the pending changes and shows the error message.
         /// </summary>
         private void StuPromotion_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             try
             {
                 CurrentObj = (StudentClassPromotion)e.CurrentObject;
+                boolTranfer = false;
                 fnInsertStudentSection();
                 CurrentObj.NextYearAllocated = boolTranfer;
                 CurrentObj.Save();
@@ -159,8 +161,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Student Promote to Next year", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch
+            catch (Exception ex)
             {
+                ObjectSpace.Rollback();
+                DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -303,7 +307,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         each.Status = "Allocated :" + SecItem.ClassName + " " + (SecItem.SectionName == null ? "" : (SecItem.SectionName).ToString()) + "/ " + SecItem.Status;
                         each.Save();
                     }
-                    // This field stays true for later runs on this controller instance.
+                    // This field is reset at the start of each run of the action.
                     boolTranfer = true;
                     StudentMaster Student = ObjectSpace.FindObject<StudentMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and Oid = ?", SecItem.StudentName));
                     if (Student != null)
