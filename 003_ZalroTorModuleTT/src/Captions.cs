@@ -44,13 +44,14 @@ namespace ZalroTor.Module.TT
                     // line, with LF or CRLF endings, matches.
                     System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("\\r{0,1}\\nGO\\r{0,1}\\n");
                     string[] cmds = regex.Split(script);
-                    // Batches run in order; a SqlException stops the rest, earlier batches stay
-                    // applied, and the error is discarded.
+                    // Batches run in order; ExecuteNonQuery drops a failing batch's own error, so
+                    // a SqlException here comes from opening the connection and is shown to the user.
                     for (int i = 0; i < cmds.Length; i++)
                         con.ExecuteNonQuery(cmds[i]);
                 }
-                catch (SqlException)
+                catch (SqlException ex)
                 {
+                    MessageBox.Show(ex.Message, Product_Version, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
