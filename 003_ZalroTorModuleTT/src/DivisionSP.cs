@@ -192,10 +192,9 @@ namespace ZalroTor.Module.TT
             SqlParameter param = new SqlParameter();
             sqlcomand.Parameters.Add("@division_name", SqlDbType.VarChar).Value = pDivisionName;
             // ExecuteScalar returns the first column of the first row. With no matching row it
-            // returns null, so ToString throws, the message box shows a NullReferenceException,
-            // and "" is returned. A NULL value (DBNull) also gives "". If several divisions share
-            // the name, only the first row's id is used.
-            DivisionId= sqlcomand.ExecuteScalar().ToString();
+            // returns null, which gives "" without a message box. A NULL value (DBNull) also
+            // gives "". If several divisions share the name, only the first row's id is used.
+            DivisionId= Convert.ToString(sqlcomand.ExecuteScalar());
             }
             catch (Exception ex)
             {

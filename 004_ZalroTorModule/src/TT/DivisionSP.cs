@@ -120,9 +120,9 @@ namespace ZalroTor.Module.TT {
                 SqlCommand sqlcmd = new SqlCommand("division_ReturnIdByName", sqlcon);
                 sqlcmd.CommandType = CommandType.StoredProcedure;
                 sqlcmd.Parameters.Add("@division_name", SqlDbType.VarChar).Value = pDivisionName;
-                // When no division has the name, ExecuteScalar returns null and ToString throws;
-                // the message box shows and an empty string is returned.
-                divisionId = sqlcmd.ExecuteScalar().ToString();
+                // When no division has the name, ExecuteScalar returns null, which gives an
+                // empty string without a message box.
+                divisionId = System.Convert.ToString(sqlcmd.ExecuteScalar());
             }
             catch (System.Exception ex)
             {
