@@ -164,11 +164,17 @@ namespace ZalroTor.Module.TT
             byte[] encrypted = new Byte[cipherTextBytes.Length];
 
             //Start decrypting.
-            int decryptedByteCount = cryptoStream.Read(encrypted,0,encrypted.Length);
+            int decryptedByteCount = 0;
+            int readCount;
+            while ((readCount = cryptoStream.Read(encrypted, decryptedByteCount,
+                encrypted.Length - decryptedByteCount)) > 0)
+            {
+                decryptedByteCount += readCount;
+            }
 
             //Close both streams.
             memoryStream.Close();
-            // A single Read call is relied on to return all the decrypted bytes.
+            // Read is repeated until the stream returns no more decrypted bytes.
             // decryptedByteCount, not the buffer length, bounds the string below.
             cryptoStream.Close();
 
