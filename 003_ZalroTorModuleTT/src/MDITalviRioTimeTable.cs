@@ -1251,9 +1251,10 @@ namespace ZalroTor.Module.TT
                     // for example Data\1\DBTimeTable.mdf under the program folder.
                     var database = Application.StartupPath + @"\Data\" + SchoolInfo._schoolId + @"\DBTimeTable.mdf";
 
-                    // The connection uses a SQL Express user instance that attaches the .mdf by
-                    // file path. The same path is therefore used as the database name below.
-                    serverConnection.ConnectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename=" + database+";Integrated Security=True;Connect Timeout=30;User Instance=True";
+                    // The connection uses the SQL Express user instance without attaching the .mdf,
+                    // so it does not hold the database open. The .mdf is attached there under its
+                    // file path, so the same path is used as the database name below.
+                    serverConnection.ConnectionString = @"Data Source=.\SQLEXPRESS;Integrated Security=True;Connect Timeout=30;User Instance=True";
 
                     srvSql = new Microsoft.SqlServer.Management.Smo.Server(serverConnection);
 
@@ -1271,10 +1272,17 @@ namespace ZalroTor.Module.TT
                     // ReplaceDatabase lets the restore overwrite the existing database of that
                     // name instead of refusing.
                     sqlRestore.ReplaceDatabase=true;
-                    sqlRestore.SqlRestore(srvSql);
-                    
-                    // This message is reached only if SqlRestore returns without throwing.
-                    XtraMessageBox.Show("The database restore completed successfully!!!", "BRILARO TalviRio Time Table", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    try
+                    {
+                        sqlRestore.SqlRestore(srvSql);
+
+                        // This message is reached only if SqlRestore returns without throwing.
+                        XtraMessageBox.Show("The database restore completed successfully!!!", "BRILARO TalviRio Time Table", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    catch
+                    {
+                        XtraMessageBox.Show("Restore failed for Server .  (Microsoft.SqlServer.Smo)", "BRILARO TalviRio Time Table", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    }
                 }
             }
         
@@ -1500,8 +1508,8 @@ namespace ZalroTor.Module.TT
             {
                 Microsoft.SqlServer.Management.Common.ServerConnection serverConnection = new Microsoft.SqlServer.Management.Common.ServerConnection();
                 var database = Application.StartupPath + @"\Data\" + SchoolInfo._schoolId + @"\DBTimeTable.mdf";
-                // Same user-instance connection as the restore, attaching the school's .mdf by
-                // path.
+                // The user instance of the restore; this connection attaches the school's .mdf
+                // by path.
                 serverConnection.ConnectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename=" + database+ ";Integrated Security=True;Connect Timeout=30;User Instance=True";
 
                 srvSql = new Microsoft.SqlServer.Management.Smo.Server(serverConnection);
