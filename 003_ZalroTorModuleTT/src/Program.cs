@@ -140,7 +140,7 @@ namespace ZalroTor.Module.TT
 
                 sqlExec = "INSERT INTO tbl_School_Path(School_ID,School_Path,School_Name,Oid) select SID ,CID,FullName,a.Oid  from "
                         + Captions.StrDBNameMain + ".dbo.School a,"
-                        + Captions.StrDBNameMain + ".dbo.Organization b where a.oid=b.Oid  and  a.oid not in (select Oid from tbl_School_Path)";
+                        + Captions.StrDBNameMain + ".dbo.Organization b where a.oid=b.Oid  and  a.oid not in (select Oid from tbl_School_Path where Oid is not null)";
                
                         conn.ExecuteNonQuery(sqlExec);
 
@@ -148,13 +148,13 @@ namespace ZalroTor.Module.TT
                 // 'Admin'.
                 sqlExec = "INSERT INTO tbl_user_login(username,password,usertype,Oid,IsActive) SELECT  b.UserName, b.StoredPassword,'Admin',a.Oid,b.IsActive  FROM "
                           + Captions.StrDBNameMain + ".dbo.UserAccess a INNER JOIN  "
-                          + Captions.StrDBNameMain + ".dbo.SecuritySystemUser b ON a.Oid = b.Oid  where a.TimeTableUser =true and a.oid not in (select Oid from tbl_user_login)";
+                          + Captions.StrDBNameMain + ".dbo.SecuritySystemUser b ON a.Oid = b.Oid  where a.TimeTableUser = 1 and a.oid not in (select Oid from tbl_user_login where Oid is not null)";
 
                 conn.ExecuteNonQuery(sqlExec);
 
-                // This update has no TimeTableUser filter and sets IsActive to 1 for every row
-                // matched by Oid, replacing the value copied just above.
-                sqlExec = "Update tbl_user_login set  password = p.pwd, usertype =p.ad , IsActive = p.act from (select b.StoredPassword as pwd,'Admin' as ad ,1 as act,a.Oid FROM "
+                // This update has no TimeTableUser filter; IsActive follows the main database and
+                // is 0 for rows matched by Oid whose user is not flagged TimeTableUser.
+                sqlExec = "Update tbl_user_login set  password = p.pwd, usertype =p.ad , IsActive = p.act from (select b.StoredPassword as pwd,'Admin' as ad ,case when a.TimeTableUser = 1 then b.IsActive else 0 end as act,a.Oid FROM "
                    + Captions.StrDBNameMain + ".dbo.UserAccess a INNER JOIN  "
                    + Captions.StrDBNameMain + ".dbo.SecuritySystemUser b ON a.Oid = b.Oid)p  where p.Oid = tbl_user_login.Oid "; 
 
@@ -163,7 +163,7 @@ namespace ZalroTor.Module.TT
 
                 // One tbl_school row is made per academic year not yet copied; tbl_school.Oid
                 // holds the academic year's Oid, not the school's.
-                sqlExec = "Select * from "+ Captions.StrDBNameMain + ".dbo.AcademicYearMaster where Oid not in (select Oid from tbl_school)";
+                sqlExec = "Select * from "+ Captions.StrDBNameMain + ".dbo.AcademicYearMaster where Oid not in (select Oid from tbl_school where Oid is not null)";
 
                 SqlDataReader sqlrdryear = conn.ExecuteQuery(sqlExec);
 
@@ -195,43 +195,43 @@ namespace ZalroTor.Module.TT
                 }
                 sqlrdryear.Close();
 
-                // Ids are numbered from 1 in Description order, counting only the rows this
-                // statement inserts.
+                // Ids continue after the highest existing id, in Description order over the rows
+                // this statement inserts.
                 sqlExec = " Insert into tbl_room_category (room_category_id,room_category_name,editable,description,Oid) " 
-                        + " select ROW_NUMBER()OVER(ORDER BY Description),Description,editable,Description,Oid from "
-                        + Captions.StrDBNameMain + ".dbo.ERPMaster where MasterName = 67 and Oid not in (select Oid from tbl_room_category)";
+                        + " select (select isnull(max(cast(room_category_id as int)),0) from tbl_room_category) + ROW_NUMBER()OVER(ORDER BY Description),Description,editable,Description,Oid from "
+                        + Captions.StrDBNameMain + ".dbo.ERPMaster where MasterName = 67 and Oid not in (select Oid from tbl_room_category where Oid is not null)";
 
                 conn.ExecuteNonQuery(sqlExec);
 
                 // Category ids are looked up by Oid, so the category copy must run first.
                 sqlExec = " INSERT INTO tbl_room(room_id,room_category_id,room_name,description,OID) "
-                        + " select ROW_NUMBER()OVER(ORDER BY ClassName),(select room_category_id from tbl_room_category where Oid = a.RoomCategory) ,ClassName,ClassNameInWords ,Oid from "
-                        + Captions.StrDBNameMain + ".dbo.ClassMaster a Where Oid not in (select Oid from tbl_room)";
+                        + " select (select isnull(max(cast(room_id as int)),0) from tbl_room) + ROW_NUMBER()OVER(ORDER BY ClassName),(select room_category_id from tbl_room_category where Oid = a.RoomCategory) ,ClassName,ClassNameInWords ,Oid from "
+                        + Captions.StrDBNameMain + ".dbo.ClassMaster a Where Oid not in (select Oid from tbl_room where Oid is not null)";
 
                 conn.ExecuteNonQuery(sqlExec);
 
                 // Needs rooms already copied. The name is room name, '-' and section, e.g. "Class
                 // 5" and "A" give "Class 5-A".
                 sqlExec = " INSERT INTO tbl_division (division_id, room_id, division_name, order_no, description ,Oid) "
-                        + " select ROW_NUMBER()OVER(ORDER BY Oid),(select room_id from tbl_room where Oid = a.ClassID) ,(select room_name from tbl_room where Oid = a.ClassID)  + '-' + a.SectionName  ,a.OrderNo ,a.SectionName ,Oid from "
-                        + Captions.StrDBNameMain + ".dbo.SectionMaster a Where Oid not in (select Oid from tbl_division)";
+                        + " select (select isnull(max(cast(division_id as int)),0) from tbl_division) + ROW_NUMBER()OVER(ORDER BY Oid),(select room_id from tbl_room where Oid = a.ClassID) ,(select room_name from tbl_room where Oid = a.ClassID)  + '-' + a.SectionName  ,a.OrderNo ,a.SectionName ,Oid from "
+                        + Captions.StrDBNameMain + ".dbo.SectionMaster a Where Oid not in (select Oid from tbl_division where Oid is not null)";
 
                 conn.ExecuteNonQuery(sqlExec);
 
                 sqlExec = " INSERT INTO tbl_subject(subject_id,subject_code,subject_name,priority,subject_colour,description,Oid) "
-                        + " select ROW_NUMBER()OVER(ORDER BY Oid),SubjectCode,SubjectName,Priority,ColourCode,description,Oid from "
-                        + Captions.StrDBNameMain + ".dbo.SubjectMaster a  Where Oid not in (select Oid from tbl_subject)";
+                        + " select (select isnull(max(cast(subject_id as int)),0) from tbl_subject) + ROW_NUMBER()OVER(ORDER BY Oid),SubjectCode,SubjectName,Priority,ColourCode,description,Oid from "
+                        + Captions.StrDBNameMain + ".dbo.SubjectMaster a  Where Oid not in (select Oid from tbl_subject where Oid is not null)";
 
                 conn.ExecuteNonQuery(sqlExec);
 
                 // Under default SQL Server settings a NULL in any name part makes the whole
                 // teacher name NULL. A NULL MaxPeriods or StaffOrder becomes 0.
                 sqlExec = " INSERT INTO tbl_teacher(teacher_id,teacher_code,teacher_name,max_periods,order_no,gender,address,phoneno,email_id,teacher_colour,description,Oid) "
-                         + " select ROW_NUMBER()OVER(ORDER BY a.Oid) ,a.StaffCode,b.FirstName + ' '+  b.MiddleName + ' '+ b.LastName,isnull(a.MaxPeriods,0),"
+                         + " select (select isnull(max(cast(teacher_id as int)),0) from tbl_teacher) + ROW_NUMBER()OVER(ORDER BY a.Oid) ,a.StaffCode,b.FirstName + ' '+  b.MiddleName + ' '+ b.LastName,isnull(a.MaxPeriods,0),"
                          + " isnull(a.StaffOrder,0),(select Description from "
                          + Captions.StrDBNameMain + ".dbo.ConstantInfo where Oid = b.Gender)  ,'-',b.PhoneNo,b.EmailId,a.ColourCode,isnull(a.Description,'-') ,a.Oid from "
                          + Captions.StrDBNameMain + ".dbo.StaffMaster a,"
-                         + Captions.StrDBNameMain + ".dbo.StaffApplication b  where a.ApplicationNo = b.Oid and a.Oid not in (select Oid from tbl_teacher) ";
+                         + Captions.StrDBNameMain + ".dbo.StaffApplication b  where a.ApplicationNo = b.Oid and a.Oid not in (select Oid from tbl_teacher where Oid is not null) ";
 
                 conn.ExecuteNonQuery(sqlExec);
 
