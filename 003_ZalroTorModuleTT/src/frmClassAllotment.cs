@@ -1535,10 +1535,9 @@ namespace ZalroTor.Module.TT
                     if (objTeacherInfo.MaxPeriods != 0)
                     {
                         // The database sum for this teacher leaves out the current class, as its
-                        // arguments suggest, and this row's periods are added to it. A teacher who
-                        // appears in several rows is checked once per row, not against the sum of
-                        // those rows.
-                        int intPeriods = (objAllotmentSP.ViewSumOfTotalPeriodsByTeacherId(strTeacherId, cmbClassName.SelectedValue.ToString())) + int.Parse(dr.Cells[2].Value.ToString());
+                        // arguments suggest, and the periods of every row on this grid for the
+                        // same teacher are added to it.
+                        int intPeriods = (objAllotmentSP.ViewSumOfTotalPeriodsByTeacherId(strTeacherId, cmbClassName.SelectedValue.ToString())) + SumOfGridPeriodsByTeacher(strTeacherId);
                         if (objTeacherInfo.MaxPeriods < intPeriods)
                         {
                             bool blnFlag = false;
@@ -1583,6 +1582,20 @@ namespace ZalroTor.Module.TT
             }
             
             return blnTeacherPeriodExceed;
+        }
+
+        private int SumOfGridPeriodsByTeacher(string strTeacherId)
+        {
+            int intSum = 0;
+            foreach (DataGridViewRow row in dgvClassAllotment.Rows)
+            {
+                if (row.Cells[1].Value != null && row.Cells[2].Value != null &&
+                    row.Cells[1].Value.ToString() == strTeacherId && row.Cells[2].Value.ToString() != "")
+                {
+                    intSum = intSum + int.Parse(row.Cells[2].Value.ToString());
+                }
+            }
+            return intSum;
         }
 
         #endregion

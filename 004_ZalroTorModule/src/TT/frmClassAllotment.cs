@@ -1640,12 +1640,11 @@ namespace ZalroTor.Module.TT
 
                         if (teacherInfo.MaxPeriods != 0)
                         {
-                            // Only the current row's periods are added, not the sum of all grid
-                            // rows for the same teacher.
+                            // The periods of every grid row for the same teacher are added.
                             int inTechrPeriods = allotmentSp.ViewSumOfTotalPeriodsByTeacherId(strTechr,
                                                                                                cmbClassName.SelectedValue.
                                                                                                    ToString()) +
-                                                                                                   int.Parse(dr.Cells[2].Value.ToString());
+                                                                                                   SumOfGridPeriodsByTeacher(strTechr);
                             if (teacherInfo.MaxPeriods < inTechrPeriods)
                             {
                                 bool blStatus = false;
@@ -1693,6 +1692,20 @@ namespace ZalroTor.Module.TT
             return blGreater;
 
 
+        }
+
+        private int SumOfGridPeriodsByTeacher(string strTechr)
+        {
+            int inSum = 0;
+            foreach (DataGridViewRow row in dgvClassAllotment.Rows)
+            {
+                if (row.Cells[1].Value != null && row.Cells[2].Value != null &&
+                    row.Cells[1].Value.ToString() == strTechr && row.Cells[2].Value.ToString() != "")
+                {
+                    inSum = inSum + int.Parse(row.Cells[2].Value.ToString());
+                }
+            }
+            return inSum;
         }
 
         /// <summary>
