@@ -47,8 +47,8 @@ namespace ZalroTor.Module.TT
                 TimeTableSP bal = new TimeTableSP();
                 // The same key is checked for both kinds of group. Split is tested first, so an
                 // entry that reports both is locked as a split group.
-                isClubbing = bal.CheckForCombinedEntry(dgvClass.CurrentCell.ToolTipText.ToString());
-                isBifur = bal.CheckForBifurcationEntry(dgvClass.CurrentCell.ToolTipText.ToString());
+                bool isClubbing = bal.CheckForCombinedEntry(dgvClass.CurrentCell.ToolTipText.ToString());
+                bool isBifur = bal.CheckForBifurcationEntry(dgvClass.CurrentCell.ToolTipText.ToString());
 
                 if (isBifur == true)
                 {
@@ -75,8 +75,8 @@ namespace ZalroTor.Module.TT
             if (dgvClass.Rows.Count > 0 && dgvClass.CurrentCell.ToolTipText.ToString() != "")
             {
                 TimeTableSP bal = new TimeTableSP();
-                isClubbing = bal.CheckForCombinedEntry(dgvClass.CurrentCell.ToolTipText.ToString());
-                isBifur = bal.CheckForBifurcationEntry(dgvClass.CurrentCell.ToolTipText.ToString());
+                bool isClubbing = bal.CheckForCombinedEntry(dgvClass.CurrentCell.ToolTipText.ToString());
+                bool isBifur = bal.CheckForBifurcationEntry(dgvClass.CurrentCell.ToolTipText.ToString());
 
                 if (isBifur == true)
                 {
@@ -278,7 +278,16 @@ namespace ZalroTor.Module.TT
                                 timetableinfo.CombinedMasterId = "";
                                 timetableinfo.Lock = true;
                                 bool checkRow = objCls.CheckCombinedAddRow(timetableinfo.TeacherId, timetableinfo.DayId, timetableinfo.PeriodNo);
-                                objCls.TimetableEdit(timetableinfo);
+                                if (checkRow == true)
+                                {
+                                    timetableinfo.TimetableId = objCls.MaxOfTimetableId();
+                                    timetableinfo.Description = "";
+                                    objCls.TimetableAdd(timetableinfo);
+                                }
+                                else
+                                {
+                                    objCls.TimetableEdit(timetableinfo);
+                                }
                                 objAllot.Allotment_EditRemainPeriods(timetableinfo.AllotmentId);
                             }
                             // Every allotment row belonging to this split group shares

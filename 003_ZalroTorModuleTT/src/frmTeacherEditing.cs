@@ -37,8 +37,8 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private int inPeriodRemain;
         /// <summary>
-        /// Set during a drag from a split lab allotment, or by lock, unlock and remove for the
-        /// clicked cell. It is reset by LblPeriodClear.
+        /// Set during a drag from a split lab allotment, or by remove for the clicked cell. It is
+        /// reset by LblPeriodClear.
         /// </summary>
         private bool isBifur;
         private bool isClubbing;
@@ -125,18 +125,18 @@ namespace ZalroTor.Module.TT
             if ((this.dgvTeacher.Rows.Count > 0) && (this.dgvTeacher.CurrentCell.ToolTipText.ToString() != ""))
             {
                 TimeTableSP sp = new TimeTableSP();
-                this.isClubbing = sp.CheckForCombinedEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
+                bool isClubbing = sp.CheckForCombinedEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
                 // Bifurcation is tested before combining. An entry reporting both is handled as
                 // bifurcation.
-                this.isBifur = sp.CheckForBifurcationEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
-                if (this.isBifur)
+                bool isBifur = sp.CheckForBifurcationEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
+                if (isBifur)
                 {
                     // The day id comes from hidden header row 0 and the period number from header
                     // row 2 of the same column.
                     sp.LockBifurcationEdit(this.dgvTeacher.CurrentCell.ToolTipText.ToString(), true, this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 0].Value.ToString(), int.Parse(this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 2].Value.ToString()));
                     this.ViewTimeTable();
                 }
-                else if (this.isClubbing)
+                else if (isClubbing)
                 {
                     sp.LockCombinedEdit(this.dgvTeacher.CurrentCell.ToolTipText.ToString(), true, this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 0].Value.ToString(), int.Parse(this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 2].Value.ToString()));
                     this.ViewTimeTable();
@@ -170,14 +170,14 @@ namespace ZalroTor.Module.TT
             if ((this.dgvTeacher.Rows.Count > 0) && (this.dgvTeacher.CurrentCell.ToolTipText.ToString() != ""))
             {
                 TimeTableSP sp = new TimeTableSP();
-                this.isClubbing = sp.CheckForCombinedEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
-                this.isBifur = sp.CheckForBifurcationEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
-                if (this.isBifur)
+                bool isClubbing = sp.CheckForCombinedEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
+                bool isBifur = sp.CheckForBifurcationEntry(this.dgvTeacher.CurrentCell.ToolTipText.ToString());
+                if (isBifur)
                 {
                     sp.LockBifurcationEdit(this.dgvTeacher.CurrentCell.ToolTipText.ToString(), false, this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 0].Value.ToString(), int.Parse(this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 2].Value.ToString()));
                     this.ViewTimeTable();
                 }
-                else if (this.isClubbing)
+                else if (isClubbing)
                 {
                     sp.LockCombinedEdit(this.dgvTeacher.CurrentCell.ToolTipText.ToString(), false, this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 0].Value.ToString(), int.Parse(this.dgvTeacher[this.dgvTeacher.CurrentCell.ColumnIndex, 2].Value.ToString()));
                     this.ViewTimeTable();
@@ -351,11 +351,20 @@ namespace ZalroTor.Module.TT
                                                 this.timetableinfo.BifurcationMasterId = row.ItemArray[5].ToString();
                                                 this.timetableinfo.CombinedMasterId = "";
                                                 this.timetableinfo.Lock = true;
-                                                // The result is not used. Every member is written
-                                                // with TimetableEdit.
+                                                // As for a combined entry, a member without a
+                                                // timetable row for this slot gets a new row.
                                                 flag = sp.CheckCombinedAddRow(this.timetableinfo.TeacherId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo);
+                                                if (flag)
+                                                {
+                                                    this.timetableinfo.TimetableId = sp.MaxOfTimetableId();
+                                                    this.timetableinfo.Description = "";
+                                                    sp.TimetableAdd(this.timetableinfo);
+                                                }
+                                                else
+                                                {
                                                     sp.TimetableEdit(this.timetableinfo);
-                                                    fsp.Allotment_EditRemainPeriods(this.timetableinfo.AllotmentId);
+                                                }
+                                                fsp.Allotment_EditRemainPeriods(this.timetableinfo.AllotmentId);
                                             }
                                             // The grid count is updated directly so the allotment
                                             // list does not need reloading. At zero the row leaves
