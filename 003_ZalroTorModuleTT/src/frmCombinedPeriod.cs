@@ -804,10 +804,19 @@ namespace ZalroTor.Module.TT
                                             else
                                             {
                                                 // Same adjustment as for a newly added row in edit
-                                                // mode: the block's current NoOfPeriods is removed
-                                                // before the entered value is added back. The check
-                                                // then compares against SetPeriod.
-                                                intCount = intValue - objCombMasterInfo.NoOfPeriods;
+                                                // mode: when the class holds a detail of this block,
+                                                // the block's current NoOfPeriods is removed before
+                                                // the entered value is added back. The check then
+                                                // compares against SetPeriod.
+                                                int intHeldPeriod = 0;
+                                                foreach (DataRow drDetail in new CombinedTeacherClassDetailsSP().CombinedTeacherClassDetailsViewByCombinedMasterId(cmbSearch.SelectedValue.ToString()).Rows)
+                                                {
+                                                    if (drDetail.ItemArray[3].ToString() == cmbClassName.Text)
+                                                    {
+                                                        intHeldPeriod = objCombMasterInfo.NoOfPeriods;
+                                                    }
+                                                }
+                                                intCount = intValue - intHeldPeriod;
 
                                                 intEditValue = Int32.Parse(txtNoOfPeriod.Text);
                                                 remPeriod = SetPeriod - intCount;
@@ -1636,15 +1645,15 @@ namespace ZalroTor.Module.TT
                             objAllotmentInfo.TeacherId = TeacherId;
                             objAllotmentInfo.LabDivisionId = "";
                             objAllotmentInfo.Charge = false;
+                            int oldNoOfPeriods = objAllotmentInfo.NoOfPeriods;
                             objAllotmentInfo.NoOfPeriods = Int32.Parse(DataGridRow.Cells[4].Value.ToString());
 
                             int val, res;
                             val = objAllotmentInfo.RemainingPeriods;
-                            // The expression reduces to the new grid count: with val 3 and a grid
-                            // value of 5 it gives 3 + (5 - 3) = 5. The stored remaining periods
-                            // are therefore reset to the edited period count, whatever was
-                            // remaining before.
-                            res = val + (Int32.Parse(DataGridRow.Cells[4].Value.ToString()) - val);
+                            // The remaining periods move by the change in the period count: with
+                            // val 3, a stored count of 4 and a grid value of 5 it gives
+                            // 3 + (5 - 4) = 4, so already scheduled periods stay accounted for.
+                            res = val + (Int32.Parse(DataGridRow.Cells[4].Value.ToString()) - oldNoOfPeriods);
                             objAllotmentInfo.RemainingPeriods = res;
                             objAllotmentInfo.ContinousPeriods = 1;
                             objAllotmentInfo.Description = "";
