@@ -10,14 +10,18 @@ namespace ZalroTor.Module.TT
 		private void lblcolor_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			ColorDialog colorDialog = new ColorDialog();
-			colorDialog.ShowDialog();
-			this.lblsubjectColor.BackColor = colorDialog.Color;
+			if (colorDialog.ShowDialog() == DialogResult.OK)
+			{
+				this.lblsubjectColor.BackColor = colorDialog.Color;
+			}
 		}
 		private void lblcolorteacher_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			ColorDialog colorDialog = new ColorDialog();
-			colorDialog.ShowDialog();
-			this.lblteacherColor.BackColor = colorDialog.Color;
+			if (colorDialog.ShowDialog() == DialogResult.OK)
+			{
+				this.lblteacherColor.BackColor = colorDialog.Color;
+			}
 		}
 		private void lblsubjectColor_Click(object sender, EventArgs e)
 		{
@@ -280,7 +284,7 @@ namespace ZalroTor.Module.TT
 				{
 					this.gbxSubjectDetails.Enabled = false;
 				}
-				if (this.dgvsubjectView.Rows.Count > 0)
+				if (this.dgvsubjectView.Rows.Count > 0 && this.dgvsubjectView.CurrentRow != null)
 				{
 					// The colour cell keeps its own colour when selected, since the selection
 					// highlight would otherwise hide the subject's colour.
@@ -300,7 +304,7 @@ namespace ZalroTor.Module.TT
 				{
 					this.gbxTeacherDetails.Enabled = false;
 				}
-				// Unlike the subject tab, this also checks CurrentRow for null before changing its
+				// Like the subject tab, this also checks CurrentRow for null before changing its
 				// style.
 				if (this.dgvteacherView.Rows.Count > 0 && this.dgvteacherView.CurrentRow != null)
 				{
