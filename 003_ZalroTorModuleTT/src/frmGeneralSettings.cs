@@ -81,7 +81,7 @@ namespace ZalroTor.Module.TT
                                 txtroomName.Focus();
 
                             }
-                            else if (info.RoomName == RoomName)
+                            else if (nos == Rows)
                             {
                                 // The typed division count must match the number of grid rows. For
                                 // example, a count of 4 with 3 rows is refused until the rows are
@@ -930,9 +930,9 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private void dgdroom_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            if (dgvroom.CurrentRow.Cells[1].Value != null)
+            if (e.Row.Cells[1].Value != null)
             {
-                DeletedDivisonsID(dgvroom.CurrentRow.Cells[1].Value.ToString());
+                DeletedDivisonsID(e.Row.Cells[1].Value.ToString());
             }
             // The count goes down even when the row had no id. A non-numeric count makes int.Parse
             // throw here, and this handler has no catch.
