@@ -1054,6 +1054,7 @@ namespace ZalroTor.Module.TT
             {
                 foreach (DataRow row in dbtlgrid.Rows)
                 {
+                    new AllotmentSP().AllotmentDeleteByBifurcationId(row.ItemArray[0].ToString());
                     lsp.LabBifurcationDetailsDelete(row.ItemArray[0].ToString());
                 }
             }
@@ -1523,12 +1524,13 @@ namespace ZalroTor.Module.TT
                                 aif.TeacherId = strTeacherID;
                                 aif.LabDivisionId = strLabDivisionID;
                                 aif.Charge = false;
+                                int intOldNoOfPeriods = aif.NoOfPeriods;
                                 aif.NoOfPeriods = int.Parse(txtNoOfPeriod.Text);
                                 int intRemainingPeriods = aif.RemainingPeriods;
-                                // The sum reduces to the entered period count, so the stored
-                                // remaining count is replaced by the new total. Example: remaining
-                                // 3 and a new total of 5 gives 3 + (5 - 3) = 5.
-                                int intNewRemainingPeriods = intRemainingPeriods + (int.Parse(txtNoOfPeriod.Text) - intRemainingPeriods);
+                                // The remaining count moves by the change in the total, so periods
+                                // already used stay used. Example: remaining 3, old total 4 and a
+                                // new total of 5 gives 3 + (5 - 4) = 4.
+                                int intNewRemainingPeriods = intRemainingPeriods + (int.Parse(txtNoOfPeriod.Text) - intOldNoOfPeriods);
                                 aif.RemainingPeriods = intNewRemainingPeriods;
                                 if (txtContinuousPeriod.Text == "0" || txtContinuousPeriod.Text == "")
                                 {
