@@ -19,6 +19,8 @@ namespace ZalroTor.Module.TT
             DataGridViewTextBoxEditingControl txt = e.Control as DataGridViewTextBoxEditingControl;
             if (txt != null)
             {
+                txt.KeyPress -= new KeyPressEventHandler(TextBoxCellEditControlKeyPress2);
+                txt.KeyDown -= new KeyEventHandler(TextBoxCellEditControlKeyDown2);
                 txt.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress2);
                 txt.KeyDown += new KeyEventHandler(TextBoxCellEditControlKeyDown2);
             }
@@ -49,6 +51,8 @@ namespace ZalroTor.Module.TT
             DataGridViewTextBoxEditingControl txt = e.Control as DataGridViewTextBoxEditingControl;
             if (txt != null)
             {
+                txt.KeyPress -= new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
+                txt.KeyDown -= new KeyEventHandler(TextBoxCellEditControlKeyDown);
                 txt.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
                 txt.KeyDown += new KeyEventHandler(TextBoxCellEditControlKeyDown);
             }
@@ -146,6 +150,8 @@ namespace ZalroTor.Module.TT
             DataGridViewTextBoxEditingControl txt = e.Control as DataGridViewTextBoxEditingControl;
             if (txt != null)
             {
+                txt.KeyPress -= new KeyPressEventHandler(TextBoxCellEditControlKeyPress1);
+                txt.KeyDown -= new KeyEventHandler(TextBoxCellEditControlKeyDown1);
                 txt.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress1);
                 txt.KeyDown += new KeyEventHandler(TextBoxCellEditControlKeyDown1);
             }

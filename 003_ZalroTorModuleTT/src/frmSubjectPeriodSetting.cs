@@ -34,8 +34,8 @@ namespace ZalroTor.Module.TT
                     SubjectInfo objSubjectInfo = new SubjectInfo();
                     SubjectSP objSubjectSP = new SubjectSP();
                     string strSubject = cmbSubject.Text.Trim();
-                    // isSubject stays set from an earlier successful check until a row is written.
-                    // An invalid subject therefore shows the message but does not clear the flag.
+                    // isSubject is set by a successful check and cleared when a row is written.
+                    // An invalid subject shows the message and clears the flag.
                     if (strSubject != "")
                     {
                         bool isDuplicateSubjectCode = objSubjectSP.CheckDuplicateSubjectCode(strSubject);
@@ -45,6 +45,7 @@ namespace ZalroTor.Module.TT
                         }
                         else
                         {
+                            isSubject = false;
                             XtraMessageBox.Show("Select a valid subject", "BRILARO TalviRio Time Table", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             FillSubjectCombo();
                             cmbSubject.Focus();
@@ -940,14 +941,16 @@ namespace ZalroTor.Module.TT
         }
 
         /// <summary>
-        /// The grid reuses its editing control, so these handlers are attached again each time a
-        /// cell edit starts.
+        /// The grid reuses its editing control, so these handlers are removed before they are
+        /// attached again each time a cell edit starts.
         /// </summary>
         private void dgvSubjectperiod_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             DataGridViewTextBoxEditingControl dtbControl = e.Control as DataGridViewTextBoxEditingControl;
             if (dtbControl != null)
             {
+                dtbControl.KeyPress -= new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
+                dtbControl.KeyDown -= new KeyEventHandler(TextBoxCellEditControlKeyDown);
                 dtbControl.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
                 dtbControl.KeyDown += new KeyEventHandler(TextBoxCellEditControlKeyDown);
             }
