@@ -239,6 +239,7 @@ namespace ZalroTor.Module.TT
                         else if (this.dgvAllotment[8, this.dgvAllotment.CurrentRow.Index].Value.ToString() != "")
                         {
                             this.dtblClubbing = new AllotmentSP().ViewCombainedDetailsForEditing(this.dgvAllotment[8, this.dgvAllotment.CurrentRow.Index].Value.ToString());
+                            this.isBifur = false;
                             this.isClubbing = true;
                             this.strCombinedDTID = this.dgvAllotment[8, this.dgvAllotment.CurrentRow.Index].Value.ToString();
                             this.inPeriodRemain = int.Parse(this.dgvAllotment[3, e.RowIndex].Value.ToString());
@@ -248,6 +249,8 @@ namespace ZalroTor.Module.TT
                         {
                             // Plain allotment: every id the drop needs is captured now, because
                             // the row may be removed before the drop completes.
+                            this.isBifur = false;
+                            this.isClubbing = false;
                             this.timetableinfo.TeacherId = this.cmbTeacher.SelectedValue.ToString();
                             this.timetableinfo.AllotmentId = this.dgvAllotment[4, e.RowIndex].Value.ToString();
                             this.timetableinfo.SubjectId = this.dgvAllotment[5, e.RowIndex].Value.ToString();
