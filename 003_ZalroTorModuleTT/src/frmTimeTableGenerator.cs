@@ -1957,9 +1957,10 @@ namespace ZalroTor.Module.TT
                             {
                                 string strDayIdt = drowTComplete.ItemArray[6].ToString();
                                 int intPeriodNoT = int.Parse(drowTComplete.ItemArray[9].ToString());
-                                // The vacated period only works if the allotment's own teacher is
-                                // free then.
-                                if (timetablesp.CheckTeacherFree(strTeacherId, strDayIdt, intPeriodNoT, 1))
+                                // Only the partner allotment's own unlocked periods (column 11 is
+                                // the lock) are moved, and the vacated period only works if the
+                                // allotment's own teacher is free then.
+                                if ((drowTComplete.ItemArray[1].ToString() == drowAllotments.ItemArray[0].ToString()) && !bool.Parse(drowTComplete.ItemArray[11].ToString()) && timetablesp.CheckTeacherFree(strTeacherId, strDayIdt, intPeriodNoT, 1))
                                 {
                                     TimeTableInfo timetableinfo = new TimeTableInfo();
                                     {
