@@ -84,6 +84,7 @@ namespace ZalroTor.Module.Design_Report {
         private DevExpress.XtraReports.UI.XRLabel label49;
         private DevExpress.XtraReports.UI.XRLabel label28;
         private DevExpress.XtraReports.UI.XRLabel label70;
+        private DevExpress.XtraReports.UI.XRPictureBox pictureBox2;
         /// <summary>
         /// Height 820.92 leaves room under the lowest row: subject marks at y 776.82 plus 18 high
         /// ends at 794.82. Moving rows below about 802.9 pushes them past the band.
@@ -268,6 +269,7 @@ namespace ZalroTor.Module.Design_Report {
             this.label49 = new DevExpress.XtraReports.UI.XRLabel();
             this.label28 = new DevExpress.XtraReports.UI.XRLabel();
             this.label70 = new DevExpress.XtraReports.UI.XRLabel();
+            this.pictureBox2 = new DevExpress.XtraReports.UI.XRPictureBox();
             this.detailBand1 = new DevExpress.XtraReports.UI.DetailBand();
             this.label42 = new DevExpress.XtraReports.UI.XRLabel();
             this.label54 = new DevExpress.XtraReports.UI.XRLabel();
@@ -1267,6 +1269,15 @@ namespace ZalroTor.Module.Design_Report {
             this.label70.StyleName = "DataField";
             this.label70.StylePriority.UseFont = false;
             this.label70.Text = "label70";
+            this.label70.Visible = false;
+            // 
+            // pictureBox2
+            // 
+            this.pictureBox2.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
+            new DevExpress.XtraReports.UI.XRBinding("Image", null, "Photo")});
+            this.pictureBox2.LocationFloat = new DevExpress.Utils.PointFloat(529.4172F, 10.00001F);
+            this.pictureBox2.Name = "pictureBox2";
+            this.pictureBox2.SizeF = new System.Drawing.SizeF(106.5824F, 74.62511F);
             // 
             // detailBand1
             // 
@@ -1386,6 +1397,7 @@ namespace ZalroTor.Module.Design_Report {
             this.label68,
             this.label69,
             this.label70,
+            this.pictureBox2,
             this.line1,
             this.label45,
             this.label9,
