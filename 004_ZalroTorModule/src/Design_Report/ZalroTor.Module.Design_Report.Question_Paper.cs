@@ -72,8 +72,8 @@ namespace ZalroTor.Module.Design_Report {
         }
 
         /// <summary>
-        /// The question number cell uses a RecordNumber summary that runs per page, so numbering
-        /// restarts at 1 on every page. Each section line is built from fixed and bound labels
+        /// The question number cell uses a RecordNumber summary that runs per group, so numbering
+        /// restarts at 1 in every section. Each section line is built from fixed and bound labels
         /// placed side by side, so moving one label means moving its neighbours.
         /// </summary>
         private void InitializeComponent() {
@@ -192,7 +192,7 @@ namespace ZalroTor.Module.Design_Report {
             tableCell1.Name = "tableCell1";
             tableCell1.StylePriority.UseFont = false;
             xrSummary1.Func = SummaryFunc.RecordNumber;
-            xrSummary1.Running = SummaryRunning.Page;
+            xrSummary1.Running = SummaryRunning.Group;
             tableCell1.Summary = xrSummary1;
             tableCell1.Text = "tableCell1";
             tableCell1.Weight = 0.3749999618530273D;
@@ -472,6 +472,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             DetailReport.Bands.AddRange(new Band[] { Detail, GroupHeader1 });
             DetailReport.DataSource = bindingSource1;
+            DetailReport.DataMember = "ExamQuestionPaperDetail";
             DetailReport.Level = 0;
             DetailReport.Name = "DetailReport";
             // 
