@@ -88,8 +88,8 @@ namespace ZalroTor.Module.TT
             return pRoomCategoryId;
         }
         /// <summary>
-        /// Editable is sent as Bit. The other fields are sent as VarChar, and null properties pass
-        /// through as null parameter values.
+        /// Editable is sent as Bit. The other fields are sent as VarChar, and null properties are
+        /// sent as DBNull.
         /// </summary>
         public void RoomCategoryAdd(RoomCategoryInfo roomcategoryinfo)
         {
@@ -104,10 +104,10 @@ namespace ZalroTor.Module.TT
                 SqlParameter param = new SqlParameter();
                 //Parameters
 
-                scmd.Parameters.Add("@room_category_id", SqlDbType.VarChar).Value = roomcategoryinfo.RoomCategoryId;
-                scmd.Parameters.Add("@room_category_name", SqlDbType.VarChar).Value = roomcategoryinfo.RoomCategoryName;
+                scmd.Parameters.Add("@room_category_id", SqlDbType.VarChar).Value = (object)roomcategoryinfo.RoomCategoryId ?? DBNull.Value;
+                scmd.Parameters.Add("@room_category_name", SqlDbType.VarChar).Value = (object)roomcategoryinfo.RoomCategoryName ?? DBNull.Value;
                 scmd.Parameters.Add("@editable", SqlDbType.Bit).Value = roomcategoryinfo.Editable;
-                scmd.Parameters.Add("@description", SqlDbType.VarChar).Value = roomcategoryinfo.Description;
+                scmd.Parameters.Add("@description", SqlDbType.VarChar).Value = (object)roomcategoryinfo.Description ?? DBNull.Value;
 
                 scmd.ExecuteNonQuery();
 
@@ -163,10 +163,10 @@ namespace ZalroTor.Module.TT
                 scmd.CommandType = CommandType.StoredProcedure;
                 SqlParameter param = new SqlParameter();
                 //Parameters
-                scmd.Parameters.Add("@room_category_id", SqlDbType.VarChar).Value = roomcategoryinfo.RoomCategoryId;
-                scmd.Parameters.Add("@room_category_name", SqlDbType.VarChar).Value = roomcategoryinfo.RoomCategoryName;
+                scmd.Parameters.Add("@room_category_id", SqlDbType.VarChar).Value = (object)roomcategoryinfo.RoomCategoryId ?? DBNull.Value;
+                scmd.Parameters.Add("@room_category_name", SqlDbType.VarChar).Value = (object)roomcategoryinfo.RoomCategoryName ?? DBNull.Value;
                 scmd.Parameters.Add("@editable", SqlDbType.Bit).Value = roomcategoryinfo.Editable;
-                scmd.Parameters.Add("@description", SqlDbType.VarChar).Value = roomcategoryinfo.Description;
+                scmd.Parameters.Add("@description", SqlDbType.VarChar).Value = (object)roomcategoryinfo.Description ?? DBNull.Value;
 
                 scmd.ExecuteNonQuery();
             }
