@@ -620,11 +620,13 @@ namespace ZalroTor.Module.TT
 
         private void dgvClassAllotment_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-                // A new handler is attached each time an editing TextBox is shown. The grid reuses
-                // the same editing control, so the handlers can build up over repeated edits.
+                // The handlers are attached each time an editing TextBox is shown. The grid reuses
+                // the same editing control, so they are removed first and do not build up.
                 TextBox txtbox = e.Control as TextBox;
                 if (txtbox != null)
                 {
+                    txtbox.KeyPress -= new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
+                    txtbox.KeyDown -= new KeyEventHandler(TextBoxCellEditControlKeyDown);
                     txtbox.KeyPress += new KeyPressEventHandler(TextBoxCellEditControlKeyPress);
                     txtbox.KeyDown += new KeyEventHandler(TextBoxCellEditControlKeyDown);
                 }

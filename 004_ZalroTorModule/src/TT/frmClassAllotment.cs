@@ -695,6 +695,8 @@ namespace ZalroTor.Module.TT
             DataGridViewTextBoxEditingControl tb = e.Control as DataGridViewTextBoxEditingControl;
             if (tb != null)
             {
+                tb.KeyPress -= new KeyPressEventHandler(this.TextBoxCellEditControlKeyPress);
+                tb.KeyDown -= new KeyEventHandler(this.TextBoxCellEditControlKeyDown);
                 tb.KeyPress += new KeyPressEventHandler(this.TextBoxCellEditControlKeyPress);
                 tb.KeyDown += new KeyEventHandler(this.TextBoxCellEditControlKeyDown);
             }
