@@ -335,7 +335,13 @@ namespace ZalroTor.Module.TT {
 										if ( intSamerow == 0 ) {
 											objCTCMInfo = objCTCMSP.CombinedTeacherClassMasterView( cmbSearch.SelectedValue.ToString() );
 											if ( AvailableRow <= intPeriod ) {
-												intAvilablePeriod = AvailableRow - objCTCMInfo.NoOfPeriods;
+												int intHeldPeriod = 0;
+												foreach ( DataRow drDetail in new CombinedTeacherClassDetailsSP().CombinedTeacherClassDetailsViewByCombinedMasterId( cmbSearch.SelectedValue.ToString() ).Rows ) {
+													if ( drDetail.ItemArray[ 3 ].ToString() == cmbClassName.Text ) {
+														intHeldPeriod = objCTCMInfo.NoOfPeriods;
+													}
+												}
+												intAvilablePeriod = AvailableRow - intHeldPeriod;
 												intCurRow = int.Parse( txtNoOfPeriod.Text );
 												intLeftPeriod = intPeriod - intAvilablePeriod;
 												intNewRow = intAvilablePeriod + intCurRow;
@@ -967,18 +973,18 @@ namespace ZalroTor.Module.TT {
 									objAllotmentInfo.DivisionId = Division;
 									objAllotmentInfo.SubjectId = Subject;
 									objAllotmentInfo.CombinedDetailsId = dr.Cells[ 0 ].Value.ToString();
-									// Remain + (N - Remain) always equals N, so RemainingPeriods
-									// is reset to the new period count and any periods already
-									// placed are not subtracted.
+									// RemainingPeriods moves by the change in the period count,
+									// so periods already placed stay subtracted.
 									objAllotmentInfo.BifurcationDetailsId = "";
 									objAllotmentInfo.TeacherId = Teacher;
 									objAllotmentInfo.LabDivisionId = "";
 									objAllotmentInfo.Charge = false;
+									int intOldPeriods = objAllotmentInfo.NoOfPeriods;
 									objAllotmentInfo.NoOfPeriods = int.Parse( dr.Cells[ 4 ].Value.ToString() );
 									int Remain = objAllotmentInfo.RemainingPeriods;
-									// Example: Remain 3, new count 5 gives 3 + (5 - 3) = 5, the
-									// same value as the new count.
-									int intResult = Remain + ( int.Parse( dr.Cells[ 4 ].Value.ToString() ) - Remain );
+									// Example: old count 4, Remain 3, new count 5 gives
+									// 3 + (5 - 4) = 4.
+									int intResult = Remain + ( int.Parse( dr.Cells[ 4 ].Value.ToString() ) - intOldPeriods );
 									objAllotmentInfo.RemainingPeriods = intResult;
 									objAllotmentInfo.ContinousPeriods = 1;
 									objAllotmentInfo.Description = "";
