@@ -50,12 +50,11 @@ namespace ZalroTor.Module.Win.Controllers.Approval
                     // use the controller's ObjectSpace property.
                     IObjectSpace os = View.ObjectSpace; DevExpress.Xpo.Session session = ((XPObjectSpace)os).Session; if (objDetailView.ObjectTypeInfo.Type == typeof(RecruitmentSpecification))
                     {
-                        // Recruitment enables the action for any saved record once an approval
-                        // setting and a UserAccess record exist. It does not compare against
-                        // NextUser.
+                        // Recruitment enables the action for a saved record only when the current
+                        // user is its NextUser, once an approval setting and a UserAccess record exist.
                         actionRecruitmentApproved.Enabled.SetItemValue("EditMode", false); ApprovalSetting objApprovalsetting = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.RecruitmentSpecification)); if (objApprovalsetting == null)
                             return; UserAccess storeUser = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", SecuritySystem.CurrentUserName)); if (storeUser == null)
-                            return; try { if (os.IsNewObject(View.CurrentObject)) return; RecruitmentSpecification objDetail = (RecruitmentSpecification)View.CurrentObject; if (objDetail == null) return; actionRecruitmentApproved.Enabled.SetItemValue("EditMode", true); }
+                            return; try { if (os.IsNewObject(View.CurrentObject)) return; RecruitmentSpecification objDetail = (RecruitmentSpecification)View.CurrentObject; if (objDetail == null) return; if (objDetail.NextUser == storeUser) actionRecruitmentApproved.Enabled.SetItemValue("EditMode", true); }
                         catch (Exception) { }
                     }
                     if (objDetailView.ObjectTypeInfo.Type == typeof(VenderPriceListDetail))

@@ -119,9 +119,10 @@ namespace ZalroTor.Module.Win.Controllers.Approval
                             BusinessObjects.StaffInfo.RecruitmentSpecification objItemrequest = (BusinessObjects.StaffInfo.RecruitmentSpecification)this.View.CurrentObject;
                             if (objItemrequest == null) return;
 
-                            // For recruitment, any known user can reject an existing record once a
-                            // setup exists. Nothing here checks NextUser.
-                            actionRecruitmentReject.Enabled.SetItemValue("EditMode", true);
+                            // For recruitment, only the user who is next in the approval chain can
+                            // reject an existing record once a setup exists.
+                            if (objItemrequest.NextUser == objemployeecheck)
+                            { actionRecruitmentReject.Enabled.SetItemValue("EditMode", true); }
                            
                         }
                         catch (Exception)
