@@ -167,7 +167,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         int intA = 0; object oview = myGridView.GetRowCellValue(rowhandle, "Oid");
                         // An existing area grade is reused when found, so saving again updates a
                         // student's result instead of duplicating it.
-                        ZalroTor.Module.BusinessObjects.Scholastic.MarksEntryAreaGrade obsCCE = base.ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Scholastic.MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?  and StudentName.Oid =?", myStud, oview));
+                        ZalroTor.Module.BusinessObjects.Scholastic.MarksEntryAreaGrade obsCCE = base.ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Scholastic.MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?  and StudentName.Oid =?", myStud, oview), true);
                         bool isAbsent = false;
                         // Holds the best values for the best-of methods: up to three entries.
                         double[] marksum = new double[3];
@@ -321,7 +321,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     {
                                         if (myStud.EntryType == EntryType.Grade)
                                         {
-                                            if (obsCCEData.Grade.ToRange > marksum[0])
+                                            if (obsCCEData.Grade != null && obsCCEData.Grade.ToRange > marksum[0])
                                             {
                                                 marksum[0] = obsCCEData.Grade.ToRange;
                                             }
@@ -355,9 +355,13 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         // (ToRange). Once three values are in, they are sorted and
                                         // summed, and the sum is later divided by 3.
                                         if (myStud.EntryType == EntryType.Grade)
-                                            marksum[intA] = obsCCEData.Grade.ToRange;
+                                            temp = obsCCEData.Grade != null ? obsCCEData.Grade.ToRange : 0;
                                         else
-                                            marksum[intA] = obsCCEData.MarkEarned;
+                                            temp = obsCCEData.MarkEarned;
+                                        if (intA < 3)
+                                            marksum[intA] = temp;
+                                        else if (temp > marksum[0])
+                                            marksum[0] = temp;
                                         if (intA >= 2)
                                         {
                                             System.Array.Sort(marksum);
@@ -403,7 +407,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 }
                 catch (Exception ex)
                 {
-                    ex.ToString();
+                    ObjectSpace.Rollback();
+                    XtraMessageBox.Show(UserLookAndFeel.Default, "Marks could not be saved: " + ex.Message, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -466,6 +471,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                         if (obColstudsec.OptionalSubject == null)
                         {
+                            objSectionSubject = null;
                             ZalroTor.Module.BusinessObjects.Master.SectionSubject objTempSectionSubject = base.ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.SectionSubject>(CriteriaOperator.Parse("SectionName = ? and DefaultOptionalSubject=1 and Optional=1", obColstudsec.SectionName));
                             if (objTempSectionSubject != null)
                                 objSectionSubject = objTempSectionSubject;
