@@ -274,7 +274,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     MarksEntryAreaGrade Stud1 = this.ObjectSpace.FindObject<MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?  and StudentName.Oid =?", this.Stud, confCode));
                     bool absent = false;
                     // Three slots. HighAverage uses slots 0 and 1. MiddleMark fills slots 0 to 2
-                    // by Count, so it expects no more than three rubric columns per row.
+                    // by Count and then keeps the largest three.
                     double[] FinalAverage = new double[3];
                     double Temp = 0;
                     double GradePoint =0;
@@ -431,7 +431,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 {
                                     if (Stud.EntryType == EntryType.Grade)
                                     {
-                                        if (SubDetail1.Grade.ToRange > FinalAverage[0])
+                                        if (SubDetail1.Grade != null && SubDetail1.Grade.ToRange > FinalAverage[0])
                                         {
                                             FinalAverage[0] = SubDetail1.Grade.ToRange;
                                         }
@@ -462,16 +462,21 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     }
                                     Count++;
                                 }
-                                // MiddleMark stores each value by position. Once the third
-                                // arrives, the three are sorted and summed. Example: 4, 9, 6 sums
-                                // to 19, and 19 / 3 rounds to 6.3.
+                                // MiddleMark stores the first three values by position and then
+                                // keeps the largest three. Once the third arrives, the three are
+                                // sorted and summed. Example: 4, 9, 6 sums to 19, and 19 / 3
+                                // rounds to 6.3.
                                 if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                                 {
 
                                     if (Stud.EntryType == EntryType.Grade)
-                                        FinalAverage[Count] = SubDetail1.Grade.ToRange;
+                                        Temp = SubDetail1.Grade != null ? SubDetail1.Grade.ToRange : 0;
                                     else
-                                        FinalAverage[Count] = SubDetail1.MarkEarned;
+                                        Temp = SubDetail1.MarkEarned;
+                                    if (Count < 3)
+                                        FinalAverage[Count] = Temp;
+                                    else if (Temp > FinalAverage[0])
+                                        FinalAverage[0] = Temp;
                                     if (Count >= 2)
                                     {
                                         Array.Sort(FinalAverage);
@@ -986,6 +991,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 dtMain.Columns.Add("Oid", typeof(String));
                 dtMain.Columns.Add("Student Name", typeof(String));
                 dtMain.Columns.Add("Roll No", typeof(String));
+                dtMain.Columns.Add("Absent", typeof(bool));
 
                 DataRow drLine;
                 // Adds one text column per rubric configured for the class in the current pattern.
