@@ -290,7 +290,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                         // larger in [1]. Example for 70, 90, 80: after 70 the
                                         // buffer is [0,70]; after 90 it is [70,90]; 80 replaces
                                         // 70, giving [80,90]. The sum is 170, and 170 / 2 = 85.
-                                        if (Rub.Grade.ToRange > MultiMark[0]) { MultiMark[0] = Rub.Grade.ToRange;}
+                                        if (Rub.Grade != null && Rub.Grade.ToRange > MultiMark[0]) { MultiMark[0] = Rub.Grade.ToRange;}
                                         if (MultiMark[0] > MultiMark[1]) { temp = MultiMark[0]; MultiMark[0] = MultiMark[1]; MultiMark[1] = temp; }
                                         SkillMark = MultiMark[0] + MultiMark[1];
                                     }
@@ -304,11 +304,13 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 }
                                 if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestThree)
                                 {
-                                    // TopThree stores values by position. The sort and sum run
-                                    // only once three values are in, so fewer than three skills
-                                    // leave SkillMark at 0.
-                                    if (Stud.EntryType == EntryType.Grade) MultiMark[NoOfSkill] = Rub.Grade.ToRange;
-                                    else MultiMark[NoOfSkill] = Rub.MarkEarned;
+                                    // TopThree stores the first three values by position and then
+                                    // keeps the largest three. The sort and sum run only once
+                                    // three values are in, so fewer than three skills leave
+                                    // SkillMark at 0.
+                                    double SkillValue = (Stud.EntryType == EntryType.Grade) ? (Rub.Grade != null ? Rub.Grade.ToRange : 0) : Rub.MarkEarned;
+                                    if (NoOfSkill < 3) MultiMark[NoOfSkill] = SkillValue;
+                                    else if (SkillValue > MultiMark[0]) MultiMark[0] = SkillValue;
                                     if (NoOfSkill >= 2)
                                     {
                                         // Sorting is ascending over all three slots, and all three
@@ -417,7 +419,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             {
                 // The loading flag keeps the initial focus on Absent during Load from wiping the
                 // marks of the first row.
-                if (!loading)
+                if (!loading && !e.Cancel)
                 {
                     // Opening the Absent editor clears every skill cell of the row: empty text in
                     // Grade mode, 0 in Mark mode.
@@ -448,7 +450,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 if (myView.IsLastRow)
                 {
                     myView.FocusedRowHandle = 0;
-                    myView.FocusedColumn = myView.VisibleColumns[myView.FocusedColumn.AbsoluteIndex-5];
+                    myView.FocusedColumn = myView.VisibleColumns[Math.Max(0, myView.FocusedColumn.AbsoluteIndex-5)];
                 }
                 else if ((myView.FocusedColumn.AbsoluteIndex == myView.VisibleColumns.Count) && ((myView.FocusedColumn.AbsoluteIndex > 3) || (myView.FocusedColumn.AbsoluteIndex < myView.Columns.Count - 1)))
                 {
@@ -482,6 +484,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         {
             GridView myView = sender as GridView;
             bool Val = false;
+            bool rowValid = true;
             for (int i = 4; i < myView.Columns.Count; i++)
             {
                 // Absent is read through the static grid reference. It points to this same view
@@ -495,6 +498,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     if ((c== "") && (!RowEdit(myView, myView.FocusedRowHandle)) && (Val == false))
                     {
                         e.Valid = false;
+                        rowValid = false;
                         myView.SetColumnError(col, "Grade Empty Not Allowed");
                     }
                     else
@@ -511,6 +515,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     if (((Val == false) && (c < 0 || c > Convert.ToInt32(lblMark.Text) && (!RowEdit(myView, myView.FocusedRowHandle)))))
                     {
                         e.Valid = false;
+                        rowValid = false;
                         myView.SetColumnError(col, "Mark Zero (Or) Greater Than Not Allowed");
                     }
                     else
@@ -521,6 +526,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 }
 
             }
+            e.Valid = rowValid;
         }
 
         private void gvStudMarkList_InvalidRowException(object sender, InvalidRowExceptionEventArgs e)
