@@ -136,8 +136,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             }
             else
             {
-                // Counts spreadsheet rows from 1. Only rows with index greater than 1 are
-                // processed, so the first data row of each table is skipped.
+                // Counts the rows under the column names from 1. Jet reads the sheet's title row
+                // as column names, so row 1 is the heading row and is skipped; only rows with
+                // index greater than 1 (the students) are processed.
                 int intIndex = 1;
                 // The advance-fee transfer lookup below uses the current academic year, not the
                 // promotion's AcademicYearId.
@@ -250,9 +251,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         SplashScreenManager.CloseForm();
+                        XtraMessageBox.Show(ex.Message);
+                        return;
                     }                    
                     SplashScreenManager.CloseForm();
                 }
