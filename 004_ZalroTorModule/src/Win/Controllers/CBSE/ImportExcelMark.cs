@@ -266,8 +266,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 if (dr[1].ToString().Trim() == "") continue;
 
                                 objStudentName = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.StudentName=? and AcademicYearId=? and SchoolId=?", dr[1].ToString(), objAcademicyear, objSchool));
+                                if (objStudentName == null) continue;
 
-                                RubricsMark = Convert.ToDouble(dr[intTotalSubDic]);
+                                RubricsMark = dr[intTotalSubDic] == DBNull.Value ? 0 : Convert.ToDouble(dr[intTotalSubDic]);
 
                                 // Any score below 1, including zero, is treated as absent, so no
                                 // rubric grade row is written for that student.
@@ -312,9 +313,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                         else
                         {
-                            // Counts only newly created student rows for the current optional
-                            // subject; it is reset for each column but not for each optional
-                            // subject.
+                            // Counts student rows written for the current optional subject; it
+                            // is reset for each column but not for each optional subject.
                             int TotalOptional = 0;
                             IList<SectionSubject> objMark = ObjectSpace.GetObjects<SectionSubject>(CriteriaOperator.Parse("SectionName = ? and Optional=1", SectionName));
 
@@ -357,19 +357,21 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     if (dr[1].ToString().Trim() == "") continue;
 
                                     objStudentName = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.StudentName=? and AcademicYearId=? and SchoolId=?", dr[1].ToString(), objAcademicyear, objSchool));
+                                    if (objStudentName == null) continue;
 
-                                    RubricsMark = Convert.ToDouble(dr[intTotalSubDic]);
+                                    RubricsMark = dr[intTotalSubDic] == DBNull.Value ? 0 : Convert.ToDouble(dr[intTotalSubDic]);
 
                                     if (RubricsMark < 1) Absent = true;
 
                                     if (objStudentName.OptionalSubject == null)
                                     {
                                         // With no default optional subject in the section,
-                                        // SubjectName keeps the value from the previous student or
-                                        // column.
+                                        // SubjectName is cleared so the student is skipped.
                                         SectionSubject objOptional = ObjectSpace.FindObject<SectionSubject>(CriteriaOperator.Parse("SectionName = ? and DefaultOptionalSubject=1 and Optional=1", myOptionalSubject.SectionName));
                                         if (objOptional != null)
                                             SubjectName = objOptional;
+                                        else
+                                            SubjectName = null;
                                     }
                                     else
                                     {
@@ -394,8 +396,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                                         SubArea.StudentName = objStudentName;
                                         SubArea.Absent = Absent;
-                                        TotalOptional = TotalOptional + 1;
                                     }
+                                    TotalOptional = TotalOptional + 1;
                                     SubArea.MarkEarned = RubricsMark;
                                     SubArea.FinalGrade = ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", Stud.Scale, RubricsMark, RubricsMark, Captions.CCEPattern));
                                     if (Absent == false)
@@ -415,9 +417,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                             SubRub.MarkEarned = Convert.ToDouble(dr[intTotalSubDic]);
                                     }
                                 }
-                                // An optional-subject entry that gained no new student rows in
-                                // this run is deleted, which also removes a previously imported
-                                // entry when every matching student already had a row.
+                                // An optional-subject entry with no student rows written in this
+                                // run is deleted.
                                 if (TotalOptional == 0) Stud.Delete();
                             }
 
