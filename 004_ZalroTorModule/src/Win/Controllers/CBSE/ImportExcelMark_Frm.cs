@@ -116,9 +116,13 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 IObjectSpace os = Captions.myObjectSpace;
                 if (Convert.ToString(cboAssess.SelectedItem) == "")
                     return;
-                // The assessment is found again by its Description text alone, so two constants
-                // sharing a description resolve to whichever FindObject returns.
-                objConstantInfo = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem));
+                // For NEP2020 the assessment is found again by its Description text alone, so two constants
+                // sharing a description resolve to whichever FindObject returns. Other patterns also
+                // match the constant name and current pattern, as in loadCombo.
+                if (Captions.CCEPattern == CCEPattern.NEP2020)
+                    objConstantInfo = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem));
+                else
+                    objConstantInfo = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=? and constantName in (141) and Pattern =?", cboAssess.SelectedItem, Captions.CCEPattern));
                 if (objConstantInfo == null) return;
 
                 // Only plans with no ProcessCompleted value for the chosen assessment, the user's

@@ -66,7 +66,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 if (Convert.ToString(cboClass.SelectedItem) == "" || Convert.ToString(cboAssess.SelectedItem) == "")
                     return;
                 IObjectSpace os = Captions.myObjectSpace;
-                ConstantInfo objConstantInfo = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem));
+                // Outside NEP2020 the constant name and current pattern are matched too, as in the combo's list.
+                ConstantInfo objConstantInfo = Captions.CCEPattern == CCEPattern.NEP2020
+                    ? os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem))
+                    : os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=? and constantName in (141) and Pattern =?", cboAssess.SelectedItem, Captions.CCEPattern));
                 DataTable dtPlan = new DataTable();
                 dtPlan.Columns.Add("Select", typeof(bool));
                 dtPlan.Columns.Add("Planning", typeof(string));

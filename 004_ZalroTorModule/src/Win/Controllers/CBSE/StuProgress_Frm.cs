@@ -61,7 +61,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 cboPlan.Items.Clear(); cboPlan.SelectedIndex = -1;
                 if (Convert.ToString(cboAssess.SelectedItem) == "")
                     return;
-                ConstantInfo objConstantInfo = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem));
+                // Outside NEP2020 the constant name and current pattern are matched too, as in the combo's list.
+                ConstantInfo objConstantInfo = Captions.CCEPattern == CCEPattern.NEP2020
+                    ? os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=?", cboAssess.SelectedItem))
+                    : os.FindObject<ConstantInfo>(CriteriaOperator.Parse("Description=? and constantName in (141) and Pattern =?", cboAssess.SelectedItem, Captions.CCEPattern));
                 if (objConstantInfo == null) return;
                 // The plans of the chosen assessment for the user's school and the current year,
                 // by class and section.
