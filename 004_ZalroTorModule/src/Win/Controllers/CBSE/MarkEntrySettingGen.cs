@@ -90,10 +90,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                DateTime ed = System.DateTime.Today;
                // Each scale is matched by comparing the combo text with the enum name, so the
                // combo must list exactly those names.
-               if (frmMarkSetting.cboScaleType.SelectedItem.ToString() == PointScale.FiveBandAlpha.ToString()) tp = PointScale.FiveBandAlpha;
-               if (frmMarkSetting.cboScaleType.SelectedItem.ToString() == PointScale.Marks.ToString()) tp = PointScale.Marks;
-               if (frmMarkSetting.cboScaleType.SelectedItem.ToString() == PointScale.ThreebandAlpha.ToString()) tp = PointScale.ThreebandAlpha;
-               if (frmMarkSetting.cboScaleType.SelectedItem.ToString() == PointScale.TwoBandAlpha.ToString()) tp = PointScale.TwoBandAlpha;
+               if (Convert.ToString(frmMarkSetting.cboScaleType.SelectedItem) == PointScale.FiveBandAlpha.ToString()) tp = PointScale.FiveBandAlpha;
+               if (Convert.ToString(frmMarkSetting.cboScaleType.SelectedItem) == PointScale.Marks.ToString()) tp = PointScale.Marks;
+               if (Convert.ToString(frmMarkSetting.cboScaleType.SelectedItem) == PointScale.ThreebandAlpha.ToString()) tp = PointScale.ThreebandAlpha;
+               if (Convert.ToString(frmMarkSetting.cboScaleType.SelectedItem) == PointScale.TwoBandAlpha.ToString()) tp = PointScale.TwoBandAlpha;
                // The wait form is shown only after all lookups, and the outer finally closes it
                // even when a lookup or loop step throws.
                DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
@@ -153,8 +153,10 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                        // stay saved when a later row throws.
                        this.ObjectSpace.CommitChanges();
                    }
-                   catch
+                   catch (Exception ex)
                    {
+                       this.ObjectSpace.Rollback();
+                       XtraMessageBox.Show(ex.Message);
                    }
  
 
@@ -163,13 +165,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
            }
            
-           catch (Exception)
+           catch (Exception ex)
            {
-
+               XtraMessageBox.Show(ex.Message);
            }
            finally
            {
-               DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+               if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null)
+                   DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
            }
        }
         protected override void Dispose(bool disposing)
