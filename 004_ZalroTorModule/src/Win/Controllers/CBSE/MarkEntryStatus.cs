@@ -143,6 +143,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         }
         private void GenStatus_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
+            Exception error = null;
             try
             {
                 mySession = ((XPObjectSpace)ObjectSpace).Session;
@@ -233,7 +234,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex) { error = ex; }
                 finally { }
             }
             catch { DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm(); }
@@ -241,8 +242,13 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             { DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm(); }
 
             // The status changes on the records themselves only reach the database here, after the
-            // progress window has closed. This commit runs even when the loop above failed partway
-            // through.
+            // progress window has closed. If the loop above failed partway through, the changes
+            // are rolled back and the error is shown instead.
+            if (error != null)
+            {
+                View.ObjectSpace.Rollback();
+                throw new UserFriendlyException(error.Message);
+            }
             View.ObjectSpace.CommitChanges();
             View.Refresh();
         }
