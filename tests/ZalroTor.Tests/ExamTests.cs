@@ -374,5 +374,75 @@ namespace ZalroTor.Tests
                 if (Directory.Exists(home)) Directory.Delete(home, true);
             }
         }
+
+        // The status toggle on the one subject's marks entry, chosen in the entries' list.
+        static void Complete(XafApplication app, Window main, string subject)
+        {
+            var grid = ((DevExpress.ExpressApp.Win.Editors.GridListEditor)ShowList<MarksEntry>(app, main, app.CreateObjectSpace()).Editor).GridView;
+            grid.ClearSelection();
+            for (int row = 0; row < grid.RowCount; row++)
+                if (((MarksEntry)grid.GetRow(row)).SubjectName.SubjectName.SubjectName == subject) grid.SelectRow(row);
+            ((SimpleAction)main.GetController<MarkEntryStatus>().Actions["MarkEntryStatus"]).DoExecute();
+        }
+
+        // Progress "Generate" for the FA1 planning of X / A, the messages it shows answered with OK.
+        static void GenerateProgress(XafApplication app, Window main)
+        {
+            ShowList<ProgressEntry>(app, main, app.CreateObjectSpace());
+            var messages = new Timer { Interval = 100 };
+            messages.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
+            messages.Start();
+            try
+            {
+                ExecuteWithDialog<StuProgress_Frm>(main.GetController<StudentProgress>().Actions["Generate"], f =>
+                {
+                    f.cboAssess.SelectedItem = "Formative Assessment 1";
+                    f.cboPlan.SelectedItem = "FA1 / X / A";
+                    f.AcceptButton.PerformClick();
+                });
+            }
+            finally { messages.Dispose(); }
+        }
+
+        // Progress generated while Science's marks are still in progress stops at that subject and stores no student's
+        // totals; once both subjects are completed it stores each subject's result with the teacher who handles the
+        // subject in the section.
+        [Fact]
+        public void ProgressWaitsForEveryCompletedSubjectAndKeepsTheSubjectsTeacher()
+        {
+            ProgramTests.RunInOwnDomain(ProgressOfCompletedSubjects, "admin");
+        }
+        static void ProgressOfCompletedSubjects()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                AddExamMasters(app);
+                AddMarkEntrySettings(app);
+                IObjectSpace os = app.CreateObjectSpace();
+                ZalroTor.Module.BusinessObjects.StaffInfo.StaffClassSubjectHandling maths = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffClassSubjectHandling>();
+                maths.StaffName = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>();
+                maths.SubjectName = os.FindObject<SectionSubject>(CriteriaOperator.Parse("SubjectName.SubjectName = 'Maths'"));
+                maths.ClassName = maths.SubjectName.SectionName.ClassID; maths.SectionName = maths.SubjectName.SectionName;
+                maths.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                maths.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                ((XPObjectSpace)os).Session.CommitChanges();
+                Window main = app.ShowMainWindow();
+                EnterMarks(app, main, "Maths", 40, 35);
+                EnterMarks(app, main, "Science", 70, 90);
+
+                Complete(app, main, "Maths");
+                GenerateProgress(app, main);
+                Assert.Empty(app.CreateObjectSpace().GetObjects<ProgressEntry>().Single().ProgressEntryDetail);
+
+                Complete(app, main, "Science");
+                GenerateProgress(app, main);
+                ProgressEntry progress = app.CreateObjectSpace().GetObjects<ProgressEntry>().Single();
+                Assert.Equal(new[] { 150.0, 160.0 }, progress.ProgressEntryDetail.Select(d => d.TotalMarksEarned).OrderBy(m => m));
+                var teachers = progress.SubjectFinalGrade.ToLookup(g => g.SubjectName.SubjectName.SubjectName, g => g.SubjectTeacher?.Oid);
+                Assert.Equal(new Guid?[] { maths.Oid, maths.Oid }, teachers["Maths"]);
+                Assert.Equal(new Guid?[] { null, null }, teachers["Science"]);
+            }
+        }
     }
 }

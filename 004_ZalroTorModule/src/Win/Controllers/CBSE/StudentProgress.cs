@@ -160,7 +160,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 // These lookups rely on criteria functions for the current academic year, school,
                 // user and data input, so results depend on the logged-in user's context.
                 AcademicYearMaster objAcademicYr = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
-                School objSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
+                objSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
+                objAcademicyear = objAcademicYr;
                 // The pass and fail results are ConstantInfo rows of group 97 with short
                 // descriptions P and F. The ranking step and the pass/fail count query match them
                 // the same way.
@@ -329,7 +330,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             double TotMarks = 0;
                             double ExamMarks = 0;
                            
-                            if (intConstsub > 0)
+                            if (intConstsub > 0 && TotNonConstSub > 0)
                             {
                                 // Best-of selection sorts the stored main subjects by marks
                                 // earned, highest first, and adds the top intbestof to the totals
@@ -904,7 +905,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             if (objSkillWrit == null)
                             {
                                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Marks Entry Not found for the Student Name :" + StudentName.StudentName.StudentName + " /  Subject Name : " + objMarkEntrySetting + "-" + objMarkEntrySettDetailWri, "NotFound", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                notNullScale = true;
+                                notNullScale = false;
                                 return notNullScale;
                             }
                             if (objSkillWrit.MarksEntryMaster.Status != TaskStatus.Completed)
@@ -912,7 +913,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Marks Entry Status Not Completed for the Subject Name : " +
                                     objSkillWrit.MarksEntryMaster.SubjectName + "  /  " + objSkillWrit.MarksEntryMaster.ScholasticArea, "Mark Entry Status",
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                notNullScale = true;
+                                notNullScale = false;
                                 return notNullScale;
                             }
                             if (objMarkEntrySetting.SubjectName.SubjectName.OptionalGroup)
@@ -1147,6 +1148,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
             catch (Exception ex)
             {
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("GetfromMarksEntry - " + StudentName + " / " + StrSubject, ex);
+                notNullScale = false;
             }
             return notNullScale;
         }
@@ -1404,6 +1406,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 if (GradeS != null)
                     objSubjectFinalGrade.Grade = GradeS;
 
+                if (objSubjectFinalGrade.Grade != null)
+                {
+                    if (!Absent && objSubjectFinalGrade.Grade.ExamResult)
+                        objSubjectFinalGrade.Result = objPass;
+                    else
+                        objSubjectFinalGrade.Result = objFail;
+                }
+
                 // Attaches the subject result to the entry being generated.
                 ProEntry.SubjectFinalGrade.Add(objSubjectFinalGrade);
                 // Main subjects here always count toward the overall total. No best-of selection
@@ -1412,6 +1422,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 {
                     if (objSubjectFinalGrade.Absent)
                         this.Absent = true;
+                    if (objSubjectFinalGrade.Result == objFail)
+                        ExamResult = false;
                     dblMarksEarned += objSubjectFinalGrade.TotalMarksEarned;
                     dblTotalMarks += objSubjectFinalGrade.TotalExamMarks;
                     dblConvertionMark = objSubjectFinalGrade.Grade.ConversionMark;
