@@ -89,6 +89,7 @@ namespace ZalroTor.Module.Win.Controllers
             if (CollUserControlSettings != null && CollUserControlSettings.Count > 0)
             {
                 StudentSection tmpObj = null;
+                bool colourView = Captions.RTEControlColor && (viewID == "FeeReceipt" || viewID == "StudentSection");
                 // Colour is taken only on the fee receipt and student section screens; elsewhere
                 // tmpObj stays null, so the loop sets fonts but never touches ForeColor.
                 if (Captions.RTEControlColor && ((viewID == "FeeReceipt" || viewID == "StudentSection")))
@@ -127,9 +128,9 @@ namespace ZalroTor.Module.Win.Controllers
                                 case "ListControl":
                                     ListBoxControl lstCtrl = (ListBoxControl)itemEffected.Control;
                                     lstCtrl.Font = new Font(uc.FontName, (float)uc.FontSize);
-                                    // ForeColor is only ever set, never reset, so a field coloured
-                                    // for one record keeps that colour when the next record on the
-                                    // same view has neither flag.
+                                    // On the colour screens ForeColor is reset first, so a record
+                                    // with neither flag shows the default colour.
+                                    if (colourView) lstCtrl.ForeColor = Color.Empty;
                                     if (tmpObj != null ? tmpObj.RTE : false) lstCtrl.ForeColor = Color.Red;
                                     // This runs after the RTE check, so a student with both RTE
                                     // and Concession set ends up yellow-green, not red.
@@ -138,12 +139,14 @@ namespace ZalroTor.Module.Win.Controllers
                                 case "LookupControl":
                                     LookupEdit luCtrl = (LookupEdit)itemEffected.Control;
                                     luCtrl.Font = new Font(uc.FontName, (float)uc.FontSize);
+                                    if (colourView) luCtrl.ForeColor = Color.Empty;
                                     if (tmpObj != null ? tmpObj.RTE : false) luCtrl.ForeColor = Color.Red;
                                     if (tmpObj != null && tmpObj.Concession == true) luCtrl.ForeColor = Color.YellowGreen;
                                     break;
                                 default:
                                     TextEdit txtCtrl = (TextEdit)itemEffected.Control;
                                     txtCtrl.Font = new Font(uc.FontName, (float)uc.FontSize);
+                                    if (colourView) txtCtrl.ForeColor = Color.Empty;
                                     if (tmpObj != null ? tmpObj.RTE : false) txtCtrl.ForeColor = Color.Red;
                                     if (tmpObj != null && tmpObj.Concession == true) txtCtrl.ForeColor = Color.YellowGreen;
                                     break;
