@@ -73,7 +73,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             actionStudentSection.Execute += actionStudentSectionDownload_Execute;
 
 
-            TargetObjectType = typeof(IEmployeeMaster);
+            TargetObjectType = null;
             actionEmployeeMaster = new SimpleAction(this, "EmployeeMaster", PredefinedCategory.View)
             {
                 Caption = "Upload Staff",
@@ -199,7 +199,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             using (var Mycon = new MySqlConnection(Captions.mysqlconn)) {
                 try {
                     Mycon.Open();
-                    SplashScreenManager.ShowForm(typeof(WaitForm1));
+                    SplashScreenManager.ShowForm(null, typeof(WaitForm1), true, true, false);
                     SplashScreenManager.Default.SetWaitFormCaption("Connecting Process ");
 
                     SplashScreenManager.Default.SetWaitFormCaption("Reading Data ... ");
@@ -337,8 +337,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 if (reader[4].ToString() != "" && reader[4].ToString() != null)
                     sApplication.ApplicationDate = Convert.ToDateTime(reader[4].ToString());
                 sApplication.FirstName = reader[5].ToString();
-                sApplication.MiddleName = reader[6].ToString();
-                sApplication.LastName = reader[7].ToString();
+                sApplication.MiddleName = "";
+                sApplication.LastName = reader[6].ToString();
                 if (reader[8].ToString() != "" && reader[8].ToString() != null)
                     sApplication.Birthday = Convert.ToDateTime(reader[8].ToString());
                 sApplication.Gender = sg;
@@ -428,11 +428,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             DateTime sDate = Convert.ToDateTime(frm.txtStartdate.Text);
             DateTime eDate = Convert.ToDateTime(frm.txtenddate.Text);
 
-            // Both date comparisons are strict, so payments dated exactly on the chosen start or
-            // end date are not included. Grouping by date, head and mode produces one voucher pair
+            // Both date comparisons are inclusive, so payments dated on the chosen start or
+            // end date are included. Grouping by date, head and mode produces one voucher pair
             // per day, per fee head, per cash/online split.
             var querry = "SELECT p.payment_date,fa.head as acc ,case when p.payment_mode = 'cash' then 'Cash' else 'Online' end as mode, sum(p.amount) FROM sm_fees_payments p " +
-                        "join sm_base_setups ft on ft.id = p.receipt_type join sm_chart_of_accounts fa on fa.id = p.income_head_id where p.payment_date > @sDate and  p.payment_date < @eDate" +
+                        "join sm_base_setups ft on ft.id = p.receipt_type join sm_chart_of_accounts fa on fa.id = p.income_head_id where p.payment_date >= @sDate and  p.payment_date <= @eDate" +
                         "  GROUP BY p.payment_date,fa.head, p.payment_mode";
 
 
@@ -576,7 +576,6 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             vo.LastModifyDate = DateTime.Now;
             vo.Owner = Captions.myObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
             vo.LastModifyPerson = null;
-            vo.Owner.StaffName = null;
             vo.EntryPerson = vo.Owner.StaffName;
             vo.EntryDate = DateTime.Today;
             vo.DataInput = Captions.myObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
@@ -596,8 +595,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             var aq2 = Captions.myObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("LedgerName = ?", Rec_ledger.Trim()));
 
             vo2.LedgerName = aq2;
-            // The group is taken from the fee head ledger for both legs.
-            vo2.GroupName = aq.GroupName;
+            // The group is taken from this leg's own ledger, or from the fee head ledger when it is missing.
+            vo2.GroupName = aq2 != null ? aq2.GroupName : aq.GroupName;
             vo2.InvoiceNo = "Today Collection";
             vo2.VoucherName = "Receipt Collection";
             vo2.VoucherSNo = x;
@@ -615,7 +614,6 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             vo2.LastModifyDate = DateTime.Now;
             vo2.Owner = Captions.myObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
             vo2.LastModifyPerson = null;
-            vo2.Owner.StaffName = null;
             vo2.EntryPerson = vo.Owner.StaffName;
             vo2.EntryDate = DateTime.Today;
             vo2.DataInput = Captions.myObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
