@@ -274,9 +274,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         fnInsertChallanGenStudent(fChallanGenerate.myStudentName, fChallanGenerate.RecDt.DateTime);
                         SplashScreenManager.CloseForm();
                     }
-                    catch (Exception)
+                    catch (Exception eMsg)
                     {
                         SplashScreenManager.CloseForm();
+                        MessageBox.Show(eMsg.Message.ToString());
                         
                     }
                 }
@@ -316,9 +317,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         fnInsertChallanGenStudent(fShowFeeGroupReceipt.myStudentName, fShowFeeGroupReceipt.RecDt.DateTime,Convert.ToDouble(fShowFeeGroupReceipt.txtGiftAmt.Text));
                         SplashScreenManager.CloseForm();
                     }
-                    catch (Exception)
+                    catch (Exception eMsg)
                     {
                         SplashScreenManager.CloseForm();
+                        MessageBox.Show(eMsg.Message.ToString());
 
                     }
                 }
@@ -690,7 +692,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                        // Group mode prints every challan of this receipt. Other
                                        // modes print exactly the challans created in this call.
                                        if (Captions.GroupReceipt == eGroupReceipt.Cash && Captions.ChallanType == eChallanType.Cash)
-                                           co = CriteriaOperator.Parse("GroupReceipt = ?", objGrpFeeReceipt);
+                                           co = CriteriaOperator.Parse("GroupReceipt.Oid = ?", objGrpFeeReceipt.Oid);
                                        else
                                            co = new InOperator("Oid", strChallanNo);
 
