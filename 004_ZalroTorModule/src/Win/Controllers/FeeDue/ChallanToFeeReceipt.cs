@@ -194,9 +194,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     DateTime dtDate = frmChallanToFeeReceipt.dtReceiptDate.SelectionStart.Date;
                     // Looks for an existing uncancelled receipt for the same student and challan
                     // number. Running the action again on the same challan reuses that receipt
-                    // instead of creating a duplicate. The lookup matches 'L' receipts only, so a
-                    // 'C' receipt is never found and a new one is created each time.
-                    FeeReceipt objFeeReceipt = ObjectSpace.FindObject<FeeReceipt>(CriteriaOperator.Parse("StudentName=? and ChequeDDChallanNo=? and PaymentType.ShortDesc='L' and Cancel = 'false'", objChallan.StudentName, objChallan.ChallanNo));
+                    // instead of creating a duplicate. The lookup matches receipts of the same
+                    // payment type ('L', or 'C' for a ChallanCredit challan).
+                    FeeReceipt objFeeReceipt = ObjectSpace.FindObject<FeeReceipt>(CriteriaOperator.Parse("StudentName=? and ChequeDDChallanNo=? and PaymentType.ShortDesc=? and Cancel = 'false'", objChallan.StudentName, objChallan.ChallanNo, Captions.ChallanType == ZalroTor.Module.BusinessObjects.eChallanType.ChallanCredit ? "C" : "L"));
                     if (objFeeReceipt == null)
                     {
                         objFeeReceipt = ObjectSpace.CreateObject<FeeReceipt>();
@@ -311,9 +311,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 SplashScreenManager.CloseForm();
+                XtraMessageBox.Show(UserLookAndFeel.Default, ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -374,9 +375,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 objchallan.Save();
                 ObjectSpace.CommitChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 SplashScreenManager.CloseForm();
+                XtraMessageBox.Show(UserLookAndFeel.Default, ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
