@@ -172,7 +172,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             Receipt.UserInput = objUser;
                             Receipt.Save();
                         }
-                        IList<OnlineFee> ReceiptDetails = ObjectSpace.GetObjects<OnlineFee>(CriteriaOperator.Parse("Transid=? and FeeName.CollectOn=?", dr, sType ));
+                        IList<OnlineFee> ReceiptDetails = ObjectSpace.GetObjects<OnlineFee>(CriteriaOperator.Parse("Transid=? and FeeName.CollectOn=?", dr.Transid, sType ));
                         foreach (OnlineFee rs in ReceiptDetails)
                         {
                             FeeReceiptDetail vStudReceipt = ObjectSpace.FindObject<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo=? and FeeIndex=? and FeeName=? and Transid=? ", Receipt, rs.FeeIndex, rs.FeeName,dr.Transid ));
