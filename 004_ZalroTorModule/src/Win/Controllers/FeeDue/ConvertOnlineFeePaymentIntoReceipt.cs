@@ -214,9 +214,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue {
                     olnis = ObjectSpace.GetObjects<OnlinePayment>(CriteriaOperator.Parse("Oid = ?", Paymentdata.Oid));
                 }
                 if (olnis == null) { }
-                // Receipts are built for the selected rows. In bulk mode the query above still
-                // runs, but this loop does not read its result.
-                foreach (OnlinePayment op in e.SelectedObjects)
+                // Receipts are built for the selected rows. In bulk mode they are built for every
+                // pending payment found by the query above.
+                foreach (OnlinePayment op in (BulkConvert ? (IEnumerable)olnis.ToList() : e.SelectedObjects))
                 {
                     SplashScreenManager.Default.SetWaitFormCaption("Please Wait Create FeeReceipt  ..........");
                     
