@@ -133,7 +133,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             {
                 // This skips a class item that already has a detail for this student in the
                 // current year and school.
-                StudentItemDetail item = ObjectSpace.FindObject<StudentItemDetail>(CriteriaOperator.Parse("ItemName = ?  And StudentItemMaster.StudentName = ? And StudentItemMaster.AcademicYearId = CurrentAcademicYearId() And StudentItemMaster.SchoolId = CurrentUserSchoolId() ", iface, stu));
+                StudentItemDetail item = ObjectSpace.FindObject<StudentItemDetail>(CriteriaOperator.Parse("ItemName = ?  And StudentItemMaster.StudentName = ? And StudentItemMaster.AcademicYearId = CurrentAcademicYearId() And StudentItemMaster.SchoolId = CurrentUserSchoolId() ", iface, stu), true);
                     if (item == null)
                     {
                         ERPMaster store = ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and Description = ?", "Department", "Store"));
