@@ -46,9 +46,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
         {
             InitializeComponent();
             IObjectSpace objSpace = Captions.myObjectSpace;
-            mySession = ((XPObjectSpace)objSpace).Session;
             if (objSpace == null)
                 return;
+            mySession = ((XPObjectSpace)objSpace).Session;
             // The fee type comes from the transport fee structure for the current academic year
             // and the user's school. If no structure is found, the combos are never filled, so OK
             // always stops at the empty effective-from check.
@@ -170,6 +170,12 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         return;
                     }
                 }
+                if ((ActionType == eActionType.Stop || ActionType == eActionType.Cancel || ActionType == eActionType.Change) && objLastTransportDetail == null)
+                {
+                    valid = false;
+                    Messaging.DefaultMessaging.Show("No previous transport details found", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 if (ActionType == eActionType.Stop)
                 {
                     if (objLastTransportDetail.Status.ShortDesc == "S")
@@ -196,7 +202,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         Messaging.DefaultMessaging.Show("Already Stoped", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    else if (TripType == objLastTransportDetail.TripType && (objLastTransportDetail.PickupPoint == PickupBusStopName || objLastTransportDetail.DropPoint == DropBusStopName))
+                    else if (TripType == objLastTransportDetail.TripType && ((TripType != eTripType.Drop && objLastTransportDetail.PickupPoint == PickupBusStopName) || (TripType != eTripType.Pickup && objLastTransportDetail.DropPoint == DropBusStopName)))
                     {
                         valid = false;
                         Messaging.DefaultMessaging.Show("BusStopName Same with Previous", "OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
