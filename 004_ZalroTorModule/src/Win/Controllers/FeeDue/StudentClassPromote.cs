@@ -44,7 +44,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             InitializeComponent();
             this.RegisterActions(this.components);
             // Target required Views (via the TargetXXX properties) and create their Actions.
-            this.TargetViewType = ViewType.ListView;
+            this.TargetViewType = ViewType.DetailView;
             this.TargetObjectType = typeof(StudentSection);
             actionStuPromote = new DevExpress.ExpressApp.Actions.SimpleAction(this, "Promote", DevExpress.Persistent.Base.PredefinedCategory.Tools);
             actionStuPromote.ImageName = "BO_Category";
@@ -106,7 +106,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 {
                     objStudentSection = Currentobj;
 
-                    objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=?", fstudentPromote.cboToClass.Text));
+                    objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=? and SchoolId=?", fstudentPromote.cboToClass.Text, objSchool));
                     // The section is looked up under the class just found, so one section name
                     // shared by several classes still resolves to the right one. If no class was
                     // found, this lookup runs with a null class.
