@@ -145,9 +145,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 if (cboToClass.SelectedItem.ToString() == "")
                     return;
 
-                // The class is looked up by name alone, with no school filter, so the first class
-                // with that name is taken.
-                objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=?", cboToClass.SelectedItem));
+                // The class is looked up by name within the current school.
+                objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId=? and ClassName=?", objSchoolId, cboToClass.SelectedItem));
 
                 if (objToClass == null)
                     return;
