@@ -160,8 +160,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
         /// <summary>
         /// Opens the group receipt dialog for a new receipt. On OK it creates the receipts from the
-        /// ticked rows. Any exception is swallowed after the wait form is closed, so the user gets
-        /// no message.
+        /// ticked rows. Any exception closes the wait form and is shown to the user.
         /// </summary>
         private void GroupReceiptNew_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
@@ -215,9 +214,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     fnInsertFeeGroupReceipt();
                     SplashScreenManager.CloseForm();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     SplashScreenManager.CloseForm();
+                    XtraMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK);
                     return;
                 }
             }
@@ -258,7 +258,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             fShowFeeGroupReceipt.AutoAdj.Checked = GroupReceipt.AutoAdjust;
              
 
-            CollectionSource myCollection = new CollectionSource(ObjectSpace, typeof(FeeDueList));
+            IObjectSpace dueObjectSpace = Application.CreateObjectSpace();
+            CollectionSource myCollection = new CollectionSource(dueObjectSpace, typeof(FeeDueList));
 
             if (myCollection.Collection is XPBaseCollection)
                 ((XPBaseCollection)myCollection.Collection).LoadingEnabled = false;
@@ -283,9 +284,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             foreach (FeeReceiptDetail FeeDetail in FDue2)
             {
                 FeeDueList fFeeDue;
-                // These rows are created in the view's own object space. They are marked IsAdd so
+                // These rows are created in a separate object space. They are marked IsAdd so
                 // the dialog shows them as already on the receipt.
-                fFeeDue = ObjectSpace.CreateObject<FeeDueList>();
+                fFeeDue = dueObjectSpace.CreateObject<FeeDueList>();
                 fFeeDue.IsAdd = true;
                 fFeeDue.FeeReceipt = FeeDetail.ReceiptNo.Oid.ToString();
                 fFeeDue.FeeReceiptDetails = FeeDetail.Oid.ToString();
@@ -333,7 +334,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 {
 
                                     FeeDueList ndsf;
-                                    ndsf = ObjectSpace.CreateObject<FeeDueList>();
+                                    ndsf = dueObjectSpace.CreateObject<FeeDueList>();
                                     ndsf.IsAdd = false;
                                     ndsf.priority = myrow.FeeName.priority;
                                     ndsf.FeeType = myrow.FeeType.ToString();
@@ -389,9 +390,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     fnEditFeeGroupReceipt();
                     SplashScreenManager.CloseForm();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     SplashScreenManager.CloseForm();
+                    XtraMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK);
                     return;
                 }
             }
@@ -468,7 +470,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     if (aPayment!= null)
                     lastFeeReceipt.PaymentType = aPayment;
 
-                    if (aPayment.ShortDesc != "C")
+                    if (aPayment != null && aPayment.ShortDesc != "C")
                     {
                         BankAccountLedger = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("SchoolId = ? and LedgerName=?", aSchool, fShowFeeGroupReceipt.cboBankName.SelectedItem));
 
@@ -669,7 +671,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 if (aPayment != null)
                     lastFeeReceipt.PaymentType = aPayment;
 
-                if (aPayment.ShortDesc != "C")
+                if (aPayment != null && aPayment.ShortDesc != "C")
                 {
                     BankAccountLedger = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("SchoolId = ? and LedgerName=?", aSchool, fShowFeeGroupReceipt.cboBankName.SelectedItem));
 
@@ -734,9 +736,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     }
                 }
                 ObjectSpace.CommitChanges();
-                // The receipt Oids are kept only when not grouping by All. The print filters use
+                // The receipt Oids are kept only when no group header was created. The print filters use
                 // them as an In list, and a group print filters on the header instead.
-                if (Captions.GroupReceipt != eGroupReceipt.All)
+                if (lastFeeGroupReceipt == null)
                 {
                     objectkeys[j] = lastFeeReceipt.Oid.ToString();
                 }
@@ -889,7 +891,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 foreach (FeeReceiptDetail row in myList)
                                 {
                                     DebitAmount = DebitAmount + row.Payable;
-                                    strNarration = strNarration + " " + row.ReceiptNo + " ( " + feeReceipt.StudentName.StudentName + "/" + row.FeeName.FeeName + " : " + row.Payable.ToString() + "/" + feeReceipt.PaymentType + "/" + feeReceipt.ReferenceNo + " ) ";
+                                    strNarration = strNarration + " " + row.ReceiptNo + " ( " + row.ReceiptNo.StudentName.StudentName + "/" + row.FeeName.FeeName + " : " + row.Payable.ToString() + "/" + row.ReceiptNo.PaymentType + "/" + row.ReceiptNo.ReferenceNo + " ) ";
                                 }
                             }
                             int VoucherSNo = 1;
@@ -953,7 +955,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     foreach (FeeReceiptDetail row in myList)
                                     {
                                         CreditAmount = CreditAmount + row.Payable;
-                                        strNarrationGroup = strNarrationGroup + " " + row.ReceiptNo + " ( " + feeReceipt.StudentName.StudentName + "/" + row.FeeName.FeeName + " : " + row.Payable.ToString() + "/" + feeReceipt.PaymentType + "/" + feeReceipt.ReferenceNo + " ) ";
+                                        strNarrationGroup = strNarrationGroup + " " + row.ReceiptNo + " ( " + row.ReceiptNo.StudentName.StudentName + "/" + row.FeeName.FeeName + " : " + row.Payable.ToString() + "/" + row.ReceiptNo.PaymentType + "/" + row.ReceiptNo.ReferenceNo + " ) ";
                                     }
                                 }
 
@@ -1033,8 +1035,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         XafReport r;
 
                                         r = (XafReport)report.LoadReport(reportObjectSpace);
-                                        if (Captions.GroupReceipt == eGroupReceipt.All)
-                                            r.Filtering.Filter = CriteriaOperator.Parse("GroupReceipt = ?", lastFeeGroupReceipt).ToString();
+                                        if (lastFeeGroupReceipt != null)
+                                            r.Filtering.Filter = CriteriaOperator.Parse("GroupReceipt.Oid = ?", lastFeeGroupReceipt.Oid).ToString();
                                         else
                                             r.Filtering.Filter = new InOperator("Oid", objectkeys).ToString();
                                         r.Print();
@@ -1044,7 +1046,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 }
                                 else if (Captions.GroupReceiptPrintingType == ePrintingType.Preview)
                                 {
-                                    if (Captions.GroupReceipt == eGroupReceipt.All)
+                                    if (lastFeeGroupReceipt != null)
                                         Frame.GetController<ReportServiceController>().ShowPreview(search, new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid));
                                     else
                                         Frame.GetController<ReportServiceController>().ShowPreview(search, new InOperator("Oid", objectkeys));
@@ -1054,7 +1056,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     XtraReport r = new XtraReport();
                                     MemoryStream report1 = new MemoryStream();
                                     r = search.LoadReport(ObjectSpace);
-                                    if (Captions.GroupReceipt == eGroupReceipt.All && Captions.ChallanType == eChallanType.Class)
+                                    if (lastFeeGroupReceipt != null)
                                         reportCriteria = CriteriaOperator.Parse("GroupReceipt = ?", lastFeeGroupReceipt);
                                     else
                                         reportCriteria = new InOperator("Oid", objectkeys);
@@ -1084,7 +1086,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     // on the view's object space.
                                     using (UnitOfWork nestedUoW = new UnitOfWork(xpoSession.DataLayer))
                                     {
-                                        if (Captions.GroupReceipt == eGroupReceipt.All && Captions.ChallanType == eChallanType.Class)
+                                        if (lastFeeGroupReceipt != null)
                                             reportCriteria = new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid);
                                         else
                                             reportCriteria = new InOperator("Oid", objectkeys);
@@ -1108,8 +1110,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                             XafReport r;
 
                                             r = (XafReport)report.LoadReport(reportObjectSpace);
-                                            if (Captions.GroupReceipt == eGroupReceipt.All)
-                                                r.Filtering.Filter = CriteriaOperator.Parse("GroupReceipt = ?", lastFeeGroupReceipt).ToString();
+                                            if (lastFeeGroupReceipt != null)
+                                                r.Filtering.Filter = CriteriaOperator.Parse("GroupReceipt.Oid = ?", lastFeeGroupReceipt.Oid).ToString();
                                             else
                                                 r.Filtering.Filter = new InOperator("Oid", objectkeys).ToString();
                                             r.Print();
@@ -1119,7 +1121,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     }
                                     else if (Captions.GroupReceiptPrintingType == ePrintingType.Preview)
                                     {
-                                        if (Captions.GroupReceipt == eGroupReceipt.All)
+                                        if (lastFeeGroupReceipt != null)
                                             Frame.GetController<ReportServiceController>().ShowPreview(search, new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid));
                                         else
                                             Frame.GetController<ReportServiceController>().ShowPreview(search, new InOperator("Oid", objectkeys));
@@ -1129,7 +1131,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         XtraReport r = new XtraReport();
                                         MemoryStream report1 = new MemoryStream();
                                         r = search.LoadReport(ObjectSpace);
-                                        if (Captions.GroupReceipt == eGroupReceipt.All && Captions.ChallanType == eChallanType.Class)
+                                        if (lastFeeGroupReceipt != null)
                                             reportCriteria = CriteriaOperator.Parse("GroupReceipt = ?", lastFeeGroupReceipt);
                                         else
                                             reportCriteria = new InOperator("Oid", objectkeys);
@@ -1150,7 +1152,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     {
                                         using (UnitOfWork nestedUoW = new UnitOfWork(xpoSession.DataLayer))
                                         {
-                                            if (Captions.GroupReceipt == eGroupReceipt.All && Captions.ChallanType==eChallanType.Class)
+                                            if (lastFeeGroupReceipt != null)
                                                 reportCriteria = new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid);
                                             else
                                                 reportCriteria = new InOperator("Oid", objectkeys);
@@ -1769,7 +1771,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                                         ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
                                         ndsf.IsAdd = false;
-                                        ndsf.FeeType = myrow1.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        ndsf.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
                                         ndsf.FeeIndex = myrow.Description;
                                         ndsf.FeeName = aFees.FeeName;
                                         ndsf.OptionalSubjectFee = false;
@@ -1884,7 +1886,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                                         ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
                                         ndsf.IsAdd = false;
-                                        ndsf.FeeType = myrow1.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        ndsf.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
                                         ndsf.FeeIndex = myrow.Description;
                                         ndsf.FeeName = aFees.FeeName;
                                         ndsf.OptionalSubjectFee = false;
@@ -2113,6 +2115,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 aStudentFeeDue.FeeName = aRecord;
                                 aStudentFeeDue.Amount = aAmount;
                                 myFeeItemList.Add(aStudentFeeDue);
+                                aAmount = 0;
                             }
                             aRecord = myrow.ItemName.ItemName.ItemType.ToString();
                             aAmount = aAmount + myrow.NetAmount;
