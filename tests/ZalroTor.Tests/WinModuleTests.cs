@@ -345,6 +345,64 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // Student promotion on in the year's settings; B1, active, was in I-A last year and has no section this year.
+        // Student Master → B1 → Transfer: the dialog comes filled for him with class II, and OK records his transfer to II.
+        [Fact]
+        public void TransferOfTheChosenStudentRecordsHisMoveToTheNextClass()
+        {
+            ProgramTests.RunInOwnDomain(TransferChosenStudent, "admin");
+        }
+        static void TransferChosenStudent()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.MakeSchool(os);
+                    var year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    var settings = os.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = ?", year));
+                    settings.StudentPromotion = true; os.SetModified(settings);
+                    var last = os.CreateObject<AcademicYearMaster>();
+                    last.StartYear = 2025; last.EndYear = 2026;
+                    var one = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+                    var application = os.CreateObject<StudentApplication>();
+                    application.ApplicationNo = "APB1"; application.FirstName = "Boy"; application.LastName = "B1"; application.Birthday = new System.DateTime(2019, 6, 1);
+                    application.Gender = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 109")); application.ClassApplied = one;
+                    application.AcademicYearId = last; application.SchoolId = one.SchoolId; application.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    os.CommitChanges();
+                    var student = os.CreateObject<StudentMaster>();
+                    student.ApplicationNo = application; student.AdmissionNo = "B1"; student.ClassJoined = one; student.SchoolId = one.SchoolId;
+                    student.AcademicYearJoined = student.CurrentAcademicYear = last; student.DataInput = application.DataInput;
+                    student.Status = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'A'"));
+                    var placed = os.CreateObject<StudentSection>();
+                    placed.StudentName = student; placed.ClassName = one; placed.SectionName = one.Sections.Single(); placed.AcademicYearId = last;
+                    placed.SchoolId = one.SchoolId; placed.Status = student.Status;
+                    os.CommitChanges();
+                    app.Logoff();  // the settings are read at the next logon
+                    var logon = (CustomLogonParameters)SecuritySystem.LogonParameters;
+                    logon.ObjectSpace = app.CreateObjectSpace();
+                    logon.AcademicYear = logon.AvailableAcademicYear.Single(y => y.AcademicYear == "2026-2027");
+                    logon.School = logon.AvailableSchools.Single();
+                    logon.LoginAs = logon.AvailableUsers.Single(u => u.UserName == "admin");
+                    logon.Password = "admin";
+                    app.Logon();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "StudentMaster_ListView");
+                    var list = (DevExpress.ExpressApp.ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<StudentMaster>().Single(s => s.AdmissionNo == "B1");
+                    FeesTests.WhenShown<ZalroTor.Module.Win.Controllers.FeeDue.StudentTransfer_frm>(f => f.Controls.Find("btnOk", true).OfType<System.Windows.Forms.Button>().Single().PerformClick());
+                    Click("OK", "OK");
+                    ((SimpleAction)main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentMove>().Actions["Transfer"]).DoExecute();
+
+                    var transfer = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Fees.StudentTransferForReceipt>().Single();
+                    Assert.Equal("B1 I Class II", string.Join(" ", transfer.StudentName.StudentName.AdmissionNo, transfer.FromClass.ClassName, transfer.Mode, transfer.ToClass.ClassName));
+                }
+            });
+        }
+
         // AD1 and AD2 take transport at Stop A; Settings → Transport on. Transport Entry → Create Transport twice, no stop
         // changed: each student has one entry with one open row. AD1 moved to Stop B and Create Transport again: his Stop A
         // row is closed and one row at Stop B is open.

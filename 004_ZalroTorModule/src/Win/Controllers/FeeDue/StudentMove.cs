@@ -158,7 +158,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 objStudentSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? And Status.ShortDesc='A' and StudentName.AdmissionNo=?", objprevAcademicYear,objSchool,CurrentObj.AdmissionNo));
                 // The next class is the one whose Hierarchy is one above the student's current
                 // class; it must exist or the property access below fails.
-                objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("Hierarchy=?",objStudentSection.ClassName.Hierarchy+1));
+                objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("Hierarchy=? and SchoolId=?",objStudentSection.ClassName.Hierarchy+1,objSchool));
                 // When the next class is marked for course completion, the student is reported as
                 // finished and no dialog or transfer follows.
                 if (objToClass.AllowToCourseCompletion)
@@ -176,22 +176,29 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             }
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                // The wait form is closed only after Transfer returns; Transfer catches its own
-                // save errors so the close is reached when saving fails.
+                // The wait form is closed in the finally block, so it closes whether the steps
+                // below complete, return early or fail.
                 SplashScreenManager.ShowForm(typeof(WaitForm1));
-                // After the dialog the section, target class and group are looked up again from
-                // the form text, so the form's values decide what is saved even in the
-                // single-student path.
-                objStudentSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? And Status.ShortDesc='A' and StudentName.AdmissionNo=?", objprevAcademicYear,objSchool,frm.cboAdmissionNo.Text));
-                objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=?", frm.cboToClass.Text));
-                // Group is an ERPMaster entry of MasterName 8 matched by the description chosen in
-                // the form.
-                ObjGroup = ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName =8 and Description=?", frm.Group.Text));
-                objClass = objStudentSection.ClassName;
-                objSection = objStudentSection.SectionName;
-                // Transfer reads the fields set just above, so these lookups must happen first.
-                Transfer();              
-                SplashScreenManager.CloseForm();
+                try
+                {
+                    // After the dialog the section, target class and group are looked up again from
+                    // the form text, so the form's values decide what is saved even in the
+                    // single-student path.
+                    objStudentSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? And Status.ShortDesc='A' and StudentName.AdmissionNo=?", objprevAcademicYear,objSchool,frm.cboAdmissionNo.Text));
+                    if (objStudentSection == null) return;
+                    objToClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=? and SchoolId=?", frm.cboToClass.Text, objSchool));
+                    // Group is an ERPMaster entry of MasterName 8 matched by the description chosen in
+                    // the form.
+                    ObjGroup = ObjectSpace.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName =8 and Description=?", frm.Group.Text));
+                    objClass = objStudentSection.ClassName;
+                    objSection = objStudentSection.SectionName;
+                    // Transfer reads the fields set just above, so these lookups must happen first.
+                    Transfer();
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm();
+                }
             }
         }
 
@@ -200,6 +207,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             // The XPO session is taken from the view's object space so the duplicate lookup in
             // Transfer reads the same data source.
             mySession = ((XPObjectSpace)this.ObjectSpace).Session;
+            CurrentObj = View.CurrentObject as StudentMaster;
             fnShowTransfer(mySession);
         }
 
