@@ -189,7 +189,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 {
                     int noOfTerm = 0;
                     Double pickup = 0, drop = 0, both = 0;
-                    TransportFeeStructureDetail md = (TransportFeeStructureDetail)ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm));
+                    TransportFeeStructureDetail md = (TransportFeeStructureDetail)ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm), true);
                     if (md == null)
                     {
                         md = ObjectSpace.CreateObject<TransportFeeStructureDetail>();
