@@ -118,7 +118,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
            // A value longer than 8 characters after trimming is matched against AadharNo, and this
            // result replaces the admission-number match. For example, "1234" is looked up as an
            // admission number, while a 12-character value is looked up as an Aadhar number.
-           if (strsubjectName.Trim().Length > 8) 
+           if (strsubjectName != null && strsubjectName.Trim().Length > 8) 
                studentSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("SchoolId  = CurrentUserSchoolId() and AcademicYearId = CurrentAcademicYearId() and StudentName.AadharNo =?", strsubjectName));
             if (studentSection != null)
             {
@@ -131,7 +131,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 // The same criteria both finds the StudentFeeDetails record and filters the
                 // report. Both reports are therefore limited to this student in the current school
                 // and year.
-                CriteriaOperator criteria = new BinaryOperator("StudentName.StudentName.AdmissionNo", strsubjectName);
+                CriteriaOperator criteria = new BinaryOperator("StudentName.StudentName.AdmissionNo", studentSection.StudentName.AdmissionNo);
                 criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("SchoolId  = CurrentUserSchoolId() and AcademicYearId = CurrentAcademicYearId()"));
                 criteria = CriteriaOperator.And(criteria, CriteriaOperator.Parse("StudentName.Oid = ?", studentSection.Oid));
                
