@@ -145,7 +145,7 @@ namespace ZalroTor.Module.Win.Controllers.HostelStudent
             // caution fee per academic year through this action. An existing record is left
             // untouched and only a message is shown.
             ZalroTor.Module.BusinessObjects.StudentInfo.HostelCautionFee objHostelCautionFee = mySession.FindObject<ZalroTor.Module.BusinessObjects.StudentInfo.HostelCautionFee>(CriteriaOperator.Parse(
-                "StudentName=? and StudentName.AcademicYearId=?", objStudentSection, objCurrentAcademicYear));
+                "StudentName=? and StudentName.AcademicYearId=?", objHostelStudent, objCurrentAcademicYear));
             if (objHostelCautionFee == null)
             {
                 try
@@ -171,6 +171,7 @@ namespace ZalroTor.Module.Win.Controllers.HostelStudent
                 }
                 catch (Exception ex)
                 {
+                    if (objHostelCautionFee != null) ObjectSpace.Delete(objHostelCautionFee);
                     XtraMessageBox.Show(ex.Message, "Warning");
                 }
             }
