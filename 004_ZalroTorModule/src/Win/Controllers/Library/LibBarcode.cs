@@ -71,10 +71,12 @@ namespace ZalroTor.Module.Win.Controllers.Library
             // current maximum, in lending-date order. Example: max 40 with three unnumbered loans
             // gives 41, 42, 43.
             Func.ExecuteQuery("Declare @Max as int " +
-            "select @Max=MAX(sequentialNumber) from LendingBooks " +
+            "select @Max=ISNULL(MAX(sequentialNumber),0) from LendingBooks " +
+            "where AcademicYearId = '" + acdYear.Oid + "' and SchoolId = '" + schl.Oid + "' " +
             "Update LendingBooks set SequentialNumber=b.Row " +
             "from LendingBooks a " +
-            "join (select @Max + ROW_NUMBER() OVER(ORDER BY lendingDate) AS Row,Oid from LendingBooks where SequentialNumber=0)b " +
+            "join (select @Max + ROW_NUMBER() OVER(ORDER BY lendingDate) AS Row,Oid from LendingBooks where SequentialNumber=0 " +
+            "and AcademicYearId = '" + acdYear.Oid + "' and SchoolId = '" + schl.Oid + "')b " +
             " on a.oid=b.oid where SequentialNumber=0 " +
             "and AcademicYearId = '" + acdYear.Oid + "' and SchoolId = '" + schl.Oid + "'");
 
@@ -82,7 +84,8 @@ namespace ZalroTor.Module.Win.Controllers.Library
             // so new records carry on after the renumbered ones; it must run after the update
             // above.
             Func.ExecuteQuery("Declare @Max as int " +
-                    "select @Max=MAX(sequentialNumber)+1 from LendingBooks " +
+                    "select @Max=ISNULL(MAX(sequentialNumber),0)+1 from LendingBooks " +
+                    "where AcademicYearId = '" + acdYear.Oid + "' and SchoolId = '" + schl.Oid + "' " +
                     "update Sequence set NextSequence = @Max " +
                     "where School = '"+ schl.Oid + "' and AcademicYear = '"+ acdYear.Oid +"' and ModelName= 'LendingBooks'");
             BarcodeReader frm = new BarcodeReader();
