@@ -275,6 +275,45 @@ namespace ZalroTor.Tests
             }));
         }
 
+        // Manual Attendance on the register's list: its student grid clicked before a class is chosen, then the day of I-A
+        // loaded and Space on AD1's Absent cell; the totals row shows the strength 3 and the total 3.
+        [Fact]
+        public void ManualAttendanceTakesAClickBeforeItsClassAndTotalsTheSection()
+        {
+            ProgramTests.RunInOwnDomain(ClickAndTotal, "admin");
+        }
+        static void ClickAndTotal()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    MakeRegister(app, main, eAttend.P);
+                    object strength = null, total = null;
+                    Execute<ManualAttendance>(main.GetController<ManualAttendanceUpdate>().Actions["ManualAttendance"], f =>
+                    {
+                        var table = f.gcStud.Controls.OfType<DataGridView>().Single();
+                        void Raise(string name, EventArgs e) => typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(table, new object[] { e });
+                        Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                        f.dctDate.DateTime = Day;
+                        f.comboBoxEdit1.SelectedItem = "I";
+                        f.cboSection.SelectedItem = "A";
+                        f.gvStud.FocusedRowHandle = Enumerable.Range(0, f.gvStud.RowCount).Single(r => "AD1".Equals(f.gvStud.GetRowCellValue(r, "Admin No")));
+                        f.gvStud.FocusedColumn = f.gvStud.Columns["Absent"];
+                        Raise("OnKeyDown", new KeyEventArgs(Keys.Space));
+                        var sum = (DevExpress.XtraGrid.Views.Grid.GridView)f.GcSum.MainView;
+                        strength = sum.GetRowCellValue(0, "Total Strenth");
+                        total = sum.GetRowCellValue(0, "Total Section");
+                        Click(f, "btnCancel");
+                    });
+                    Assert.Equal("3 3", strength + " " + total);
+                }
+            });
+        }
+
         // SMS Attendance, switched on in the school's settings with its message, on the Class Attendance Status of a day
         // all of I-A were marked absent: the gateway the settings name gets each absentee's father's number and message,
         // and each student's SMS of the day is recorded as sent.

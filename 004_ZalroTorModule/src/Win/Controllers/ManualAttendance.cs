@@ -123,6 +123,7 @@ namespace ZalroTor.Module.Win.Controllers
         /// </summary>
         private void gvStud_MouseDown(object sender, MouseEventArgs e)
         {
+            if (gvStud.FocusedColumn == null) return;
             string ColName = gvStud.FocusedColumn.FieldName;
             if (ColName.ToString() == "Oid" || ColName.ToString() == "Student Name" || ColName.ToString() == "Admin No" || ColName.ToString() == "Gender" || ColName.ToString() == "Mark") return;
             // The last data row is the blank row appended in cboSection_SelectedIndexChanged.
@@ -255,16 +256,16 @@ namespace ZalroTor.Module.Win.Controllers
                 string ColSum = "";
                 int sum = 0;
                 int TotalSum = 0;
-                // Index i is used on both grids, so this relies on GvSum having a column at each
-                // index used here.
+                // Index i is used on both grids. Where GvSum has no column at that index, the
+                // count still goes into the total but is not written on its own.
                 for (int i = 4; i < view.Columns.Count; i++)
                 {
                     ColName = view.Columns[i].FieldName;
-                    ColSum = GvSum.Columns[i].FieldName;
+                    ColSum = i < GvSum.Columns.Count ? GvSum.Columns[i].FieldName : "";
                     sum = 0;
                     // The cell is zeroed first so a partial result is not left behind if a later
                     // read throws into the empty catch.
-                    GvSum.SetRowCellValue(0, ColSum, 0);
+                    if (ColSum != "") GvSum.SetRowCellValue(0, ColSum, 0);
                     for (int j = 0; j < view.RowCount - 1; j++)
                     {
                         if (ColName.ToString() == "Oid" || ColName.ToString() == "Student Name" || ColName.ToString() == "Admin No" || ColName.ToString() == "Gender" || ColName.ToString() == "Mark") continue;
@@ -272,7 +273,7 @@ namespace ZalroTor.Module.Win.Controllers
                         if ((bool)Val) sum++;
                     }
                     TotalSum = TotalSum + sum;
-                    GvSum.SetRowCellValue(0, ColSum, sum);
+                    if (ColSum != "") GvSum.SetRowCellValue(0, ColSum, sum);
                 }
                 ColSum = GvSum.Columns[1].FieldName;
                 GvSum.SetRowCellValue(0, ColSum, view.RowCount - 1);
