@@ -264,8 +264,8 @@ namespace ZalroTor.Tests
         }
 
         // Employees Anand (30000 gross) and Bala (20000 gross) of the grade, each with a salary master that builds
-        // its rows from the grade. Stored through the session: an employee's staff record (StaffCode) is not
-        // payroll's to make.
+        // its rows from the grade, in force from joining. Stored through the session: an employee's staff record
+        // (StaffCode) is not payroll's to make.
         static void AddEmployees(XafApplication app)
         {
             IObjectSpace os = app.CreateObjectSpace();
@@ -281,6 +281,7 @@ namespace ZalroTor.Tests
                 master.CalculateOn = eCalculateOn.GrossSalary;
                 master.EmployeeName = employee;
                 master.Amount = gross;
+                master.EffectiveOn = employee.DOJ;
             }
             ((XPObjectSpace)os).Session.CommitChanges();
         }
@@ -373,6 +374,50 @@ namespace ZalroTor.Tests
                     Assert.Equal(new[] { 13000m, 5200m, 1800m, 1776m, 200m }, heads(anand));
                     Assert.Equal(new[] { 0.0, 0.0 }, new[] { bala.PresentDays, bala.WeekOff });
                     Assert.Equal(new[] { 0m, 0m, 500m, 60m, 0m }, heads(bala));
+                }
+            });
+        }
+
+        // April is processed after salary masters effective 1 May were entered: Bala's raise to 40000 and Anand's
+        // only master (moved to May). Bala's April is paid from the 20000 in force then (BASIC 10000 / 30 * 26);
+        // Anand, with no master for April, gets a warning and no record.
+        [Fact]
+        public void SalaryRunPaysAPastMonthFromTheMasterInForceThen()
+        {
+            ProgramTests.RunInOwnDomain(RunPastMonth, "admin");
+        }
+        static void RunPastMonth()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    EnterFormula(app, "[BASIC] * 0.1 + 500");
+                    AddEmployees(app);
+                    int year = DateTime.Today.Year;
+                    var may = new DateTime(year, 5, 1);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    os.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EmployeeName = ?", Employee(os, "Anand"))).EffectiveOn = may;
+                    var raise = os.CreateObject<ISalaryMaster>();
+                    raise.SchoolId = Employee(os, "Bala").SchoolId; raise.CalculateOn = eCalculateOn.GrossSalary;
+                    raise.EmployeeName = Employee(os, "Bala"); raise.Amount = 40000m; raise.EffectiveOn = may;
+                    var sheet = os.CreateObject<IManualAttendance>();
+                    sheet.EmployeeName = Employee(os, "Bala"); sheet.SchoolId = sheet.EmployeeName.SchoolId;
+                    sheet.Month = eMonthName.Apr; sheet.Year = year; sheet.TotalDays = 30; sheet.TotalPresent = 26;
+                    ((XPObjectSpace)os).Session.CommitChanges();
+
+                    Window window = app.ShowMainWindow();
+                    ProgramTests.Show(app, window, app.CreateListView(os, typeof(ISalaryProcess), true));
+                    var run = window.GetController<WinSalaryProcessController>().Actions["actionSalaryProcess"];
+                    var warnings = Execute<frmGenerateAttendance>(run, f => { f.cboMonth.Text = "4"; f.cboYear.Text = year.ToString(); Click(f, "OK"); });
+                    Assert.Single(warnings);
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    var bala = fresh.GetObjects<ISalaryProcess>().Single();
+                    Assert.Equal("Bala", bala.EmployeeName.EmployeeCodeInDevice);
+                    Assert.Equal(8667m, bala.SalaryProcessDetails.Single(d => d.AllowanceName.ShortName == "BASIC").Amount);
                 }
             });
         }

@@ -62,9 +62,9 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 foreach (IEmployeeMaster master in EmployeeMasters)
                 {
                     SplashScreenManager.Default.SetWaitFormCaption("Salary Process For " + master.FullName);
-                    // Picks the salary master with the latest EffectiveOn for this employee. Any
-                    // older masters are ignored.
-                    DateTime EffectiveOn = Convert.ToDateTime(session.Evaluate<ISalaryMaster>(CriteriaOperator.Parse("Max(EffectiveOn)"), CriteriaOperator.Parse("EmployeeName = ?", master)));
+                    // Picks the salary master with the latest EffectiveOn on or before the last day
+                    // of the month for this employee. Any other masters are ignored.
+                    DateTime EffectiveOn = Convert.ToDateTime(session.Evaluate<ISalaryMaster>(CriteriaOperator.Parse("Max(EffectiveOn)"), CriteriaOperator.Parse("EmployeeName = ? And EffectiveOn <= ?", master, MonthLastDate)));
                     ISalaryMaster salaryMaster = base.View.ObjectSpace.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EffectiveOn = ? And EmployeeName = ?", EffectiveOn, master));
                     IManualAttendance manualAttendance = base.View.ObjectSpace.FindObject<IManualAttendance>(CriteriaOperator.Parse("Month = ? And Year = ? And EmployeeName = ?", Month, Year, master));
                     // An employee without an attendance sheet has no present days; nothing is carried
@@ -377,6 +377,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
             {
                 // An error is reported and the loop goes on to the next employee, because the
                 // catch here stops it from reaching the caller.
+                View.ObjectSpace.Rollback();
                 MessageBox.Show(ex.Message.ToString(), "Warning!!!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
