@@ -83,8 +83,8 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 return;
             if (View.Control == null)
                 return;
-            // The type name is checked so any editor other than an XtraGrid is left alone.
-            if (((System.Object)View.Control).ToString() != "DevExpress.XtraGrid.GridControl")
+            // The control type is checked so any editor other than an XtraGrid is left alone.
+            if (!(View.Control is GridControl))
                 return;
 
             GridControl gridControl = (GridControl)View.Control;
