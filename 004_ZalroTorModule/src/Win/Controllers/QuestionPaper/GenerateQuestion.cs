@@ -106,7 +106,7 @@ namespace ZalroTor.Module.Win.Controllers.QuestionPaper
                                         // A question already on this paper is skipped but still
                                         // counted, so a syllabus can contribute fewer new rows
                                         // than QuesLen.
-                                        ExamQuestionPaperDetail qpdetail = ObjectSpace.FindObject<ExamQuestionPaperDetail>(CriteriaOperator.Parse("QuestionPaperCode = ? and QuestionNo = ?", (ExamQuestionPaper)e.CurrentObject, question[SrecNo]));
+                                        ExamQuestionPaperDetail qpdetail = ObjectSpace.FindObject<ExamQuestionPaperDetail>(CriteriaOperator.Parse("QuestionPaperCode = ? and QuestionNo = ?", (ExamQuestionPaper)e.CurrentObject, question[SrecNo]), true);
                                         if (qpdetail == null)
                                         {
                                             qpdetail = ObjectSpace.CreateObject<ExamQuestionPaperDetail>();
