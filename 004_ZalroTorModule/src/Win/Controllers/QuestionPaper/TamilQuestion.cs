@@ -39,7 +39,7 @@ namespace ZalroTor.Module.Win.Controllers.QuestionPaper
             InitializeComponent();
             RegisterActions(components);
             // Target required Views (via the TargetXXX properties) and create their Actions.
-            TargetViewType = ViewType.ListView;
+            TargetViewType = ViewType.DetailView;
             TargetObjectType = typeof(QuestionMaster);
             actionTamilQuestion = new SimpleAction(this, "Tamil Editor", DevExpress.Persistent.Base.PredefinedCategory.Export);
             actionTamilQuestion.ImageName = "BO_Category";
