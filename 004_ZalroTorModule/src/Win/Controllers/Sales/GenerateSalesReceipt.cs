@@ -85,6 +85,8 @@ namespace ZalroTor.Module.Win.Controllers.Sales
         {
             SalesBill currentBill = (SalesBill)e.CurrentObject;
             SplashScreenManager.ShowForm(typeof(WaitForm1));
+            try
+            {
             FinanceYearMaster cFYMaster = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
             AcademicYearMaster cAYMaster = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
             School cSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
@@ -119,6 +121,12 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 // Each bill is committed inside the loop, so a failure on a later bill leaves
                 // earlier bills paid and their receipts saved.
                 ObjectSpace.CommitChanges();
+            }
+            }
+            catch
+            {
+                SplashScreenManager.CloseForm();
+                throw;
             }
             SplashScreenManager.CloseForm();
             Messaging.DefaultMessaging.Show("Sucess", "Sales Receipt Sucessfully Generated...!");
