@@ -347,25 +347,25 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 // already added.
                 if (settings.SkipShortageItems != eSalesBillGenerateType.Allow)
                 {
-                    if (settings.SkipShortageItems == eSalesBillGenerateType.Skip && item.StockInHand <= 0)
+                    if (settings.SkipShortageItems == eSalesBillGenerateType.Skip && (item == null || item.StockInHand <= 0))
                     {
                         continue;
                     }
-                    else if (settings.SkipShortageItems == eSalesBillGenerateType.Abort && item.StockInHand <= 0)
+                    else if (settings.SkipShortageItems == eSalesBillGenerateType.Abort && (item == null || item.StockInHand <= 0))
                     {
                         Messaging.DefaultMessaging.Show("Not Exists", "ItemShortage " + dr.ItemName.ItemName.ToString());
                         break;
                     }
                 }
                 // A student counts as already issued an item only through a bill that is not
-                // cancelled; one earlier detail row is found and its quantity subtracted, so a
+                // cancelled; every earlier detail row is found and its quantity subtracted, so a
                 // class quantity of 5 with 2 already billed gives ClassItemQty 3.
-                var oldItemIssue = objectSpace.FindObject<SalesBillDetail>(CriteriaOperator.Parse("BillNo.Cancel=? and  BillNo.IssuedStudent = ? and ItemName=? ", false, objStudent, dr.ItemName));
+                var oldItemIssues = objectSpace.GetObjects<SalesBillDetail>(CriteriaOperator.Parse("BillNo.Cancel=? and  BillNo.IssuedStudent = ? and ItemName=? ", false, objStudent, dr.ItemName));
                 // ClassItemQty carries the remaining due quantity, while Quantity keeps the full
                 // class quantity; the two differ once anything has been issued.
                 double qty = dr.Quantity;
-                if (oldItemIssue != null)
-                    qty = dr.Quantity - oldItemIssue.Quantity;
+                foreach (SalesBillDetail oldItemIssue in oldItemIssues)
+                    qty -= oldItemIssue.Quantity;
                 SalesBillCollection billCollection = objectSpace.CreateObject<SalesBillCollection>();
                 billCollection.ItemType = dr.ItemName.ItemType.ToString();
                 billCollection.ItemOid = dr.ItemName;
@@ -453,9 +453,9 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                     if (!count)
                     {
                         gvFeeDueList.AddNewRow();
-                        // The new row is taken to be the last visible row, since the handle is
-                        // read from RowCount right after AddNewRow.
-                        int rowHandle = gvFeeDueList.RowCount - 1;
+                        // The new row is the focused row, since AddNewRow focuses it right
+                        // after adding it.
+                        int rowHandle = gvFeeDueList.FocusedRowHandle;
                         gvFeeDueList.SetRowCellValue(rowHandle, "ItemType", stock.ItemType.ToString());
                         gvFeeDueList.SetRowCellValue(rowHandle, "ItemOid", stock);
                         gvFeeDueList.SetRowCellValue(rowHandle, "ItemName", stock.ItemName);
