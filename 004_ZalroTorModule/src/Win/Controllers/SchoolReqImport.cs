@@ -131,7 +131,7 @@ namespace ZalroTor.Module.Win.Controllers
 
                 // Single quotes in the typed code are doubled so that the value stays inside the
                 // SQL string literal.
-                DataView exresult = f.OpenView("select SequentialNumber,RequisitionDate,CMonth,RequisitionCode ,Reqfrom=(select linkid from schoolbranch where oid=a.RequisitionFrom ) ,ReqTo=(select linkid from schoolbranch where oid=a.RequisitionTo )  from schoolrequisitionmaster a  where RequisitionCode='" + f.txtStaffCode.Text.Replace("'", "''") + "'", SQLDbConn);
+                DataView exresult = f.OpenView("select a.Oid,SequentialNumber,RequisitionDate,CMonth,RequisitionCode ,Reqfrom=(select linkid from schoolbranch where oid=a.RequisitionFrom ) ,ReqTo=(select linkid from schoolbranch where oid=a.RequisitionTo )  from schoolrequisitionmaster a  where RequisitionCode='" + f.txtStaffCode.Text.Replace("'", "''") + "'", SQLDbConn);
                 if (exresult.Count > 0)
                 {
                     // Branches are matched by LinkId, which the remote query returns in place of
@@ -168,7 +168,7 @@ namespace ZalroTor.Module.Win.Controllers
                     }
                 }
 
-                DataView tbEx = f.OpenView("select b.ItemCode,RequestQty  from schoolrequisitionDetail  a join itemmaster b on b.oid=a.itemName  where ItemRequisitionNo='" + MasterAcademicTermX.Oid.ToString() + "'", SQLDbConn);
+                DataView tbEx = f.OpenView("select b.ItemCode,RequestQty  from schoolrequisitionDetail  a join itemmaster b on b.oid=a.itemName  where ItemRequisitionNo='" + exresult[0].Row["Oid"].ToString() + "'", SQLDbConn);
 
                 DialogResult result;
 
