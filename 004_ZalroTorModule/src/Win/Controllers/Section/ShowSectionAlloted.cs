@@ -159,6 +159,8 @@ namespace ZalroTor.Module.Win.Controllers.Section
 
         private void gvStud_MouseDown(object sender, MouseEventArgs e)
         {
+            if (gvStud.FocusedColumn == null)
+                return;
             string ColName = gvStud.FocusedColumn.FieldName;
             if (ColName.ToString() == "Oid" || ColName.ToString() == "Student Name" || ColName.ToString() == "Admin No" || ColName.ToString() == "Gender" || ColName.ToString() == "Mark")
             {
@@ -215,7 +217,7 @@ namespace ZalroTor.Module.Win.Controllers.Section
                         for (int i = 5; i < gvStud.Columns.Count; i++)
                         {
                             _sName = gvStud.Columns[i].FieldName;
-                            object objTmp = gvStud.GetListSourceRowCellValue(gvStud.FocusedRowHandle, _sName);
+                            object objTmp = gvStud.GetRowCellValue(gvStud.FocusedRowHandle, _sName);
                             if (_sName.ToString() == "Oid" || _sName.ToString() == "Student Name" || _sName.ToString() == "Admin No" || _sName.ToString() == "Gender" || _sName.ToString() == "Mark")
                             {
 
@@ -280,7 +282,7 @@ namespace ZalroTor.Module.Win.Controllers.Section
                         for (int i = 5; i < view.Columns.Count; i++)
                         {
                             _sName = view.Columns[i].FieldName;
-                            object objTmp = gvStud.GetListSourceRowCellValue(info.RowHandle, _sName);
+                            object objTmp = gvStud.GetRowCellValue(info.RowHandle, _sName);
                             if (_sName.ToString() == "Oid" || _sName.ToString() == "Student Name" || _sName.ToString() == "Admin No" || _sName.ToString() == "Gender" || _sName.ToString() == "Mark")
                             {
 
@@ -596,9 +598,9 @@ namespace ZalroTor.Module.Win.Controllers.Section
             for (int i = 0; i < view1.Columns.Count; i++)
                 view1.Columns[i].OptionsColumn.AllowEdit = false;
 
-            // Check editors are attached from index 4 onward. The picture is loaded from the
+            // Check editors are attached from index 5 onward. The picture is loaded from the
             // Images folder under the startup path, and a missing file throws here.
-            for (int i = 4; i < gvStud.Columns.Count; i++)
+            for (int i = 5; i < gvStud.Columns.Count; i++)
             {
                 RepositoryItemCheckEdit InPlus2 = new RepositoryItemCheckEdit();
                 InPlus2.DisplayValueChecked = "0";
