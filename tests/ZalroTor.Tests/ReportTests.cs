@@ -4,13 +4,20 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.Reports;
 using DevExpress.ExpressApp.SystemModule;
+using DevExpress.ExpressApp.Win;
 using DevExpress.Persistent.BaseImpl;
 using DevExpress.XtraPrinting.Preview;
+using DevExpress.XtraReports.UI;
 using Xunit;
+using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
+using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.Win.Controllers;
+using ZalroTor.Module.Win.Design_Report.Controller;
 using ZalroTor.Module.Win.ShowFeeDueList;
 
 namespace ZalroTor.Tests
@@ -111,6 +118,65 @@ namespace ZalroTor.Tests
                     string text = string.Join("\n", preview.PrintingSystem.Lines);
                     Assert.Contains("Passport application", text);
                     Assert.Contains("REF-7", text);
+                }
+            });
+        }
+
+        // "Report Card" on the progress entries, with only the stored report chosen (every assessment, every class):
+        // the preview lists the school's report card rows of the year.
+        [Fact]
+        public void ReportCardWithNoAssessmentOrClassChosenPreviewsTheSchoolsRows()
+        {
+            ProgramTests.RunInOwnDomain(PreviewReportCard, "admin");
+        }
+        static void PreviewReportCard()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var report = new XafReport { DisplayName = "Report Card", DataType = typeof(FinalGrade) };
+                    var area = new XRLabel(); area.DataBindings.Add(new XRBinding("Text", null, "AreaName"));
+                    var detail = new DetailBand(); detail.Controls.Add(area); report.Bands.Add(detail);
+                    os.CreateObject<ReportData>().SaveReport(report);
+                    var entry = os.CreateObject<ProgressEntry>();
+                    entry.Assessments = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = 'FA1'"));
+                    entry.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    entry.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                    var grade = os.CreateObject<FinalGrade>(); grade.ProgressEntry = entry; grade.AreaName = "Written";
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ProgressEntry_ListView");
+                    string[] lines = null; string error = null; bool asked = false;
+                    var timer = new Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<HostWindowForm>().SingleOrDefault(f => f.Window.View?.CurrentObject is ReportCardParameters);
+                        if (dialog == null) return;
+                        Button button(string text) => dialog.Toolbar.Controls.OfType<Button>().Single(b => b.Text == text);
+                        if (!asked)
+                        {
+                            asked = true;
+                            FeesTests.Choose((DetailView)dialog.Window.View, "Rpt", (ReportData r) => r.ReportName == "Report Card");
+                            dialog.BeginInvoke((Action)(() => button("Preview").PerformClick()));
+                            return;
+                        }
+                        // the preview, or the message of an error in the action
+                        var preview = Application.OpenForms.OfType<PrintPreviewFormEx>().SingleOrDefault();
+                        var message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is HostWindowForm) && !(f is PrintPreviewFormEx));
+                        if (preview == null && message == null) return;
+                        timer.Stop();
+                        if (preview != null) { lines = preview.PrintingSystem.Lines.ToArray(); preview.Close(); }
+                        if (message != null) { error = message.Text; message.Close(); }
+                        button("Cancel").PerformClick();
+                    };
+                    timer.Start();
+                    ((PopupWindowShowAction)main.GetController<ShowCustomXtraReport>().Actions["ReportCard"]).ShowPopupWindow();
+                    Assert.Null(error);
+                    Assert.Equal(new[] { "Written" }, lines);
                 }
             });
         }

@@ -130,9 +130,9 @@ namespace ZalroTor.Module.Win.Controllers {
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("ProgressEntry.ClassName", objectSpace.ClassName));
 			if (objectSpace.Hostel)
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("StudentName.Hostel", objectSpace.Hostel));
-			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && !objectSpace.Assessments.Description.Contains("Term"))
+			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && objectSpace.Assessments != null && !objectSpace.Assessments.Description.Contains("Term"))
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("ScholasticArea is Not null"));
-			if (objectSpace.ClassName.Hierarchy > 3 && objectSpace.ClassName.Hierarchy < 9 && objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade")
+			if (objectSpace.ClassName != null && objectSpace.ClassName.Hierarchy > 3 && objectSpace.ClassName.Hierarchy < 9 && objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade")
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("TotalHide In ('True', 'False')"));
 			else {
 				if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade")
@@ -161,7 +161,7 @@ namespace ZalroTor.Module.Win.Controllers {
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("StudentName.Hostel", objectSpace.Hostel));
 			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.SubjectFinalGrade")
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, new BinaryOperator("SubjectCategory", objectSpace.SubjectCategory));
-			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && !objectSpace.Assessments.Description.Contains("Term"))
+			if (objectSpace.Rpt.DataTypeName == "ZalroTor.Module.BusinessObjects.Scholastic.FinalGrade" && objectSpace.Assessments != null && !objectSpace.Assessments.Description.Contains("Term"))
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("ScholasticArea is Not null"));
 			if (objectSpace.Result == eResult.Pass)
 				Crt = GroupOperator.Combine(GroupOperatorType.And, Crt, CriteriaOperator.Parse("Grade.ExamResult = 'true'"));
