@@ -393,22 +393,22 @@ namespace ZalroTor.Module.Win.Controllers
                             if (!objDes.Departments.Contains(objDepartment))
                                 objDes.Departments.Add(objDepartment);
                         }
-                    ZalroTor.Module.BusinessObjects.Master.ERPMaster objCategoryErp = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=? and Description=?", ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmployeeCategory, staffInformation[0].Row["Caste"].ToString()));
+                    ZalroTor.Module.BusinessObjects.Master.ERPMaster objCategoryErp = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=? and Description=?", ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmployeeCategory, staffInformation[0].Row["Category"].ToString()));
                     if (objCategoryErp == null)
                         if (staffInformation[0].Row["Category"].ToString() != null && staffInformation[0].Row["Category"].ToString().Length > 0)
                         {
                             objCategoryErp = ObjectSpace.CreateObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>();
-                            objCategoryErp.MasterName = ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.Caste;
+                            objCategoryErp.MasterName = ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmployeeCategory;
                             objCategoryErp.Description = staffInformation[0].Row["Category"].ToString();
                             objCategoryErp.ShortName = staffInformation[0].Row["Category"].ToString().Substring(0, staffInformation[0].Row["Category"].ToString().Length > 5 ? 5 : staffInformation[0].Row["Category"].ToString().Length);
                             objCategoryErp.Save();
                         }
-                    ZalroTor.Module.BusinessObjects.Master.ERPMaster objGradeErp = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=? and Description=?", ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmpGrade, staffInformation[0].Row["Caste"].ToString()));
+                    ZalroTor.Module.BusinessObjects.Master.ERPMaster objGradeErp = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>(CriteriaOperator.Parse("MasterName=? and Description=?", ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmpGrade, staffInformation[0].Row["Grade"].ToString()));
                     if (objGradeErp == null)
                         if (staffInformation[0].Row["Grade"].ToString() != null && staffInformation[0].Row["Grade"].ToString().Length > 0)
                         {
                             objGradeErp = ObjectSpace.CreateObject<ZalroTor.Module.BusinessObjects.Master.ERPMaster>();
-                            objGradeErp.MasterName = ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.Caste;
+                            objGradeErp.MasterName = ZalroTor.Module.BusinessObjects.Master.ERPMaster.ERPMasterName.EmpGrade;
                             objGradeErp.Description = staffInformation[0].Row["Grade"].ToString();
                             objGradeErp.ShortName = staffInformation[0].Row["Grade"].ToString().Substring(0, staffInformation[0].Row["Grade"].ToString().Length > 5 ? 5 : staffInformation[0].Row["Grade"].ToString().Length);
                             objGradeErp.Save();
@@ -563,11 +563,11 @@ namespace ZalroTor.Module.Win.Controllers
                             // The HRUpdate flag is copied onto the staff record through the
                             // employee record's StaffCode reference.
                             hremployee.StaffCode.HRUpdate = hrupdate;
-                            // These flags become true whenever the source column holds any
-                            // non-empty text. Because of the left join, a staff member with no
+                            // These flags copy the value held in the source column. Because of
+                            // the left join, a staff member with no
                             // branch payroll row yields false.
-                            hremployee.ESIApplicable = Convert.ToBoolean(staffInformation[0].Row["esiApplicable"].ToString() == "" ? 0 : 1);
-                            hremployee.PFApplicable = Convert.ToBoolean(staffInformation[0].Row["PFApplicable"].ToString() == "" ? 0 : 1);
+                            hremployee.ESIApplicable = staffInformation[0].Row["esiApplicable"] != DBNull.Value && Convert.ToBoolean(staffInformation[0].Row["esiApplicable"]);
+                            hremployee.PFApplicable = staffInformation[0].Row["PFApplicable"] != DBNull.Value && Convert.ToBoolean(staffInformation[0].Row["PFApplicable"]);
                             hremployee.PFNo = staffInformation[0].Row["PFNo"].ToString();
                             hremployee.ESINo = staffInformation[0].Row["ESINo"].ToString();
                             hremployee.UANNo = staffInformation[0].Row["UANNo"].ToString();
@@ -576,7 +576,7 @@ namespace ZalroTor.Module.Win.Controllers
                             hremployee.PaymentType = (ZalroTor.Module.BusinessObjects.Payroll.ePaymenyType)Enum.Parse(typeof(ZalroTor.Module.BusinessObjects.Payroll.ePaymenyType), staffInformation[0].Row["PaymentType"].ToString() == "" ? "Cash" : staffInformation[0].Row["PaymentType"].ToString());
                             hremployee.AccountNo = staffInformation[0].Row["AccountNo"].ToString();
                             hremployee.EmployeeCodeInDevice = staffInformation[0].Row["EmployeeCodeInDevice"].ToString();
-                            hremployee.AttendanceMachineIntegrated = Convert.ToBoolean(staffInformation[0].Row["AttendanceMachineIntegrated"] == (object)"" ? 0 : 1);
+                            hremployee.AttendanceMachineIntegrated = staffInformation[0].Row["AttendanceMachineIntegrated"] != DBNull.Value && Convert.ToBoolean(staffInformation[0].Row["AttendanceMachineIntegrated"]);
                             hremployee.DataInput = Datainput;
                             hremployee.UserInput = UserInput;
                             ObjectSpace.CommitChanges();
