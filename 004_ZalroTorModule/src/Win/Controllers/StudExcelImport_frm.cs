@@ -327,6 +327,7 @@ namespace ZalroTor.Module.Win.Controllers {
                             // city. The Address column is read here without a Contains check, so a
                             // student or staff sheet must have it or the row throws and the whole
                             // import stops.
+                            objBaseAddress = null;
                             if (objArea != null || row["Address"].ToString() != "" || objCity != null) {
                                 // A BaseAddress always gets a City. When the row has none, a
                                 // shared City entry described as "-" is found or created once and
@@ -1022,10 +1023,9 @@ namespace ZalroTor.Module.Win.Controllers {
                                 // has library items.
                                 ZalroTor.Module.BusinessObjects.eLibararyBookType objLibBrType = (ZalroTor.Module.BusinessObjects.eLibararyBookType)System.Enum.Parse(typeof(ZalroTor.Module.BusinessObjects.eLibararyBookType), row["LibItemType"].ToString());
                                 // A copy is identified by item and accession number. Accession
-                                // numbers are parsed as Int16, so they must lie between -32768 and
-                                // 32767.
+                                // numbers are parsed as Int32.
                                 ZalroTor.Module.BusinessObjects.Library.LibraryItems objLibraryItems = objSpace.FindObject<ZalroTor.Module.BusinessObjects.Library.LibraryItems>(DevExpress.Data.Filtering.CriteriaOperator.Parse("TitleOfBook=? and AccessionNo=?",
-                                                           objItem, Convert.ToInt16(row["AccessionNo"].ToString())));
+                                                           objItem, Convert.ToInt32(row["AccessionNo"].ToString())));
                                 if (objLibraryItems == null) {
 
                                     objLibraryItems = objSpace.CreateObject<ZalroTor.Module.BusinessObjects.Library.LibraryItems>();
@@ -1034,7 +1034,7 @@ namespace ZalroTor.Module.Win.Controllers {
 
                                     objLibraryItems.Edition = row["Edition"].ToString();
                                     objLibraryItems.YearOfEdition = (Int32)Convert.ToInt16(row["YearOfEdition"].ToString());
-                                    objLibraryItems.AccessionNo = (Int32)Convert.ToInt16(row["AccessionNo"].ToString());
+                                    objLibraryItems.AccessionNo = Convert.ToInt32(row["AccessionNo"].ToString());
                                     objLibraryItems.CatalogueNo = row["CatalogueNo"].ToString();
                                     objLibraryItems.ISBN = row["ISBN"].ToString();
 
@@ -1079,7 +1079,12 @@ namespace ZalroTor.Module.Win.Controllers {
             finally {
                 // The log is written even when the import fails or returns early. It ends with a
                 // line such as "INS=3Rej=1", with no separator between the two counts.
-                fnInsertLogFile(strInsertList + Environment.NewLine +strRejectList + Environment.NewLine + "INS=" + insCount.ToString() + "Rej=" + RejCount.ToString());
+                try {
+                    fnInsertLogFile(strInsertList + Environment.NewLine +strRejectList + Environment.NewLine + "INS=" + insCount.ToString() + "Rej=" + RejCount.ToString());
+                }
+                catch (Exception logEx) {
+                    System.Windows.Forms.MessageBox.Show(logEx.Message, "Log");
+                }
                 // The wait form is closed here so it does not stay open after an error.
                 if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null) DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
                 // The connection is closed only if it was opened. A failed Open leaves nothing to
