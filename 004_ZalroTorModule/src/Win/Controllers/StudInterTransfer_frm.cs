@@ -195,8 +195,8 @@ namespace ZalroTor.Module.Win.Controllers
                     return;
                 }
                 IObjectSpace os = Captions.myObjectSpace;
-                // The target class is matched by ClassName alone.
-                objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=?", cboToClass.SelectedItem));
+                // The target class is matched by ClassName within the current user's school.
+                objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=? and SchoolId=CurrentUserSchoolId()", cboToClass.SelectedItem));
                 // objStudentSection is null when no admission number was picked, or when the
                 // picked student has status C or D.
                 if (objStudentSection == null || objToClass == null)
@@ -252,7 +252,7 @@ namespace ZalroTor.Module.Win.Controllers
         {
             IObjectSpace os = Captions.myObjectSpace;
             // This local variable hides the objToClass field but resolves the same ClassName.
-            ClassMaster objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=?", cboToClass.SelectedItem));
+            ClassMaster objToClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName=? and SchoolId=CurrentUserSchoolId()", cboToClass.SelectedItem));
             //App NO
             ZalroTor.Module.BusinessObjects.StudentInfo.StudentApplication objApp = os.CreateObject<ZalroTor.Module.BusinessObjects.StudentInfo.StudentApplication>();
             objApp.Photo = objCurrStudentApplication.Photo;
