@@ -199,7 +199,6 @@ namespace ZalroTor.Module.Win.Design_Report.Controller
         protected override void OnActivated()
         {
             base.OnActivated();
-            TargetObjectType = typeof(StockParameters);
             string i = Captions.Customer_PID;
             // Contains rather than equality, so any view id that includes these ids is filtered
             // too.
