@@ -511,6 +511,69 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Staff ST1 holding B1 and AD2 holding B3 as well (lent ten days ago), on the library of the test above. The Book
+        // Reader: ST1 scanned, Clear, AD1 scanned, B1 scanned is refused as taken, and Enter and Yes lend nothing; Clear, AD2
+        // scanned, its loans' grid sorted by barcode (the second loan on top), Loss ticked on the top row, Enter and Yes
+        // store that loan lost and the other still out.
+        [Fact]
+        public void BookReaderRefusesAStaffLoanToTheNextStudentAndLosesTheTickedLoan()
+        {
+            ProgramTests.RunInOwnDomain(RefuseAndLose, "admin");
+        }
+        static void RefuseAndLose()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    MakeLibrary(app.CreateObjectSpace());
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var staff = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>(); staff.StaffCode = "ST1"; staff.SchoolId = os.FindObject<School>(null);
+                    foreach (var code in new[] { "B1", "B3" })
+                    {
+                        var loan = os.CreateObject<LendingBooks>();
+                        loan.Barcode = os.FindObject<LibraryItems>(CriteriaOperator.Parse("Barcode = ?", code)); loan.Eligible = os.FindObject<Eligibility>(null);
+                        if (code == "B1") { loan.LendingToWhom = LendingBooks.eLendToWhom.Staff; loan.StaffName = staff; }
+                        else { loan.Student = os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = 'AD2'")); loan.StudentName = loan.Student.StudentName; }
+                        loan.LendingDate = DateTime.Today.AddDays(-10); loan.DueDate = DateTime.Today.AddDays(-3);
+                        loan.SchoolId = staff.SchoolId; loan.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    }
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "LendingBooks_ListView");
+                    string refused = null, ticked = null;
+                    Action<Form> yes = box => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+                    var shown = Execute<Form>(main.GetController<ZalroTor.Module.Win.Controllers.Library.LibBarcode>().Actions["Barcode"], form =>
+                    {
+                        var reader = (ZalroTor.Module.Win.Library.BarcodeReader)form;
+                        Scan(reader, "textBox2", "ST1");
+                        Click(reader, "button3");
+                        Scan(reader, "textBox2", "AD1");
+                        Scan(reader, "textBox1", "B1");
+                        refused = reader.Controls.Find("Msg", true).Single().Text;
+                        Scan(reader, "textBox1", "");
+                        Click(reader, "button3");
+                        Scan(reader, "textBox2", "AD2");
+                        var grid = reader.GvExistData;
+                        var order = (string)grid.GetListSourceRowCellValue(0, "BarCode") == "B3" ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending;
+                        grid.SortInfo.ClearAndAddRange(new[] { new DevExpress.XtraGrid.Columns.GridColumnSortInfo(grid.Columns["BarCode"], order) });
+                        ticked = (string)grid.GetRowCellValue(0, "BarCode");
+                        var table = reader.GcExist.Controls.OfType<DataGridView>().Single();
+                        table.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == grid.Columns["Loss"]).Value = true;
+                        Scan(reader, "textBox1", "");
+                        reader.Close();
+                    }, yes, yes);
+                    Assert.Empty(shown);
+                    Assert.StartsWith("This Book Other Person Taken By", refused);
+                    var loans = app.CreateObjectSpace().GetObjects<LendingBooks>().ToList();
+                    Assert.Single(loans, l => l.Barcode.Barcode == "B1");
+                    Assert.Equal(new[] { ticked }, loans.Where(l => l.Lost).Select(l => l.Barcode.Barcode));
+                }
+            });
+        }
+
         // AD2's loan (fine 6) opened from the lending list: a fine payment of 2 added in its nested list and Save, then one of
         // 4 and Save again, in the same detail view; the loan shows and stores 6 paid, and Paid.
         [Fact]

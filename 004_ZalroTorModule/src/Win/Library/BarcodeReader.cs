@@ -665,7 +665,7 @@ namespace ZalroTor.Module.Win.Library
                     // This looks for an open loan of the scanned book that belongs to a different
                     // borrower. If one exists, the book is not queued and the current holder is
                     // named instead.
-                    LendingBooks LB = os.FindObject<LendingBooks>(CriteriaOperator.Parse("Barcode = ? and (Returned = 'False' or Returned is null) and ((StudentName <> ? and StaffName is null) or (StudentName is null and  StaffName <> ?))", txtbookBarcode.Tag, txtStudentBarcode.Tag, txtStaffBarcode.Tag));
+                    LendingBooks LB = os.FindObject<LendingBooks>(CriteriaOperator.Parse("Barcode = ? and (Returned = 'False' or Returned is null) and ((StudentName <> ? and StaffName is null) or (StudentName is null and  StaffName <> ?))", txtbookBarcode.Tag, RB1.Checked ? txtStudentBarcode.Tag : (object)Guid.Empty, RB1.Checked ? (object)Guid.Empty : txtStaffBarcode.Tag));
                     if (LB == null)
                         GetData("New");
                     else
@@ -812,7 +812,7 @@ namespace ZalroTor.Module.Win.Library
         private void GvExistData_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             DataRow Dr = dtMainExist.NewRow();
-            Dr = dtMainExist.Rows[e.RowHandle];
+            Dr = GvExistData.GetDataRow(e.RowHandle);
             if (e.Column.FieldName == "Loss")
             {
                 DateTime Dt = DateTime.Today;
