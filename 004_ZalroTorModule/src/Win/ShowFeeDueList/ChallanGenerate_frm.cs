@@ -57,7 +57,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
         /// </summary>
         private bool validation()
         {
-            if (cboAdmissionNo.SelectedItem.ToString() == "")
+            if (cboAdmissionNo.SelectedItem == null || cboAdmissionNo.SelectedItem.ToString() == "")
             {
                 Messaging.DefaultMessaging.Show("Student Admission No must not be empty", "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
@@ -719,7 +719,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                             ifee = myObjectSpace.CreateObject<FeeDueList>();
                                             ifee.IsAdd = false;
 
-                                            ifee.FeeType = myPickupPoint.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            ifee.FeeType = (myPickupPoint != null ? myPickupPoint.TransportFeeStructure.FeeType : myTransportFee.FeeType) == eFeeType.Term ? "Term" : "Month";
                                             ifee.FeeIndex = myitem.Description;
                                             ifee.FeeName = myfee.FeeName;
                                             ifee.OptionalSubjectFee = false;
@@ -742,7 +742,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                             ifee = myObjectSpace.CreateObject<FeeDueList>();
                                             ifee.IsAdd = false;
 
-                                            ifee.FeeType = myPickupPoint.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            ifee.FeeType = (myPickupPoint != null ? myPickupPoint.TransportFeeStructure.FeeType : myTransportFee.FeeType) == eFeeType.Term ? "Term" : "Month";
                                             ifee.FeeIndex = myitem.Description;
                                             ifee.FeeName = myfee.FeeName;
                                             ifee.OptionalSubjectFee = false;
@@ -851,7 +851,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                             ifee = myObjectSpace.CreateObject<FeeDueList>();
                                             ifee.IsAdd = false;
 
-                                            ifee.FeeType = myPickupPoint.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            ifee.FeeType = (myPickupPoint != null ? myPickupPoint.TransportFeeStructure.FeeType : myTransportFee.FeeType) == eFeeType.Term ? "Term" : "Month";
                                             ifee.FeeIndex = myitemMth.Description;
                                             ifee.FeeName = myfee.FeeName;
                                             ifee.OptionalSubjectFee = false;
@@ -1170,12 +1170,12 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             {
                 gcFeeDueList.DataSource = null;
                 // The admission number is captured before the labels are reset.
-                gradno = cboAdmissionNo.SelectedItem.ToString();
+                gradno = cboAdmissionNo.SelectedItem == null ? "" : cboAdmissionNo.SelectedItem.ToString();
                 lblStudentName.Text = "         Invalid Admission No";
                 IObjectSpace myObjectSpace = Captions.myObjectSpace;
                 if (myObjectSpace == null)
                     return;
-                if (cboAdmissionNo.SelectedItem == "")
+                if (gradno == "")
                     return;
                 StudentSection myProgression = myObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse(
                     "AcademicYearId=? And SchoolId=? And StudentName.AdmissionNo=?", objCurrentAcademicYear, objSchoolId, gradno));
