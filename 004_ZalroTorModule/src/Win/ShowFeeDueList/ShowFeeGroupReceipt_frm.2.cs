@@ -424,8 +424,9 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                             FeeDueList objFeeDueListRow = objectSpace.CreateObject<FeeDueList>();
                                             objFeeDueListRow.IsAdd = false;
                                             // The FeeType text comes from the structure found for
-                                            // the stop, not from objTransBillSetup.
-                                            objFeeDueListRow.FeeType = (objTransBillDet.TransportFeeStructure.FeeType == eFeeType.Term) ? "Term" : "Month";
+                                            // the stop, or from objTransBillSetup when the stop has
+                                            // no rate detail.
+                                            objFeeDueListRow.FeeType = ((objTransBillDet != null ? objTransBillDet.TransportFeeStructure.FeeType : objTransBillSetup.FeeType) == eFeeType.Term) ? "Term" : "Month";
                                             objFeeDueListRow.FeeIndex = objRow.Description;
                                             objFeeDueListRow.FeeName = objFeeMast.FeeName;
                                             objFeeDueListRow.OptionalSubjectFee = false;
@@ -505,8 +506,9 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                             objFeeDueListRow.IsAdd = false;
                                             // The FeeType text is read from the pickup-stop
                                             // detail, even though the fee also includes the
-                                            // drop-stop rate.
-                                            objFeeDueListRow.FeeType = (objTransBillDet.TransportFeeStructure.FeeType == eFeeType.Term) ? "Term" : "Month";
+                                            // drop-stop rate. Without that detail it is read from
+                                            // objTransBillSetup.
+                                            objFeeDueListRow.FeeType = ((objTransBillDet != null ? objTransBillDet.TransportFeeStructure.FeeType : objTransBillSetup.FeeType) == eFeeType.Term) ? "Term" : "Month";
                                             objFeeDueListRow.FeeIndex = objRow.Description;
                                             objFeeDueListRow.FeeName = objFeeMast.FeeName;
                                             objFeeDueListRow.OptionalSubjectFee = false;
@@ -594,7 +596,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
 
                                             FeeDueList objFeeDueListRow = objectSpace.CreateObject<FeeDueList>();
                                             objFeeDueListRow.IsAdd = false;
-                                            objFeeDueListRow.FeeType = (objTransBillDet.TransportFeeStructure.FeeType == eFeeType.Term) ? "Term" : "Month";
+                                            objFeeDueListRow.FeeType = ((objTransBillDet != null ? objTransBillDet.TransportFeeStructure.FeeType : objTransBillSetup.FeeType) == eFeeType.Term) ? "Term" : "Month";
                                             objFeeDueListRow.FeeIndex = objRow.Description;
                                             objFeeDueListRow.FeeName = objFeeMast.FeeName;
                                             objFeeDueListRow.OptionalSubjectFee = false;
@@ -666,7 +668,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
 
                                             FeeDueList objFeeDueListRow = objectSpace.CreateObject<FeeDueList>();
                                             objFeeDueListRow.IsAdd = false;
-                                            objFeeDueListRow.FeeType = (objTransBillDet.TransportFeeStructure.FeeType == eFeeType.Term) ? "Term" : "Month";
+                                            objFeeDueListRow.FeeType = ((objTransBillDet != null ? objTransBillDet.TransportFeeStructure.FeeType : objTransBillSetup.FeeType) == eFeeType.Term) ? "Term" : "Month";
                                             objFeeDueListRow.FeeIndex = objRow.Description;
                                             objFeeDueListRow.FeeName = objFeeMast.FeeName;
                                             objFeeDueListRow.OptionalSubjectFee = false;
