@@ -186,7 +186,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             label2.Text = (Convert.ToDouble(txtpending.Text) - Convert.ToDouble(label1.Text)).ToString();
             // AdjBal here is the amount minus the payable total. Unlike Fill, the gift is not
             // subtracted.
-            AdjBal.Text = (Convert.ToDouble(txtAmount.Text) - count).ToString();
+            AdjBal.Text = ((txtAmount.Text == "" ? 0 : Convert.ToDouble(txtAmount.Text)) - count).ToString();
 
            }
 
@@ -323,6 +323,8 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                     if (sf.ShowDialog() == DialogResult.OK)
                                     {
                                         SplashScreenManager.ShowForm(typeof(WaitForm1));
+                                        try
+                                        {
                                         ss = os.FindObject<StudentSection>(DevExpress.Data.Filtering.CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? And Status.ShortDesc='A' and StudentName.AdmissionNo=?", pa, objSchoolId, sf.cboAdmissionNo.Text)); ClassMaster a = os.FindObject<ClassMaster>(DevExpress.Data.Filtering.CriteriaOperator.Parse("ClassName=?", sf.cboToClass.Text)); ERPMaster sg = os.FindObject<ERPMaster>(DevExpress.Data.Filtering.CriteriaOperator.Parse("MasterName =8 and Description=?", sf.Group.Text)); ClassMaster FromClassName = ss.ClassName; SectionMaster FromSectionName = ss.SectionName;
 
                                         // At most one transfer record per student and source year
@@ -345,7 +347,11 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                         {
                                             DevExpress.XtraEditors.XtraMessageBox.Show("Already Exist Transfer Student Name", "OK");
                                         }
-                                        SplashScreenManager.CloseForm();
+                                        }
+                                        finally
+                                        {
+                                            SplashScreenManager.CloseForm();
+                                        }
                                         // The loop goes back to the lookup whether the transfer
                                         // was saved or not.
                                         continue;
@@ -455,7 +461,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                 // is left unchanged.
                 label1.Text = Convert.ToDouble(txtGiftAmt.Text).ToString();
                 label2.Text = txtpending.Text;
-                AdjBal.Text = (Convert.ToDouble(txtAmount.Text) - Convert.ToDouble(txtGiftAmt.Text)).ToString();
+                AdjBal.Text = ((txtAmount.Text == "" ? 0 : Convert.ToDouble(txtAmount.Text)) - Convert.ToDouble(txtGiftAmt.Text)).ToString();
             }
             else
             {
@@ -476,6 +482,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                     // The gift amount is taken out before spreading, so only amount minus gift
                     // goes to the dues. For example, amount 1000 with gift 100 leaves 900 to
                     // spread.
+                    if (txtGiftAmt.Text == "") txtGiftAmt.Text = "0";
                     AdjBal.Text = (Convert.ToDouble(txtAmount.Text) - Convert.ToDouble(txtGiftAmt.Text)).ToString();
                     for (int sk = 0; sk < gvFeeDueList.RowCount; sk++)
                     {
