@@ -128,6 +128,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
 
             // Proceeds only when the amount is non-zero, AdjBal is zero and the receipt total in
             // label1 is non-zero. Any other combination shows the three figures and stops.
+            if (txtAmount.Text == "") txtAmount.Text = "0";
             if (!(Convert.ToDouble(txtAmount.Text) != 0 && Convert.ToDouble(AdjBal.Text) == 0) || Convert.ToDouble(label1.Text) == 0)
             {
                 DialogResult dlgResult = XtraMessageBox.Show(" Parent Paid    Amount  : - " + txtAmount.Text.PadLeft(5) + "\n\n"
