@@ -139,5 +139,49 @@ namespace ZalroTor.Tests
             Assert.Equal("localhost", connection.Server);
             Assert.Equal(SqlAuthenticationType.Sql, connection.SqlAuthenticationType);
         }
+
+        // Staff Class Subject Handling → "Export" (TTAllotment) builds one allotment per assignment of the year; the
+        // button is no longer offered after the run, so a second click cannot build a second, duplicate set.
+        [Fact]
+        public void TimetableExportBuildsTheAllotmentsOnce()
+        {
+            ProgramTests.RunInOwnDomain(ExportAllotmentsTwice, "admin");
+        }
+        static void ExportAllotmentsTwice()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                DevExpress.ExpressApp.Window main = app.ShowMainWindow();
+                DevExpress.ExpressApp.IObjectSpace os = app.CreateObjectSpace();
+                var school = os.FindObject<ZalroTor.Module.BusinessObjects.Master.School>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                var year = os.FindObject<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(DevExpress.Data.Filtering.CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                var classX = os.CreateObject<ZalroTor.Module.BusinessObjects.Master.ClassMaster>(); classX.ClassName = "X"; classX.SchoolId = school;
+                var sectionA = os.CreateObject<ZalroTor.Module.BusinessObjects.Master.SectionMaster>(); sectionA.ClassID = classX; sectionA.SectionName = "A";
+                var staff = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>(); staff.StaffCode = "T1";
+                foreach (string name in new[] { "Maths", "Science" })
+                {
+                    var subject = os.CreateObject<ZalroTor.Module.BusinessObjects.Master.SubjectMaster>(); subject.SubjectName = name;
+                    var sectionSubject = os.CreateObject<ZalroTor.Module.BusinessObjects.Master.SectionSubject>(); sectionSubject.SectionName = sectionA; sectionSubject.SubjectName = subject; sectionSubject.AcademicYearId = year;
+                    var handling = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffClassSubjectHandling>();
+                    handling.StaffName = staff; handling.ClassName = classX; handling.SectionName = sectionA; handling.SubjectName = sectionSubject; handling.WeeklyNoOfPeriod = 5;
+                    handling.AcademicYearId = year; handling.SchoolId = school;
+                }
+                ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                DevExpress.ExpressApp.ListView list = app.CreateListView(app.CreateObjectSpace(), typeof(ZalroTor.Module.BusinessObjects.StaffInfo.StaffClassSubjectHandling), true);
+                ProgramTests.Show(app, main, list);
+                var export = (DevExpress.ExpressApp.Actions.SimpleAction)main.GetController<ZalroTor.Module.Win.TT.TTAllotment>().Actions["TTAllotment"];
+                Assert.True(export.Active && export.Enabled);
+                export.DoExecute();
+                // The user clicks Export again while the button is offered.
+                if (export.Active && export.Enabled)
+                    export.DoExecute();
+
+                var allotments = app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.TimeTable.Allotment>();
+                Assert.Equal(new[] { "Maths", "Science" }, allotments.Select(a => a.SubjectName.SubjectName).OrderBy(n => n));
+                Assert.All(allotments, a => Assert.Equal(5, a.NoOfPeriods));
+            }
+        }
     }
 }

@@ -101,11 +101,13 @@ namespace ZalroTor.Module.Win.TT
                 // A single commit at the end means a failure on any row discards all allotments
                 // created in this run.
                 ObjectSpace.CommitChanges();
+                ClassSection_Alloted.Active.SetItemValue("ObjectType", false);
             }
             catch (Exception ex)
             {
                 // Errors are shown to the user rather than rethrown; the finally block still
                 // closes the wait form.
+                ObjectSpace.Rollback();
                 Messaging.DefaultMessaging.Show("Information", ex.Message);
             }
             finally
