@@ -57,9 +57,9 @@ namespace ZalroTor.Module.Win {
                 return;
             if (View.Control == null)
                 return;
-            // Compares the control's type name through ToString; any other control is left
+            // Checks that the control is a grid control; any other control is left
             // untouched.
-            if (View.Control.ToString() != "DevExpress.XtraGrid.GridControl")
+            if (!(View.Control is GridControl))
                 return;
             GridControl grid = (GridControl)View.Control;
             // Only the focused view receives the handlers.
