@@ -55,11 +55,10 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
         
         /// <summary>
-        /// This bypasses the override's IsLoading check and InvokeAfterChangeLogic, and goes
-        /// straight to the base notification.
+        /// This goes through the override, so its IsLoading check and InvokeAfterChangeLogic run.
         /// </summary>
         void global::DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver.PropertyChanged(string propertyName, object oldValue, object newValue) {            
-            base.OnChanged(propertyName, oldValue, newValue);
+            this.OnChanged(propertyName, oldValue, newValue);
         }
         
         protected override void OnChanged(string propertyName, object oldValue, object newValue) {

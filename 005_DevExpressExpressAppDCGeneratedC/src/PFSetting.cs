@@ -74,12 +74,11 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
         
         /// <summary>
-        /// This forwards straight to the base OnChanged, which skips the IsLoading guard and
-        /// InvokeAfterChangeLogic in the override below. Only setters that go through
-        /// SetPropertyValue reach the after-change hook.
+        /// This forwards to the override below, so its IsLoading guard and
+        /// InvokeAfterChangeLogic run here as for setters that go through SetPropertyValue.
         /// </summary>
         void global::DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver.PropertyChanged(string propertyName, object oldValue, object newValue) {            
-            base.OnChanged(propertyName, oldValue, newValue);
+            this.OnChanged(propertyName, oldValue, newValue);
         }
         
         protected override void OnChanged(string propertyName, object oldValue, object newValue) {
