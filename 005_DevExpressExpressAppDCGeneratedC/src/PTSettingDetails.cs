@@ -47,7 +47,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
         
         void global::DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver.PropertyChanged(string propertyName, object oldValue, object newValue) {            
-            base.OnChanged(propertyName, oldValue, newValue);
+            this.OnChanged(propertyName, oldValue, newValue);
         }
         
         protected override void OnChanged(string propertyName, object oldValue, object newValue) {
