@@ -63,12 +63,12 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
 
         /// <summary>
-        /// The cast makes the call reach the XPO OnChanged override below, so after-change logic
+        /// The call reaches the XPO OnChanged override below, so after-change logic
         /// runs the same way whether the change comes through this interface or through
         /// SetPropertyValue.
         /// </summary>
         void DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver.PropertyChanged(string propertyName, object oldValue, object newValue) {
-            ((DevExpress.Xpo.PersistentBase)(this)).OnChanged(propertyName, oldValue, newValue);
+            this.OnChanged(propertyName, oldValue, newValue);
         }
 
         protected override void OnChanged(string propertyName, object oldValue, object newValue) {

@@ -46,7 +46,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
         
         void  DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver.PropertyChanged(string propertyName, object oldValue, object newValue) {
-            ((DevExpress.Xpo.PersistentBase)(this)).OnChanged(propertyName, oldValue, newValue);
+            this.OnChanged(propertyName, oldValue, newValue);
         }
         
         protected override void  OnChanged(string propertyName, object oldValue, object newValue) {
