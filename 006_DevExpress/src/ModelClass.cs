@@ -151,8 +151,8 @@ public class ModelClass : ModelNode, IModelClass, IModelClassDesignable, IModelC
 		}
 	}
 	/// <summary>
-	/// Settable override; when left unset the value is inherited from BaseClass as computed in
-	/// GetKeyPropertyCalculator.
+	/// Settable override; when left unset the value is the type's key member or else inherited
+	/// from BaseClass, as computed in GetKeyPropertyCalculator.
 	/// </summary>
 	[Category("Data")]
 	public string KeyProperty
@@ -518,6 +518,10 @@ public class ModelClass : ModelNode, IModelClass, IModelClassDesignable, IModelC
 	/// </summary>
 	public string GetKeyPropertyCalculator()
 	{
+		if(this.TypeInfo != null && this.TypeInfo.KeyMember != null)
+		{
+			return this.TypeInfo.KeyMember.Name;
+		}
 		// A root class with no base has no inherited key, so the computed value is null rather
 		// than an exception.
 		if(this.BaseClass == null)
