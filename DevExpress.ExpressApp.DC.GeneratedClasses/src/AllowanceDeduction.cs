@@ -6,7 +6,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// implements the user-restriction and school-dependent contracts, and the logic for each of
     /// them runs when the object is created.
     /// </summary>
-    public class AllowanceDeduction : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction>, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.Utils.DrareLixDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class AllowanceDeduction : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAllowanceDeduction>, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.Utils.ISchoolDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         
         // fields...
         private int _Index;

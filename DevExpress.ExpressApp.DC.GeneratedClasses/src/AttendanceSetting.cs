@@ -10,7 +10,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// Persistent class for attendance status, pay terms and comments, exposed through
     /// IAttendanceSetting. It uses the same change and construction pipeline as EmployeeCategory.
     /// </summary>
-    public class AttendanceSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
+    public class AttendanceSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceSetting>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
         public AttendanceSetting(DevExpress.Xpo.Session session)
             : base(session) {
             this.CreateLogics();

@@ -19,7 +19,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// shift times, late and early durations, and permission flags. It is tied to a school and
     /// academic year but, unlike MonthlyAdjustment, has no user restriction.
     /// </summary>
-    public class DailyManual : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDailyManual, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDailyManual>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDailyManual>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class DailyManual : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDailyManual, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDailyManual>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDailyManual>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private int _Year;
         private ZalroTor.Module.BusinessObjects.eMonthName _Month;
         private string _EmployeeCode;

@@ -4,7 +4,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
 
 #pragma warning disable 1591
     // DevExpress.ExpressApp.DC.GeneratedClasses.TravelAdvance
-    public class TravelAdvance : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent>, ZalroTor.Module.Utils.ISupportSequentialNumber, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
+    public class TravelAdvance : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent>, ZalroTor.Module.Utils.ISupportSequentialNumber, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
         {
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.DrareLixDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.TravelAdvanceLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
@@ -361,7 +361,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         }
 
     // DevExpress.ExpressApp.DC.GeneratedClasses.AttendanceAllowanceSetting
-    public class AttendanceAllowanceSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
+    public class AttendanceAllowanceSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
         {
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.DrareLixDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.AttendanceAllowanceSettingLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
@@ -606,7 +606,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         }
 
         /// <summary>
-        /// Details do not implement DrareLixDependent or IRestrictForUserDependent, so there are no
+        /// Details do not implement ISchoolDependent or IRestrictForUserDependent, so there are no
         /// school or user hooks here. They belong to a school only through their parent setting.
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
@@ -700,7 +700,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         }
 
     // DevExpress.ExpressApp.DC.GeneratedClasses.Incentives
-    public class Incentives : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.BusinessObjects.Payroll.IIncentives, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IIncentives>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IIncentives>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent>, ZalroTor.Module.Utils.ISupportSequentialNumber, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
+    public class Incentives : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.BusinessObjects.Payroll.IIncentives, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IIncentives>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IIncentives>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent>, ZalroTor.Module.Utils.ISupportSequentialNumber, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver
         {
 
         /// <summary>
@@ -786,7 +786,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.DrareLixDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
             ZalroTor.Module.BusinessObjects.Payroll.IncentivesLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IIncentives)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }

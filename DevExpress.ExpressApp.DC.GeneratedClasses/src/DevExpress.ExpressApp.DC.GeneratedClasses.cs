@@ -4,7 +4,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// limited to certain users. Grade, department and designation are read through EmployeeName
     /// and are not stored on this record.
     /// </summary>
-    public class OverTimeEntry : DevExpress.ExpressApp.DC.DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class OverTimeEntry : DevExpress.ExpressApp.DC.DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IOverTimeEntry>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private System.DateTime _OTDate;
         private ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster _EmployeeName;
         private ZalroTor.Module.BusinessObjects.Payroll.eOtType _OTType;
@@ -217,7 +217,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
             }
         }
         /// <summary>
-        /// SchoolId and RestrictForUser come from DrareLixDependent and IRestrictForUserDependent.
+        /// SchoolId and RestrictForUser come from ISchoolDependent and IRestrictForUserDependent.
         /// The construction logic for those interfaces is called in InvokeAfterConstructionLogic.
         /// </summary>
         public ZalroTor.Module.BusinessObjects.Master.School SchoolId {
@@ -243,7 +243,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// Stored salary setting for one employee from an effective date. It owns its allowance and
     /// deduction lines in SalaryDetails.
     /// </summary>
-    public class SalaryMaster : DevExpress.ExpressApp.DC.DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class SalaryMaster : DevExpress.ExpressApp.DC.DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ISalaryMaster>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private System.DateTime _EffectiveOn;
         private ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster _EmployeeName;
         private ZalroTor.Module.BusinessObjects.Payroll.eCalculateOn _CalculateOn;

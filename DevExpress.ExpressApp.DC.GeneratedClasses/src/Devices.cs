@@ -9,10 +9,10 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     using DevExpress.ExpressApp.Xpo;
 
     /// <summary>
-    /// Persistent class behind IDevices for time-clock devices. It implements both DrareLixDependent
+    /// Persistent class behind IDevices for time-clock devices. It implements both ISchoolDependent
     /// and IRestrictForUserDependent, so new devices pass through both shared construction logics.
     /// </summary>
-    public class Devices : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDevices, IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDevices>, IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDevices>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
+    public class Devices : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDevices, IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDevices>, IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDevices>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
 
         // Fields...
         private String _DeviceName;
@@ -275,7 +275,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         }
 
         /// <summary>
-        /// This property satisfies DrareLixDependent. The name holds a School object, not an id
+        /// This property satisfies ISchoolDependent. The name holds a School object, not an id
         /// value.
         /// </summary>
         public ZalroTor.Module.BusinessObjects.Master.School SchoolId {

@@ -15,7 +15,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// Persistent ESI settings record per school. It follows the same construction and
     /// change-notification pattern as the PF settings.
     /// </summary>
-    public class ESISetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IESISetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IESISetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IESISetting>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class ESISetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IESISetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IESISetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IESISetting>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         
         private System.DateTime _EffectiveDate;
         

@@ -11,7 +11,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// IEmployeeCategory. It belongs to a school and can be restricted per user, and both links are
     /// set when a new object is constructed.
     /// </summary>
-    public class EmployeeCategory : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
+    public class EmployeeCategory : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IEmployeeCategory>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, IPropertyChangeNotificationReceiver {
         public EmployeeCategory(DevExpress.Xpo.Session session)
             : base(session) {
             // The constructor also runs for objects loaded from the database, so logic created

@@ -7,7 +7,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// cancellation edits live in LCPermissionLogic, so this class only stores fields and routes
     /// events to that logic.
     /// </summary>
-    public class LCPermission : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ILCPermission, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ILCPermission>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ILCPermission>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class LCPermission : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ILCPermission, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ILCPermission>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ILCPermission>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private int _SNo;
         private ZalroTor.Module.BusinessObjects.eMonthName _Month;
         private int _Year;

@@ -25,7 +25,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
 ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication,
 DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication>,
 DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication>,
-ZalroTor.Module.Utils.DrareLixDependent,
+ZalroTor.Module.Utils.ISchoolDependent,
 ZalroTor.Module.Utils.IAcademicYearDependent,
 ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent,
 ZalroTor.Module.BusinessObjects.Payroll.IUserFriendlyIdDomainComponent,
@@ -142,7 +142,7 @@ ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.AfterChange_Cancel
         /// AcademicYearId that are already set.
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic() {
-ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.DrareLixDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
 ZalroTor.Module.Utils.AcademicYearDependentLogic.AfterConstruction((ZalroTor.Module.Utils.IAcademicYearDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
 ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
 ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));

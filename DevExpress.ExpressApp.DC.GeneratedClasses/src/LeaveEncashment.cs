@@ -6,7 +6,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// it is calculated, and its employee rows. It is tied to a school and can be restricted to its
     /// user.
     /// </summary>
-    public class LeaveEncashment : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class LeaveEncashment : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ILeaveEncashment>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private System.DateTime _Date;
         private Int32 _CalcOnDay;
         private ZalroTor.Module.BusinessObjects.Payroll.ILeaveMaster _LeaveName;

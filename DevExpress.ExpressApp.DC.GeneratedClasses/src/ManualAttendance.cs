@@ -12,7 +12,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
 	/// unused. The double totals allow fractional values, so half days can be counted, for example
 	/// 0.5 present.
 	/// </summary>
-	public class ManualAttendance : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+	public class ManualAttendance : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IManualAttendance>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
 		private ConstantInfo _MonthName;
 		private eMonthName _Month;
 		private Int32 _Year;

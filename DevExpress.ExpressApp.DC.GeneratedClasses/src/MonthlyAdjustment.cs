@@ -20,7 +20,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// a per-user restriction flag. Behaviour that isn't plain storage is delegated to the static
     /// logic classes called below.
     /// </summary>
-    public class MonthlyAdjustment : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class MonthlyAdjustment : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IMonthlyAdjustment>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private int _SNo;
         private System.DateTime _Date;
         private ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster _EmployeeName;

@@ -23,7 +23,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
 ZalroTor.Module.BusinessObjects.Payroll.IOptions,
 DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IOptions>,
 DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IOptions>,
-ZalroTor.Module.Utils.DrareLixDependent,
+ZalroTor.Module.Utils.ISchoolDependent,
 ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent,
 DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private string _FontName;
@@ -99,7 +99,7 @@ ZalroTor.Module.BusinessObjects.Payroll.OptionsLogic.AfterChange_FontName(this);
         protected virtual void InvokeAfterConstructionLogic() {
 // The school default comes before the user restriction, so the restriction logic can depend on
 // SchoolId.
-ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.DrareLixDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
 ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
         }
         protected virtual void CreateLogics() {

@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// persistent-interface plumbing, so callers work with the interface while this class holds the
     /// stored fields.
     /// </summary>
-    public class PFSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IPFSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IPFSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IPFSetting>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class PFSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IPFSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IPFSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IPFSetting>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         
         private System.DateTime _EffectiveDate;
         

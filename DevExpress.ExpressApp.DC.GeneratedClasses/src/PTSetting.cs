@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// Professional tax setting per school and gender. The actual pay-range slabs live in the
     /// aggregated PTSettingDetails rows.
     /// </summary>
-    public class PTSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IPTSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IPTSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IPTSetting>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class PTSetting : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IPTSetting, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IPTSetting>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IPTSetting>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         
         private System.DateTime _EffectiveDate;
         

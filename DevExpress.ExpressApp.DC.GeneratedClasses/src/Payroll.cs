@@ -14,7 +14,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// employee category can be named. It covers a date range from HolidayOn to HolidayTo and can
     /// be cancelled with a date.
     /// </summary>
-    public class HolidayMaster : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster, IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster>, IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, IPropertyChangeNotificationReceiver {
+    public class HolidayMaster : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster, IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster>, IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IHolidayMaster>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, IPropertyChangeNotificationReceiver {
         private String _Name;
         private ZalroTor.Module.BusinessObjects.eMonthName _Month;
         private Int32 _Year;

@@ -17,7 +17,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// storing the value, and edits to EmployeeName, ChangeShift and Cancel trigger matching logic
     /// after the change.
     /// </summary>
-    public class DailyShiftChange : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class DailyShiftChange : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.IDailyShiftChange>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private System.DateTime _Date;
         private ZalroTor.Module.BusinessObjects.eMonthName _Month;
         private Int32 _Year;

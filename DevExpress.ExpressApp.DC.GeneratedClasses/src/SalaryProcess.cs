@@ -8,7 +8,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// PersistentAlias expressions over SalaryProcessDetails, so they are never stored and are
     /// always recomputed from the current lines.
     /// </summary>
-    public class SalaryProcess : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class SalaryProcess : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.ISalaryProcess>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         
         private ZalroTor.Module.BusinessObjects.Master.ConstantInfo _MonthName;
         

@@ -7,7 +7,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
     /// is wired up here, so every amount is stored exactly as assigned and none is recalculated
     /// when a related field changes.
     /// </summary>
-    public class StaffSalary : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.StaffSalary, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.StaffSalary>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.StaffSalary>, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
+    public class StaffSalary : DCBaseObject, ZalroTor.Module.BusinessObjects.Payroll.StaffSalary, DevExpress.Xpo.Helpers.IPersistentInterface<ZalroTor.Module.BusinessObjects.Payroll.StaffSalary>, DevExpress.Xpo.Helpers.IPersistentInterfaceData<ZalroTor.Module.BusinessObjects.Payroll.StaffSalary>, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.IAcademicYearDependent, DevExpress.ExpressApp.DC.ClassGeneration.IPropertyChangeNotificationReceiver {
         private string _MonthName;
         private int _Month;
         private int _Year;

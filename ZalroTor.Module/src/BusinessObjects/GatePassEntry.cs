@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects
     [NavigationItem("Reception")]
     [System.ComponentModel.DisplayName("VisitorBook")]
     [System.ComponentModel.DefaultProperty("VisitorsName")]
-    public class GatePassEntry : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, DrareLixDependent, IDataInputDependent
+    public class GatePassEntry : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, ISchoolDependent, IDataInputDependent
     {
 
         public GatePassEntry(DevExpress.Xpo.Session session)

@@ -28,7 +28,7 @@ using ZalroTor.Module.Utils;
 namespace ZalroTor.Module.Controllers
 {  
 	/// <summary>
-	/// Filters every view of an DrareLixDependent type to the signed-in user's school, through a
+	/// Filters every view of an ISchoolDependent type to the signed-in user's school, through a
 	/// single-choice action listing that school.
 	/// </summary>
 	public class DisplaySchool : ViewController
@@ -41,7 +41,7 @@ namespace ZalroTor.Module.Controllers
 		 	InitializeComponent();
 			RegisterActions(components);
 
-			this.TargetObjectType = typeof(DrareLixDependent);
+			this.TargetObjectType = typeof(ISchoolDependent);
 			
 			SchoolAction = new SingleChoiceAction();
             SchoolAction.Execute += new SingleChoiceActionExecuteEventHandler(SchoolAction_Execute);

@@ -5,10 +5,10 @@ using ZalroTor.Module.BusinessObjects.Master;
 
 namespace ZalroTor.Module.Utils
 {
-    [DomainLogic(typeof(DrareLixDependent))]
+    [DomainLogic(typeof(ISchoolDependent))]
     public class SchoolDependentLogic
     {
-        public static void AfterConstruction(DrareLixDependent school,IObjectSpace os)
+        public static void AfterConstruction(ISchoolDependent school,IObjectSpace os)
         {
             // Stamps new records with the School that CurrentUserSchoolId() returns.
             school.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));

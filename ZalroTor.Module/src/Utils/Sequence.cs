@@ -13,7 +13,7 @@ namespace ZalroTor.Module.Utils
     /// One counter row per model or type name, per school and per academic or financial year, as
     /// queried by BasePersistentObject.
     /// </summary>
-    public class Sequence : BaseObject, DrareLixDependent
+    public class Sequence : BaseObject, ISchoolDependent
     {
         string strModelName;
         /// <summary>

@@ -40,7 +40,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter5", "[ReceiptDate] >= LocalDateTimeLastWeek() AND [ReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
     [ListViewFilter("Filter6", "[ReceiptDate] >= LocalDateTimeThisMonth() AND [ReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
     [ListViewFilter("Filter7", "", "This Year", Index = 7)]
-    public class ActivityReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class ActivityReceipt : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         // Filled by getuser. It stays null while the receipt has no object space, and then getuser
         // sets nothing.

@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [DefaultProperty("ReceiptCode")]
     [Appearance("ApplicationFee Cancel Receipt No", AppearanceItemType = "ViewItem", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red")]
     [RuleCriteria("ApplicationFee.Amount", DefaultContexts.Save, "Amount>0")]
-    public class ApplicationFee : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class ApplicationFee : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         private DateTime dtpReceiptDate;
         private StudentEnquiry objApplicantName;

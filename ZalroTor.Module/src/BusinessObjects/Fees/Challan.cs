@@ -37,7 +37,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
      ListViewFilter("ChallanFilter5", "[ChallanDate] >= LocalDateTimeLastWeek() AND [ChallanDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5),
      ListViewFilter("ChallanFilter6", "[ChallanDate] >= LocalDateTimeThisMonth() AND [ChallanDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6),
      ListViewFilter("ChallanFilter7", "", "This Year", Index = 7)]
-    public class Challan : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent, ISupportSequentialNumber
+    public class Challan : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent, ISupportSequentialNumber
     {
         private string strChallanNo, strFeeReceiptNo;
         protected IObjectSpace ObjectSpace { get; set; }

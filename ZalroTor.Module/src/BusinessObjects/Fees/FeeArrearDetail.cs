@@ -28,7 +28,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [NavigationItem(true, GroupName = "Fees")]
     [System.ComponentModel.DisplayName("Fee Arrear Detail")]
     [DefaultProperty("ReceiptNo")]
-    public class FeeArrearDetail : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class FeeArrearDetail : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
 
         public FeeArrearDetail(Session session) : base(session) { }

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter5", "[GroupReceiptDate] >= LocalDateTimeLastWeek() AND [GroupReceiptDate] <= ADDDAYS(LocalDateTimeLastWeek(), 5)", "The last Week  ", Index = 5)]
     [ListViewFilter("Filter6", "[GroupReceiptDate] >= LocalDateTimeThisMonth() AND [GroupReceiptDate] < LocalDateTimeNextMonth()", "This Month     ", Index = 6)]
     [ListViewFilter("Filter7", "", "This Year", Index = 7)]
-    public class FeeGroupReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class FeeGroupReceipt : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         public FeeGroupReceipt(Session session) : base(session) { }
 

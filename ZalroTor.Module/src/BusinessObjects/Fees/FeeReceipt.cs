@@ -65,7 +65,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [Appearance("FeesReceipt Cancel Receipt No", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     [Appearance("FeesReceipt PaymentType Receipt No 1", TargetItems = "*", Criteria = "PaymentType.ShortDesc <> 'C'", FontColor = "Green", FontStyle = System.Drawing.FontStyle.Regular)]
     [Appearance("FeesReceipt PaymentType Receipt No", TargetItems = "*", Criteria = "Print = false and  Cancel = false ", FontColor = "DarkBlue", FontStyle = System.Drawing.FontStyle.Bold)]
-    public class FeeReceipt : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class FeeReceipt : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         #region Properties
 

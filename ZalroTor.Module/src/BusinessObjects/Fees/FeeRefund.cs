@@ -33,7 +33,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 	[DefaultProperty("ReceiptNo")]
 	[Appearance("Disable FeeRefund by Cancel Reason", TargetItems = "*", Criteria = "Cancel = true", Enabled = false)]
 	[Appearance("FeeRefund Cancel Receipt No", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-	public class FeeRefund : Utils.BasePersistentObject, Utils.DrareLixDependent, Utils.IAcademicYearDependent, Utils.ISupportSequentialNumber
+	public class FeeRefund : Utils.BasePersistentObject, Utils.ISchoolDependent, Utils.IAcademicYearDependent, Utils.ISupportSequentialNumber
 	{
 		#region "FIELDS"
 

@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [DevExpress.ExpressApp.Demos.Hint(" Receipt Not PrintOut  DarkBlue & Bold / Function Key F12 Student Fees Due /  Function Key F11 Direct Print / Cancel Receipt Red Colour & Strikeout / Direct Tally Posting Key F9", DevExpress.ExpressApp.ViewType.Any)]
     [RuleCriteria("Amount", DefaultContexts.Save, "Amount>0")]
     [RuleCriteria("RuleCriteria for MiscellaneousFee.StudentName", DefaultContexts.Save, "StudentName != Null", TargetCriteria = "ReceiptTo=1")]
-    public class MiscellaneousFee : BasePersistentObject, ZalroTor.Module.Utils.ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class MiscellaneousFee : BasePersistentObject, ZalroTor.Module.Utils.ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         /// <summary>
         /// The criteria strings in this class compare ReceiptTo with the numbers 0, 1 and 2, which

@@ -28,7 +28,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [ListViewFilter("Filter1", "[Status] = 0", "Pending ", false, Index = 1)]
     [ListViewFilter("Filter2", "[Status] = 1", "Receipt", false, Index = 2)]
 
-    public class OnlinePayment : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class OnlinePayment : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
 

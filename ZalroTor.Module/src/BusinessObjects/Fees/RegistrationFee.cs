@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     [DefaultProperty("ReceiptCode")]
     [Appearance("RegistrationFee Cancel Receipt No", AppearanceItemType = "ViewItem", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red")]
     [RuleCriteria("RegistrationFee.Amount", DefaultContexts.Save, "Amount>0")]
-    public class RegistrationFee : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class RegistrationFee : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         private DateTime dtpReceiptDate;
         private StudentApplication objApplicantName;

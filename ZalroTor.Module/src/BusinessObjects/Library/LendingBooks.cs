@@ -35,7 +35,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
     [Appearance("LendingBooks Lost Book", TargetItems = "*", Criteria = "Lost = true", FontColor = "Blue", FontStyle = FontStyle.Strikeout)]
     [Appearance("LendingBooks Returned Book", TargetItems = "*", Criteria = "Returned = false", FontColor = "Green", FontStyle = FontStyle.Bold)]
     [DefaultProperty("LendingNo")]
-    public class LendingBooks : BasePersistentObject, DrareLixDependent,IAcademicYearDependent
+    public class LendingBooks : BasePersistentObject, ISchoolDependent,IAcademicYearDependent
     {
         public enum eLendToWhom { Student, Staff };
         bool edit = Captions.EditReceiptPayable;
@@ -507,7 +507,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
         public bool Email { get; set; }
         #endregion
 
-        #region DrareLixDependent
+        #region ISchoolDependent
         [RuleRequiredField("RuleRequiredField for LendingBooks.AcademicYearId", DefaultContexts.Save)]
         [VisibleInListView(false)]
         [VisibleInDetailView(false)]

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
     [System.ComponentModel.DisplayName("Librarian Association")]
     [DefaultProperty("LibraryName")]
     [Hint("Library Department Staff Only Listed", ViewType.Any)]
-    public class LibrarianAssociation : BaseObject,DrareLixDependent
+    public class LibrarianAssociation : BaseObject,ISchoolDependent
     {
         public LibrarianAssociation(Session session)
             : base(session)
@@ -151,7 +151,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
     [RuleCriteria("RuleCriteria for Membership.StudentMembershipDetails", DefaultContexts.Save, "StudentMembershipDetails.Count > 0", TargetCriteria = "MemberType=0", CustomMessageTemplate = "Classes list not enclosed for the StudentEligibiltyClasses Eligibility")]
     [RuleCriteria("RuleCriteria for Membership.StaffMembershipDetails", DefaultContexts.Save, "StaffMembershipDetails.Count > 0", TargetCriteria = "MemberType=1", CustomMessageTemplate = "Staff list not enclosed for the Student's & Staff Eligibility")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for Membership", DefaultContexts.Save, "ClassName, SectionName, StaffCategories,AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
-    public class Membership : BasePersistentObject,IAcademicYearDependent,DrareLixDependent
+    public class Membership : BasePersistentObject,IAcademicYearDependent,ISchoolDependent
     {
         public Membership(Session session)
             : base(session)

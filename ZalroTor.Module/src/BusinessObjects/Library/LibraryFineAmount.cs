@@ -121,7 +121,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
         public bool Cancel { get; set; }
         [Appearance("Disable LibraryFineAmount.CancelDate", Enabled = false)]
         public DateTime CancelDate { get; set; }
-        #region DrareLixDependent
+        #region ISchoolDependent
         [RuleRequiredField("RuleRequiredField for LibraryFineAmount.AcademicYearId", DefaultContexts.Save)]
         [VisibleInListView(false)]
         [VisibleInDetailView(false)]

@@ -509,7 +509,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     [DefaultProperty("CombinedMasterNo")]
     [NavigationItem(true, GroupName = "Time Table")]
 
-    public class CombinedclassMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class CombinedclassMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
 
         public CombinedclassMaster(DevExpress.Xpo.Session session)
@@ -623,7 +623,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     [DefaultClassOptions]
     [DefaultProperty("ID")]
     [NavigationItem(true, GroupName = "Time Table")]
-    public class Allotment : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class Allotment : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private SectionMaster ObjDivision;
         public Allotment(DevExpress.Xpo.Session session)

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
     [DefaultProperty("SchoolName")]
     [RuleCombinationOfPropertiesIsUniqueAttribute("RuleCombinationOfPropertiesIsUnique for GroupofSchools.LinkId, SchoolId", DefaultContexts.Save, "CID, SchoolId", CustomMessageTemplate = "Class Name Already Exist", SkipNullOrEmptyValues = false)]
 
-    public class SchoolBranch : BaseObject, DrareLixDependent
+    public class SchoolBranch : BaseObject, ISchoolDependent
     {
         public SchoolBranch(Session session)
             : base(session)

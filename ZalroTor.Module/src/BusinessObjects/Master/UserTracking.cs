@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.Master
     [NavigationItem("Settings")]
     [System.ComponentModel.DisplayName("User Tracking")]
     [System.ComponentModel.DefaultPropertyAttribute("UserName")]
-    public class UserTracking : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class UserTracking : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
         public UserTracking(Session session)
             : base(session)

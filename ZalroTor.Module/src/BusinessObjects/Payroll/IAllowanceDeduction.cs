@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [XafDefaultProperty("Name")]
     [XafDisplayName("Allowance / Deduction")]
     [VisibleInReports()]
-    public interface IAllowanceDeduction : DrareLixDependent, IRestrictForUserDependent
+    public interface IAllowanceDeduction : ISchoolDependent, IRestrictForUserDependent
     {
         /// <summary>
         /// An int always has a value, so the required rule cannot reject zero here.

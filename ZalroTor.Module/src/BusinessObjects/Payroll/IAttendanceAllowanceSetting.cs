@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DomainComponent]
     [NavigationItem(true, GroupName = "Settings")]
     [VisibleInReports()]
-    public interface IAttendanceAllowanceSetting : DrareLixDependent, IRestrictForUserDependent
+    public interface IAttendanceAllowanceSetting : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime EffectiveDate { get; set; }
 

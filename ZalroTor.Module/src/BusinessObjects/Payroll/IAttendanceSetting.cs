@@ -11,7 +11,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DomainComponent]
     [NavigationItem(true, GroupName = "Payroll Structure")]
     [VisibleInReports()]
-    public interface IAttendanceSetting : DrareLixDependent, IRestrictForUserDependent
+    public interface IAttendanceSetting : ISchoolDependent, IRestrictForUserDependent
     {
         eAttendanceStatus AttendanceStatus { get; set; }
         ePayTerms PayTerms { get; set; }

@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [VisibleInReports]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For DailyManual",
     DefaultContexts.Save, "Date, EmployeeCode, SchoolId, AcademicYearId", SkipNullOrEmptyValues = false)]
-    public interface IDailyManual : DrareLixDependent, IAcademicYearDependent    {
+    public interface IDailyManual : ISchoolDependent, IAcademicYearDependent    {
         int Year { get; set; }
 
         eMonthName Month { get; set; }

@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     "Date,EmployeeName,Category, SchoolId,ShiftChangeType", SkipNullOrEmptyValues = false)]
     [Appearance("Appearance IDailyShiftChange Cancel", Criteria = "Cancel = 'True'", TargetItems = "*",
     FontStyle = FontStyle.Strikeout, FontColor = "Red")]
-    public interface IDailyShiftChange : DrareLixDependent, IAcademicYearDependent, IRestrictForUserDependent
+    public interface IDailyShiftChange : ISchoolDependent, IAcademicYearDependent, IRestrictForUserDependent
     {
         DateTime Date { get; set; }
 

@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
     [XafDefaultProperty("DeviceName")]
     [VisibleInReports()]
-    public interface IDevices : DrareLixDependent, IRestrictForUserDependent
+    public interface IDevices : ISchoolDependent, IRestrictForUserDependent
     {
         [RuleRequiredField("DevicesDeviceNameIsRequired", DefaultContexts.Save, CustomMessageTemplate = "Device Name Is Required")]
         [RuleUniqueValue()]

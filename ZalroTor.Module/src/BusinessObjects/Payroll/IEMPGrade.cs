@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [VisibleInReports()]
     [ImageName("BO_State")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For GradeMaster.Name", DefaultContexts.Save, "Name, SchoolId", SkipNullOrEmptyValues = false)]
-    public interface IEMPGrade : DrareLixDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber
+    public interface IEMPGrade : ISchoolDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber
     {
         /// <summary>
         /// The S No is the sequential number converted to an int, computed and never stored.

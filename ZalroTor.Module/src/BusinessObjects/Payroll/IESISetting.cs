@@ -14,7 +14,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [NavigationItem(true, GroupName = "Settings")]
     [VisibleInReports()]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ESISEtting", DefaultContexts.Save, "EffectiveDate, SchoolId", SkipNullOrEmptyValues = false)]
-    public interface IESISetting : DrareLixDependent, IRestrictForUserDependent
+    public interface IESISetting : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime EffectiveDate { get; set; }
 

@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DevExpress.ExpressApp.DC.DomainComponent]
     [NavigationItem(true,GroupName = "School Master")]
     [VisibleInReports(true)]
-    public interface IEmployeeCategory : DrareLixDependent, IRestrictForUserDependent
+    public interface IEmployeeCategory : ISchoolDependent, IRestrictForUserDependent
     {
         [RuleRequiredField("EmployeeCategoryNameIsRequired", DefaultContexts.Save, CustomMessageTemplate = "Category Name Is Required")]
         string CategoryName { get; set; }

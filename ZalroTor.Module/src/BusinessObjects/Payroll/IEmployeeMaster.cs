@@ -37,7 +37,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [Appearance("Disable Employee Master", Criteria = "Not(Status In('Active'))", TargetItems = "*", Enabled = false)]
     [Appearance("Disable For Non-Active", Criteria = "Not(Status In('Active'))", TargetItems = "*", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     [Appearance("Highlight For Active", Criteria = "Status In('Active')", TargetItems = "*", FontColor = "MidNightBlue", FontStyle = FontStyle.Bold)]
-    public interface IEmployeeMaster : DrareLixDependent,IUserFriendlyIdDomainComponent,ISupportSequentialNumber
+    public interface IEmployeeMaster : ISchoolDependent,IUserFriendlyIdDomainComponent,ISupportSequentialNumber
     {
         /// <summary>
         /// Serial number derived from the sequential-number text, converted to an integer for

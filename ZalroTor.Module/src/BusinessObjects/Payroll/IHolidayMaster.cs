@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Payroll Structure")]
-    public interface IHolidayMaster : DrareLixDependent, IAcademicYearDependent
+    public interface IHolidayMaster : ISchoolDependent, IAcademicYearDependent
     {
         string Name { get; set; }
         eMonthName Month { get; set; }

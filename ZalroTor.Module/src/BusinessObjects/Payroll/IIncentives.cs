@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Advance/Salary")]
-    public interface IIncentives : DrareLixDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
+    public interface IIncentives : ISchoolDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
     {
         [Calculated("ToInt(SequentialNumber)")]
         int SNo { get; }

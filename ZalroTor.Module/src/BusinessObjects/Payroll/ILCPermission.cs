@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ILCPermission Permission", DefaultContexts.Save, "Month ,EmployeeName,EntryType", SkipNullOrEmptyValues = false, TargetCriteria = "EntryType = 1", FoundObjectMessageFormat = "This Month Employee Name Already Exist")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ILCPermission OnDuty", DefaultContexts.Save, "AttendanceDate ,EmployeeName,EntryType", SkipNullOrEmptyValues = false, TargetCriteria = "EntryType = 4", FoundObjectMessageFormat = "This Date Employee Name Already Exist")]
     [Appearance("Appearance ILCPermission Cancel", TargetItems = "*", Criteria = "Cancel = 'True'", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-    public interface ILCPermission: DrareLixDependent, IRestrictForUserDependent, IAcademicYearDependent {
+    public interface ILCPermission: ISchoolDependent, IRestrictForUserDependent, IAcademicYearDependent {
         /// <summary>
         /// Only active employees can be picked, but a saved entry keeps its employee after the
         /// status changes.

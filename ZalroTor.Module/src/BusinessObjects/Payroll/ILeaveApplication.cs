@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface ILeaveApplication : DrareLixDependent, IAcademicYearDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IGenericYearDependent
+    public interface ILeaveApplication : ISchoolDependent, IAcademicYearDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IGenericYearDependent
     {
         [Calculated("ToInt(SequentialNumber)")]
         int SNo { get; }

@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface ILeaveEncashment : DrareLixDependent, IRestrictForUserDependent
+    public interface ILeaveEncashment : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime Date { get; set; }
         [Calculated("GetMonth(Date)")]

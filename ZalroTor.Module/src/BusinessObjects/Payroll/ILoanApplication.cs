@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface ILoanApplication : DrareLixDependent, IAcademicYearDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
+    public interface ILoanApplication : ISchoolDependent, IAcademicYearDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
     {
         [Calculated("ToInt(SequentialNumber)")]
         int SNo { get; }

@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface ILoanRepayment : DrareLixDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
+    public interface ILoanRepayment : ISchoolDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
     {
         [Action]
         void Cancel(CancelLoanRepayment convertParams);

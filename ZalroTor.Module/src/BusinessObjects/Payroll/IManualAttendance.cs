@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface IManualAttendance : DrareLixDependent, IRestrictForUserDependent, IAcademicYearDependent
+    public interface IManualAttendance : ISchoolDependent, IRestrictForUserDependent, IAcademicYearDependent
     {
         ConstantInfo MonthName { get; set; }
         eMonthName Month { get; set; }

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll {
     [NavigationItem("Staff Advance/Salary"), VisibleInReports]
     [RuleCombinationOfPropertiesIsUnique("Uniqueness for Monthly Adjustment", DefaultContexts.Save, "EmployeeName,BreakupName,AdjustmentType,Month,Year,SchoolId", SkipNullOrEmptyValues = false)]
 
-    public interface IMonthlyAdjustment: DrareLixDependent, IAcademicYearDependent, IRestrictForUserDependent {
+    public interface IMonthlyAdjustment: ISchoolDependent, IAcademicYearDependent, IRestrictForUserDependent {
         [Appearance("Disable IMonthlyAdjustment SNo", Enabled = false)]
         int SNo { get; set; }
         string Code { get; }

@@ -7,7 +7,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Settings")]
-    public interface IOptions : DrareLixDependent, IRestrictForUserDependent
+    public interface IOptions : ISchoolDependent, IRestrictForUserDependent
     {
         string FontName { get; set; }
         FontStyle Bold { get; set; }

@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Att'd/Leave/Loan")]
-    public interface IOverTimeEntry : DrareLixDependent, IRestrictForUserDependent
+    public interface IOverTimeEntry : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime OTDate { get; set; }
         [RuleRequiredField("OTEmployeeNameIsRequired", DefaultContexts.Save, CustomMessageTemplate = "EmployeeName Is Required")]

@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Settings")]
-    public interface IPFSetting : DrareLixDependent, IRestrictForUserDependent
+    public interface IPFSetting : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime EffectiveDate { get; set; }
         [RuleValueComparison("PFUpperLimitGreaterThanZero", DefaultContexts.Save, ValueComparisonType.GreaterThan, 0, CustomMessageTemplate = "UpperLimit must be greater than zero")]

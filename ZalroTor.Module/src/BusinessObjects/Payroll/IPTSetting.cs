@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Settings")]
-    public interface IPTSetting : DrareLixDependent, IRestrictForUserDependent
+    public interface IPTSetting : ISchoolDependent, IRestrictForUserDependent
     {
         DateTime EffectiveDate { get; set; }
         eGender Gender { get; set; }

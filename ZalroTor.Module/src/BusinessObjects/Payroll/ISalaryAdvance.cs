@@ -8,7 +8,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Advance/Salary")]
-    public interface ISalaryAdvance : DrareLixDependent, IAcademicYearDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
+    public interface ISalaryAdvance : ISchoolDependent, IAcademicYearDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber, IRestrictForUserDependent
     {
         [Calculated("ToInt(SequentialNumber)")]
         int SNo { get; }

@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Advance/Salary")]
-    public interface ISalaryMaster : DrareLixDependent, IRestrictForUserDependent
+    public interface ISalaryMaster : ISchoolDependent, IRestrictForUserDependent
     {
         void fnGenerateValues();
         DateTime EffectiveOn { get; set; }

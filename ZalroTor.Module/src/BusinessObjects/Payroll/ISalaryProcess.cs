@@ -9,7 +9,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
 {
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Advance/Salary")]
-    public interface ISalaryProcess : DrareLixDependent, IAcademicYearDependent, IRestrictForUserDependent
+    public interface ISalaryProcess : ISchoolDependent, IAcademicYearDependent, IRestrictForUserDependent
     {
         ConstantInfo MonthName { get; set; }
         eMonthName Month { get; set; }

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DomainComponent]
     [NavigationItem(true, GroupName = "Staff Advance/Salary")]
     [VisibleInReports(true)]
-    public interface ITravelAdvance : DrareLixDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber
+    public interface ITravelAdvance : ISchoolDependent, IRestrictForUserDependent, IUserFriendlyIdDomainComponent, ISupportSequentialNumber
     {
         #region SNo
         /// <summary>

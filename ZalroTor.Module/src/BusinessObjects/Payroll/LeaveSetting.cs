@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [DefaultClassOptions]
     [NavigationItem("Staff Att'd/Leave/Loan")]
     [DisplayName("LeaveSetting")]
-    public class LeaveSetting : BaseObject, DrareLixDependent
+    public class LeaveSetting : BaseObject, ISchoolDependent
     {
         public LeaveSetting(Session session)
             : base(session)

@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     [VisibleInReports(true)]
     [ImageName("BO_Scheduler")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For ShiftName", DefaultContexts.Save, "Name, SchoolId", SkipNullOrEmptyValues = false)]
-    public interface IShiftMaster : DrareLixDependent, IRestrictForUserDependent
+    public interface IShiftMaster : ISchoolDependent, IRestrictForUserDependent
     {
         eShiftType ShiftType { get; set; }
         /// <summary>

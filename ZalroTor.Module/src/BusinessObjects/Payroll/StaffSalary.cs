@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
     /// </summary>
     [DomainComponent, NavigationItem(false),
     ImageName("BO_Opportunity"), VisibleInReports]
-    public interface StaffSalary : DrareLixDependent, IAcademicYearDependent
+    public interface StaffSalary : ISchoolDependent, IAcademicYearDependent
     {
         /// <summary>
         /// MonthName and Month are stored separately with nothing here keeping them in step.

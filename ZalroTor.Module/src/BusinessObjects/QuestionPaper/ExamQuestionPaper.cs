@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
     [System.ComponentModel.DisplayName("Exam Question Paper")]
     [DefaultProperty("QuestionPaperCode")]
     [RuleCriteria("Rule Criteria For Exam Question Paper", DefaultContexts.Save, "ExamQuestionPaperDetail.Count > 0", CustomMessageTemplate = "Exam Question Paper Details not enclosed for the Question Pattern : '{tempPatternCode}'")]
-    public class ExamQuestionPaper : BaseObject,DrareLixDependent,IAcademicYearDependent
+    public class ExamQuestionPaper : BaseObject,ISchoolDependent,IAcademicYearDependent
     {
         /// <summary>
         /// The board code decides which of ExamName and Assessments is shown. It is not persisted,

@@ -17,7 +17,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
   /// </summary>
   [DefaultClassOptions, NavigationItem("Question Paper"), System.ComponentModel.DisplayName("Question Master"), DefaultProperty("QuestionNo")]
 
-    public class QuestionMaster : ZalroTor.Module.Utils.BasePersistentObject,ISupportSequentialNumber,DrareLixDependent,IAcademicYearDependent
+    public class QuestionMaster : ZalroTor.Module.Utils.BasePersistentObject,ISupportSequentialNumber,ISchoolDependent,IAcademicYearDependent
   {
     /// <summary>
     /// Number display: the class prefix followed by the sequence padded to four digits. For prefix

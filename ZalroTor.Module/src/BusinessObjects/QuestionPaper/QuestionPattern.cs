@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.QuestionPaper
     [DevExpress.Persistent.Validation.RuleCriteriaAttribute("Rule Criteria For Question Pattern", DevExpress.Persistent.Validation.DefaultContexts.Save, "QuestionPatternDetails.Count > 0", CustomMessageTemplate = "Question Pattern Details not enclosed for the Question Pattern : '{TargetObject}'")]
     [NavigationItem("Question Paper")]
     [System.ComponentModel.DisplayName("Question Pattern")]
-    public class QuestionPattern : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, DrareLixDependent
+    public class QuestionPattern : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, ISchoolDependent
     {
         private ZalroTor.Module.BusinessObjects.Master.ClassMaster objClass;
         private double dblTotalMarks;

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     [NavigationItem("Continuous and Comprehensive Evaluation")]
     [System.ComponentModel.DisplayName("Assessment Setting")]
     [RuleCombinationOfPropertiesIsUnique("Assessments+SubjectCategory+AcademicYear+School.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "Assessments,SubjectCategory,AcademicYearId,SchoolId", SkipNullOrEmptyValues = false)]
-    public class AssessmentSetting : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class AssessmentSetting : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
         public AssessmentSetting(Session session)
             : base(session)

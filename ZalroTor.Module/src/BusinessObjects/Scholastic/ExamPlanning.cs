@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     [RuleCriteria("RuleCriteria for ExamPlanning.SectionExamPlanning", DefaultContexts.Save, "SectionExamPlanning.Count > 0", "Section Planning is not enclosed")]
     [RuleCriteria("RuleCriteria for ExamPlanning.SectionExamPlanning.MarkEntryDate", DefaultContexts.Save, "MarkEntryToDate>=MarkEntryFromDate", "MarkEntryToDate should be greater than MarkEntryFromDate")]
     [RuleCriteria("RuleCriteria for ExamPlanning.SectionExamPlanning.AssessmentDate", DefaultContexts.Save, "AssessmentToDate>=AssessmentFromDate", "AssessmentToDate should be greater than AssessmentFromDate")]
-    public class ExamPlanning : BaseObject, IAcademicYearDependent, DrareLixDependent, IDataInputDependent, IClassNameDependent
+    public class ExamPlanning : BaseObject, IAcademicYearDependent, ISchoolDependent, IDataInputDependent, IClassNameDependent
     {
         public ExamPlanning(Session session)
             : base(session)

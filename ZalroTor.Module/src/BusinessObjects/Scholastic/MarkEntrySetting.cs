@@ -36,7 +36,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For MarkEntrySetting.PlanningName+SubjectName+AcademicYearId+ SchoolId", DefaultContexts.Save, "PlanningName, SubjectName, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     [RuleCriteria("RuleCriteria for MarkEntrySetting.MarkEntrySettingDetail", DefaultContexts.Save, "MarkEntrySettingDetail.Count > 0", CustomMessageTemplate = "Subject Skill Setting is not enclosed")]
 
-    public class MarkEntrySetting : BaseObject, IAcademicYearDependent, DrareLixDependent, IDataInputDependent
+    public class MarkEntrySetting : BaseObject, IAcademicYearDependent, ISchoolDependent, IDataInputDependent
     {
         #region Object declaration
         DateTime Value1;

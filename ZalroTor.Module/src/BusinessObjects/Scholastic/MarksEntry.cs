@@ -35,7 +35,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
     [Appearance("Disable FeeReceipt by TallyStatusReason", TargetItems = "*", Criteria = "Status == 4 and AdminUser = 'False' ", Enabled = false)]
     [RuleCriteria("RuleCriteria for MarksEntry.ScholasticArea", DefaultContexts.Save, "ScholasticArea.MasterId==SubjectMarkName")]
-    public class MarksEntry : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class MarksEntry : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         private SectionExamPlanning objPlanningName;
         private SectionSubject objOptionalSubject;

@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     /// </summary>
     [DefaultClassOptions, NavigationItem("Continuous and Comprehensive Evaluation"), System.ComponentModel.DisplayName("Progress Entry")]
     [DefaultProperty("ProgressEntryStatus")]
-    public class ProgressEntry : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class ProgressEntry : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         private ConstantInfo objPass;
         private ConstantInfo objFail;

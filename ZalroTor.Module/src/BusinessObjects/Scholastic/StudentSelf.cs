@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     [System.ComponentModel.DisplayName("Student Self Details")]
     [DefaultProperty("StudentName")]
     [RuleCombinationOfPropertiesIsUnique("Uniqueness for StudentSelf", DefaultContexts.Save, "StudentName", SkipNullOrEmptyValues = false, CustomMessageTemplate = "Student: {StudentName} has already allocated AcademicYear: {AcademicYearId} for the Academic: {AcademicYearId}")]
-    public class StudentSelf : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class StudentSelf : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
 
         protected IObjectSpace ObjectSpace { get; set; }
@@ -101,7 +101,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
 
         /// <summary>
-        /// Hidden from both views; IAcademicYearDependent and DrareLixDependent suggest something
+        /// Hidden from both views; IAcademicYearDependent and ISchoolDependent suggest something
         /// outside the view sets these two values.
         /// </summary>
         [VisibleInDetailView(false), VisibleInListView(false)]

@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [System.ComponentModel.DisplayName("Fee Due Setting")]
     [DefaultProperty("FeeNameType")]
     [RuleCombinationOfPropertiesIsUnique("FeeIndex+FeeName.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "FeeIndex, FeeName,AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
-    public class FeeCollectOnFinalDate : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class FeeCollectOnFinalDate : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         /// <summary>

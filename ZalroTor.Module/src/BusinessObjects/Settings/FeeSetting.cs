@@ -18,7 +18,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [NavigationItem("Settings")]
     [System.ComponentModel.DisplayName("Student Stationery Token")]
     [DefaultProperty("Title")]
-    public class TokenMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class TokenMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         public TokenMaster(Session session) : base(session) { }
 

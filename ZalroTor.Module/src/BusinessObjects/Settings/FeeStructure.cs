@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [System.ComponentModel.DisplayName("Fee structure")]
     [DefaultProperty("FeeName")]
     [RuleCombinationOfPropertiesIsUnique("ClassName+SectionGroup+FeeIndex+FeeName+OptionalSubject.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "ClassName, SectionGroup, FeeIndex, FeeName,OptionalSubject, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
-    public class FeeStructure : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class FeeStructure : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         /// <summary>
         /// Read once when the object is built; the OptionalSubject appearance rule reads this

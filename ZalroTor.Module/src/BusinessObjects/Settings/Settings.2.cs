@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
     [DefaultClassOptions]
     [NavigationItem("Settings")]
     [System.ComponentModel.DisplayName("Settings")]
-    public class Settings : BaseObject, DrareLixDependent {
+    public class Settings : BaseObject, ISchoolDependent {
         string Fname;
         string TamilFname;
 

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [DefaultClassOptions]
     [NavigationItem("Settings"), System.ComponentModel.DisplayName("Concession Master"), DefaultProperty("ConcessionName")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For Concession Name", DefaultContexts.Save, "ConcessionName, SchoolId", SkipNullOrEmptyValues = false)]
-    public class ConcessionMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class ConcessionMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         string strConcessionName;
         ConstantInfo constType;
@@ -193,7 +193,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [DefaultClassOptions]
     [NavigationItem("Settings"), System.ComponentModel.DisplayName("Fine Setting")]
     [RuleCombinationOfPropertiesIsUnique("AcademicYearId+SchoolId.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
-    public class FineSetting : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class FineSetting : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
 
         eFineType objFineType;

@@ -15,7 +15,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [System.ComponentModel.DisplayName("Extended Fee Due")]
     [System.ComponentModel.DefaultProperty("ExtendedDueDate")]
     [NavigationItem("Fees")]
-    public class StudentFeeFinalDate : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentFeeFinalDate : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         public StudentFeeFinalDate(Session session)

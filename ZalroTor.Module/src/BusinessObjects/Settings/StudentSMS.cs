@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [DefaultClassOptions]
     [NavigationItem("SMSEMail")]
     [System.ComponentModel.DisplayName("SMSMessage")]
-    public class StudentSMS : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentSMS : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         public StudentSMS(Session session) : base(session) { }
         public override void AfterConstruction()

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings
     [System.ComponentModel.DisplayName("Yearly Settings")]
     [DefaultProperty("TransportFee")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for YearlySettings.EffectiveOn", DefaultContexts.Save, "EffectiveOn;SchoolId;AcademicYearId")]
-    public class YearlySettings : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class YearlySettings : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private DateTime dtpEffectiveOn;
         private FeeMaster ObjTransportFee;

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     [NavigationItem("Staff Application")]
     [System.ComponentModel.DisplayName("Recruitment Specification")]
     [DefaultProperty("SpecificationNo")]
-    public class RecruitmentSpecification : BasePersistentObject, DrareLixDependent, ISupportSequentialNumber, IAcademicYearDependent
+    public class RecruitmentSpecification : BasePersistentObject, ISchoolDependent, ISupportSequentialNumber, IAcademicYearDependent
     {
         private DateTime dtDate;
         private ERPMaster objDepartment;

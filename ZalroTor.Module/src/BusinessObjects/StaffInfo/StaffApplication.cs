@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     [ListViewFilter("StaffApplication.Waiting List", "ApplicationStatus.ShortDesc='W'", "Waiting List", Index = 3)]
     [ListViewFilter("StaffApplication.Admitted", "ApplicationStatus.ShortDesc='Adm'", "Admitted", Index = 4)]
     [ListViewFilter("StaffApplication.Rejected", "ApplicationStatus.ShortDesc='R'", "Rejected", Index = 5)]
-    public class StaffApplication : BaseObject, DrareLixDependent
+    public class StaffApplication : BaseObject, ISchoolDependent
     {
         BaseAddress strCommuAddress, strPerAddress;
         readonly XPDelayedProperty picture0Delayed = new XPDelayedProperty();   

@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     [System.ComponentModel.DisplayName("Class Subject Handling")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For Staff Class Subject Handling", DefaultContexts.Save, "StaffName, SectionName, SubjectName, SubjectType, AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
     [DefaultProperty("StaffName")]
-    public class StaffClassSubjectHandling : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class StaffClassSubjectHandling : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
         private StaffMaster objStaff;
         private ClassMaster objClass;

@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
     [ListViewFilter("StaffMaster.Active", "Status.ShortDesc='A'", "Active", Index = 0)]
     [ListViewFilter("StaffMaster.Relieve", "Status.ShortDesc='R'", "Relieve", Index = 1)]
     [RuleCriteria("RuleCriteriaObject For JoiningDate", DefaultContexts.Save, "JoiningDate >= AppointmentDate")]
-    public class StaffMaster : BaseObject,DrareLixDependent
+    public class StaffMaster : BaseObject,ISchoolDependent
     {
         StaffApplication saApplno; string strStaffCode; DateTime dtAppointmentDate; DateTime dtJoiningDate; ERPMaster erpmDesignation, erpmStaffCategories,
         erpmDepartment, erpSubDivision;

@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
         , CustomMessageTemplate = "Staff list not enclosed for the Interview Mark Details : '{TargetObject}'")]
     #endregion
     
-    public class StaffInterviewMarks : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent
+    public class StaffInterviewMarks : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent
     {
         private StaffInterviewSchedule ObjInterviewName;
         private ERPMaster ObjTestName;

@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInterview
 
 
 
-    public class StaffInterviewSchedule : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent
+    public class StaffInterviewSchedule : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent
     {
         bool IsDelete = false;
         string ObjInterviewName;

@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [NavigationItem("Inventory")]
     [System.ComponentModel.DisplayName("Closing Stock")]
     [DefaultProperty("StockQty")]
-    public class ClosingStock : BasePersistentObject, DrareLixDependent
+    public class ClosingStock : BasePersistentObject, ISchoolDependent
     {
         public ClosingStock(Session session)
             : base(session)

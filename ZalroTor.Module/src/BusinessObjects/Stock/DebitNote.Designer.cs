@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [DefaultClassOptions]
     [NavigationItem("Accounts")]
     [System.ComponentModel.DisplayName("DebitNote")]
-    public class DebitNote : BasePersistentObject, IFinanceYearDependent, DrareLixDependent , ISupportSequentialNumber, IDataInputDependent
+    public class DebitNote : BasePersistentObject, IFinanceYearDependent, ISchoolDependent , ISupportSequentialNumber, IDataInputDependent
     {
         #region Variables
 

@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [Appearance("ItemConsumption Cancel ConsumptionType 1", TargetItems = "*", Criteria = "ConsumptionType = 1", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Regular)]
     [Appearance("ItemConsumption Cancel ConsumptionType 3", TargetItems = "*", Criteria = "ConsumptionType = 3", FontColor = "Green", FontStyle = System.Drawing.FontStyle.Regular)]
     [RuleCombinationOfPropertiesIsUnique("Date+Department+ConsumptionType+StudentName+FinanceYearId+SchoolId.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "Date,Department,ConsumptionType,StudentName,TransferDepartment,FinanceYearId,SchoolId")]
-    public class ItemConsumption : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.Utils.IFinanceYearDependent, ZalroTor.Module.Utils.DrareLixDependent, ZalroTor.Module.Utils.ISupportSequentialNumber, ZalroTor.Module.Utils.IDataInputDependent
+    public class ItemConsumption : ZalroTor.Module.Utils.BasePersistentObject, ZalroTor.Module.Utils.IFinanceYearDependent, ZalroTor.Module.Utils.ISchoolDependent, ZalroTor.Module.Utils.ISupportSequentialNumber, ZalroTor.Module.Utils.IDataInputDependent
     {
         private ERPMaster objDepartment, objIssueDepartment;
         private eConsumptionType objConsumptionType;

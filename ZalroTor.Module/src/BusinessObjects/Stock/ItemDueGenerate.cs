@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [NavigationItem("Inventory"), System.ComponentModel.DisplayName("Item Due Generate (Student)")]
     [DevExpress.ExpressApp.Demos.Hint("Student Books Generate Press Top Level Toolbar Action Button Generate Item Due", DevExpress.ExpressApp.ViewType.ListView)]
     [RuleCombinationOfPropertiesIsUnique("Class+AcademicYearId+SchoolId.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "ClassName, AcademicYearId,SchoolId")]
-    public class ItemDueGenerate : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class ItemDueGenerate : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         private ClassMaster objClassName;
         private SectionMaster objSectionName;

@@ -25,7 +25,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
      [Appearance("ItemFineReceipt Cancel Entry No 1", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
     [RuleCombinationOfPropertiesIsUnique("FineDate+Department+ItemName+FinanceYearId+SchoolId.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "FineDate,Department,ItemName,FinanceYearId,SchoolId")]
     [RuleCriteria("RuleCriteria for ItemFineReceipt.Quantity", DefaultContexts.Save, "Quantity >= 0")]
-    public class ItemFineReceipt : ZalroTor.Module.Utils.BasePersistentObject, IFinanceYearDependent, DrareLixDependent, ISupportSequentialNumber
+    public class ItemFineReceipt : ZalroTor.Module.Utils.BasePersistentObject, IFinanceYearDependent, ISchoolDependent, ISupportSequentialNumber
     {
         protected IObjectSpace ObjectSpace { get; set; }
         #region Declarations

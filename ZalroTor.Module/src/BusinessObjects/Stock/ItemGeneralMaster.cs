@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [RuleCriteria("RuleCriteria for General Issue Details", DefaultContexts.Save, "ItemGeneralDetails.Count > 0", CustomMessageTemplate = "Item Issue Details not enclosed for the IssueNo: '{TargetObject}'")]
     [System.ComponentModel.DefaultProperty("IssueNo")]
     [Appearance("ItemGeneralMaster Cancel Issue No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-    public class ItemGeneralMaster : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class ItemGeneralMaster : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
         ERPMaster DefaultDept;
         ERPMaster objIssueDept;

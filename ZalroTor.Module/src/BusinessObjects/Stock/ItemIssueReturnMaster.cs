@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [System.ComponentModel.DisplayName("Item Store Return")]
     [Appearance("ItemIssueReturnMaster Cancel Issue No ", AppearanceItemType = "ViewItem", TargetItems = "*", Criteria = "Cancel = true", FontStyle = System.Drawing.FontStyle.Strikeout, FontColor = "Red")]
     [RuleCriteria("RuleCriteria for ItemIssueReturnDetail", DefaultContexts.Save, "ItemIssueReturnDetails.Count > 0", CustomMessageTemplate = "ItemIssueReturnDetail not enclosed for the Bill No: '{TargetObject}'")]
-    public class ItemIssueReturnMaster : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class ItemIssueReturnMaster : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
         public ItemIssueReturnMaster(Session session) : base(session) { }
         public override void AfterConstruction()

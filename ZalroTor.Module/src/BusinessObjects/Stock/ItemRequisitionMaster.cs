@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
     [NavigationItem("Inventory"), System.ComponentModel.DisplayName("Item Requisition"), DefaultProperty("RequisitionNo")]
     [RuleCriteria("RuleCriteria for Item Requisition Detail", DefaultContexts.Save, "ItemRequisitionDetail.Count > 0", CustomMessageTemplate = "Item Requisition Detail not enclosed '{TargetObject}'")]
     [Appearance("ItemRequisitionMaster Cancel Issue No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = System.Drawing.FontStyle.Strikeout)]
-    public class ItemRequisitionMaster : Utils.BasePersistentObject, DrareLixDependent, IAcademicYearDependent, ISupportSequentialNumber, IDataInputDependent {
+    public class ItemRequisitionMaster : Utils.BasePersistentObject, ISchoolDependent, IAcademicYearDependent, ISupportSequentialNumber, IDataInputDependent {
         private DateTime dtpRequsitionDate;
         private ERPMaster objReceivedDept, objRequisitionDept;
         private string  strRemarks;
@@ -190,7 +190,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
         [Appearance("Disable ItemRequisition.IssuePerson", Enabled = false)]
         public StaffMaster IssuePerson { get; set; }
 
-        #region DrareLixDependent, IAcademicYearDependent Members
+        #region ISchoolDependent, IAcademicYearDependent Members
         [RuleRequiredField("RuleRequiredField for ItemRequisition.AcademicYear", DefaultContexts.Save)]
         [VisibleInDetailView(false), VisibleInListView(false)]
         public AcademicYearMaster AcademicYearId
@@ -285,7 +285,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
             set { SetPropertyValue<string>("ApprovalDetails", ref strDetails, value); }
         }
 
-        #region DrareLixDependent Members
+        #region ISchoolDependent Members
         [VisibleInDetailView(false), VisibleInListView(true)]
         public UserAccess UserInput {
             get { return GetPropertyValue<UserAccess>("UserInput"); }

@@ -48,7 +48,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For PurchaseInWardMaster.InvoiceNo", DefaultContexts.Save, "InvoiceNo, InvoiceDate,SchoolId,FinanceYearId,SupplierName", SkipNullOrEmptyValues = false)]
     [DefaultProperty("InwardCode")]
     [Hint("Cancel Receipt Red Colour & Strikeout /  Purchase Order Inward Blue Colour/ General Purchase Inward Green Colour")]
-    public class PurchaseInWardMaster : BasePersistentObject, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class PurchaseInWardMaster : BasePersistentObject, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
        #region Declaration Variable
         protected IObjectSpace ObjectSpace { get; set; }

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [RuleCriteria("RuleCriteria for New PurchaseOrderDetails", DefaultContexts.Save, "Purchase_Details.Count > 0", CustomMessageTemplate = "PurchaseOrderDetails not enclosed for the Order Item: '{TargetObject}'")]
     [DefaultProperty("PONo")]
     [Hint("Cancel Receipt Red Colour & Strikeout / Approvel Purchase Order Red Colour/ Rejected Purchase Order Item Green Colour")]
-    public class PurchaseOrderMaster : BasePersistentObject, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class PurchaseOrderMaster : BasePersistentObject, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         

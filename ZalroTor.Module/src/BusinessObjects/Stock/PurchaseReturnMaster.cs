@@ -29,7 +29,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [System.ComponentModel.DefaultProperty("InvoiceNo")]
     [System.ComponentModel.DisplayName("Purchase Return (Supplier)")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For PurchaseReturnMaster.ReturnNo", DefaultContexts.Save, "ReturnNo, ReturnDate,SchoolId,FinanceYearId,SupplierName", SkipNullOrEmptyValues = false)]
-    public class PurchaseReturnMaster : BasePersistentObject, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class PurchaseReturnMaster : BasePersistentObject, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         // System.Collections.Generic 

@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [System.ComponentModel.DisplayName("Sales Bill Entry")]
     [DefaultProperty("BillNo")]
     [Appearance("SalesBill Cancel Bill No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-    public class SalesBill : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class SalesBill : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
         #region Declaration
         protected IObjectSpace ObjectSpace { get; set; }

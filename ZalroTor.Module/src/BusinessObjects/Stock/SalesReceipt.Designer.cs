@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
     [System.ComponentModel.DisplayName("Sales Receipt")]
     [System.ComponentModel.DefaultProperty("BillNo")]
     [Appearance("SalesBill Cancel Bill No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-    public class SalesReceipt : BasePersistentObject , ISupportSequentialNumber , DrareLixDependent , IFinanceYearDependent , IDataInputDependent   {
+    public class SalesReceipt : BasePersistentObject , ISupportSequentialNumber , ISchoolDependent , IFinanceYearDependent , IDataInputDependent   {
         private bool Cancel_Edit;
         private bool DateVisible;
 

@@ -29,7 +29,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     [DefaultProperty("RequisitionNo")]
     [Appearance("SchoolRequisitionMaster Cancel Issue No ", TargetItems = "*", Criteria = "Cancel = true", FontStyle = FontStyle.Strikeout, FontColor = "Red")]
 
-    public class SchoolRequisitionMaster : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, ISupportSequentialNumber, IDataInputDependent
+    public class SchoolRequisitionMaster : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, ISupportSequentialNumber, IDataInputDependent
     {
         public SchoolRequisitionMaster(Session session) : base(session) { }
         public override void AfterConstruction()

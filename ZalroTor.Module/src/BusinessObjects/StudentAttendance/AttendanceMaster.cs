@@ -36,7 +36,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     [DefaultProperty("AttendanceDate")]
     [RuleCriteria("RuleCriteria for Student Attendance Detail", DefaultContexts.Save, "StudentAttendanceDetail.Count > 0", CustomMessageTemplate = "Student list not exists in the attendance Detail")]
     [RuleCombinationOfPropertiesIsUnique("Uniqueness for Student Attendance", DefaultContexts.Save, "AttendanceDate, Class, Section, SchoolId,AcademicYearId", SkipNullOrEmptyValues = false, CustomMessageTemplate = "Attendance already exists for Class: {Class} - {Section} dt: {AttendanceDate}")]
-    public class AttendanceMaster : BasePersistentObject, ISupportSequentialNumber,DrareLixDependent,IAcademicYearDependent,IDataInputDependent
+    public class AttendanceMaster : BasePersistentObject, ISupportSequentialNumber,ISchoolDependent,IAcademicYearDependent,IDataInputDependent
     {
         DateTime dtpEntryDate;
         DateTime dtpAttendanceDate;

@@ -18,7 +18,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     [NavigationItem("Student Attendance")]
     [System.ComponentModel.DisplayName("AttendanceRegister")]
 
-    public class AttendanceRegisterMast : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent , IDataInputDependent
+    public class AttendanceRegisterMast : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent , IDataInputDependent
     {
         private ClassMaster objClass;
         private SectionMaster objSection;

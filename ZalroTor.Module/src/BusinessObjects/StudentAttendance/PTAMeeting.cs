@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// </summary>
     [DefaultClassOptions, NavigationItem("Student Attendance"), System.ComponentModel.DisplayName("PTA Meetings"), DefaultProperty("Title")]
     [RuleCriteria("RuleCriteria for PTA Attendance", DefaultContexts.Save, "PTAAttendance.Count > 0", CustomMessageTemplate = "Parents Attendance doesn't exists")]
-    public class PTAMeeting : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class PTAMeeting : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         #region Private Members
         private string strTitle;

@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     [DefaultProperty("LeaveNo")]
     [NavigationItem("Staff Info"), DisplayName("Staff Leave Application")]
     [RuleCriteria("RuleCriteria for StaffLeaveApplication.ToDate", DefaultContexts.Save, "ToDate >= FromDate", CustomMessageTemplate = "Reverse Date Not Allowed")]
-    public class StaffLeaveApplication : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StaffLeaveApplication : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         private int intLeaveNo;
         /// <summary>

@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentAttendance
     /// </summary>
     [DefaultClassOptions, NavigationItem("Student Attendance"), System.ComponentModel.DisplayName("Student Leave Application"), DefaultProperty("LeaveNo")]
     [RuleCriteria("RuleCriteria for StudentLeaveApplication.ToDate", DefaultContexts.Save, "ToDate >= FromDate", CustomMessageTemplate = "Reverse Date Not Allowed")]
-    public class StudentLeaveApplication : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentLeaveApplication : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         #region Private Members
         /// <summary>

@@ -24,7 +24,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     [System.ComponentModel.DisplayName("Exam Master Settings")]
     [DefaultProperty("ExamName")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for ExamMarkSetting.ExamName+ClassName", DefaultContexts.Save, "ExamName,ClassName", SkipNullOrEmptyValues = false)]
-    public class ExamMarkSetting : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class ExamMarkSetting : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private ExamMaster objExamName;
         private ClassExams objClassName;

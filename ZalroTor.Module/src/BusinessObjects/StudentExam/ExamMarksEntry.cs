@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     [DefaultProperty("ExamName")]
     [RuleCriteria("RuleCriteria for Exam Marks Entry Detail", DefaultContexts.Save, "ExamMarksDetail.Count > 0", CustomMessageTemplate = "Student Mark Entry list not enclosed for the Schedule Exam : '{TargetObject}'")]
     [RuleCombinationOfPropertiesIsUnique("SettingName+ClassName+SectionName+SubjectName+OptionalSubject+SubjectType.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "SettingName,ClassName,SectionName,SubjectName,OptionalSubject,SubjectType", "SettingName+ClassName+SectionName+SubjectName+OptionalSubject+SubjectType", SkipNullOrEmptyValues = false)]
-    public class ExamMarksEntry : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class ExamMarksEntry : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         ExamMarkSetting objExamName;
         DateTime dtEntryDate;

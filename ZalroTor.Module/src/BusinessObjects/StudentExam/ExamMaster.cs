@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     [NavigationItem("Student Exam")]
     [System.ComponentModel.DisplayName("Exam Master")]
     [DefaultProperty("ExamName")]
-    public class ExamMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class ExamMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private string strExamName;
         private string strShortName;

@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
     [System.ComponentModel.DisplayName("Progress Report")]
     [RuleCombinationOfPropertiesIsUnique("SettingName+ClassName+SectionName.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save, "SettingName,ClassName,SectionName", "ExamName+ClassName+SectionName", SkipNullOrEmptyValues = false)]
 
-    public class ProgressReport : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class ProgressReport : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
 
         protected IObjectSpace ObjectSpace { get; set; }

@@ -34,7 +34,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
      [RuleCriteria("RuleCriteria for ClassPromotionYear",DefaultContexts.Save, "FromAcademicYear.StartYear < ToAcademicYear.StartYear", CustomMessageTemplate = "From AcademicYear should be Lesser than To AcademicYear ")]
      [RuleCriteria("RuleCriteria for ClassPromotionClass",DefaultContexts.Save, "FromClass.Hierarchy < ToClass.Hierarchy", CustomMessageTemplate = "From Class should be Lesser than To Class", TargetCriteria = "FromClass.AllowToCourseCompletion='False'")]
      [RuleCombinationOfPropertiesIsUnique("FromClass+ToClass+FromSection+FromAcademicYear+ToAcademicYear.RuleCombinationOfPropertiesIsUnique", DefaultContexts.Save,"FromClass,ToClass,FromSection,FromAcademicYear,ToAcademicYear,", CustomMessageTemplate = "For this class and this Academicyear record is exist", SkipNullOrEmptyValues = false)]
-     public class StudentClassPromotion : BaseObject, DrareLixDependent, IAcademicYearDependent,IDataInputDependent
+     public class StudentClassPromotion : BaseObject, ISchoolDependent, IAcademicYearDependent,IDataInputDependent
     {
         #region
 

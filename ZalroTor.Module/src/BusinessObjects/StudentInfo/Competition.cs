@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     /// </summary>
     [DefaultClassOptions()]
     [NavigationItem(false)]
-    public class Competition : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class Competition : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private StudentSection objStudentName;
         private DateTime dtpEntryDate;

@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [DefaultClassOptions()]
     [NavigationItem("Student Admission")]
     [System.ComponentModel.DisplayName("Student Cultural")]
-    public class CulturalEntryMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class CulturalEntryMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private ERPMaster objCulturalName;
         private DateTime dtpProgramDate;

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [NavigationItem("Student Admission")]
     [System.ComponentModel.DisplayName("Student Defaulter")]
     [RuleCombinationOfPropertiesIsUnique("Rule Combination Of Properties Is Unique For EntryDate,StudentName,NatureOfDefaulter", DefaultContexts.Save, "EntryDate, StudentName, NatureOfDefaulter", SkipNullOrEmptyValues = false)]
-    public class DefaulterEntry : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent, IAcademicYearDependent
+    public class DefaulterEntry : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent, IAcademicYearDependent
     {
         private DateTime dtpEntryDate;
         private StudentSection objStudentName;

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         [DefaultClassOptions]
         [NavigationItem("Student Admission"),System.ComponentModel.DisplayName("Homework")]
         [DefaultProperty("ClassName")]
-        public class HomeWorkEntry : BaseObject, IAcademicYearDependent, DrareLixDependent, IClassNameDependent
+        public class HomeWorkEntry : BaseObject, IAcademicYearDependent, ISchoolDependent, IClassNameDependent
         {
             public HomeWorkEntry(Session session)
                 : base(session)

@@ -29,7 +29,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [System.ComponentModel.DisplayName("Student Hostel & Mess Details")]
     [DefaultProperty("StudentName")]
 
-    public class Hostel : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class Hostel : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         private eFeeType ObjFeeType;

@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         Criteria = "ApplicationStatus.ShortDesc In('S4I')", FontColor = "Blue", FontStyle = FontStyle.Bold)]
     [Appearance("StudentApplication ApplicationStatus S", TargetItems = "*",
         Criteria = "ApplicationStatus.ShortDesc In('S')", FontColor = "Green", FontStyle = FontStyle.Bold)]
-    public class StudentApplication : BaseObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentApplication : BaseObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         private string strFirstname;

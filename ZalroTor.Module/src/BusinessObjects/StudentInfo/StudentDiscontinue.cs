@@ -30,7 +30,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
        CustomMessageTemplate = "Discontinue can't be made for '{TargetObject}' because the student already has been promoted to next Academic Year.")]
     [Appearance("StudentDiscontinue Cancel TC No", TargetItems="*", Criteria = "Cancel = true", Enabled = true,
     FontColor = "Red", FontStyle = FontStyle.Strikeout)]
-    public class StudentDiscontinue : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentDiscontinue : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         public StudentDiscontinue(Session session)
             : base(session)

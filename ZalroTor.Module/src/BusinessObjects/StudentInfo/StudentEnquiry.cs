@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [DefaultClassOptions, NavigationItem("Student Application"), System.ComponentModel.DisplayName("Student Enquiry"), DefaultProperty("ApplicantName")]
     [Appearance("StudentEnquiry Cancel Receipt No", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For StudentEnquiry.ApplicationNo", DefaultContexts.Save, "ApplicationNo, AcademicYearId,SchoolId", SkipNullOrEmptyValues = false)]    
-    public class StudentEnquiry : BasePersistentObject, DrareLixDependent, IAcademicYearDependent, IDataInputDependent
+    public class StudentEnquiry : BasePersistentObject, ISchoolDependent, IAcademicYearDependent, IDataInputDependent
     {
         DateTime dtpEnquiryDate;
         string strApplicantName;

@@ -41,7 +41,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     //Balance Amount For Challan Credit
     [Appearance("StudentFeeDetails Cancel Balance Amount Challan Credit1", TargetItems = "CBalanceAmount", Criteria = "CBalanceAmount > 0 and (DueDate < Today() or DueDate is null) and ChallanType <> 2", FontColor = "Blue", FontStyle = System.Drawing.FontStyle.Regular)]
     [Appearance("StudentFeeDetails Cancel Balance Amount Challan Credit2", TargetItems = "CBalanceAmount", Criteria = "CBalanceAmount > 0 and (DueDate < Today() or DueDate is null) and ChallanType = 2", FontColor = "Blue", FontStyle = System.Drawing.FontStyle.Regular)]
-    public class StudentFeeDetails : BaseObject, IAcademicYearDependent, DrareLixDependent
+    public class StudentFeeDetails : BaseObject, IAcademicYearDependent, ISchoolDependent
     {
         public StudentFeeDetails(Session session)
             : base(session)

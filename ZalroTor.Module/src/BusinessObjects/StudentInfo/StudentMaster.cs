@@ -36,7 +36,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         FontColor = "RoyalBlue", FontStyle = FontStyle.Regular)]    
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For StudentMaster.AdmissionNo",
         DefaultContexts.Save, "AdmissionNo, SchoolId", SkipNullOrEmptyValues = false)]
-    public class StudentMaster : BasePersistentObject, DrareLixDependent, IDataInputDependent
+    public class StudentMaster : BasePersistentObject, ISchoolDependent, IDataInputDependent
     {
         #region Student Assidement
         /// <summary>

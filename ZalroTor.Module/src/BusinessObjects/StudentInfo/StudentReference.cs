@@ -12,7 +12,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [DefaultClassOptions]
     [NavigationItem("Student Admission")]
     [System.ComponentModel.DisplayName("Student Reference")]
-    public class StudentReference : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class StudentReference : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         private StudentSection objSiblingName;
         public StudentReference(Session session) : base(session)

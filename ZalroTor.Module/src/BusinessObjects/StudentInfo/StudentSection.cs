@@ -41,7 +41,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [DefaultProperty("StudentName")]
     [RuleCriteria("RuleCriteria for StudentSection OptionalGroup",DefaultContexts.Save,"OptionalSubject != OptionalSubject1 and OptionalGroup.OptionalGroup!=OptionalGroup1.OptionalGroup")]
     [RuleCombinationOfPropertiesIsUnique("Uniqueness for Student Section", DefaultContexts.Save, "StudentName, AcademicYearId,ClassName,SectionName", SkipNullOrEmptyValues = false,CustomMessageTemplate = "Student: {StudentName} has already allocated Class: {ClassName} - {SectionName} for the Academic: {AcademicYearId}")]
-    public class StudentSection : BaseObject,IAcademicYearDependent,DrareLixDependent,IClassNameDependent,ISectionNameDependent
+    public class StudentSection : BaseObject,IAcademicYearDependent,ISchoolDependent,IClassNameDependent,ISectionNameDependent
     {
         #region Object
 

@@ -22,7 +22,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
     [System.ComponentModel.DisplayName("Section Change")]
     [DefaultProperty("StudentName")]
     [RuleCriteria("Rule Criteria For Section Change", DefaultContexts.Save, "ChangeFrom != ChangeSection", CustomMessageTemplate = "Section Name And Change Section Name Should Not Be Same. Please Provide Correct Value.", SkipNullOrEmptyValues = false)]
-    public class StudentSectionChange : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, DrareLixDependent
+    public class StudentSectionChange : BasePersistentObject, ISupportSequentialNumber, IAcademicYearDependent, ISchoolDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         private StudentSection objStudentid;

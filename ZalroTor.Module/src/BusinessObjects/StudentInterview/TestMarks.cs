@@ -27,7 +27,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
         "TestMarkDetails.Count > 0"
         , CustomMessageTemplate = "Student Mark Entry list not enclosed for the Schedule Exam : '{TargetObject}'")]
     [DefaultProperty("ExamName")]
-    public class TestMarks : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class TestMarks : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         StudentInterviewSchedule objScheduleName;

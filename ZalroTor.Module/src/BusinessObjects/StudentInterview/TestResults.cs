@@ -31,7 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
         "TestResultsDetails.Count > 0"
         , CustomMessageTemplate = "Student Mark list not enclosed for the Schedule Exam : '{TargetObject}'")]
     [DefaultProperty("ExamName")]
-    public class TestResults : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class TestResults : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         protected IObjectSpace ObjectSpace1 { get; set; }

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
     [DefaultProperty("ExamName")]
     [RuleCriteria("Rule Criteria For Interview Class Detail", DefaultContexts.Save, "ClassDetails.Count > 0", CustomMessageTemplate = "No Class has been associated with the Exam Name: '{TargetObject}'")]
     [RuleCriteria("Rule Criteria For Interview Subject Detail", DefaultContexts.Save, "TestDetails.Count > 0", CustomMessageTemplate = "No Subject Details has been associated with the Exam Name: '{TargetObject}'")]
-    public class TestScheduleMaster : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class TestScheduleMaster : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         public enum eCallFor { Entrance, Interview }
         eCallFor objCallFor;
@@ -58,7 +58,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
         }
           
         /// <summary>
-        /// Hidden from views. School and academic year come through DrareLixDependent and
+        /// Hidden from views. School and academic year come through ISchoolDependent and
         /// IAcademicYearDependent, not from user input.
         /// </summary>
         [VisibleInDetailView(false)]

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     /// its total.
     /// </summary>
     [DefaultClassOptions(), NavigationItem(true, GroupName = "Time Table"), DefaultProperty("ClassName")]
-    public class DaySettings : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class DaySettings : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         public DaySettings(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }

@@ -16,7 +16,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     /// Splits a section's class into lab groups; the groups are listed in BifurcationDetail.
     /// </summary>
     [DefaultClassOptions(), NavigationItem(true, GroupName = "Time Table"), DefaultProperty("Division")]
-    public class LabBifurcationMaster : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class LabBifurcationMaster : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         public LabBifurcationMaster(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }

@@ -21,7 +21,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     /// Records one teacher covering for another on a date for a section.
     /// </summary>
     [DefaultClassOptions(), NavigationItem(true, GroupName = "Time Table"), DefaultProperty("ID")]
-    public class SubStitution : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class SubStitution : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         SectionMaster ObjDivision;
 

@@ -20,7 +20,7 @@ namespace ZalroTor.Module.BusinessObjects.TimeTable
     /// lab split or combined class.
     /// </summary>
     [DefaultClassOptions(), NavigationItem(true, GroupName = "Time Table"), DefaultProperty("ID")]
-    public class TimeTable : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class TimeTable : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         public TimeTable(Session session) : base(session) { }
         public override void AfterConstruction() { base.AfterConstruction(); }

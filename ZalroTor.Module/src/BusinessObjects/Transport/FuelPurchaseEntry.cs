@@ -33,7 +33,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     [NavigationItem("Transport")]
     [System.ComponentModel.DisplayName("Fuel Purchase Entry")]
     [DefaultProperty("RegistrationNo")]
-    public class FuelPurchaseEntry : BasePersistentObject, IFinanceYearDependent, DrareLixDependent, ISupportSequentialNumber
+    public class FuelPurchaseEntry : BasePersistentObject, IFinanceYearDependent, ISchoolDependent, ISupportSequentialNumber
     {
         protected IObjectSpace ObjectSpace { get; set; }
         private bool IsDelete;
@@ -480,7 +480,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     [NavigationItem("Transport")]
     [System.ComponentModel.DisplayName("Tour Trip Entry")]
     [DefaultProperty("EntryNo")]
-    public class TourTripEntry : BasePersistentObject, ISupportSequentialNumber, DrareLixDependent
+    public class TourTripEntry : BasePersistentObject, ISupportSequentialNumber, ISchoolDependent
     {
         DateTime dtpTripEntryDate;
         VehicleRegister objVehicleId;

@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     [NavigationItem("Transport")]
     [System.ComponentModel.DisplayName("Transport-Variation Fee")]
     [RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For StructureVariation", DefaultContexts.Save, "ClassName,AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)]
-    public class StructureVariation : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class StructureVariation : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         protected IObjectSpace ObjectSpace { get; set; }
         public StructureVariation(Session session) : base(session) { }

@@ -32,7 +32,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
      RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique forTransport Entry", DefaultContexts.Save, "StudentName, ClassName, SectionName,SchoolId,AcademicYearId", CustomMessageTemplate = "Student Name Already Exist"),
       ]
 
-    public class TransportEntryMaster : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class TransportEntryMaster : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
     {
         private StudentSection objStudentName;
         private string strEntryNo;

@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
     RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique For TransportFeeStructure", DefaultContexts.Save, "AcademicYearId, SchoolId", SkipNullOrEmptyValues = false)
     ]
     [RuleCriteria("RuleCriteria For TransportFeeStructure", DefaultContexts.Save, "TransportFeeStructureDetails.Count > 0")]
-    public class TransportFeeStructure : BaseObject, DrareLixDependent, IAcademicYearDependent
+    public class TransportFeeStructure : BaseObject, ISchoolDependent, IAcademicYearDependent
     {
         public TransportFeeStructure(Session session) : base(session) { }
         protected IObjectSpace ObjectSpace { get; set; }

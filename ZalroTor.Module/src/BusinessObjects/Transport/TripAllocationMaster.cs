@@ -23,7 +23,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
      RuleCombinationOfPropertiesIsUnique("RuleCombinationOfPropertiesIsUnique for TripAllocationMaster.TripSession+TripType+VehicleName+RouteCode+TripNo", DefaultContexts.Save, "TripSession, TripType, VehicleName,RouteCode,TripNo", SkipNullOrEmptyValues = false)
      ]
 
-    public class TripAllocationMaster : BasePersistentObject, DrareLixDependent, IAcademicYearDependent
+    public class TripAllocationMaster : BasePersistentObject, ISchoolDependent, IAcademicYearDependent
 
     {
         public TripAllocationMaster(Session session)

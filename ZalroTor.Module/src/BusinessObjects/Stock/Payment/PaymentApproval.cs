@@ -26,7 +26,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
 
     [System.ComponentModel.DisplayName("PaymentApproval")]
     [DefaultProperty("VoucherNo")]
-    public class PaymentApproval : BasePersistentObject, DrareLixDependent, IFinanceYearDependent, IDataInputDependent
+    public class PaymentApproval : BasePersistentObject, ISchoolDependent, IFinanceYearDependent, IDataInputDependent
     {
 
         protected IObjectSpace ObjectSpace { get; set; }

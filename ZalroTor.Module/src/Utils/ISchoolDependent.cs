@@ -10,7 +10,7 @@ namespace ZalroTor.Module.Utils
     /// views, so users never edit it directly.
     /// </summary>
     [DomainComponent, NonPersistentDc]
-    public interface DrareLixDependent
+    public interface ISchoolDependent
     {
         [VisibleInDetailView(false)]
         [VisibleInListView(false)]
