@@ -1,7 +1,7 @@
 namespace ZalroTor.Module.Win.ShowFeeDueList
 {
     // The layout of this version of the form: its controls are declared in ShowFeeGroupReceipt_frm.cs.
-    // ShowFeeGroupReceipt_frm.Designer.cs is the layout of another version (ShowStudentReceipt_frm).
+    // ShowFeeGroupReceipt_frm.StudentReceiptLayout.cs is the layout of another version (ShowStudentReceipt_frm).
     public partial class ShowFeeGroupReceipt_frm
     {
         #region Windows Form Designer generated code
