@@ -100,9 +100,9 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.TravelAdvanceLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.TravelAdvanceLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         public virtual string _Get_Code()
         {
-            return ZalroTor.Module.BusinessObjects.Payroll.TravelAdvanceLogic.Get_Code((ZalroTor.Module.BusinessObjects.Payroll.ITravelAdvance)this);
+            return ZalroTor.Module.BusinessObjects.Payroll.TravelAdvanceLogic.Get_Code(this);
         }
 
         protected virtual void CreateLogics()
@@ -447,9 +447,9 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.AttendanceAllowanceSettingLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IAttendanceAllowanceSetting)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.AttendanceAllowanceSettingLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
 
         protected virtual void CreateLogics()
@@ -786,9 +786,9 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic()
         {
-            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
-            ZalroTor.Module.BusinessObjects.Payroll.IncentivesLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IIncentives)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+            ZalroTor.Module.BusinessObjects.Payroll.IncentivesLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses
         /// </summary>
         public virtual string _Get_Code()
         {
-            return ZalroTor.Module.BusinessObjects.Payroll.IncentivesLogic.Get_Code((ZalroTor.Module.BusinessObjects.Payroll.IIncentives)this);
+            return ZalroTor.Module.BusinessObjects.Payroll.IncentivesLogic.Get_Code(this);
         }
 
         protected virtual void CreateLogics()
