@@ -142,16 +142,16 @@ ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.AfterChange_Cancel
         /// AcademicYearId that are already set.
         /// </summary>
         protected virtual void InvokeAfterConstructionLogic() {
-ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction((ZalroTor.Module.Utils.ISchoolDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
-ZalroTor.Module.Utils.AcademicYearDependentLogic.AfterConstruction((ZalroTor.Module.Utils.IAcademicYearDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
-ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.IRestrictForUserDependent)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
-ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.AfterConstruction((ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+ZalroTor.Module.Utils.SchoolDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+ZalroTor.Module.Utils.AcademicYearDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+ZalroTor.Module.BusinessObjects.Payroll.RestrictForUserDependentLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
+ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.AfterConstruction(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         protected override void OnSaving() {
             base.OnSaving();
 // Runs after the base OnSaving, on every save of a new or changed application. The object space is
 // found from this object, so the object has to belong to an XPObjectSpace.
-ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.OnSaving((ZalroTor.Module.BusinessObjects.Payroll.ILeaveApplication)this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.OnSaving(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         public virtual string _Get_Code() {
             return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_Code(this);
@@ -161,13 +161,13 @@ ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.OnSaving((ZalroTor
         /// list view runs the logic once for each row.
         /// </summary>
         public virtual double _Get_LeaveEligible() {
-            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LeaveEligible(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LeaveEligible(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         public virtual double _Get_LeaveEligibleforYear() {
-            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LeaveEligibleforYear(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LeaveEligibleforYear(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         public virtual double _Get_LDay() {
-            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LDay(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject((object)this));
+            return ZalroTor.Module.BusinessObjects.Payroll.LeaveApplicationLogic.Get_LDay(this, DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this));
         }
         protected virtual void CreateLogics() {
         }
