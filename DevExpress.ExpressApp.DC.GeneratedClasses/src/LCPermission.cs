@@ -200,9 +200,9 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         [DevExpress.Xpo.PersistentAlias("EmployeeName.Department")]
         public ZalroTor.Module.BusinessObjects.Payroll.IDepartment DepartmentName {
             get {
-                object tempCalc0 = this.EvaluateAlias("DepartmentName");
-                if ((tempCalc0 != null)) {
-                    return ((ZalroTor.Module.BusinessObjects.Payroll.IDepartment)(tempCalc0));
+                object tempCalc = this.EvaluateAlias("DepartmentName");
+                if ((tempCalc != null)) {
+                    return ((ZalroTor.Module.BusinessObjects.Payroll.IDepartment)(tempCalc));
                 }
                 else {
                     return null;
@@ -216,9 +216,9 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
         [DevExpress.Xpo.PersistentAlias("EmployeeName.Manager")]
         public ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster Manager {
             get {
-                object tempCalc1 = this.EvaluateAlias("Manager");
-                if ((tempCalc1 != null)) {
-                    return ((ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster)(tempCalc1));
+                object tempCalc = this.EvaluateAlias("Manager");
+                if ((tempCalc != null)) {
+                    return ((ZalroTor.Module.BusinessObjects.Payroll.IEmployeeMaster)(tempCalc));
                 }
                 else {
                     return null;
