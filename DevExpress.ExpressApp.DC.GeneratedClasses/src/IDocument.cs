@@ -70,7 +70,7 @@ namespace DevExpress.ExpressApp.DC.GeneratedClasses {
 		/// </summary>
 		[DevExpress.Xpo.PersistentAlias("concat('D', ToStr(SequentialNumber))")]
 		public string DocumentId {
-			get { object __value = EvaluateAlias("DocumentId"); return ((string)(__value)); }
+			get { return (string)EvaluateAlias("DocumentId"); }
 		}
 		string _Title;
 		/// <summary>
