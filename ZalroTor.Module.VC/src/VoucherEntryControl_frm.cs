@@ -192,7 +192,7 @@ namespace ZalroTor.Module.VC
 
         public void AmountLostFocus_k(double Amount, ref object mainobj, ref object amtobj)
         {
-            double dbl1, dbl2;
+            double dblCredit, dblDebit;
             // Branches on the position of the row whose amount lost focus: the first row, the
             // second row of a two-row voucher, or any other row. Every panel control is cast to
             // VoucherRow_frm, and the first branch reads Controls[1], so at least two rows must
@@ -210,19 +210,19 @@ namespace ZalroTor.Module.VC
             }
             else if (lcFlowLayout.Controls.IndexOf((Control)mainobj) == 1 & lcFlowLayout.Controls.Count == 2)
             {
-                dbl1 = 0.0;
-                dbl2 = 0.0;
-                // Here and in the later loop, dbl1 collects credits and dbl2 collects debits. The
-                // comparison with "Dr" is binary, so it is case-sensitive.
+                dblCredit = 0.0;
+                dblDebit = 0.0;
+                // Here and in the later loop, the comparison with "Dr" is binary, so it is
+                // case-sensitive.
                 if (Operators.CompareString(((VoucherRow_frm)lcFlowLayout.Controls[1]).cboCrDr.Text, "Dr", false) == 0)
-                    dbl2 = Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[1]).txtAmount.Text);
+                    dblDebit = Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[1]).txtAmount.Text);
                 else
-                    dbl1 = Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[1]).txtAmount.Text);
+                    dblCredit = Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[1]).txtAmount.Text);
                 if (Operators.CompareString(((VoucherRow_frm)lcFlowLayout.Controls[0]).cboCrDr.Text, "Dr", false) == 0)
-                    dbl2 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[0]).txtAmount.Text);
+                    dblDebit += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[0]).txtAmount.Text);
                 else
-                    dbl1 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[0]).txtAmount.Text);
-                if (dbl1 != dbl2)
+                    dblCredit += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[0]).txtAmount.Text);
+                if (dblCredit != dblDebit)
                 {
                     var newRow = new VoucherRow_frm(vhtype, 0);
                     VoucherRow_frm row = newRow;
@@ -231,7 +231,7 @@ namespace ZalroTor.Module.VC
                     // that side for the voucher type. That is cash and bank accounts for a payment
                     // credit or a receipt debit, on both sides for contra, and on neither side for
                     // journal.
-                    if (dbl2 > dbl1)
+                    if (dblDebit > dblCredit)
                     {
                         // For a vhtype other than 1, 2, 11 or 12, no ledger list is loaded and
                         // LedgerSQLStr is left unset.
@@ -247,7 +247,7 @@ namespace ZalroTor.Module.VC
                         }
 
                         row.cboCrDr.Text = "Cr";
-                        row.txtAmount.Text = Conversions.ToString(dbl2 - dbl1);
+                        row.txtAmount.Text = Conversions.ToString(dblDebit - dblCredit);
                     }
                     else
                     {
@@ -263,7 +263,7 @@ namespace ZalroTor.Module.VC
                         }
 
                         row.cboCrDr.Text = "Dr";
-                        row.txtAmount.Text = Conversions.ToString(dbl1 - dbl2);
+                        row.txtAmount.Text = Conversions.ToString(dblCredit - dblDebit);
                     }
 
                     row.cboCrDr.Enabled = true;
@@ -281,8 +281,8 @@ namespace ZalroTor.Module.VC
                 // AmountEnteredEvent is not raised either.
                 if (Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[lcFlowLayout.Controls.IndexOf((Control)mainobj)]).txtAmount.Text) == 0.0)
                     return;
-                dbl1 = 0.0;
-                dbl2 = 0.0;
+                dblCredit = 0.0;
+                dblDebit = 0.0;
                 // Stays true only when no prefix of the rows balances; only then may a new
                 // balancing row be added.
                 var GoToCreation = true;
@@ -290,14 +290,14 @@ namespace ZalroTor.Module.VC
                 for (int i = 0, loopTo = lcFlowLayout.Controls.Count - 1; i <= loopTo; i++)
                 {
                     if (Operators.CompareString(((VoucherRow_frm)lcFlowLayout.Controls[i]).cboCrDr.Text, "Dr", false) == 0)
-                        dbl2 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
+                        dblDebit += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
                     else
-                        dbl1 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
+                        dblCredit += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
                     // Zero totals also count as equal, so this check can match as early as i = 0.
                     // The check runs after every row, so the first balanced prefix wins. For
                     // example, Dr 100, Cr 100, Dr 50 balances at i = 1, and the Dr 50 row is
                     // removed.
-                    if (Convert.ToDecimal(dbl2) == Convert.ToDecimal(dbl1))
+                    if (Convert.ToDecimal(dblDebit) == Convert.ToDecimal(dblCredit))
                     {
                         DeleteControlsFrom(i + 1);
                         GoToCreation = false;
@@ -317,7 +317,7 @@ namespace ZalroTor.Module.VC
                     {
                         var newRow = new VoucherRow_frm(vhtype, 0);
                         VoucherRow_frm row = newRow;
-                        if (dbl2 > dbl1)
+                        if (dblDebit > dblCredit)
                         {
                             if (vhtype == 1 | vhtype == 12)
                             {
@@ -331,7 +331,7 @@ namespace ZalroTor.Module.VC
                             }
 
                             row.cboCrDr.Text = "Cr";
-                            row.txtAmount.Text = Conversions.ToString(dbl2 - dbl1);
+                            row.txtAmount.Text = Conversions.ToString(dblDebit - dblCredit);
                         }
                         else
                         {
@@ -347,7 +347,7 @@ namespace ZalroTor.Module.VC
                             }
 
                             row.cboCrDr.Text = "Dr";
-                            row.txtAmount.Text = Conversions.ToString(dbl1 - dbl2);
+                            row.txtAmount.Text = Conversions.ToString(dblCredit - dblDebit);
                         }
 
                         row.cboCrDr.Enabled = true;
@@ -381,28 +381,28 @@ namespace ZalroTor.Module.VC
 
         public double GetDebitTotal()
         {
-            double dbl1 = 0.0;
+            double dblDebitTotal = 0.0;
             for (int i = 0, loopTo = lcFlowLayout.Controls.Count - 1; i <= loopTo; i++)
             {
                 // Only rows marked exactly "Dr" whose ledger name is longer than one character are
                 // counted. A row with an amount but no ledger chosen adds nothing.
                 if (Operators.CompareString(((VoucherRow_frm)lcFlowLayout.Controls[i]).cboCrDr.Text, "Dr", false) == 0 & ((VoucherRow_frm)lcFlowLayout.Controls[i]).cboLedgerName.Text.Length > 1)
-                    dbl1 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
+                    dblDebitTotal += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
             }
 
-            return dbl1;
+            return dblDebitTotal;
         }
 
         public double GetCreditTotal()
         {
-            double dbl1 = 0.0;
+            double dblCreditTotal = 0.0;
             for (int i = 0, loopTo = lcFlowLayout.Controls.Count - 1; i <= loopTo; i++)
             {
                 if (Operators.CompareString(((VoucherRow_frm)lcFlowLayout.Controls[i]).cboCrDr.Text, "Cr", false) == 0 & ((VoucherRow_frm)lcFlowLayout.Controls[i]).cboLedgerName.Text.Length > 1)
-                    dbl1 += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
+                    dblCreditTotal += Conversions.ToDouble(((VoucherRow_frm)lcFlowLayout.Controls[i]).txtAmount.Text);
             }
 
-            return dbl1;
+            return dblCreditTotal;
         }
 
         public void DeleteControlsFrom(int Fromno)
@@ -546,8 +546,8 @@ namespace ZalroTor.Module.VC
         {
             // A manually added row starts on the credit side. It gets cash and bank ledgers for
             // types 1 and 12, and the other ledgers for 2 and 11. Returns the new row's index.
-            var varr = new VoucherRow_frm(vhtype, 0);
-            VoucherRow_frm row = varr;
+            var newRow = new VoucherRow_frm(vhtype, 0);
+            VoucherRow_frm row = newRow;
 
             if (vhtype == 1 | vhtype == 12)
             {
@@ -562,9 +562,9 @@ namespace ZalroTor.Module.VC
 
             row.cboCrDr.Text = "Cr";
             row.cboCrDr.Enabled = true;
-            lcFlowLayout.Controls.Add(varr);
-            varr.AmountLostFocus += AmountLostFocus_k;
-            varr.ItemAddedEvent += LoadItemEvent;
+            lcFlowLayout.Controls.Add(newRow);
+            newRow.AmountLostFocus += AmountLostFocus_k;
+            newRow.ItemAddedEvent += LoadItemEvent;
             return lcFlowLayout.Controls.Count - 1;
         }
 
