@@ -444,14 +444,14 @@ namespace ZalroTor.Module.VC
 
         public void LoadLedgersList(string SqlString)
         {
-            var Tmp = new clsModules();
+            var tmpModules = new clsModules();
             myComboBox tmpcbo;
             // An empty string takes the default ledger list. A null SqlString throws here, before
             // either branch runs.
             if (SqlString.Length == 0)
             {
                 tmpcbo = cboLedgerName;
-                Tmp.LoadLedgers(ref tmpcbo, 50);
+                tmpModules.LoadLedgers(ref tmpcbo, 50);
                 // Assigning back through the property re-runs its setter, so a combo that
                 // LoadLedgers swapped in gets the KeyDown and SelectedIndexChanged handlers, and
                 // the old one loses them.
@@ -460,7 +460,7 @@ namespace ZalroTor.Module.VC
             else
             {
                 tmpcbo = cboLedgerName;
-                Tmp.LoadVouchersLedgers(ref tmpcbo, SqlString);
+                tmpModules.LoadVouchersLedgers(ref tmpcbo, SqlString);
                 cboLedgerName = tmpcbo;
             }
         }
