@@ -103,7 +103,7 @@ public class ModelAppearanceRule : ModelNode, IModelAppearanceRule {
     }
 
     public IEnumerable<string> GetMethodNamesCalculator() {
-        return ModelAppearanceRuleLogic.Get_MethodNames((IModelAppearanceRule)this);
+        return ModelAppearanceRuleLogic.Get_MethodNames(this);
     }
     /// <summary>
     /// Static bridge taking a base ModelNode; the cast throws InvalidCastException if the node is
@@ -122,7 +122,7 @@ public class ModelAppearanceRule : ModelNode, IModelAppearanceRule {
         return ((ModelAppearanceRule)node).GetTargetItemsCalculator();
     }
     public string GetAppearanceItemTypeCalculator() {
-        return ModelAppearanceRuleLogic.Get_AppearanceItemType((IModelAppearanceRule)this);
+        return ModelAppearanceRuleLogic.Get_AppearanceItemType(this);
     }
     public static object GetStaticAppearanceItemTypeCalculator(ModelNode node) {
         return ((ModelAppearanceRule)node).GetAppearanceItemTypeCalculator();
@@ -146,13 +146,13 @@ public class ModelAppearanceRule : ModelNode, IModelAppearanceRule {
         return ((ModelAppearanceRule)node).GetMethodCalculator();
     }
     public string GetContextCalculator() {
-        return ModelAppearanceRuleLogic.Get_Context((IModelAppearanceRule)this);
+        return ModelAppearanceRuleLogic.Get_Context(this);
     }
     public static object GetStaticContextCalculator(ModelNode node) {
         return ((ModelAppearanceRule)node).GetContextCalculator();
     }
     public Type GetDeclaringTypeCalculator() {
-        return ModelAppearanceRuleLogic.Get_DeclaringType((IModelAppearanceRule)this);
+        return ModelAppearanceRuleLogic.Get_DeclaringType(this);
     }
     public static object GetStaticDeclaringTypeCalculator(ModelNode node) {
         return ((ModelAppearanceRule)node).GetDeclaringTypeCalculator();
