@@ -13,7 +13,7 @@ public class ModelBOModel : ModelNodeList<IModelClass>, IModelBOModel {
     /// Delegates to ModelBOModelLogic to find the class node for the given type.
     /// </summary>
     public IModelClass GetClass(Type type) {
-        return ModelBOModelLogic.GetClass((IModelBOModel)this, type);
+        return ModelBOModelLogic.GetClass(this, type);
     }
 
     public static ModelNode ModelBOModel_CreateNode(ModelNodeInfo nodeInfo, string nodeId) {
