@@ -99,7 +99,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
         set {
             // Runs the shared rule logic before the value is stored, so that logic sees the node
             // in its old state. Swapping these two lines would change what it observes.
-            RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName(((IRuleCollectionPropertyProperties)(this)), value);
+            RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName(this, value);
             this.SetValue<string>("TargetCollectionPropertyName", value);
         }
     }
@@ -155,7 +155,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
     /// with other rule types.
     /// </summary>
     public string GetNameCalculator() {
-        return RuleBasePropertiesLogic.Get_Name(((IRuleBaseProperties)(this)));
+        return RuleBasePropertiesLogic.Get_Name(this);
     }
     public static object GetStaticNameCalculator(ModelNode node) {
         return ((ModelRuleCriteria)node).GetNameCalculator();
@@ -180,7 +180,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
         set {
             // The shared logic must run before the new type is stored. RefreshProperties.All then
             // makes the property grid reload the other properties, which may depend on TargetType.
-            RuleBasePropertiesLogic.BeforeSet_TargetType(((IRuleBaseProperties)(this)), value);
+            RuleBasePropertiesLogic.BeforeSet_TargetType(this, value);
             this.SetValue<Type>("TargetType", value);
         }
     }
