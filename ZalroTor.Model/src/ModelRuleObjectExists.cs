@@ -117,7 +117,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
     /// derives it from this node's other properties.
     /// </summary>
     public System.Type GetLooksForCalculator() {
-        return DevExpress.ExpressApp.Validation.RuleObjectExistsPropertiesLogic.Get_LooksFor(((IRuleObjectExistsProperties)(this)));
+        return DevExpress.ExpressApp.Validation.RuleObjectExistsPropertiesLogic.Get_LooksFor(this);
     }
     [Category("Behavior")]
     public bool IncludeCurrentObject {
@@ -185,7 +185,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         set {
             // Runs the shared rule logic before the value is stored, so that logic sees the node
             // in its old state. Swapping these two lines would change what it observes.
-            RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName(((IRuleCollectionPropertyProperties)(this)), value);
+            RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName(this, value);
             this.SetValue<string>("TargetCollectionPropertyName", value);
         }
     }
@@ -237,7 +237,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
     /// with the criteria rule node.
     /// </summary>
     public string GetNameCalculator() {
-        return RuleBasePropertiesLogic.Get_Name(((IRuleBaseProperties)(this)));
+        return RuleBasePropertiesLogic.Get_Name(this);
     }
     public static object GetStaticNameCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetNameCalculator();
@@ -262,7 +262,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         set {
             // The shared logic must run before the new type is stored. RefreshProperties.All then
             // makes the property grid reload the other properties, which may depend on TargetType.
-            RuleBasePropertiesLogic.BeforeSet_TargetType(((IRuleBaseProperties)(this)), value);
+            RuleBasePropertiesLogic.BeforeSet_TargetType(this, value);
             this.SetValue<Type>("TargetType", value);
         }
     }
