@@ -52,7 +52,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
             // The shared logic runs before the value is stored, so it sees the old expression
             // through this node and the new one as the argument; moving it after SetValue would
             // hand it an already-updated node.
-            DevExpress.ExpressApp.Validation.RuleValueComparisonPropertiesLogic.BeforeSet_RightOperandExpression((DevExpress.Persistent.Validation.IRuleValueComparisonProperties)this, value);
+            DevExpress.ExpressApp.Validation.RuleValueComparisonPropertiesLogic.BeforeSet_RightOperandExpression(this, value);
             base.SetValue<string>("RightOperandExpression", value);
         }
     }
@@ -201,7 +201,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
         {
             // Runs before storing, as with the other BeforeSet hooks, so it observes the previous
             // target property name.
-            DevExpress.ExpressApp.Validation.RulePropertyValuePropertiesLogic.BeforeSet_TargetPropertyName((DevExpress.Persistent.Validation.IRulePropertyValueProperties)this, value);
+            DevExpress.ExpressApp.Validation.RulePropertyValuePropertiesLogic.BeforeSet_TargetPropertyName(this, value);
             base.SetValue<string>("TargetPropertyName", value);
         }
     }
@@ -233,7 +233,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
         {
             // Called ahead of the store so the hook sees the old collection property name
             // alongside the new value.
-            DevExpress.ExpressApp.Validation.RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName((DevExpress.Persistent.Validation.IRuleCollectionPropertyProperties)this, value);
+            DevExpress.ExpressApp.Validation.RuleCollectionPropertyPropertiesLogic.BeforeSet_TargetCollectionPropertyName(this, value);
             base.SetValue<string>("TargetCollectionPropertyName", value);
         }
     }
@@ -323,7 +323,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
         {
             // Invoked before the target type is stored; together with RefreshProperties.All, other
             // settings shown in a property grid are re-read after the type changes.
-            DevExpress.ExpressApp.Validation.RuleBasePropertiesLogic.BeforeSet_TargetType((DevExpress.Persistent.Validation.IRuleBaseProperties)this, value);
+            DevExpress.ExpressApp.Validation.RuleBasePropertiesLogic.BeforeSet_TargetType(this, value);
             base.SetValue<System.Type>("TargetType", value);
         }
     }
@@ -546,7 +546,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
     {
         // Unlike the template calculators, the name is computed from this rule's own properties by
         // the shared rule-base logic, not read from the application defaults.
-        return DevExpress.ExpressApp.Validation.RuleBasePropertiesLogic.Get_Name((DevExpress.Persistent.Validation.IRuleBaseProperties)this);
+        return DevExpress.ExpressApp.Validation.RuleBasePropertiesLogic.Get_Name(this);
     }
 	public static object GetStaticNameCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node)
 	{
