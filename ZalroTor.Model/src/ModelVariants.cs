@@ -54,7 +54,7 @@ public class ModelVariant : ModelNode, IModelVariant {
     /// Default list of views, computed by ModelVariantLogic for this variant.
     /// </summary>
     public IModelList<IModelView> GetViewsCalculator() {
-        return ModelVariantLogic.Get_Views((IModelVariant)this);
+        return ModelVariantLogic.Get_Views(this);
     }
     public static object GetStaticViewsCalculator(ModelNode node) {
         return ((ModelVariant)node).GetViewsCalculator();
@@ -63,7 +63,7 @@ public class ModelVariant : ModelNode, IModelVariant {
     /// Default caption when none is stored, supplied by ModelVariantLogic.
     /// </summary>
     public string GetCaptionCalculator() {
-        return ModelVariantLogic.Get_Caption((IModelVariant)this);
+        return ModelVariantLogic.Get_Caption(this);
     }
     public static object GetStaticCaptionCalculator(ModelNode node) {
         return ((ModelVariant)node).GetCaptionCalculator();
