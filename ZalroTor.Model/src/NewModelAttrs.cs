@@ -58,14 +58,14 @@ public class ModelViews : ModelNodeList<IModelView>, IModelViews, ZalroTor.Modul
         set { this.SetValue("DefaultShowDetailViewFromListView", value); }
     }
     /// <summary>
-    /// Delegates to the framework's view domain logic with this node cast to IModelViews, so
+    /// Delegates to the framework's view domain logic with this node as its IModelViews, so
     /// lookups follow the framework's own rules instead of a local search of the list.
     /// </summary>
     public IModelDetailView GetDefaultDetailView<T>() {
-        return DevExpress.ExpressApp.Model.DomainLogics.ModelViewsDomainLogic.GetDefaultDetailView<T>((IModelViews)(this));
+        return DevExpress.ExpressApp.Model.DomainLogics.ModelViewsDomainLogic.GetDefaultDetailView<T>(this);
     }
     public IModelListView GetDefaultListView<T>() {
-        return DevExpress.ExpressApp.Model.DomainLogics.ModelViewsDomainLogic.GetDefaultListView<T>((IModelViews)(this));
+        return DevExpress.ExpressApp.Model.DomainLogics.ModelViewsDomainLogic.GetDefaultListView<T>(this);
     }
     public static ModelNode ModelViews_CreateNode(ModelNodeInfo nodeInfo, string nodeId) {
         return new ModelViews(nodeInfo, nodeId);
