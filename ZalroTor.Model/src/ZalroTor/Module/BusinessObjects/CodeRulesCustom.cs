@@ -37,8 +37,8 @@ namespace ZalroTor.Module.BusinessObjects
         {
             get
             {
-                var templates = ((IModelApplicationValidation)(object)Root).Validation.ErrorMessageTemplates;
-                return ((IModelValidationDefaultErrorMessageTemplatesExtender)(object)templates).RuleStringComparison;
+                var templates = ((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates;
+                return ((IModelValidationDefaultErrorMessageTemplatesExtender)templates).RuleStringComparison;
             }
         }
 
@@ -445,8 +445,8 @@ namespace ZalroTor.Module.BusinessObjects
         {
             get
             {
-                var templates = ((IModelApplicationValidation)(object)Root).Validation.ErrorMessageTemplates;
-                return ((IModelValidationDefaultErrorMessageTemplatesExtender)(object)templates).RuleRegularExpression;
+                var templates = ((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates;
+                return ((IModelValidationDefaultErrorMessageTemplatesExtender)templates).RuleRegularExpression;
             }
         }
 
