@@ -354,13 +354,9 @@ namespace ZalroTor.Module.BusinessObjects
             return ((ModelRuleStringComparison)node).GetMessageTemplateMustNotBeEqualCalculator();
         }
 
-        /// <summary>
-        /// The defaults node is cast to the collection-template interface to reach this text. It
-        /// throws if that node does not implement the interface.
-        /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)DefaultTemplates).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+            return DefaultTemplates.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
         }
 
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node)
@@ -370,7 +366,7 @@ namespace ZalroTor.Module.BusinessObjects
 
         public string GetMessageTemplateCollectionValidationMessageSuffixCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)DefaultTemplates).MessageTemplateCollectionValidationMessageSuffix;
+            return DefaultTemplates.MessageTemplateCollectionValidationMessageSuffix;
         }
 
         public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node)
@@ -395,13 +391,9 @@ namespace ZalroTor.Module.BusinessObjects
             return ((ModelRuleStringComparison)node).GetNameCalculator();
         }
 
-        /// <summary>
-        /// Reads through IModelMessageTemplateRuleBase. The cast throws if the defaults node does
-        /// not implement that interface.
-        /// </summary>
         public string GetMessageTemplateSkipNullOrEmptyValuesCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)DefaultTemplates).MessageTemplateSkipNullOrEmptyValues;
+            return DefaultTemplates.MessageTemplateSkipNullOrEmptyValues;
         }
 
         public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node)
@@ -411,7 +403,7 @@ namespace ZalroTor.Module.BusinessObjects
 
         public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)DefaultTemplates).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+            return DefaultTemplates.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
         }
 
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node)
@@ -637,13 +629,9 @@ namespace ZalroTor.Module.BusinessObjects
             return ((ModelRuleRegularExpression)node).GetMessageTemplateMustMatchPatternCalculator();
         }
 
-        /// <summary>
-        /// The cast to the collection-template interface throws if the defaults node does not
-        /// implement it.
-        /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)DefaultTemplates).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+            return DefaultTemplates.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
         }
 
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node)
@@ -653,7 +641,7 @@ namespace ZalroTor.Module.BusinessObjects
 
         public string GetMessageTemplateCollectionValidationMessageSuffixCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)DefaultTemplates).MessageTemplateCollectionValidationMessageSuffix;
+            return DefaultTemplates.MessageTemplateCollectionValidationMessageSuffix;
         }
 
         public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node)
@@ -674,13 +662,9 @@ namespace ZalroTor.Module.BusinessObjects
             return ((ModelRuleRegularExpression)node).GetNameCalculator();
         }
 
-        /// <summary>
-        /// Reads through IModelMessageTemplateRuleBase, and the cast throws if that interface is
-        /// missing.
-        /// </summary>
         public string GetMessageTemplateSkipNullOrEmptyValuesCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)DefaultTemplates).MessageTemplateSkipNullOrEmptyValues;
+            return DefaultTemplates.MessageTemplateSkipNullOrEmptyValues;
         }
 
         public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node)
@@ -690,7 +674,7 @@ namespace ZalroTor.Module.BusinessObjects
 
         public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)DefaultTemplates).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+            return DefaultTemplates.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
         }
 
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node)
