@@ -523,10 +523,9 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
 
     public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator()
     {
-        // The collection-related templates are reached by casting the per-rule template node to
-        // IModelMessageTemplateRuleCollectionProperty, because the extender's RuleValueComparison
-        // member is used here as that narrower type.
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison).@MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+        // The collection-related templates are read from the per-rule template node, which
+        // inherits them from IModelMessageTemplateRuleCollectionProperty.
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison.@MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
     }
 	public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node)
 	{
@@ -535,7 +534,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
 
     public string GetMessageTemplateCollectionValidationMessageSuffixCalculator()
     {
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison).@MessageTemplateCollectionValidationMessageSuffix;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison.@MessageTemplateCollectionValidationMessageSuffix;
     }
 	public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node)
 	{
@@ -555,10 +554,9 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
 
     public string GetMessageTemplateSkipNullOrEmptyValuesCalculator()
     {
-        // Base-rule templates such as the skipped-empty-value message come through
-        // IModelMessageTemplateRuleBase, a different interface from the collection templates
-        // above; both casts must hold for the same template node.
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison).@MessageTemplateSkipNullOrEmptyValues;
+        // Base-rule templates such as the skipped-empty-value message come from the same template
+        // node, which inherits them from IModelMessageTemplateRuleBase.
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison.@MessageTemplateSkipNullOrEmptyValues;
     }
 	public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node)
 	{
@@ -568,7 +566,7 @@ public class ModelRuleValueComparison:DevExpress.ExpressApp.Model.Core.ModelNode
 
     public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator()
     {
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison).@MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(base.Root)).Validation.ErrorMessageTemplates).@RuleValueComparison.@MessageTemplateTargetDoesNotSatisfyTargetCriteria;
     }
 	public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node)
 	{
