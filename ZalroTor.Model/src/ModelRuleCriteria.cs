@@ -115,11 +115,11 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
         }
     }
     /// <summary>
-    /// The RuleCriteria defaults node is cast to the collection-property template interface because
-    /// this template is declared there.
+    /// The RuleCriteria defaults node inherits this template from the collection-property template
+    /// interface.
     /// </summary>
     public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator() {
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
     }
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node) {
         return ((ModelRuleCriteria)node).GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator();
@@ -136,7 +136,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
         }
     }
     public string GetMessageTemplateCollectionValidationMessageSuffixCalculator() {
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria).MessageTemplateCollectionValidationMessageSuffix;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria.MessageTemplateCollectionValidationMessageSuffix;
     }
     public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node) {
         return ((ModelRuleCriteria)node).GetMessageTemplateCollectionValidationMessageSuffixCalculator();
@@ -244,7 +244,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
     /// that section and not the defaults of other rule kinds.
     /// </summary>
     public string GetMessageTemplateSkipNullOrEmptyValuesCalculator() {
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria).MessageTemplateSkipNullOrEmptyValues;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria.MessageTemplateSkipNullOrEmptyValues;
     }
     public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node) {
         return ((ModelRuleCriteria)node).GetMessageTemplateSkipNullOrEmptyValuesCalculator();
@@ -261,7 +261,7 @@ public class ModelRuleCriteria : ModelNode, IModelRuleCriteria, IModelRuleBase, 
         }
     }
     public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator() {
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleCriteria.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
     }
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node) {
         return ((ModelRuleCriteria)node).GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator();
