@@ -158,11 +158,11 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         }
     }
     /// <summary>
-    /// MessageTemplateFoundObjects is declared on the search-object template interface, which is
-    /// why the defaults node is cast to that interface before the value is read.
+    /// MessageTemplateFoundObjects is declared on the search-object template interface, which the
+    /// RuleObjectExists defaults node inherits.
     /// </summary>
     public string GetMessageTemplateFoundObjectsCalculator() {
-        return ((IModelMessageTemplateRuleSearchObject)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists).MessageTemplateFoundObjects;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists.MessageTemplateFoundObjects;
     }
     public static object GetStaticMessageTemplateFoundObjectsCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetMessageTemplateFoundObjectsCalculator();
@@ -201,7 +201,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         }
     }
     public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator() {
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
     }
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator();
@@ -218,7 +218,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         }
     }
     public string GetMessageTemplateCollectionValidationMessageSuffixCalculator() {
-        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists).MessageTemplateCollectionValidationMessageSuffix;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists.MessageTemplateCollectionValidationMessageSuffix;
     }
     public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetMessageTemplateCollectionValidationMessageSuffixCalculator();
@@ -326,7 +326,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
     /// default of the same name on criteria rules.
     /// </summary>
     public string GetMessageTemplateSkipNullOrEmptyValuesCalculator() {
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists).MessageTemplateSkipNullOrEmptyValues;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists.MessageTemplateSkipNullOrEmptyValues;
     }
     public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetMessageTemplateSkipNullOrEmptyValuesCalculator();
@@ -343,7 +343,7 @@ public class ModelRuleObjectExists : ModelNode, IModelRuleObjectExists, IModelRu
         }
     }
     public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator() {
-        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleObjectExists.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
     }
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node) {
         return ((ModelRuleObjectExists)node).GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator();
