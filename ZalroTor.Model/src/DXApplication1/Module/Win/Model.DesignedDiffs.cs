@@ -132,16 +132,15 @@ namespace DXApplication1.Module.Win {
 	        return ((ModelRuleRequiredField)node).GetMessageTemplateMustNotBeEmptyCalculator();
 	    }
 	    public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator() {
-	        // Same lookup as the must-not-be-empty default, but read through
-	        // IModelMessageTemplateRuleCollectionProperty, so the shared RuleRequiredField
-	        // templates node must also implement that interface.
-	        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+	        // Same lookup as the must-not-be-empty default, on the shared RuleRequiredField
+	        // templates node.
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
 	    }
 	    public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node) {
 	        return ((ModelRuleRequiredField)node).GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator();
 	    }
 	    public string GetMessageTemplateCollectionValidationMessageSuffixCalculator() {
-	        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField).MessageTemplateCollectionValidationMessageSuffix;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField.MessageTemplateCollectionValidationMessageSuffix;
 	    }
 	    public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node) {
 	        return ((ModelRuleRequiredField)node).GetMessageTemplateCollectionValidationMessageSuffixCalculator();
@@ -236,15 +235,13 @@ namespace DXApplication1.Module.Win {
 	        set { SetValue<string>("MessageTemplateTargetDoesNotSatisfyTargetCriteria", value); }
 	    }
 	    public string GetMessageTemplateSkipNullOrEmptyValuesCalculator() {
-	        // Read through IModelMessageTemplateRuleBase; the shared RuleRequiredField templates
-	        // node must implement it, or the cast throws.
-	        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField).MessageTemplateSkipNullOrEmptyValues;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField.MessageTemplateSkipNullOrEmptyValues;
 	    }
 	    public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node) {
 	        return ((ModelRuleRequiredField)node).GetMessageTemplateSkipNullOrEmptyValuesCalculator();
 	    }
 	    public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator() {
-	        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleRequiredField.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
 	    }
 	    public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node) {
 	        return ((ModelRuleRequiredField)node).GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator();
@@ -355,15 +352,13 @@ namespace DXApplication1.Module.Win {
 	        return ((ModelRuleFromBoolProperty)node).GetMessageTemplateMustBeTrueCalculator();
 	    }
 	    public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator() {
-	        // Cast to IModelMessageTemplateRuleCollectionProperty; the shared RuleFromBoolProperty
-	        // node must implement it.
-	        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
 	    }
 	    public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node) {
 	        return ((ModelRuleFromBoolProperty)node).GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator();
 	    }
 	    public string GetMessageTemplateCollectionValidationMessageSuffixCalculator() {
-	        return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty).MessageTemplateCollectionValidationMessageSuffix;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty.MessageTemplateCollectionValidationMessageSuffix;
 	    }
 	    public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node) {
 	        return ((ModelRuleFromBoolProperty)node).GetMessageTemplateCollectionValidationMessageSuffixCalculator();
@@ -452,15 +447,13 @@ namespace DXApplication1.Module.Win {
 	        set { SetValue<string>("MessageTemplateTargetDoesNotSatisfyTargetCriteria", value); }
 	    }
 	    public string GetMessageTemplateSkipNullOrEmptyValuesCalculator() {
-	        // Cast to IModelMessageTemplateRuleBase; the shared RuleFromBoolProperty node must
-	        // implement it.
-	        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty).MessageTemplateSkipNullOrEmptyValues;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty.MessageTemplateSkipNullOrEmptyValues;
 	    }
 	    public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node) {
 	        return ((ModelRuleFromBoolProperty)node).GetMessageTemplateSkipNullOrEmptyValuesCalculator();
 	    }
 	    public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator() {
-	        return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+	        return ((IModelValidationDefaultErrorMessageTemplatesExtender)((DevExpress.ExpressApp.Validation.IModelApplicationValidation)this.Root).Validation.ErrorMessageTemplates).RuleFromBoolProperty.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
 	    }
 	    public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node) {
 	        return ((ModelRuleFromBoolProperty)node).GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator();
