@@ -91,12 +91,12 @@ namespace DevExpress.ExpressApp.Validation.Win
             set { SetValue<String>("MessageTemplateFoundObjects", value); }
         }
         /// <summary>
-        /// The unique-value template node is cast to IModelMessageTemplateRuleSearchObject to reach
-        /// the found-objects template, so that node must implement the interface.
+        /// The found-objects template comes from the unique-value template node, which inherits it
+        /// from IModelMessageTemplateRuleSearchObject.
         /// </summary>
         public string GetMessageTemplateFoundObjectsCalculator()
         {
-            return ((IModelMessageTemplateRuleSearchObject)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue).MessageTemplateFoundObjects;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue.MessageTemplateFoundObjects;
         }
         public static object GetStaticMessageTemplateFoundObjectsCalculator(ModelNode node)
         {
@@ -135,7 +135,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
         }
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node)
         {
@@ -154,7 +154,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateCollectionValidationMessageSuffixCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue).MessageTemplateCollectionValidationMessageSuffix;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue.MessageTemplateCollectionValidationMessageSuffix;
         }
         public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node)
         {
@@ -250,7 +250,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateSkipNullOrEmptyValuesCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue).MessageTemplateSkipNullOrEmptyValues;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue.MessageTemplateSkipNullOrEmptyValues;
         }
         public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node)
         {
@@ -270,7 +270,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleUniqueValue.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
         }
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node)
         {
