@@ -111,7 +111,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateFoundObjectsCalculator()
         {
-            return ((IModelMessageTemplateRuleSearchObject)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced).MessageTemplateFoundObjects;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced.MessageTemplateFoundObjects;
         }
         public static object GetStaticMessageTemplateFoundObjectsCalculator(ModelNode node)
         {
@@ -146,12 +146,11 @@ namespace DevExpress.ExpressApp.Validation.Win
         }
         /// <summary>
         /// Falls back to the application-wide RuleIsReferenced template through
-        /// IModelMessageTemplateRuleCollectionProperty; the cast throws if that node does not
-        /// implement it.
+        /// IModelMessageTemplateRuleCollectionProperty.
         /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
         }
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(ModelNode node)
         {
@@ -170,7 +169,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateCollectionValidationMessageSuffixCalculator()
         {
-            return ((IModelMessageTemplateRuleCollectionProperty)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced).MessageTemplateCollectionValidationMessageSuffix;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced.MessageTemplateCollectionValidationMessageSuffix;
         }
         public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(ModelNode node)
         {
@@ -266,7 +265,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateSkipNullOrEmptyValuesCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced).MessageTemplateSkipNullOrEmptyValues;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced.MessageTemplateSkipNullOrEmptyValues;
         }
         public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(ModelNode node)
         {
@@ -286,7 +285,7 @@ namespace DevExpress.ExpressApp.Validation.Win
         /// </summary>
         public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator()
         {
-            return ((IModelMessageTemplateRuleBase)((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+            return ((IModelValidationDefaultErrorMessageTemplatesExtender)((IModelApplicationValidation)Root).Validation.ErrorMessageTemplates).RuleIsReferenced.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
         }
         public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(ModelNode node)
         {
