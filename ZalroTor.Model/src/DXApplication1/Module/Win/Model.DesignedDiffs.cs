@@ -32,8 +32,7 @@ namespace DXApplication1.Module.Win {
 			/// info and id.
 			/// </summary>
 			static public DevExpress.ExpressApp.Model.Core.ModelNode ModelRuleRequiredField_CreateNode(DevExpress.ExpressApp.Model.Core.ModelNodeInfo nodeInfo, string nodeId) {
-			DevExpress.ExpressApp.Model.Core.ModelNode node = new ModelRuleRequiredField(nodeInfo, nodeId);
-			return node;
+			return new ModelRuleRequiredField(nodeInfo, nodeId);
 		}
 		#region IModelRuleRequiredField Members
 		/// <summary>
@@ -264,8 +263,7 @@ namespace DXApplication1.Module.Win {
 			/// Factory the model uses to create this node type.
 			/// </summary>
 			static public DevExpress.ExpressApp.Model.Core.ModelNode ModelRuleFromBoolProperty_CreateNode(DevExpress.ExpressApp.Model.Core.ModelNodeInfo nodeInfo, string nodeId) {
-			DevExpress.ExpressApp.Model.Core.ModelNode node = new ModelRuleFromBoolProperty(nodeInfo, nodeId);
-			return node;
+			return new ModelRuleFromBoolProperty(nodeInfo, nodeId);
 		}
 		#region IModelRuleFromBoolProperty Members
 		[Localizable(true)]
