@@ -54,7 +54,7 @@ public class ModelRuleRange : DevExpress.ExpressApp.Model.Core.ModelNode, IModel
     public string GetMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator() {
         // Same lookup as the range template, but read through the collection-property template
         // interface of the RuleRange defaults.
-        return ((DevExpress.ExpressApp.Validation.IModelMessageTemplateRuleCollectionProperty)(((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange)).MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
+        return ((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange.MessageTemplateTargetDoesNotSatisfyCollectionCriteria;
     }
     
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyCollectionCriteriaCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node) {
@@ -64,7 +64,7 @@ public class ModelRuleRange : DevExpress.ExpressApp.Model.Core.ModelNode, IModel
     public string GetMessageTemplateCollectionValidationMessageSuffixCalculator() {
         // Suffix text shared by collection checks. It is read from the application defaults, not
         // from this node.
-        return ((DevExpress.ExpressApp.Validation.IModelMessageTemplateRuleCollectionProperty)(((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange)).MessageTemplateCollectionValidationMessageSuffix;
+        return ((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange.MessageTemplateCollectionValidationMessageSuffix;
     }
     
     public static object GetStaticMessageTemplateCollectionValidationMessageSuffixCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node) {
@@ -83,7 +83,7 @@ public class ModelRuleRange : DevExpress.ExpressApp.Model.Core.ModelNode, IModel
     public string GetMessageTemplateSkipNullOrEmptyValuesCalculator() {
         // The skip-empty-values default is read through the base-rule template interface. The root
         // must expose it as described above.
-        return ((DevExpress.ExpressApp.Validation.IModelMessageTemplateRuleBase)(((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange)).MessageTemplateSkipNullOrEmptyValues;
+        return ((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange.MessageTemplateSkipNullOrEmptyValues;
     }
     
     public static object GetStaticMessageTemplateSkipNullOrEmptyValuesCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node) {
@@ -91,7 +91,7 @@ public class ModelRuleRange : DevExpress.ExpressApp.Model.Core.ModelNode, IModel
     }
     
     public string GetMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator() {
-        return ((DevExpress.ExpressApp.Validation.IModelMessageTemplateRuleBase)(((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange)).MessageTemplateTargetDoesNotSatisfyTargetCriteria;
+        return ((DevExpress.ExpressApp.Validation.IModelValidationDefaultErrorMessageTemplatesExtender)(((DevExpress.ExpressApp.Validation.IModelApplicationValidation)(this.Root)).Validation.ErrorMessageTemplates)).RuleRange.MessageTemplateTargetDoesNotSatisfyTargetCriteria;
     }
     
     public static object GetStaticMessageTemplateTargetDoesNotSatisfyTargetCriteriaCalculator(DevExpress.ExpressApp.Model.Core.ModelNode node) {
