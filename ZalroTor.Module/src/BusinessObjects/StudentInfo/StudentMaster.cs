@@ -912,8 +912,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             
             AcademicYearMaster objAcademicYearMaster = Session.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
             int aYear = Convert.ToInt32(AcademicYearJoined.AcademicYear.Substring(0, 4));
-            int Caycy = Convert.ToInt32(objAcademicYearMaster.AcademicYear.Substring(0, 4));
-            if (aYear < Caycy)
+            int currentYear = Convert.ToInt32(objAcademicYearMaster.AcademicYear.Substring(0, 4));
+            if (aYear < currentYear)
             {
                 strOldNewAdmissionStudent = "Old Admission";
             }
