@@ -932,8 +932,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// </summary>
         public string GetCustomerInfoHtml()
         {
-            string info1 = "";
-            string info2 = "";
+            string strFatherName = "";
+            string strMotherName = "";
             string strMapPrsentAcademicYear = "";
             // The present class shows "Not Transfer" when the student has no placement for the
             // current year.
@@ -971,14 +971,14 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             if (!string.IsNullOrEmpty(ApplicationNo.Email)) strCLHtml += string.Format("\r\n{1}                 : <b>{0}</b>", this.ApplicationNo.Email, CaptionHelper.GetMemberCaption(this.GetType(), "E-mail"));
 
             if (!string.IsNullOrEmpty(ApplicationNo.FatherName))
-                info1 = ApplicationNo.FatherName;
+                strFatherName = ApplicationNo.FatherName;
             if (!string.IsNullOrEmpty(ApplicationNo.MotherName))
-                info2 = ApplicationNo.MotherName;
+                strMotherName = ApplicationNo.MotherName;
 
             if (!string.IsNullOrEmpty(ApplicationNo.FatherMobileNo))
-                strCLHtml += string.Format("\r\n{2}   : <b>{0} / {1}</b>", info1, this.ApplicationNo.FatherMobileNo, CaptionHelper.GetMemberCaption(this.GetType(), "Father"));
+                strCLHtml += string.Format("\r\n{2}   : <b>{0} / {1}</b>", strFatherName, this.ApplicationNo.FatherMobileNo, CaptionHelper.GetMemberCaption(this.GetType(), "Father"));
             if (!string.IsNullOrEmpty(ApplicationNo.MotherMobileNo))
-                strCLHtml += string.Format("\r\n{2}  : <b>{0} / {1}</b>", info2, this.ApplicationNo.MotherMobileNo, CaptionHelper.GetMemberCaption(this.GetType(), "Mother"));
+                strCLHtml += string.Format("\r\n{2}  : <b>{0} / {1}</b>", strMotherName, this.ApplicationNo.MotherMobileNo, CaptionHelper.GetMemberCaption(this.GetType(), "Mother"));
 
             if (!string.IsNullOrEmpty(ApplicationNo.CommunicationAddress.FullAddress)) strCLHtml += string.Format("\r\n{1} : <b>{0}</b>", this.ApplicationNo.CommunicationAddress.FullAddress, CaptionHelper.GetMemberCaption(this.GetType(), "Address"));
             
