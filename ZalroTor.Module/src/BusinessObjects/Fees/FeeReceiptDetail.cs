@@ -114,15 +114,15 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             {
                 if (ReceiptNo == null)
                     return string.Empty;
-                string str1 = "";
-                string str2 = "";
+                string strFeeName = "";
+                string strIndexDescription = "";
                 if (FeeName != null)
-                    str1 = FeeName.FeeName;
+                    strFeeName = FeeName.FeeName;
                 if (FeeIndex != null)
-                    str2 = FeeIndex.Description;
+                    strIndexDescription = FeeIndex.Description;
                 // Produces "receipt/index/fee", for example 12/Term 1/Tuition. A missing index or
                 // fee name leaves that part empty, as in "12//Tuition".
-                return Convert.ToString(ReceiptNo.ReceiptNo) + "/" + str2 + "/" + str1;
+                return Convert.ToString(ReceiptNo.ReceiptNo) + "/" + strIndexDescription + "/" + strFeeName;
             }
         }
         [RuleRequiredField("RuleRequiredField for FeeReceiptDetail.FeeType", DefaultContexts.Save)]
