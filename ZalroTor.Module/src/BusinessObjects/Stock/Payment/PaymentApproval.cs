@@ -464,9 +464,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
                 object obj = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PayableAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel=0 and PaymentApprovalId.Paid=1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
                 if (obj != null)
                     total = Convert.ToDouble(obj);
-                object obj1 = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PreClosingAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel=0 and PaymentApprovalId.Paid=1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
-                if (obj1 != null)
-                    total += Convert.ToDouble(obj1);
+                object objPaidPreClosing = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PreClosingAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel=0 and PaymentApprovalId.Paid=1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
+                if (objPaidPreClosing != null)
+                    total += Convert.ToDouble(objPaidPreClosing);
                 // InvoicePaid is the payable plus pre-closing of those other paid vouchers only.
                 // With 300 payable and 20 pre-closing elsewhere, it is 320.
                 item.InwardNo.InvoicePaid = total;
@@ -477,21 +477,21 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
                 // vouchers. With 400 here and 100 pending elsewhere, the inward's PaymentApproval
                 // is 500.
                 total = item.PayableAmount;
-                object obj2 = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PayableAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 0 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
-                if (obj2 != null)
-                    total += Convert.ToDouble(obj2);
+                object objPendingPayable = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PayableAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 0 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
+                if (objPendingPayable != null)
+                    total += Convert.ToDouble(objPendingPayable);
                 item.InwardNo.PaymentApproval = total;
                 item.InwardNo.Save();
                 // Balance is the invoice amount minus the other paid vouchers' payable and
                 // pre-closing. With an invoice of 1000 and 300 + 20 paid elsewhere, the balance is
                 // 680.
                 total = item.InwardNo.InvoiceAmount;
-                object obj3 = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PayableAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
-                if (obj3 != null)
-                    total -= Convert.ToDouble(obj3);
-                object obj4 = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PreClosingAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
-                if (obj4 != null)
-                    total -= Convert.ToDouble(obj4);
+                object objPaidPayableForBalance = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PayableAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
+                if (objPaidPayableForBalance != null)
+                    total -= Convert.ToDouble(objPaidPayableForBalance);
+                object objPaidPreClosingForBalance = Session.Evaluate<PaymentApprovalDetails>(CriteriaOperator.Parse("Sum(PreClosingAmount)"), CriteriaOperator.Parse("InwardNo=? and PaymentApprovalId.Cancel = 0 and PaymentApprovalId.Paid = 1 and PaymentApprovalId !=?", item.InwardNo, item.PaymentApprovalId));
+                if (objPaidPreClosingForBalance != null)
+                    total -= Convert.ToDouble(objPaidPreClosingForBalance);
                 item.InwardNo.InvoiceBalance = total;
                 item.InwardNo.Save();
             }
