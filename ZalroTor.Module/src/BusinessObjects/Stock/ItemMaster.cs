@@ -236,8 +236,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     // Evaluates the PersistentAlias, which sums StockInHand over every ItemOpening
                     // row of this item across all departments.
                     tempObject = EvaluateAlias("StockQuantity");
-                    double Result = (tempObject != null) ? ((double)tempObject) : (double)0.0;
-                    dbl_StockQuantity = Result;
+                    dbl_StockQuantity = (tempObject != null) ? ((double)tempObject) : 0.0;
                 }
                 return dbl_StockQuantity;
             }
@@ -328,7 +327,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             }
             if (ItemOpen != null)
                 tempObject = ItemOpen.StockInHand;
-            return (tempObject != null) ? ((double)tempObject) : (double)0.0;
+            return (tempObject != null) ? ((double)tempObject) : 0.0;
         }
 
         public double CurrentItemStock()
