@@ -213,7 +213,7 @@ namespace ZalroTor.Module.BusinessObjects.StaffInfo
                 }
                 else
                 {
-                    return (int)0;
+                    return 0;
                 }
             }
         }
