@@ -76,7 +76,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         }
 
         /// <summary>
-        /// Called by the generated class before each save; the sources give it nothing to adjust.
+        /// Called by the generated class before each save; it has nothing to adjust.
         /// </summary>
         public static void OnSaving(IShiftMaster shiftMaster)
         {
