@@ -242,11 +242,11 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             int Completed = 0;
             using (UnitOfWork uow1 = new UnitOfWork(Session.DataLayer))
             {
-                XPCollection<SectionExamPlanning> XPC1 = new XPCollection<SectionExamPlanning>(uow1);
+                XPCollection<SectionExamPlanning> SectionPlannings = new XPCollection<SectionExamPlanning>(uow1);
                 // The collection just created is replaced, so the loop reads this plan's own
                 // section rows and the new unit of work stays unused.
-                XPC1 = SectionExamPlanning;
-                foreach (SectionExamPlanning Planning in XPC1)
+                SectionPlannings = SectionExamPlanning;
+                foreach (SectionExamPlanning Planning in SectionPlannings)
                 {
                     if (Planning.MarkEntryStatus == TaskStatus.NotStarted)
                         NotStarted = NotStarted + 1;
@@ -412,19 +412,19 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             int Completed = 0;
             using (UnitOfWork uow1 = new UnitOfWork(Session.DataLayer))
             {
-                XPCollection<MarkEntrySetting> MarkEntry1 = new XPCollection<MarkEntrySetting>(uow1, CriteriaOperator.Parse("PlanningName=?", Oid));
-                foreach (MarkEntrySetting MarkEntry2 in MarkEntry1)
+                XPCollection<MarkEntrySetting> MarkEntrySettings = new XPCollection<MarkEntrySetting>(uow1, CriteriaOperator.Parse("PlanningName=?", Oid));
+                foreach (MarkEntrySetting MarkEntry in MarkEntrySettings)
                 {
-                    if (MarkEntry2.Status == TaskStatus.NotStarted)
+                    if (MarkEntry.Status == TaskStatus.NotStarted)
                         NotStarted = NotStarted + 1;
-                    if (MarkEntry2.Status == TaskStatus.WaitingForSomeoneElse)
+                    if (MarkEntry.Status == TaskStatus.WaitingForSomeoneElse)
                         PartlyEntered = PartlyEntered + 1;
-                    if (MarkEntry2.Status == TaskStatus.Completed)
+                    if (MarkEntry.Status == TaskStatus.Completed)
                         Completed = Completed + 1;
                 }
-                if (NotStarted == MarkEntry1.Count)
+                if (NotStarted == MarkEntrySettings.Count)
                     NotStarted = 0;
-                else if (Completed == MarkEntry1.Count)
+                else if (Completed == MarkEntrySettings.Count)
                     NotStarted = 4;
                 else
                     NotStarted = 2;
