@@ -67,11 +67,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         {
             base.AfterConstruction();
 
-            FunctionOperator fo1 = new FunctionOperator(FunctionOperatorType.Now);
+            FunctionOperator foNow = new FunctionOperator(FunctionOperatorType.Now);
             // Asking the session to evaluate Now takes the date from the database server instead
             // of the client clock, and the time part is then dropped.
-            DateTime dt1 = (DateTime)(Session.Evaluate(typeof(XPObjectType), fo1, null));
-            ReceiptDate = dt1.Date;
+            DateTime dtNow = (DateTime)(Session.Evaluate(typeof(XPObjectType), foNow, null));
+            ReceiptDate = dtNow.Date;
             PayableEdit = true;
 
             // Without an object space, ReceiptPerson and UserInput stay unset.
