@@ -787,41 +787,41 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             {
                 // Debit row: AccountLedger is the fee's ledger, and LedgerName and GroupName carry
                 // the opposite side, the payment mode.
-                LedgerBook objnew = ObjectSpace.CreateObject<LedgerBook>();
-                objnew.VoucherNo = strReceiptNo;
-                objnew.VoucherDate = ReceiptDate;
-                objnew.AccountLedger = objFRD.FeeName.Ledger;
-                objnew.VoucherName = "FeeReceipt";
-                objnew.VoucherSNo = SNo;
-                objnew.DebitAmount = Convert.ToDouble(objFRD.Payable);
-                objnew.CreditAmount = 0;
-                objnew.Narration = StudentName.StudentName.StudentName + "-" + objFRD.FeeName + "-" + objFRD.FeeIndex;
-                objnew.GroupName = objPaymentMode.GroupName;
-                objnew.LedgerName = objPaymentMode;
-                objnew.IsAdvance = true;
-                objnew.VoucherType = 0;
-                objnew.FinanceYearId = objYear;
-                objnew.SchoolId = objSchool;
+                LedgerBook objDebitRow = ObjectSpace.CreateObject<LedgerBook>();
+                objDebitRow.VoucherNo = strReceiptNo;
+                objDebitRow.VoucherDate = ReceiptDate;
+                objDebitRow.AccountLedger = objFRD.FeeName.Ledger;
+                objDebitRow.VoucherName = "FeeReceipt";
+                objDebitRow.VoucherSNo = SNo;
+                objDebitRow.DebitAmount = Convert.ToDouble(objFRD.Payable);
+                objDebitRow.CreditAmount = 0;
+                objDebitRow.Narration = StudentName.StudentName.StudentName + "-" + objFRD.FeeName + "-" + objFRD.FeeIndex;
+                objDebitRow.GroupName = objPaymentMode.GroupName;
+                objDebitRow.LedgerName = objPaymentMode;
+                objDebitRow.IsAdvance = true;
+                objDebitRow.VoucherType = 0;
+                objDebitRow.FinanceYearId = objYear;
+                objDebitRow.SchoolId = objSchool;
 
                 SNo++;
 
                 // Credit row: AccountLedger is the payment mode, and LedgerName and GroupName
                 // carry the fee's ledger, mirroring the debit row.
-                LedgerBook objnew1 = ObjectSpace.CreateObject<LedgerBook>();
-                objnew1.VoucherNo = strReceiptNo;
-                objnew1.VoucherDate = ReceiptDate;
-                objnew1.AccountLedger = objPaymentMode;
-                objnew1.VoucherName = "FeeReceipt";
-                objnew1.VoucherSNo = SNo;
-                objnew1.DebitAmount = 0;
-                objnew1.CreditAmount = Convert.ToDouble(objFRD.Payable);
-                objnew1.Narration = StudentName.StudentName.StudentName + "-" + objFRD.FeeName + "-" + objFRD.FeeIndex;
-                objnew1.GroupName = objFRD.FeeName.Ledger.GroupName;
-                objnew1.LedgerName = objFRD.FeeName.Ledger;
-                objnew1.IsAdvance = true;
-                objnew1.VoucherType = 0;
-                objnew1.FinanceYearId = objYear;
-                objnew1.SchoolId = objSchool;
+                LedgerBook objCreditRow = ObjectSpace.CreateObject<LedgerBook>();
+                objCreditRow.VoucherNo = strReceiptNo;
+                objCreditRow.VoucherDate = ReceiptDate;
+                objCreditRow.AccountLedger = objPaymentMode;
+                objCreditRow.VoucherName = "FeeReceipt";
+                objCreditRow.VoucherSNo = SNo;
+                objCreditRow.DebitAmount = 0;
+                objCreditRow.CreditAmount = Convert.ToDouble(objFRD.Payable);
+                objCreditRow.Narration = StudentName.StudentName.StudentName + "-" + objFRD.FeeName + "-" + objFRD.FeeIndex;
+                objCreditRow.GroupName = objFRD.FeeName.Ledger.GroupName;
+                objCreditRow.LedgerName = objFRD.FeeName.Ledger;
+                objCreditRow.IsAdvance = true;
+                objCreditRow.VoucherType = 0;
+                objCreditRow.FinanceYearId = objYear;
+                objCreditRow.SchoolId = objSchool;
             }
         }
         #endregion
