@@ -95,7 +95,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							DevExpress.XtraEditors.XtraMessageBox.Show("Please Enter Challan / Bank ( Or )  Ledger ");
 							return;
 						}
-						AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", ((BaseObject)sc).Oid));
+						AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", sc.Oid));
 						ledger = csh;
 					}
 					else
@@ -108,14 +108,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						ledger = feeobj.FeeName.AccountLedger;
 					}
 					lgrbook = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ?", 
-						Convert.ToString(feeobj.ReceiptCode), ((BaseObject)sc).Oid));
+						Convert.ToString(feeobj.ReceiptCode), sc.Oid));
 
 					// Existing entries for this receipt are deleted first, so saving an edited
 					// receipt replaces its two entries instead of adding another pair.
 					if (lgrbook != null)
 					{
 						using (XPCollection<LedgerBook> instxn = new XPCollection<LedgerBook>(session, CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ?", 
-							Convert.ToString(feeobj.ReceiptCode), ((BaseObject)sc).Oid)))
+							Convert.ToString(feeobj.ReceiptCode), sc.Oid)))
 						{
 							session.Delete(instxn);
 						}
@@ -187,20 +187,20 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					// deleted and the whole day is rebuilt from the saved receipts. Saving any one
 					// receipt therefore reposts all of that day's totals.
 					lgrbook = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherDate] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ? ", 
-						Convert.ToDateTime(feeobj.ReceiptDate), ((BaseObject)sc).Oid));
+						Convert.ToDateTime(feeobj.ReceiptDate), sc.Oid));
 					if (lgrbook != null)
 					{
 						using (XPCollection<LedgerBook> instxn = new XPCollection<LedgerBook>(session, CriteriaOperator.Parse("[VoucherDate] = ? And VoucherName = 'MiscellaneousFee' And SchoolId = ?", 
-							Convert.ToDateTime(feeobj.ReceiptDate), ((BaseObject)sc).Oid)))
+							Convert.ToDateTime(feeobj.ReceiptDate), sc.Oid)))
 						{
 							session.Delete(instxn);
 						}
 					}
 
-					AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", ((BaseObject)sc).Oid));
+					AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", sc.Oid));
 					ledger = csh;
 					XPCollection<MiscellaneousFee> first1 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ",
-						 feeobj.ReceiptDate, ePaymentMode.Cash, ((BaseObject)sc).Oid), new SortProperty[0]);
+						 feeobj.ReceiptDate, ePaymentMode.Cash, sc.Oid), new SortProperty[0]);
 					// Cash receipts of the day are grouped by fee ledger, and each distinct ledger
 					// gets one debit/credit pair against the Cash ledger.
 					AccountLedger[] list11 = first1.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
@@ -212,7 +212,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						p = "MiscellaneousFee : ";
 						// Example: cash receipts of 500 and 300 on the same fee ledger give one
 						// pair with debit 800 and credit 800. The narration lists both receipts.
-						IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", feeobj.ReceiptDate, ePaymentMode.Cash, dr, ((BaseObject)sc).Oid));
+						IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", feeobj.ReceiptDate, ePaymentMode.Cash, dr, sc.Oid));
 						if (fcols != null)
 						{
 							foreach (MiscellaneousFee line in fcols)
@@ -271,12 +271,12 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					// Receipts in any mode other than cash are kept apart from cash and are
 					// grouped by fee ledger.
 					XPCollection<MiscellaneousFee> first2 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
-						 feeobj.ReceiptDate, ePaymentMode.Cash, ((BaseObject)sc).Oid), new SortProperty[0]);
+						 feeobj.ReceiptDate, ePaymentMode.Cash, sc.Oid), new SortProperty[0]);
 					AccountLedger[] list12 = first2.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
 					foreach (AccountLedger drrec in list12)
 					{
 						XPCollection<MiscellaneousFee> first3 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
-							feeobj.ReceiptDate, ePaymentMode.Cash, drrec, ((BaseObject)sc).Oid), new SortProperty[0]);
+							feeobj.ReceiptDate, ePaymentMode.Cash, drrec, sc.Oid), new SortProperty[0]);
 						// Within one fee ledger they are further split by the fee's AccountLedger,
 						// giving one pair per fee ledger and account ledger combination.
 						AccountLedger[] list22 = first3.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.AccountLedger).Distinct<AccountLedger>().ToArray<AccountLedger>();
@@ -287,7 +287,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							// Example: cheque receipts of 1000 to bank A and 400 to bank B under
 							// the same fee ledger post two pairs, one for 1000 and one for 400.
 							IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?",
-								feeobj.ReceiptDate, ePaymentMode.Cash, drrec, drpay, ((BaseObject)sc).Oid));
+								feeobj.ReceiptDate, ePaymentMode.Cash, drrec, drpay, sc.Oid));
 							if (fcols != null)
 							{
 								foreach (MiscellaneousFee line in fcols)
