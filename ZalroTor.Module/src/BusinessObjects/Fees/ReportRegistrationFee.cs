@@ -325,10 +325,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             IList<ReportDataV2> reportData = ObjectSpace.GetObjects<ReportDataV2>(new BinaryOperator("DisplayName", DocumentType, BinaryOperatorType.Equal));
             if (reportData != null)
             {
-                foreach (ReportDataV2 reportdatav21 in reportData)
+                foreach (ReportDataV2 rec in reportData)
                 {
-                    IReportDataV2 reportData1 = ObjectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("[DisplayName] = ?", reportdatav21.DisplayName));
-                    string reportContainerHandle = ReportDataProvider.ReportsStorage.GetReportContainerHandle(reportData1);
+                    IReportDataV2 currentReport = ObjectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("[DisplayName] = ?", rec.DisplayName));
+                    string reportContainerHandle = ReportDataProvider.ReportsStorage.GetReportContainerHandle(currentReport);
                     ReportServiceController controller = Frame.GetController<ReportServiceController>();
                     if (controller != null)
                     {
