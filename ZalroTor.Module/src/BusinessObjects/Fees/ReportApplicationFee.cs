@@ -392,7 +392,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     {
                         // Looks the report up again by display name. When several reports share
                         // the name, this returns the same one each time.
-                        IReportDataV2 currentReport = (IReportDataV2)base.ObjectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("[DisplayName] = ?", reportData.DisplayName));
+                        IReportDataV2 currentReport = base.ObjectSpace.FindObject<ReportDataV2>(CriteriaOperator.Parse("[DisplayName] = ?", reportData.DisplayName));
                         string reportContainerHandle = ReportDataProvider.ReportsStorage.GetReportContainerHandle(currentReport);
                         ReportServiceController reportHelperController = Frame.GetController<ReportServiceController>();
                         if (reportHelperController != null)
