@@ -793,7 +793,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                             // max 500, second book row, i = 3 gives "12" + "503" + "2" + "3" =
                             // 1250323. A result longer than Int64 throws.
                             Int64 objAccNo = Convert.ToInt64(FinanceYearId.FinanceYear.Replace("-", "") + (Convert.ToInt32(My_MaxAge) + i).ToString() + (coutDetails).ToString() + i.ToString());
-                            LibraryItems objLib = (LibraryItems)Session.FindObject<LibraryItems>(CriteriaOperator.Parse("TitleOfBook=? and IssueNo=? and AccessionNo=? ", item.ItemName, InwardNo, objAccNo));
+                            LibraryItems objLib = Session.FindObject<LibraryItems>(CriteriaOperator.Parse("TitleOfBook=? and IssueNo=? and AccessionNo=? ", item.ItemName, InwardNo, objAccNo));
                             if (objLib == null)
                                 objLib = ObjectSpace.CreateObject<LibraryItems>();
                             objLib.BookName = item.ItemName;
