@@ -108,7 +108,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
             foreach (OnlineFee lueFee in OnlineFees)
             {
-                temp_dblAmountPaid = temp_dblAmountPaid + (double)lueFee.Payable;
+                temp_dblAmountPaid = temp_dblAmountPaid + lueFee.Payable;
             }
 
             (dblAmountPaid) = (double?)Math.Round(temp_dblAmountPaid, 2);
