@@ -420,7 +420,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
                             int fineDays = (ReturnedDate - DueDate).Days;
                             if(fineDays > 0)
                             {
-                                this.objFineAmount = (double)Eligible.FineAmount * Convert.ToDouble(fineDays);
+                                this.objFineAmount = Eligible.FineAmount * Convert.ToDouble(fineDays);
                             }
                         }
                         else
@@ -431,7 +431,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
                             if (!(DueDays < Eligible.DaysEligible))
                             {
                                 int fineDays = DueDays - Eligible.DaysEligible;
-                                this.objFineAmount = (double)Eligible.FineAmount * Convert.ToDouble(fineDays);
+                                this.objFineAmount = Eligible.FineAmount * Convert.ToDouble(fineDays);
                             }
                         }
                     }
