@@ -198,19 +198,19 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
                     IAllowanceDeduction basic = os.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsBasicSalary = 1"));
                     // Percentage 12.5 with a basic ShortName of BASIC gives "[BASIC] * 0.125".
                     table.Columns[p.AllowanceName.ShortName].Expression =
-                        string.Format("[{0}] * {1}", basic.ShortName, (double)p.Percentage / 100);
+                        string.Format("[{0}] * {1}", basic.ShortName, p.Percentage / 100);
                 }
                 else if (p.AllowanceName.CalculateOn == eCalculateOn.GrossSalary)
                 {
                     IAllowanceDeduction gross = os.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsGrossSalary = 1"));
                     table.Columns[p.AllowanceName.ShortName].Expression =
-                        string.Format("[{0}] * {1}", gross.ShortName, (double)p.Percentage / 100);
+                        string.Format("[{0}] * {1}", gross.ShortName, p.Percentage / 100);
                 }
                 else if (p.AllowanceName.CalculateOn == eCalculateOn.CTC)
                 {
                     IAllowanceDeduction basic = os.FindObject<IAllowanceDeduction>(CriteriaOperator.Parse("IsCTC = 1"));
                     table.Columns[p.AllowanceName.ShortName].Expression =
-                        string.Format("[{0}] * {1}", basic.ShortName, (double)p.Percentage / 100);
+                        string.Format("[{0}] * {1}", basic.ShortName, p.Percentage / 100);
                 }
                 else
                     values[p.AllowanceName.ShortName] = p.Amount;
