@@ -293,7 +293,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             get
             {
                 object tmpBill = EvaluateAlias("BillAmount");
-                return dblBillAmount = tmpBill != null ? (double)Math.Round((double)tmpBill, 2) : 0;
+                return dblBillAmount = tmpBill != null ? Math.Round((double)tmpBill, 2) : 0;
             }
         }
 
