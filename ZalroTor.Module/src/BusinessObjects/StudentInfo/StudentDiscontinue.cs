@@ -238,8 +238,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                 {
                     // Requires the selected StudentSection to have a ClassName.
                     ClassMaster xCM = Session.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Oid = '{0}'", objStudentid.ClassName.Oid)));
-                    ClassMaster xCM1 = Session.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Hierarchy = '{0}'", xCM.Hierarchy + 1)));
-                    if (xCM1 == null)
+                    ClassMaster xCMNext = Session.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Hierarchy = '{0}'", xCM.Hierarchy + 1)));
+                    if (xCMNext == null)
                         boolCourseCompleted = true;
                 }
                 return boolCourseCompleted;
@@ -361,9 +361,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             if (qualified == true)
             {
                 ClassMaster xpClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Oid = '{0}'", objStudentid.ClassName.Oid)));
-                ClassMaster xpClass1 = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Hierarchy = '{0}'", xpClass.Hierarchy + 1)));
-                if(xpClass1 !=null)
-                qualifiedDesc = "Yes If So, to Which Class : " + xpClass1.ClassName + " ( " + xpClass1.ClassNameInWords + " )";
+                ClassMaster xpNextClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse(string.Format("Hierarchy = '{0}'", xpClass.Hierarchy + 1)));
+                if(xpNextClass !=null)
+                qualifiedDesc = "Yes If So, to Which Class : " + xpNextClass.ClassName + " ( " + xpNextClass.ClassNameInWords + " )";
                 else
                      qualifiedDesc ="Yes If So, to Which Class : ( Higher Studies )";
             }
@@ -383,10 +383,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             if (ObjectSpace == null)
                 return;
             AcademicYearMaster xpAcdYearM = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
-            AcademicYearMaster xpAcdYearM1 = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("StartYear =?", xpAcdYearM.EndYear));
-            StudentSection xpStudSection1 = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.Oid = ? and AcademicYearId.Oid = ?", objStudentid.StudentName.Oid, xpAcdYearM.Oid));
+            AcademicYearMaster xpNextAcdYearM = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("StartYear =?", xpAcdYearM.EndYear));
+            StudentSection xpCurrentStudSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.Oid = ? and AcademicYearId.Oid = ?", objStudentid.StudentName.Oid, xpAcdYearM.Oid));
             StudentMaster xpStuMaster = ObjectSpace.FindObject<StudentMaster>(CriteriaOperator.Parse(string.Format("Oid = '{0}'", objStudentid.StudentName.Oid)));
-            if (xpStudSection1 == null)
+            if (xpCurrentStudSection == null)
             {
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Null", "Student Not found in StudentSection for this Academicyear");
                 return;
@@ -396,36 +396,36 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             // the master gets "A" and the section gets "T". In every other case both get "A".
             if (strValue == "A")
             {
-                if (xpStudSection1.AcademicYearId == xpStuMaster.AcademicYearJoined && xpStudSection1.SectionName == null)
+                if (xpCurrentStudSection.AcademicYearId == xpStuMaster.AcademicYearJoined && xpCurrentStudSection.SectionName == null)
                 {
                     strValue = "N";
                     strValueR1 = "N";
 
                 }
-                else if (xpStudSection1.AcademicYearId != xpStuMaster.AcademicYearJoined && xpStudSection1.SectionName == null)
+                else if (xpCurrentStudSection.AcademicYearId != xpStuMaster.AcademicYearJoined && xpCurrentStudSection.SectionName == null)
                 {
                     strValue = "A"; strValueR1="T";
                 }
             }
             ConstantInfo xpConsti = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= '{1}'", 34, strValue)));
-            ConstantInfo xpConsti1 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= '{1}'", 34, strValueR1))); 
-            if (xpConsti == null || xpConsti1 == null)
+            ConstantInfo xpConstiSection = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= '{1}'", 34, strValueR1))); 
+            if (xpConsti == null || xpConstiSection == null)
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Null", "Constants Not found");
             else
             {
                 
 
-                if (xpAcdYearM1 != null)
+                if (xpNextAcdYearM != null)
                 {
                     // update the immediate next academicyear which might have been created to promote the student, ie discontinuing the next year promotion
-                    StudentSection xpStudSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' and AcademicYearId='{1}'", objStudentid.StudentName.Oid, xpAcdYearM1.Oid)));
+                    StudentSection xpStudSection = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' and AcademicYearId='{1}'", objStudentid.StudentName.Oid, xpNextAcdYearM.Oid)));
 
                     // Always looks up 'R', whatever strValue holds.
-                    ConstantInfo xpConsti2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc= 'R'",34, strValue));
+                    ConstantInfo xpConstiNextYear = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc= 'R'",34, strValue));
 
                     if (xpStudSection != null)
                     {
-                        xpStudSection.Status = xpConsti2;
+                        xpStudSection.Status = xpConstiNextYear;
                         xpStudSection.Save();
                     }
                 }
@@ -433,16 +433,16 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                         xpStuMaster.Status = xpConsti;
                         xpStuMaster.Save();
 
-                        xpStudSection1.Status = xpConsti1;
+                        xpCurrentStudSection.Status = xpConstiSection;
                         // A cancel always clears CourseCompleted on the section. Otherwise the
                         // value computed above is copied.
                         if (Cancel == true)
-                            xpStudSection1.CourseCompleted = false;
+                            xpCurrentStudSection.CourseCompleted = false;
                         else
-                            xpStudSection1.CourseCompleted = CourseCompleted;
+                            xpCurrentStudSection.CourseCompleted = CourseCompleted;
                         // Callers pass false for both cancel and delete.
-                        xpStudSection1.TCIssued = strTCIssued;
-                        xpStudSection1.Save();
+                        xpCurrentStudSection.TCIssued = strTCIssued;
+                        xpCurrentStudSection.Save();
             }
         }
         public void FeeDetails()
