@@ -528,7 +528,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             ObjectSpace = XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
             if (ItemName == null || IssueNo == null) return;
-            XPCollection<PurchaseInWardDetails> Rec = new XPCollection<PurchaseInWardDetails>(Session,
+            XPCollection<PurchaseInWardDetails> PurchaseRecs = new XPCollection<PurchaseInWardDetails>(Session,
                 CriteriaOperator.Parse("ItemName = ?  and PurchaseMasterId.Department = ? and PurchaseMasterId.Cancel = 0",
                     ItemName, IssueNo.IssueDept), new SortProperty("InvoiceDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
             // Purchase
@@ -544,9 +544,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     }
                 }
             }
-            if (Rec.Count > 0)
+            if (PurchaseRecs.Count > 0)
             {
-                foreach (PurchaseInWardDetails PaDetail in Rec)
+                foreach (PurchaseInWardDetails PaDetail in PurchaseRecs)
                 {
                     // Purchase lines with no stock left are skipped; they are read oldest invoice
                     // first from non-cancelled purchases of the issuing department.
@@ -568,11 +568,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 }
             }
             //Recevied
-            XPCollection<ItemGeneralDetail> Rec2 =
+            XPCollection<ItemGeneralDetail> ReceivedRecs =
                         new XPCollection<ItemGeneralDetail>(Session, CriteriaOperator.Parse("ItemName = ?  and IssueNo.ReceivedDept = ? and IssueNo.Cancel = 0", 
                             ItemName, IssueNo.IssueDept), new SortProperty("IssueNo.IssueDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
-            if (Rec2.Count > 0) {
-                foreach (ItemGeneralDetail objStock in Rec2) {
+            if (ReceivedRecs.Count > 0) {
+                foreach (ItemGeneralDetail objStock in ReceivedRecs) {
                     // Only received lines that still hold stock according to fnCurrentStock become
                     // candidates.
                     if (objStock.AvailableQty > 0) {
