@@ -436,9 +436,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         {
             get
             {
-                double dbl = 0;
-                dbl = fnCurrentStock();
-                return dbl;
+                return fnCurrentStock();
             }
             
         }
