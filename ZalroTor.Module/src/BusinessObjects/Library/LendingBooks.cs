@@ -631,8 +631,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
         public double Paid_Amount()
         {
             object Amount = Session.Evaluate<LibraryFineAmount>(CriteriaOperator.Parse("Sum(PaidAmount)"), CriteriaOperator.Parse("LendingID=? and Cancel ='False'", this));
-            double Paidamount = Convert.ToDouble(Amount);
-            return Paidamount;
+            return Convert.ToDouble(Amount);
         }
         
     }
