@@ -90,10 +90,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     }
                     // Non-cancelled purchases of this item for the consumption's department,
                     // oldest invoice first.
-                    XPCollection<PurchaseInWardDetails> d1 = new XPCollection<PurchaseInWardDetails>(s, CriteriaOperator.Parse("ItemName = ?  and PurchaseMasterId.Department = ? and PurchaseMasterId.Cancel = 0", d.ItemName, p.Department), new SortProperty("InvoiceDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
-                    if (d1.Count > 0)
+                    XPCollection<PurchaseInWardDetails> purchaseDetails = new XPCollection<PurchaseInWardDetails>(s, CriteriaOperator.Parse("ItemName = ?  and PurchaseMasterId.Department = ? and PurchaseMasterId.Cancel = 0", d.ItemName, p.Department), new SortProperty("InvoiceDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
+                    if (purchaseDetails.Count > 0)
                     {
-                        foreach (PurchaseInWardDetails di in d1)
+                        foreach (PurchaseInWardDetails di in purchaseDetails)
                         {
                             // Only purchase lines that still hold stock are used; a line that
                             // already has a FIFO record for this detail is passed over.
@@ -141,10 +141,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     }
                     // Non-cancelled issues of this item to the department, earliest issue first;
                     // consulted after the purchase pass, whose remaining quantity carries over.
-                    XPCollection<ItemGeneralDetail> d2 = new XPCollection<ItemGeneralDetail>(s, CriteriaOperator.Parse("ItemName = ?  and IssueNo.ReceivedDept = ? and IssueNo.Cancel = 0", d.ItemName, p.Department), new SortProperty("IssueNo.IssueDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
-                    if (d2.Count > 0)
+                    XPCollection<ItemGeneralDetail> issueDetails = new XPCollection<ItemGeneralDetail>(s, CriteriaOperator.Parse("ItemName = ?  and IssueNo.ReceivedDept = ? and IssueNo.Cancel = 0", d.ItemName, p.Department), new SortProperty("IssueNo.IssueDate", DevExpress.Xpo.DB.SortingDirection.Ascending));
+                    if (issueDetails.Count > 0)
                     {
-                        foreach (ItemGeneralDetail di in d2)
+                        foreach (ItemGeneralDetail di in issueDetails)
                         {
                             double qtyInStock = di.AvailableQty;
                             if (qtyInStock > 0)
