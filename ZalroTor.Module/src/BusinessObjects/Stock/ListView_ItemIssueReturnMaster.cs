@@ -42,16 +42,16 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     // A user with no departments gets no filter and sees every row.
                     if (userdept.Count() > 0)
                     {
-                        CriteriaOperator opt = new InOperator("ReturnDepartment.Description", userdept);
-                        CriteriaOperator opt1 = new InOperator("ReceivedDept.Description", userdept);
-                        CriteriaOperator opt2 = CriteriaOperator.Or(opt, opt1);
+                        CriteriaOperator optReturnDept = new InOperator("ReturnDepartment.Description", userdept);
+                        CriteriaOperator optReceivedDept = new InOperator("ReceivedDept.Description", userdept);
+                        CriteriaOperator optEitherDept = CriteriaOperator.Or(optReturnDept, optReceivedDept);
 
                         // The filter is skipped for views whose type name is DetailView. The fixed
                         // key replaces any earlier filter stored under the same name rather than
                         // adding a second one.
                         if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
                         {
-                            View.CollectionSource.Criteria["FilterByItem2"] = opt2;
+                            View.CollectionSource.Criteria["FilterByItem2"] = optEitherDept;
                         }
                     }
                 }
