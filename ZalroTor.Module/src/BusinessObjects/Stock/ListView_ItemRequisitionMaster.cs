@@ -28,8 +28,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
             if (View.Id.Contains("ItemRequisitionMaster_ListView"))
             {
-                CriteriaOperator groupOperator1 = null;
-                CriteriaOperator groupOperator2 = null;
+                CriteriaOperator requisitionDeptOperator = null;
+                CriteriaOperator receivedDeptOperator = null;
 
                 IObjectSpace os = View.ObjectSpace;
 
@@ -42,15 +42,15 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
                     if (odepartments.Count() > 0)
                     {
-                        groupOperator1 = new InOperator("RequisitionDept.Description", odepartments);
-                        groupOperator2 = new InOperator("ReceivedDept.Description", odepartments);
+                        requisitionDeptOperator = new InOperator("RequisitionDept.Description", odepartments);
+                        receivedDeptOperator = new InOperator("ReceivedDept.Description", odepartments);
 
                         if (string.Compare(View.GetType().Name, "DetailView") != 0)
                         {
                             // Both department conditions are combined with OR under one key, so a
                             // row shows when either its requisition or its received department is
                             // in the user's list.
-                            View.CollectionSource.Criteria["FilterByItem1"] = CriteriaOperator.Or(groupOperator1, groupOperator2);
+                            View.CollectionSource.Criteria["FilterByItem1"] = CriteriaOperator.Or(requisitionDeptOperator, receivedDeptOperator);
                             View.CollectionSource.Criteria["FilterByItem2"] = null;
                         }
 
