@@ -1009,9 +1009,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             AccountLedger objLedgerPurchase = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", PurchaseUnit.LedgerName, objSchool.Oid));
             if (objLedgerPurchase == null)
             {
-                AccountLedger objLedgerPurchase1 = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(String.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Purchase A/c", objSchool.Oid)));
+                AccountLedger objLedgerPurchaseAc = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(String.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Purchase A/c", objSchool.Oid)));
 
-                if (objLedgerPurchase1 == null)
+                if (objLedgerPurchaseAc == null)
                 {
                     objLedgerPurchase = ObjectSpace.CreateObject<AccountLedger>();
                     objLedgerPurchase.LedgerName = "Purchase A/c";
@@ -1019,7 +1019,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     objLedgerPurchase.SchoolId = objSchool;
                 }
                 else
-                    objLedgerPurchase = objLedgerPurchase1;
+                    objLedgerPurchase = objLedgerPurchaseAc;
             }
             objPostingToLedgerBook.VoucherNo = strInvoiceNo;
             objPostingToLedgerBook.InvoiceNo = strInvoiceNo;
