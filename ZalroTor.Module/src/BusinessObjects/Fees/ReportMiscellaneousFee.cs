@@ -199,12 +199,12 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
 					AccountLedger csh = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse("[LedgerName] = ? And SchoolId = ?", "Cash", sc.Oid));
 					ledger = csh;
-					XPCollection<MiscellaneousFee> first1 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ",
+					XPCollection<MiscellaneousFee> cashFees = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode= ? and SchoolId = ? ",
 						 feeobj.ReceiptDate, ePaymentMode.Cash, sc.Oid), new SortProperty[0]);
 					// Cash receipts of the day are grouped by fee ledger, and each distinct ledger
 					// gets one debit/credit pair against the Cash ledger.
-					AccountLedger[] list11 = first1.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
-					foreach (AccountLedger dr in list11)
+					AccountLedger[] cashLedgers = cashFees.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
+					foreach (AccountLedger dr in cashLedgers)
 					{
 						// The totals and the narration live in fields, so they must be reset for
 						// each ledger or the previous ledger's sums would carry over.
@@ -270,17 +270,17 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
 					// Receipts in any mode other than cash are kept apart from cash and are
 					// grouped by fee ledger.
-					XPCollection<MiscellaneousFee> first2 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
+					XPCollection<MiscellaneousFee> otherFees = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
 						 feeobj.ReceiptDate, ePaymentMode.Cash, sc.Oid), new SortProperty[0]);
-					AccountLedger[] list12 = first2.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
-					foreach (AccountLedger drrec in list12)
+					AccountLedger[] otherLedgers = otherFees.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.Ledger).Distinct<AccountLedger>().ToArray<AccountLedger>();
+					foreach (AccountLedger drrec in otherLedgers)
 					{
-						XPCollection<MiscellaneousFee> first3 = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
+						XPCollection<MiscellaneousFee> ledgerFees = new XPCollection<MiscellaneousFee>(session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
 							feeobj.ReceiptDate, ePaymentMode.Cash, drrec, sc.Oid), new SortProperty[0]);
 						// Within one fee ledger they are further split by the fee's AccountLedger,
 						// giving one pair per fee ledger and account ledger combination.
-						AccountLedger[] list22 = first3.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.AccountLedger).Distinct<AccountLedger>().ToArray<AccountLedger>();
-						foreach (AccountLedger drpay in list22)
+						AccountLedger[] payLedgers = ledgerFees.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.AccountLedger).Distinct<AccountLedger>().ToArray<AccountLedger>();
+						foreach (AccountLedger drpay in payLedgers)
 						{
 							i = 0;
 							r = " MiscellaneousFee :";
