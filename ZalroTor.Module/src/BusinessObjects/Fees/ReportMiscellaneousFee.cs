@@ -33,10 +33,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 		/// These fields keep their values between commits. Each posting path overwrites them before
 		/// it uses them.
 		/// </summary>
-		string p = " Miscellaneous Fee : ";
-		double a = 0;
-		double i = 0;
-		string r = " Miscellaneous Fee : ";
+		string strNarration = " Miscellaneous Fee : ";
+		double dblAmount = 0;
+		double dblNonCashAmount = 0;
+		string strNonCashNarration = " Miscellaneous Fee : ";
 		DetailView dv;
 		protected override void OnActivated()
 		{
@@ -125,14 +125,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					// removes its entries and posts nothing. This return also skips the print
 					// preview.
 					if (feeobj.Cancel) { ObjectSpace.CommitChanges(); return; }
-					a = feeobj.Amount;
+					dblAmount = feeobj.Amount;
 
 					if (feeobj.ReceiptTo == MiscellaneousFee.Option.ClassSectionwise)
-						p = feeobj.ReceiptNo + " ( " + feeobj.ClassName.ClassName + "/" + feeobj.SectionName.SectionName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
+						strNarration = feeobj.ReceiptNo + " ( " + feeobj.ClassName.ClassName + "/" + feeobj.SectionName.SectionName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
 					else if (feeobj.ReceiptTo == MiscellaneousFee.Option.Studentwise)
-						p = feeobj.ReceiptNo + " ( " + feeobj.StudentName.StudentName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
+						strNarration = feeobj.ReceiptNo + " ( " + feeobj.StudentName.StudentName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
 					else
-						p = feeobj.ReceiptNo + " ( " + feeobj.ApplicantName.ApplicantName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
+						strNarration = feeobj.ReceiptNo + " ( " + feeobj.ApplicantName.ApplicantName + "/" + feeobj.FeeName.FeeName + " : " + feeobj.Amount.ToString() + " ) ";
 					// Each receipt posts two entries of equal amount, a debit and a credit, so the
 					// voucher balances.
 					sno = 1;
@@ -142,9 +142,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.AccountLedger = feeobj.FeeName.Ledger;
 					lgrbook.VoucherName = "MiscellaneousFee";
 					lgrbook.VoucherSNo = sno;
-					lgrbook.DebitAmount = a;
+					lgrbook.DebitAmount = dblAmount;
 					lgrbook.CreditAmount = 0;
-					lgrbook.Narration = p;
+					lgrbook.Narration = strNarration;
 					lgrbook.GroupName = ledger.GroupName;
 					lgrbook.LedgerName = ledger;
 					lgrbook.IsAdvance = true;
@@ -161,8 +161,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					lgrbook.VoucherName = "MiscellaneousFee";
 					lgrbook.VoucherSNo = sno;
 					lgrbook.DebitAmount = 0;
-					lgrbook.CreditAmount = a;
-					lgrbook.Narration = p;
+					lgrbook.CreditAmount = dblAmount;
+					lgrbook.Narration = strNarration;
 					lgrbook.GroupName =  feeobj.FeeName.Ledger.GroupName;
 					lgrbook.LedgerName = feeobj.FeeName.Ledger;
 					lgrbook.IsAdvance = true;
@@ -208,8 +208,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 					{
 						// The totals and the narration live in fields, so they must be reset for
 						// each ledger or the previous ledger's sums would carry over.
-						a = 0;
-						p = "MiscellaneousFee : ";
+						dblAmount = 0;
+						strNarration = "MiscellaneousFee : ";
 						// Example: cash receipts of 500 and 300 on the same fee ledger give one
 						// pair with debit 800 and credit 800. The narration lists both receipts.
 						IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", feeobj.ReceiptDate, ePaymentMode.Cash, dr, sc.Oid));
@@ -217,14 +217,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						{
 							foreach (MiscellaneousFee line in fcols)
 							{
-								a = a + line.Amount;
+								dblAmount = dblAmount + line.Amount;
 
 								if (line.ReceiptTo == MiscellaneousFee.Option.ClassSectionwise)
-									p = p + " " + line.ReceiptNo + line.ClassName.ClassName + "/" + line.SectionName.SectionName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
+									strNarration = strNarration + " " + line.ReceiptNo + line.ClassName.ClassName + "/" + line.SectionName.SectionName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
 								else if (line.ReceiptTo == MiscellaneousFee.Option.Studentwise)
-									p = p + " " + line.ReceiptNo + " ( " + line.StudentName.StudentName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
+									strNarration = strNarration + " " + line.ReceiptNo + " ( " + line.StudentName.StudentName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
 								else
-									p = p + " " + line.ReceiptNo + " ( " + line.ApplicantName.ApplicantName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
+									strNarration = strNarration + " " + line.ReceiptNo + " ( " + line.ApplicantName.ApplicantName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
 							}
 						}
 						// The serial number restarts for every pair, so each pair always holds
@@ -236,9 +236,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.AccountLedger = dr;
 						lgrbook.VoucherName = "MiscellaneousFee";
 						lgrbook.VoucherSNo = sno;
-						lgrbook.DebitAmount = a;
+						lgrbook.DebitAmount = dblAmount;
 						lgrbook.CreditAmount = 0;
-						lgrbook.Narration = p;
+						lgrbook.Narration = strNarration;
 						lgrbook.GroupName = ledger.GroupName;
 						lgrbook.LedgerName = ledger;
 						lgrbook.IsAdvance = true;
@@ -255,8 +255,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						lgrbook.VoucherName = "MiscellaneousFee";
 						lgrbook.VoucherSNo = sno;
 						lgrbook.DebitAmount = 0;
-						lgrbook.CreditAmount = a;
-						lgrbook.Narration = p;
+						lgrbook.CreditAmount = dblAmount;
+						lgrbook.Narration = strNarration;
 						lgrbook.GroupName = dr.GroupName;
 						lgrbook.LedgerName = dr;
 						lgrbook.IsAdvance = true;
@@ -282,8 +282,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 						AccountLedger[] payLedgers = ledgerFees.AsEnumerable<MiscellaneousFee>().Select<MiscellaneousFee, AccountLedger>(row => row.FeeName.AccountLedger).Distinct<AccountLedger>().ToArray<AccountLedger>();
 						foreach (AccountLedger drpay in payLedgers)
 						{
-							i = 0;
-							r = " MiscellaneousFee :";
+							dblNonCashAmount = 0;
+							strNonCashNarration = " MiscellaneousFee :";
 							// Example: cheque receipts of 1000 to bank A and 400 to bank B under
 							// the same fee ledger post two pairs, one for 1000 and one for 400.
 							IList<MiscellaneousFee> fcols = ObjectSpace.GetObjects<MiscellaneousFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?",
@@ -292,14 +292,14 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							{
 								foreach (MiscellaneousFee line in fcols)
 								{
-									i = i + line.Amount;
+									dblNonCashAmount = dblNonCashAmount + line.Amount;
 
 									if (line.ReceiptTo == MiscellaneousFee.Option.ClassSectionwise)
-										r = r + " " + line.ReceiptNo + line.ClassName.ClassName + "/" + line.SectionName.SectionName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString()+"/"+line.PaymentMode+"/"+line.PaymentRef+ " ) ";
+										strNonCashNarration = strNonCashNarration + " " + line.ReceiptNo + line.ClassName.ClassName + "/" + line.SectionName.SectionName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString()+"/"+line.PaymentMode+"/"+line.PaymentRef+ " ) ";
 									else if (line.ReceiptTo == MiscellaneousFee.Option.Studentwise )
-										r = r + " " + line.ReceiptNo + " ( " + line.StudentName.StudentName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
+										strNonCashNarration = strNonCashNarration + " " + line.ReceiptNo + " ( " + line.StudentName.StudentName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
 									else
-										r = r + " " + line.ReceiptNo + " ( " + line.ApplicantName.ApplicantName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
+										strNonCashNarration = strNonCashNarration + " " + line.ReceiptNo + " ( " + line.ApplicantName.ApplicantName + "/" + line.FeeName.FeeName + " : " + line.Amount.ToString() + "/" + line.PaymentMode + "/" + line.PaymentRef + " ) ";
 								}
 							}
 							sno = 1;
@@ -309,9 +309,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.AccountLedger = drrec;
 							lgrbook.VoucherName = "MiscellaneousFee";
 							lgrbook.VoucherSNo = sno;
-							lgrbook.DebitAmount = i;
+							lgrbook.DebitAmount = dblNonCashAmount;
 							lgrbook.CreditAmount = 0;
-							lgrbook.Narration = r;
+							lgrbook.Narration = strNonCashNarration;
 							lgrbook.GroupName = drpay.GroupName;
 							lgrbook.LedgerName = drpay;
 							lgrbook.IsAdvance = true;
@@ -328,8 +328,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 							lgrbook.VoucherName = "MiscellaneousFee";
 							lgrbook.VoucherSNo = sno;
 							lgrbook.DebitAmount = 0;
-							lgrbook.CreditAmount = i;
-							lgrbook.Narration = r;
+							lgrbook.CreditAmount = dblNonCashAmount;
+							lgrbook.Narration = strNonCashNarration;
 							lgrbook.GroupName = drrec.GroupName;
 							lgrbook.LedgerName = drrec;
 							lgrbook.IsAdvance = true;
