@@ -209,10 +209,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                         // from one ledger do not carry into the next.
                         dr = 0;
                         Narration = "RegistrationFee : ";
-                        IList<RegistrationFee> a = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
-                        if (a != null)
+                        IList<RegistrationFee> cashReceipts = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
+                        if (cashReceipts != null)
                         {
-                            foreach (RegistrationFee req in a)
+                            foreach (RegistrationFee req in cashReceipts)
                             {
                                 dr = dr + req.Amount;
                                 // In day-wise mode the narration accumulates the details of every
@@ -260,20 +260,20 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Non-cash receipts are grouped by the pair of Ledger and AccountLedger, so
                     // each distinct pair gets its own summed entries. For example, 200 by cheque
                     // and 100 by card with the same two ledgers give one pair of 300.
-                    XPCollection<RegistrationFee> fees1 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ", registrationfee.ReceiptDate, ePaymentMode.Cash, school.Oid));
-                    var query1 = (from row in fees1.AsEnumerable() select row.FeeName.Ledger).Distinct().ToArray();
-                    foreach (var item in query1)
+                    XPCollection<RegistrationFee> nonCashFees = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ", registrationfee.ReceiptDate, ePaymentMode.Cash, school.Oid));
+                    var nonCashLedgers = (from row in nonCashFees.AsEnumerable() select row.FeeName.Ledger).Distinct().ToArray();
+                    foreach (var item in nonCashLedgers)
                     {
-                        XPCollection<RegistrationFee> fees2 = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
-                        var query2 = (from row in fees2.AsEnumerable() select row.FeeName.AccountLedger).Distinct().ToArray();
-                        foreach (var item1 in query2)
+                        XPCollection<RegistrationFee> ledgerFees = new XPCollection<RegistrationFee>(_session, CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, school.Oid));
+                        var payLedgers = (from row in ledgerFees.AsEnumerable() select row.FeeName.AccountLedger).Distinct().ToArray();
+                        foreach (var payLedger in payLedgers)
                         {
                             cr = 0;
                             Narration1 = " RegistrationFee :";
-                            IList<RegistrationFee> b = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, item1, school.Oid));
-                            if (b != null)
+                            IList<RegistrationFee> nonCashReceipts = ObjectSpace.GetObjects<RegistrationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?", registrationfee.ReceiptDate, ePaymentMode.Cash, item, payLedger, school.Oid));
+                            if (nonCashReceipts != null)
                             {
-                                foreach (RegistrationFee req in b)
+                                foreach (RegistrationFee req in nonCashReceipts)
                                 {
                                     cr = cr + req.Amount;
                                     Narration1 = Narration1 + " " + req.ReceiptNo + " ( " + req.ApplicantName.ApplicantName + "/" + req.FeeName.FeeName + " : " + req.Amount.ToString() + "/" + req.PaymentMode + "/" + req.PaymentRef + " ) ";
@@ -289,8 +289,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             ls.DebitAmount = cr;
                             ls.CreditAmount = 0;
                             ls.Narration = Narration1;
-                            ls.GroupName = item1.GroupName;
-                            ls.LedgerName = item1;
+                            ls.GroupName = payLedger.GroupName;
+                            ls.LedgerName = payLedger;
                             ls.IsAdvance = true;
                             ls.VoucherType = (int)VoucherType.None;
                             ls.DataInput = datalocation;
@@ -300,7 +300,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             ls = ObjectSpace.CreateObject<LedgerBook>();
                             ls.VoucherNo = registrationfee.ReceiptCode;
                             ls.VoucherDate = registrationfee.ReceiptDate;
-                            ls.AccountLedger = item1;
+                            ls.AccountLedger = payLedger;
                             ls.VoucherName = "RegistrationFee";
                             ls.VoucherSNo = j;
                             ls.DebitAmount = 0;
