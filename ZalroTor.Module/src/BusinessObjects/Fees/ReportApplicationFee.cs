@@ -74,9 +74,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             // posts.
             if ((Captions.ShowAccounts && View.Id == "StudentEnquiry_DetailView") || View.Id == "ApplicationFee_DetailView")
             {
-                double Amt = 0, Amt1 = 0;
+                double Amt = 0, NonCashAmt = 0;
                 string Narra = " ApplicationFee Fee : ";
-                string Narra1 = " ApplicationFee Fee : ";
+                string NonCashNarra = " ApplicationFee Fee : ";
 
                 ApplicationFee Rt = null;
                 if (View.Id == "StudentEnquiry_DetailView")
@@ -232,18 +232,18 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     // Example: three cash fees of 200, 300 and 500, two on ledger A and one on
                     // ledger B, give a pair for A with amount 500 and a pair for B with amount
                     // 500.
-                    AccountLedger[] LA = xp.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
-                    foreach (AccountLedger Ledger in LA)
+                    AccountLedger[] cashLedgers = xp.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                    foreach (AccountLedger Ledger in cashLedgers)
                     {
                         // The total and narration are reset for each ledger, so each pair covers
                         // only its own ledger.
                         Amt = 0;
                         Narra = "ApplicationFee : ";
-                        IList<ApplicationFee> object1 = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?",
+                        IList<ApplicationFee> cashReceipts = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False'  and PaymentMode=? and FeeName.Ledger=? and SchoolId = ?",
                      Rt.ReceiptDate, ePaymentMode.Cash, Ledger, School.Oid));
-                        if (object1 != null)
+                        if (cashReceipts != null)
                         {
-                            foreach (ApplicationFee fee in object1)
+                            foreach (ApplicationFee fee in cashReceipts)
                             {
                                 Amt = Amt + fee.Amount;
                                 Narra = Narra + " " + fee.ReceiptNo + " ( " + fee.EnquiryApplicantName.ApplicantName + "/" + fee.FeeName.FeeName + " : " + fee.Amount.ToString() + "/" + fee.PaymentMode + "/" + fee.PaymentRef + " ) ";
@@ -297,33 +297,33 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
                     // Non-cash fees are grouped in two levels: first by income ledger, then by the
                     // fee's bank or account ledger. Each distinct combination gets its own pair.
-                    DevExpress.Xpo.XPCollection<ApplicationFee> xp1 = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
+                    DevExpress.Xpo.XPCollection<ApplicationFee> xpNonCash = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and SchoolId = ? ",
                       Rt.ReceiptDate, ePaymentMode.Cash, School.Oid));
 
-                    AccountLedger[] LA1 = xp1.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
-                    foreach (AccountLedger Ledger1 in LA1)
+                    AccountLedger[] nonCashLedgers = xpNonCash.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                    foreach (AccountLedger nonCashLedger in nonCashLedgers)
                     {
                         DevExpress.Xpo.XPCollection<ApplicationFee> fx = new DevExpress.Xpo.XPCollection<ApplicationFee>(S, CriteriaOperator.Parse(@"ReceiptDate = ? and Cancel='False'  and PaymentMode!= ? and FeeName.Ledger=? and SchoolId = ?",
-                           Rt.ReceiptDate, ePaymentMode.Cash, Ledger1, School.Oid));
+                           Rt.ReceiptDate, ePaymentMode.Cash, nonCashLedger, School.Oid));
 
                         // Example: two fees on ledger A, one paid to bank X and one to bank Y,
                         // give two pairs under A.
-                        AccountLedger[] fA1 = fx.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
-                        foreach (AccountLedger fee in fA1)
+                        AccountLedger[] payLedgers = fx.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
+                        foreach (AccountLedger payLedger in payLedgers)
                         {
                             // The total and narration are reset for each income ledger and bank
                             // ledger pair.
-                            Amt1 = 0;
-                            Narra1 = " ApplicationFee :";
+                            NonCashAmt = 0;
+                            NonCashNarra = " ApplicationFee :";
                             IList<ApplicationFee> fobject = base.ObjectSpace.GetObjects<ApplicationFee>(CriteriaOperator.Parse("ReceiptDate = ? and Cancel='False' and PaymentMode != ? and FeeName.Ledger=? and FeeName.AccountLedger=? and SchoolId = ?",
-                        Rt.ReceiptDate, ePaymentMode.Cash, Ledger1, fee, School.Oid));
+                        Rt.ReceiptDate, ePaymentMode.Cash, nonCashLedger, payLedger, School.Oid));
                             if (fobject != null)
                             {
                                 foreach (ApplicationFee fees in fobject)
                                 {
-                                    Amt1 = Amt1 + fees.Amount;
+                                    NonCashAmt = NonCashAmt + fees.Amount;
 
-                                    Narra1 = Narra1 + " " + fees.ReceiptNo + " ( " + fees.EnquiryApplicantName.ApplicantName + "/" + fees.FeeName.FeeName + " : " + fees.Amount.ToString() + "/" + fees.PaymentMode + "/" + fees.PaymentRef + " ) ";
+                                    NonCashNarra = NonCashNarra + " " + fees.ReceiptNo + " ( " + fees.EnquiryApplicantName.ApplicantName + "/" + fees.FeeName.FeeName + " : " + fees.Amount.ToString() + "/" + fees.PaymentMode + "/" + fees.PaymentRef + " ) ";
                                 }
                             }
                             int i = 1;
@@ -331,17 +331,17 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             LedgerBook = base.ObjectSpace.CreateObject<LedgerBook>();
                             LedgerBook.VoucherNo = Rt.ReceiptCode;
                             LedgerBook.VoucherDate = Rt.ReceiptDate;
-                            LedgerBook.AccountLedger = Ledger1;
+                            LedgerBook.AccountLedger = nonCashLedger;
                             LedgerBook.VoucherName = "ApplicationFee";
                             LedgerBook.VoucherSNo = i;
-                            LedgerBook.DebitAmount = Amt1;
+                            LedgerBook.DebitAmount = NonCashAmt;
                             LedgerBook.CreditAmount = 0;
-                            LedgerBook.Narration = Narra1;
+                            LedgerBook.Narration = NonCashNarra;
 
                             // Debit row: its LedgerName is the bank or account ledger, and its
                             // AccountLedger is the income ledger. The credit row below swaps them.
-                            LedgerBook.GroupName = fee.GroupName;
-                            LedgerBook.LedgerName = fee;
+                            LedgerBook.GroupName = payLedger.GroupName;
+                            LedgerBook.LedgerName = payLedger;
                             LedgerBook.IsAdvance = true;
                             LedgerBook.VoucherType = (int)VoucherType.Payment;
                             LedgerBook.DataInput = DataLocation;
@@ -351,15 +351,15 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             LedgerBook = base.ObjectSpace.CreateObject<LedgerBook>();
                             LedgerBook.VoucherNo = Rt.ReceiptCode;
                             LedgerBook.VoucherDate = Rt.ReceiptDate;
-                            LedgerBook.AccountLedger = fee;
+                            LedgerBook.AccountLedger = payLedger;
                             LedgerBook.VoucherName = "ApplicationFee";
                             LedgerBook.VoucherSNo = i;
                             LedgerBook.DebitAmount = 0;
-                            LedgerBook.CreditAmount = Amt1;
-                            LedgerBook.Narration = Narra1;
+                            LedgerBook.CreditAmount = NonCashAmt;
+                            LedgerBook.Narration = NonCashNarra;
 
-                            LedgerBook.GroupName = Ledger1.GroupName;
-                            LedgerBook.LedgerName = Ledger1;
+                            LedgerBook.GroupName = nonCashLedger.GroupName;
+                            LedgerBook.LedgerName = nonCashLedger;
                             LedgerBook.IsAdvance = true;
                             LedgerBook.VoucherType = (int)VoucherType.Payment;
                             LedgerBook.DataInput = DataLocation;
