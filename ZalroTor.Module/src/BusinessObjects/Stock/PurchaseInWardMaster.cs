@@ -1035,7 +1035,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             objPostingToLedgerBook.GroupName = refAccountLedger.GroupName;
             objPostingToLedgerBook.LedgerName = refAccountLedger;
             objPostingToLedgerBook.IsAdvance = false;
-            objPostingToLedgerBook.VoucherType = 3;
+            objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
             objPostingToLedgerBook.RupeesInWord = this.RupeesInWords;
             objPostingToLedgerBook.DataInput = DataInput;
             objPostingToLedgerBook.PaidThrough = IssuePerson == null ? " " : IssuePerson.StaffName;
@@ -1057,7 +1057,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             objPostingToLedgerBook.GroupName = objLedgerPurchase.GroupName;
             objPostingToLedgerBook.LedgerName = objLedgerPurchase;
             objPostingToLedgerBook.IsAdvance = false;
-            objPostingToLedgerBook.VoucherType = 3;
+            objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
             objPostingToLedgerBook.SchoolId = objSchool;
             objPostingToLedgerBook.DataInput = DataInput;
             objPostingToLedgerBook.PaidThrough = IssuePerson == null ? " " : IssuePerson.StaffName;
@@ -1088,7 +1088,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         objPostingToLedgerBook.LedgerName = objVATRegister.InputVATLedger;
                         objPostingToLedgerBook.IsAdvance = false;
                         objPostingToLedgerBook.RupeesInWord = this.RupeesInWords;
-                        objPostingToLedgerBook.VoucherType = 3;
+                        objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
                         objPostingToLedgerBook.DataInput = DataInput;
                         objPostingToLedgerBook.SchoolId = objSchool;
                         objPostingToLedgerBook.FinanceYearId = objFinanceYear;
@@ -1123,7 +1123,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 objPostingToLedgerBook.GroupName = objLedgerTrade.GroupName;
                 objPostingToLedgerBook.LedgerName = objLedgerTrade;
                 objPostingToLedgerBook.IsAdvance = false;
-                objPostingToLedgerBook.VoucherType = 3;
+                objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
                 objPostingToLedgerBook.SchoolId = objSchool;
                 objPostingToLedgerBook.DataInput = DataInput;
                 objPostingToLedgerBook.FinanceYearId = objFinanceYear;
@@ -1159,7 +1159,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 objPostingToLedgerBook.LedgerName = objLedgerTrade;
                 objPostingToLedgerBook.RupeesInWord = this.RupeesInWords;
                 objPostingToLedgerBook.IsAdvance = false;
-                objPostingToLedgerBook.VoucherType = 3;
+                objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
                 objPostingToLedgerBook.SchoolId = objSchool;
                 objPostingToLedgerBook.DataInput = DataInput;
                 objPostingToLedgerBook.FinanceYearId = objFinanceYear;
@@ -1195,7 +1195,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 objPostingToLedgerBook.AccountLedger = refAccountLedger;
                 objPostingToLedgerBook.RupeesInWord = this.RupeesInWords;
                 objPostingToLedgerBook.IsAdvance = false;
-                objPostingToLedgerBook.VoucherType = 3;
+                objPostingToLedgerBook.VoucherType = (int)VoucherType.Purchase;
                 objPostingToLedgerBook.SchoolId = objSchool;
                 objPostingToLedgerBook.DataInput = DataInput;
                 objPostingToLedgerBook.FinanceYearId = objFinanceYear;
