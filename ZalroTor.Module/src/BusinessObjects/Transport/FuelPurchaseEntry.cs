@@ -415,7 +415,7 @@ namespace ZalroTor.Module.BusinessObjects.Transport
                 objsales.GroupName = LedgerName.GroupName;
                 objsales.LedgerName = LedgerName;
                 objsales.IsAdvance = false;
-                objsales.VoucherType = 3;
+                objsales.VoucherType = (int)VoucherType.Purchase;
                 objsales.SchoolId = school;
                 objsales.FinanceYearId = finance;
             }
