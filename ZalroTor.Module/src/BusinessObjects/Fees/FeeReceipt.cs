@@ -799,7 +799,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 objDebitRow.GroupName = objPaymentMode.GroupName;
                 objDebitRow.LedgerName = objPaymentMode;
                 objDebitRow.IsAdvance = true;
-                objDebitRow.VoucherType = 0;
+                objDebitRow.VoucherType = (int)VoucherType.None;
                 objDebitRow.FinanceYearId = objYear;
                 objDebitRow.SchoolId = objSchool;
 
@@ -819,7 +819,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 objCreditRow.GroupName = objFRD.FeeName.Ledger.GroupName;
                 objCreditRow.LedgerName = objFRD.FeeName.Ledger;
                 objCreditRow.IsAdvance = true;
-                objCreditRow.VoucherType = 0;
+                objCreditRow.VoucherType = (int)VoucherType.None;
                 objCreditRow.FinanceYearId = objYear;
                 objCreditRow.SchoolId = objSchool;
             }
