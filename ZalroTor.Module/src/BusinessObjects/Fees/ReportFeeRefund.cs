@@ -134,7 +134,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             objLedgerBook.GroupName = LL.GroupName;
                             objLedgerBook.LedgerName = LL;
                             objLedgerBook.IsAdvance = true;
-                            objLedgerBook.VoucherType = 0;
+                            objLedgerBook.VoucherType = (int)VoucherType.None;
                             objLedgerBook.FinanceYearId = fymasterid;
                             objLedgerBook.SchoolId = schid;
                             i++;
@@ -150,7 +150,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             objLedgerBook.GroupName = AL.GroupName;
                             objLedgerBook.LedgerName = AL;
                             objLedgerBook.IsAdvance = true;
-                            objLedgerBook.VoucherType = 0;
+                            objLedgerBook.VoucherType = (int)VoucherType.None;
                             objLedgerBook.FinanceYearId = fymasterid;
                             objLedgerBook.SchoolId = schid;
                             objLedgerBook.Save();
@@ -175,7 +175,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 objLedgerBook.GroupName = LL.GroupName;
                                 objLedgerBook.LedgerName = LL;
                                 objLedgerBook.IsAdvance = true;
-                                objLedgerBook.VoucherType = 0;
+                                objLedgerBook.VoucherType = (int)VoucherType.None;
                                 objLedgerBook.FinanceYearId = fymasterid;
                                 objLedgerBook.SchoolId = schid;
                                 i++;
@@ -191,7 +191,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                 objLedgerBook.GroupName = AL.GroupName;
                                 objLedgerBook.LedgerName = AL;
                                 objLedgerBook.IsAdvance = true;
-                                objLedgerBook.VoucherType = 0;
+                                objLedgerBook.VoucherType = (int)VoucherType.None;
                                 objLedgerBook.FinanceYearId = fymasterid;
                                 objLedgerBook.SchoolId = schid;
                                 objLedgerBook.Save();
