@@ -256,11 +256,11 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                         Completed = Completed + 1;
                 }
                 if (NotStarted == SectionExamPlanning.Count)
-                    NotStarted = 0;
+                    NotStarted = (int)TaskStatus.NotStarted;
                 else if (Completed == SectionExamPlanning.Count)
-                    NotStarted = 4;
+                    NotStarted = (int)TaskStatus.Completed;
                 else
-                    NotStarted = 2;
+                    NotStarted = (int)TaskStatus.WaitingForSomeoneElse;
                 return (TaskStatus)NotStarted;
             }
         }
@@ -423,11 +423,11 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                         Completed = Completed + 1;
                 }
                 if (NotStarted == MarkEntrySettings.Count)
-                    NotStarted = 0;
+                    NotStarted = (int)TaskStatus.NotStarted;
                 else if (Completed == MarkEntrySettings.Count)
-                    NotStarted = 4;
+                    NotStarted = (int)TaskStatus.Completed;
                 else
-                    NotStarted = 2;
+                    NotStarted = (int)TaskStatus.WaitingForSomeoneElse;
                 return (TaskStatus)NotStarted;
             }
         }
