@@ -263,9 +263,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 UserAccess userAccess = objectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", Captions.GlobalUserName));
                 if (userAccess != null)
                 {
-                    var t1 = from row in userAccess.UserDepts.AsEnumerable() select row.Department;
+                    var userDepts = from row in userAccess.UserDepts.AsEnumerable() select row.Department;
                     ERPMaster[] ERPs = new ERPMaster[0];
-                    ERPs = t1.ToArray();
+                    ERPs = userDepts.ToArray();
                     if (ERPs.Count() > 0)
                     {
                         // An entry with no Department is not among the user's departments, so it
