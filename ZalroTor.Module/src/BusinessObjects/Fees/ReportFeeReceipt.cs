@@ -59,9 +59,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 {
                     if (View.Id == "FeeReceipt_DetailView")
                     {
-                        double amount = 0; double amount1 = 0;
+                        double amount = 0; double nonCashAmount = 0;
                         string Narration = " FeeReceipt  : ";
-                        string Narration1 = " FeeReceipt  : ";
+                        string NonCashNarration = " FeeReceipt  : ";
                         ZalroTor.Module.BusinessObjects.Accounts.AccountLedger acLedger;
 
                         FeeReceipt FeeRecord = null;
@@ -301,8 +301,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     ReceiptBanKCollection.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
                                 foreach (ZalroTor.Module.BusinessObjects.Accounts.AccountLedger acBankReceiptLedger in drReceiptBankArray)
                                 {
-                                    amount1 = 0;
-                                    Narration1 = " FeeReceipt :";
+                                    nonCashAmount = 0;
+                                    NonCashNarration = " FeeReceipt :";
                                     IList<FeeReceiptDetail> objChallanPayDetail = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?"
                                                                     , FeeRecord.ReceiptDate, "C", acReceiptLedger, acBankReceiptLedger, objSchoolName.Oid));
                                     int LedgerSNo;
@@ -313,8 +313,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                             // This running total is reset for each fee-ledger and
                                             // account-ledger combination, so each total covers
                                             // only that pair.
-                                            amount1 = amount1 + ObjitemDetail.Payable;
-                                            Narration1 = Narration1 + " " + ObjitemDetail.ReceiptNo + " ( " + FeeRecord.StudentName.StudentName +
+                                            nonCashAmount = nonCashAmount + ObjitemDetail.Payable;
+                                            NonCashNarration = NonCashNarration + " " + ObjitemDetail.ReceiptNo + " ( " + FeeRecord.StudentName.StudentName +
                                                 "/" + ObjitemDetail.FeeName.FeeName + " : " + ObjitemDetail.Payable.ToString() + "/" + FeeRecord.PaymentType +
                                                 "/" + FeeRecord.ReferenceNo
                                                 + " ) ";
@@ -327,9 +327,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     Ledger.AccountLedger = acReceiptLedger;
                                     Ledger.VoucherName = "FeeReceipt";
                                     Ledger.VoucherSNo = LedgerSNo;
-                                    Ledger.DebitAmount = amount1;
+                                    Ledger.DebitAmount = nonCashAmount;
                                     Ledger.CreditAmount = 0;
-                                    Ledger.Narration = Narration1;
+                                    Ledger.Narration = NonCashNarration;
                                     Ledger.GroupName = acBankReceiptLedger.GroupName;
                                     Ledger.LedgerName = acBankReceiptLedger;
                                     Ledger.IsAdvance = true;
@@ -347,8 +347,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                                     Ledger.VoucherName = "FeeReceipt";
                                     Ledger.VoucherSNo = LedgerSNo;
                                     Ledger.DebitAmount = 0;
-                                    Ledger.CreditAmount = amount1;
-                                    Ledger.Narration = Narration1;
+                                    Ledger.CreditAmount = nonCashAmount;
+                                    Ledger.Narration = NonCashNarration;
                                     Ledger.GroupName = acReceiptLedger.GroupName;
                                     Ledger.LedgerName = acReceiptLedger;
                                     Ledger.IsAdvance = true;
