@@ -369,8 +369,8 @@ namespace ZalroTor.Module.BusinessObjects.Transport
             FinanceYearMaster finance = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
 
             // Delete the existing accounts voucher for this bill
-            LedgerBook objsales = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ?  And [FinanceYearId] = ?", BillNo, school.Oid, finance.Oid));
-            if (objsales != null)
+            LedgerBook objLedgerBook = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ?  And [FinanceYearId] = ?", BillNo, school.Oid, finance.Oid));
+            if (objLedgerBook != null)
             {
                 // Deletes every matching row. The FindObject above only decides whether any exist.
                 using (XPCollection<LedgerBook> mybooks = new XPCollection<LedgerBook>(Session, CriteriaOperator.Parse("[VoucherNo] = ? And SchoolId = ?  And [FinanceYearId] = ?", BillNo, school.Oid, finance.Oid)))
@@ -398,26 +398,26 @@ namespace ZalroTor.Module.BusinessObjects.Transport
                 }
 
                 string narration = " VoucherNo : " + VoucherNo + " Bill No : " + BillNo + " Bill Date : " + BillDate + " Fuel : " + FuelQuantity + " " + Unit + " Rate : " + FuelPrice + " Amount : " + FuelAmount.ToString();
-                objsales = ObjectSpace.CreateObject<LedgerBook>();
-                objsales.VoucherNo = BillNo;
-                objsales.VoucherDate = BillDate;
+                objLedgerBook = ObjectSpace.CreateObject<LedgerBook>();
+                objLedgerBook.VoucherNo = BillNo;
+                objLedgerBook.VoucherDate = BillDate;
                 // The account side is Purchase A/c. The supplier ledger chosen in LedgerName is
                 // stored separately below, and the row takes its group from that ledger.
-                objsales.AccountLedger = account;
-                objsales.VoucherName = "Purchase";
+                objLedgerBook.AccountLedger = account;
+                objLedgerBook.VoucherName = "Purchase";
                 // Each bill gets exactly one voucher row, so the serial number is always 1.
-                objsales.VoucherSNo = sno;
-                objsales.DebitAmount = 0.00;
+                objLedgerBook.VoucherSNo = sno;
+                objLedgerBook.DebitAmount = 0.00;
                 // The credited amount is FuelAmount, which comes from the linked bill's net
                 // amount. It does not come from quantity times price.
-                objsales.CreditAmount = FuelAmount;
-                objsales.Narration = narration;
-                objsales.GroupName = LedgerName.GroupName;
-                objsales.LedgerName = LedgerName;
-                objsales.IsAdvance = false;
-                objsales.VoucherType = (int)VoucherType.Purchase;
-                objsales.SchoolId = school;
-                objsales.FinanceYearId = finance;
+                objLedgerBook.CreditAmount = FuelAmount;
+                objLedgerBook.Narration = narration;
+                objLedgerBook.GroupName = LedgerName.GroupName;
+                objLedgerBook.LedgerName = LedgerName;
+                objLedgerBook.IsAdvance = false;
+                objLedgerBook.VoucherType = (int)VoucherType.Purchase;
+                objLedgerBook.SchoolId = school;
+                objLedgerBook.FinanceYearId = finance;
             }
 
         }
