@@ -682,7 +682,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                if (!this.Hostel)
                    return;
                // This looked-up status is not assigned to the new row.
-               ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
+               ConstantInfo objStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
                _old = ObjectSpace.CreateObject<Hostel>();
                _old.AcademicYearId = AcademicYearId;
                _old.SchoolId = SchoolId;
@@ -693,16 +693,16 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
            {
                if (!this.Hostel)
                {
-                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'D')));
-                   _old.Status = by;
+                   ConstantInfo objStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'D')));
+                   _old.Status = objStatus;
                    _old.DiscontinueDate = DateTime.Now;
                    _old.Remarks = "Student Section Unchecked Automatically Hostel Discontinue";
                }
                    
                else if (this.Hostel)
                {
-                   ConstantInfo by = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
-                   _old.Status = by;
+                   ConstantInfo objStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", ConstantInfo.ConstantName.StudentAdmissionStatus, 'A')));
+                   _old.Status = objStatus;
                    _old.DiscontinueDate = DateTime.MinValue;
                    _old.Remarks = "Student Section Checked Automatically Hostel Continue";
                }
