@@ -79,11 +79,11 @@ namespace ZalroTor.Module.Controllers.Fees {
            // current year. For example, StartYear "10" and EndYear "11" give a search for 9 and
            // 10. Both fields must hold whole-number text or Convert.ToInt32 throws, and this runs
            // outside the try block.
-           int ccc= Convert.ToInt32(myCurrentAcademicYear.StartYear)-1;
-            int ddd =Convert.ToInt32(myCurrentAcademicYear.EndYear)-1;
+           int previousStartYear= Convert.ToInt32(myCurrentAcademicYear.StartYear)-1;
+            int previousEndYear =Convert.ToInt32(myCurrentAcademicYear.EndYear)-1;
            AcademicYearMaster objAcademicYear = ObjectSpace.FindObject<AcademicYearMaster>(
                CriteriaOperator.Parse("StartYear = ? and EndYear = ?",
-                   ccc, ddd));
+                   previousStartYear, previousEndYear));
             if(objAcademicYear ==null)
                 return;
             
