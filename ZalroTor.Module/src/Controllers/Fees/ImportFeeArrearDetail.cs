@@ -113,9 +113,9 @@ namespace ZalroTor.Module.Controllers.Fees {
                     // The admission category picks the ConstantInfo (constantName 5) whose fees
                     // are left out by the Not(FeeName.Applicablefor In(?)) conditions below.
                     string myStudentCat = myStudentSection.StudentName.OldNew == "Old Admission" ? "N" : "O";
-                    ConstantInfo objHosteller = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(
+                    ConstantInfo objAdmissionCategory = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(
                         string.Format("constantName = 5 And ShortDesc = '{0}'", myStudentCat)));
-                    if(objHosteller == null)
+                    if(objAdmissionCategory == null)
                         return;
                     // Gender picks the ConstantInfo (constantName 110) whose fees are left out
                     // through Not(FeeName.GenderGroup In(?)). Both lookups must succeed or the
@@ -139,13 +139,13 @@ namespace ZalroTor.Module.Controllers.Fees {
                             feeCalenderList = this.ObjectSpace.GetObjects<FeeStructure>(
                                 CriteriaOperator.Parse(
                                     "FeeName.StudentWiseFee.ShortDesc = 'N' and ClassName = ? And SectionGroup = ? And Not(FeeName.Applicablefor In(?)) And Not(FeeName.GenderGroup In(?)) And AcademicYearId = ?",
-                                    myStudentSection.ClassName.Oid, myStudentSection.SectionGroup.Oid, objHosteller.Oid,
+                                    myStudentSection.ClassName.Oid, myStudentSection.SectionGroup.Oid, objAdmissionCategory.Oid,
                                     objGender.Oid, objAcademicYear.Oid));
                         else
                             feeCalenderList = this.ObjectSpace.GetObjects<FeeStructure>(
                                 CriteriaOperator.Parse(
                                     "FeeName.StudentWiseFee.ShortDesc = 'N' and ClassName = ? And SectionGroup = ? And Not(FeeName.Applicablefor In(?)) And Not(FeeName.GenderGroup In(?)) And AcademicYearId = ?  and (OptionalSubject=? or OptionalSubject is null)",
-                                    myStudentSection.ClassName.Oid, myStudentSection.SectionGroup.Oid, objHosteller.Oid,
+                                    myStudentSection.ClassName.Oid, myStudentSection.SectionGroup.Oid, objAdmissionCategory.Oid,
                                     objGender.Oid, objAcademicYear.Oid, myOptionalSubject.Oid));
 
                     } else {
@@ -155,13 +155,13 @@ namespace ZalroTor.Module.Controllers.Fees {
                             feeCalenderList = this.ObjectSpace.GetObjects<FeeStructure>(
                                 CriteriaOperator.Parse(
                                     "FeeName.StudentWiseFee.ShortDesc = 'N' and ClassName = ? And Not(FeeName.Applicablefor In(?)) And Not(FeeName.GenderGroup In(?)) And AcademicYearId = ? and (OptionalSubject=? or OptionalSubject is null)",
-                                    myStudentSection.ClassName.Oid, objHosteller.Oid,
+                                    myStudentSection.ClassName.Oid, objAdmissionCategory.Oid,
                                     objGender.Oid, objAcademicYear.Oid, myOptionalSubject.Oid));
                         else
                             feeCalenderList = this.ObjectSpace.GetObjects<FeeStructure>(
                                 CriteriaOperator.Parse(
                                     "FeeName.StudentWiseFee.ShortDesc = 'N' and ClassName = ? And Not(FeeName.Applicablefor In(?)) And Not(FeeName.GenderGroup In(?)) And AcademicYearId = ?",
-                                    myStudentSection.ClassName.Oid, objHosteller.Oid,
+                                    myStudentSection.ClassName.Oid, objAdmissionCategory.Oid,
                                     objGender.Oid, objAcademicYear.Oid));
                     }
                     if(feeCalenderList == null)
