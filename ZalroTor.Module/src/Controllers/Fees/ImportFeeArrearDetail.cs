@@ -694,10 +694,8 @@ namespace ZalroTor.Module.Controllers.Fees {
                         if (myStudentName.SectionName != null) {
                             myFeeItemList.SectionName = myStudentName.SectionName;
                         }
-                        // Casting 121 or 50 to eFeeType reuses the numbers that select term or
-                        // other fee indexes by constantName in the transport step. Every entry
-                        // built above has FeeType "Term", so this yields 121.
-                        myFeeItemList.FeeType = (eFeeType)(fItemList.FeeType == "Term" ? 121 : 50);
+                        // Every entry built above has FeeType "Term", so this yields Term.
+                        myFeeItemList.FeeType = fItemList.FeeType == "Term" ? eFeeType.Term : eFeeType.Month;
                         // The fee index is looked up by its description text, always 'Term1' here.
                         myFeeItemList.FeeIndex = ObjectSpace.FindObject<ConstantInfo>(
                             CriteriaOperator.Parse("Description=?",
