@@ -548,12 +548,12 @@ namespace ZalroTor.Module.Controllers.Fees {
                         }
                     }
 
-                    FeeMaster objFeeMaster2 = ObjectSpace.FindObject<FeeMaster>(CriteriaOperator.Parse(
+                    FeeMaster objDepositFeeMaster = ObjectSpace.FindObject<FeeMaster>(CriteriaOperator.Parse(
                         string.Format("Oid = '{0}'", objYearlySetting.TransportDeposit.Oid)));
-                    if(objFeeMaster2 == null)
+                    if(objDepositFeeMaster == null)
                         return;
                     //Transport Deposit Fee Structure
-                    if (objFeeMaster2.StudentWiseFee.ShortDesc == "Y") {
+                    if (objDepositFeeMaster.StudentWiseFee.ShortDesc == "Y") {
                         // The deposit lookup takes a transport entry of the student with no status
                         // condition, unlike the transport fee lookup above. Only a positive
                         // Deposit produces a row.
@@ -578,7 +578,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                                 myFeeItemList.FeeIndex =
                                     ObjectSpace.FindObject<ConstantInfo>(
                                         CriteriaOperator.Parse("Description='Term1'"));
-                                myFeeItemList.FeeName = objFeeMaster2;
+                                myFeeItemList.FeeName = objDepositFeeMaster;
                                 myFeeItemList.FeeAmount = objTransportDeposit.Deposit;
                                 myFeeItemList.ConcessionAmount = 0;
                                 myFeeItemList.ExclusionAmount = 0;
@@ -591,7 +591,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                                 IList<FeeReceiptDetail> myFeeReceiptDetailList =
                                     this.ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format(
                                         "[FeeType] = '{0}' And [FeeIndex.Description] = '{1}' And [FeeName] = '{2}' And ReceiptNo.StudentName = '{3}' and ReceiptNo.Cancel = false",
-                                        "Term", "Term1", objFeeMaster2.Oid, myStudentName.Oid)));
+                                        "Term", "Term1", objDepositFeeMaster.Oid, myStudentName.Oid)));
                                 if (myFeeReceiptDetailList != null) {
                                     foreach (FeeReceiptDetail myAmount in myFeeReceiptDetailList) {
                                         myFeeItemList.PaidAmount += myAmount.Payable;
