@@ -865,14 +865,14 @@ namespace ZalroTor.Module.Controllers.Fees {
                             continue;
                         // As in the grouped case, the arrear goes to the current-year section of
                         // the student.
-                        StudentSection objSectionNew1 = ObjectSpace.FindObject<StudentSection>(
+                        StudentSection objCurrentSection = ObjectSpace.FindObject<StudentSection>(
                         CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ? And SchoolId = ?",
                         objStudent1.Oid, myCurrentAcademicYear.Oid, objSchool.Oid));
-                        if (objSectionNew1 == null)
+                        if (objCurrentSection == null)
                             continue;
                         FeeArrearDetail myFeeArrearDetail =
                             ObjectSpace.CreateObject<FeeArrearDetail>();
-                        myFeeArrearDetail.StudentName = objSectionNew1;
+                        myFeeArrearDetail.StudentName = objCurrentSection;
                         myFeeArrearDetail.ArrearFeeName = objGenArrear;
                         myFeeArrearDetail.ArrearAmount = myFeeItemList.BalanceAmount;
                         myFeeArrearDetail.SchoolId = objSchool;
@@ -895,14 +895,14 @@ namespace ZalroTor.Module.Controllers.Fees {
                                 continue;
                             // The arrear is attached to the student's current-year section, while
                             // the fee rows carry the previous year's section.
-                            StudentSection objSectionNew1 = ObjectSpace.FindObject<StudentSection>(
+                            StudentSection objCurrentSection = ObjectSpace.FindObject<StudentSection>(
                                 CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ? And SchoolId = ?",
                                 objstudentnew.Oid, myCurrentAcademicYear.Oid, objSchool.Oid));
                             // When the pending student has no section in the current year, the
                             // pending total is dropped and accumulation restarts with this row.
                             // The continue skips the shared accumulation below, so this row is
                             // counted once.
-                            if (objSectionNew1 == null)
+                            if (objCurrentSection == null)
                             {
                                 myCurrentArrear = string.Empty;
                                 myCurrentBal = 0;
@@ -912,7 +912,7 @@ namespace ZalroTor.Module.Controllers.Fees {
                             }
                             FeeArrearDetail myFeeArrearDetail = 
                                 ObjectSpace.CreateObject<FeeArrearDetail>();
-                            myFeeArrearDetail.StudentName = objSectionNew1;
+                            myFeeArrearDetail.StudentName = objCurrentSection;
                             myFeeArrearDetail.ArrearFeeName = objGenArrear;
                             myFeeArrearDetail.ArrearAmount = myCurrentBal;
                             myFeeArrearDetail.SchoolId = objSchool;
@@ -942,14 +942,14 @@ namespace ZalroTor.Module.Controllers.Fees {
                     if (objFeeArrearCheck == null) {
                         // The closing entry is written only when the list has more than one row.
                         if (lst.Count > 1) {
-                            StudentSection objSectionNew2 = ObjectSpace.FindObject<StudentSection>(
+                            StudentSection objCurrentSection = ObjectSpace.FindObject<StudentSection>(
                                 CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ? And SchoolId = ?",
                                 objstudentlast.Oid, myCurrentAcademicYear.Oid, objSchool.Oid));
-                            if (objSectionNew2 != null)
+                            if (objCurrentSection != null)
                             {
                                 FeeArrearDetail myFeeArrearDetail =
                                 ObjectSpace.CreateObject<FeeArrearDetail>();
-                                myFeeArrearDetail.StudentName = objSectionNew2;
+                                myFeeArrearDetail.StudentName = objCurrentSection;
                                 myFeeArrearDetail.ArrearFeeName = objGenArrear;
                                 myFeeArrearDetail.ArrearAmount = myCurrentBal;
                                 myFeeArrearDetail.SchoolId = objSchool;
