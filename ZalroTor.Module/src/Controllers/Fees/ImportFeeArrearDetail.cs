@@ -456,14 +456,14 @@ namespace ZalroTor.Module.Controllers.Fees {
                                                     item));
                                         if (objItem != null)
                                             balAmo += objItem.PickupRate;
-                                        TransportFeeStructureDetail objItem2 =
+                                        TransportFeeStructureDetail objDropItem =
                                             ObjectSpace.FindObject<TransportFeeStructureDetail>(
                                                 CriteriaOperator.Parse(
                                                     "BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?",
                                                     objTransport.DropPoint, objTransport.StudentName.AcademicYearId,
                                                     item));
-                                        if (objItem2 != null)
-                                            balAmo += objItem2.DropRate;
+                                        if (objDropItem != null)
+                                            balAmo += objDropItem.DropRate;
                                         myFeeItemList = ObjectSpace.CreateObject<StudentFeeDueList>();
                                         myFeeItemList.StudentName = myStudentName;
                                         myFeeItemList.ClassName = myStudentName.ClassName;
