@@ -198,9 +198,8 @@ namespace ZalroTor.Module.Controllers
 						SendUrl = "{0}/SendSMS?user={1}&password={2}&senderid={3}&channel={4}&DCS=0&flashsms={5}&number={6}&text={7}&route={8}";
 
 					Func.fnApiCall(String.Format(SendUrl, Url, Provider_Id, Password, Sender_Id, Channel, Flash, Mobile_Nos, Message, Route));
-					StreamReader str1 = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
-                    string test = str1.ReadToEnd();
-                    if (Func.GetResult(test)) 
+					StreamReader smsReader = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\SMS.xml");
+                    if (Func.GetResult(smsReader.ReadToEnd())) 
 						XtraMessageBox.Show("SMS Sent Successfully.............!", "Success!", MessageBoxButtons.OK);
 					else
 						XtraMessageBox.Show("SMS Sent Failed..............!", "Success!", MessageBoxButtons.OK);
