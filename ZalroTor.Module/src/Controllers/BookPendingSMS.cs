@@ -167,9 +167,7 @@ namespace ZalroTor.Module.Controllers
                             // This runs only if nothing above threw. fnApiCall swallows its own
                             // errors, so an HTTP failure there still leads to the loan being
                             // flagged.
-                            string varname1 = "Update LendingBooks set sms=1 where Oid = '" + rowOid + "'";
-
-                            Func.ExecuteQuery(varname1);
+                            Func.ExecuteQuery("Update LendingBooks set sms=1 where Oid = '" + rowOid + "'");
                         }
 
                         catch (Exception ex)
@@ -234,8 +232,7 @@ namespace ZalroTor.Module.Controllers
                                 // The timeout is in milliseconds, 20 seconds per message.
                                 smtpClient.Timeout = 20000;
                                 smtpClient.Send(message);
-                                string varname1 = "Update LendingBooks set Email=1 where Oid = '" + rowOid + "'";
-                                Func.ExecuteQuery(varname1);
+                                Func.ExecuteQuery("Update LendingBooks set Email=1 where Oid = '" + rowOid + "'");
 
                             } // end try
                             catch (Exception ex)
