@@ -109,21 +109,21 @@ namespace ZalroTor.Module.Controllers
 
             int i = 0;
             // OpenView returns null on any query error, which is handled the same as no rows.
-            System.Data.DataView a = OpenView(commandText, new System.Data.SqlClient.SqlConnection(Captions.ConnectionString));
-            if (a != null && a.Count > 0)
+            System.Data.DataView dueLoans = OpenView(commandText, new System.Data.SqlClient.SqlConnection(Captions.ConnectionString));
+            if (dueLoans != null && dueLoans.Count > 0)
             {
-                foreach (System.Data.DataRowView rowView in a)
+                foreach (System.Data.DataRowView rowView in dueLoans)
                 {
                     i++;
                     // The estimate assumes 2 seconds per remaining row. With 100 rows, at row 10
                     // TS=90 and Sec=180, shown as 3:0.
-                    int TS = a.Count - i;
+                    int TS = dueLoans.Count - i;
                     int Sec = TS * 2;
                     int ss = Sec % 60;
                     int mm = Math.Abs(Sec / 60);
                     if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null)
                     {
-                        DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait " + i + "/" + a.Count.ToString() + "  ( " + mm.ToString() + ":" + ss.ToString() + " Secs )");
+                        DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Please Wait " + i + "/" + dueLoans.Count.ToString() + "  ( " + mm.ToString() + ":" + ss.ToString() + " Secs )");
                         if (rowView[0].ToString() == "0")
                             DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Student Name ==> " + rowView[8].ToString());
                         else
