@@ -55,12 +55,12 @@ namespace ZalroTor.Module.Controllers
         {
             IObjectSpace objectSpace = View.ObjectSpace;
 
-            IList<ConstantInfo> list1 = objectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = 121"));
+            IList<ConstantInfo> termList = objectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = 121"));
             // With no matching rows, the previous items stay and nothing runs.
-            if (list1.Count == 0) return;
+            if (termList.Count == 0) return;
 
             loadGraded.Items.Clear();
-            foreach (ConstantInfo li in list1)
+            foreach (ConstantInfo li in termList)
             {
                 loadGraded.Items.Add(new ChoiceActionItem(li.Description, li.Oid));
             }
