@@ -57,11 +57,11 @@ namespace ZalroTor.Module.Controllers
             IObjectSpace objectSpace = View.ObjectSpace;
 
             // Between is inclusive, so classes with Hierarchy 4 and 13 are both offered.
-            IList<ClassMaster> list1 = objectSpace.GetObjects<ClassMaster>(CriteriaOperator.Parse("Hierarchy Between(4, 13)"));
-            if (list1.Count == 0) return;
+            IList<ClassMaster> classList = objectSpace.GetObjects<ClassMaster>(CriteriaOperator.Parse("Hierarchy Between(4, 13)"));
+            if (classList.Count == 0) return;
 
             loadClass.Items.Clear();
-            foreach (ClassMaster li in list1)
+            foreach (ClassMaster li in classList)
             {
                 loadClass.Items.Add(new ChoiceActionItem(li.ClassName, li.Oid));
             }
