@@ -41,7 +41,7 @@ namespace ZalroTor.Module.Controllers
 
             this.loadClass = new SingleChoiceAction(this, "Import1",  DevExpress.Persistent.Base.PredefinedCategory.View);
             this.loadClass.Caption = "Import";
-            this.loadClass.Execute +=loadGraded_Execute;
+            this.loadClass.Execute +=loadClass_Execute;
 
         }
       protected override void OnActivated()
@@ -69,7 +69,7 @@ namespace ZalroTor.Module.Controllers
             loadClass.DoExecute(loadClass.SelectedItem);
         }
 
-      void loadGraded_Execute(object sender, SingleChoiceActionExecuteEventArgs e)
+      void loadClass_Execute(object sender, SingleChoiceActionExecuteEventArgs e)
         {
             IObjectSpace objectSpace = View.ObjectSpace;
 
