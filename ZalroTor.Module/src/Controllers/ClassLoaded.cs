@@ -85,7 +85,7 @@ namespace ZalroTor.Module.Controllers
                         {
                             SplashScreenManager.ShowForm(typeof(WaitForm1));
 
-                            AcademicYearMaster year = (AcademicYearMaster)View.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                            AcademicYearMaster year = View.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
 
                             var strsql = "insert into studentself (Oid,StudentName,AcademicYearId,SchoolId) select NEWID()" +
                                                        " AS Oid , StudentSection.Oid as StudentName," +
