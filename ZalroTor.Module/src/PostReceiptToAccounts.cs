@@ -84,8 +84,8 @@ namespace ZalroTor.Module {
             // written by the later ObjectSpace.CommitChanges calls.
             Session session = ((XPObjectSpace)View.ObjectSpace).Session;
             FeeReceipt objRcpt = (FeeReceipt)e.CurrentObject;
-            AccountLedger objLedger2 = null;
-            AccountLedger objLedger3 = null;
+            AccountLedger objCashCounterLedger = null;
+            AccountLedger objCounterLedger = null;
             Double totalAmount = 0;
             Double totalAmount1 = 0;
             string strNarration1 = " FeeReceipt  : ";
@@ -108,7 +108,7 @@ namespace ZalroTor.Module {
                 LedgerBook lb;
                 // The cash counter ledger is looked up by the fixed name "Cash" within the current
                 // school. If no ledger has that name, this is null.
-                AccountLedger objLedger1 = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
+                AccountLedger objCashLedger = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
 
                 Settings objSettings = ObjectSpace.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", objSchool));
                 // Without a Settings row for the school, the action ends silently and posts
@@ -195,10 +195,10 @@ namespace ZalroTor.Module {
                             // receipt's BankName, or the fee's AccountLedger when no bank is set.
                             // Within one fee ledger, the value from the last detail line is used.
                             if (objStud.PaymentType.ShortDesc == "C") {
-                                objLedger3 = objLedger1;
+                                objCounterLedger = objCashLedger;
                             }
                             else {
-                                objLedger3 = (rw.ReceiptNo.BankName == null) ? rw.FeeName.AccountLedger : rw.ReceiptNo.BankName;
+                                objCounterLedger = (rw.ReceiptNo.BankName == null) ? rw.FeeName.AccountLedger : rw.ReceiptNo.BankName;
                             }
                         }
                         // The pair mirrors itself. Example: fees of 500 and 300 on ledger Tuition
@@ -214,8 +214,8 @@ namespace ZalroTor.Module {
                         lb.DebitAmount = totalAmount;
                         lb.CreditAmount = 0;
                         lb.Narration = strNarration1;
-                        lb.GroupName = objLedger3.GroupName;
-                        lb.LedgerName = objLedger3;
+                        lb.GroupName = objCounterLedger.GroupName;
+                        lb.LedgerName = objCounterLedger;
                         lb.IsAdvance = true;
                         lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
@@ -227,7 +227,7 @@ namespace ZalroTor.Module {
                         lb = ObjectSpace.CreateObject<LedgerBook>();
                         lb.VoucherNo = objRcpt.ReceiptCode;
                         lb.VoucherDate = objRcpt.ReceiptDate;
-                        lb.AccountLedger = objLedger3;
+                        lb.AccountLedger = objCounterLedger;
                         lb.VoucherName = "FeeReceipt";
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = 0;
@@ -294,8 +294,8 @@ namespace ZalroTor.Module {
                         }
                     }
 
-                    objLedger1 = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
-                    objLedger2 = objLedger1;
+                    objCashLedger = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
+                    objCashCounterLedger = objCashLedger;
 
                     // The cash pass covers the school's non-cancelled cash receipts of the date, grouped
                     // by fee ledger, with Cash as the counter ledger.
@@ -328,8 +328,8 @@ namespace ZalroTor.Module {
                         lb.DebitAmount = totalAmount;
                         lb.CreditAmount = 0;
                         lb.Narration = strNarration1;
-                        lb.GroupName = objLedger2.GroupName;
-                        lb.LedgerName = objLedger2;
+                        lb.GroupName = objCashCounterLedger.GroupName;
+                        lb.LedgerName = objCashCounterLedger;
                         lb.IsAdvance = true;
                         lb.VoucherType = (int)VoucherType.None;
                         lb.DataInput = objDL;
@@ -340,7 +340,7 @@ namespace ZalroTor.Module {
                         lb = ObjectSpace.CreateObject<LedgerBook>();
                         lb.VoucherNo = objRcpt.ReceiptCode;
                         lb.VoucherDate = objRcpt.ReceiptDate;
-                        lb.AccountLedger = objLedger2;
+                        lb.AccountLedger = objCashCounterLedger;
                         lb.VoucherName = "FeeReceipt";
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = 0;
