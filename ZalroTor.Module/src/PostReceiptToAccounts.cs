@@ -183,8 +183,8 @@ namespace ZalroTor.Module {
                     XPCollection<FeeReceiptDetail> reci = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo= ? and ReceiptNo.Cancel='False'  ", objRcpt));
                     // Each distinct fee ledger on the receipt gets one debit/credit pair that
                     // totals all its detail lines.
-                    AccountLedger[] feeReceiptDetail = reci.AsEnumerable().Select(row => new { Ledger = row.FeeName.Ledger }).Distinct().Select(row => row.Ledger).ToArray();
-                    foreach (AccountLedger glem in feeReceiptDetail) {
+                    AccountLedger[] feeLedgers = reci.AsEnumerable().Select(row => new { Ledger = row.FeeName.Ledger }).Distinct().Select(row => row.Ledger).ToArray();
+                    foreach (AccountLedger glem in feeLedgers) {
                         totalAmount = 0;
                         strNarration1 = "FeeReceipt : " + objFnYear.FinanceYear + " / ";
                         IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo = ? and ReceiptNo.Cancel='False' and FeeName.Ledger=?", objRcpt, glem));
@@ -299,9 +299,9 @@ namespace ZalroTor.Module {
 
                     // The cash pass covers the school's non-cancelled cash receipts of the date, grouped
                     // by fee ledger, with Cash as the counter ledger.
-                    XPCollection<FeeReceiptDetail> FeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate,"C", objSchool.Oid));
-                    AccountLedger[] feeReceiptDetail1 = FeeRec.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
-                    foreach (AccountLedger glem in feeReceiptDetail1) {
+                    XPCollection<FeeReceiptDetail> CashFeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate,"C", objSchool.Oid));
+                    AccountLedger[] cashFeeLedgers = CashFeeRec.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                    foreach (AccountLedger glem in cashFeeLedgers) {
                         totalAmount = 0;
                         strNarration1 = "FeeReceipt : ";
                         IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C",glem, objSchool.Oid));
@@ -363,13 +363,13 @@ namespace ZalroTor.Module {
                     // The non-cash pass groups first by fee ledger and then by the fee's
                     // AccountLedger. Each (Ledger, AccountLedger) combination gets its own pair,
                     // and the receipt's BankName is not consulted here.
-                    XPCollection<FeeReceiptDetail> FeeRec1 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate, "C", objSchool.Oid));
-                    AccountLedger[] feeReceiptDetail2 = FeeRec1.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
-                    foreach (AccountLedger glem in feeReceiptDetail2)
+                    XPCollection<FeeReceiptDetail> NonCashFeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", objRcpt.ReceiptDate, "C", objSchool.Oid));
+                    AccountLedger[] nonCashFeeLedgers = NonCashFeeRec.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                    foreach (AccountLedger glem in nonCashFeeLedgers)
                     {
-                        XPCollection<FeeReceiptDetail> FeeRec2 = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, objSchool.Oid));
-                        AccountLedger[] feeReceiptDetail3 = FeeRec2.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
-                        foreach (AccountLedger glmm in feeReceiptDetail3) {
+                        XPCollection<FeeReceiptDetail> LedgerFeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, objSchool.Oid));
+                        AccountLedger[] accountLedgers = LedgerFeeRec.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
+                        foreach (AccountLedger glmm in accountLedgers) {
                             totalAmount1 = 0;
                             strNarration3 = " FeeReceipt :";
                             // Example: two cheque fees of 200 and 100, both mapped to Tuition and
