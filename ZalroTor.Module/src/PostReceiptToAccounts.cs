@@ -87,9 +87,9 @@ namespace ZalroTor.Module {
             AccountLedger objCashCounterLedger = null;
             AccountLedger objCounterLedger = null;
             Double totalAmount = 0;
-            Double totalAmount1 = 0;
+            Double totalNonCashAmount = 0;
             string strNarration1 = " FeeReceipt  : ";
-            string strNarration3 = " FeeReceipt  : ";
+            string strNonCashNarration = " FeeReceipt  : ";
             FeeReceipt objStud = null;
             Session objSession = session;
 
@@ -370,16 +370,16 @@ namespace ZalroTor.Module {
                         XPCollection<FeeReceiptDetail> LedgerFeeRec = new XPCollection<FeeReceiptDetail>(objSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, objSchool.Oid));
                         AccountLedger[] accountLedgers = LedgerFeeRec.AsEnumerable().Select(row => row.FeeName.AccountLedger).Distinct().ToArray();
                         foreach (AccountLedger glmm in accountLedgers) {
-                            totalAmount1 = 0;
-                            strNarration3 = " FeeReceipt :";
+                            totalNonCashAmount = 0;
+                            strNonCashNarration = " FeeReceipt :";
                             // Example: two cheque fees of 200 and 100, both mapped to Tuition and
                             // Bank A, give one pair of 300. A third fee of 50 mapped to Tuition
                             // and Bank B gives a separate pair of 50.
-                            IList<FeeReceiptDetail> objCashDetails1 = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, glmm, objSchool.Oid));
-                            if (objCashDetails1 != null) {
-                                foreach (FeeReceiptDetail rw1 in objCashDetails1) {
-                                    totalAmount1 = totalAmount1 + rw1.Payable;
-                                    strNarration3 = strNarration3 + " " + rw1.ReceiptNo?.ToString() + " ( " + objRcpt.StudentName.StudentName?.ToString() + "/" + rw1.FeeName.FeeName + " : " + rw1.Payable.ToString() + "/" + objRcpt.PaymentType?.ToString() + "/" + objRcpt.ReferenceNo + " ) ";
+                            IList<FeeReceiptDetail> objNonCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ?  and FeeName.Ledger=? and FeeName.AccountLedger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C", glem, glmm, objSchool.Oid));
+                            if (objNonCashDetails != null) {
+                                foreach (FeeReceiptDetail rw in objNonCashDetails) {
+                                    totalNonCashAmount = totalNonCashAmount + rw.Payable;
+                                    strNonCashNarration = strNonCashNarration + " " + rw.ReceiptNo?.ToString() + " ( " + objRcpt.StudentName.StudentName?.ToString() + "/" + rw.FeeName.FeeName + " : " + rw.Payable.ToString() + "/" + objRcpt.PaymentType?.ToString() + "/" + objRcpt.ReferenceNo + " ) ";
                                }
                             }
                             int vchSNo = 1;
@@ -389,9 +389,9 @@ namespace ZalroTor.Module {
                             lb.AccountLedger = glem;
                             lb.VoucherName = "FeeReceipt";
                             lb.VoucherSNo = vchSNo;
-                            lb.DebitAmount = totalAmount1;
+                            lb.DebitAmount = totalNonCashAmount;
                             lb.CreditAmount = 0;
-                            lb.Narration = strNarration3;
+                            lb.Narration = strNonCashNarration;
                             // Unlike the cash pass, the debit row names the AccountLedger (glmm)
                             // as its LedgerName, and the credit row names the fee ledger.
                             lb.GroupName = glmm.GroupName;
@@ -410,8 +410,8 @@ namespace ZalroTor.Module {
                             lb.VoucherName = "FeeReceipt";
                             lb.VoucherSNo = vchSNo;
                             lb.DebitAmount = 0;
-                            lb.CreditAmount = totalAmount1;
-                            lb.Narration = strNarration3;
+                            lb.CreditAmount = totalNonCashAmount;
+                            lb.Narration = strNonCashNarration;
                             lb.GroupName = glem.GroupName;
                             lb.LedgerName = glem;
                             lb.IsAdvance = true;
