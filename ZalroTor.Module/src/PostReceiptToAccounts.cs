@@ -88,7 +88,7 @@ namespace ZalroTor.Module {
             AccountLedger objCounterLedger = null;
             Double totalAmount = 0;
             Double totalNonCashAmount = 0;
-            string strNarration1 = " FeeReceipt  : ";
+            string strNarration = " FeeReceipt  : ";
             string strNonCashNarration = " FeeReceipt  : ";
             FeeReceipt objStud = null;
             Session objSession = session;
@@ -186,11 +186,11 @@ namespace ZalroTor.Module {
                     AccountLedger[] feeLedgers = reci.AsEnumerable().Select(row => new { Ledger = row.FeeName.Ledger }).Distinct().Select(row => row.Ledger).ToArray();
                     foreach (AccountLedger glem in feeLedgers) {
                         totalAmount = 0;
-                        strNarration1 = "FeeReceipt : " + objFnYear.FinanceYear + " / ";
+                        strNarration = "FeeReceipt : " + objFnYear.FinanceYear + " / ";
                         IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo = ? and ReceiptNo.Cancel='False' and FeeName.Ledger=?", objRcpt, glem));
                         foreach (FeeReceiptDetail rw in objCashDetails) {
                             totalAmount = totalAmount + rw.Payable;
-                            strNarration1 = strNarration1 + " " + rw.ReceiptNo.ReceiptCode.ToString() + " ( " + objStud.StudentName.StudentName.StudentName.ToString() + "/" + rw.FeeName.FeeName.ToString() + " : " + rw.Payable.ToString() + "/" + objStud.PaymentType.ToString() + " ) ";
+                            strNarration = strNarration + " " + rw.ReceiptNo.ReceiptCode.ToString() + " ( " + objStud.StudentName.StudentName.StudentName.ToString() + "/" + rw.FeeName.FeeName.ToString() + " : " + rw.Payable.ToString() + "/" + objStud.PaymentType.ToString() + " ) ";
                             // The counter ledger is Cash for cash receipts. Otherwise it is the
                             // receipt's BankName, or the fee's AccountLedger when no bank is set.
                             // Within one fee ledger, the value from the last detail line is used.
@@ -213,7 +213,7 @@ namespace ZalroTor.Module {
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = totalAmount;
                         lb.CreditAmount = 0;
-                        lb.Narration = strNarration1;
+                        lb.Narration = strNarration;
                         lb.GroupName = objCounterLedger.GroupName;
                         lb.LedgerName = objCounterLedger;
                         lb.IsAdvance = true;
@@ -232,7 +232,7 @@ namespace ZalroTor.Module {
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = 0;
                         lb.CreditAmount = totalAmount;
-                        lb.Narration = strNarration1;
+                        lb.Narration = strNarration;
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
@@ -303,7 +303,7 @@ namespace ZalroTor.Module {
                     AccountLedger[] cashFeeLedgers = CashFeeRec.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                     foreach (AccountLedger glem in cashFeeLedgers) {
                         totalAmount = 0;
-                        strNarration1 = "FeeReceipt : ";
+                        strNarration = "FeeReceipt : ";
                         IList<FeeReceiptDetail> objCashDetails = ObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", objRcpt.ReceiptDate, "C",glem, objSchool.Oid));
                         if (objCashDetails != null)
                         {
@@ -313,7 +313,7 @@ namespace ZalroTor.Module {
                                 // The student, payment type and reference number in each narration
                                 // line come from the selected receipt, even when the detail
                                 // belongs to another receipt of that day.
-                                strNarration1 = strNarration1 + " " + rw.ReceiptNo?.ToString() + " ( " + objRcpt.StudentName.StudentName?.ToString() + "/" + rw.FeeName.FeeName + " : " + rw.Payable.ToString() + "/" + objRcpt.PaymentType?.ToString() + "/" + objRcpt.ReferenceNo + " ) ";
+                                strNarration = strNarration + " " + rw.ReceiptNo?.ToString() + " ( " + objRcpt.StudentName.StudentName?.ToString() + "/" + rw.FeeName.FeeName + " : " + rw.Payable.ToString() + "/" + objRcpt.PaymentType?.ToString() + "/" + objRcpt.ReferenceNo + " ) ";
                             }
                         }
                         int vchSNo = 1;
@@ -327,7 +327,7 @@ namespace ZalroTor.Module {
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = totalAmount;
                         lb.CreditAmount = 0;
-                        lb.Narration = strNarration1;
+                        lb.Narration = strNarration;
                         lb.GroupName = objCashCounterLedger.GroupName;
                         lb.LedgerName = objCashCounterLedger;
                         lb.IsAdvance = true;
@@ -345,7 +345,7 @@ namespace ZalroTor.Module {
                         lb.VoucherSNo = vchSNo;
                         lb.DebitAmount = 0;
                         lb.CreditAmount = totalAmount;
-                        lb.Narration = strNarration1;
+                        lb.Narration = strNarration;
                         lb.GroupName = glem.GroupName;
                         lb.LedgerName = glem;
                         lb.IsAdvance = true;
