@@ -240,8 +240,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             // Double promotion takes the class one Hierarchy step above ToClass in
                             // the user's school. For example, hierarchy 5 leads to the class with
                             // hierarchy 6. ClassName becomes null if none exists.
-                            ClassMaster clogclass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and Hierarchy = ?", CurrentObj.ToClass.Hierarchy + 1));
-                            SecItem.ClassName = clogclass;
+                            ClassMaster doublePromoteClass = ObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and Hierarchy = ?", CurrentObj.ToClass.Hierarchy + 1));
+                            SecItem.ClassName = doublePromoteClass;
                         }
                         else if (each.DoublePromotion == TransferMode.DePromote)
                             SecItem.ClassName = CurrentObj.FromClass;
