@@ -130,7 +130,6 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 if (View.CurrentObject != null)
                 {
 
-                         StudentClassPromotion CurPromotion = View.CurrentObject as StudentClassPromotion;
 
 
                     if (((StudentClassPromotion)(View.CurrentObject)).NextYearAllocated == false)
