@@ -111,8 +111,8 @@ namespace ZalroTor.Module.Controllers.Fees
                 if (objList.Count == 0)
                 {
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
-                    IList<FeeStructure> objList1 = base.ObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? and FeeName is Not null and FeeIndex is Not null ", objprevAcademicYear, objSchool));
-                    foreach (var objitem in objList1)
+                    IList<FeeStructure> objPrevYearList = base.ObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse("AcademicYearId=? And SchoolId=? and FeeName is Not null and FeeIndex is Not null ", objprevAcademicYear, objSchool));
+                    foreach (var objitem in objPrevYearList)
                     {
                         FeeStructure objcontent = base.ObjectSpace.CreateObject<FeeStructure>();
                         // Only the academic year changes. All other fields come from last year's
