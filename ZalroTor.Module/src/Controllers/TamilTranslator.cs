@@ -104,23 +104,19 @@ namespace ZalroTor.Module.Controllers
 							// Otherwise the stored Tamil value is kept.
 							if (school.FullName != null)
 							{
-								var currentValue = translate.Translate(school.FullName.ToString().Trim(), "English", "Tamil");
-								school.TamilSchoolName = currentValue;
+								school.TamilSchoolName = translate.Translate(school.FullName.ToString().Trim(), "English", "Tamil");
 							}
 							if (school.EducationalDistrict != null)
 							{
-								var currentValue1 = translate.Translate(school.EducationalDistrict.ToString().Trim(), "English", "Tamil");
-								school.TamilEducationalDistrict = currentValue1;
+								school.TamilEducationalDistrict = translate.Translate(school.EducationalDistrict.ToString().Trim(), "English", "Tamil");
 							}
 							if (school.RevenueDistrict != null)
 							{
-								var currentValue2 = translate.Translate(school.RevenueDistrict.ToString().Trim(),"English", "Tamil");
-								school.TamilRevenueDistrict = currentValue2;
+								school.TamilRevenueDistrict = translate.Translate(school.RevenueDistrict.ToString().Trim(),"English", "Tamil");
 							}
 							if (school.Zone != null)
 							{
-								var currentValue3 = translate.Translate(school.Zone.ToString().Trim(), "English", "Tamil");
-								school.TamilZone = currentValue3;
+								school.TamilZone = translate.Translate(school.Zone.ToString().Trim(), "English", "Tamil");
 							}
 							School mylist = school as School;
 							mylist.Save();
@@ -154,18 +150,15 @@ namespace ZalroTor.Module.Controllers
 						{
 							if (student.ApplicantName != null)
 							{
-								var currentValue = translate.Translate(student.ApplicantName.ToString().Trim(), "English", "Tamil");
-								student.TamilApplicantName = currentValue;
+								student.TamilApplicantName = translate.Translate(student.ApplicantName.ToString().Trim(), "English", "Tamil");
 							}
 							if (student.FatherName != null)
 							{
-								var currentValue1 = translate.Translate(student.FatherName.ToString().Trim(), "English", "Tamil"); 
-								student.TamilFatherName = currentValue1;
+								student.TamilFatherName = translate.Translate(student.FatherName.ToString().Trim(), "English", "Tamil");
 							}
 							if (student.MotherName != null)
 							{
-								var currentValue2 = translate.Translate(student.MotherName.ToString().Trim(), "English", "Tamil"); 
-								student.TamilMotherName = currentValue2;
+								student.TamilMotherName = translate.Translate(student.MotherName.ToString().Trim(), "English", "Tamil");
 							}
 							student.Save();
 							ObjectSpace.CommitChanges();
