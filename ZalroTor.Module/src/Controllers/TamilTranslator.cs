@@ -118,8 +118,7 @@ namespace ZalroTor.Module.Controllers
 							{
 								school.TamilZone = translate.Translate(school.Zone.ToString().Trim(), "English", "Tamil");
 							}
-							School mylist = school as School;
-							mylist.Save();
+							school.Save();
 							ObjectSpace.CommitChanges();
 						}
 						catch
