@@ -217,7 +217,6 @@ namespace ZalroTor.Module.Controllers
             if (Assessments.Count == 0) return;
                //First create a dummy select item so that clicking the item populates the grids
 
-            int i = 0;
             // Clearing first keeps the list from gaining duplicate entries when the controller
             // activates again on a new view.
             AssFtr.Items.Clear();
@@ -230,9 +229,9 @@ namespace ZalroTor.Module.Controllers
                 // keys.
                 AssFtr.Items.Add(new ChoiceActionItem(item.Display, item.Oid));
             }
-            // i is always 0, so the "-----All-----" entry is the one selected and executed, which
+            // The "-----All-----" entry at index 0 is the one selected and executed, which
             // removes any existing "FilterByStatus" criterion.
-            AssFtr.SelectedIndex = i;
+            AssFtr.SelectedIndex = 0;
             if (AssFtr.SelectedIndex == -1) return;
 
             //Next execute the filter action for the first item so that all the related grids are loaded
