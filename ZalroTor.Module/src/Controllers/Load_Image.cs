@@ -43,9 +43,9 @@ namespace ZalroTor.Module.Controllers
             base.OnActivated();
             // Requires the view's runtime type name to be exactly "ListView", plus one of the two
             // object types. All other views keep the action inactive.
-            if (((ListView)View).GetType().Name == "ListView" && ((DevExpress.ExpressApp.View)View).ObjectTypeInfo.Type == typeof(StudentMaster))
+            if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof(StudentMaster))
                 actionSubjectHandling.Active.SetItemValue("ObjectType", true);
-            else if (((ListView)View).GetType().Name == "ListView" && ((DevExpress.ExpressApp.View)View).ObjectTypeInfo.Type == typeof (StaffMaster))
+            else if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof (StaffMaster))
                 actionSubjectHandling.Active.SetItemValue("ObjectType", true);
             else
                 actionSubjectHandling.Active.SetItemValue("ObjectType", false);
@@ -187,9 +187,9 @@ namespace ZalroTor.Module.Controllers
         void actionGetFeeArrearDetail_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             mySession = ((XPObjectSpace)(ObjectSpace)).Session;
-            if (((ListView)View).GetType().Name == "ListView" && ((DevExpress.ExpressApp.View)View).ObjectTypeInfo.Type == typeof(StudentMaster))
+            if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof(StudentMaster))
                 fnStudent(mySession);
-            else if (((ListView)View).GetType().Name == "ListView" && ((DevExpress.ExpressApp.View)View).ObjectTypeInfo.Type == typeof(StaffMaster))
+            else if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof(StaffMaster))
                 fnStaff(mySession);
         }
 
