@@ -72,18 +72,18 @@ namespace ZalroTor.Module.Controllers
                 {
                     // The key is the name with every occurrence of the extension text removed. For
                     // example, "S102.jpg" gives "S102", and "S102.jpg.jpg" also gives "S102".
-                    StaffMaster strAdmission = base.ObjectSpace.FindObject<StaffMaster>(CriteriaOperator.Parse("StaffCode = ?", file.Name.Replace(file.Extension, "")));
+                    StaffMaster objStaff = base.ObjectSpace.FindObject<StaffMaster>(CriteriaOperator.Parse("StaffCode = ?", file.Name.Replace(file.Extension, "")));
 
                     // Files with no matching staff record are skipped without notice.
-                    if (strAdmission != null)
+                    if (objStaff != null)
                     {
-                        SplashScreenManager.Default.SetWaitFormDescription(strAdmission.StaffName + " ( " + strAdmission.StaffCode + " ) Updated");
+                        SplashScreenManager.Default.SetWaitFormDescription(objStaff.StaffName + " ( " + objStaff.StaffCode + " ) Updated");
                       
                         _image = Image.FromFile(file.FullName);
                           
-                        strAdmission.Photo = _image ;
+                        objStaff.Photo = _image ;
 
-                        strAdmission.Save();
+                        objStaff.Save();
                         // Commits once per file, so photos loaded before a failing file stay
                         // saved.
                         base.ObjectSpace.CommitChanges();
@@ -123,16 +123,16 @@ namespace ZalroTor.Module.Controllers
                 foreach (var file in files)
                 {
                     // Same matching as for staff, using AdmissionNo. Unmatched files are skipped.
-                    StudentMaster strAdmission = base.ObjectSpace.FindObject<StudentMaster>(CriteriaOperator.Parse("AdmissionNo = ?", file.Name.Replace(file.Extension, "")));
+                    StudentMaster objStudent = base.ObjectSpace.FindObject<StudentMaster>(CriteriaOperator.Parse("AdmissionNo = ?", file.Name.Replace(file.Extension, "")));
 
-                    if (strAdmission != null)
+                    if (objStudent != null)
                     {
-                        SplashScreenManager.Default.SetWaitFormDescription(strAdmission.StudentName + " ( " + strAdmission.AdmissionNo + " ) Updated");
+                        SplashScreenManager.Default.SetWaitFormDescription(objStudent.StudentName + " ( " + objStudent.AdmissionNo + " ) Updated");
 
                         _image = Image.FromFile(file.FullName);
-                       strAdmission.Photo = _image;
+                       objStudent.Photo = _image;
 
-                        strAdmission.Save();
+                        objStudent.Save();
                         // A commit per file keeps earlier photos if a later file throws.
                         base.ObjectSpace.CommitChanges();
                     }
