@@ -31,10 +31,10 @@ namespace ZalroTor.Module.Controllers
 
             this.TargetViewType = ViewType.ListView;
 
-            actionSubjectHandling = new SimpleAction(this, "ImportImage", DevExpress.Persistent.Base.PredefinedCategory.ObjectsCreation);
-            actionSubjectHandling.Caption = "Reset Image";
-            actionSubjectHandling.ImageName = "ModelEditor_Alphabetic";
-            actionSubjectHandling.Execute += new SimpleActionExecuteEventHandler(actionGetFeeArrearDetail_Execute);
+            actionImportImage = new SimpleAction(this, "ImportImage", DevExpress.Persistent.Base.PredefinedCategory.ObjectsCreation);
+            actionImportImage.Caption = "Reset Image";
+            actionImportImage.ImageName = "ModelEditor_Alphabetic";
+            actionImportImage.Execute += new SimpleActionExecuteEventHandler(actionImportImage_Execute);
 
 
         }
@@ -44,11 +44,11 @@ namespace ZalroTor.Module.Controllers
             // Requires the view's runtime type name to be exactly "ListView", plus one of the two
             // object types. All other views keep the action inactive.
             if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof(StudentMaster))
-                actionSubjectHandling.Active.SetItemValue("ObjectType", true);
+                actionImportImage.Active.SetItemValue("ObjectType", true);
             else if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof (StaffMaster))
-                actionSubjectHandling.Active.SetItemValue("ObjectType", true);
+                actionImportImage.Active.SetItemValue("ObjectType", true);
             else
-                actionSubjectHandling.Active.SetItemValue("ObjectType", false);
+                actionImportImage.Active.SetItemValue("ObjectType", false);
         }
         DevExpress.Xpo.Session mySession;
         private Image _image;
@@ -184,7 +184,7 @@ namespace ZalroTor.Module.Controllers
         /// Runs the student or staff import depending on the view's object type. Other types do
         /// nothing.
         /// </summary>
-        void actionGetFeeArrearDetail_Execute(object sender, SimpleActionExecuteEventArgs e)
+        void actionImportImage_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             mySession = ((XPObjectSpace)(ObjectSpace)).Session;
             if (View.GetType().Name == "ListView" && View.ObjectTypeInfo.Type == typeof(StudentMaster))
@@ -201,7 +201,7 @@ namespace ZalroTor.Module.Controllers
             base.Dispose(disposing);
         }
         private IContainer components = null;
-        private SimpleAction actionSubjectHandling;
+        private SimpleAction actionImportImage;
 
         private void InitializeComponent()
         {
