@@ -82,11 +82,11 @@ namespace ZalroTor.Module.Controllers
             String CurrentYear = "";
             String OtherYear = "";
 
-            IList<BusinessObjects.Master.AcademicYearMaster> finyear = os.GetObjects<BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse(@"Oid = CurrentAcademicYearId()"));
+            IList<BusinessObjects.Master.AcademicYearMaster> acyear = os.GetObjects<BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse(@"Oid = CurrentAcademicYearId()"));
 
-            if (finyear.Count == 0) return;
+            if (acyear.Count == 0) return;
 
-            foreach (BusinessObjects.Master.AcademicYearMaster ac in finyear)
+            foreach (BusinessObjects.Master.AcademicYearMaster ac in acyear)
             {
                 CurrentYear = ac.StartYear.ToString();
                 OtherYear = ac.EndYear.ToString();
