@@ -48,7 +48,7 @@ namespace ZalroTor.Module.Controllers
                 // replaced whatever it held.
                 PropertyEditor property1 = ((DetailView)View).FindItem("DataInput") as PropertyEditor;
                 if (property1 != null)
-                    property1.PropertyValue = ((DataLocation)View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")));
+                    property1.PropertyValue = View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
             }
             else
             {
@@ -57,7 +57,7 @@ namespace ZalroTor.Module.Controllers
                     // The list-view branch sets the same value without any edit check.
                     PropertyEditor property = ((ListView)View).FindItem("DataInput") as PropertyEditor;
                     if (property != null)
-                        property.PropertyValue = ((DataLocation)View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()")));
+                        property.PropertyValue = View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                 }
             }
 
