@@ -48,7 +48,7 @@ namespace ZalroTor.Module.Controllers
                 // check for a global placeholder here.
                 PropertyEditor property1 = ((DetailView)View).FindItem("FinanceYearId") as PropertyEditor;
                 if (property1 != null && objectSpace.IsNewObject(View.CurrentObject))
-                    property1.PropertyValue = ((FinanceYearMaster)View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()")));
+                    property1.PropertyValue = View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
             }
             else
             {
@@ -57,7 +57,7 @@ namespace ZalroTor.Module.Controllers
                     // List views get the value whether or not they allow editing.
                     PropertyEditor property = ((ListView)View).FindItem("FinanceYearId") as PropertyEditor;
                     if (property != null)
-                        property.PropertyValue = ((FinanceYearMaster)View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()")));
+                        property.PropertyValue = View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
 
                 }
             }
