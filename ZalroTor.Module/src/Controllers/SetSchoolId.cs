@@ -53,7 +53,7 @@ namespace ZalroTor.Module.Controllers
 
                     // The school comes from CurrentUserSchoolId(), so it follows the signed-in
                     // user.
-                    property1.PropertyValue = (School)ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                    property1.PropertyValue = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
                 }
             }
             else
@@ -64,7 +64,7 @@ namespace ZalroTor.Module.Controllers
                     PropertyEditor property = ((ListView)View).FindItem("SchoolId") as PropertyEditor;
                     if (property != null)
                     {
-                        property.PropertyValue = (School)ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                        property.PropertyValue = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
                     }
                 }
             }
