@@ -39,7 +39,7 @@ namespace ZalroTor.Module.Controllers
             if (View.CurrentObject == null)
                 return;
 
-            AcademicYearMaster academicYear = (AcademicYearMaster)View.ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            AcademicYearMaster academicYear = View.ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
 
 
             // The view type is matched by exact, case-sensitive class name. A view class with any
