@@ -46,9 +46,9 @@ namespace ZalroTor.Module.Controllers
                     return;
                 // Unlike the academic year and school, an editable detail view has its DataInput
                 // replaced whatever it held.
-                PropertyEditor property1 = ((DetailView)View).FindItem("DataInput") as PropertyEditor;
-                if (property1 != null)
-                    property1.PropertyValue = View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                PropertyEditor property = ((DetailView)View).FindItem("DataInput") as PropertyEditor;
+                if (property != null)
+                    property.PropertyValue = View.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
             }
             else
             {
