@@ -46,9 +46,9 @@ namespace ZalroTor.Module.Controllers
                     return;
                 // In an editable detail view the value is set only for a new object. There is no
                 // check for a global placeholder here.
-                PropertyEditor property1 = ((DetailView)View).FindItem("FinanceYearId") as PropertyEditor;
-                if (property1 != null && objectSpace.IsNewObject(View.CurrentObject))
-                    property1.PropertyValue = View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
+                PropertyEditor property = ((DetailView)View).FindItem("FinanceYearId") as PropertyEditor;
+                if (property != null && objectSpace.IsNewObject(View.CurrentObject))
+                    property.PropertyValue = View.ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
             }
             else
             {
