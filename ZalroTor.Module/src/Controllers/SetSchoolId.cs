@@ -42,18 +42,18 @@ namespace ZalroTor.Module.Controllers
                // Read-only detail views are left as they are.
                if (View.AllowEdit == false)
                     return;
-                PropertyEditor property1 = ((DetailView)View).FindItem("SchoolId") as PropertyEditor;
-                if (property1 != null)
+                PropertyEditor property = ((DetailView)View).FindItem("SchoolId") as PropertyEditor;
+                if (property != null)
                 {
                     // An existing school is kept unless its text equals Captions.GlobalSchoolName.
                     // A null value is always filled.
-                    if (property1.PropertyValue != null)
-                        if (property1.PropertyValue.ToString() != Captions.GlobalSchoolName)
+                    if (property.PropertyValue != null)
+                        if (property.PropertyValue.ToString() != Captions.GlobalSchoolName)
                             return;
 
                     // The school comes from CurrentUserSchoolId(), so it follows the signed-in
                     // user.
-                    property1.PropertyValue = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                    property.PropertyValue = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
                 }
             }
             else
