@@ -49,15 +49,15 @@ namespace ZalroTor.Module.Controllers
                 // Read-only detail views are left as they are.
                 if (View.AllowEdit == false)
                     return;
-                PropertyEditor property1 = ((DetailView)View).FindItem("AcademicYearId") as PropertyEditor;
-                if (property1 != null)
+                PropertyEditor property = ((DetailView)View).FindItem("AcademicYearId") as PropertyEditor;
+                if (property != null)
                 {
                     // A value is overwritten only when its text equals
                     // Captions.GlobalAcademicYear. A null value is always filled.
-                    if (property1.PropertyValue!=null)
-                        if (property1.PropertyValue.ToString() != Captions.GlobalAcademicYear)
+                    if (property.PropertyValue!=null)
+                        if (property.PropertyValue.ToString() != Captions.GlobalAcademicYear)
                             return;
-                    property1.PropertyValue = academicYear;
+                    property.PropertyValue = academicYear;
                 }
             }
             else
