@@ -83,7 +83,7 @@ namespace ZalroTor.Module.Controllers {
             { 
                 // DoExecute raises Execute with the selected item so the filter is applied at
                 // activation. Exceptions are swallowed.
-                AcademicYearAction.DoExecute((ChoiceActionItem)AcademicYearAction.SelectedItem); 
+                AcademicYearAction.DoExecute(AcademicYearAction.SelectedItem); 
             }
             catch { }
 
