@@ -57,16 +57,16 @@ namespace ZalroTor.Module.Controllers {
                 AllReasons = os.GetObjects<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>();
                 AcademicYearAction.Items.Clear();
 
-                int v = -1;
-                int k = 0;
+                int selectedIndex = -1;
+                int itemIndex = 0;
                 foreach (ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster AllReason in AllReasons)
                 {
-                    if (current.ToString() == AllReason.Oid.ToString()) v = k;
+                    if (current.ToString() == AllReason.Oid.ToString()) selectedIndex = itemIndex;
                     
                     AcademicYearAction.Items.Add(new ChoiceActionItem(AllReason.AcademicYear, AllReason.Oid));
-                    k = k + 1;
+                    itemIndex = itemIndex + 1;
                 }
-                AcademicYearAction.SelectedIndex = v;
+                AcademicYearAction.SelectedIndex = selectedIndex;
                 if (AcademicYearAction.SelectedIndex == -1) return;
 
             }
