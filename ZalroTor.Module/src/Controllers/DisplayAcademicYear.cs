@@ -40,13 +40,13 @@ namespace ZalroTor.Module.Controllers {
             DevExpress.ExpressApp.IObjectSpace os = View.ObjectSpace;
             // Returns only the current academic year. If it is empty, the items and filter stay as
             // they were.
-            System.Collections.Generic.IList<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster> AllReasons = os.GetObjects<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
-            if (AllReasons.Count == 0)
+            System.Collections.Generic.IList<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster> AcademicYears = os.GetObjects<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+            if (AcademicYears.Count == 0)
                 return;
             
             AcademicYearAction.Items.Clear();
-            foreach (ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster AllReason in AllReasons) {
-                AcademicYearAction.Items.Add(new ChoiceActionItem(AllReason.AcademicYear, AllReason.Oid));
+            foreach (ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster Year in AcademicYears) {
+                AcademicYearAction.Items.Add(new ChoiceActionItem(Year.AcademicYear, Year.Oid));
             }
 
             if (ID)
@@ -54,16 +54,16 @@ namespace ZalroTor.Module.Controllers {
                 // For StudentApplication all years are listed with the current one preselected. If
                 // it is not found, v stays -1 and nothing is executed.
                 object current = AcademicYearAction.Items.FirstActiveItem.Data;
-                AllReasons = os.GetObjects<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>();
+                AcademicYears = os.GetObjects<ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster>();
                 AcademicYearAction.Items.Clear();
 
                 int selectedIndex = -1;
                 int itemIndex = 0;
-                foreach (ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster AllReason in AllReasons)
+                foreach (ZalroTor.Module.BusinessObjects.Master.AcademicYearMaster Year in AcademicYears)
                 {
-                    if (current.ToString() == AllReason.Oid.ToString()) selectedIndex = itemIndex;
+                    if (current.ToString() == Year.Oid.ToString()) selectedIndex = itemIndex;
                     
-                    AcademicYearAction.Items.Add(new ChoiceActionItem(AllReason.AcademicYear, AllReason.Oid));
+                    AcademicYearAction.Items.Add(new ChoiceActionItem(Year.AcademicYear, Year.Oid));
                     itemIndex = itemIndex + 1;
                 }
                 AcademicYearAction.SelectedIndex = selectedIndex;
