@@ -45,9 +45,9 @@ namespace ZalroTor.Module.Controllers
             (string.Format("constantName = '{0}' and ShortDesc= '{1}'", 34, 'A')));
             // Choices come from ConstantInfo rows with constantName 34. With none, the method
             // returns before clearing, so the items from an earlier activation stay.
-            IList<ConstantInfo> itemThemesTypes = os.GetObjects<ConstantInfo>
+            IList<ConstantInfo> statusTypes = os.GetObjects<ConstantInfo>
                (CriteriaOperator.Parse("constantName = 34"));
-            if (itemThemesTypes.Count == 0)
+            if (statusTypes.Count == 0)
             {
                 return;
             }
@@ -60,7 +60,7 @@ namespace ZalroTor.Module.Controllers
             // criterion.
             SectionStatus.Items.Add(new DevExpress.ExpressApp.Actions.ChoiceActionItem("All", "All"));
             
-            foreach (ConstantInfo ci in itemThemesTypes)
+            foreach (ConstantInfo ci in statusTypes)
             {                
                 if (stdActiveInfo != null && stdActiveInfo.ShortDesc == ci.ShortDesc)
                 {
