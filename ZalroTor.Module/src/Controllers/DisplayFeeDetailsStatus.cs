@@ -86,23 +86,23 @@ namespace ZalroTor.Module.Controllers
 
         {
             DevExpress.ExpressApp.IObjectSpace os = this.View.ObjectSpace;
-            CriteriaOperator criteria1;
+            CriteriaOperator criteria;
             string x = e.SelectedChoiceActionItem.Data.ToString();
             if (e.SelectedChoiceActionItem != null && e.SelectedChoiceActionItem.Data != null)
             {
                 if (e.SelectedChoiceActionItem.Data.ToString() != "All")
                 {
-                    criteria1 = new BinaryOperator("StudentName.Status", e.SelectedChoiceActionItem.Data.ToString());
+                    criteria = new BinaryOperator("StudentName.Status", e.SelectedChoiceActionItem.Data.ToString());
                 }
                 else
                 {
-                    criteria1 = null;
+                    criteria = null;
                 }              
                 
                 // Only a list view has a CollectionSource. The named key replaces any earlier
                 // status criterion.
                 if (string.Compare(View.GetType().Name, "DetailView") != 0)
-                    ((DevExpress.ExpressApp.ListView)View).CollectionSource.Criteria["FilterByStatus"] = criteria1;
+                    ((DevExpress.ExpressApp.ListView)View).CollectionSource.Criteria["FilterByStatus"] = criteria;
             }
         }
     }
