@@ -31,7 +31,7 @@ namespace ZalroTor.Module.Controllers
             TargetObjectType = typeof(ItemGeneralMaster);
 
             IssRecDept = new SingleChoiceAction(this, "IssRecDept", DevExpress.Persistent.Base.PredefinedCategory.Filters);
-            IssRecDept.Execute += new SingleChoiceActionExecuteEventHandler(AcademicYearAction_Execute);
+            IssRecDept.Execute += new SingleChoiceActionExecuteEventHandler(IssRecDept_Execute);
             
         }
         protected override void OnActivated()
@@ -56,7 +56,7 @@ namespace ZalroTor.Module.Controllers
             IssRecDept.SelectedIndex = 0;
             IssRecDept.DoExecute(IssRecDept.SelectedItem);
         }
-        private void AcademicYearAction_Execute(object sender, SingleChoiceActionExecuteEventArgs e)
+        private void IssRecDept_Execute(object sender, SingleChoiceActionExecuteEventArgs e)
         {
             IObjectSpace objOS = View.ObjectSpace;
 
