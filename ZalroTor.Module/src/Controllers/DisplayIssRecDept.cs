@@ -70,19 +70,19 @@ namespace ZalroTor.Module.Controllers
 
                 if (User != null)
                 {
-                    string[] teams;
+                    string[] depts;
 
                     // Departments are matched by Description text, so departments that share a
                     // description all match.
-                    teams = User.UserDepts.AsEnumerable().Select(row => row.Department.Description).ToArray();
+                    depts = User.UserDepts.AsEnumerable().Select(row => row.Department.Description).ToArray();
 
-                    if (teams.Count() > 0)
+                    if (depts.Count() > 0)
                     {
                         // Data is compared by its string form, so both the integer 1 and the
                         // string "1" select Issue.
                         if (e.SelectedChoiceActionItem.Data.ToString() == "1")
-                            crit = new InOperator("IssueDept.Description", teams);
-                        else crit = new InOperator("ReceivedDept.Description", teams);
+                            crit = new InOperator("IssueDept.Description", depts);
+                        else crit = new InOperator("ReceivedDept.Description", depts);
 
                     }
                 }
