@@ -45,7 +45,7 @@ namespace ZalroTor.Module.Controllers
                         ItemType.Items.Add(item);
                     }
             }
-            ItemType.Execute += new SingleChoiceActionExecuteEventHandler(BookStatus_Execute);
+            ItemType.Execute += new SingleChoiceActionExecuteEventHandler(ItemType_Execute);
         }
 
         protected override void OnActivated()
@@ -81,7 +81,7 @@ namespace ZalroTor.Module.Controllers
             }
         }
 
-        private void BookStatus_Execute(Object sender, SingleChoiceActionExecuteEventArgs e)
+        private void ItemType_Execute(Object sender, SingleChoiceActionExecuteEventArgs e)
         {
             IObjectSpace os = View.ObjectSpace;
             CriteriaOperator inST;
