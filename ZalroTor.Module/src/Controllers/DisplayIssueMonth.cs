@@ -55,8 +55,8 @@ namespace ZalroTor.Module.Controllers
             Session session = ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session;
             // Months are the ConstantInfo rows with constantName 69, sorted by IndexValue. The
             // trailing arguments set no row limit, leave out deleted rows and force a reload.
-            var itemThemesTypes = session.GetObjects(session.GetClassInfo(typeof(ConstantInfo)), CriteriaOperator.Parse("constantName = 69"), sorting, 0, false, true);
-            if (itemThemesTypes.Count == 0)
+            var months = session.GetObjects(session.GetClassInfo(typeof(ConstantInfo)), CriteriaOperator.Parse("constantName = 69"), sorting, 0, false, true);
+            if (months.Count == 0)
             {
                 return;
             }
@@ -72,7 +72,7 @@ namespace ZalroTor.Module.Controllers
             // spelling, e.g. "March" under an English culture.
             string month = DateTimeFormatInfo.CurrentInfo.GetMonthName(today.Month);
             
-            foreach (ConstantInfo ci in itemThemesTypes)
+            foreach (ConstantInfo ci in months)
             {               
                 
                 if (ci.Description == month)
