@@ -60,9 +60,9 @@ namespace ZalroTor.Module.Controllers
             if (list.Count == 0) return;
 
 
-            int indexy = -1;
+            int selectedItemIndex = -1;
             // z starts at 0 because there is no All item, so the index matches list order.
-            int z = 0;
+            int itemIndex = 0;
             string term = "";
             BookStatus.Items.Clear();
             foreach (ConstantInfo c_class in list)
@@ -71,14 +71,14 @@ namespace ZalroTor.Module.Controllers
                 // match wins. Without a match nothing is filtered.
                 if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
                 {
-                    indexy = z;
+                    selectedItemIndex = itemIndex;
                     term = c_class.Description;
                 }
                 BookStatus.Items.Add(new ChoiceActionItem(c_class.Description, c_class.Oid));
-                z++;
+                itemIndex++;
             }
 
-            BookStatus.SelectedIndex = indexy;
+            BookStatus.SelectedIndex = selectedItemIndex;
             if (BookStatus.SelectedIndex == -1) return;
             BookStatus.DoExecute(BookStatus.SelectedItem);
         }
