@@ -52,7 +52,7 @@ namespace ZalroTor.Module.Controllers
         private void PopulateItemsCollection()
         {
             IObjectSpace objectSpace = View.ObjectSpace;
-            ConstantInfo currentAdmissionType = objectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(String.Format("constantName = '{0}' and ShortDesc= '{1}'", 138, 'A')));
+            ConstantInfo defaultStatus = objectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(String.Format("constantName = '{0}' and ShortDesc= '{1}'", 138, 'A')));
 
 
             IList<ConstantInfo> list = objectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = 138"));
@@ -65,16 +65,16 @@ namespace ZalroTor.Module.Controllers
             int itemIndex = 0;
             string term = "";
             BookStatus.Items.Clear();
-            foreach (ConstantInfo c_class in list)
+            foreach (ConstantInfo ci in list)
             {
                 // This preselects the row whose ShortDesc equals that of the 'A' row; the last
                 // match wins. Without a match nothing is filtered.
-                if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
+                if (defaultStatus != null && defaultStatus.ShortDesc == ci.ShortDesc)
                 {
                     selectedItemIndex = itemIndex;
-                    term = c_class.Description;
+                    term = ci.Description;
                 }
-                BookStatus.Items.Add(new ChoiceActionItem(c_class.Description, c_class.Oid));
+                BookStatus.Items.Add(new ChoiceActionItem(ci.Description, ci.Oid));
                 itemIndex++;
             }
 
