@@ -70,9 +70,9 @@ namespace ZalroTor.Module.Controllers
                         
                         // In this branch the values are SectionSubject Oids taken from every
                         // section in the staff member's category, not subject objects.
-                        var XXX = tmpTeam.Where(S => S.SectionName.ClassID.StaffCategories == User.StaffName.StaffCategories).OrderBy(S => S.SubjectName).Select(S => S.Oid).ToArray();
+                        var sectionSubjectOids = tmpTeam.Where(S => S.SectionName.ClassID.StaffCategories == User.StaffName.StaffCategories).OrderBy(S => S.SubjectName).Select(S => S.Oid).ToArray();
 
-                        crit = new InOperator("SubjectName", XXX);
+                        crit = new InOperator("SubjectName", sectionSubjectOids);
                         // The check compares the runtime type name, so any view other than
                         // DetailView is cast to ListView.
                         if (string.Compare(View.GetType().Name, "DetailView") != 0) 
