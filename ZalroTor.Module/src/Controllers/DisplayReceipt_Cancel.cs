@@ -95,7 +95,7 @@ namespace ZalroTor.Module.Controllers
             }
             // A nonzero Receipt setting limits FeeReceipt rows by FeeReceiptScreenType and Challan
             // rows by CollectOn. Both are checked against School.ShowReceipt.
-            if (user != null && user.Receipt != 0)
+            if (user != null && user.Receipt != BusinessObjects.FeeReceiptScreenType.None)
             {
                 if (View.ObjectTypeInfo.Type == typeof(FeeReceipt))
                 {
