@@ -71,8 +71,7 @@ namespace ZalroTor.Module.Controllers
             object[] obj = { oId };
             // Class rights come from the user's UserRightDept row whose department has
             // DepartmentType 6. Without that row, no class condition is added.
-            CriteriaOperator criteria1 = CriteriaOperator.Parse("UserAccess = ? and Department.DepartmentType = 6", obj);
-            UserRightDept rDpt = os.FindObject<UserRightDept>(criteria1);
+            UserRightDept rDpt = os.FindObject<UserRightDept>(CriteriaOperator.Parse("UserAccess = ? and Department.DepartmentType = 6", obj));
             if (rDpt != null)
             {
                 string[] InRows = null;
