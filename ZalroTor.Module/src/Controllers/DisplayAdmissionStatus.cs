@@ -61,26 +61,26 @@ namespace ZalroTor.Module.Controllers
             if (list.Count == 0) return;
 
 
-            int indexy = -1;
+            int selectedItemIndex = -1;
             // z starts at 1 because index 0 is the All item. For example, the third ConstantInfo
             // row becomes item 3.
-            int z = 1;
+            int itemIndex = 1;
             string term = "";
             AdmissionStatus.Items.Clear();
             AdmissionStatus.Items.Add(new ChoiceActionItem("-----All-----", "ALL"));
             foreach (ConstantInfo c_class in list)
             {
                 // This preselects the row whose ShortDesc equals that of the 'A' row; if several
-                // match, the last one wins. If none match, indexy stays -1 and no filter runs.
+                // match, the last one wins. If none match, selectedItemIndex stays -1 and no filter runs.
                 if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
                 {
-                    indexy = z;
+                    selectedItemIndex = itemIndex;
                     term = c_class.Description;
                 }
                 AdmissionStatus.Items.Add(new ChoiceActionItem(c_class.Description, c_class.Oid));
-                z++;
+                itemIndex++;
             }
-            AdmissionStatus.SelectedIndex = indexy;
+            AdmissionStatus.SelectedIndex = selectedItemIndex;
             if (AdmissionStatus.SelectedIndex == -1) return;
             AdmissionStatus.DoExecute(AdmissionStatus.SelectedItem);
         }
