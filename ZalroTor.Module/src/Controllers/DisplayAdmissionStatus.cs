@@ -68,16 +68,16 @@ namespace ZalroTor.Module.Controllers
             string term = "";
             AdmissionStatus.Items.Clear();
             AdmissionStatus.Items.Add(new ChoiceActionItem("-----All-----", "ALL"));
-            foreach (ConstantInfo c_class in list)
+            foreach (ConstantInfo ci in list)
             {
                 // This preselects the row whose ShortDesc equals that of the 'A' row; if several
                 // match, the last one wins. If none match, selectedItemIndex stays -1 and no filter runs.
-                if (currentAdmissionType != null && currentAdmissionType.ShortDesc == c_class.ShortDesc)
+                if (currentAdmissionType != null && currentAdmissionType.ShortDesc == ci.ShortDesc)
                 {
                     selectedItemIndex = itemIndex;
-                    term = c_class.Description;
+                    term = ci.Description;
                 }
-                AdmissionStatus.Items.Add(new ChoiceActionItem(c_class.Description, c_class.Oid));
+                AdmissionStatus.Items.Add(new ChoiceActionItem(ci.Description, ci.Oid));
                 itemIndex++;
             }
             AdmissionStatus.SelectedIndex = selectedItemIndex;
