@@ -34,7 +34,7 @@ namespace ZalroTor.Module.Controllers.Fees
             actionSubjectHandling = new SimpleAction(this, "PreviousHandling", DevExpress.Persistent.Base.PredefinedCategory.Edit);
             actionSubjectHandling.Caption = "Previous Handling";
             actionSubjectHandling.ImageName = "ModelEditor_Alphabetic";
-            actionSubjectHandling.Execute += new SimpleActionExecuteEventHandler(actionGetFeeArrearDetail_Execute);
+            actionSubjectHandling.Execute += new SimpleActionExecuteEventHandler(actionSubjectHandling_Execute);
         }
         protected override void OnActivated()
         {
@@ -114,7 +114,7 @@ namespace ZalroTor.Module.Controllers.Fees
                 }
             }
         }
-        void actionGetFeeArrearDetail_Execute(object sender, SimpleActionExecuteEventArgs e)
+        void actionSubjectHandling_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             mySession = ((XPObjectSpace)(base.ObjectSpace)).Session;
             this.fnShowFueDueList(mySession);
