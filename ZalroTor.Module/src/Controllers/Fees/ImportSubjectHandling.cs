@@ -46,7 +46,7 @@ namespace ZalroTor.Module.Controllers.Fees
         /// Returns without a message when the user's school, the current year or the previous year
         /// cannot be found.
         /// </summary>
-        private void fnShowFueDueList(Session session)
+        private void fnImportSubjectHandling(Session session)
         {
             School objSchool = base.ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
             if (objSchool == null)
@@ -117,7 +117,7 @@ namespace ZalroTor.Module.Controllers.Fees
         void actionSubjectHandling_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
             mySession = ((XPObjectSpace)(base.ObjectSpace)).Session;
-            this.fnShowFueDueList(mySession);
+            this.fnImportSubjectHandling(mySession);
         }
 
         protected override void Dispose(bool disposing)
