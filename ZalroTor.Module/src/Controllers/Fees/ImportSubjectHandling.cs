@@ -85,17 +85,17 @@ namespace ZalroTor.Module.Controllers.Fees
                 {
                     foreach (var objitem in objList)
                     {
-                        var objInstallment = base.ObjectSpace.CreateObject<StaffClassSubjectHandling>();
-                        objInstallment.StaffName = objitem.StaffName;
-                        objInstallment.ClassName = objitem.ClassName;
-                        objInstallment.SectionName = objitem.SectionName;
-                        objInstallment.SubjectName = objitem.SubjectName;
-                        objInstallment.SubjectType = objitem.SubjectType;
+                        var objHandling = base.ObjectSpace.CreateObject<StaffClassSubjectHandling>();
+                        objHandling.StaffName = objitem.StaffName;
+                        objHandling.ClassName = objitem.ClassName;
+                        objHandling.SectionName = objitem.SectionName;
+                        objHandling.SubjectName = objitem.SubjectName;
+                        objHandling.SubjectType = objitem.SubjectType;
                         // Only the academic year changes. Every other field, including SchoolId,
                         // comes from the source row.
-                        objInstallment.AcademicYearId = objAcademicYear;
-                        objInstallment.SchoolId = objitem.SchoolId;
-                        objInstallment.Save();
+                        objHandling.AcademicYearId = objAcademicYear;
+                        objHandling.SchoolId = objitem.SchoolId;
+                        objHandling.Save();
                     }
 
                     // One commit covers the whole batch of new rows.
