@@ -68,12 +68,12 @@ namespace ZalroTor.Module.Controllers
 						// everyone else through UserReports.
 						if (User.StaffName.CategoriesIncharge)
 						{
-							XPQuery<UserRightReport> receiptDetailsReport = new XPQuery<UserRightReport>(session); 
-							if (receiptDetailsReport != null)
+							XPQuery<UserRightReport> userReportRights = new XPQuery<UserRightReport>(session); 
+							if (userReportRights != null)
 							{
 								// The user match runs in memory after AsEnumerable, over all
 								// UserRightReport rows loaded.
-								IEnumerable<ReportData> myReport = from e in receiptDetailsReport.AsEnumerable()
+								IEnumerable<ReportData> myReport = from e in userReportRights.AsEnumerable()
 																   where e.UserAccess == User
 																   orderby e.ReportName
 																   select e.ReportName;
