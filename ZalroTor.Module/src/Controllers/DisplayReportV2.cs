@@ -68,12 +68,12 @@ namespace ZalroTor.Module.Controllers
 						// staff from their own UserReports collection.
 						if (User.StaffName.CategoriesIncharge)
 						{
-							XPQuery<UserRightReportV2> receiptDetailsReport = new XPQuery<UserRightReportV2>(session); 
-							if (receiptDetailsReport != null)
+							XPQuery<UserRightReportV2> userReportRights = new XPQuery<UserRightReportV2>(session); 
+							if (userReportRights != null)
 							{
 								// AsEnumerable makes the user match run in memory over every
 								// UserRightReportV2 row the session loads.
-								IEnumerable<ReportDataV2> myReportV2Q = from e in receiptDetailsReport.AsEnumerable()
+								IEnumerable<ReportDataV2> myReportV2Q = from e in userReportRights.AsEnumerable()
 																	 where e.UserAccess == User
 																	 orderby e.ReportName
 																	 select e.ReportName;
