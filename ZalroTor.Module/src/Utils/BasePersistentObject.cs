@@ -101,7 +101,7 @@ namespace ZalroTor.Module.Utils
             if (FeeReceiptScreenType == "") { return 0; }
             else
             {
-                int challanno = 0;
+                int receiptNo = 0;
                 UserAccess objLoggedInUser = Session.FindObject<UserAccess>(new BinaryOperator("UserName",
                     SecuritySystem.CurrentUserName));
 
@@ -117,17 +117,17 @@ namespace ZalroTor.Module.Utils
                     // Convert.ToInt32 throws above int.MaxValue.
                     if (ReceiptType == "CR")
                     {
-                        challanno = Convert.ToInt32(objSequence.ChallanSequence);
+                        receiptNo = Convert.ToInt32(objSequence.ChallanSequence);
                         objSequence.ChallanSequence = objSequence.ChallanSequence + 1;
 
                     }
                     else
                     {
-                        challanno = Convert.ToInt32(objSequence.NextSequence);
+                        receiptNo = Convert.ToInt32(objSequence.NextSequence);
                         objSequence.NextSequence = objSequence.NextSequence + 1;
                     }
                 }
-                return challanno;
+                return receiptNo;
             }
         }
 
