@@ -446,10 +446,10 @@ namespace ZalroTor.Module
 
             // Promotion settings come from the following year's row, the one whose StartYear
             // equals this year's EndYear.
-            YearlySettings templatecopysettings1 = objectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId.StartYear= ? and SchoolId = ?", currentLogonParameters.AcademicYear.EndYear, currentLogonParameters.School.Oid));
-            if (templatecopysettings1 != null)
+            YearlySettings nextYearSettings = objectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId.StartYear= ? and SchoolId = ?", currentLogonParameters.AcademicYear.EndYear, currentLogonParameters.School.Oid));
+            if (nextYearSettings != null)
             {
-                Captions.StudentPromotion = templatecopysettings1.StudentPromotion;
+                Captions.StudentPromotion = nextYearSettings.StudentPromotion;
             }
 
 
