@@ -433,15 +433,15 @@ namespace ZalroTor.Module
             #endregion            
 
             // Settings for the chosen school and academic year.
-            YearlySettings templatecopysettings = objectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = ? and SchoolId = ?", currentLogonParameters.AcademicYear.Oid, currentLogonParameters.School.Oid));
-            if (templatecopysettings != null)
+            YearlySettings yearlySettings = objectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("AcademicYearId = ? and SchoolId = ?", currentLogonParameters.AcademicYear.Oid, currentLogonParameters.School.Oid));
+            if (yearlySettings != null)
             {
-                Captions.ChallanType = templatecopysettings.ChallanType;
-                Captions.GroupReceipt = templatecopysettings.GroupReceiptType;
-                Captions.HiddenFeePrintingType = templatecopysettings.HiddenFeePrintingType;
-                Captions.GroupReceiptPrintingType = templatecopysettings.GroupReceiptPrintingType;
-                Captions.StudentTransfer = templatecopysettings.StudentPromotion;
-                Captions.CCEPattern = templatecopysettings.CCEPattern;
+                Captions.ChallanType = yearlySettings.ChallanType;
+                Captions.GroupReceipt = yearlySettings.GroupReceiptType;
+                Captions.HiddenFeePrintingType = yearlySettings.HiddenFeePrintingType;
+                Captions.GroupReceiptPrintingType = yearlySettings.GroupReceiptPrintingType;
+                Captions.StudentTransfer = yearlySettings.StudentPromotion;
+                Captions.CCEPattern = yearlySettings.CCEPattern;
             }
 
             // Promotion settings come from the following year's row, the one whose StartYear
