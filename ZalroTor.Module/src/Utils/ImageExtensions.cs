@@ -45,8 +45,8 @@ namespace ZalroTor.Module.Utils
         {
             // Both factors are capped at 1, so the image is never enlarged. The result is centred
             // in r.
-            float widthFactor = Math.Min((float)r.Width / (float)img.Width, 1.0f);
-            float heightFactor = Math.Min((float)r.Height / (float)img.Height, 1.0f);
+            float widthFactor = Math.Min((float)r.Width / img.Width, 1.0f);
+            float heightFactor = Math.Min((float)r.Height / img.Height, 1.0f);
 
             float minFactor = Math.Min(widthFactor, heightFactor);
             return new Rectangle(r.Left + (int)(r.Width - img.Width * minFactor) / 2, r.Top + (int)(r.Height - img.Height * minFactor) / 2, (int)(img.Width * minFactor), (int)(img.Height * minFactor));
