@@ -31,15 +31,15 @@ namespace ZalroTor.Module.Controllers
                 UserAccess user = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", Captions.GlobalUserName));
                 if (user != null)
                 {
-                    string[] users = user.UserDepts.AsEnumerable<UserRightDept>().Select<UserRightDept, string>(delegate (UserRightDept row)
+                    string[] depts = user.UserDepts.AsEnumerable<UserRightDept>().Select<UserRightDept, string>(delegate (UserRightDept row)
                     {
                         return row.Department.Description;
                     }).ToArray<string>();
                     // A user with no departments is also left unfiltered, because an In criteria
                     // with an empty list is skipped.
-                    if (users.Count<string>() > 0)
+                    if (depts.Count<string>() > 0)
                     {
-                        CriteriaOperator criteria = new InOperator("Department.Description", users);
+                        CriteriaOperator criteria = new InOperator("Department.Description", depts);
                         if (string.Compare(View.GetType().Name, "DetailView", false) != 0)
                         {
                             // The named key replaces any earlier filter under the same key rather
