@@ -63,8 +63,8 @@ namespace ZalroTor.Module.Controllers
                     {
                         // Collects the class names of every section whose class shares the staff
                         // member's categories. A class can appear once per subject.
-                        var Section = from S in subjects where (S.SectionName.ClassID.StaffCategories == User.StaffName.StaffCategories) orderby S.SubjectName select S.SectionName.ClassID.ClassName;
-                        inClass = new InOperator("ClassName.ClassName", Section);
+                        var sectionClasses = from S in subjects where (S.SectionName.ClassID.StaffCategories == User.StaffName.StaffCategories) orderby S.SubjectName select S.SectionName.ClassID.ClassName;
+                        inClass = new InOperator("ClassName.ClassName", sectionClasses);
                         // The case-sensitive type-name check skips detail views. Any other view is
                         // cast to ListView.
                         if (string.Compare(View.GetType().Name, "DetailView", false) != 0) 
@@ -93,8 +93,8 @@ namespace ZalroTor.Module.Controllers
                         {
                             // Sets the same "FilterByClass" key as the branch above, so only one
                             // of them holds at a time.
-                            var staf = from C in staffs where C.StaffName == User.StaffName orderby C.ClassName.ClassName select C.ClassName.ClassName;
-                            inClass = new InOperator("ClassName.ClassName", staf);
+                            var staffClasses = from C in staffs where C.StaffName == User.StaffName orderby C.ClassName.ClassName select C.ClassName.ClassName;
+                            inClass = new InOperator("ClassName.ClassName", staffClasses);
                             if (string.Compare(View.GetType().Name, "DetailView", false) != 0) 
                                 ((ListView)View).CollectionSource.Criteria["FilterByClass"] = inClass;
                         }
