@@ -1,4 +1,4 @@
--- Stored procedures of the main database (<SqlDbName>) that 002's Func calls, written from the callers' arguments
+-- Stored procedures of the main database (<SqlDbName>) that ZalroTor.Module's Func calls, written from the callers' arguments
 -- and from what the code reads back. The tables are those XPO maps the persistent classes to: table = class,
 -- column = member, a reference holds the referenced object's Oid, GCRecord is set on deleted rows.
 
