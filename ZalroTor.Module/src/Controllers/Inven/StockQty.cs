@@ -125,20 +125,20 @@ namespace ZalroTor.Module.Controllers.Inven
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(WaitForm1));
                     DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Refreshing Data ...");
                  
-                    ArrayList obj = new ArrayList();
+                    ArrayList invoices = new ArrayList();
                     // Selected objects are fetched into this controller's ObjectSpace so that
                     // CommitChanges on it saves the edits.
                     if (e.SelectedObjects.Count > 0)
                     {
                         foreach (object currentObject in e.SelectedObjects)
                         {
-                            obj.Add((PurchaseInWardMaster)this.ObjectSpace.GetObject(currentObject));
+                            invoices.Add((PurchaseInWardMaster)this.ObjectSpace.GetObject(currentObject));
                         }
                     }
                     else
-                        obj = (ArrayList)e.SelectedObjects;
+                        invoices = (ArrayList)e.SelectedObjects;
 
-                    foreach (PurchaseInWardMaster current in obj)
+                    foreach (PurchaseInWardMaster current in invoices)
                     {
                         // InvoiceAmount must be set before BalanceAmt(current, 3), which starts
                         // from item.InvoiceAmount. Example: NetAmount 10000 with 6000 in paid
