@@ -333,24 +333,24 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 if (!FeeListDue.Contains(new ListFeeDue { FeeIndex = myrow.FeeIndex.Description, FeeName = myrow.FeeName.FeeName }))
                                 {
 
-                                    FeeDueList ndsf;
-                                    ndsf = dueObjectSpace.CreateObject<FeeDueList>();
-                                    ndsf.IsAdd = false;
-                                    ndsf.priority = myrow.FeeName.priority;
-                                    ndsf.FeeType = myrow.FeeType.ToString();
-                                    ndsf.FeeIndex = myrow.FeeIndex.Description;
-                                    ndsf.FeeName = myrow.FeeName.FeeName;
-                                    ndsf.OptionalSubjectFee = false;
-                                    ndsf.FeeAmount = myrow.FeeAmount;
-                                    ndsf.ConcessionAmount = myrow.ConcessionAmt;
-                                    ndsf.ExclusionAmount = myrow.ExclusionAmount;
-                                    ndsf.NetAmount = myrow.NetAmount;
-                                    ndsf.PaidAmount = myrow.PaidAmount;
-                                    ndsf.RefundAmount = myrow.RefundAmount;
-                                    ndsf.BalanceAmount = myrow.BalanceAmount;
+                                    FeeDueList newDueRow;
+                                    newDueRow = dueObjectSpace.CreateObject<FeeDueList>();
+                                    newDueRow.IsAdd = false;
+                                    newDueRow.priority = myrow.FeeName.priority;
+                                    newDueRow.FeeType = myrow.FeeType.ToString();
+                                    newDueRow.FeeIndex = myrow.FeeIndex.Description;
+                                    newDueRow.FeeName = myrow.FeeName.FeeName;
+                                    newDueRow.OptionalSubjectFee = false;
+                                    newDueRow.FeeAmount = myrow.FeeAmount;
+                                    newDueRow.ConcessionAmount = myrow.ConcessionAmt;
+                                    newDueRow.ExclusionAmount = myrow.ExclusionAmount;
+                                    newDueRow.NetAmount = myrow.NetAmount;
+                                    newDueRow.PaidAmount = myrow.PaidAmount;
+                                    newDueRow.RefundAmount = myrow.RefundAmount;
+                                    newDueRow.BalanceAmount = myrow.BalanceAmount;
                                     if (myrow.BalanceAmount != 0)
                                     {
-                                        myCollection.Add(ndsf);
+                                        myCollection.Add(newDueRow);
                                         FeeListDue.Add(new ListFeeDue { FeeIndex = myrow.FeeIndex.Description, FeeName = myrow.FeeName.FeeName, FeeReceiptDetails = myrow.Oid.ToString() });
                                     }
                                 }
@@ -1415,14 +1415,14 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     {
                         if (myrow.FeeName.CollectOn != FeeReceiptScreenType)
                             continue;
-                        FeeDueList ndsf;
-                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                        ndsf.IsAdd = false;
-                        ndsf.FeeType = myrow.FeeType.ToString();
-                        ndsf.FeeIndex = myrow.FeeIndex.Description;
-                        ndsf.FeeName = myrow.FeeName.FeeName;
-                        ndsf.OptionalSubjectFee = true;
-                        ndsf.FeeAmount = myrow.Amount;
+                        FeeDueList newDueRow;
+                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                        newDueRow.IsAdd = false;
+                        newDueRow.FeeType = myrow.FeeType.ToString();
+                        newDueRow.FeeIndex = myrow.FeeIndex.Description;
+                        newDueRow.FeeName = myrow.FeeName.FeeName;
+                        newDueRow.OptionalSubjectFee = true;
+                        newDueRow.FeeAmount = myrow.Amount;
                         StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And ConcessionName.FeeIndex = '{1}' And ConcessionName.FeeName = '{2}' and Cancel=0", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                         if (myConcession != null)
                         {
@@ -1431,29 +1431,29 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 // A percentage concession is applied to the structure amount. For
                                 // example, 10% of 4000 gives 400. Any other concession type uses
                                 // the fixed ConcessionAmount as it stands.
-                                ndsf.ConcessionAmount = (myrow.Amount * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                                newDueRow.ConcessionAmount = (myrow.Amount * myConcession.ConcessionName.ConcessionPercentage) / 100;
                             }
                             else
                             {
-                                ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                                newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                             }
                         }
                         else
                         {
-                            ndsf.ConcessionAmount = 0;
+                            newDueRow.ConcessionAmount = 0;
                         }
                         StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeIndex = '{1}' And FeeName = '{2}'", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                         if (myExclusion != null)
                         {
-                            ndsf.ExclusionAmount = myExclusion.ExclusionAmount;
+                            newDueRow.ExclusionAmount = myExclusion.ExclusionAmount;
                         }
                         else
                         {
-                            ndsf.ExclusionAmount = 0;
+                            newDueRow.ExclusionAmount = 0;
                         }
-                        ndsf.NetAmount = myrow.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                        ndsf.PaidAmount = 0;
-                        ndsf.RefundAmount = 0;
+                        newDueRow.NetAmount = myrow.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                        newDueRow.PaidAmount = 0;
+                        newDueRow.RefundAmount = 0;
 
                         // Details on the receipt being edited are excluded here because they are
                         // counted below from currentobj in memory. This way unsaved changes to
@@ -1463,13 +1463,13 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         {
                             foreach (FeeReceiptDetail myReceiptSubject in FSource)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
 
@@ -1483,14 +1483,14 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         {
                             if (FeeR.FeeName == myrow.FeeName && FeeR.FeeIndex == myrow.FeeIndex)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
                             }
@@ -1499,11 +1499,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         // paid, with refunds added back. For example, 5000 - (500 + 0 + 3000) +
                         // 200 = 1700. A row whose balance is exactly 0 is left out of the list. A
                         // negative balance (overpaid) is still listed.
-                        double AmountPaid = myrow.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                        ndsf.BalanceAmount = AmountPaid;
+                        double AmountPaid = myrow.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                        newDueRow.BalanceAmount = AmountPaid;
                         if (AmountPaid != 0)
                         {
-                            myCollection.Add(ndsf);
+                            myCollection.Add(newDueRow);
                         }
                     }
                 }
@@ -1555,55 +1555,55 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     }
                     if (intFeeNameCount == 1)
                     {
-                        FeeDueList ndsf;
-                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                        ndsf.IsAdd = false;
-                        ndsf.FeeType = myrow.FeeType.ToString();
-                        ndsf.FeeIndex = myrow.FeeIndex.Description;
-                        ndsf.FeeName = myrow.FeeName.FeeName;
-                        ndsf.OptionalSubjectFee = false;
-                        ndsf.FeeAmount = myrow.Amount;
+                        FeeDueList newDueRow;
+                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                        newDueRow.IsAdd = false;
+                        newDueRow.FeeType = myrow.FeeType.ToString();
+                        newDueRow.FeeIndex = myrow.FeeIndex.Description;
+                        newDueRow.FeeName = myrow.FeeName.FeeName;
+                        newDueRow.OptionalSubjectFee = false;
+                        newDueRow.FeeAmount = myrow.Amount;
                         StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And ConcessionName.FeeIndex = '{1}' And ConcessionName.FeeName = '{2}' and Cancel=0", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                         if (myConcession != null)
                         {
                             if (myConcession.ConcessionName.ConcessionName.ConcessionType.ShortDesc == "P")
                             {
-                                ndsf.ConcessionAmount = (myrow.Amount * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                                newDueRow.ConcessionAmount = (myrow.Amount * myConcession.ConcessionName.ConcessionPercentage) / 100;
                             }
                             else
                             {
-                                ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                                newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                             }
                         }
                         else
                         {
-                            ndsf.ConcessionAmount = 0;
+                            newDueRow.ConcessionAmount = 0;
                         }
                         StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeIndex = '{1}' And FeeName = '{2}'", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                         if (myExclusion != null)
                         {
-                            ndsf.ExclusionAmount = myExclusion.ExclusionAmount;
+                            newDueRow.ExclusionAmount = myExclusion.ExclusionAmount;
                         }
                         else
                         {
-                            ndsf.ExclusionAmount = 0;
+                            newDueRow.ExclusionAmount = 0;
                         }
-                        ndsf.NetAmount = myrow.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                        ndsf.PaidAmount = 0;
-                        ndsf.RefundAmount = 0;
+                        newDueRow.NetAmount = myrow.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                        newDueRow.PaidAmount = 0;
+                        newDueRow.RefundAmount = 0;
 
                         IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeIndex] = '{0}' And [FeeName] = '{1}' And ReceiptNo.StudentName = '{2}' and ReceiptNo.Cancel = false and ReceiptNo!='{3}'", myrow.FeeIndex.Oid, myrow.FeeName.Oid, myStudentName.Oid, currentobj.Oid)));
                         if (FSource != null)
                         {
                             foreach (FeeReceiptDetail myReceiptSubject in FSource)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
                             }
@@ -1613,24 +1613,24 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         {
                             if (FeeR.FeeName == myrow.FeeName && FeeR.FeeIndex == myrow.FeeIndex)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
                             }
                         }
 
-                        double AmountPaid = myrow.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                        ndsf.BalanceAmount = AmountPaid;
+                        double AmountPaid = myrow.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                        newDueRow.BalanceAmount = AmountPaid;
                         if (AmountPaid != 0)
                         {
-                            myCollection.Add(ndsf);
+                            myCollection.Add(newDueRow);
                         }
 
 
@@ -1652,45 +1652,45 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     if (myrow.FeeName.CollectOn != FeeReceiptScreenType)
                         continue;
 
-                    FeeDueList ndsf;
-                    ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                    ndsf.IsAdd = false;
-                    ndsf.FeeType = myrow.FeeType.ToString();
-                    ndsf.FeeIndex = myrow.FeeIndex.Description;
-                    ndsf.FeeName = myrow.FeeName.FeeName;
-                    ndsf.OptionalSubjectFee = false;
-                    ndsf.FeeAmount = myrow.FeeAmount;
+                    FeeDueList newDueRow;
+                    newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                    newDueRow.IsAdd = false;
+                    newDueRow.FeeType = myrow.FeeType.ToString();
+                    newDueRow.FeeIndex = myrow.FeeIndex.Description;
+                    newDueRow.FeeName = myrow.FeeName.FeeName;
+                    newDueRow.OptionalSubjectFee = false;
+                    newDueRow.FeeAmount = myrow.FeeAmount;
                     StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And ConcessionName.FeeIndex = '{1}' And ConcessionName.FeeName = '{2}' and Cancel=0", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                     if (myConcession != null)
                         if (myConcession.ConcessionName.ConcessionName.ConcessionType.ShortDesc == "P")
-                            ndsf.ConcessionAmount = (myrow.FeeAmount * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                            newDueRow.ConcessionAmount = (myrow.FeeAmount * myConcession.ConcessionName.ConcessionPercentage) / 100;
                         else
-                            ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                            newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                     else
-                        ndsf.ConcessionAmount = 0;
+                        newDueRow.ConcessionAmount = 0;
 
                     StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeIndex = '{1}' And FeeName = '{2}'", myStudent.Oid, myrow.FeeIndex.Oid, myrow.FeeName.Oid)));
                     if (myExclusion != null)
-                        ndsf.ExclusionAmount = myExclusion.ExclusionAmount;
+                        newDueRow.ExclusionAmount = myExclusion.ExclusionAmount;
                     else
-                        ndsf.ExclusionAmount = 0;
+                        newDueRow.ExclusionAmount = 0;
 
-                    ndsf.NetAmount = myrow.FeeAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                    ndsf.PaidAmount = 0;
-                    ndsf.RefundAmount = 0;
+                    newDueRow.NetAmount = myrow.FeeAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                    newDueRow.PaidAmount = 0;
+                    newDueRow.RefundAmount = 0;
 
                     IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeIndex] = '{0}' And [FeeName] = '{1}' And ReceiptNo.StudentName = '{2}' and ReceiptNo.Cancel = false and ReceiptNo!='{3}'", myrow.FeeIndex.Oid, myrow.FeeName.Oid, myStudentName.Oid, currentobj.Oid)));
                     if (FSource != null)
                     {
                         foreach (FeeReceiptDetail myReceiptSubject in FSource)
                         {
-                            ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                            newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                             if (FeeRefundDetailAmt != null)
                             {
                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                 {
-                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                 }
                             }
                         }
@@ -1700,24 +1700,24 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     {
                         if (FeeR.FeeName == myrow.FeeName && FeeR.FeeIndex == myrow.FeeIndex)
                         {
-                            ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                            newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                             if (FeeRefundDetailAmt != null)
                             {
                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                 {
-                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                 }
                             }
                         }
                     }
 
-                    double AmountPaid = myrow.FeeAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
+                    double AmountPaid = myrow.FeeAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
 
-                    ndsf.BalanceAmount = AmountPaid;
+                    newDueRow.BalanceAmount = AmountPaid;
                     if (AmountPaid != 0)
-                        myCollection.Add(ndsf);
+                        myCollection.Add(newDueRow);
                 }
             }
             #endregion
@@ -1744,7 +1744,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     TransportEntryDetail aTransportEntryDetail = FeeDueObjectSpace.FindObject<TransportEntryDetail>(CriteriaOperator.Parse(string.Format("StudentName.StudentName = '{0}' and Status.ShortDesc = 'A' ", myStudentName.Oid)));
                     if (aTransportEntryDetail != null)
                     {
-                        FeeDueList ndsf;
+                        FeeDueList newDueRow;
                         TransportFeeStructure aTransportFeeStructure = FeeDueObjectSpace.FindObject<TransportFeeStructure>(CriteriaOperator.Parse("AcademicYearId =? and SchoolId=?", aTransportEntryDetail.StudentName.AcademicYearId, aTransportEntryDetail.StudentName.SchoolId));
                         if (aTransportFeeStructure != null)
                         {
@@ -1769,14 +1769,14 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         if (myrow1 != null)
                                             Transport += myrow1.BothRate;
 
-                                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                                        ndsf.IsAdd = false;
-                                        ndsf.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
-                                        ndsf.FeeIndex = myrow.Description;
-                                        ndsf.FeeName = aFees.FeeName;
-                                        ndsf.OptionalSubjectFee = false;
-                                        ndsf.FeeAmount = Transport;
-                                        ndsf.priority = myrow.IndexValue;
+                                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                                        newDueRow.IsAdd = false;
+                                        newDueRow.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
+                                        newDueRow.FeeIndex = myrow.Description;
+                                        newDueRow.FeeName = aFees.FeeName;
+                                        newDueRow.OptionalSubjectFee = false;
+                                        newDueRow.FeeAmount = Transport;
+                                        newDueRow.priority = myrow.IndexValue;
                                     }
                                     else
                                     {
@@ -1789,59 +1789,59 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         if (myrow1w != null)
                                             Transport += myrow1w.DropRate;
 
-                                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                                        ndsf.IsAdd = false;
+                                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                                        newDueRow.IsAdd = false;
                                         if (myrow1q != null)
-                                            ndsf.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            newDueRow.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         else
-                                            ndsf.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
-                                        ndsf.FeeIndex = myrow.Description;
-                                        ndsf.FeeName = aFees.FeeName;
-                                        ndsf.OptionalSubjectFee = false;
-                                        ndsf.FeeAmount = Transport;
-                                        ndsf.priority = myrow.IndexValue;
+                                            newDueRow.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        newDueRow.FeeIndex = myrow.Description;
+                                        newDueRow.FeeName = aFees.FeeName;
+                                        newDueRow.OptionalSubjectFee = false;
+                                        newDueRow.FeeAmount = Transport;
+                                        newDueRow.priority = myrow.IndexValue;
                                     }
                                     StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And ConcessionName.FeeIndex = '{1}' And ConcessionName.FeeName = '{2}' and Cancel=0", myStudent.Oid, myrow.Oid, aFees.Oid)));
                                     if (myConcession != null)
                                     {
                                         if (myConcession.ConcessionName.ConcessionName.ConcessionType.ShortDesc == "P")
                                         {
-                                            ndsf.ConcessionAmount = ((Transport) * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                                            newDueRow.ConcessionAmount = ((Transport) * myConcession.ConcessionName.ConcessionPercentage) / 100;
                                         }
                                         else
                                         {
-                                            ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                                            newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                                         }
                                     }
                                     else
                                     {
-                                        ndsf.ConcessionAmount = 0;
+                                        newDueRow.ConcessionAmount = 0;
                                     }
                                     StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeIndex = '{1}' And FeeName = '{2}'", myStudent.Oid, myrow.Oid, aFees.Oid)));
                                     if (myExclusion != null)
                                     {
-                                        ndsf.ExclusionAmount = myExclusion.ExclusionAmount;
+                                        newDueRow.ExclusionAmount = myExclusion.ExclusionAmount;
                                     }
                                     else
                                     {
-                                        ndsf.ExclusionAmount = 0;
+                                        newDueRow.ExclusionAmount = 0;
                                     }
-                                    ndsf.NetAmount = Transport - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                                    ndsf.PaidAmount = 0;
-                                    ndsf.RefundAmount = 0;
+                                    newDueRow.NetAmount = Transport - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                                    newDueRow.PaidAmount = 0;
+                                    newDueRow.RefundAmount = 0;
 
                                     IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeIndex] = '{0}' And [FeeName] = '{1}' And ReceiptNo.StudentName = '{2}' and ReceiptNo.Cancel = false and ReceiptNo!='{3}'", myrow.Oid, aFees.Oid, myStudentName.Oid, currentobj.Oid)));
                                     if (FSource != null)
                                     {
                                         foreach (FeeReceiptDetail myReceiptSubject in FSource)
                                         {
-                                            ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                            newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                             if (FeeRefundDetailAmt != null)
                                             {
                                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                                 {
-                                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                                 }
                                             }
                                         }
@@ -1851,23 +1851,23 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     {
                                         if (FeeR.FeeName == aFees && FeeR.FeeIndex == myrow)
                                         {
-                                            ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                            newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                             if (FeeRefundDetailAmt != null)
                                             {
                                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                                 {
-                                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                                 }
                                             }
                                         }
                                     }
-                                    double AmountPaid = Transport - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                                    ndsf.BalanceAmount = AmountPaid;
+                                    double AmountPaid = Transport - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                                    newDueRow.BalanceAmount = AmountPaid;
                                     if (AmountPaid != 0)
                                     {
-                                        myCollection.Add(ndsf);
+                                        myCollection.Add(newDueRow);
                                     }
 
                                 }
@@ -1884,14 +1884,14 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         if (myrow1 != null)
                                             Transport += myrow1.BothRate;
 
-                                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                                        ndsf.IsAdd = false;
-                                        ndsf.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
-                                        ndsf.FeeIndex = myrow.Description;
-                                        ndsf.FeeName = aFees.FeeName;
-                                        ndsf.OptionalSubjectFee = false;
-                                        ndsf.FeeAmount = Transport;
-                                        ndsf.priority = myrow.IndexValue;
+                                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                                        newDueRow.IsAdd = false;
+                                        newDueRow.FeeType = (myrow1 != null ? myrow1.TransportFeeStructure.FeeType : aTransportFeeStructure.FeeType) == eFeeType.Term ? "Term" : "Month";
+                                        newDueRow.FeeIndex = myrow.Description;
+                                        newDueRow.FeeName = aFees.FeeName;
+                                        newDueRow.OptionalSubjectFee = false;
+                                        newDueRow.FeeAmount = Transport;
+                                        newDueRow.priority = myrow.IndexValue;
                                     }
                                     else
                                     {
@@ -1904,17 +1904,17 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                         if (myrow1w != null)
                                             Transport += myrow1w.DropRate;
 
-                                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                                        ndsf.IsAdd = false;
+                                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                                        newDueRow.IsAdd = false;
                                         if (myrow1q != null)
-                                            ndsf.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            newDueRow.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         else
-                                            ndsf.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
-                                        ndsf.FeeIndex = myrow.Description;
-                                        ndsf.FeeName = aFees.FeeName;
-                                        ndsf.OptionalSubjectFee = false;
-                                        ndsf.FeeAmount = Transport;
-                                        ndsf.priority = myrow.IndexValue;
+                                            newDueRow.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        newDueRow.FeeIndex = myrow.Description;
+                                        newDueRow.FeeName = aFees.FeeName;
+                                        newDueRow.OptionalSubjectFee = false;
+                                        newDueRow.FeeAmount = Transport;
+                                        newDueRow.priority = myrow.IndexValue;
                                     }
 
                                     StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And ConcessionName.FeeIndex = '{1}' And ConcessionName.FeeName = '{2}' and Cancel=0", myStudent.Oid, myrow.Oid, aFees.Oid)));
@@ -1922,42 +1922,42 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     {
                                         if (myConcession.ConcessionName.ConcessionName.ConcessionType.ShortDesc == "P")
                                         {
-                                            ndsf.ConcessionAmount = ((Transport) * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                                            newDueRow.ConcessionAmount = ((Transport) * myConcession.ConcessionName.ConcessionPercentage) / 100;
                                         }
                                         else
                                         {
-                                            ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                                            newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                                         }
                                     }
                                     else
                                     {
-                                        ndsf.ConcessionAmount = 0;
+                                        newDueRow.ConcessionAmount = 0;
                                     }
                                     StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeIndex = '{1}' And FeeName = '{2}'", myStudent.Oid, myrow.Oid, aFees.Oid)));
                                     if (myExclusion != null)
                                     {
-                                        ndsf.ExclusionAmount = myExclusion.ExclusionAmount;
+                                        newDueRow.ExclusionAmount = myExclusion.ExclusionAmount;
                                     }
                                     else
                                     {
-                                        ndsf.ExclusionAmount = 0;
+                                        newDueRow.ExclusionAmount = 0;
                                     }
-                                    ndsf.NetAmount = Transport - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                                    ndsf.PaidAmount = 0;
-                                    ndsf.RefundAmount = 0;
+                                    newDueRow.NetAmount = Transport - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                                    newDueRow.PaidAmount = 0;
+                                    newDueRow.RefundAmount = 0;
 
                                     IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeIndex] = '{0}' And [FeeName] = '{1}' And ReceiptNo.StudentName = '{2}' and ReceiptNo.Cancel = false and ReceiptNo!='{3}'", myrow.Oid, aFees.Oid, myStudentName.Oid, currentobj.Oid)));
                                     if (FSource != null)
                                     {
                                         foreach (FeeReceiptDetail myReceiptSubject in FSource)
                                         {
-                                            ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                            newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                             if (FeeRefundDetailAmt != null)
                                             {
                                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                                 {
-                                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                                 }
                                             }
                                         }
@@ -1967,23 +1967,23 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     {
                                         if (FeeR.FeeName == aFees && FeeR.FeeIndex == myrow)
                                         {
-                                            ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                            newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                             if (FeeRefundDetailAmt != null)
                                             {
                                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                                 {
-                                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                                 }
                                             }
                                         }
                                     }
-                                    double AmountPaid = Transport - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                                    ndsf.BalanceAmount = AmountPaid;
+                                    double AmountPaid = Transport - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                                    newDueRow.BalanceAmount = AmountPaid;
                                     if (AmountPaid != 0)
                                     {
-                                        myCollection.Add(ndsf);
+                                        myCollection.Add(newDueRow);
                                     }
                                    
                                 }
@@ -2007,35 +2007,35 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         if (aTransportEntryDetail.Deposit > 0)
                         {
 
-                            FeeDueList ndsf;
-                            ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                            ndsf.IsAdd = false;
+                            FeeDueList newDueRow;
+                            newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                            newDueRow.IsAdd = false;
                             // The transport deposit is always listed as a single Term/"Term1" row.
                             // Its paid amount is matched on that fixed type and index, so receipts
                             // for the deposit must carry the same values.
-                            ndsf.FeeType = "Term";
-                            ndsf.FeeIndex = "Term1";
-                            ndsf.FeeName = aFees2.FeeName;
-                            ndsf.OptionalSubjectFee = false;
-                            ndsf.FeeAmount = aTransportEntryDetail.Deposit;
-                            ndsf.ConcessionAmount = 0;
-                            ndsf.ExclusionAmount = 0;
-                            ndsf.NetAmount = aTransportEntryDetail.Deposit - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                            ndsf.PaidAmount = 0;
-                            ndsf.RefundAmount = 0;
+                            newDueRow.FeeType = "Term";
+                            newDueRow.FeeIndex = "Term1";
+                            newDueRow.FeeName = aFees2.FeeName;
+                            newDueRow.OptionalSubjectFee = false;
+                            newDueRow.FeeAmount = aTransportEntryDetail.Deposit;
+                            newDueRow.ConcessionAmount = 0;
+                            newDueRow.ExclusionAmount = 0;
+                            newDueRow.NetAmount = aTransportEntryDetail.Deposit - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                            newDueRow.PaidAmount = 0;
+                            newDueRow.RefundAmount = 0;
 
-                            IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeType] = '{0}' And [FeeIndex.Description] = '{1}' And [FeeName] = '{2}' And ReceiptNo.StudentName = '{3}' and ReceiptNo.Cancel = false and ReceiptNo!='{4}'", ndsf.FeeType, ndsf.FeeIndex, aFees2.Oid, myStudentName.Oid, currentobj.Oid)));
+                            IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeType] = '{0}' And [FeeIndex.Description] = '{1}' And [FeeName] = '{2}' And ReceiptNo.StudentName = '{3}' and ReceiptNo.Cancel = false and ReceiptNo!='{4}'", newDueRow.FeeType, newDueRow.FeeIndex, aFees2.Oid, myStudentName.Oid, currentobj.Oid)));
                             if (FSource != null)
                             {
                                 foreach (FeeReceiptDetail myReceiptSubject in FSource)
                                 {
-                                    ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                    newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                     IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                     if (FeeRefundDetailAmt != null)
                                     {
                                         foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                         {
-                                            ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                            newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                         }
                                     }
                                 }
@@ -2045,23 +2045,23 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             {
                                 if (FeeR.FeeName == aFees2 && FeeR.FeeIndex.Description == "Term1")
                                 {
-                                    ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                    newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                     IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                     if (FeeRefundDetailAmt != null)
                                     {
                                         foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                         {
-                                            ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                            newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                         }
                                     }
                                 }
                             }
-                            double AmountPaid = aTransportEntryDetail.Deposit - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                            ndsf.BalanceAmount = AmountPaid;
+                            double AmountPaid = aTransportEntryDetail.Deposit - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                            newDueRow.BalanceAmount = AmountPaid;
                             if (AmountPaid != 0)
                             {
-                                myCollection.Add(ndsf);
+                                myCollection.Add(newDueRow);
                             }
 
                         }
@@ -2135,32 +2135,32 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             }
             myFeeItemList.ForEach(fItemList =>
             {
-                FeeDueList ndsf;
-                ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                ndsf.IsAdd = false;
-                ndsf.FeeType = fItemList.FeeType;
-                ndsf.FeeIndex = fItemList.FeeIndex;
-                ndsf.FeeName = fItemList.FeeName;
-                ndsf.OptionalSubjectFee = false;
-                ndsf.FeeAmount = fItemList.Amount;
-                ndsf.ConcessionAmount = 0;
-                ndsf.ExclusionAmount = 0;
-                ndsf.NetAmount = fItemList.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                ndsf.PaidAmount = 0;
-                ndsf.RefundAmount = 0;
+                FeeDueList newDueRow;
+                newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                newDueRow.IsAdd = false;
+                newDueRow.FeeType = fItemList.FeeType;
+                newDueRow.FeeIndex = fItemList.FeeIndex;
+                newDueRow.FeeName = fItemList.FeeName;
+                newDueRow.OptionalSubjectFee = false;
+                newDueRow.FeeAmount = fItemList.Amount;
+                newDueRow.ConcessionAmount = 0;
+                newDueRow.ExclusionAmount = 0;
+                newDueRow.NetAmount = fItemList.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                newDueRow.PaidAmount = 0;
+                newDueRow.RefundAmount = 0;
 
                 IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse("[FeeType] = ? And [FeeIndex.Description] = ? And [FeeName.FeeName] = ? And ReceiptNo.StudentName = ? and ReceiptNo.Cancel = false and ReceiptNo!=?", fItemList.FeeType, fItemList.FeeIndex, fItemList.FeeName, myStudentName.Oid.ToString(), currentobj.Oid.ToString()));
                 if (FSource != null)
                 {
                     foreach (FeeReceiptDetail myReceiptSubject in FSource)
                     {
-                        ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                        newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                         IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                         if (FeeRefundDetailAmt != null)
                         {
                             foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                             {
-                                ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                             }
                         }
                     }
@@ -2170,24 +2170,24 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 {
                     if (FeeR.FeeName.FeeName == fItemList.FeeName && FeeR.FeeIndex.Description == fItemList.FeeIndex)
                     {
-                        ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                        newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                         IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                         if (FeeRefundDetailAmt != null)
                         {
                             foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                             {
-                                ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                             }
                         }
                     }
                 }
 
-                double AmountPaid = fItemList.Amount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                ndsf.BalanceAmount = AmountPaid;
+                double AmountPaid = fItemList.Amount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                newDueRow.BalanceAmount = AmountPaid;
                 if (AmountPaid != 0)
                 {
-                    myCollection.Add(ndsf);
+                    myCollection.Add(newDueRow);
                 }
             }
             );
@@ -2204,37 +2204,37 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 }
                 else
                 {
-                    FeeDueList ndsf;
-                    ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                    ndsf.IsAdd = false;
+                    FeeDueList newDueRow;
+                    newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                    newDueRow.IsAdd = false;
                     // Arrears are always posted as Term/"Term1". The concession, exclusion and
                     // paid lookups below all depend on that fixed pair.
-                    ndsf.FeeType = "Term";
-                    ndsf.FeeIndex = "Term1";
-                    ndsf.FeeName = myrow.ArrearFeeName.FeeName;
-                    ndsf.OptionalSubjectFee = false;
-                    ndsf.FeeAmount = myrow.ArrearAmount;
+                    newDueRow.FeeType = "Term";
+                    newDueRow.FeeIndex = "Term1";
+                    newDueRow.FeeName = myrow.ArrearFeeName.FeeName;
+                    newDueRow.OptionalSubjectFee = false;
+                    newDueRow.FeeAmount = myrow.ArrearAmount;
                     StudentFeeConcession myConcession = FeeDueObjectSpace.FindObject<StudentFeeConcession>(CriteriaOperator.Parse("StudentName = ? And FeeType = ? And FeeIndex = ? And FeeName = ? and Cancel=0", myStudentName.Oid.ToString(), "Term", "Term1", myrow.ArrearFeeName.FeeName));
                     if (myConcession != null)
                         if (myConcession.ConcessionName.ConcessionName.ConcessionType.ShortDesc == "P")
-                            ndsf.ConcessionAmount = (myrow.ArrearAmount * myConcession.ConcessionName.ConcessionPercentage) / 100;
+                            newDueRow.ConcessionAmount = (myrow.ArrearAmount * myConcession.ConcessionName.ConcessionPercentage) / 100;
                         else
-                            ndsf.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
+                            newDueRow.ConcessionAmount = myConcession.ConcessionName.ConcessionAmount;
                     else
-                        ndsf.ConcessionAmount = 0;
+                        newDueRow.ConcessionAmount = 0;
 
                     StudentFeeExclusion myExclusion = FeeDueObjectSpace.FindObject<StudentFeeExclusion>(CriteriaOperator.Parse(string.Format("StudentName = '{0}' And FeeType = '{1}' And FeeIndex.Description = '{2}' And FeeName = '{3}'", myStudentName.Oid, "Term", "Term1", myrow.ArrearFeeName.Oid)));
                     if (myExclusion != null)
                     {
-                        ndsf.ExclusionAmount = myExclusion != null ? myExclusion.ExclusionAmount : 0;
+                        newDueRow.ExclusionAmount = myExclusion != null ? myExclusion.ExclusionAmount : 0;
                     }
                     else
                     {
-                        ndsf.ExclusionAmount = 0;
+                        newDueRow.ExclusionAmount = 0;
                     }
-                    ndsf.NetAmount = myrow.ArrearAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                    ndsf.PaidAmount = 0;
-                    ndsf.RefundAmount = 0;
+                    newDueRow.NetAmount = myrow.ArrearAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                    newDueRow.PaidAmount = 0;
+                    newDueRow.RefundAmount = 0;
 
                     // Earlier arrear payments are matched by fee name text and "Term1" index, not
                     // by FeeMaster Oid. Any receipt for a fee with the same name and that index
@@ -2244,13 +2244,13 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     {
                         foreach (FeeReceiptDetail myReceiptSubject in FSource)
                         {
-                            ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                            newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                             if (FeeRefundDetailAmt != null)
                             {
                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                 {
-                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                 }
                             }
                         }
@@ -2260,22 +2260,22 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     {
                         if (FeeR.FeeName == myrow.ArrearFeeName && FeeR.FeeIndex.Description == "Term1")
                         {
-                            ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                            newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                             IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                             if (FeeRefundDetailAmt != null)
                             {
                                 foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                 {
-                                    ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                    newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                 }
                             }
                         }
                     }
 
-                    double AmountPaid = myrow.ArrearAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                    ndsf.BalanceAmount = AmountPaid;
-                    if (AmountPaid != 0) myCollection.Add(ndsf);
+                    double AmountPaid = myrow.ArrearAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                    newDueRow.BalanceAmount = AmountPaid;
+                    if (AmountPaid != 0) myCollection.Add(newDueRow);
                 }
             }
             #endregion
@@ -2296,35 +2296,35 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     }
                     else
                     {
-                        FeeDueList ndsf;
-                        ndsf = FeeDueObjectSpace.CreateObject<FeeDueList>();
-                        ndsf.IsAdd = false;
+                        FeeDueList newDueRow;
+                        newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
+                        newDueRow.IsAdd = false;
                         // The hostel FeeType comes from the student's hostel record, not from the
                         // fee row.
-                        ndsf.FeeType = myrow.StudentName.FeeType == eFeeType.Term ? "Term" : "Month";
-                        ndsf.FeeType = myrow.StudentName.FeeType == eFeeType.Term ? "Term" : "Month";
-                        ndsf.FeeIndex = myrow.FeeIndex.Description;
-                        ndsf.FeeName = myrow.FeeName.FeeName;
-                        ndsf.OptionalSubjectFee = false;
-                        ndsf.FeeAmount = myrow.FeeAmount;
-                        ndsf.ConcessionAmount = 0;
-                        ndsf.ExclusionAmount = 0;
-                        ndsf.NetAmount = myrow.FeeAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount);
-                        ndsf.PaidAmount = 0;
-                        ndsf.RefundAmount = 0;
+                        newDueRow.FeeType = myrow.StudentName.FeeType == eFeeType.Term ? "Term" : "Month";
+                        newDueRow.FeeType = myrow.StudentName.FeeType == eFeeType.Term ? "Term" : "Month";
+                        newDueRow.FeeIndex = myrow.FeeIndex.Description;
+                        newDueRow.FeeName = myrow.FeeName.FeeName;
+                        newDueRow.OptionalSubjectFee = false;
+                        newDueRow.FeeAmount = myrow.FeeAmount;
+                        newDueRow.ConcessionAmount = 0;
+                        newDueRow.ExclusionAmount = 0;
+                        newDueRow.NetAmount = myrow.FeeAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount);
+                        newDueRow.PaidAmount = 0;
+                        newDueRow.RefundAmount = 0;
 
                         IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeIndex] = '{0}' And [FeeName] = '{1}' And ReceiptNo.StudentName = '{2}' and ReceiptNo.Cancel = false and ReceiptNo!='{3}'", myrow.FeeIndex.Oid, myrow.FeeName.Oid, myStudentName.Oid, currentobj.Oid)));
                         if (FSource != null)
                         {
                             foreach (FeeReceiptDetail myReceiptSubject in FSource)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + myReceiptSubject.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + myReceiptSubject.Payable;
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptSubject.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
                             }
@@ -2334,23 +2334,23 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         {
                             if (FeeR.FeeName == myrow.FeeName && FeeR.FeeIndex == myrow.FeeIndex)
                             {
-                                ndsf.PaidAmount = ndsf.PaidAmount + FeeR.Payable;
+                                newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
                                 IList<FeeRefundDetail> FeeRefundDetailAmt = FeeDueObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", FeeR.Oid));
                                 if (FeeRefundDetailAmt != null)
                                 {
                                     foreach (FeeRefundDetail myRow in FeeRefundDetailAmt)
                                     {
-                                        ndsf.RefundAmount = ndsf.RefundAmount + myRow.RefundAmount;
+                                        newDueRow.RefundAmount = newDueRow.RefundAmount + myRow.RefundAmount;
                                     }
                                 }
                             }
                         }
 
-                        double AmountPaid = myrow.FeeAmount - (ndsf.ConcessionAmount + ndsf.ExclusionAmount + ndsf.PaidAmount) + ndsf.RefundAmount;
-                        ndsf.BalanceAmount = AmountPaid;
+                        double AmountPaid = myrow.FeeAmount - (newDueRow.ConcessionAmount + newDueRow.ExclusionAmount + newDueRow.PaidAmount) + newDueRow.RefundAmount;
+                        newDueRow.BalanceAmount = AmountPaid;
                         if (AmountPaid != 0)
-                            myCollection.Add(ndsf);
+                            myCollection.Add(newDueRow);
                     }
                 }
             }
