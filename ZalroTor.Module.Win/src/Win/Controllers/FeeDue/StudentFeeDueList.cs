@@ -1781,20 +1781,20 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     else
                                     {
                                         Transport = 0;
-                                        TransportFeeStructureDetail myrow1q = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.PickupPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
-                                        if (myrow1q != null)
-                                            Transport += myrow1q.PickupRate;
+                                        TransportFeeStructureDetail myPickupRate = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.PickupPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
+                                        if (myPickupRate != null)
+                                            Transport += myPickupRate.PickupRate;
 
-                                        TransportFeeStructureDetail myrow1w = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.DropPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
-                                        if (myrow1w != null)
-                                            Transport += myrow1w.DropRate;
+                                        TransportFeeStructureDetail myDropRate = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.DropPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
+                                        if (myDropRate != null)
+                                            Transport += myDropRate.DropRate;
 
                                         newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
                                         newDueRow.IsAdd = false;
-                                        if (myrow1q != null)
-                                            newDueRow.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        if (myPickupRate != null)
+                                            newDueRow.FeeType = myPickupRate.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         else
-                                            newDueRow.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            newDueRow.FeeType = myDropRate.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         newDueRow.FeeIndex = myrow.Description;
                                         newDueRow.FeeName = aFees.FeeName;
                                         newDueRow.OptionalSubjectFee = false;
@@ -1896,20 +1896,20 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                     else
                                     {
                                         Transport = 0;
-                                        TransportFeeStructureDetail myrow1q = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.PickupPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
-                                        if (myrow1q != null)
-                                            Transport += myrow1q.PickupRate;
+                                        TransportFeeStructureDetail myPickupRate = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.PickupPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
+                                        if (myPickupRate != null)
+                                            Transport += myPickupRate.PickupRate;
 
-                                        TransportFeeStructureDetail myrow1w = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.DropPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
-                                        if (myrow1w != null)
-                                            Transport += myrow1w.DropRate;
+                                        TransportFeeStructureDetail myDropRate = FeeDueObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("BusStopName = ? and TransportFeeStructure.AcademicYearId =? and FeeIndex=?", aTransportEntryDetail.DropPoint, aTransportEntryDetail.StudentName.AcademicYearId, myrow));
+                                        if (myDropRate != null)
+                                            Transport += myDropRate.DropRate;
 
                                         newDueRow = FeeDueObjectSpace.CreateObject<FeeDueList>();
                                         newDueRow.IsAdd = false;
-                                        if (myrow1q != null)
-                                            newDueRow.FeeType = myrow1q.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                        if (myPickupRate != null)
+                                            newDueRow.FeeType = myPickupRate.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         else
-                                            newDueRow.FeeType = myrow1w.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
+                                            newDueRow.FeeType = myDropRate.TransportFeeStructure.FeeType == eFeeType.Term ? "Term" : "Month";
                                         newDueRow.FeeIndex = myrow.Description;
                                         newDueRow.FeeName = aFees.FeeName;
                                         newDueRow.OptionalSubjectFee = false;
