@@ -1994,12 +1994,12 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             }
             if (AcaStatus.TransportDeposit != null)
             {
-                FeeMaster aFees2 = FeeDueObjectSpace.FindObject<FeeMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and FeeName = ?", AcaStatus.TransportDeposit.FeeName));
-                if (aFees2 == null)
+                FeeMaster aDepositFee = FeeDueObjectSpace.FindObject<FeeMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and FeeName = ?", AcaStatus.TransportDeposit.FeeName));
+                if (aDepositFee == null)
                 {
                     return;
                 }
-                if (aFees2.CollectOn == FeeReceiptScreenType && aFees2.StudentWiseFee.ShortDesc == "Y")
+                if (aDepositFee.CollectOn == FeeReceiptScreenType && aDepositFee.StudentWiseFee.ShortDesc == "Y")
                 {
                     TransportEntryDetail aTransportEntryDetail = FeeDueObjectSpace.FindObject<TransportEntryDetail>(CriteriaOperator.Parse(string.Format("StudentName.StudentName = '{0}'", myStudentName.Oid)));
                     if (aTransportEntryDetail != null)
@@ -2015,7 +2015,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // for the deposit must carry the same values.
                             newDueRow.FeeType = "Term";
                             newDueRow.FeeIndex = "Term1";
-                            newDueRow.FeeName = aFees2.FeeName;
+                            newDueRow.FeeName = aDepositFee.FeeName;
                             newDueRow.OptionalSubjectFee = false;
                             newDueRow.FeeAmount = aTransportEntryDetail.Deposit;
                             newDueRow.ConcessionAmount = 0;
@@ -2024,7 +2024,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             newDueRow.PaidAmount = 0;
                             newDueRow.RefundAmount = 0;
 
-                            IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeType] = '{0}' And [FeeIndex.Description] = '{1}' And [FeeName] = '{2}' And ReceiptNo.StudentName = '{3}' and ReceiptNo.Cancel = false and ReceiptNo!='{4}'", newDueRow.FeeType, newDueRow.FeeIndex, aFees2.Oid, myStudentName.Oid, currentobj.Oid)));
+                            IList<FeeReceiptDetail> FSource = FeeDueObjectSpace.GetObjects<FeeReceiptDetail>(CriteriaOperator.Parse(string.Format("[FeeType] = '{0}' And [FeeIndex.Description] = '{1}' And [FeeName] = '{2}' And ReceiptNo.StudentName = '{3}' and ReceiptNo.Cancel = false and ReceiptNo!='{4}'", newDueRow.FeeType, newDueRow.FeeIndex, aDepositFee.Oid, myStudentName.Oid, currentobj.Oid)));
                             if (FSource != null)
                             {
                                 foreach (FeeReceiptDetail myReceiptSubject in FSource)
@@ -2043,7 +2043,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                             foreach (FeeReceiptDetail FeeR in currentobj.FeeReceiptDetails)
                             {
-                                if (FeeR.FeeName == aFees2 && FeeR.FeeIndex.Description == "Term1")
+                                if (FeeR.FeeName == aDepositFee && FeeR.FeeIndex.Description == "Term1")
                                 {
                                     newDueRow.PaidAmount = newDueRow.PaidAmount + FeeR.Payable;
 
