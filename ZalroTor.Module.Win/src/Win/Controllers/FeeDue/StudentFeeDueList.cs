@@ -877,8 +877,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         AccountLedger aLedgerCash = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", aSchool.Oid)));
                         LedgerBook aLedgerDel = null;
                         Account = aLedgerCash;
-                        var myIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
-                        AccountLedger[] rows = myIssueVM.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                        var myCashReceiptDetails = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc = ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
+                        AccountLedger[] rows = myCashReceiptDetails.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                         foreach (AccountLedger rowDetail in rows)
                         {
 
@@ -936,8 +936,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         }
                         // Non-cash details are summed per pair of fee ledger and bank ledger
                         // (FeeName.AccountLedger), and each pair gets its own two entries.
-                        var myNonCashIssueVM = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
-                        AccountLedger[] accRow = myNonCashIssueVM.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
+                        var myNonCashReceiptDetails = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse(" ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and ReceiptNo.SchoolId = ? ", feeReceipt.ReceiptDate, "C", aSchool.Oid), new SortProperty[0]);
+                        AccountLedger[] accRow = myNonCashReceiptDetails.AsEnumerable().Select(row => row.FeeName.Ledger).Distinct().ToArray();
                         foreach (AccountLedger accLedger in accRow)
                         {
                             var bankRow = new XPCollection<FeeReceiptDetail>(xpoSession, CriteriaOperator.Parse("ReceiptNo.ReceiptDate = ? and ReceiptNo.Cancel='False'  and ReceiptNo.PaymentType.ShortDesc != ? and FeeName.Ledger=? and ReceiptNo.SchoolId = ?", feeReceipt.ReceiptDate, "C", accLedger, aSchool.Oid), new SortProperty[] { });
@@ -1090,11 +1090,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                             reportCriteria = new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid);
                                         else
                                             reportCriteria = new InOperator("Oid", objectkeys);
-                                        var myIssueVM = new XPCollection<FeeReceipt>(nestedUoW, reportCriteria, new SortProperty[] { });
-                                        foreach (FeeReceipt feeReceipt in myIssueVM)
+                                        var myReceipts = new XPCollection<FeeReceipt>(nestedUoW, reportCriteria, new SortProperty[] { });
+                                        foreach (FeeReceipt feeReceipt in myReceipts)
                                         {
                                             feeReceipt.Print = true;
-                                            nestedUoW.Save(myIssueVM);
+                                            nestedUoW.Save(myReceipts);
                                         }
                                         nestedUoW.CommitChanges();
                                     }
@@ -1156,11 +1156,11 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                                 reportCriteria = new BinaryOperator("GroupReceipt", lastFeeGroupReceipt.Oid);
                                             else
                                                 reportCriteria = new InOperator("Oid", objectkeys);
-                                            var myIssueVM = new XPCollection<FeeReceipt>(nestedUoW, reportCriteria, new SortProperty[] { });
-                                            foreach (FeeReceipt feeReceipt in myIssueVM)
+                                            var myReceipts = new XPCollection<FeeReceipt>(nestedUoW, reportCriteria, new SortProperty[] { });
+                                            foreach (FeeReceipt feeReceipt in myReceipts)
                                             {
                                                 feeReceipt.Print = true;
-                                                nestedUoW.Save(myIssueVM);
+                                                nestedUoW.Save(myReceipts);
                                             }
                                             nestedUoW.CommitChanges();
 
