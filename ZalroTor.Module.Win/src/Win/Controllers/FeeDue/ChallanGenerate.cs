@@ -625,7 +625,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                // "Month" rows and under 121 for all other rows, matching the
                                // grid's FeeIndex text against Description.
                                objFeeIndex = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = ? And Description = ?",
-                               ((string)myGridView.GetRowCellValue(rowHandle, "FeeType") == "Month" ? 50 : 121).ToString(),
+                               ((string)myGridView.GetRowCellValue(rowHandle, "FeeType") == "Month" ? (int)eFeeType.Month : (int)eFeeType.Term).ToString(),
                                (string)myGridView.GetRowCellValue(rowHandle, "FeeIndex")));
                             if (objFeeName.CollectOn == eScreen)
                                {
