@@ -173,24 +173,24 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             DataLocation objDataInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
             Challan objChallan = null;
 
-            IList<StudentFeeDetails> students = ObjectSpace.GetObjects<StudentFeeDetails>(CriteriaOperator.Parse("StudentName= ? and AcademicYearId=? and SchoolId=? and BalanceAmount>0", 
+            IList<StudentFeeDetails> feeDetails = ObjectSpace.GetObjects<StudentFeeDetails>(CriteriaOperator.Parse("StudentName= ? and AcademicYearId=? and SchoolId=? and BalanceAmount>0", 
                 student, objAcademicYear, objSchool));
 
             // Each distinct CollectOn value becomes at most one challan. For example, three unpaid
             // fees spread over two CollectOn values give at most two challans.
-            var screen = students.AsEnumerable().Select(row => row.FeeName.CollectOn).Distinct().ToArray();
+            var screen = feeDetails.AsEnumerable().Select(row => row.FeeName.CollectOn).Distinct().ToArray();
 
             foreach (var item in screen)
             {
                 bool blnFlag = false;
 
-                IList<StudentFeeDetails> students2 = ObjectSpace.GetObjects<StudentFeeDetails>
+                IList<StudentFeeDetails> screenFeeDetails = ObjectSpace.GetObjects<StudentFeeDetails>
                     (CriteriaOperator.Parse("StudentName= ? and AcademicYearId=? and SchoolId=? and BalanceAmount>0 and FeeName.CollectOn=?", 
                     student, objAcademicYear, objSchool, item));
 
                 // One fee not yet on an open challan is enough to generate the challan for the
                 // whole group, so the loop stops at the first such fee.
-                foreach (var s in students2)
+                foreach (var s in screenFeeDetails)
                 {
                     ChallanDetail charnoCount = ObjectSpace.FindObject<ChallanDetail>(CriteriaOperator.Parse("ChallanNo.StudentName=? and  FeeIndex=? and FeeName=? and ChallanNo.Status <>1",
                        student, s.FeeIndex, s.FeeName));
@@ -219,7 +219,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     // Once the challan is created, every unpaid fee of the group is copied onto
                     // it, including fees that already sit on another open challan. Payable takes
                     // the current balance rather than the net amount.
-                    foreach (StudentFeeDetails s in students2)
+                    foreach (StudentFeeDetails s in screenFeeDetails)
                   {
 
                       // The lookup on challan, index and fee name keeps two identical fee rows
