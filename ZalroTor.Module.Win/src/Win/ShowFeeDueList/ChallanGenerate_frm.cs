@@ -164,14 +164,12 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             {
                 GridColumn IsAdd = View.Columns["IsAdd"];
                 bool FocusValue = Convert.ToBoolean(View.GetRowCellValue(v, IsAdd));
-                bool b7 = false;
 
                 // The focused row's IsAdd is read inverted when focus moved to it since the last
                 // run. Its cell still holds the old value at this point.
                 if (FocusedRow == v && lastfocusrow!=FocusedRow )
                 {
-                    b7 = Convert.ToBoolean(View.GetRowCellValue(FocusedRow, IsAdd)) == true ? false : true;
-                    FocusValue = b7;
+                    FocusValue = Convert.ToBoolean(View.GetRowCellValue(FocusedRow, IsAdd)) == true ? false : true;
                 }
                 if (FocusValue)
                 {
