@@ -1360,8 +1360,8 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             {
                 GridView grid = (GridView)sender;
                 int row = grid.FocusedRowHandle;
-                GridColumn c1 = grid.Columns["Admission No"];
-                cboAdmissionNo.Text = (gridStud.GetRowCellValue(row, c1)).ToString();
+                GridColumn colAdmissionNo = grid.Columns["Admission No"];
+                cboAdmissionNo.Text = (gridStud.GetRowCellValue(row, colAdmissionNo)).ToString();
                 gridStud.Focus();
                 cboAdmissionNo_Properties_KeyDown(cboAdmissionNo, new KeyEventArgs(Keys.Return));
                 panel1.Visible = false;
@@ -1428,12 +1428,12 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                 IObjectSpace myObjectSpace = Captions.myObjectSpace;
                 GridView grid = sender as GridView;
                 int row = grid.FocusedRowHandle;
-                GridColumn c1 = grid.Columns["Admission No"];
-                GridColumn c2 = grid.Columns["Student Name"];
+                GridColumn colAdmissionNo = grid.Columns["Admission No"];
+                GridColumn colStudentName = grid.Columns["Student Name"];
 
-                string AdmissionNo = (gridStud.GetRowCellValue(row, c1)).ToString();
+                string AdmissionNo = (gridStud.GetRowCellValue(row, colAdmissionNo)).ToString();
                 label5.Text = AdmissionNo;
-                label7.Text = (gridStud.GetRowCellValue(row, c2)).ToString();
+                label7.Text = (gridStud.GetRowCellValue(row, colStudentName)).ToString();
                 // The photo comes from the current year and school record for that admission
                 // number.
                 StudentSection myProgression = myObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse(
