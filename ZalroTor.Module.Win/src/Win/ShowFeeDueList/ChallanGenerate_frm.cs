@@ -449,15 +449,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                         item.FeeIndex.Oid, item.FeeName.Oid, myStudentName.Oid)));
                         if (myFeeReceiptDetail != null)
                         {
-                            foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                            foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                             {
-                                ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                                ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                                 if (myRefund != null)
                                 {
-                                    foreach (FeeRefundDetail item2 in myRefund)
+                                    foreach (FeeRefundDetail myRefundDetail in myRefund)
                                     {
-                                        ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                        ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                     }
                                 }
                             }
@@ -566,15 +566,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                         item.FeeIndex.Oid, item.FeeName.Oid, myStudentName.Oid)));
                         if (myFeeReceiptDetail != null)
                         {
-                            foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                            foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                             {
-                                ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                                ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                                 if (myRefund != null)
                                 {
-                                    foreach (FeeRefundDetail item2 in myRefund)
+                                    foreach (FeeRefundDetail myRefundDetail in myRefund)
                                     {
-                                        ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                        ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                     }
                                 }
                             }
@@ -649,15 +649,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                     extitem.FeeIndex.Oid, extitem.FeeName.Oid, myStudentName.Oid)));
                     if (myFeeReceiptDetail != null)
                     {
-                        foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                        foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                         {
-                            ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                            IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                            ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                            IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                             if (myRefund != null)
                             {
-                                foreach (FeeRefundDetail item2 in myRefund)
+                                foreach (FeeRefundDetail myRefundDetail in myRefund)
                                 {
-                                    ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                    ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                 }
                             }
                         }
@@ -792,15 +792,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                         myitem.Oid, myfee.Oid, myStudentName.Oid)));
                                         if (myFeeReceiptDetail != null)
                                         {
-                                            foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                                            foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                                             {
-                                                ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                                                ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                                                 if (myRefund != null)
                                                 {
-                                                    foreach (FeeRefundDetail item2 in myRefund)
+                                                    foreach (FeeRefundDetail myRefundDetail in myRefund)
                                                     {
-                                                        ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                                        ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                                     }
                                                 }
                                             }
@@ -898,15 +898,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                         myitemMth.Oid, myfee.Oid, myStudentName.Oid)));
                                         if (myFeeReceiptDetail != null)
                                         {
-                                            foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                                            foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                                             {
-                                                ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                                                ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                                                IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                                                 if (myRefund != null)
                                                 {
-                                                    foreach (FeeRefundDetail item2 in myRefund)
+                                                    foreach (FeeRefundDetail myRefundDetail in myRefund)
                                                     {
-                                                        ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                                        ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                                     }
                                                 }
                                             }
@@ -965,15 +965,15 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                                 ("Term"), ("Term1"), myfee.Oid, myStudentName.Oid)));
                                 if (myFeeReceiptDetail != null)
                                 {
-                                    foreach (FeeReceiptDetail item1 in myFeeReceiptDetail)
+                                    foreach (FeeReceiptDetail myReceiptDetail in myFeeReceiptDetail)
                                     {
-                                        ifee.PaidAmount = ifee.PaidAmount + item1.Payable;
-                                        IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", item1.Oid));
+                                        ifee.PaidAmount = ifee.PaidAmount + myReceiptDetail.Payable;
+                                        IList<FeeRefundDetail> myRefund = myObjectSpace.GetObjects<FeeRefundDetail>(CriteriaOperator.Parse("FeeReceiptNo=? and MasterId.FeeWiseBreakup='True'", myReceiptDetail.Oid));
                                         if (myRefund != null)
                                         {
-                                            foreach (FeeRefundDetail item2 in myRefund)
+                                            foreach (FeeRefundDetail myRefundDetail in myRefund)
                                             {
-                                                ifee.RefundAmount = ifee.RefundAmount + item2.RefundAmount;
+                                                ifee.RefundAmount = ifee.RefundAmount + myRefundDetail.RefundAmount;
                                             }
                                         }
                                     }
