@@ -352,17 +352,17 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
 
             // The opposite code is chosen because the fee queries exclude it with Not(...In). Only
             // fees not restricted to the other admission kind remain.
-            string myGrndr = myprogression.StudentName.OldNew == "Old Admission" ? "N" : "O";
-            ConstantInfo myGender = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 5, myGrndr)));
-            if (myGender == null)
+            string myOldNew = myprogression.StudentName.OldNew == "Old Admission" ? "N" : "O";
+            ConstantInfo myApplicableFor = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 5, myOldNew)));
+            if (myApplicableFor == null)
             {
                 return;
             }
             // This works the same way for the gender group: the code picked here is the one
             // excluded.
-            string myGrndr1 = myprogression.StudentName.ApplicationNo.Gender.ShortDesc == "M" ? "G" : "B";
-            ConstantInfo myGender1 = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 110, myGrndr1)));
-            if (myGender1 == null)
+            string myGenderCode = myprogression.StudentName.ApplicationNo.Gender.ShortDesc == "M" ? "G" : "B";
+            ConstantInfo myGenderGroup = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 110, myGenderCode)));
+            if (myGenderGroup == null)
             {
                 return;
             }
@@ -380,11 +380,11 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                     myFeeStructureOpt = myObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse(string.Format("FeeName.StudentWiseFee.ShortDesc = 'N' and " +
                        "ClassName = '{0}' And SectionGroup = '{1}' And Not(FeeName.Applicablefor In('{2}'))" +
                        " And Not(FeeName.GenderGroup In('{3}')) And AcademicYearId = '{4}' and OptionalSubject='{5}'", myprogression.ClassName.Oid, myprogression.SectionGroup.Oid,
-                       myGender.Oid, myGender1.Oid, myAcademicYear.Oid, objOptSub.Oid)));
+                       myApplicableFor.Oid, myGenderGroup.Oid, myAcademicYear.Oid, objOptSub.Oid)));
                 else
                     myFeeStructureOpt = myObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse(string.Format("FeeName.StudentWiseFee.ShortDesc = 'N' and " +
                       "ClassName = '{0}' And Not(FeeName.Applicablefor In('{1}')) And Not(FeeName.GenderGroup In('{2}'))" +
-                      " And AcademicYearId = '{3}' and OptionalSubject='{4}'", myprogression.ClassName.Oid, myGender.Oid, myGender1.Oid
+                      " And AcademicYearId = '{3}' and OptionalSubject='{4}'", myprogression.ClassName.Oid, myApplicableFor.Oid, myGenderGroup.Oid
                       , myAcademicYear.Oid, objOptSub.Oid)));
             }
             IList<FeeStructure> myFeeStructure;
@@ -480,12 +480,12 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
                 myFeeStructure = myObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse(string.Format("FeeName.StudentWiseFee.ShortDesc = 'N' and " +
                     "ClassName = '{0}' And SectionGroup = '{1}' And Not(FeeName.Applicablefor In('{2}'))" +
                     " And Not(FeeName.GenderGroup In('{3}')) And AcademicYearId = '{4}' and " +
-                    " OptionalSubject is null", myprogression.ClassName.Oid, myprogression.SectionGroup.Oid, myGender.Oid, myGender1.Oid, myAcademicYear.Oid)));
+                    " OptionalSubject is null", myprogression.ClassName.Oid, myprogression.SectionGroup.Oid, myApplicableFor.Oid, myGenderGroup.Oid, myAcademicYear.Oid)));
             else
                 myFeeStructure = myObjectSpace.GetObjects<FeeStructure>(CriteriaOperator.Parse(string.Format("FeeName.StudentWiseFee.ShortDesc = 'N' and " +
                     "ClassName = '{0}' And Not(FeeName.Applicablefor In('{1}')) And Not(FeeName.GenderGroup In('{2}'))" +
                     " And AcademicYearId = '{3}' and " +
-                    " OptionalSubject is null", myprogression.ClassName.Oid, myGender.Oid, myGender1.Oid, myAcademicYear.Oid)));
+                    " OptionalSubject is null", myprogression.ClassName.Oid, myApplicableFor.Oid, myGenderGroup.Oid, myAcademicYear.Oid)));
 
             // An early return here skips binding, so the grid keeps its previous source.
             if (myFeeStructure == null)
