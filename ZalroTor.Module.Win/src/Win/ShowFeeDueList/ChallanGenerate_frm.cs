@@ -1028,7 +1028,6 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             IObjectSpace myObjectSpace = Captions.myObjectSpace;
             if (myObjectSpace == null)
                 return;
-            bool isconcession1 = false;
             School objSchool = this.objSchoolId;
             AcademicYearMaster objCurAy = this.objCurrentAcademicYear;
             // Runs before the fee details are queried, so the query reads the rows after this
