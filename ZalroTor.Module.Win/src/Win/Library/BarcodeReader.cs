@@ -230,9 +230,9 @@ namespace ZalroTor.Module.Win.Library
             else if (Val == "Book")
             {
                 ConstantInfo BookAvail = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'A'")));
-                ConstantInfo BookLost = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'I'")));
+                ConstantInfo BookIssued = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'I'")));
                 // The book lookup lists only items in the 'A' or 'I' status of group 138.
-                var sc = new XPCollection<LibraryItems>(((XPObjectSpace)os).Session, CriteriaOperator.Parse("Status =? or Status =?", BookAvail, BookLost));
+                var sc = new XPCollection<LibraryItems>(((XPObjectSpace)os).Session, CriteriaOperator.Parse("Status =? or Status =?", BookAvail, BookIssued));
                 var qc = from row in sc.AsEnumerable()
                          select new
                          {
@@ -497,7 +497,7 @@ namespace ZalroTor.Module.Win.Library
             {
                 IObjectSpace os = Captions.myObjectSpace;
                 DataRow Rs = dtMain.NewRow();
-                ConstantInfo BookLost = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'I'")));
+                ConstantInfo BookIssued = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'I'")));
                 // One LendingBooks record is created for each queued row. The saved due date comes
                 // from DueDays, not from the Due Date column shown in the grid.
                 for (int i = 0; i < dtMain.Rows.Count; i++)
@@ -531,7 +531,7 @@ namespace ZalroTor.Module.Win.Library
                     LB.Save();
                     // After each loan is created, the book's status changes and LastTaken points
                     // to the new loan, so later scans see the book as out.
-                    Bk.Status = BookLost;
+                    Bk.Status = BookIssued;
                     Bk.LastTaken = LB;
                     Bk.Save();
                 }
@@ -581,8 +581,8 @@ namespace ZalroTor.Module.Win.Library
                                 // otherwise the 'A' status so the book can be lent again.
                                 if (LB1.Lost == true)
                                 {
-                                    ConstantInfo BookLost1 = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'L'")));
-                                    Bk1.Status = BookLost1;
+                                    ConstantInfo BookLost = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'L'")));
+                                    Bk1.Status = BookLost;
                                     Bk1.Save();
                                     //loss
                                 }
