@@ -536,61 +536,61 @@ namespace ZalroTor.Module.Win.Library
                     Bk.Save();
                 }
 
-                foreach (DataRow Dr1 in dtMainExist.Rows)
+                foreach (DataRow DrExist in dtMainExist.Rows)
                 {
                     // Only rows that have a book Oid are saved. The row must also not have been
                     // returned when it was loaded (ExReturn false) and must now be marked Return
                     // or Loss. Rows that were untouched or already closed are skipped.
-                    if (Dr1[0].ToString() != "" && !(bool)Dr1[17] && (Convert.ToString(Dr1[9]) == "Return" || (bool)Dr1[10]))
+                    if (DrExist[0].ToString() != "" && !(bool)DrExist[17] && (Convert.ToString(DrExist[9]) == "Return" || (bool)DrExist[10]))
                     {
-                        LendingBooks LB1 = os.FindObject<LendingBooks>(CriteriaOperator.Parse("Oid=?", Dr1[15]));
-                        if (LB1 != null)
+                        LendingBooks LBReturned = os.FindObject<LendingBooks>(CriteriaOperator.Parse("Oid=?", DrExist[15]));
+                        if (LBReturned != null)
                         {
-                            if (Convert.ToString(Dr1[9]) == "Return" && (bool)Dr1[10] == false)
+                            if (Convert.ToString(DrExist[9]) == "Return" && (bool)DrExist[10] == false)
                             {
-                                LB1.Returned = true;
-                                LB1.Lost = false;
+                                LBReturned.Returned = true;
+                                LBReturned.Lost = false;
                             }
-                            else if ((bool)Dr1[10] == true)
+                            else if ((bool)DrExist[10] == true)
                             {
-                                LB1.Lost = true;
-                                LB1.Returned = true;
+                                LBReturned.Lost = true;
+                                LBReturned.Returned = true;
                             }
                             else
                             {
-                                LB1.Lost = false;
-                                LB1.Returned = false;
+                                LBReturned.Lost = false;
+                                LBReturned.Returned = false;
                             }
                             // The fines come from the grid cells, so edits made in the Loss or
                             // Extra Fine Amount columns are what get stored.
-                            LB1.FineAmount = (double)Dr1[12];
-                            LB1.ExtraFineAmount = (double)Dr1[13];
-                            LB1.ReturnedDate = DateTime.Today;
-                            if (LB1.IssueStaff == null)
-                                if (LB1.IssueUser.StaffName != null)
-                                    LB1.IssueStaff = LB1.IssueUser.StaffName;
-                            LB1.ReceivedUser = os.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
-                            if (LB1.ReceivedUser.StaffName != null)
-                                LB1.ReceivedStaff = LB1.ReceivedUser.StaffName;
-                            LB1.DataInputR = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                            LB1.Save();
-                            LibraryItems Bk1 = os.FindObject<LibraryItems>(CriteriaOperator.Parse("Oid = ?", Dr1[0]));
-                            if (Bk1 != null)
+                            LBReturned.FineAmount = (double)DrExist[12];
+                            LBReturned.ExtraFineAmount = (double)DrExist[13];
+                            LBReturned.ReturnedDate = DateTime.Today;
+                            if (LBReturned.IssueStaff == null)
+                                if (LBReturned.IssueUser.StaffName != null)
+                                    LBReturned.IssueStaff = LBReturned.IssueUser.StaffName;
+                            LBReturned.ReceivedUser = os.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
+                            if (LBReturned.ReceivedUser.StaffName != null)
+                                LBReturned.ReceivedStaff = LBReturned.ReceivedUser.StaffName;
+                            LBReturned.DataInputR = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                            LBReturned.Save();
+                            LibraryItems BkReturned = os.FindObject<LibraryItems>(CriteriaOperator.Parse("Oid = ?", DrExist[0]));
+                            if (BkReturned != null)
                             {
                                 // The book status follows the outcome: the 'L' status when lost,
                                 // otherwise the 'A' status so the book can be lent again.
-                                if (LB1.Lost == true)
+                                if (LBReturned.Lost == true)
                                 {
                                     ConstantInfo BookLost = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'L'")));
-                                    Bk1.Status = BookLost;
-                                    Bk1.Save();
+                                    BkReturned.Status = BookLost;
+                                    BkReturned.Save();
                                     //loss
                                 }
-                                else if (LB1.Lost == false)
+                                else if (LBReturned.Lost == false)
                                 {
                                     ConstantInfo BookAvail = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 138 And ShortDesc = 'A'")));
-                                    Bk1.Status = BookAvail;
-                                    Bk1.Save();
+                                    BkReturned.Status = BookAvail;
+                                    BkReturned.Save();
                                     //return
                                 }
                             }
