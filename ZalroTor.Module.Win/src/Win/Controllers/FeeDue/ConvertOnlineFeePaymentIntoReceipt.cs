@@ -327,8 +327,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue {
 
                                 // This is a second lookup of the same report by its ReportName.
                                 // Output happens only when this lookup finds it.
-                                DevExpress.Persistent.BaseImpl.ReportData reator = ObjectSpace.FindObject<DevExpress.Persistent.BaseImpl.ReportData>(new DevExpress.Data.Filtering.BinaryOperator("ReportName", report.ReportName));
-                                if (reator != null)
+                                DevExpress.Persistent.BaseImpl.ReportData reportData = ObjectSpace.FindObject<DevExpress.Persistent.BaseImpl.ReportData>(new DevExpress.Data.Filtering.BinaryOperator("ReportName", report.ReportName));
+                                if (reportData != null)
                                 {
                                     if (View.ObjectTypeInfo.Type == typeof(OnlinePayment))
                                     {
