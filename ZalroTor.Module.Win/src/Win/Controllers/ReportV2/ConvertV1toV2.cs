@@ -96,19 +96,19 @@ namespace ZalroTor.Module.Win.Controllers.ReportV2
                     {
                         ReportDataV2 reportDataV2 = View.ObjectSpace.CreateObject<ReportDataV2>();
                         reportDataV2.DisplayName = item.ReportName;
-                        XafReport foo = ((XafReport)item.LoadReport((IObjectSpace)View.ObjectSpace));
+                        XafReport oldReport = ((XafReport)item.LoadReport((IObjectSpace)View.ObjectSpace));
                         XtraReport report = new XtraReport();
                         // The new report gets a CollectionDataSource built from the old report's
                         // data type and filter, so it still lists the same objects.
                         CollectionDataSource ds = new CollectionDataSource();
-                        ds.ObjectTypeName = foo.DataType.FullName;
-                        ds.CriteriaString = foo.Filtering.Filter;
+                        ds.ObjectTypeName = oldReport.DataType.FullName;
+                        ds.CriteriaString = oldReport.Filtering.Filter;
                         using (MemoryStream memoryStream = new MemoryStream())
                         {
                             // Layout is copied through a stream: written from the old report,
                             // rewound to the start, then read into the new one; without the Seek
                             // the load would start at the end of the stream.
-                            foo.SaveLayout(memoryStream);
+                            oldReport.SaveLayout(memoryStream);
                             memoryStream.Seek(0, System.IO.SeekOrigin.Begin);
                             report.LoadLayout(memoryStream);
                             // The data source is set after LoadLayout so the loaded layout does
