@@ -1126,7 +1126,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     editItem.PopulateColumns();
                     editItem.BestFit();
                     MarksEntryAreaGrade absent = this.ObjectSpace.FindObject<MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?", Stud));
-                    MarksEntryRubricsGrade abc = this.ObjectSpace.FindObject<MarksEntryRubricsGrade>(CriteriaOperator.Parse("MarksEntryAreaMaster.MarksEntryMaster =?", Stud));
+                    MarksEntryRubricsGrade rubricGrade = this.ObjectSpace.FindObject<MarksEntryRubricsGrade>(CriteriaOperator.Parse("MarksEntryAreaMaster.MarksEntryMaster =?", Stud));
                    
 
                     gvStudMarkList.Columns[j].ColumnEdit = editItem;
@@ -1134,7 +1134,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                     // For entry types whose name contains "Co", rubric columns are hidden until at
                     // least one rubric result exists for Stud.
-                    if (Stud.ScholasticEntryType.ToString().Contains("Co") && abc == null)
+                    if (Stud.ScholasticEntryType.ToString().Contains("Co") && rubricGrade == null)
                         gvStudMarkList.Columns[j].Visible = false;
                     else
                         gvStudMarkList.Columns[j].Visible = true;
