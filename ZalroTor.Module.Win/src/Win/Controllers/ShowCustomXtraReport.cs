@@ -354,15 +354,15 @@ namespace ZalroTor.Module.Win.Controllers {
 			ReportPrintTool ReportTool = null;
 			if (e.SelectedChoiceActionItem == Stud_M_BO) {
 				IObjectSpace os = Application.CreateObjectSpace();
-				Design_Report.Controller.ReportParameters gte = os.GetObject<Design_Report.Controller.ReportParameters>(e.SelectedChoiceActionItem.Data as Design_Report.Controller.ReportParameters);
-				gte = new Design_Report.Controller.ReportParameters() {
+				Design_Report.Controller.ReportParameters reportParameters = os.GetObject<Design_Report.Controller.ReportParameters>(e.SelectedChoiceActionItem.Data as Design_Report.Controller.ReportParameters);
+				reportParameters = new Design_Report.Controller.ReportParameters() {
 					Reason = "",
 					ReferenceNo = ""
 				};
-				e.ShowViewParameters.CreatedView = Application.CreateDetailView(os, gte);
+				e.ShowViewParameters.CreatedView = Application.CreateDetailView(os, reportParameters);
 				ZalroTor.Module.Design_Report.BonafiedCertificate xtrReport = new ZalroTor.Module.Design_Report.BonafiedCertificate();
-				xtrReport.Parameters["Reason"].Value = gte.Reason;
-				xtrReport.Parameters["ReferenceNo"].Value = gte.ReferenceNo;
+				xtrReport.Parameters["Reason"].Value = reportParameters.Reason;
+				xtrReport.Parameters["ReferenceNo"].Value = reportParameters.ReferenceNo;
 				xtrReport.DataSource = e.SelectedObjects;
 				ReportTool = new ReportPrintTool(xtrReport);
 				ReportTool.AutoShowParametersPanel = true;
