@@ -142,7 +142,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         // Quantity and rate are copied when the detail is generated. Later changes
                         // to the ClassItems row do not reach existing dues until they are
                         // regenerated.
-                        items.Quantity = (double)iface.Quantity;
+                        items.Quantity = iface.Quantity;
                         items.Rate = iface.SalesRate;
                         Master.StudentItemDetail.Add(items);
                     }
