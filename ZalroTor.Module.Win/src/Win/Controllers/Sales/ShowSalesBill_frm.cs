@@ -373,7 +373,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 billCollection.ItemCode = dr.ItemCode;
                 billCollection.TaxName = dr.ItemName.SalesTax;
                 billCollection.ClassItemQty = qty;
-                billCollection.Quantity =(double) dr.Quantity;
+                billCollection.Quantity = dr.Quantity;
 
                 // Rows are added to the collection source and are bound to the grid below;
                 // pressing List again adds a further set of rows for the same student.
