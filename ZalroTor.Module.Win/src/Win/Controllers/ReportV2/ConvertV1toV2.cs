@@ -96,7 +96,7 @@ namespace ZalroTor.Module.Win.Controllers.ReportV2
                     {
                         ReportDataV2 reportDataV2 = View.ObjectSpace.CreateObject<ReportDataV2>();
                         reportDataV2.DisplayName = item.ReportName;
-                        XafReport oldReport = ((XafReport)item.LoadReport((IObjectSpace)View.ObjectSpace));
+                        XafReport oldReport = ((XafReport)item.LoadReport(View.ObjectSpace));
                         XtraReport report = new XtraReport();
                         // The new report gets a CollectionDataSource built from the old report's
                         // data type and filter, so it still lists the same objects.
