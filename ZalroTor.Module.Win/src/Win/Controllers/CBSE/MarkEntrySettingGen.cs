@@ -123,7 +123,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                            m = this.ObjectSpace.CreateObject<MarkEntrySetting>();
 
                        }
-                       m.PlanningName = (SectionExamPlanning)plg;
+                       m.PlanningName = plg;
                        m.SubjectName = (SectionSubject)sbject;
                        m.ExamPlanDate = ed;
                        m.UserInput = usr;
