@@ -131,12 +131,12 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 IList<ClassMaster> objClass = this.ObjectSpace.GetObjects<ClassMaster>(CriteriaOperator.Parse("SchoolId = ?", this.objSchoolId));
                 for (int x = 0; x <= (objClass.Count - 1); x++)
                 {
-                    this.cboClass.Properties.Items.Add((object)objClass[x].ClassName);
+                    this.cboClass.Properties.Items.Add(objClass[x].ClassName);
                 }
                 IList<ConstantInfo> con = this.ObjectSpace.GetObjects<ConstantInfo>(CriteriaOperator.Parse("constantName = 141"));
                 for (int j = 0; j <= (con.Count - 1); j++)
                 {
-                    this.cboAssement.Properties.Items.Add((object)con[j].Description);
+                    this.cboAssement.Properties.Items.Add(con[j].Description);
                 }
                 this.ScholasticEntryType = eScholasticEntryType.Subject;
                 this.EvaluationMethod = eMarksEvaluationMethod.Average;
