@@ -472,7 +472,7 @@ namespace ZalroTor.Module.Win.Controllers
             {
                 // A null class selection is treated as an empty string, so the check below does
                 // not throw.
-                string strClsr = ((object)cboClass.SelectedItem ?? (object)string.Empty).ToString();
+                string strClsr = (cboClass.SelectedItem ?? string.Empty).ToString();
                 if (strClsr.Equals("") || cboClass.Text == "") return;
                 cboAdmissionNo.Properties.Items.Clear();
                 cboAdmissionNo.SelectedIndex = -1;
