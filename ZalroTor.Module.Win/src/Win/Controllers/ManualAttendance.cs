@@ -373,15 +373,15 @@ namespace ZalroTor.Module.Win.Controllers
             string strSection = objSection.SectionName;
             DataTable dt = new DataTable();
             DataRow dr;
-            DataTable dt1 = new DataTable();
-            DataRow dr1;
+            DataTable dtSum = new DataTable();
+            DataRow drSum;
             string str = "";
             GridColumn gridColumn3 = new GridColumn();
-            dt1.Columns.Add("Oid", typeof(string));
-            dt1.Columns.Add("Total Strenth", typeof(string));
-            dt1.Columns.Add("Admin No", typeof(string));
-            dt1.Columns.Add("Total Section", typeof(string));
-            dt1.Columns.Add("Mark", typeof(string));
+            dtSum.Columns.Add("Oid", typeof(string));
+            dtSum.Columns.Add("Total Strenth", typeof(string));
+            dtSum.Columns.Add("Admin No", typeof(string));
+            dtSum.Columns.Add("Total Section", typeof(string));
+            dtSum.Columns.Add("Mark", typeof(string));
             dt.Columns.Add("Oid", typeof(string));
             dt.Columns.Add("Student Name", typeof(string));
             dt.Columns.Add("Admin No", typeof(string));
@@ -502,8 +502,8 @@ namespace ZalroTor.Module.Win.Controllers
             gvStud.Columns[2].OptionsColumn.AllowEdit = false;
             gvStud.Columns[3].OptionsColumn.AllowEdit = false;
 
-            dr1 = dt1.NewRow();
-            dt1.Rows.Add(dr1);
+            drSum = dtSum.NewRow();
+            dtSum.Rows.Add(drSum);
             try
             {
                 GvSum.Columns.Clear();
@@ -511,7 +511,7 @@ namespace ZalroTor.Module.Win.Controllers
                 GcSum.DataSource = null;
             }
             finally { GcSum.EndUpdate(); }
-            GcSum.DataSource = dt1;
+            GcSum.DataSource = dtSum;
             GvSum.RefreshData();
             GvSum.Columns[0].Visible = false;
             GvSum.Columns[1].BestFit();
