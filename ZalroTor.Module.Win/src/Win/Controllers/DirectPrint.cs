@@ -93,34 +93,34 @@ namespace ZalroTor.Module.Win.Controllers
                         AL.Add((FeeReceipt)ObjectSpace.GetObject(obj));
                 }
                 else AL = (ArrayList)e.SelectedObjects;
-                foreach (FeeReceipt fr1 in AL)
+                foreach (FeeReceipt fr in AL)
                 {
                     // An administrator clears the flag first. If no receipt report is found, this
                     // cleared flag is what gets committed.
                     if (Captions.IsAdministrator)
                     {
-                        if (fr1.Print)
-                            fr1.Print = false;
+                        if (fr.Print)
+                            fr.Print = false;
                     }
                     // Both lookups run again for every receipt. "FeeReceipt_Print" is preferred,
                     // and "FeeReceipt_RPrint" is used only when the first is absent.
                     ReportData rd = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeReceipt_RPrint"));
-                    ReportData rd1 = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeReceipt_Print"));
+                    ReportData rdPrint = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeReceipt_Print"));
 
-                    if (rd1 == null) if (rd != null) rd1 = rd;
-                    if (rd1 != null)
+                    if (rdPrint == null) if (rd != null) rdPrint = rd;
+                    if (rdPrint != null)
                     {
                         // Each report is loaded into its own object space, which is disposed once
                         // that receipt has printed.
                         using (IObjectSpace newObjectSpace = Application.CreateObjectSpace())
                         {
-                            XtraReport report = rd1.LoadReport(newObjectSpace);
+                            XtraReport report = rdPrint.LoadReport(newObjectSpace);
                             // Emptying the before-print script stops the stored report's own
                             // script from running during direct printing.
                             report.Scripts.OnBeforePrint = "";
                             // Limits the report to this one receipt, giving one printout per
                             // selected receipt.
-                            report.FilterString = "Oid = '" + fr1.Oid + "'";
+                            report.FilterString = "Oid = '" + fr.Oid + "'";
                             using (ReportPrintTool printTool = new ReportPrintTool(report))
                             {
                                 printTool.Print();
@@ -128,8 +128,8 @@ namespace ZalroTor.Module.Win.Controllers
                         }
                         // The flag is set only after Print returns. A receipt with no matching
                         // report keeps its current flag.
-                        fr1.Print = true;
-                        fr1.Save();
+                        fr.Print = true;
+                        fr.Save();
                     }
                 }
                 // One commit for all receipts after the loop. The refresh then lets the enabled
@@ -139,17 +139,17 @@ namespace ZalroTor.Module.Win.Controllers
             }
             else if (View.ObjectTypeInfo.Type == typeof(Challan) && View != null)
             {
-                ArrayList AL1 = new ArrayList();
+                ArrayList AL = new ArrayList();
                 if (e.SelectedObjects.Count > 0)
                 {
                     foreach (object obj in e.SelectedObjects)
-                        AL1.Add((Challan)ObjectSpace.GetObject(obj));
+                        AL.Add((Challan)ObjectSpace.GetObject(obj));
                 }
-                else AL1 = (ArrayList)e.SelectedObjects;
+                else AL = (ArrayList)e.SelectedObjects;
 
                 // Challans get no printed flag and nothing is committed, so their status is left
                 // unchanged here.
-                foreach (Challan cn1 in AL1)
+                foreach (Challan cn in AL)
                 {
                     ReportData rd = ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "Challan_RPrint"));
                     if (rd != null)
@@ -159,7 +159,7 @@ namespace ZalroTor.Module.Win.Controllers
                             XafReport report = (XafReport)rd.LoadReport(newObjectSpace);
                             // The Oid is passed as a criteria parameter, and the parsed criteria
                             // is converted to the report's filter string.
-                            CriteriaOperator filterControl = CriteriaOperator.Parse("Oid = ?", cn1.Oid);
+                            CriteriaOperator filterControl = CriteriaOperator.Parse("Oid = ?", cn.Oid);
                             report.Filtering.Filter = filterControl.ToString();
                             report.Print();
                         }
