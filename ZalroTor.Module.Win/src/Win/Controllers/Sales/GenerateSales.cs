@@ -65,7 +65,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                     return;
 
                 DataLocation objInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("oid = CurrentDataInput()"));
-                ConstantInfo objGender1 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(@"constantName = 34 And ShortDesc = 'A'"));
+                ConstantInfo objActiveStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(@"constantName = 34 And ShortDesc = 'A'"));
                 FinanceYearMaster objFinanceYear = ObjectSpace.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("StartYear = ?",feeReceipt.AcademicYearId.StartYear));
                 
                 // Only "M" maps to "B". Every other gender code, including a missing one, maps to
@@ -261,7 +261,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                     School objunit = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
                     YearlySettings objunit1 = ObjectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("SchoolId=? and AcademicYearId=?", objunit, objAcadamicYear));
                     DataLocation objInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("oid = CurrentDataInput()"));
-                    ConstantInfo objGender1 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(@"constantName = 34 And ShortDesc = 'A'"));
+                    ConstantInfo objActiveStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(@"constantName = 34 And ShortDesc = 'A'"));
                     ZalroTor.Module.BusinessObjects.Settings.Settings objsettings = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = ?", objunit));
                     // The shortage mode (show, skip or cancel) must be set before anything is
                     // generated, because it decides both stock checks and FIFO allocation.
