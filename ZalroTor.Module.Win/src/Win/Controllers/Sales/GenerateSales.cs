@@ -73,7 +73,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 string objGender = feeReceipt.StudentName.StudentName.ApplicationNo.Gender.ShortDesc == "M" ? "B" : "G";
                 // Items whose gender group equals this constant are left out by the Not(... In(?))
                 // clause below.
-                ConstantInfo objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc in ('A','{0}')", objGender)));
+                ConstantInfo objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc in ('A','{0}')", objGender)));
                 XPCollection<ClassItems> objItems = new XPCollection<ClassItems>(xssession,
                                 CriteriaOperator.Parse(@" Class = ?
                                                         And (SectionGroup is null Or SectionGroup=?)
@@ -84,7 +84,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                                         And AcademicYearId = CurrentAcademicYearId()
                                                         And SchoolId = CurrentUserSchoolId()"
                                 , feeReceipt.StudentName.ClassName, feeReceipt.StudentName.SectionGroup
-                                , objGender2, feeReceipt.StudentName.HouseGroup, feeReceipt.StudentName.StudentName.OptionalSubject
+                                , objGenderGroup, feeReceipt.StudentName.HouseGroup, feeReceipt.StudentName.StudentName.OptionalSubject
                                 , feeReceipt.FeeReceiptScreenType
                                                         ));
 
@@ -93,7 +93,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                 // own group only.
                 if (objItems.Count == 0)
                 {
-                    objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
+                    objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
                     objItems = new XPCollection<ClassItems>(xssession,
                                     CriteriaOperator.Parse(@" Class = ?
                                                         And (SectionGroup is null Or SectionGroup=?)
@@ -330,12 +330,12 @@ namespace ZalroTor.Module.Win.Controllers.Sales
 
                             XPCollection<ClassItems> objItems;
                             string objGender = stu.StudentName.ApplicationNo.Gender.ShortDesc == "M" ? "B" : "G";
-                            ConstantInfo objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc in ('A','{0}')", objGender)));
+                            ConstantInfo objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc in ('A','{0}')", objGender)));
                             // "Both" ignores term and gender and takes every matching class item
                             // for the year.
                             if (strTerm == "Both")
                             {
-                                objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
+                                objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
                                 objItems = new XPCollection<ClassItems>(xssession,
                                     CriteriaOperator.Parse(@" Class = ?
                                                         And (SectionGroup is null Or SectionGroup=?)
@@ -359,13 +359,13 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                                         And AcademicYearId = CurrentAcademicYearId()
                                                         And SchoolId = CurrentUserSchoolId()"
                                 , stu.ClassName, stu.SectionGroup
-                                , objGender2, stu.HouseGroup, stu.StudentName.OptionalSubject
+                                , objGenderGroup, stu.HouseGroup, stu.StudentName.OptionalSubject
                                 , objTerm
                                                         ));
 
                                 if (objItems.Count == 0)
                                 {
-                                    objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
+                                    objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
                                     objItems = new XPCollection<ClassItems>(xssession,
                                                         CriteriaOperator.Parse(@" Class = ?
                                                         And (SectionGroup is null Or SectionGroup=?)
@@ -393,13 +393,13 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                                         And AcademicYearId = CurrentAcademicYearId()
                                                         And SchoolId = CurrentUserSchoolId()"
                                 , stu.ClassName, stu.SectionGroup
-                                , objGender2, stu.HouseGroup, stu.StudentName.OptionalSubject, feeScreen
+                                , objGenderGroup, stu.HouseGroup, stu.StudentName.OptionalSubject, feeScreen
                                 , objTerm
                                                         ));
 
                                 if (objItems.Count == 0)
                                 {
-                                    objGender2 = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
+                                    objGenderGroup = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = 110 And ShortDesc = '{0}'", objGender)));
                                     objItems = new XPCollection<ClassItems>(xssession,
                                                         CriteriaOperator.Parse(@" Class = ?
                                                         And (SectionGroup is null Or SectionGroup=?)
