@@ -258,11 +258,11 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                         return;
                     }
 
-                    School objunit = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
-                    YearlySettings objunit1 = ObjectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("SchoolId=? and AcademicYearId=?", objunit, objAcadamicYear));
+                    School objSchool = ObjectSpace.FindObject<School>(CriteriaOperator.Parse("oid = CurrentUserSchoolId()"));
+                    YearlySettings objYearlySettings = ObjectSpace.FindObject<YearlySettings>(CriteriaOperator.Parse("SchoolId=? and AcademicYearId=?", objSchool, objAcadamicYear));
                     DataLocation objInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("oid = CurrentDataInput()"));
                     ConstantInfo objActiveStatus = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(@"constantName = 34 And ShortDesc = 'A'"));
-                    ZalroTor.Module.BusinessObjects.Settings.Settings objsettings = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = ?", objunit));
+                    ZalroTor.Module.BusinessObjects.Settings.Settings objsettings = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(CriteriaOperator.Parse("SchoolId = ?", objSchool));
                     // The shortage mode (show, skip or cancel) must be set before anything is
                     // generated, because it decides both stock checks and FIFO allocation.
                     if (objsettings.SkipShortageItems == eSalesBillGenerateType.None)
@@ -468,7 +468,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                 // finance year, not per collect-on type as in the single-receipt
                                 // path.
                                 object obs = xssession.Evaluate<SalesBill>(CriteriaOperator.Parse("Max(CBillNo)"),
-                                    CriteriaOperator.Parse("Division = ? and SchoolId = ? and FinanceYearId = ? ", stu.ClassName.Division, objunit, objFinanceYear));
+                                    CriteriaOperator.Parse("Division = ? and SchoolId = ? and FinanceYearId = ? ", stu.ClassName.Division, objSchool, objFinanceYear));
 
                                 if (obs == null) intBillNo = 1;
                                 else intBillNo = Convert.ToInt32(obs) + 1;
@@ -489,7 +489,7 @@ namespace ZalroTor.Module.Win.Controllers.Sales
                                 else
                                     objBill.Department = xssession.FindObject<ERPMaster>(CriteriaOperator.Parse("MasterName = ? and Description = ?", "Department", "Store"));   //Store id setting
                                 objBill.FinanceYearId = objFinanceYear;
-                                objBill.SchoolId = objunit;
+                                objBill.SchoolId = objSchool;
                                 objBill.DataInput = objInput;
                                 objBill.TransactionType = SalesBill.eTransactionType.CreditSales;
                                 objBill.GenerateType = objsettings.SkipShortageItems;
