@@ -387,9 +387,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // Stop.
                             if (objTransportEntryDetail.PickupPoint != objBusStop || CurrentObj.Transport == false)
                             {
-                                ConstantInfo objConstantInfo1 = ObjectSpace.FindObject<ConstantInfo>
+                                ConstantInfo objTransportStatus = ObjectSpace.FindObject<ConstantInfo>
                                     (CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'S'", (int)ZalroTor.Module.BusinessObjects.eConstantMasterName.TransportStatus)));
-                                objTransportEntryDetail.Status = objConstantInfo1;
+                                objTransportEntryDetail.Status = objTransportStatus;
                                 objTransportEntryDetail.StopDate = DateTime.Now;
                                 // Stop ends billing at the chosen period itself.
                                 objTransportEntryDetail.FeeIndexTo = objConstantInfo;
@@ -414,9 +414,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // outcomes stay distinguishable in history.
                             if (objTransportEntryDetail.PickupPoint != objBusStop || CurrentObj.Transport == false)
                             {
-                                ConstantInfo objConstantInfo1 = ObjectSpace.FindObject<ConstantInfo>
+                                ConstantInfo objTransportStatus = ObjectSpace.FindObject<ConstantInfo>
                                     (CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'R'", (int)ZalroTor.Module.BusinessObjects.eConstantMasterName.TransportStatus)));
-                                objTransportEntryDetail.Status = objConstantInfo1;
+                                objTransportEntryDetail.Status = objTransportStatus;
                                 objTransportEntryDetail.StopDate = DateTime.Now;
                                 objTransportEntryDetail.FeeIndexTo = objConstantInfo;
                                 objTransportEntryDetail.Reason = "Student Section Unchecked Automatically Cancel";
@@ -444,9 +444,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                             // closed with status 'S' before the new one is added.
                             if (objTransportEntryDetail.PickupPoint != objBusStop || CurrentObj.Transport == false)
                             {
-                                ConstantInfo objConstantInfo1 = ObjectSpace.FindObject<ConstantInfo>
+                                ConstantInfo objTransportStatus = ObjectSpace.FindObject<ConstantInfo>
                                          (CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'S'", (int)ZalroTor.Module.BusinessObjects.eConstantMasterName.TransportStatus)));
-                                objTransportEntryDetail.Status = objConstantInfo1;
+                                objTransportEntryDetail.Status = objTransportStatus;
                                 objTransportEntryDetail.StopDate = DateTime.Now;
                                 // Uses the previous fee index, not the chosen one. A Change closes
                                 // the old row at the period before the one where the new row
