@@ -430,11 +430,11 @@ namespace ZalroTor.Module.Win.Controllers.Section
             mySession = ((XPObjectSpace)myObjectSpace).Session;
             XPCollection<StudentSection> STDS;
 
-            ClassMaster myt = myObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and ClassName =? ", comboBoxEdit1.Text));
-            string ClassId = myt.Oid.ToString();
-            string ClassName = myt.ClassName;
+            ClassMaster myClass = myObjectSpace.FindObject<ClassMaster>(CriteriaOperator.Parse("SchoolId = CurrentUserSchoolId() and ClassName =? ", comboBoxEdit1.Text));
+            string ClassId = myClass.Oid.ToString();
+            string ClassName = myClass.ClassName;
 
-            var Available = myt.IsSectionGroupAvailable;
+            var Available = myClass.IsSectionGroupAvailable;
 
             if (Available)
             {
@@ -454,18 +454,18 @@ namespace ZalroTor.Module.Win.Controllers.Section
             DataTable dtSDetail = new DataTable();
             DataRow dtRow;
 
-            DataTable dtSDetail1 = new DataTable();
-            DataRow dtRow2;
+            DataTable dtSum = new DataTable();
+            DataRow dtSumRow;
 
             string _columnName = "";
             GridColumn view2 = new GridColumn();
             if (STDS != null)
             {
-                dtSDetail1.Columns.Add("Oid", typeof(string));
-                dtSDetail1.Columns.Add("Total Strenth", typeof(string));
-                dtSDetail1.Columns.Add("Admin No", typeof(string));
-                dtSDetail1.Columns.Add("Total Section", typeof(string));
-                dtSDetail1.Columns.Add("Mark", typeof(string));
+                dtSum.Columns.Add("Oid", typeof(string));
+                dtSum.Columns.Add("Total Strenth", typeof(string));
+                dtSum.Columns.Add("Admin No", typeof(string));
+                dtSum.Columns.Add("Total Section", typeof(string));
+                dtSum.Columns.Add("Mark", typeof(string));
 
                 dtSDetail.Columns.Add("Oid", typeof(string));
                 dtSDetail.Columns.Add("Student Name", typeof(string));
@@ -489,7 +489,7 @@ namespace ZalroTor.Module.Win.Controllers.Section
                         _columnName = item.SectionName;
 
                     dtSDetail.Columns.Add(_columnName, typeof(bool));
-                    dtSDetail1.Columns.Add(_columnName, typeof(int));
+                    dtSum.Columns.Add(_columnName, typeof(int));
                 }
                 foreach (StudentSection item in STDS)
                 {
@@ -566,8 +566,8 @@ namespace ZalroTor.Module.Win.Controllers.Section
                 view.Columns[4].OptionsColumn.AllowEdit = false;
             }
 
-            dtRow2 = dtSDetail1.NewRow();
-            dtSDetail1.Rows.Add(dtRow2);
+            dtSumRow = dtSum.NewRow();
+            dtSum.Rows.Add(dtSumRow);
             var view1 = GvSum;
             try
             {
@@ -580,7 +580,7 @@ namespace ZalroTor.Module.Win.Controllers.Section
             {
                 this.GcSum.EndUpdate();
             }
-            this.GcSum.DataSource = dtSDetail1;
+            this.GcSum.DataSource = dtSum;
             view1.RefreshData();
             view1.Columns[0].Visible = false;
             view1.Columns[1].BestFit();
