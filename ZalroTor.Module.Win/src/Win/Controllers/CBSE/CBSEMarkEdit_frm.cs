@@ -1024,7 +1024,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         {
 
             IObjectSpace obj = Captions.myObjectSpace;
-            DataTable dtMain1 = new DataTable();
+            DataTable dtGrades = new DataTable();
             XPCollection<RubricsGradeDetails> xpSkill = new XPCollection<RubricsGradeDetails>(((XPObjectSpace)obj).Session, CriteriaOperator.Parse("RubricSubject.Rubrics.RubricName =? and RubricSubject.SubjectName.SubjectName =? and Scale.Scale =? and RubricSubject.Rubrics.Pattern=?", Field, SubjectName, SType, Captions.CCEPattern));
             XPCollection<RubricsClassDetails> Subskilldx = new XPCollection<RubricsClassDetails>(((XPObjectSpace)obj).Session, CriteriaOperator.Parse("ClassName = ? and RubricSubject.SubjectName.SubjectName =? and RubricSubject.Rubrics.Pattern=?", ClassName, SubjectName, Captions.CCEPattern));
             if (xpSkill != null && Subskilldx != null)
@@ -1034,16 +1034,16 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 var results = (from row in xpSkill.AsEnumerable()
                                select new { Grade = row.Scale.Grade, Description = row.Description }).ToList();
 
-                dtMain1.Columns.Add("Grade", typeof(string));
-                dtMain1.Columns.Add("Description", typeof(string));
+                dtGrades.Columns.Add("Grade", typeof(string));
+                dtGrades.Columns.Add("Description", typeof(string));
 
                 foreach (var val in results)
                 {
-                    dtMain1.Rows.Add(val.Grade, val.Description);
+                    dtGrades.Rows.Add(val.Grade, val.Description);
                 }
             }
 
-            return dtMain1;
+            return dtGrades;
         }
 
         private void button2_Click(object sender, EventArgs e)
