@@ -142,8 +142,7 @@ namespace ZalroTor.Module.Win.Controllers
                     // The branch server, database and password come from the branch chosen on the
                     // form. MultipleActiveResultSets allows more than one reader to be open on
                     // this connection.
-                    string selectedConnection2 = String.Format("Data source = {0}; Initial Catalog = {1}; Persist Security Info = True; Password = {2}; User ID =sa; MultipleActiveResultSets=True", frm.objSchoolBranch.ServerName, frm.objSchoolBranch.DBName, frm.objSchoolBranch.SaPwd);
-                    selectedConnection1 = new SqlConnection(selectedConnection2);
+                    selectedConnection1 = new SqlConnection(String.Format("Data source = {0}; Initial Catalog = {1}; Persist Security Info = True; Password = {2}; User ID =sa; MultipleActiveResultSets=True", frm.objSchoolBranch.ServerName, frm.objSchoolBranch.DBName, frm.objSchoolBranch.SaPwd));
                     if (selectedConnection1.State == System.Data.ConnectionState.Closed)
                         selectedConnection1.Open();
                 }
