@@ -105,7 +105,7 @@ namespace ZalroTor.Module.Win.Controllers
         {
             // The connection is created here, before the try block, so that the finally block can
             // always check its state, even when the user cancels the dialog.
-            SqlConnection selectedConnection1 = new SqlConnection();
+            SqlConnection selectedConnection = new SqlConnection();
             try
             {
                 StaffExternalTransfer_frm frm = new StaffExternalTransfer_frm();
@@ -136,15 +136,15 @@ namespace ZalroTor.Module.Win.Controllers
                 IEMPGrade objgrade;
                 DataView staffInformation;
 
-                if (selectedConnection1.State == System.Data.ConnectionState.Closed)
+                if (selectedConnection.State == System.Data.ConnectionState.Closed)
                 {
 
                     // The branch server, database and password come from the branch chosen on the
                     // form. MultipleActiveResultSets allows more than one reader to be open on
                     // this connection.
-                    selectedConnection1 = new SqlConnection(String.Format("Data source = {0}; Initial Catalog = {1}; Persist Security Info = True; Password = {2}; User ID =sa; MultipleActiveResultSets=True", frm.objSchoolBranch.ServerName, frm.objSchoolBranch.DBName, frm.objSchoolBranch.SaPwd));
-                    if (selectedConnection1.State == System.Data.ConnectionState.Closed)
-                        selectedConnection1.Open();
+                    selectedConnection = new SqlConnection(String.Format("Data source = {0}; Initial Catalog = {1}; Persist Security Info = True; Password = {2}; User ID =sa; MultipleActiveResultSets=True", frm.objSchoolBranch.ServerName, frm.objSchoolBranch.DBName, frm.objSchoolBranch.SaPwd));
+                    if (selectedConnection.State == System.Data.ConnectionState.Closed)
+                        selectedConnection.Open();
                 }
 
                 // One query pulls everything needed from the branch database. Lookups come back as
@@ -181,7 +181,7 @@ namespace ZalroTor.Module.Win.Controllers
                  " from staffApplication a " +
                  " join StaffMaster b on b.Applicationno=a.oid" +
                  " left join EmployeeMaster c on c.StaffCode=b.oid" +
-                 " where b.StaffCode='" + frm.txtStaffCode.Text.Replace("'", "''") + "'", selectedConnection1);
+                 " where b.StaffCode='" + frm.txtStaffCode.Text.Replace("'", "''") + "'", selectedConnection);
 
                 // Only the first row is read throughout. If the code matches nothing in the
                 // branch, nothing is created, no message is shown, and only the refresh below
@@ -605,10 +605,10 @@ namespace ZalroTor.Module.Win.Controllers
                 // The wait form is closed again here on the normal path. The branch connection is
                 // closed and disposed only if it was actually opened.
                 if (SplashScreenManager.Default != null) SplashScreenManager.CloseForm();
-                if (selectedConnection1.State == System.Data.ConnectionState.Open)
+                if (selectedConnection.State == System.Data.ConnectionState.Open)
                 {
-                    selectedConnection1.Close();
-                    selectedConnection1.Dispose();
+                    selectedConnection.Close();
+                    selectedConnection.Dispose();
                 }
             }
 
