@@ -166,11 +166,11 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             }
 
             DevExpress.XtraGrid.Columns.GridColumn ColOne = gvFeeDueList.Columns["IsAdd"];
-            for (int rowHandle2 = 0; rowHandle2 <= gvFeeDueList.RowCount-1; rowHandle2++)
+            for (int rowHandle = 0; rowHandle <= gvFeeDueList.RowCount-1; rowHandle++)
             {
                 // Column 0 is read as the tick column. Its value is compared as the text "True",
                 // so a null cell would throw here.
-                if (gvFeeDueList.GetRowCellValue(rowHandle2,gvFeeDueList.Columns[0]).ToString() == "True")
+                if (gvFeeDueList.GetRowCellValue(rowHandle,gvFeeDueList.Columns[0]).ToString() == "True")
                 {
                     Count++;
                 }
