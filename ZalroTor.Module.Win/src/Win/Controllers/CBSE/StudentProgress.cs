@@ -175,7 +175,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 // Assessments of group 141, other than the one described "Final", take class and
                 // section from the chosen exam plan. All others take them from the class and
                 // section combos.
-                if ((int)objAssessment.constantName == 141 && objAssessment.Description !="Final")
+                if (objAssessment.constantName == ConstantInfo.ConstantName.FASA && objAssessment.Description !="Final")
                 {
                     ClassName = objPlan.ClassName;
                     SectionName = objPlan.SectionName;
