@@ -188,7 +188,7 @@ namespace ZalroTor.Module.Win.Library
             DataTable Tb = new DataTable();
             if (Val == "Stud")
             {
-                ConstantInfo StudentData = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", 34, "A")));
+                ConstantInfo StudentData = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", (int)ConstantInfo.ConstantName.StudentAdmissionStatus, "A")));
                 var sc = new XPCollection<StudentMaster>(((XPObjectSpace)os).Session, CriteriaOperator.Parse("Status =?", StudentData));
                 var qc = from row in sc.AsEnumerable()
                          select new
@@ -209,7 +209,7 @@ namespace ZalroTor.Module.Win.Library
             }
             else if (Val == "Staff")
             {
-                ConstantInfo StaffData = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", 35, 'A')));
+                ConstantInfo StaffData = os.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc = '{1}'", (int)ConstantInfo.ConstantName.StaffStatus, 'A')));
                 var sc = new XPCollection<StaffMaster>(((XPObjectSpace)os).Session, CriteriaOperator.Parse("Status =?", StaffData));
                 var qc = from row in sc.AsEnumerable()
                          select new
