@@ -353,7 +353,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             // The opposite code is chosen because the fee queries exclude it with Not(...In). Only
             // fees not restricted to the other admission kind remain.
             string myOldNew = myprogression.StudentName.OldNew == "Old Admission" ? "N" : "O";
-            ConstantInfo myApplicableFor = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 5, myOldNew)));
+            ConstantInfo myApplicableFor = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", (int)ConstantInfo.ConstantName.Applicablefor, myOldNew)));
             if (myApplicableFor == null)
             {
                 return;
@@ -361,7 +361,7 @@ namespace ZalroTor.Module.Win.ShowFeeDueList
             // This works the same way for the gender group: the code picked here is the one
             // excluded.
             string myGenderCode = myprogression.StudentName.ApplicationNo.Gender.ShortDesc == "M" ? "G" : "B";
-            ConstantInfo myGenderGroup = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", 110, myGenderCode)));
+            ConstantInfo myGenderGroup = myObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse(string.Format("constantName = {0} And ShortDesc = '{1}'", (int)ConstantInfo.ConstantName.GenderGroup, myGenderCode)));
             if (myGenderGroup == null)
             {
                 return;
