@@ -91,7 +91,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             // Both settings must allow single transfers and disallow group receipts before any
             // eligibility check runs.
             if (Captions.StudentTransfer == false) return;
-            if ((int)Captions.GroupReceipt != 0) return;
+            if (Captions.GroupReceipt != eGroupReceipt.None) return;
             if (View.ObjectTypeInfo.Type == typeof(ZalroTor.Module.BusinessObjects.Fees.FeeReceipt) || View.ObjectTypeInfo.Type == typeof(ZalroTor.Module.BusinessObjects.Fees.Challan))
             {
                 this.actionStuTransfer.Active.SetItemValue("ObjectType", false);
