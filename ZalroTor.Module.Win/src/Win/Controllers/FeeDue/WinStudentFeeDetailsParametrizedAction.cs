@@ -143,7 +143,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         // A Receipt value of 0 leaves receipts unrestricted. Any other value
                         // limits the fee report to the CollectOn values in the school's
                         // ShowReceipt list. The mark report never gets this filter.
-                        if ((int)accessrigths.Receipt != 0)
+                        if (accessrigths.Receipt != FeeReceiptScreenType.None)
                         criteria = CriteriaOperator.And(criteria, new InOperator("CollectOn", accessrigths.School.ShowReceipt));                       
                         ReportData stdDetailReport = (ReportData)this.View.ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeDetails_FPrint"));
                         if (stdDetailReport != null)
