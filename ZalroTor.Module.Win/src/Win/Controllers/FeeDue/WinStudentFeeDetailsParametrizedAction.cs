@@ -145,13 +145,13 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         // ShowReceipt list. The mark report never gets this filter.
                         if (accessrigths.Receipt != FeeReceiptScreenType.None)
                         criteria = CriteriaOperator.And(criteria, new InOperator("CollectOn", accessrigths.School.ShowReceipt));                       
-                        ReportData stdDetailReport = (ReportData)this.View.ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeDetails_FPrint"));
+                        ReportData stdDetailReport = this.View.ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "FeeDetails_FPrint"));
                         if (stdDetailReport != null)
                             this.Frame.GetController<ReportServiceController>().ShowPreview((IReportData)stdDetailReport, criteria);
                     }
                     else
                     {
-                        ReportData stdDetailReport = (ReportData)this.View.ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "MarkDetails_FPrint"));
+                        ReportData stdDetailReport = this.View.ObjectSpace.FindObject<ReportData>(new BinaryOperator("Name", "MarkDetails_FPrint"));
                         if (stdDetailReport != null)
                             this.Frame.GetController<ReportServiceController>().ShowPreview((IReportData)stdDetailReport, criteria);
                     }
