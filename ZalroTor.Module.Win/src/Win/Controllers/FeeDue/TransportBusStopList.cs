@@ -114,7 +114,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                     Double pickup=0, drop=0, both=0;
                     // A row that already exists for this structure, stop and fee index is skipped.
                     // Repeated Yes runs therefore create no duplicates and keep the stored rates.
-                    TransportFeeStructureDetail md = (TransportFeeStructureDetail)ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm));
+                    TransportFeeStructureDetail md = ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm));
                     if (md == null)
                     {
                         md = ObjectSpace.CreateObject<TransportFeeStructureDetail>();
@@ -189,7 +189,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 {
                     int noOfTerm = 0;
                     Double pickup = 0, drop = 0, both = 0;
-                    TransportFeeStructureDetail md = (TransportFeeStructureDetail)ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm), true);
+                    TransportFeeStructureDetail md = ObjectSpace.FindObject<TransportFeeStructureDetail>(CriteriaOperator.Parse("TransportFeeStructure = ? And BusStopName = ? And FeeIndex = ?", trFeeStructure, busStop, itm), true);
                     if (md == null)
                     {
                         md = ObjectSpace.CreateObject<TransportFeeStructureDetail>();
