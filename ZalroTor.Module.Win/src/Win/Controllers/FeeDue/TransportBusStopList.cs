@@ -122,12 +122,12 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         md.BusStopName = busStop;
                         // A stop with no BusStopRate still gets a row, with all three rates at
                         // zero.
-                        BusStopRate ign = ObjectSpace.FindObject<BusStopRate>(CriteriaOperator.Parse("BusStopName = ?", busStop));
-                        if (ign != null)
+                        BusStopRate busStopRate = ObjectSpace.FindObject<BusStopRate>(CriteriaOperator.Parse("BusStopName = ?", busStop));
+                        if (busStopRate != null)
                         {                            
-                            pickup = ign.PickupRate;
-                            drop = ign.DropRate;
-                            both = ign.BothRate;
+                            pickup = busStopRate.PickupRate;
+                            drop = busStopRate.DropRate;
+                            both = busStopRate.BothRate;
 
                             // Term-wise fees scale each base rate by the number of month
                             // constants whose Term is this fee index. For example, a PickupRate of
@@ -195,12 +195,12 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         md = ObjectSpace.CreateObject<TransportFeeStructureDetail>();
                         md.FeeIndex = itm;
                         md.BusStopName = busStop;
-                        BusStopRate ign = ObjectSpace.FindObject<BusStopRate>(CriteriaOperator.Parse("BusStopName = ?", busStop));
-                        if (ign != null)
+                        BusStopRate busStopRate = ObjectSpace.FindObject<BusStopRate>(CriteriaOperator.Parse("BusStopName = ?", busStop));
+                        if (busStopRate != null)
                         {
-                            pickup = ign.PickupRate;
-                            drop = ign.DropRate;
-                            both = ign.BothRate;
+                            pickup = busStopRate.PickupRate;
+                            drop = busStopRate.DropRate;
+                            both = busStopRate.BothRate;
 
                             if (trFeeStructure.FeeType == eFeeType.Term)
                             {
