@@ -248,8 +248,8 @@ namespace ZalroTor.Module.Win.Controllers
                             ObjectSpace.CommitChanges();
                             // Students of this class, section, year and school whose Status is the
                             // constant found above; the collection is disposed after the loop.
-                            using (XPCollection<ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection> objSection1 = new XPCollection<ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection>(mySession, CriteriaOperator.Parse("ClassName = ? And SectionName = ? and AcademicYearId = ? And SchoolId = ? And Status = ?", ei, ej, aYear, aSchool, objSDeactive)))
-                                foreach (ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection objStud in objSection1)
+                            using (XPCollection<ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection> objSectionStudents = new XPCollection<ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection>(mySession, CriteriaOperator.Parse("ClassName = ? And SectionName = ? and AcademicYearId = ? And SchoolId = ? And Status = ?", ei, ej, aYear, aSchool, objSDeactive)))
+                                foreach (ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection objStud in objSectionStudents)
                                 {
                                     // One detail row per register and student. An existing row
                                     // keeps its other days, and only the chosen day is rewritten
