@@ -152,7 +152,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
         {
             try
             {
-                ProgressEntry View22 = (ProgressEntry)e.CurrentObject;
+                ProgressEntry objProgressEntry = (ProgressEntry)e.CurrentObject;
 
                 if (ObjectSpace == null)
                     return;
@@ -181,7 +181,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     SectionName = objPlan.SectionName;
                     // Finds the existing ProgressEntry for this scope, so a rerun reuses it and
                     // does not create a second one.
-                    View22 = ObjectSpace.FindObject<ProgressEntry>(CriteriaOperator.Parse("PlanningName=? and Assessments=? and SchoolId=? and AcademicYearId=?",
+                    objProgressEntry = ObjectSpace.FindObject<ProgressEntry>(CriteriaOperator.Parse("PlanningName=? and Assessments=? and SchoolId=? and AcademicYearId=?",
                                               objPlan, objAssessment, objSchool, objAcademicYr));
                 }
                 else
@@ -192,7 +192,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                                   objclass,FStuProgress.cboSection.SelectedItem));
                     ClassName = objclass;
                     SectionName = objSections;
-                    View22 = ObjectSpace.FindObject<ProgressEntry>(CriteriaOperator.Parse("ClassName=? and SectionName=? and  Assessments=? and SchoolId=? and AcademicYearId=?",
+                    objProgressEntry = ObjectSpace.FindObject<ProgressEntry>(CriteriaOperator.Parse("ClassName=? and SectionName=? and  Assessments=? and SchoolId=? and AcademicYearId=?",
                                               ClassName, SectionName, objAssessment, objSchool, objAcademicYr));
                 }
 
@@ -200,46 +200,46 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                  SplashScreenManager.Default.SetWaitFormDescription("Processing Existing Data Removing............");
 
                 //************Remove in Derfult Sub Marks Entry data
-                if (View22 != null)
+                if (objProgressEntry != null)
                 {
                         // Child rows of a reused entry are deleted before regeneration. Without
                         // this, reruns would add a second set of FinalGrade, SubjectFinalGrade and
                         // detail rows. The ProgressEntry row itself is kept.
-                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.FinalGrade where ProgressEntry = '" + View22.Oid + "'");
-                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.SubjectFinalGrade where ProgressEntry = '" + View22.Oid + "'");
-                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.ProgressEntryDetail where ProgressEntry = '" + View22.Oid + "'");
+                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.FinalGrade where ProgressEntry = '" + objProgressEntry.Oid + "'");
+                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.SubjectFinalGrade where ProgressEntry = '" + objProgressEntry.Oid + "'");
+                        ZalroTor.Module.BusinessObjects.StudentInfo.Func.DeleteQuery("Delete from dbo.ProgressEntryDetail where ProgressEntry = '" + objProgressEntry.Oid + "'");
                         // This message box is modal, so processing pauses until it is dismissed.
                         DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Clear Existing Data .............", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
 
                 //***************ProgressEntry *************************************
-                if (View22 == null)
+                if (objProgressEntry == null)
                 {
-                    View22 = ObjectSpace.CreateObject<ProgressEntry>();
+                    objProgressEntry = ObjectSpace.CreateObject<ProgressEntry>();
                     // The Status text records whether this was a first generation or a
                     // regeneration, with a timestamp.
-                    View22.Status = "Generated  on " + DateTime.Now.ToString();
+                    objProgressEntry.Status = "Generated  on " + DateTime.Now.ToString();
                 }
                 else
                 {
-                    View22.CompletedDate = DateTime.Now;
-                    View22.Status = "Re-Generated on " + DateTime.Now.ToString();
+                    objProgressEntry.CompletedDate = DateTime.Now;
+                    objProgressEntry.Status = "Re-Generated on " + DateTime.Now.ToString();
                 }
 
-                View22.Assessments = objAssessment;
-                View22.PlanningName = objPlan;
-                View22.ClassName = ClassName;
-                View22.SectionName = SectionName;
-                View22.AcademicYearId = objAcademicYr;
+                objProgressEntry.Assessments = objAssessment;
+                objProgressEntry.PlanningName = objPlan;
+                objProgressEntry.ClassName = ClassName;
+                objProgressEntry.SectionName = SectionName;
+                objProgressEntry.AcademicYearId = objAcademicYr;
                 // The entry starts as Pending and is set to Completed only after every student
                 // has been processed.
-                View22.InchargeStatus = TaskStatus.Pending;
-                View22.EvaluateAsperSetting = FStuProgress.lblMsg.Text;
-                View22.SchoolId = objSchool;
-                View22.UserInput = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
-                View22.EntryPerson = View22.UserInput.StaffName;
-                View22.DataInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                View22.Save();
+                objProgressEntry.InchargeStatus = TaskStatus.Pending;
+                objProgressEntry.EvaluateAsperSetting = FStuProgress.lblMsg.Text;
+                objProgressEntry.SchoolId = objSchool;
+                objProgressEntry.UserInput = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
+                objProgressEntry.EntryPerson = objProgressEntry.UserInput.StaffName;
+                objProgressEntry.DataInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                objProgressEntry.Save();
                 // The commit gives the entry a stored Oid. The child rows and every later SQL
                 // statement filter on that Oid.
                 ObjectSpace.CommitChanges();
@@ -249,7 +249,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 objStudentName = ObjectSpace.GetObjects<StudentSection>(CriteriaOperator.Parse(
                                                     "ClassName = ? and SectionName =? and Status.ShortDesc='A' " +
                                                         "and SchoolId =? and AcademicYearId =?",
-                                                         View22.ClassName, View22.SectionName, objSchool, objAcademicYr));
+                                                         objProgressEntry.ClassName, objProgressEntry.SectionName, objSchool, objAcademicYr));
 
                 // Only students whose status short description is 'A' are processed. With none,
                 // the run stops after the header was already saved, and finally closes the splash.
@@ -296,31 +296,31 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             {
                                 objAssessmentSetting = ObjectSpace.GetObjects<AssessmentSettingDetail>(CriteriaOperator.Parse(
                                                     "MasterId.AcademicYearId =? and MasterId.SchoolId =? and  MasterId.Assessments=? and MasterId.SubjectCategory=?",
-                                                     objAcademicYr, objSchool, View22.Assessments, sCatagory));
+                                                     objAcademicYr, objSchool, objProgressEntry.Assessments, sCatagory));
                                 // With no weighting rows for this assessment and category, the run
                                 // stops. Rows of students processed earlier are already committed
                                 // and stay.
                                 if (objAssessmentSetting == null || objAssessmentSetting.Count == 0)
                                 {
-                                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("AssessmentSetting Settings is not avilable for " + View22.Assessments + "-" + sCatagory, "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("AssessmentSetting Settings is not avilable for " + objProgressEntry.Assessments + "-" + sCatagory, "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     return;
                                 }
                                 // A false return stops the whole run, not just this student. Each
                                 // Get method has already shown its own message.
-                                if (!GetfromSetting(sCatagory, View22, objStudentSec))
+                                if (!GetfromSetting(sCatagory, objProgressEntry, objStudentSec))
                                     return;
                             }
                             else
                             {
                                 objScholsticSetting = ObjectSpace.GetObjects<MarkEntrySetting>(
                                                     CriteriaOperator.Parse("ClassName=? and SectionName=? and PlanningName=? and SubjectName.SubjectCategory=?",
-                                                    View22.ClassName, View22.SectionName, View22.PlanningName, sCatagory));
+                                                    objProgressEntry.ClassName, objProgressEntry.SectionName, objProgressEntry.PlanningName, sCatagory));
                                 if (objScholsticSetting == null || objScholsticSetting.Count <= 0)
                                 {
-                                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Settings is not avilable for " + View22.PlanningName + "-" + sCatagory, "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Settings is not avilable for " + objProgressEntry.PlanningName + "-" + sCatagory, "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     return;
                                 }
-                                if (!GetfromMarksEntry(sCatagory, View22, objStudentSec))
+                                if (!GetfromMarksEntry(sCatagory, objProgressEntry, objStudentSec))
                                     return;
                             }
                         }
@@ -343,7 +343,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     dblMarksEarned +=  Convert.ToDouble(sortedmainsubmark[i][0]);
                                     dblTotalMarks += Convert.ToDouble(sortedmainsubmark[i][1]);
                                     SubjectFinalGrade objFinalGradeSub = ObjectSpace.FindObject<SubjectFinalGrade>(CriteriaOperator.Parse
-                                                        ("SubjectName =? and StudentName= ? and ProgressEntry=?", sortedmainsubmark[i][2], objStudentSec, View22));
+                                                        ("SubjectName =? and StudentName= ? and ProgressEntry=?", sortedmainsubmark[i][2], objStudentSec, objProgressEntry));
                                     if (objFinalGradeSub != null)
                                     {
                                         // Marks the subject as counted in the overall total, so
@@ -389,12 +389,12 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             // Reuses the detail row of this student if one already exists in this
                             // entry. That cannot happen after the delete above unless the grid
                             // lists MainSubject more than once.
-                            ProgressEntryDetail objProEntryDetail = ObjectSpace.FindObject<ProgressEntryDetail>(CriteriaOperator.Parse("ProgressEntry=? and StudentName=?", View22, objStudentSec));
+                            ProgressEntryDetail objProEntryDetail = ObjectSpace.FindObject<ProgressEntryDetail>(CriteriaOperator.Parse("ProgressEntry=? and StudentName=?", objProgressEntry, objStudentSec));
                             if (objProEntryDetail == null)
                             {
                                 objProEntryDetail = ObjectSpace.CreateObject<ProgressEntryDetail>();
                             }
-                            objProEntryDetail.ProgressEntry = View22;
+                            objProEntryDetail.ProgressEntry = objProgressEntry;
                             objProEntryDetail.StudentName = objStudentSec;
                             objProEntryDetail.Absent = Absent;
                             objProEntryDetail.TotalMarksEarned = TotMarks;
@@ -407,7 +407,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 objProEntryDetail.Result = objPass;
                             else
                                 objProEntryDetail.Result = objFail;
-                            View22.ProgressEntryDetail.Add(objProEntryDetail);
+                            objProgressEntry.ProgressEntryDetail.Add(objProEntryDetail);
                         }
                         //***************End of School Central Calcuation *************
                     }
@@ -418,9 +418,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 }
 
                 // StatusUpdate runs after the status is set to Completed.
-                View22.InchargeStatus = TaskStatus.Completed;
-                View22.StatusUpdate();
-                View22.Save();
+                objProgressEntry.InchargeStatus = TaskStatus.Completed;
+                objProgressEntry.StatusUpdate();
+                objProgressEntry.Save();
                 ObjectSpace.CommitChanges();
 
                 //*************** Rank Update ******************
@@ -430,7 +430,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 // Reads the committed rows through the XPO session, sorted by overall marks with
                 // the highest first.
                 Session session = ((XPObjectSpace)View.ObjectSpace).Session;
-                XPCollection<ProgressEntryDetail> objRankUpdate = new XPCollection<ProgressEntryDetail>(session, CriteriaOperator.Parse("ProgressEntry=?", View22));
+                XPCollection<ProgressEntryDetail> objRankUpdate = new XPCollection<ProgressEntryDetail>(session, CriteriaOperator.Parse("ProgressEntry=?", objProgressEntry));
                 objRankUpdate.Sorting = new SortingCollection(new SortProperty("[TotalMarksEarned]", DevExpress.Xpo.DB.SortingDirection.Descending));
                 // Dense ranking over passing students only. Equal marks share a rank, and the next
                 // distinct mark takes the next number. For example, 480, 480 and 455 get ranks 1,
@@ -461,12 +461,12 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             " ,SubjectMark=(select TotalMarksEarned from SubjectFinalGrade where ProgressEntry=a.ProgressEntry and StudentName=a.StudentName and GCRecord is null and SubjectName=a.SubjectName)  " +
                             " ,OverAllGrade=(select y.Grade from ProgressEntryDetail x join GradeSetting y on y.Oid=x.Grade where ProgressEntry=a.ProgressEntry and StudentName=a.StudentName and x.GCRecord  is null and y.GCRecord is null)  " +
                             " ,OverAllMark=(select TotalMarksEarned from ProgressEntryDetail where ProgressEntry=a.ProgressEntry and StudentName=a.StudentName and GCRecord is null) " +
-                            " from FinalGrade a where a.GCRecord is null and ProgressEntry='" + View22.Oid + "'";
+                            " from FinalGrade a where a.GCRecord is null and ProgressEntry='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 // For TGM and TGP rows the subject grade column takes the row's own Grade text.
                 // That text is the mark for TGM and the grade point for TGP.
-                StrQuery = " update FinalGrade set SubjectGrade=Grade where AreaName in ('TGM', 'TGP') and GCRecord is null and ProgressEntry ='" + View22.Oid + "'";
+                StrQuery = " update FinalGrade set SubjectGrade=Grade where AreaName in ('TGM', 'TGP') and GCRecord is null and ProgressEntry ='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 SplashScreenManager.Default.SetWaitFormDescription("Student OverAll Grade Processing SuccessFully ..............!");
@@ -474,11 +474,11 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 //----------------Update Student ref------//
 
                 StrQuery = "update subjectfinalgrade set progressentrydetail=(select oid from ProgressEntryDetail x where ProgressEntry=a.ProgressEntry and StudentName=a.StudentName and x.GCRecord  is null)  " +
-                        " from subjectfinalgrade  a where a.GCRecord is null and ProgressEntry='" + View22.Oid + "'";
+                        " from subjectfinalgrade  a where a.GCRecord is null and ProgressEntry='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 StrQuery = "update FinalGrade set progressentrydetail=(select oid from ProgressEntryDetail x where ProgressEntry=a.ProgressEntry and StudentName=a.StudentName and x.GCRecord  is null)  " +
-                      " from FinalGrade a where a.GCRecord is null and ProgressEntry='" + View22.Oid + "'";
+                      " from FinalGrade a where a.GCRecord is null and ProgressEntry='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 
@@ -491,7 +491,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                           " lowest = MIN(TotalMarksEarned),Average = avg(TotalMarksEarned) " +
                           " from SubjectFinalGrade where absent=0 group by progressentry, SubjectName)b  " +
                           " on a.subjectname=b.SubjectName and a.ProgressEntry=b.ProgressEntry " +
-                          " where a.ProgressEntry='" + View22.Oid + "'";
+                          " where a.ProgressEntry='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 // Area-level statistics include absent students, and they also include rows that
@@ -502,7 +502,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         " lowest = MIN(mark),Average = avg(mark)  " +
                         " from FinalGrade group by progressentry, SubjectName, AreaName)b  " +
                         " on a.subjectname=b.SubjectName and a.AreaName=b.AreaName and a.ProgressEntry=b.ProgressEntry " +
-                        " where a.ProgressEntry='" + View22.Oid + "'";
+                        " where a.ProgressEntry='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
                 
                 SplashScreenManager.Default.SetWaitFormDescription("Student Highest/Lowest/Average Processing SuccessFully ..............!");
@@ -514,7 +514,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                            " group by ProgressEntry,SubjectName),0)  " +
                            " ,NoofFail= isnull((select count(StudentName)from SubjectFinalGrade a   " +
                            " where a.ProgressEntry=x.ProgressEntry and a.SubjectName=x.SubjectName and absent=0 and Result = (select Oid from ConstantInfo where constantName=97 and ShortDesc='F') " +
-                           " group by ProgressEntry,SubjectName),0)  from SubjectFinalGrade x  where x.ProgressEntry='" + View22.Oid + "'" ;
+                           " group by ProgressEntry,SubjectName),0)  from SubjectFinalGrade x  where x.ProgressEntry='" + objProgressEntry.Oid + "'" ;
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
                 SplashScreenManager.Default.SetWaitFormDescription("Student Subject Pass/Fail count Processing SuccessFully ..............!");
 
@@ -524,40 +524,40 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                 // created.
                 StrQuery = "delete from FinalGrade where Oid in ( select oid from finalgrade x ,( select StudentName, subjectname,count(scholasticArea) as count " +
                             " from finalgrade " +
-                            " where ProgressEntry='" + View22.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') " +
+                            " where ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') " +
                             " group by Studentname, SubjectName " +
                             " having count(scholasticArea)=1  " +
                             " )y " +
                             " where x.StudentName=y.StudentName " +
                             " and x.SubjectName=y.SubjectName " +
-                            " and x.ProgressEntry='" + View22.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total'))";
+                            " and x.ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total'))";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
                 
                 //------------------Total Column Hide Code ------//
 
-                StrQuery = "update FinalGrade set TotalHide= 0 where TotalHide is null and GCRecord is null and ProgressEntry ='" + View22.Oid + "'";
+                StrQuery = "update FinalGrade set TotalHide= 0 where TotalHide is null and GCRecord is null and ProgressEntry ='" + objProgressEntry.Oid + "'";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 StrQuery = "Update FinalGrade set TotalHide=2 from finalgrade x ,( select StudentName, subjectname,count(scholasticArea) as count " +
                             " from finalgrade " +
-                            " where ProgressEntry='" + View22.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') " +
+                            " where ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') " +
                             " group by Studentname, SubjectName " +
                             " having count(scholasticArea)=1  " +
                             " )y " +
                             " where x.StudentName=y.StudentName " +
                             " and x.SubjectName=y.SubjectName " +
-                            " and x.ProgressEntry='" + View22.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total')";
+                            " and x.ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea not in (select Oid from ERPMaster where MasterName=68 and Display = ' Total')";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
 
                 StrQuery = " Update FinalGrade set TotalHide=1  from finalgrade x ,( select StudentName, subjectname,count(scholasticArea) as count " +
                             " from finalgrade " +
-                            " where ProgressEntry='" + View22.Oid + "' and ScholasticArea in (select Oid from ERPMaster where MasterName=68 and Display=' Total') " +
+                            " where ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea in (select Oid from ERPMaster where MasterName=68 and Display=' Total') " +
                             " group by Studentname, SubjectName " +
                             " having count(scholasticArea)=1 " +
                             " )y " +
                             " where x.StudentName=y.StudentName " +
                             " and x.SubjectName=y.SubjectName " +
-                            " and x.ProgressEntry='" + View22.Oid + "' and ScholasticArea in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') ";
+                            " and x.ProgressEntry='" + objProgressEntry.Oid + "' and ScholasticArea in (select Oid from ERPMaster where MasterName=68 and Display = ' Total') ";
                 ZalroTor.Module.BusinessObjects.StudentInfo.Func.ExecuteQuery(StrQuery);
                 
                 SplashScreenManager.Default.SetWaitFormDescription("Student Subject Section Avg / High/ Grade Processing SuccessFully ..............!");
@@ -575,7 +575,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             " select  distinct a.progressentry,a.studentname,a.subjectname,SubjectGrade,OverAllGrade ,SubjectMark,OverAllMark,SubjectOrder " +
                             " ,SkillHigh=0,SkillLow=0,SkillAvg=0 " +
                             " ,a.Absent,a.ProgressEntryDetail " +
-                            " from FinalGrade a where progressentry='" + View22.Oid + "' and GCRecord is  null" +
+                            " from FinalGrade a where progressentry='" + objProgressEntry.Oid + "' and GCRecord is  null" +
                             " )x " +
                             " join subjectFinalGrade b " +
                             " on x.ProgressEntry=b.ProgressEntry and x.StudentName=b.StudentName and x.SubjectName=b.SubjectName " +
@@ -595,7 +595,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             " ,SubjectOrder " +
                             " ,SkillHigh=0,SkillLow=0,SkillAvg=0 " +
                             " ,a.Absent,a.ProgressEntryDetail " +
-                            " from FinalGrade a where progressentry='" + View22.Oid + "' and GCRecord is  null" +
+                            " from FinalGrade a where progressentry='" + objProgressEntry.Oid + "' and GCRecord is  null" +
                             " )x " +
                             " join subjectFinalGrade b " +
                             " on x.ProgressEntry=b.ProgressEntry and x.StudentName=b.StudentName and x.SubjectName=b.SubjectName " +
@@ -609,7 +609,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             " ,SubjectGrade,b.grade,SubjectGrade,OverAllGrade,0,0, SubjectMark,OverAllMark,'Grade',10,SubjectOrder,b.SecSubjectHighest,b.SecSubjectLowest,b.SecSubjectAverage,x.Absent,x.ProgressEntryDetail,3 " +
                             " from ( " +
                             " select  distinct a.progressentry,a.studentname,a.subjectname,SubjectGrade,OverAllGrade,SubjectMark,OverAllMark,SubjectOrder,SkillHigh=0,SkillLow=0,SkillAvg=0,a.Absent,a.ProgressEntryDetail " +
-                            " from FinalGrade a where progressentry='" + View22.Oid + "' and GCRecord is  null " +
+                            " from FinalGrade a where progressentry='" + objProgressEntry.Oid + "' and GCRecord is  null " +
                             " )x " +
                             " join subjectFinalGrade b " +
                             " on x.ProgressEntry=b.ProgressEntry and x.StudentName=b.StudentName and x.SubjectName=b.SubjectName " +
@@ -623,7 +623,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     ObjectSpace.CommitChanges();
 
                 // UpdateScore runs last, after every SQL step has written to this entry.
-                ZalroTor.Module.BusinessObjects.StudentInfo.Func.UpdateScore(View22.Oid.ToString());
+                ZalroTor.Module.BusinessObjects.StudentInfo.Func.UpdateScore(objProgressEntry.Oid.ToString());
 
             }
             catch (Exception ex)
