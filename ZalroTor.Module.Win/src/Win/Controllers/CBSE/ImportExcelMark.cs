@@ -221,8 +221,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                         SecSubject = ObjectSpace.FindObject<SectionSubject>(CriteriaOperator.Parse("SectionName = ? and SubjectName.SubjectName=?", SectionName, Subject));
                         objMarkSetting = ObjectSpace.FindObject<MarkEntrySettingDetail>(CriteriaOperator.Parse("MasterId.PlanningName = ? and MasterId.SubjectName=? and MasterId.SchoolId=? and MasterId.AcademicYearId=?   and ScholasticArea=?", myPlanName, SecSubject, objSchool, objAcademicyear, objScholastic));
 
-                        DataLocation DataInput1 = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                        UserAccess UserInput1 = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
+                        DataLocation objDataInput = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                        UserAccess objUserInput = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("Oid = CurrentUserId()"));
 
                         if (SecSubject.SubjectName.OptionalGroup == false)
                         {
@@ -243,8 +243,8 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 Stud.SubjectTeacher = ObjectSpace.FindObject<StaffClassSubjectHandling>(CriteriaOperator.Parse("ClassName =? and SectionName=? and SubjectName=? and AcademicYearId=? and SchoolId=?", ClassName, SectionName, SecSubject, objAcademicyear, objSchool));
                                 Stud.AcademicYearId = objAcademicyear;
                                 Stud.SchoolId = objSchool;
-                                Stud.DataInput = DataInput1;
-                                Stud.UserInput = UserInput1;
+                                Stud.DataInput = objDataInput;
+                                Stud.UserInput = objUserInput;
                             }
                             // Note records whether the entry was newly generated or regenerated,
                             // based on whether a note already existed.
@@ -338,9 +338,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     Stud.SubjectTeacher = ObjectSpace.FindObject<StaffClassSubjectHandling>(CriteriaOperator.Parse("ClassName =? and SectionName=? and SubjectName=? and AcademicYearId=? and SchoolId=?", ClassName, SectionName, SecSubject, objAcademicyear, objSchool));
                                     Stud.AcademicYearId = objAcademicyear;
                                     Stud.SchoolId = objSchool;
-                                    Stud.DataInput = DataInput1;
+                                    Stud.DataInput = objDataInput;
                                     Stud.OptionalSubject = myOptionalSubject;
-                                    Stud.UserInput = UserInput1;
+                                    Stud.UserInput = objUserInput;
                                 }
 
                                 if (Stud.Note == null)
