@@ -311,12 +311,12 @@ namespace ZalroTor.Module.Win.Controllers
 
                             // This looks up the same UserAccess record a second time, with the
                             // same user name as UR.
-                            UserAccess UR1 = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", Captions.GlobalUserName));
+                            UserAccess objUser = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", Captions.GlobalUserName));
                             // These are the descriptions of the departments linked to the current
                             // user's access record. When the array is empty, the department-based
                             // hiding below is skipped entirely, and Inventory, Library, Fees and
                             // the rest stay visible.
-                            string[] STR = (from row in UR1.UserDepts.AsEnumerable()
+                            string[] STR = (from row in objUser.UserDepts.AsEnumerable()
                                             select row.Department.Description).ToArray();
                             if (STR.Count() > 0)
                             {
