@@ -271,7 +271,7 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     double Final = 0;
                     int Count = 0;
                     object confCode = myGridView.GetRowCellValue(i, "Oid");
-                    MarksEntryAreaGrade Stud1 = this.ObjectSpace.FindObject<MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?  and StudentName.Oid =?", this.Stud, confCode));
+                    MarksEntryAreaGrade studentAreaGrade = this.ObjectSpace.FindObject<MarksEntryAreaGrade>(CriteriaOperator.Parse("MarksEntryMaster =?  and StudentName.Oid =?", this.Stud, confCode));
                     bool absent = false;
                     // Three slots. HighAverage uses slots 0 and 1. MiddleMark fills slots 0 to 2
                     // by Count and then keeps the largest three.
@@ -315,14 +315,14 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             
                             // The area row is created lazily on the first rubric column, so a row
                             // with no rubric columns adds no new area record.
-                            if (Stud1 == null)
+                            if (studentAreaGrade == null)
                             {
 
-                                Stud1 = this.ObjectSpace.CreateObject<MarksEntryAreaGrade>();
-                                Stud1.MarksEntryMaster = Stud;
-                                Stud1.StudentName = this.ObjectSpace
+                                studentAreaGrade = this.ObjectSpace.CreateObject<MarksEntryAreaGrade>();
+                                studentAreaGrade.MarksEntryMaster = Stud;
+                                studentAreaGrade.StudentName = this.ObjectSpace
                                     .FindObject<StudentSection>(CriteriaOperator.Parse("Oid =?", myGridView.GetRowCellValue(i, "Oid")));
-                                Stud1.Absent = absent;
+                                studentAreaGrade.Absent = absent;
 
                             }
 
@@ -330,15 +330,15 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                             // nothing to ActualMark or Count.
                             if (!absent)
                             {
-                                MarksEntryRubricsGrade SubDetail1 = this.ObjectSpace
+                                MarksEntryRubricsGrade studentRubricGrade = this.ObjectSpace
                                     .FindObject<MarksEntryRubricsGrade>(CriteriaOperator
-                                    .Parse("MarksEntryAreaMaster =? and RubricsName=?", Stud1, rubrics));
+                                    .Parse("MarksEntryAreaMaster =? and RubricsName=?", studentAreaGrade, rubrics));
 
-                                if (SubDetail1 == null)
+                                if (studentRubricGrade == null)
                                 {
-                                    SubDetail1 = this.ObjectSpace.CreateObject<MarksEntryRubricsGrade>();
-                                    SubDetail1.MarksEntryAreaMaster =Stud1;
-                                    SubDetail1.RubricsName = rubrics;
+                                    studentRubricGrade = this.ObjectSpace.CreateObject<MarksEntryRubricsGrade>();
+                                    studentRubricGrade.MarksEntryAreaMaster =studentAreaGrade;
+                                    studentRubricGrade.RubricsName = rubrics;
                                     
                                 }
 
@@ -348,9 +348,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 // fields are zeroed.
                                 if (Stud.EntryType == EntryType.Grade)
                                 {
-                                    SubDetail1.SkillMark = 0;
-                                    SubDetail1.MarkEarned =0;
-                                    SubDetail1.Grade = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator
+                                    studentRubricGrade.SkillMark = 0;
+                                    studentRubricGrade.MarkEarned =0;
+                                    studentRubricGrade.Grade = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator
                                         .Parse("Scale =? and Grade= ? and Pattern=?", Stud.Scale,
                                         myGridView.GetRowCellValue(i, col), Captions.CCEPattern));
                                 }
@@ -364,44 +364,44 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                     if (Stud.Scale == PointScale.ConvertToPoint5)
                                     {
                                         if (Stud.ExamMarks > 0)
-                                              SubDetail1.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
+                                              studentRubricGrade.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
                                         else
-                                            SubDetail1.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
+                                            studentRubricGrade.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
                                     }
                                     else if (Stud.Scale == PointScale.ConvertToPoint7)
                                     {
                                         if (Stud.ExamMarks > 0)
-                                            SubDetail1.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
+                                            studentRubricGrade.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
                                         else
-                                            SubDetail1.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
+                                            studentRubricGrade.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
                                     }
                                     else if (Stud.Scale == PointScale.ConvertToPoint10)
                                     {
                                         if (Stud.ExamMarks > 0)
-                                            SubDetail1.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
+                                            studentRubricGrade.MarkEarned = (Convert.ToDouble(myGridView.GetRowCellValue(i, col)) / Stud.ExamMarks) * tmp.ConversionMark;
                                         else
-                                            SubDetail1.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
+                                            studentRubricGrade.MarkEarned = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
                                     }
-                                    SubDetail1.SkillMark = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
+                                    studentRubricGrade.SkillMark = Convert.ToDouble(myGridView.GetRowCellValue(i, col));
                                     GradePoint += Convert.ToDouble(myGridView.GetRowCellValue(i, col));
                                     // The grade is chosen by finding the band whose FromRange to
                                     // ToRange contains the converted mark, not the raw mark.
-                                    GradeSetting tmp2 = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", Stud.Scale, SubDetail1.MarkEarned, SubDetail1.MarkEarned, Captions.CCEPattern));
-                                    SubDetail1.Grade = tmp2;
+                                    GradeSetting tmp2 = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", Stud.Scale, studentRubricGrade.MarkEarned, studentRubricGrade.MarkEarned, Captions.CCEPattern));
+                                    studentRubricGrade.Grade = tmp2;
                                 }
 
-                                Stud1.MarksEntryRubricsGrade.Add(SubDetail1);
+                                studentAreaGrade.MarksEntryRubricsGrade.Add(studentRubricGrade);
                                 // Average: sums the graded values and divides by Count later.
                                 // Rubrics whose grade lookup found nothing are left out of both
                                 // the sum and the count.
                                 if (Stud.EvaluationMethod == eMarksEvaluationMethod.Average)
                                 {
-                                    if (SubDetail1.Grade != null)
+                                    if (studentRubricGrade.Grade != null)
                                     {
                                         if (Stud.EntryType == EntryType.Grade)
-                                            ActualMark = ActualMark + SubDetail1.Grade.ToRange;
+                                            ActualMark = ActualMark + studentRubricGrade.Grade.ToRange;
                                         else
-                                            ActualMark = ActualMark + SubDetail1.MarkEarned;
+                                            ActualMark = ActualMark + studentRubricGrade.MarkEarned;
                                         Count++;
                                     }
                                 }
@@ -409,17 +409,17 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 // consistency, because the final step does not divide.
                                 if (Stud.EvaluationMethod == eMarksEvaluationMethod.BestOne)
                                 {
-                                    if (SubDetail1.Grade != null)
+                                    if (studentRubricGrade.Grade != null)
                                     {
                                         if (Stud.EntryType == EntryType.Grade)
                                         {
-                                            if (SubDetail1.Grade.ToRange > ActualMark)
-                                                ActualMark = SubDetail1.Grade.ToRange;
+                                            if (studentRubricGrade.Grade.ToRange > ActualMark)
+                                                ActualMark = studentRubricGrade.Grade.ToRange;
                                         }
                                         else
                                         {
-                                            if (SubDetail1.MarkEarned > ActualMark)
-                                                ActualMark = SubDetail1.MarkEarned;
+                                            if (studentRubricGrade.MarkEarned > ActualMark)
+                                                ActualMark = studentRubricGrade.MarkEarned;
                                         }
                                         Count++;
                                     }
@@ -431,9 +431,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 {
                                     if (Stud.EntryType == EntryType.Grade)
                                     {
-                                        if (SubDetail1.Grade != null && SubDetail1.Grade.ToRange > FinalAverage[0])
+                                        if (studentRubricGrade.Grade != null && studentRubricGrade.Grade.ToRange > FinalAverage[0])
                                         {
-                                            FinalAverage[0] = SubDetail1.Grade.ToRange;
+                                            FinalAverage[0] = studentRubricGrade.Grade.ToRange;
                                         }
 
                                         if (FinalAverage[0] > FinalAverage[1])
@@ -447,9 +447,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
 
                                     else
                                     {
-                                        if (SubDetail1.MarkEarned > FinalAverage[0])
+                                        if (studentRubricGrade.MarkEarned > FinalAverage[0])
                                         {
-                                            FinalAverage[0] = SubDetail1.MarkEarned;
+                                            FinalAverage[0] = studentRubricGrade.MarkEarned;
                                         }
 
                                         if (FinalAverage[0] > FinalAverage[1])
@@ -470,9 +470,9 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                                 {
 
                                     if (Stud.EntryType == EntryType.Grade)
-                                        Temp = SubDetail1.Grade != null ? SubDetail1.Grade.ToRange : 0;
+                                        Temp = studentRubricGrade.Grade != null ? studentRubricGrade.Grade.ToRange : 0;
                                     else
-                                        Temp = SubDetail1.MarkEarned;
+                                        Temp = studentRubricGrade.MarkEarned;
                                     if (Count < 3)
                                         FinalAverage[Count] = Temp;
                                     else if (Temp > FinalAverage[0])
@@ -512,17 +512,17 @@ namespace ZalroTor.Module.Win.Controllers.CBSE
                     // A Final of 0 leaves FinalGrade untouched rather than looking up a band for
                     // zero.
                     if (Final > 0)
-                        Stud1.FinalGrade = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", Stud.Scale, Final, Final, Captions.CCEPattern));
+                        studentAreaGrade.FinalGrade = this.ObjectSpace.FindObject<GradeSetting>(CriteriaOperator.Parse("Scale =? and FromRange<= ? and ToRange>=? and Pattern=?", Stud.Scale, Final, Final, Captions.CCEPattern));
 
                     
                     // MarkEarned holds the computed value only in mark entry. In grade entry it is
                     // always 0.
                     if (Stud.EntryType == EntryType.Marks)
-                        Stud1.MarkEarned = Final;
+                        studentAreaGrade.MarkEarned = Final;
                     else
-                        Stud1.MarkEarned = 0;
+                        studentAreaGrade.MarkEarned = 0;
 
-                    Stud.MarksEntryAreaGrade.Add(Stud1);
+                    Stud.MarksEntryAreaGrade.Add(studentAreaGrade);
                 }
 
                 SplashScreenManager.Default.SetWaitFormDescription("Please Wait Update Processing ............");
