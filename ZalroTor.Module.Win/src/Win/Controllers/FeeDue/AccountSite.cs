@@ -535,7 +535,6 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             var voucon = VoucherName.ToUpper() + GetMaxNo(VoucherName);
             var cm = fnGenerateVoucherNo(VoucherName);
             int x = 1;
-            DateTime d1 = DateTime.Today;
             double credit = 0, debit = 0;
             // The amount is cut to a whole number before it is put into words, so 1250.75 is
             // written as "one thousand two hundred fifty".
