@@ -126,8 +126,7 @@ namespace ZalroTor.Module.Win.Controllers
                 // the result is the same as with &&.
                 if ((c.GetType().Name == "LookupEdit") & blnEnterFlag & strNew != "")
                 {
-                    // temp keeps the original property name but is not read afterwards.
-                    int iERPMAsterID = 0; string temp = strNew;
+                    int iERPMAsterID = 0;
                     // Several property names map to one category, e.g. "PickupPoint" and
                     // "DropPoint" both become "BusStop" with id 36. strNew must end up as a name
                     // that exists in ERPMasterName.
