@@ -54,7 +54,6 @@ namespace ZalroTor.Module.Win.Library
 
         private void MSComm1_OnComm(object sender, EventArgs e)
         {
-            string aa = string.Empty;
         }
 
         private void BarcodeReader_Load(object sender, EventArgs e)
