@@ -101,19 +101,19 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private void aboutTalviRioTimeTableToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmAboutUs us = new frmAboutUs();
+            frmAboutUs newForm = new frmAboutUs();
             // The lookup key must equal the form's Name. If the two differ, a second copy opens on
             // every click.
-            frmAboutUs us2 = Application.OpenForms["frmAboutUs"] as frmAboutUs;
-            if (us2 == null)
+            frmAboutUs openForm = Application.OpenForms["frmAboutUs"] as frmAboutUs;
+            if (openForm == null)
             {
-                us.MdiParent = this;
-                us.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                us.MdiParent = this;
-                us2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -124,17 +124,17 @@ namespace ZalroTor.Module.TT
 
         private void autoGenerationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmTimeTableGenerator generator = new frmTimeTableGenerator();
-            frmTimeTableGenerator generator2 = Application.OpenForms["frmTimeTableGenerator"] as frmTimeTableGenerator;
-            if (generator2 == null)
+            frmTimeTableGenerator newForm = new frmTimeTableGenerator();
+            frmTimeTableGenerator openForm = Application.OpenForms["frmTimeTableGenerator"] as frmTimeTableGenerator;
+            if (openForm == null)
             {
-                generator.MdiParent = this;
-                generator.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                generator.MdiParent = this;
-                generator2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -169,64 +169,64 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private void changePasswordToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            frmChangePassword password = new frmChangePassword();
-            frmChangePassword password2 = Application.OpenForms["frmChangePassword"] as frmChangePassword;
-            password.MdiParent = this;
-            if (password2 == null)
+            frmChangePassword newForm = new frmChangePassword();
+            frmChangePassword openForm = Application.OpenForms["frmChangePassword"] as frmChangePassword;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                password.Show();
+                newForm.Show();
             }
             else
             {
-                password2.Activate();
+                openForm.Activate();
             }
         }
 
         private void classTeachersListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptClassTeachersReport report = new rptClassTeachersReport();
-            rptClassTeachersReport report2 = Application.OpenForms["rptClassTeachersReport"] as rptClassTeachersReport;
-            if (report2 == null)
+            rptClassTeachersReport newForm = new rptClassTeachersReport();
+            rptClassTeachersReport openForm = Application.OpenForms["rptClassTeachersReport"] as rptClassTeachersReport;
+            if (openForm == null)
             {
-                report.MdiParent = this;
-                report.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                report.MdiParent = this;
-                report2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void classWiseEntryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmClassAllotment allotment = new frmClassAllotment();
-            frmClassAllotment allotment2 = Application.OpenForms["frmClassAllotment"] as frmClassAllotment;
-            if (allotment2 == null)
+            frmClassAllotment newForm = new frmClassAllotment();
+            frmClassAllotment openForm = Application.OpenForms["frmClassAllotment"] as frmClassAllotment;
+            if (openForm == null)
             {
-                allotment.MdiParent = this;
-                allotment.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                allotment.MdiParent = this;
-                allotment2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void classWiseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmClassWiseEditing editing = new frmClassWiseEditing();
-            frmClassWiseEditing editing2 = Application.OpenForms["frmClassWiseEditing"] as frmClassWiseEditing;
-            if (editing2 == null)
+            frmClassWiseEditing newForm = new frmClassWiseEditing();
+            frmClassWiseEditing openForm = Application.OpenForms["frmClassWiseEditing"] as frmClassWiseEditing;
+            if (openForm == null)
             {
-                editing.MdiParent = this;
-                editing.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                editing.MdiParent = this;
-                editing2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -265,17 +265,17 @@ namespace ZalroTor.Module.TT
         /// </summary>
         public void CreateSchoolLoad()
         {
-            frmSchoolInfo info = new frmSchoolInfo();
-            frmSchoolInfo info2 = Application.OpenForms["frmSchoolInfo"] as frmSchoolInfo;
-            if (info2 == null)
+            frmSchoolInfo newForm = new frmSchoolInfo();
+            frmSchoolInfo openForm = Application.OpenForms["frmSchoolInfo"] as frmSchoolInfo;
+            if (openForm == null)
             {
-                info.MdiParent = this;
-                info.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                info.MdiParent = this;
-                info2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -286,17 +286,17 @@ namespace ZalroTor.Module.TT
 
         private void createToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmSubstitution substitution = new frmSubstitution();
-            frmSubstitution substitution2 = Application.OpenForms["frmSubstitution"] as frmSubstitution;
-            if (substitution2 == null)
+            frmSubstitution newForm = new frmSubstitution();
+            frmSubstitution openForm = Application.OpenForms["frmSubstitution"] as frmSubstitution;
+            if (openForm == null)
             {
-                substitution.MdiParent = this;
-                substitution.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                substitution.MdiParent = this;
-                substitution2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -307,16 +307,16 @@ namespace ZalroTor.Module.TT
 
         private void defaultPrivilegeSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmDefaultPrivilegeSettings settings = new frmDefaultPrivilegeSettings();
-            frmDefaultPrivilegeSettings settings2 = Application.OpenForms["frmDefaultPrivilegeSettings"] as frmDefaultPrivilegeSettings;
-            settings.MdiParent = this;
-            if (settings2 == null)
+            frmDefaultPrivilegeSettings newForm = new frmDefaultPrivilegeSettings();
+            frmDefaultPrivilegeSettings openForm = Application.OpenForms["frmDefaultPrivilegeSettings"] as frmDefaultPrivilegeSettings;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                settings.Show();
+                newForm.Show();
             }
             else
             {
-                settings2.Activate();
+                openForm.Activate();
             }
         }
 
@@ -689,49 +689,49 @@ namespace ZalroTor.Module.TT
 
         private void extraWorkTeacherReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptExtraWork work = new rptExtraWork();
-            rptExtraWork work2 = Application.OpenForms["rptExtraWork"] as rptExtraWork;
-            if (work2 == null)
+            rptExtraWork newForm = new rptExtraWork();
+            rptExtraWork openForm = Application.OpenForms["rptExtraWork"] as rptExtraWork;
+            if (openForm == null)
             {
-                work.MdiParent = this;
-                work.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                work.MdiParent = this;
-                work2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void freeTeachersListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptFreeTeacherList list = new rptFreeTeacherList();
-            rptFreeTeacherList list2 = Application.OpenForms["rptFreeTeacherList"] as rptFreeTeacherList;
-            if (list2 == null)
+            rptFreeTeacherList newForm = new rptFreeTeacherList();
+            rptFreeTeacherList openForm = Application.OpenForms["rptFreeTeacherList"] as rptFreeTeacherList;
+            if (openForm == null)
             {
-                list.MdiParent = this;
-                list.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                list.MdiParent = this;
-                list2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void generalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmGeneralSettings settings = new frmGeneralSettings();
-            frmGeneralSettings settings2 = Application.OpenForms["frmGeneralSettings"] as frmGeneralSettings;
-            if (settings2 == null)
+            frmGeneralSettings newForm = new frmGeneralSettings();
+            frmGeneralSettings openForm = Application.OpenForms["frmGeneralSettings"] as frmGeneralSettings;
+            if (openForm == null)
             {
-                settings.MdiParent = this;
-                settings.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                settings.MdiParent = this;
-                settings2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -1103,49 +1103,49 @@ namespace ZalroTor.Module.TT
 
         private void labBifurcationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmLabBifurcation bifurcation = new frmLabBifurcation();
-            frmLabBifurcation bifurcation2 = Application.OpenForms["frmLabBifurcation"] as frmLabBifurcation;
-            if (bifurcation2 == null)
+            frmLabBifurcation newForm = new frmLabBifurcation();
+            frmLabBifurcation openForm = Application.OpenForms["frmLabBifurcation"] as frmLabBifurcation;
+            if (openForm == null)
             {
-                bifurcation.MdiParent = this;
-                bifurcation.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                bifurcation.MdiParent = this;
-                bifurcation2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void labTimetableToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptSingleLabTimetable timetable = new rptSingleLabTimetable();
-            rptSingleLabTimetable timetable2 = Application.OpenForms["rptSingleLabTimetable"] as rptSingleLabTimetable;
-            if (timetable2 == null)
+            rptSingleLabTimetable newForm = new rptSingleLabTimetable();
+            rptSingleLabTimetable openForm = Application.OpenForms["rptSingleLabTimetable"] as rptSingleLabTimetable;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void leaveTeacherReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptLeaveTeacher teacher = new rptLeaveTeacher();
-            rptLeaveTeacher teacher2 = Application.OpenForms["rptLeaveTeacher"] as rptLeaveTeacher;
-            if (teacher2 == null)
+            rptLeaveTeacher newForm = new rptLeaveTeacher();
+            rptLeaveTeacher openForm = Application.OpenForms["rptLeaveTeacher"] as rptLeaveTeacher;
+            if (openForm == null)
             {
-                teacher.MdiParent = this;
-                teacher.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                teacher.MdiParent = this;
-                teacher2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -1169,12 +1169,12 @@ namespace ZalroTor.Module.TT
             // Clears any user type left from a previous session so no privileges carry over before
             // login.
             UserLoginSP.UserType = null;
-            frmMenu menu = new frmMenu();
-            frmMenu menu2 = Application.OpenForms["frmMenu"] as frmMenu;
-            if (menu2 == null)
+            frmMenu newMenu = new frmMenu();
+            frmMenu openMenu = Application.OpenForms["frmMenu"] as frmMenu;
+            if (openMenu == null)
             {
-                menu.MdiParent = this;
-                menu.Show();
+                newMenu.MdiParent = this;
+                newMenu.Show();
                 // Only Create and Select School stay usable until a login grants more. Close
                 // School is turned off separately because DisableMenuItems leaves it alone.
                 this.DisableMenuItems();
@@ -1183,8 +1183,8 @@ namespace ZalroTor.Module.TT
             }
             else
             {
-                menu.MdiParent = this;
-                menu2.Activate();
+                newMenu.MdiParent = this;
+                openMenu.Activate();
             }
             // The static reference is set before the login opens, so other forms can call back
             // into this window, for example to enable menus after a successful login.
@@ -1192,21 +1192,21 @@ namespace ZalroTor.Module.TT
             // Closes every child except the menu and school selection forms, so no leftover
             // windows show before login.
             MDIObj.ChangeMDIandMenuSettings();
-            frmLogin login = new frmLogin();
+            frmLogin newLogin = new frmLogin();
             // The school id is fixed to "1" before login. Backup and restore build the database
             // path from this value, so it must be set before either can run.
             SchoolInfo._schoolId = "1";
-            frmLogin login2 = Application.OpenForms["frmLogin"] as frmLogin;
-            if (login2 == null)
+            frmLogin openLogin = Application.OpenForms["frmLogin"] as frmLogin;
+            if (openLogin == null)
             {
                 // ShowDialog is modal, so the user cannot reach the MDI menus until the login form
                 // closes.
-                login.ShowDialog();
+                newLogin.ShowDialog();
             }
             else
             {
-                login.MdiParent = MDIObj;
-                login2.Activate();
+                newLogin.MdiParent = MDIObj;
+                openLogin.Activate();
             }
         }
 
@@ -1316,16 +1316,16 @@ namespace ZalroTor.Module.TT
         /// </summary>
         public void SelectSchoolLoad()
         {
-            frmSelectSchool school = new frmSelectSchool();
-            frmSelectSchool school2 = Application.OpenForms["frmSelectSchool"] as frmSelectSchool;
-            school.MdiParent = this;
-            if (school2 == null)
+            frmSelectSchool newForm = new frmSelectSchool();
+            frmSelectSchool openForm = Application.OpenForms["frmSelectSchool"] as frmSelectSchool;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                school.Show();
+                newForm.Show();
             }
             else
             {
-                school2.Activate();
+                openForm.Activate();
             }
         }
 
@@ -1336,16 +1336,16 @@ namespace ZalroTor.Module.TT
 
         private void sendMailToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmSendMail mail = new frmSendMail();
-            frmSendMail mail2 = Application.OpenForms["frmSendMail"] as frmSendMail;
-            mail.MdiParent = this;
-            if (mail2 == null)
+            frmSendMail newForm = new frmSendMail();
+            frmSendMail openForm = Application.OpenForms["frmSendMail"] as frmSendMail;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                mail.Show();
+                newForm.Show();
             }
             else
             {
-                mail2.Activate();
+                openForm.Activate();
             }
         }
 
@@ -1374,33 +1374,33 @@ namespace ZalroTor.Module.TT
 
         private void singleClassTimetableToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptSingleClassTimetable timetable = new rptSingleClassTimetable();
-            rptSingleClassTimetable timetable2 = Application.OpenForms["rptSingleClassTimetable"] as rptSingleClassTimetable;
-            if (timetable2 == null)
+            rptSingleClassTimetable newForm = new rptSingleClassTimetable();
+            rptSingleClassTimetable openForm = Application.OpenForms["rptSingleClassTimetable"] as rptSingleClassTimetable;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void singleTeacherTimetableToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptSingleTeacherTimetable timetable = new rptSingleTeacherTimetable();
-            rptSingleTeacherTimetable timetable2 = Application.OpenForms["rptSingleTeacherTimetable"] as rptSingleTeacherTimetable;
-            if (timetable2 == null)
+            rptSingleTeacherTimetable newForm = new rptSingleTeacherTimetable();
+            rptSingleTeacherTimetable openForm = Application.OpenForms["rptSingleTeacherTimetable"] as rptSingleTeacherTimetable;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -1431,65 +1431,65 @@ namespace ZalroTor.Module.TT
 
         private void subjectPeriodSttingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmSubjectPeriodSetting setting = new frmSubjectPeriodSetting();
-            frmSubjectPeriodSetting setting2 = Application.OpenForms["frmSubjectPeriodSetting"] as frmSubjectPeriodSetting;
-            if (setting2 == null)
+            frmSubjectPeriodSetting newForm = new frmSubjectPeriodSetting();
+            frmSubjectPeriodSetting openForm = Application.OpenForms["frmSubjectPeriodSetting"] as frmSubjectPeriodSetting;
+            if (openForm == null)
             {
-                setting.MdiParent = this;
-                setting.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                setting.MdiParent = this;
-                setting2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void subjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmCombinedPeriod period = new frmCombinedPeriod();
-            frmCombinedPeriod period2 = Application.OpenForms["frmCombinedPeriod"] as frmCombinedPeriod;
-            if (period2 == null)
+            frmCombinedPeriod newForm = new frmCombinedPeriod();
+            frmCombinedPeriod openForm = Application.OpenForms["frmCombinedPeriod"] as frmCombinedPeriod;
+            if (openForm == null)
             {
-                period.MdiParent = this;
-                period.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                period.MdiParent = this;
-                period2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void subjectWiseTeacherReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptSubjectWiseTeacher teacher = new rptSubjectWiseTeacher();
-            rptSubjectWiseTeacher teacher2 = Application.OpenForms["rptSubjectWiseTeacher"] as rptSubjectWiseTeacher;
-            if (teacher2 == null)
+            rptSubjectWiseTeacher newForm = new rptSubjectWiseTeacher();
+            rptSubjectWiseTeacher openForm = Application.OpenForms["rptSubjectWiseTeacher"] as rptSubjectWiseTeacher;
+            if (openForm == null)
             {
-                teacher.MdiParent = this;
-                teacher.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                teacher.MdiParent = this;
-                teacher2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void substitutionListToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptSubstitution substitution = new rptSubstitution();
-            rptSubstitution substitution2 = Application.OpenForms["rptSubstitution"] as rptSubstitution;
-            if (substitution2 == null)
+            rptSubstitution newForm = new rptSubstitution();
+            rptSubstitution openForm = Application.OpenForms["rptSubstitution"] as rptSubstitution;
+            if (openForm == null)
             {
-                substitution.MdiParent = this;
-                substitution.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                substitution.MdiParent = this;
-                substitution2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -1545,49 +1545,49 @@ namespace ZalroTor.Module.TT
 
         private void teachersAddressDetailsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptTeacherAddress address = new rptTeacherAddress();
-            rptTeacherAddress address2 = Application.OpenForms["rptTeacherAddress"] as rptTeacherAddress;
-            if (address2 == null)
+            rptTeacherAddress newForm = new rptTeacherAddress();
+            rptTeacherAddress openForm = Application.OpenForms["rptTeacherAddress"] as rptTeacherAddress;
+            if (openForm == null)
             {
-                address.MdiParent = this;
-                address.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                address.MdiParent = this;
-                address2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void teacherWiseEntryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmTeacherAllotment allotment = new frmTeacherAllotment();
-            frmTeacherAllotment allotment2 = Application.OpenForms["frmTeacherAllotment"] as frmTeacherAllotment;
-            if (allotment2 == null)
+            frmTeacherAllotment newForm = new frmTeacherAllotment();
+            frmTeacherAllotment openForm = Application.OpenForms["frmTeacherAllotment"] as frmTeacherAllotment;
+            if (openForm == null)
             {
-                allotment.MdiParent = this;
-                allotment.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                allotment.MdiParent = this;
-                allotment2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void teacherWiseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmTeacherEditing editing = new frmTeacherEditing();
-            frmTeacherEditing editing2 = Application.OpenForms["frmTeacherEditing"] as frmTeacherEditing;
-            if (editing2 == null)
+            frmTeacherEditing newForm = new frmTeacherEditing();
+            frmTeacherEditing openForm = Application.OpenForms["frmTeacherEditing"] as frmTeacherEditing;
+            if (openForm == null)
             {
-                editing.MdiParent = this;
-                editing.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                editing.MdiParent = this;
-                editing2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
@@ -1608,31 +1608,31 @@ namespace ZalroTor.Module.TT
 
         internal void userCreationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmUser user = new frmUser();
-            frmUser user2 = Application.OpenForms["frmUser"] as frmUser;
-            user.MdiParent = this;
-            if (user2 == null)
+            frmUser newForm = new frmUser();
+            frmUser openForm = Application.OpenForms["frmUser"] as frmUser;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                user.Show();
+                newForm.Show();
             }
             else
             {
-                user2.Activate();
+                openForm.Activate();
             }
         }
 
         internal void userPrevilageSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmUserPermission permission = new frmUserPermission();
-            frmUserPermission permission2 = Application.OpenForms["frmUserPermission"] as frmUserPermission;
-            permission.MdiParent = this;
-            if (permission2 == null)
+            frmUserPermission newForm = new frmUserPermission();
+            frmUserPermission openForm = Application.OpenForms["frmUserPermission"] as frmUserPermission;
+            newForm.MdiParent = this;
+            if (openForm == null)
             {
-                permission.Show();
+                newForm.Show();
             }
             else
             {
-                permission2.Activate();
+                openForm.Activate();
             }
         }
 
@@ -1642,97 +1642,97 @@ namespace ZalroTor.Module.TT
 
         private void wholeClassTimetableWithoutTeacherToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptWholeClassTimetable1 timetable = new rptWholeClassTimetable1();
-            rptWholeClassTimetable1 timetable2 = Application.OpenForms["rptWholeClassTimetable1"] as rptWholeClassTimetable1;
-            if (timetable2 == null)
+            rptWholeClassTimetable1 newForm = new rptWholeClassTimetable1();
+            rptWholeClassTimetable1 openForm = Application.OpenForms["rptWholeClassTimetable1"] as rptWholeClassTimetable1;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void wholeClassTimetableWithTeacherToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptWholeClassTimetable2 timetable = new rptWholeClassTimetable2();
-            rptWholeClassTimetable2 timetable2 = Application.OpenForms["rptWholeClassTimetable2"] as rptWholeClassTimetable2;
-            if (timetable2 == null)
+            rptWholeClassTimetable2 newForm = new rptWholeClassTimetable2();
+            rptWholeClassTimetable2 openForm = Application.OpenForms["rptWholeClassTimetable2"] as rptWholeClassTimetable2;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void wholeTeacherTimetableWithoutSubjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptWholeTeacherTimetable1 timetable = new rptWholeTeacherTimetable1();
-            rptWholeTeacherTimetable1 timetable2 = Application.OpenForms["rptWholeTeacherTimetable1"] as rptWholeTeacherTimetable1;
-            if (timetable2 == null)
+            rptWholeTeacherTimetable1 newForm = new rptWholeTeacherTimetable1();
+            rptWholeTeacherTimetable1 openForm = Application.OpenForms["rptWholeTeacherTimetable1"] as rptWholeTeacherTimetable1;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void wholeTeacherTimetableWithSubjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptWholeTeacherTimetable2 timetable = new rptWholeTeacherTimetable2();
-            rptWholeTeacherTimetable2 timetable2 = Application.OpenForms["rptWholeTeacherTimetable2"] as rptWholeTeacherTimetable2;
-            if (timetable2 == null)
+            rptWholeTeacherTimetable2 newForm = new rptWholeTeacherTimetable2();
+            rptWholeTeacherTimetable2 openForm = Application.OpenForms["rptWholeTeacherTimetable2"] as rptWholeTeacherTimetable2;
+            if (openForm == null)
             {
-                timetable.MdiParent = this;
-                timetable.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                timetable.MdiParent = this;
-                timetable2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void workAllotmentDetailsChecklistForTeachersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptTeacherAllotment allotment = new rptTeacherAllotment();
-            rptTeacherAllotment allotment2 = Application.OpenForms["rptTeacherAllotment"] as rptTeacherAllotment;
-            if (allotment2 == null)
+            rptTeacherAllotment newForm = new rptTeacherAllotment();
+            rptTeacherAllotment openForm = Application.OpenForms["rptTeacherAllotment"] as rptTeacherAllotment;
+            if (openForm == null)
             {
-                allotment.MdiParent = this;
-                allotment.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                allotment.MdiParent = this;
-                allotment2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
 
         private void workAllotmentDetailsForClassToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            rptClassAllotment allotment = new rptClassAllotment();
-            rptClassAllotment allotment2 = Application.OpenForms["rptClassAllotment"] as rptClassAllotment;
-            if (allotment2 == null)
+            rptClassAllotment newForm = new rptClassAllotment();
+            rptClassAllotment openForm = Application.OpenForms["rptClassAllotment"] as rptClassAllotment;
+            if (openForm == null)
             {
-                allotment.MdiParent = this;
-                allotment.Show();
+                newForm.MdiParent = this;
+                newForm.Show();
             }
             else
             {
-                allotment.MdiParent = this;
-                allotment2.Activate();
+                newForm.MdiParent = this;
+                openForm.Activate();
             }
         }
     }
