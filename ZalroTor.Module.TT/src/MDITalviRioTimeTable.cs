@@ -1367,8 +1367,7 @@ namespace ZalroTor.Module.TT
         {
             Form form = new Form();
             form.MdiParent = this;
-            int num2 = this.childFormNumber++;
-            form.Text = "Window " + num2;
+            form.Text = "Window " + this.childFormNumber++;
             form.Show();
         }
 
