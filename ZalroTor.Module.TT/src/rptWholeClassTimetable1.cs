@@ -29,7 +29,7 @@ namespace ZalroTor.Module.TT {
         private DevExpress.XtraEditors.LabelControl lblSchool;
         private string strFormat;
         private ToolTip toolTip1;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private frmLoading frmloading = new frmLoading();
 
         public rptWholeClassTimetable1() {
@@ -76,9 +76,9 @@ namespace ZalroTor.Module.TT {
         private void bwrk1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             // The loading form may never have been shown or may already be closed. Closing is
             // skipped in both cases.
-            if (this.frmloading == null || !((Control)this.frmloading).Visible)
+            if (this.frmloading == null || !this.frmloading.Visible)
                 return;
-            ((Form)this.frmloading).Close();
+            this.frmloading.Close();
         }
 
         /// <summary>
@@ -126,10 +126,10 @@ namespace ZalroTor.Module.TT {
             // An empty school table leaves the labels at their design-time text.
             if (table.Rows.Count == 0)
                 return;
-            ((DevExpress.XtraEditors.LabelControl)this.lblSchool).Text = table.Rows[0].ItemArray[1].ToString();
-            ((DevExpress.XtraEditors.LabelControl)this.lblAddrs).Text = table.Rows[0].ItemArray[2].ToString();
-            ((DevExpress.XtraEditors.LabelControl)this.lblEmail).Text = table.Rows[0].ItemArray[5].ToString();
-            ((DevExpress.XtraEditors.LabelControl)this.lblPhon).Text = table.Rows[0].ItemArray[3].ToString();
+            this.lblSchool.Text = table.Rows[0].ItemArray[1].ToString();
+            this.lblAddrs.Text = table.Rows[0].ItemArray[2].ToString();
+            this.lblEmail.Text = table.Rows[0].ItemArray[5].ToString();
+            this.lblPhon.Text = table.Rows[0].ItemArray[3].ToString();
         }
 
         protected override void Dispose(bool disposing) {
@@ -413,10 +413,10 @@ namespace ZalroTor.Module.TT {
             DivisionSP divisionSp = new DivisionSP();
             DataTable dataTable = new DataTable();
             DataTable classCategory = divisionSp.ViewAllDivisionInRoomCategoryClass();
-            foreach (DataRow dataRow in (InternalDataCollectionBase)classCategory.Rows) {
+            foreach (DataRow dataRow in classCategory.Rows) {
                 this.dgvTeacher.Rows.Add();
-                this.dgvTeacher[0, index1].Value = (object)dataRow.ItemArray[1].ToString();
-                this.dgvTeacher[1, index1].Value = (object)dataRow.ItemArray[0].ToString();
+                this.dgvTeacher[0, index1].Value = dataRow.ItemArray[1].ToString();
+                this.dgvTeacher[1, index1].Value = dataRow.ItemArray[0].ToString();
                 this.dgvTeacher[1, index1].Style.BackColor = Color.Bisque;
                 this.dgvTeacher.Rows[index1].Height = 30;
                 ++index1;
@@ -468,11 +468,11 @@ namespace ZalroTor.Module.TT {
             this.dgvTeacher.Columns[0].Visible = false;
             DataTable dataTable = new DataTable();
             DataTable table = new RoomDaySettingsSP().ViewMaxPeriodonEachDay();
-            this.dgvTeacher[1, 1].Value = (object)"Class";
+            this.dgvTeacher[1, 1].Value = "Class";
             this.dgvTeacher[1, 0].Style.BackColor = Color.Bisque;
             this.dgvTeacher[1, 1].Style.BackColor = Color.Bisque;
             this.dgvTeacher[1, 2].Style.BackColor = Color.Bisque;
-            foreach (DataRow dataRow in (InternalDataCollectionBase)table.Rows) {
+            foreach (DataRow dataRow in table.Rows) {
                 // ItemArray[2] is the number of periods for that day. int.Parse throws if it is
                 // not numeric. With a value of 0, the day gets no columns.
                 int num = int.Parse(dataRow.ItemArray[2].ToString());
@@ -482,9 +482,9 @@ namespace ZalroTor.Module.TT {
                     this.dgvTeacher.Columns.Add(dataRow.ItemArray[0].ToString(), dataRow.ItemArray[0].ToString());
                     this.dgvTeacher.Columns[columnIndex].Width = 60;
                     this.dgvTeacher.Columns[columnIndex].SortMode = DataGridViewColumnSortMode.NotSortable;
-                    this.dgvTeacher[columnIndex, 0].Value = (object)dataRow.ItemArray[0].ToString();
-                    this.dgvTeacher[columnIndex, 1].Value = (object)dataRow.ItemArray[1].ToString();
-                    this.dgvTeacher[columnIndex, 2].Value = (object)index.ToString();
+                    this.dgvTeacher[columnIndex, 0].Value = dataRow.ItemArray[0].ToString();
+                    this.dgvTeacher[columnIndex, 1].Value = dataRow.ItemArray[1].ToString();
+                    this.dgvTeacher[columnIndex, 2].Value = index.ToString();
                     this.dgvTeacher[columnIndex, 0].Style.BackColor = Color.Bisque;
                     this.dgvTeacher[columnIndex, 1].Style.BackColor = Color.Bisque;
                     this.dgvTeacher[columnIndex, 2].Style.BackColor = Color.Bisque;
@@ -514,14 +514,14 @@ namespace ZalroTor.Module.TT {
                     if (table.Rows.Count > 0) {
                         // The cell is reset only when rows come back, so a period with no rows
                         // keeps whatever value the cell already had.
-                        this.dgvTeacher[index1, index2].Value = (object)null;
-                        foreach (DataRow dataRow in (InternalDataCollectionBase)table.Rows) {
+                        this.dgvTeacher[index1, index2].Value = null;
+                        foreach (DataRow dataRow in table.Rows) {
                             // Several entries for one period are joined with "/". For example, "A"
                             // then "B" gives "A/B". A leading empty value does not start the text.
                             if (this.dgvTeacher[index1, index2].Value != null)
-                                this.dgvTeacher[index1, index2].Value = (object)(this.dgvTeacher[index1, index2].Value + "/" + dataRow.ItemArray[0].ToString());
+                                this.dgvTeacher[index1, index2].Value = this.dgvTeacher[index1, index2].Value + "/" + dataRow.ItemArray[0].ToString();
                             else if (dataRow.ItemArray[0].ToString() != "")
-                                this.dgvTeacher[index1, index2].Value = (object)dataRow.ItemArray[0].ToString();
+                                this.dgvTeacher[index1, index2].Value = dataRow.ItemArray[0].ToString();
                         }
                     }
                 }
