@@ -409,17 +409,17 @@ namespace ZalroTor.Module.TT {
         /// </summary>
         private void LoadClassToGrid() {
             // Starts at 3 because ViewDayPeriods has already added header rows 0 to 2.
-            int index1 = 3;
+            int rowIndex = 3;
             DivisionSP divisionSp = new DivisionSP();
             DataTable dataTable = new DataTable();
             DataTable classCategory = divisionSp.ViewAllDivisionInRoomCategoryClass();
             foreach (DataRow dataRow in classCategory.Rows) {
                 this.dgvTeacher.Rows.Add();
-                this.dgvTeacher[0, index1].Value = dataRow.ItemArray[1].ToString();
-                this.dgvTeacher[1, index1].Value = dataRow.ItemArray[0].ToString();
-                this.dgvTeacher[1, index1].Style.BackColor = Color.Bisque;
-                this.dgvTeacher.Rows[index1].Height = 30;
-                ++index1;
+                this.dgvTeacher[0, rowIndex].Value = dataRow.ItemArray[1].ToString();
+                this.dgvTeacher[1, rowIndex].Value = dataRow.ItemArray[0].ToString();
+                this.dgvTeacher[1, rowIndex].Style.BackColor = Color.Bisque;
+                this.dgvTeacher.Rows[rowIndex].Height = 30;
+                ++rowIndex;
             }
         }
 
@@ -475,10 +475,10 @@ namespace ZalroTor.Module.TT {
             foreach (DataRow dataRow in table.Rows) {
                 // ItemArray[2] is the number of periods for that day. int.Parse throws if it is
                 // not numeric. With a value of 0, the day gets no columns.
-                int num = int.Parse(dataRow.ItemArray[2].ToString());
+                int periodCount = int.Parse(dataRow.ItemArray[2].ToString());
                 // Each day gets one column per period. For example, a day with 4 periods followed
                 // by one with 3 fills columns 2 to 8.
-                for (int index = 1; index <= num; ++index) {
+                for (int index = 1; index <= periodCount; ++index) {
                     this.dgvTeacher.Columns.Add(dataRow.ItemArray[0].ToString(), dataRow.ItemArray[0].ToString());
                     this.dgvTeacher.Columns[columnIndex].Width = 60;
                     this.dgvTeacher.Columns[columnIndex].SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -505,23 +505,23 @@ namespace ZalroTor.Module.TT {
         public void ViewTimeTable() {
             DataTable dataTable1 = new DataTable();
             TimeTableSP timeTableSp = new TimeTableSP();
-            for (int index1 = 2; index1 < this.dgvTeacher.Columns.Count; ++index1) {
+            for (int columnIndex = 2; columnIndex < this.dgvTeacher.Columns.Count; ++columnIndex) {
                 Cursor.Current = Cursors.WaitCursor;
-                for (int index2 = 3; index2 < this.dgvTeacher.Rows.Count; ++index2) {
+                for (int rowIndex = 3; rowIndex < this.dgvTeacher.Rows.Count; ++rowIndex) {
                     // Takes the class key from column 0, the day id from hidden row 0 and the
                     // period number from row 2 of this column.
-                    DataTable table = timeTableSp.ViewClassTimetableofSinglePeriod(this.dgvTeacher[0, index2].Value.ToString(), this.dgvTeacher[index1, 0].Value.ToString(), int.Parse(this.dgvTeacher[index1, 2].Value.ToString()));
+                    DataTable table = timeTableSp.ViewClassTimetableofSinglePeriod(this.dgvTeacher[0, rowIndex].Value.ToString(), this.dgvTeacher[columnIndex, 0].Value.ToString(), int.Parse(this.dgvTeacher[columnIndex, 2].Value.ToString()));
                     if (table.Rows.Count > 0) {
                         // The cell is reset only when rows come back, so a period with no rows
                         // keeps whatever value the cell already had.
-                        this.dgvTeacher[index1, index2].Value = null;
+                        this.dgvTeacher[columnIndex, rowIndex].Value = null;
                         foreach (DataRow dataRow in table.Rows) {
                             // Several entries for one period are joined with "/". For example, "A"
                             // then "B" gives "A/B". A leading empty value does not start the text.
-                            if (this.dgvTeacher[index1, index2].Value != null)
-                                this.dgvTeacher[index1, index2].Value = this.dgvTeacher[index1, index2].Value + "/" + dataRow.ItemArray[0].ToString();
+                            if (this.dgvTeacher[columnIndex, rowIndex].Value != null)
+                                this.dgvTeacher[columnIndex, rowIndex].Value = this.dgvTeacher[columnIndex, rowIndex].Value + "/" + dataRow.ItemArray[0].ToString();
                             else if (dataRow.ItemArray[0].ToString() != "")
-                                this.dgvTeacher[index1, index2].Value = dataRow.ItemArray[0].ToString();
+                                this.dgvTeacher[columnIndex, rowIndex].Value = dataRow.ItemArray[0].ToString();
                         }
                     }
                 }
