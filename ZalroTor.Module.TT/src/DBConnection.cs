@@ -23,12 +23,12 @@ namespace ZalroTor.Module.TT
             get {
                 // With no DBName, no initial catalog is given and the login's default database is
                 // used.
-                string inisialCatalogOrUserInstance = string.IsNullOrEmpty(this.DBName) ? "User Instance=False" : string.Format("initial catalog={0}", (object) this.DBName);
+                string inisialCatalogOrUserInstance = string.IsNullOrEmpty(this.DBName) ? "User Instance=False" : string.Format("initial catalog={0}", this.DBName);
                 
                 // Win uses Windows authentication; any other type sends Login and Password.
                 // Pooling is off here, so each Open makes a new physical connection.
                 if (this.SqlAuthenticationType == ZalroTor.Module.TT.SqlAuthenticationType.Win)
-                    return string.Format("data source={0};Pooling=false;integrated security=SSPI;{1}", (object) this.Server, (object) inisialCatalogOrUserInstance);
+                    return string.Format("data source={0};Pooling=false;integrated security=SSPI;{1}", this.Server, inisialCatalogOrUserInstance);
                 else
                     return string.Format("data source={0};Pooling=false;user id={1};password={2};{3};Persist Security Info=true", new object[] { this.Server, this.Login, this.Password, inisialCatalogOrUserInstance });
             }
@@ -116,7 +116,7 @@ namespace ZalroTor.Module.TT
         /// </summary>
         public string GetSqlConnectionString(string DBName)
         {
-            string inisialCatalogOrUserInstance = string.IsNullOrEmpty(DBName) ? "User Instance=False" : string.Format("initial catalog={0}", (object)DBName);
+            string inisialCatalogOrUserInstance = string.IsNullOrEmpty(DBName) ? "User Instance=False" : string.Format("initial catalog={0}", DBName);
             
             if (this.SqlAuthenticationType == SqlAuthenticationType.Win)
                 return string.Format("data source={0};integrated security=SSPI;{1}", this.Server, inisialCatalogOrUserInstance);
