@@ -333,7 +333,7 @@ namespace ZalroTor.Module.TT
                                 // at pick-up.
                                 if (sp.CheckPeriodExists(this.timetableinfo.DivisionId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo))
                                 {
-                                    bool flag;
+                                    bool bAddRow;
                                     if (this.isBifur)
                                     {
                                         // The whole split lab group must be free at this day and
@@ -356,8 +356,8 @@ namespace ZalroTor.Module.TT
                                                 this.timetableinfo.Lock = true;
                                                 // As for a combined entry, a member without a
                                                 // timetable row for this slot gets a new row.
-                                                flag = sp.CheckCombinedAddRow(this.timetableinfo.TeacherId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo);
-                                                if (flag)
+                                                bAddRow = sp.CheckCombinedAddRow(this.timetableinfo.TeacherId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo);
+                                                if (bAddRow)
                                                 {
                                                     this.timetableinfo.TimetableId = sp.MaxOfTimetableId();
                                                     this.timetableinfo.Description = "";
@@ -398,13 +398,13 @@ namespace ZalroTor.Module.TT
                                         if (sp.CheckEmptyForCombinedEntry(this.strCombinedDTID, this.timetableinfo.DayId, this.timetableinfo.PeriodNo))
                                         {
                                             this.inPeriodRemain--;
-                                            foreach (DataRow row2 in this.dtblClubbing.Rows)
+                                            foreach (DataRow row in this.dtblClubbing.Rows)
                                             {
-                                                this.timetableinfo.AllotmentId = row2.ItemArray[0].ToString();
-                                                this.timetableinfo.SubjectId = row2.ItemArray[1].ToString();
-                                                this.timetableinfo.TeacherId = row2.ItemArray[2].ToString();
-                                                this.timetableinfo.DivisionId = row2.ItemArray[3].ToString();
-                                                this.timetableinfo.CombinedMasterId = row2.ItemArray[4].ToString();
+                                                this.timetableinfo.AllotmentId = row.ItemArray[0].ToString();
+                                                this.timetableinfo.SubjectId = row.ItemArray[1].ToString();
+                                                this.timetableinfo.TeacherId = row.ItemArray[2].ToString();
+                                                this.timetableinfo.DivisionId = row.ItemArray[3].ToString();
+                                                this.timetableinfo.CombinedMasterId = row.ItemArray[4].ToString();
                                                 this.timetableinfo.LabDivisionId = "";
                                                 this.timetableinfo.BifurcationMasterId = "";
                                                 this.timetableinfo.Lock = true;
@@ -450,16 +450,16 @@ namespace ZalroTor.Module.TT
                                     }
                                     else
                                     {
-                                        bool flag2;
-                                        bool flag3;
+                                        bool bEmptyTeacher;
+                                        bool bEmptyLab;
                                         // Lab allotments also need the lab division free, and they
                                         // are stored locked. Non-lab ones check only teacher and
                                         // class.
                                         if (this.timetableinfo.LabDivisionId != "")
                                         {
-                                            flag2 = sp.CheckEmpty(this.timetableinfo.TeacherId, this.timetableinfo.DivisionId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo, 1);
-                                            flag3 = sp.CheckLabEmpty(this.timetableinfo.LabDivisionId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo, 1);
-                                            if (flag2 && flag3)
+                                            bEmptyTeacher = sp.CheckEmpty(this.timetableinfo.TeacherId, this.timetableinfo.DivisionId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo, 1);
+                                            bEmptyLab = sp.CheckLabEmpty(this.timetableinfo.LabDivisionId, this.timetableinfo.DayId, this.timetableinfo.PeriodNo, 1);
+                                            if (bEmptyTeacher && bEmptyLab)
                                             {
                                                 this.timetableinfo.Lock = true;
                                                 sp.TimetableEdit(this.timetableinfo);
