@@ -19,7 +19,7 @@ namespace ZalroTor.Module.TT
         bool isDaySet = false;
         bool isDelete = false;
         bool isEdit = false;
-        bool isOrderRepeating1 = false;
+        bool isPeriodMismatch = false;
         bool isrowselet = false;
         bool isSearch = false;
         DataTable dtGridValue = new DataTable();
@@ -910,7 +910,7 @@ namespace ZalroTor.Module.TT
         {
             try
             {
-                int noOfRows = dgvCombinedperiod.Rows.Count, intColumn, isOrderRepeating;
+                int noOfRows = dgvCombinedperiod.Rows.Count, intRow, i;
 
                 CombinedTeacherClassDetailsSP objDetails = new CombinedTeacherClassDetailsSP();
                 CombinedTeacherClassMasterSP objMaster = new CombinedTeacherClassMasterSP();
@@ -919,39 +919,39 @@ namespace ZalroTor.Module.TT
                 // Every pair of grid rows is compared on the period column, and all rows must
                 // carry the same text. The comparison is on strings, so "5" and "05" count as
                 // different. Pairs where either cell is null or empty are skipped.
-                for (intColumn = 0, isOrderRepeating = 0; isOrderRepeating < noOfRows - 1; isOrderRepeating++)
+                for (intRow = 0, i = 0; i < noOfRows - 1; i++)
                 {
-                    for (int j = isOrderRepeating + 1; j < noOfRows; j++)
+                    for (int j = i + 1; j < noOfRows; j++)
                     {
-                        if (dgvCombinedperiod.Rows[j].Cells[4].Value != null && dgvCombinedperiod.Rows[isOrderRepeating].Cells[4].Value != null)
+                        if (dgvCombinedperiod.Rows[j].Cells[4].Value != null && dgvCombinedperiod.Rows[i].Cells[4].Value != null)
                         {
-                            if (dgvCombinedperiod.Rows[j].Cells[4].Value.ToString() != "" && dgvCombinedperiod.Rows[isOrderRepeating].Cells[4].Value.ToString() != "")
+                            if (dgvCombinedperiod.Rows[j].Cells[4].Value.ToString() != "" && dgvCombinedperiod.Rows[i].Cells[4].Value.ToString() != "")
                             {
-                                if (dgvCombinedperiod.Rows[isOrderRepeating].Cells[4].Value.ToString() != dgvCombinedperiod.Rows[j].Cells[4].Value.ToString())
+                                if (dgvCombinedperiod.Rows[i].Cells[4].Value.ToString() != dgvCombinedperiod.Rows[j].Cells[4].Value.ToString())
                                 {
                                     XtraMessageBox.Show("Number of periods should be same for combined entry", "BRILARO TalviRio Time Table", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     // The flag is a field. It is set to false only when a compared
                                     // pair matches, so with fewer than two rows the loop body
                                     // never runs and the flag keeps its value from the previous
                                     // click.
-                                    isOrderRepeating1 = true;
-                                    intColumn = isOrderRepeating;
+                                    isPeriodMismatch = true;
+                                    intRow = i;
                                     break;
                                 }
                                 else
                                 {
-                                    isOrderRepeating1 = false;
+                                    isPeriodMismatch = false;
                                 }
                             }
                         }
                     }
-                    if (isOrderRepeating1 == true)
+                    if (isPeriodMismatch == true)
                     {
                         break;
                     }
                 }
 
-                if (isOrderRepeating1 == false)
+                if (isPeriodMismatch == false)
                 {
                     DivisionSP objDivSP = new DivisionSP();
                     DataTable dtSubjectId = new DataTable();
