@@ -1583,19 +1583,19 @@ namespace ZalroTor.Module.TT
                                 // that day, or 0 when there is none.
                                 int MaxPeriodNo = tsp.MaxOfPeriodNoByDayAndTeacherIDs(strTeacherID, row.ItemArray[0].ToString());
                                 // Column 1 of the day-settings row is that day's period count.
-                                int dbdbt = int.Parse(row.ItemArray[1].ToString());
+                                int intPeriods = int.Parse(row.ItemArray[1].ToString());
                                 if (MaxPeriodNo == 0)
                                 {
                                     // Numbers are added from the last period down to 1. Example: 8
                                     // periods gives slots 8, 7, ..., 1.
-                                    for (int row1 = dbdbt; row1 > 0; row1--)
+                                    for (int i = intPeriods; i > 0; i--)
                                     {
                                         // A fresh timetable id is read for each slot, before its
                                         // insert.
                                         tif.TimetableId = tsp.MaxOfTimetableId();
                                         tif.TeacherId = strTeacherID;
                                         tif.DayId = row.ItemArray[0].ToString();
-                                        tif.PeriodNo = row1;
+                                        tif.PeriodNo = i;
                                         tif.AllotmentId = "";
                                         tif.SubjectId = "";
                                         tif.LabDivisionId = "";
@@ -1611,16 +1611,16 @@ namespace ZalroTor.Module.TT
                                 else
                                 {
                                     // Only the missing periods are added. Example: 8 periods with
-                                    // 5 existing gives intval 3 and adds 8, 7 and 6.
-                                    int intval = dbdbt - MaxPeriodNo;
-                                    if (intval > 0)
+                                    // 5 existing gives intMissingPeriods 3 and adds 8, 7 and 6.
+                                    int intMissingPeriods = intPeriods - MaxPeriodNo;
+                                    if (intMissingPeriods > 0)
                                     {
-                                        for (int row1 = intval; row1 > 0; row1--)
+                                        for (int i = intMissingPeriods; i > 0; i--)
                                         {
                                             tif.TimetableId = tsp.MaxOfTimetableId();
                                             tif.TeacherId = strTeacherID;
                                             tif.DayId = row.ItemArray[0].ToString();
-                                            tif.PeriodNo = MaxPeriodNo + row1;
+                                            tif.PeriodNo = MaxPeriodNo + i;
                                             tif.AllotmentId = "";
                                             tif.SubjectId = "";
                                             tif.LabDivisionId = "";
