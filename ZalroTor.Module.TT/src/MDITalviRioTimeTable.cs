@@ -496,166 +496,166 @@ namespace ZalroTor.Module.TT
                 {
                     // Codes are compared exactly, including case, so "UserPrevilageSettings" and
                     // "wholeTrttblwSub" must match the stored spelling.
-                    string str = row.ItemArray[2].ToString();
-                    if (str != null)
+                    string privilegeCode = row.ItemArray[2].ToString();
+                    if (privilegeCode != null)
                     {
                         // "Combined" is handled in the else branch below. It enables Allotment and
                         // the combined teacher/subject item.
-                        if (!(str == "Combined"))
+                        if (!(privilegeCode == "Combined"))
                         {
-                            if (str == "LabBifurcation")
+                            if (privilegeCode == "LabBifurcation")
                             {
                                 this.allotmentToolStripMenuItem.Enabled = true;
                                 this.labBifurcationToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ClassWiseAllotment")
+                            else if (privilegeCode == "ClassWiseAllotment")
                             {
                                 this.allotmentToolStripMenuItem.Enabled = true;
                                 this.classWiseEntryToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "TeacherWiseAllotment")
+                            else if (privilegeCode == "TeacherWiseAllotment")
                             {
                                 this.allotmentToolStripMenuItem.Enabled = true;
                                 this.teacherWiseEntryToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "Report")
+                            else if (privilegeCode == "Report")
                             {
                                 this.reportsToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "WAltmtDtlsClass")
+                            else if (privilegeCode == "WAltmtDtlsClass")
                             {
                                 this.workAllotmentDetailsForClassToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "WAltmtDtlsTeacher")
+                            else if (privilegeCode == "WAltmtDtlsTeacher")
                             {
                                 this.workAllotmentDetailsChecklistForTeachersToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "SubWiseTeacherReport")
+                            else if (privilegeCode == "SubWiseTeacherReport")
                             {
                                 this.subjectWiseTeacherReportToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "TeacherAddressDtls")
+                            else if (privilegeCode == "TeacherAddressDtls")
                             {
                                 this.teachersAddressDetailsToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "SglClassTimeTbl")
+                            else if (privilegeCode == "SglClassTimeTbl")
                             {
                                 this.singleClassTimetableToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ClassTeacherList")
+                            else if (privilegeCode == "ClassTeacherList")
                             {
                                 this.classTeachersListToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "SglTrTimeTbl")
+                            else if (privilegeCode == "SglTrTimeTbl")
                             {
                                 this.singleTeacherTimetableToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "LabTimetable")
+                            else if (privilegeCode == "LabTimetable")
                             {
                                 this.labTimetableToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "WholeTrttblwoSub")
+                            else if (privilegeCode == "WholeTrttblwoSub")
                             {
                                 this.wholeTeacherTimetableWithoutSubjectToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "WholeClsttblwoTeacher")
+                            else if (privilegeCode == "WholeClsttblwoTeacher")
                             {
                                 this.wholeClassTimetableWithoutTeacherToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "WholeClsttblwTeacher")
+                            else if (privilegeCode == "WholeClsttblwTeacher")
                             {
                                 this.wholeClassTimetableWithTeacherToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "FreeTeacher")
+                            else if (privilegeCode == "FreeTeacher")
                             {
                                 this.freeTeachersListToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "SubstitutionList")
+                            else if (privilegeCode == "SubstitutionList")
                             {
                                 this.substitutionListToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "LeaveTeacher")
+                            else if (privilegeCode == "LeaveTeacher")
                             {
                                 this.leaveTeacherReportToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ExtraWorkTr")
+                            else if (privilegeCode == "ExtraWorkTr")
                             {
                                 this.extraWorkTeacherReportToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "wholeTrttblwSub")
+                            else if (privilegeCode == "wholeTrttblwSub")
                             {
                                 this.wholeTeacherTimetableWithSubjectToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "CreateSchool")
+                            else if (privilegeCode == "CreateSchool")
                             {
                                 this.schoolToolStripMenuItem.Enabled = true;
                                 this.createSchoolToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "EditSchool")
+                            else if (privilegeCode == "EditSchool")
                             {
                                 this.schoolToolStripMenuItem.Enabled = true;
                                 this.editSchoolToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "DeleteSchool")
+                            else if (privilegeCode == "DeleteSchool")
                             {
                                 this.schoolToolStripMenuItem.Enabled = true;
                                 this.deleteSchoolToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "BackUp")
+                            else if (privilegeCode == "BackUp")
                             {
                                 this.schoolToolStripMenuItem.Enabled = true;
                                 this.backUpToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "GeneralSettings")
+                            else if (privilegeCode == "GeneralSettings")
                             {
                                 this.SettingsToolStripMenuItem.Enabled = true;
                                 this.generalToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "SubjectPeriodSettings")
+                            else if (privilegeCode == "SubjectPeriodSettings")
                             {
                                 this.SettingsToolStripMenuItem.Enabled = true;
                                 this.subjectPeriodSttingsToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "Generation")
+                            else if (privilegeCode == "Generation")
                             {
                                 // The "Generation" code enables the Substitution top menu and its
                                 // Generation item.
                                 this.substitutionToolStripMenuItem.Enabled = true;
                                 this.GenerateToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "AutoGeneration")
+                            else if (privilegeCode == "AutoGeneration")
                             {
                                 this.timeTableToolStripMenuItem.Enabled = true;
                                 this.autoGenerationToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ManualGeneration")
+                            else if (privilegeCode == "ManualGeneration")
                             {
                                 this.timeTableToolStripMenuItem.Enabled = true;
                                 this.manualGenerationToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ManualClassWise")
+                            else if (privilegeCode == "ManualClassWise")
                             {
                                 this.classWiseToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "ManualTeacherWise")
+                            else if (privilegeCode == "ManualTeacherWise")
                             {
                                 this.teacherWiseToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "Delete")
+                            else if (privilegeCode == "Delete")
                             {
                                 this.deleteTimeTableToolStripMenuItem.Enabled = true;
                                 this.timeTableToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "TimeTableOnly")
+                            else if (privilegeCode == "TimeTableOnly")
                             {
                                 this.generatingPartOnlyToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "UserCreation")
+                            else if (privilegeCode == "UserCreation")
                             {
                                 this.UserSettingsToolStripMenuItem.Enabled = true;
                                 this.userCreationToolStripMenuItem.Enabled = true;
                             }
-                            else if (str == "UserPrevilageSettings")
+                            else if (privilegeCode == "UserPrevilageSettings")
                             {
                                 this.UserSettingsToolStripMenuItem.Enabled = true;
                                 this.userPrivilegeSettingsToolStripMenuItem.Enabled = true;
