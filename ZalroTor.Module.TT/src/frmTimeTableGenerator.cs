@@ -1455,13 +1455,13 @@ namespace ZalroTor.Module.TT
                         inPeriodsForFreeAllotment[J] = inPeriodNo;
                         J++;
                     }
-                    foreach (int inPriorityDay in inPeriodsForFreeAllotment)
+                    foreach (int inPriorityPeriod in inPeriodsForFreeAllotment)
                     {
                         if (inRemainingPeriods <= 0)
                         {
                             break;
                         }
-                        foreach (DataRow drow1 in dtblRoomSettings.Rows)
+                        foreach (DataRow drowRoom in dtblRoomSettings.Rows)
                         {
                             if (inRemainingPeriods <= 0)
                             {
@@ -1471,11 +1471,11 @@ namespace ZalroTor.Module.TT
                                 inRemain = inPerd;
                             else
                                 inRemain = inRemainingPeriods;
-                            string strDayId = drow1.ItemArray[3].ToString();
+                            string strDayId = drowRoom.ItemArray[3].ToString();
                             // The run of inRemain periods must be free and must also satisfy the
                             // teacher's continuous-period rule, starting at the candidate period.
-                            bool bChkTeacher = timetablesp.CheckEmpty(strTeacherId, strDivision, strDayId, inPriorityDay, inRemain);
-                            bool bChkCostrainsTcr = timetablesp.CheckContinuousPeriodForTeacher(strTeacherId, strDayId, inPriorityDay, inRemain);
+                            bool bChkTeacher = timetablesp.CheckEmpty(strTeacherId, strDivision, strDayId, inPriorityPeriod, inRemain);
+                            bool bChkCostrainsTcr = timetablesp.CheckContinuousPeriodForTeacher(strTeacherId, strDayId, inPriorityPeriod, inRemain);
                             bool bPriorityDay = true;
                             if (inRep == 1)
                             {
@@ -1494,7 +1494,7 @@ namespace ZalroTor.Module.TT
                             }
                             if (bChkTeacher && bChkCostrainsTcr != false && bPriorityDay == true)
                             {
-                                inCurrentPeriod = inPriorityDay;
+                                inCurrentPeriod = inPriorityPeriod;
 
                                 TimeTableInfo timetableinfo = new TimeTableInfo();
                                 {
