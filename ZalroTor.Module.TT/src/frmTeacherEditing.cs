@@ -83,13 +83,13 @@ namespace ZalroTor.Module.TT
         /// </summary>
         private void btnBlockstgs_Click(object sender, EventArgs e)
         {
-            frmBlockSettings settings = new frmBlockSettings();
+            frmBlockSettings newForm = new frmBlockSettings();
             TimeTableSP sp = new TimeTableSP();
             DataTable tableDays = new DataTable();
             // Looked up by form name, so at most one block settings window exists. The new
             // instance created above is only shown when none is found.
-            frmBlockSettings settings2 = System.Windows.Forms.Application.OpenForms["frmBlockSettings"] as frmBlockSettings;
-            if (settings2 == null)
+            frmBlockSettings openForm = System.Windows.Forms.Application.OpenForms["frmBlockSettings"] as frmBlockSettings;
+            if (openForm == null)
             {
                 // An empty combo text means no teacher is selected. SelectedValue would be null
                 // here, so nothing happens.
@@ -97,8 +97,8 @@ namespace ZalroTor.Module.TT
                 {
                     if (sp.ViewAllDaysBasedOnTeacherID(this.cmbTeacher.SelectedValue.ToString()).Rows.Count != 0)
                     {
-                        settings.ShowFromTeacherEdit(this.cmbTeacher.SelectedValue.ToString(), this);
-                        settings.MdiParent = base.MdiParent;
+                        newForm.ShowFromTeacherEdit(this.cmbTeacher.SelectedValue.ToString(), this);
+                        newForm.MdiParent = base.MdiParent;
                     }
                     else
                     {
@@ -108,8 +108,8 @@ namespace ZalroTor.Module.TT
             }
             else
             {
-                settings.MdiParent = base.MdiParent;
-                settings2.Activate();
+                newForm.MdiParent = base.MdiParent;
+                openForm.Activate();
             }
         }
 
