@@ -241,10 +241,11 @@ namespace ZalroTor.Module.Controllers
 				if (set.PassWord != null)
 					Password = set.PassWord;
 				// If user, password or host is empty, all four values fall back to the built-in
-				// settings. That fallback includes port 587, so the configured port is dropped.
+				// account, its password from the program's settings (SmtpPassword). That fallback
+				// includes port 587, so the configured port is dropped.
 				if (UserName == "" || Password == "" || Server == "")
 				{
-					Password = "<SMTP_PASSWORD>";
+					Password = System.Configuration.ConfigurationManager.AppSettings["SmtpPassword"];
 					UserName = "sender@mail.example";
 					Server = "smtp.gmail.com";
 					Port = "587";
@@ -436,7 +437,7 @@ namespace ZalroTor.Module.Controllers
 			// Same fallback as the Settings variant, port included.
 			if (UserName == "" || Password == "" || Server == "")
 			{
-				Password = "<SMTP_PASSWORD>";
+				Password = System.Configuration.ConfigurationManager.AppSettings["SmtpPassword"];
 				UserName = "sender@mail.example";
 				Server = "smtp.gmail.com";
 				Port = "587";
