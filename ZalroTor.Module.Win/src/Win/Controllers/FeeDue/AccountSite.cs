@@ -110,10 +110,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             var n = (XPObjectSpace)View.ObjectSpace;
             Settings mySettings = n.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", Captions.School.Oid));
             if (mySettings != null) {
-                // A null or empty WebConnectionString falls back to the built-in connection.
+                // A null or empty WebConnectionString falls back to the program's WebConnectionString setting.
                 // Either way, the portal must answer a query on sm_schools before any work starts.
                 if (mySettings.WebConnectionString == null || mySettings.WebConnectionString == "")
-                    Captions.mysqlconn = "Server = 203.0.113.10; User ID = web_user; Password = <password>; Database = web_portal";
+                    Captions.mysqlconn = System.Configuration.ConfigurationManager.AppSettings["WebConnectionString"];
                 else
                     Captions.mysqlconn = mySettings.WebConnectionString;
 
@@ -154,7 +154,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             Settings mySettings = n.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", Captions.School.Oid));
             if (mySettings != null) {
                 if (mySettings.WebConnectionString == null || mySettings.WebConnectionString == "")
-                    Captions.mysqlconn = "Server = 203.0.113.10; User ID = web_user; Password = <password>; Database = web_portal";
+                    Captions.mysqlconn = System.Configuration.ConfigurationManager.AppSettings["WebConnectionString"];
                 else
                     Captions.mysqlconn = mySettings.WebConnectionString;
 
@@ -400,7 +400,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
             Settings mySettings = n.FindObject<Settings>(CriteriaOperator.Parse("SchoolId = ?", Captions.School.Oid));
             if (mySettings != null) {
                 if (mySettings.WebConnectionString == null || mySettings.WebConnectionString == "")
-                    Captions.mysqlconn = "Server = 203.0.113.10; User ID = web_user; Password = <password>; Database = web_portal";
+                    Captions.mysqlconn = System.Configuration.ConfigurationManager.AppSettings["WebConnectionString"];
                 else
                     Captions.mysqlconn = mySettings.WebConnectionString;
 
