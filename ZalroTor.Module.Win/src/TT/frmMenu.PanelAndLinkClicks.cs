@@ -571,11 +571,11 @@ namespace ZalroTor.Module.TT
 
         private void lklReportWithTechr_Click(object sender, EventArgs e)
         {
-            rptWholeTeacherTimetable2 rptWholeTeacherTimetable2 = new rptWholeTeacherTimetable2();
-            rptWholeTeacherTimetable2 isOpen = Application.OpenForms["rptWholeTeacherTimetable2"] as rptWholeTeacherTimetable2;
+            rptWholeClassTimetable2 rptWholeClassTimetable2 = new rptWholeClassTimetable2();
+            rptWholeClassTimetable2 isOpen = Application.OpenForms["rptWholeClassTimetable2"] as rptWholeClassTimetable2;
             if (isOpen == null)
             {
-                rptWholeTeacherTimetable2.ShowDialog();
+                rptWholeClassTimetable2.ShowDialog();
             }
             else
             {
