@@ -17,11 +17,7 @@ namespace ZalroTor.Module.TT
 
         private int _morningPeriods;
 
-        /// <summary>
-        /// Public and static, so code can also assign it directly without going through SchoolId;
-        /// it stays null until something sets it.
-        /// </summary>
-        public static string _schoolId;
+        private string _schoolId;
 
         private string _phoneNo;
 
@@ -117,11 +113,6 @@ namespace ZalroTor.Module.TT
             }
         }
 
-        /// <summary>
-        /// Instance property over a static field: setting it through any SchoolInfo changes the
-        /// value every other instance returns, and a fresh instance reports the last value set
-        /// anywhere.
-        /// </summary>
         public string SchoolId
         {
             get
