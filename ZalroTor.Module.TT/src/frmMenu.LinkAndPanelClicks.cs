@@ -287,8 +287,7 @@ namespace ZalroTor.Module.TT
         }
 
         /// <summary>
-        /// This link and lklReportWithTechr both open rptWholeTeacherTimetable2, so they share one
-        /// window and either one activates it when it is open.
+        /// The Whole Teacher Timetable 'With Subject' link (lklReportTeacherWithsub).
         /// </summary>
         private void lklReportClassWithsub_Click(object sender, EventArgs e)
         {
