@@ -314,22 +314,22 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                                                         );
                     if (objLeaveApplication != null)
                     {
-                        // Single-session leaves and the first or last day of a multi-day leave are
-                        // half-days; an LOP leave type gives "P/LOP" and any other type gives
-                        // "P/HL".
-                        if (objLeaveApplication.FromSession == eLeaveSession.FirstHalf && objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
+                        // A leave starting in the second half makes only its first day a half-day,
+                        // and one ending in the first half only its last day; an LOP leave type
+                        // gives "P/LOP" and any other type gives "P/HL".
+                        if (objLeaveApplication.FromSession == eLeaveSession.FirstHalf && objLeaveApplication.ToSession == eLeaveSession.FirstHalf && objLeaveApplication.EndDate.Date == Atendancedate)
                         {
                             return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf && objLeaveApplication.ToSession == eLeaveSession.SecondHalf)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf && objLeaveApplication.ToSession == eLeaveSession.SecondHalf && objLeaveApplication.StartDate.Date == Atendancedate)
                         {
                             return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf)
+                        else if (objLeaveApplication.FromSession == eLeaveSession.SecondHalf && objLeaveApplication.StartDate.Date == Atendancedate)
                         {
                             return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
-                        else if (objLeaveApplication.ToSession == eLeaveSession.FirstHalf)
+                        else if (objLeaveApplication.ToSession == eLeaveSession.FirstHalf && objLeaveApplication.EndDate.Date == Atendancedate)
                         {
                             return (objLeaveApplication.LeaveName.ConsiderAs == eConsiderAs.Unpaid) ? "P/LOP" : "P/HL";
                         }
