@@ -280,9 +280,9 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
         string fnCalculateAttendance(IEmployeeMaster employee, int Month, int Year, int Day)
         {
             DateTime Atendancedate = new DateTime(Convert.ToInt32(Year), Convert.ToInt32(Month), Convert.ToInt32(Day));
-            // Compares enum names as strings, so the category WeekOff member names must match the
-            // DayOfWeek names.
-            bool WeekOff = (Atendancedate.DayOfWeek.ToString() == employee.Category.WeekOff.ToString());
+            // The category's WeekOff days run Sunday to Saturday in DayOfWeek's order, so their
+            // numbers are compared.
+            bool WeekOff = ((int)Atendancedate.DayOfWeek == (int)employee.Category.WeekOff);
 
             if (WeekOff)
             {
