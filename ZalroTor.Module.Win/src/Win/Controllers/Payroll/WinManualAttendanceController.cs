@@ -169,14 +169,15 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         if (Class1 == "On" && Class2 == "Off")
                             row[(i).ToString()] = "A";
                     }
-                    // An "On" day followed by an "Off" day turns the "On" day itself into "A". The
-                    // last day is compared with "No", so it is never changed here.
+                    // An off day followed by leave turns the off day into "A", e.g. W on the 4th
+                    // and L on the 5th marks the 4th absent. The last day is compared with "No", so
+                    // it is never changed here.
                     if (employee.Category.MarkAbsentSufix == true)
                     {
                         string Class1 = fnDayIsLeave(row[(i).ToString()].ToString());
                         string Class2 = (i == DaysInMonth1) ? "No" : fnDayIsLeave(row[(i + 1).ToString()].ToString());
 
-                        if (Class2 == "Off" && Class1 == "On")
+                        if (Class1 == "Off" && Class2 == "On")
                             row[(i).ToString()] = "A";
                     }
                     // Marks an off day "A" only when leave falls on both sides of it; the guard
