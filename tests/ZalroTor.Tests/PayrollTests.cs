@@ -422,6 +422,55 @@ namespace ZalroTor.Tests
             });
         }
 
+        // "Process Attendance" on the manual attendance list for April 2027; the employees' category has Tuesday off
+        // and marks an off day absent when leave follows it. Anand's paid leave runs from the 8th's second half to
+        // the 12th's first half: only those two days are half-days. Bala's leave on the 21st and 22nd makes the
+        // Tuesday before it absent.
+        [Fact]
+        public void ProcessAttendanceMarksWeekOffsLeaveAndItsHalfDays()
+        {
+            ProgramTests.RunInOwnDomain(ProcessAttendance, "admin");
+        }
+        static void ProcessAttendance()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    var os = (XPObjectSpace)app.CreateObjectSpace();
+                    var category = os.CreateObject<IEmployeeCategory>();
+                    category.CategoryName = category.ShortName = "Staff"; category.WeekOff = eDay.TuesDay; category.MarkAbsentSufix = true;
+                    var casual = os.CreateObject<ILeaveMaster>();
+                    casual.LeaveName = casual.ShortName = "Casual";
+                    Action<string, DateTime, int, eLeaveSession, eLeaveSession> apply = (code, start, days, from, to) =>
+                    {
+                        Employee(os, code).Category = category;
+                        var leave = os.CreateObject<ILeaveApplication>();
+                        leave.EmployeeName = Employee(os, code); leave.LeaveName = casual; leave.Status = eLeaveStatus.Grant;
+                        leave.StartDate = start; leave.NoOfDays = days; leave.FromSession = from; leave.ToSession = to;
+                    };
+                    apply("Anand", new DateTime(2027, 4, 8), 5, eLeaveSession.SecondHalf, eLeaveSession.FirstHalf);
+                    apply("Bala", new DateTime(2027, 4, 21), 2, eLeaveSession.FirstHalf, eLeaveSession.SecondHalf);
+                    os.Session.CommitChanges();
+
+                    Window window = app.ShowMainWindow();
+                    ProgramTests.Show(app, window, app.CreateListView(os, typeof(IManualAttendance), true));
+                    var run = window.GetController<WinManualAttendanceController>().Actions["GenerateManualAttendance"];
+                    Assert.Empty(Execute<frmGenerateAttendance>(run, f => { f.cboMonth.Text = "4"; f.cboYear.Text = "2027"; Click(f, "OK"); }));
+
+                    IObjectSpace fresh = app.CreateObjectSpace();
+                    Func<string, IManualAttendance> sheet = code => fresh.FindObject<IManualAttendance>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, code)));
+                    IManualAttendance anand = sheet("Anand"), bala = sheet("Bala");
+                    Assert.Equal(new[] { "W", "P/HL", "L", "L", "L", "P/HL", "W" }, new[] { anand.Six, anand.Eight, anand.Nine, anand.Ten, anand.Eleven, anand.Twelve, anand.Thirteen });
+                    Assert.Equal(new[] { 4.0, 4.0 }, new[] { anand.WeekOff, anand.Leave });
+                    Assert.Equal(new[] { "A", "L", "L" }, new[] { bala.Twenty, bala.TwentyOne, bala.TwentyTwo });
+                }
+            });
+        }
+
         // DA is added to the grade after the salary masters were made; "Allowance Reset" on the allowance list
         // rebuilds each active master's rows from the grade, keeping its gross: Anand's 30000 now pays BASIC 15000,
         // HRA 6000 and DA 2000. The raw delete of the old rows needs SQL Server: here each master shows its
