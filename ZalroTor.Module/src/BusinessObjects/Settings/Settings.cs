@@ -108,7 +108,7 @@ namespace ZalroTor.Module.BusinessObjects.Settings {
                 // channel with this provider's defaults. Edits made to those fields before
                 // choosing a provider are lost. This format takes nine placeholders, {0} to {8}.
                 if (objProvider == eSMSProvider.JS) {
-                    SMSUrl = "http://sms-gateway.example/api/mt";
+                    SMSUrl = "https://sms-gateway.example/api/mt";
                     SMSSendForamt = "{0}/SendSMS?user={1}&password={2}&senderid={3}&channel={4}&DCS=0&flashsms={5}&number={6}&text={7}&route={8}";
                     SMSRoute = "2";
                     SMSFlash = "0";

@@ -235,7 +235,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                 if (Provider == eSMSProvider.JS)
                 {
                     sResult = "";
-                    string geturl = "http://sms-gateway.example/api/mt/GetBalance?user=" + UserName.ToLower() + "&password=" + PWD;
+                    string geturl = "https://sms-gateway.example/api/mt/GetBalance?user=" + UserName.ToLower() + "&password=" + PWD;
                     fnApiCall(geturl);
                     var filePath = System.Windows.Forms.Application.StartupPath + @"\SMS.xml";
                     StreamReader sr = new StreamReader(filePath); //Read the file with StreamReader
@@ -260,7 +260,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
                 }
                 else if (Provider == eSMSProvider.JSPro)
                 {
-                    string geturl = @"http://sms.sms-gateway.example/smscredit.jsp?user=" + UserName.ToLower() + "&password=" + PWD;
+                    string geturl = @"https://sms.sms-gateway.example/smscredit.jsp?user=" + UserName.ToLower() + "&password=" + PWD;
                     XmlReader reader = XmlReader.Create(geturl);
                     while (reader.Read())
                     {
