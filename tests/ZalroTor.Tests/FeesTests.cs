@@ -197,6 +197,45 @@ namespace ZalroTor.Tests
             }
         }
 
+        // AD1's receipt of both terms (5000 and 1200) opened from the receipt list: its Term2 line moved to a new receipt
+        // leaves the open receipt's Amountpaid showing 5000.
+        [Fact]
+        public void LineMovedFromAnOpenReceiptLeavesItsAmountPaidShowingTheRest()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(MoveReceiptLine), "admin");
+        }
+        static void MoveReceiptLine()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var receipt = os.CreateObject<FeeReceipt>();
+                receipt.StudentName = Student(os, "AD1");
+                receipt.SchoolId = receipt.StudentName.SchoolId;
+                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                foreach (var fee in os.GetObjects<FeeStructure>())
+                {
+                    var line = os.CreateObject<FeeReceiptDetail>();
+                    line.FeeType = fee.FeeType; line.FeeIndex = fee.FeeIndex; line.FeeName = fee.FeeName;
+                    line.FeeAmount = line.NetAmount = line.Payable = fee.Amount;
+                    receipt.FeeReceiptDetails.Add(line);
+                }
+                os.CommitChanges();
+
+                Window main = Open(app, "FeeReceipt_ListView");
+                var receipts = (DevExpress.ExpressApp.ListView)main.View;
+                receipts.CurrentObject = receipts.CollectionSource.List.Cast<object>().Single();
+                main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                var view = (DetailView)app.Windows.Last().View;
+                var term2 = ((FeeReceipt)view.CurrentObject).FeeReceiptDetails.Single(d => d.Payable == 1200);
+                term2.ReceiptNo = view.ObjectSpace.CreateObject<FeeReceipt>();
+                Assert.Equal(5000.0, Convert.ToDouble(((DevExpress.XtraEditors.BaseEdit)view.FindItem("Amountpaid").Control).EditValue));
+            }
+        }
+
         // The day's collection (F10 on the receipt list) counts the user's receipts of the day and the
         // receipts the user cancelled today, with their amounts.
         [Fact]

@@ -96,8 +96,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             get { return objReceiptNo; }
             set
             {
-                SetPropertyValue("ReceiptNo", ref objReceiptNo, value);
                 FeeReceipt obj = objReceiptNo;
+                SetPropertyValue("ReceiptNo", ref objReceiptNo, value);
                 if (!IsLoading && !IsSaving && obj != objReceiptNo)
                 {
                     obj = obj == null ? objReceiptNo : obj;
