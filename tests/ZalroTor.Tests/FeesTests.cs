@@ -236,6 +236,41 @@ namespace ZalroTor.Tests
             }
         }
 
+        // Two boys with a challan each: the challan reference of AD1 (as AD1's credit sales bill reads it) holds AD1's
+        // challan only.
+        [Fact]
+        public void ChallanReferenceOfAStudentHoldsOnlyHisChallans()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(ReadChallanReference), "admin");
+        }
+        static void ReadChallanReference()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                foreach (var admissionNo in new[] { "AD1", "AD2" })
+                {
+                    var challan = os.CreateObject<Challan>();
+                    challan.StudentName = Student(os, admissionNo);
+                    challan.SchoolId = challan.StudentName.SchoolId;
+                    challan.AcademicYearId = challan.StudentName.AcademicYearId;
+                    challan.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    challan.PaymentType = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 77 and ShortDesc = 'C'"));
+                    challan.CollectOn = FeeReceiptScreenType.TuitionFeeReceipt;
+                    var fee = os.GetObjects<FeeStructure>().First();
+                    var line = os.CreateObject<ChallanDetail>();
+                    line.FeeType = fee.FeeType; line.FeeIndex = fee.FeeIndex; line.FeeName = fee.FeeName;
+                    line.FeeAmount = line.NetAmount = line.Payable = fee.Amount;
+                    challan.ChallanDetails.Add(line);
+                    os.CommitChanges();
+                }
+                var mine = os.GetObjects<Challan>().Single(c => c.StudentName.StudentName.AdmissionNo == "AD1");
+                Assert.Equal(mine.FeeReceiptCode, Func.ChallanRefNo(Student(app.CreateObjectSpace(), "AD1")));
+            }
+        }
+
         // The day's collection (F10 on the receipt list) counts the user's receipts of the day and the
         // receipts the user cancelled today, with their amounts.
         [Fact]

@@ -305,8 +305,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         }
         /// <summary>
         /// Returns null without an object space or a student. Otherwise it joins the receipt codes
-        /// of the challans with "/", for example "A1" and "B2" give "A1/B2". With no challans the
-        /// result is an empty string.
+        /// of the student's challans with "/", for example "A1" and "B2" give "A1/B2". With no
+        /// challans the result is an empty string.
         /// </summary>
         public static string ChallanRefNo(StudentSection IssuedStudent)
         {
@@ -318,7 +318,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
             if (IssuedStudent == null)
                 return null;
 
-            IList<Challan> _lstObjects = objSpace.GetObjects<Challan>();
+            IList<Challan> _lstObjects = objSpace.GetObjects<Challan>(CriteriaOperator.Parse("StudentName = ?", IssuedStudent));
             foreach (var _obj in _lstObjects)
             {
                 sResult = sResult == "" ? _obj.FeeReceiptCode : sResult + "/" + _obj.FeeReceiptCode;
