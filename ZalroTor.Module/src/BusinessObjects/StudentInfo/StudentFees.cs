@@ -160,8 +160,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         [Appearance("Disable StudentFeeDetails.FeeAmount", Enabled = false)]
         public double FeeAmount
         {
-            get;
-            set;
+            get { return dbFeeAmount; }
+            set { SetPropertyValue("FeeAmount", ref dbFeeAmount, value); }
         }
 
         [Appearance("Disable StudentFeeDetails.ConcessionAmt", Enabled = false)]
