@@ -1,7 +1,10 @@
 using System;
+using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Editors;
 using DevExpress.ExpressApp.Security;
+using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Xpo;
 using DevExpress.Persistent.BaseImpl.PermissionPolicy;
 using DevExpress.Xpo;
@@ -10,6 +13,7 @@ using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Fees;
 using ZalroTor.Module.BusinessObjects.Master;
+using ZalroTor.Module.BusinessObjects.Stock;
 using ZalroTor.Module.Utils;
 
 namespace ZalroTor.Tests
@@ -142,6 +146,76 @@ namespace ZalroTor.Tests
 
             next.EndYear = 2026;
             Assert.Throws<DevExpress.Persistent.Validation.ValidationException>(() => os.CommitChanges());
+        }
+        // General Store Issues → New, of type Requisition, for the Office's requisition of 2 pens from the Store (5 pens
+        // bought in): the line's quantity typed and Save issue the 2 pens and complete the requisition; the issue opened
+        // again from the list, its reference typed and saved, leaves the requisition's issued quantity at 2.
+        [Fact]
+        public void RequisitionIssueSavedAgainCountsItsQuantityOnce()
+        {
+            ProgramTests.RunInOwnDomain(SaveRequisitionIssueTwice, "admin");
+        }
+        static void SaveRequisitionIssueTwice()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    Func<string, DepartmentType, ERPMaster> department = (name, type) =>
+                    {
+                        var d = setup.CreateObject<ERPMaster>();
+                        d.MasterName = ERPMaster.ERPMasterName.Department; d.Description = name; d.DepartmentType = type;
+                        return d;
+                    };
+                    ERPMaster store = department("Store", DepartmentType.Store), office = department("Office", DepartmentType.Admin);
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+                    var pen = setup.CreateObject<ItemMaster>();
+                    pen.ItemType = eItemType.Stationary; pen.ItemCode = "P"; pen.ItemName = "Pen"; pen.ShortName = "Pe";
+                    var inward = setup.CreateObject<PurchaseInWardMaster>();
+                    inward.InvoiceNo = "INV-1"; inward.InwardType = PurchaseInWardMaster.InwardTypes.General; inward.Department = store; inward.SchoolId = school;
+                    var bought = setup.CreateObject<PurchaseInWardDetails>();
+                    bought.PurchaseMasterId = inward; bought.ItemType = eItemType.Stationary; bought.ItemName = pen; bought.Quantity = 5;
+                    var requisition = setup.CreateObject<ItemRequisitionMaster>();
+                    requisition.RequisitionDept = office; requisition.ReceivedDept = store; requisition.SchoolId = school;
+                    requisition.AcademicYearId = setup.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    var wanted = setup.CreateObject<ItemRequisitionDetail>();
+                    wanted.ItemRequisitionNo = requisition; wanted.ItemType = eItemType.Stationary; wanted.ItemName = pen; wanted.RequestQty = 2;
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ItemGeneralMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    Window window = app.Windows.Last();
+                    var issue = (DetailView)window.View;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)issue.FindItem("IssueType").Control).EditValue = eIssueType.Requisistion;
+                    FeesTests.Choose(issue, "RequisitionNo", (ItemRequisitionMaster r) => true);
+                    var rows = (ListPropertyEditor)issue.FindItem("ItemGeneralDetails");
+                    rows.Frame.View.CurrentObject = ((ListView)rows.Frame.View).CollectionSource.List.Cast<ItemGeneralDetail>().Single();
+                    rows.Frame.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    var line = (DetailView)app.Windows.Last().View;
+                    ((DevExpress.XtraEditors.BaseEdit)line.FindItem("Quantity").Control).EditValue = 2.0;
+                    ((Window)line.Frame).Close();
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    window.Close();
+                    Func<ItemRequisitionDetail> stored = () => app.CreateObjectSpace().GetObjects<ItemRequisitionDetail>().Single();
+                    Assert.Equal(2, stored().IssuedQty);
+                    Assert.Equal(ItemRequisitionMaster.eRequisitionStatus.Completed, stored().ItemRequisitionNo.Status);
+
+                    ProgramTests.ShowNavigationItem(main, "ItemGeneralMaster_ListView");
+                    main.View.CurrentObject = ((ListView)main.View).CollectionSource.List.Cast<ItemGeneralMaster>().Single();
+                    main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                    window = app.Windows.Last();
+                    ((System.Windows.Forms.Control)((DetailView)window.View).FindItem("Reference").Control).Text = "Second";
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    Assert.Equal("Second", app.CreateObjectSpace().GetObjects<ItemGeneralMaster>().Single().Reference);
+                    Assert.Equal(2, stored().IssuedQty);
+                    Assert.Equal(ItemRequisitionMaster.eRequisitionStatus.Completed, stored().ItemRequisitionNo.Status);
+                }
+            });
         }
     }
 }

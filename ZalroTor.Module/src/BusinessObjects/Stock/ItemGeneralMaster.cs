@@ -91,14 +91,16 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             CMonth = IssueDate.Month;
             if (!IsLoading && IsSaving && ItemGeneralDetails == null & CheckUpdate == 0)
                 if (IssueDept == null) return;
-            // Cancel_Edit holds the Cancel value as loaded, so issue lines are only changed when
-            // Cancel was toggled in this edit.
+            // Cancel_Edit holds the Cancel value as loaded or last saved, so issue lines are only
+            // changed when Cancel was toggled in this edit.
             if (Cancel_Edit != Cancel)
                  UpdateDetailCancel();
             // Runs before the library step, so requisition quantities are updated even when
-            // ReceivedDept is empty.
-            if (IssueType == eIssueType.Requisistion)
+            // ReceivedDept is empty. They change only on the first save or when Cancel was
+            // toggled in this edit.
+            if (IssueType == eIssueType.Requisistion && (Session.IsNewObject(this) || Cancel_Edit != Cancel))
                 UpdateRequisitionQuantity();
+            Cancel_Edit = Cancel;
             if (ReceivedDept == null) return;
             // Books issued to a library department become catalogue entries. CheckUpdate is set to
             // 1 afterwards to mark that this was done.
@@ -355,8 +357,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                     if(objGenRqDet != null)
                     {
                         // A live issue adds its quantity to the requisition line, and a cancelled
-                        // one subtracts it. This runs on every save of a requisition issue, not
-                        // only when Cancel changes.
+                        // one subtracts it.
                         if(!Cancel) objGenRqDet.IssuedQty = objGenRqDet.IssuedQty + GenMaster.Quantity;
                         else objGenRqDet.IssuedQty = objGenRqDet.IssuedQty - GenMaster.Quantity;
                     }
