@@ -14,6 +14,7 @@ using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Scholastic;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
+using ZalroTor.Module.BusinessObjects.StudentInterview;
 using ZalroTor.Module.Win.Controllers.CBSE;
 using ZalroTor.Win;
 
@@ -442,6 +443,59 @@ namespace ZalroTor.Tests
                 var teachers = progress.SubjectFinalGrade.ToLookup(g => g.SubjectName.SubjectName.SubjectName, g => g.SubjectTeacher?.Oid);
                 Assert.Equal(new Guid?[] { maths.Oid, maths.Oid }, teachers["Maths"]);
                 Assert.Equal(new Guid?[] { null, null }, teachers["Science"]);
+            }
+        }
+        // The entrance test in Maths and Science (each out of 100, pass at 40) of a schedule with two applicants, their
+        // marks entered per subject: a new Student Test Results with the test and the schedule chosen lists each
+        // applicant with their own total, percentage and result (Anu 150, 75 %, selected; Bala 90, 45 %, rejected).
+        [Fact]
+        public void TestResultsGiveEachApplicantTheirOwnMarks()
+        {
+            ProgramTests.RunInOwnDomain(LoadTestResults, "admin");
+        }
+        static void LoadTestResults()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                School school = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                AcademicYearMaster year = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                foreach (var r in new[] { new { Short = "S", Text = "Selected" }, new { Short = "R", Text = "Rejected" } })
+                {
+                    ConstantInfo c = os.CreateObject<ConstantInfo>(); c.constantName = (ConstantInfo.ConstantName)6; c.ShortDesc = r.Short; c.Description = r.Text;
+                }
+                TestScheduleMaster test = os.CreateObject<TestScheduleMaster>(); test.ExamName = "Entrance"; test.AcademicYearId = year; test.SchoolId = school;
+                StudentInterviewSchedule schedule = os.CreateObject<StudentInterviewSchedule>(); schedule.ScheduleName = "Morning"; schedule.ExamName = test; schedule.AcademicYearId = year; schedule.SchoolId = school;
+                var applicants = new[] { "Anu", "Bala" }.Select(name =>
+                {
+                    StudentApplication application = os.CreateObject<StudentApplication>(); application.ApplicationNo = "A" + name; application.FirstName = name;
+                    StudentInterviewScheduleDetail applicant = os.CreateObject<StudentInterviewScheduleDetail>(); applicant.InterviewScheduleNo = schedule; applicant.ApplicantName = application;
+                    return applicant;
+                }).ToList();
+                foreach (var s in new[] { new { Subject = "Maths", Marks = new[] { 80.0, 30.0 } }, new { Subject = "Science", Marks = new[] { 70.0, 60.0 } } })
+                {
+                    SubjectMaster subject = os.CreateObject<SubjectMaster>(); subject.SubjectName = s.Subject;
+                    TestScheduleDetail paper = os.CreateObject<TestScheduleDetail>(); paper.TestName = test; paper.SubjectName = subject; paper.ExamMarks = 100; paper.PassMarks = 40;
+                    TestMarks marks = os.CreateObject<TestMarks>(); marks.ScheduleName = schedule; marks.SubjectName = paper; marks.AcademicYearId = year; marks.SchoolId = school;
+                    for (int i = 0; i < applicants.Count; i++)
+                    {
+                        TestMarksDetail mark = os.CreateObject<TestMarksDetail>(); mark.EntryNo = marks; mark.StudentName = applicants[i]; mark.TestMarks = s.Marks[i];
+                    }
+                }
+                ((XPObjectSpace)os).Session.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                IObjectSpace space = app.CreateObjectSpace();
+                TestResults results = space.CreateObject<TestResults>();
+                DetailView view = app.CreateDetailView(space, results);
+                ProgramTests.Show(app, main, view);
+                FeesTests.Choose(view, "ExamName", (TestScheduleMaster t) => t.ExamName == "Entrance");
+                FeesTests.Choose(view, "ClassName", (StudentInterviewSchedule c) => c.ScheduleName == "Morning");
+                var rows = results.TestResultsDetails.OrderBy(d => d.ApplicantName.ApplicantName.FirstName).ToList();
+                Assert.Equal(new[] { 150.0, 90.0 }, rows.Select(d => d.TotalMarks));
+                Assert.Equal(new[] { 75.0, 45.0 }, rows.Select(d => d.MarksPercentage));
+                Assert.Equal(new[] { "S", "R" }, rows.Select(d => d.Result.ShortDesc));
             }
         }
     }

@@ -247,10 +247,9 @@ namespace ZalroTor.Module.BusinessObjects.StudentInterview
 
                 foreach (TestScheduleDetail ObjMark in ObjMarkDetails)
                 {
-                    // The lookup filters on schedule and subject only, not on the applicant, so it
-                    // returns a single row whatever the student.
+                    // The applicant's mark row for this schedule and subject.
                     TestMarksDetail ObjessayMarkDetails =
-                        ObjectSpace.FindObject<TestMarksDetail>(CriteriaOperator.Parse("EntryNo.ScheduleName=? and EntryNo.SubjectName=?", objClassName.Oid, ObjMark.Oid));
+                        ObjectSpace.FindObject<TestMarksDetail>(CriteriaOperator.Parse("EntryNo.ScheduleName=? and EntryNo.SubjectName=? and StudentName=?", objClassName.Oid, ObjMark.Oid, ObjStudent.Oid));
                     if (ObjessayMarkDetails == null)
                     {
                         DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Marks Entry Not found for the Subject", "Exists", MessageBoxButtons.OK, MessageBoxIcon.Information);
