@@ -65,7 +65,7 @@ namespace ZalroTor.Module.Controllers
 					if (User.StaffName != null)
 					{
 						// Category in-charges take their grants from UserRightReportV2 rows; other
-						// staff from their own UserReports collection.
+						// staff from their own UserReportsV2 collection.
 						if (User.StaffName.CategoriesIncharge)
 						{
 							XPQuery<UserRightReportV2> userReportRights = new XPQuery<UserRightReportV2>(session); 
@@ -88,7 +88,7 @@ namespace ZalroTor.Module.Controllers
 						}
 						else
 						{
-							ReportData[] myReports = (from row in  User.UserReports.AsEnumerable() 
+							ReportDataV2[] myReports = (from row in  User.UserReportsV2.AsEnumerable() 
 													  select row.ReportName
 													  ).ToArray();
 
