@@ -7,12 +7,15 @@ using Timer = System.Windows.Forms.Timer;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.SystemModule;
 using DevExpress.ExpressApp.Xpo;
 using Xunit;
 using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Scholastic;
+using ZalroTor.Module.BusinessObjects.Settings;
+using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StudentInterview;
 using ZalroTor.Module.Win.Controllers.CBSE;
@@ -496,6 +499,52 @@ namespace ZalroTor.Tests
                 Assert.Equal(new[] { 150.0, 90.0 }, rows.Select(d => d.TotalMarks));
                 Assert.Equal(new[] { 75.0, 45.0 }, rows.Select(d => d.MarksPercentage));
                 Assert.Equal(new[] { "S", "R" }, rows.Select(d => d.Result.ShortDesc));
+            }
+        }
+        // A completed promotion of I-A allocated to the next year; its row of AD1 deleted in the promotion's view and Save
+        // remove AD1's section of the next year and make this year's section of AD1 active again, AD2's left as allocated.
+        [Fact]
+        public void DeletedPromotionRowUndoesTheStudentsAllocation()
+        {
+            ProgramTests.RunInOwnDomain(DeletePromotionRow, "admin");
+        }
+        static void DeletePromotionRow()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                FeesTests.MakeSchool(app.CreateObjectSpace());
+            }
+            using (var app = FeesTests.Restart(Captions.GlobalAcademicYear))
+            {
+                IObjectSpace os = app.CreateObjectSpace();
+                var promotion = os.CreateObject<StudentClassPromotion>();
+                promotion.FromClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+                promotion.FromSection = promotion.FromClass.Sections.Single();
+                promotion.ToSection = promotion.ToClass.Sections.Single();
+                promotion.CurrentYearStatus = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'P'"));
+                promotion.Status = TaskStatus.Completed;
+                promotion.SchoolId = promotion.FromClass.SchoolId;
+                promotion.AcademicYearId = promotion.FromAcademicYear;
+                promotion.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                os.CommitChanges();
+
+                Window main = app.ShowMainWindow();
+                ProgramTests.ShowNavigationItem(main, "StudentClassPromotion_ListView");
+                main.View.CurrentObject = ((ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                FeesTests.WhenShown<Form>(f => f.Close(), "Information");
+                ((SimpleAction)main.GetController<StudentPromotion>().Actions["AllocateToNextYear"]).DoExecute();
+
+                main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                Window window = app.Windows.Last();
+                var rows = (ListView)((DevExpress.ExpressApp.Editors.ListPropertyEditor)((DetailView)window.View).FindItem("StuClassPromotionDetails")).Frame.View;
+                rows.CurrentObject = rows.CollectionSource.List.Cast<StudentClasspromotionDetail>().Single(d => d.AdmissionNo == "AD1");
+                rows.Frame.GetController<DeleteObjectsViewController>().DeleteAction.DoExecute();
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var sections = app.CreateObjectSpace().GetObjects<StudentSection>().ToList();
+                Assert.Equal(new[] { "AD1 2026-2027 I A A", "AD2 2026-2027 I A P", "AD2 2027-2028 II A A" },
+                    sections.Select(s => string.Join(" ", s.StudentName.AdmissionNo, s.AcademicYearId.AcademicYear, s.ClassName.ClassName, s.SectionName.SectionName, s.Status.ShortDesc)).OrderBy(x => x));
             }
         }
     }

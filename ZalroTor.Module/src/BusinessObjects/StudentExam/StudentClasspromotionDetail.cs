@@ -179,15 +179,14 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
             ObjectSpace = DevExpress.ExpressApp.Xpo.XPObjectSpace.FindObjectSpaceByObject(this);
             if (ObjectSpace == null) return;
             if (PromotionNo == null) return;
-            // The new-year enrolment is matched by the StudentSection Oid together with the target
-            // academic year. If none is found, the previous-year status is left unchanged.
-            StudentSection objStudent = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("Oid = ? And AcademicYearId = ?", this.StudentName.Oid, this.PromotionNo.ToAcademicYear.Oid));
+            // The new-year enrolment is matched by the student together with the target academic
+            // year. If none is found, the previous-year status is left unchanged.
+            StudentSection objStudent = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ?", this.StudentName.StudentName.Oid, this.PromotionNo.ToAcademicYear.Oid));
             if (objStudent == null) return;
             objStudent.Delete();
             AcademicYearMaster objAcademyStudent = ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid =?", this.PromotionNo.FromAcademicYear.Oid));
-            // This lookup matches on StudentName, not Oid, because the previous-year row is a
-            // different StudentSection of the same student.
-            StudentSection objStudentTwo = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ?", this.StudentName.Oid, objAcademyStudent.Oid));
+            // The previous-year enrolment is matched by the same student.
+            StudentSection objStudentTwo = ObjectSpace.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName = ? And AcademicYearId = ?", this.StudentName.StudentName.Oid, objAcademyStudent.Oid));
             ConstantInfo ct = ObjectSpace.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = '34' and ShortDesc= ?", strValue));
             if (ct == null)
             {
