@@ -180,5 +180,43 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // The application form of an applicant with previous marks in two subjects (Student Application → Reports → Student
+        // Application Form) previews a subject row for each of them.
+        [Fact]
+        public void ApplicationFormPrintsARowForEachPreviousSubjectMark()
+        {
+            ProgramTests.RunInOwnDomain(PreviewApplicationForm, "admin");
+        }
+        static void PreviewApplicationForm()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var application = os.CreateObject<StudentApplication>();
+                    application.ApplicationNo = "AP9"; application.FirstName = "Anu"; application.ApplicationStatus = FeesTests.Constant(os, 6, "A", "Applied");
+                    application.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    application.SchoolId = os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
+                    foreach (string name in new[] { "Maths", "Science" })
+                    {
+                        var subject = os.CreateObject<SubjectMaster>(); subject.SubjectName = name;
+                        var mark = os.CreateObject<StudentPrevSubjectMarks>(); mark.ApplicationNo = application; mark.Subject = subject; mark.Mark = 80;
+                    }
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "StudentApplication_ListView");
+                    var list = (DevExpress.ExpressApp.ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<StudentApplication>().Single(a => a.ApplicationNo == "AP9");
+                    var reports = (SingleChoiceAction)main.GetController<ShowCustomXtraReport>().Actions["Stud_A"];
+                    reports.DoExecute(reports.Items.Single(i => i.Caption == "Student Application Form"));
+
+                    var preview = Application.OpenForms.OfType<PrintPreviewFormEx>().Single();
+                    Assert.Equal(2, preview.PrintingSystem.Lines.Count(l => l.Contains("SubjectMark")));
+                }
+            });
+        }
     }
 }

@@ -86,10 +86,12 @@ namespace ZalroTor.Module.Design_Report {
         private DevExpress.XtraReports.UI.XRLabel label70;
         private DevExpress.XtraReports.UI.XRPictureBox pictureBox2;
         /// <summary>
-        /// Height 820.92 leaves room under the lowest row: subject marks at y 776.82 plus 18 high
-        /// ends at 794.82. Moving rows below about 802.9 pushes them past the band.
+        /// Height 776.82 ends where the previous subject marks begin; they print below it, one row
+        /// per mark record, in detailReportBand1.
         /// </summary>
         private DevExpress.XtraReports.UI.DetailBand detailBand1;
+        private DevExpress.XtraReports.UI.DetailReportBand detailReportBand1;
+        private DevExpress.XtraReports.UI.DetailBand detailBand2;
         private DevExpress.XtraReports.UI.XRLabel label117;
         private DevExpress.XtraReports.UI.XRLabel label116;
         private DevExpress.XtraReports.UI.XRLabel label112;
@@ -271,6 +273,8 @@ namespace ZalroTor.Module.Design_Report {
             this.label70 = new DevExpress.XtraReports.UI.XRLabel();
             this.pictureBox2 = new DevExpress.XtraReports.UI.XRPictureBox();
             this.detailBand1 = new DevExpress.XtraReports.UI.DetailBand();
+            this.detailReportBand1 = new DevExpress.XtraReports.UI.DetailReportBand();
+            this.detailBand2 = new DevExpress.XtraReports.UI.DetailBand();
             this.label42 = new DevExpress.XtraReports.UI.XRLabel();
             this.label54 = new DevExpress.XtraReports.UI.XRLabel();
             this.label116 = new DevExpress.XtraReports.UI.XRLabel();
@@ -350,7 +354,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.label79.Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold);
             this.label79.ForeColor = System.Drawing.Color.Black;
-            this.label79.LocationFloat = new DevExpress.Utils.PointFloat(327.9584F, 776.8155F);
+            this.label79.LocationFloat = new DevExpress.Utils.PointFloat(327.9584F, 0F);
             this.label79.Name = "label79";
             this.label79.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label79.SizeF = new System.Drawing.SizeF(127.3333F, 18F);
@@ -874,7 +878,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.label118.Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold);
             this.label118.ForeColor = System.Drawing.Color.Black;
-            this.label118.LocationFloat = new DevExpress.Utils.PointFloat(455.2917F, 776.8154F);
+            this.label118.LocationFloat = new DevExpress.Utils.PointFloat(455.2917F, 0F);
             this.label118.Name = "label118";
             this.label118.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label118.SizeF = new System.Drawing.SizeF(13.62498F, 18F);
@@ -1282,8 +1286,6 @@ namespace ZalroTor.Module.Design_Report {
             // detailBand1
             // 
             this.detailBand1.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
-            this.label118,
-            this.label117,
             this.label116,
             this.label115,
             this.label114,
@@ -1318,12 +1320,6 @@ namespace ZalroTor.Module.Design_Report {
             this.label85,
             this.label84,
             this.label83,
-            this.label80,
-            this.label79,
-            this.label78,
-            this.label77,
-            this.label76,
-            this.label75,
             this.line5,
             this.label35,
             this.line4,
@@ -1404,9 +1400,31 @@ namespace ZalroTor.Module.Design_Report {
             this.label10,
             this.label44});
             this.detailBand1.Font = new System.Drawing.Font("Times New Roman", 9F);
-            this.detailBand1.HeightF = 820.9167F;
+            this.detailBand1.HeightF = 776.8154F;
             this.detailBand1.Name = "detailBand1";
             this.detailBand1.StylePriority.UseFont = false;
+            // 
+            // detailReportBand1
+            // 
+            this.detailReportBand1.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            this.detailBand2});
+            this.detailReportBand1.DataMember = "StudentPreviousSubjectMarks";
+            this.detailReportBand1.Level = 0;
+            this.detailReportBand1.Name = "detailReportBand1";
+            // 
+            // detailBand2
+            // 
+            this.detailBand2.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.label118,
+            this.label117,
+            this.label80,
+            this.label79,
+            this.label78,
+            this.label77,
+            this.label76,
+            this.label75});
+            this.detailBand2.HeightF = 18F;
+            this.detailBand2.Name = "detailBand2";
             // 
             // label42
             // 
@@ -1464,7 +1482,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.label80.Font = new System.Drawing.Font("Verdana", 8F);
             this.label80.ForeColor = System.Drawing.Color.Black;
-            this.label80.LocationFloat = new DevExpress.Utils.PointFloat(513.2085F, 776.8154F);
+            this.label80.LocationFloat = new DevExpress.Utils.PointFloat(513.2085F, 0F);
             this.label80.Name = "label80";
             this.label80.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label80.SizeF = new System.Drawing.SizeF(13.16687F, 18F);
@@ -1522,7 +1540,7 @@ namespace ZalroTor.Module.Design_Report {
             this.label76.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "StudentPreviousSubjectMarks.Mark")});
             this.label76.Font = new System.Drawing.Font("Verdana", 8F);
-            this.label76.LocationFloat = new DevExpress.Utils.PointFloat(470.5002F, 776.8156F);
+            this.label76.LocationFloat = new DevExpress.Utils.PointFloat(470.5002F, 0F);
             this.label76.Name = "label76";
             this.label76.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label76.SizeF = new System.Drawing.SizeF(42.70834F, 18.00012F);
@@ -1669,7 +1687,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.label117.Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold);
             this.label117.ForeColor = System.Drawing.Color.Black;
-            this.label117.LocationFloat = new DevExpress.Utils.PointFloat(121.375F, 776.8154F);
+            this.label117.LocationFloat = new DevExpress.Utils.PointFloat(121.375F, 0F);
             this.label117.Name = "label117";
             this.label117.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label117.SizeF = new System.Drawing.SizeF(13.62498F, 18F);
@@ -1745,7 +1763,7 @@ namespace ZalroTor.Module.Design_Report {
             this.label77.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "StudentPreviousSubjectMarks.OutOff")});
             this.label77.Font = new System.Drawing.Font("Verdana", 8F);
-            this.label77.LocationFloat = new DevExpress.Utils.PointFloat(526.3755F, 776.8154F);
+            this.label77.LocationFloat = new DevExpress.Utils.PointFloat(526.3755F, 0F);
             this.label77.Name = "label77";
             this.label77.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label77.SizeF = new System.Drawing.SizeF(66.66669F, 18.00012F);
@@ -2076,7 +2094,7 @@ namespace ZalroTor.Module.Design_Report {
             this.label75.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "StudentPreviousSubjectMarks.Subject")});
             this.label75.Font = new System.Drawing.Font("Verdana", 8F);
-            this.label75.LocationFloat = new DevExpress.Utils.PointFloat(142.3751F, 776.8156F);
+            this.label75.LocationFloat = new DevExpress.Utils.PointFloat(142.3751F, 0F);
             this.label75.Name = "label75";
             this.label75.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label75.SizeF = new System.Drawing.SizeF(165.5833F, 17.99994F);
@@ -2100,7 +2118,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.label78.Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold);
             this.label78.ForeColor = System.Drawing.Color.Black;
-            this.label78.LocationFloat = new DevExpress.Utils.PointFloat(0F, 776.8155F);
+            this.label78.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
             this.label78.Name = "label78";
             this.label78.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.label78.SizeF = new System.Drawing.SizeF(121.375F, 18F);
@@ -2135,6 +2153,7 @@ namespace ZalroTor.Module.Design_Report {
             // 
             this.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
             this.detailBand1,
+            this.detailReportBand1,
             this.pageFooterBand1,
             this.reportHeaderBand1,
             this.topMarginBand1,
