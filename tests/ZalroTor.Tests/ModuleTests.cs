@@ -217,5 +217,53 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // General Store Issues → New, of type Requisition: the Office's requisition of three items chosen and then its
+        // requisition of pens instead leaves the issue with the pens' line alone.
+        [Fact]
+        public void AnotherRequisitionChosenReplacesEveryLineOfTheIssue()
+        {
+            ProgramTests.RunInOwnDomain(ChooseAnotherRequisition, "admin");
+        }
+        static void ChooseAnotherRequisition()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace setup = app.CreateObjectSpace();
+                    var school = setup.FindObject<School>(null);
+                    var store = setup.CreateObject<ERPMaster>();
+                    store.MasterName = ERPMaster.ERPMasterName.Department; store.Description = "Store"; store.DepartmentType = DepartmentType.Store;
+                    var office = setup.CreateObject<ERPMaster>();
+                    office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Admin;
+                    foreach (var (remarks, items) in new[] { ("Three items", new[] { "Pencil", "Eraser", "Ruler" }), ("Pens", new[] { "Pen" }) })
+                    {
+                        var requisition = setup.CreateObject<ItemRequisitionMaster>();
+                        requisition.RequisitionDept = office; requisition.ReceivedDept = store; requisition.SchoolId = school; requisition.Remarks = remarks;
+                        requisition.AcademicYearId = setup.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                        foreach (string name in items)
+                        {
+                            var item = setup.CreateObject<ItemMaster>();
+                            item.ItemType = eItemType.Stationary; item.ItemCode = name.Substring(0, 2); item.ItemName = name; item.ShortName = name.Substring(0, 2);
+                            var wanted = setup.CreateObject<ItemRequisitionDetail>();
+                            wanted.ItemRequisitionNo = requisition; wanted.ItemType = eItemType.Stationary; wanted.ItemName = item; wanted.RequestQty = 1;
+                        }
+                    }
+                    ((XPObjectSpace)setup).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ItemGeneralMaster_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var issue = (DetailView)app.Windows.Last().View;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)issue.FindItem("IssueType").Control).EditValue = eIssueType.Requisistion;
+                    FeesTests.Choose(issue, "RequisitionNo", (ItemRequisitionMaster r) => r.Remarks == "Three items");
+                    FeesTests.Choose(issue, "RequisitionNo", (ItemRequisitionMaster r) => r.Remarks == "Pens");
+                    var rows = (ListView)((ListPropertyEditor)issue.FindItem("ItemGeneralDetails")).Frame.View;
+                    Assert.Equal(new[] { "Pen" }, rows.CollectionSource.List.Cast<ItemGeneralDetail>().Select(l => l.ProductName.ItemName.ItemName));
+                }
+            });
+        }
     }
 }

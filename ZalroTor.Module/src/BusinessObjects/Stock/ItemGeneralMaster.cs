@@ -400,8 +400,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                 for (int i = 0; i <= ItemGeneralDetails.Count; i++)
                 {
                     ItemGeneralDetails[0].Delete();
-                    if (ItemGeneralDetails.Count == 1)
-                        if (i < ItemGeneralDetails.Count) i = 0;
+                    if (ItemGeneralDetails.Count > 0) i = 0;
                 }
             if (ObjectSpace == null) return;
             using (XPCollection<ItemRequisitionDetail> ItmGenDet = new XPCollection<ItemRequisitionDetail>(Session, CriteriaOperator.Parse("ItemRequisitionNo = ?  ", objRequisitionNo)))
