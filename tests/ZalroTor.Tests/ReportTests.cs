@@ -218,5 +218,43 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // A staff member who is not a category in-charge, granted one of the bundled v2 reports, logs on and opens the
+        // v2 reports list: it lists that report alone.
+        [Fact]
+        public void StaffMemberSeesOnlyTheGrantedV2Report()
+        {
+            ProgramTests.RunInOwnDomain(ListGrantedV2Reports, "admin");
+        }
+        static void ListGrantedV2Reports()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var staff = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>();
+                    staff.StaffCode = "ST1"; staff.SchoolId = os.FindObject<School>(null);
+                    var user = os.CreateObject<UserAccess>();
+                    user.UserName = "clerk"; user.StaffName = staff; user.School = staff.SchoolId; user.SetPassword("pw");
+                    var granted = os.GetObjects<ReportDataV2>().First();
+                    var right = os.CreateObject<UserRightReportV2>(); right.UserAccess = user; right.ReportName = granted;
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+                    app.Logoff();
+
+                    var p = (ZalroTor.Module.CustomLogonParameters)SecuritySystem.LogonParameters;
+                    p.ObjectSpace = app.CreateObjectSpace();
+                    p.AcademicYear = p.AvailableAcademicYear.Single();
+                    p.School = p.AvailableSchools.Single();
+                    p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "clerk");
+                    p.Password = "pw";
+                    app.Logon();
+                    Window main = app.ShowMainWindow();
+                    var reports = app.CreateListView(app.CreateObjectSpace(), typeof(ReportDataV2), true);
+                    ProgramTests.Show(app, main, reports);
+                    Assert.Equal(new[] { granted.DisplayName }, reports.CollectionSource.List.Cast<ReportDataV2>().Select(r => r.DisplayName));
+                }
+            });
+        }
     }
 }

@@ -80,8 +80,8 @@ namespace ZalroTor.Module.Controllers
 
 								criteriaTop = new InOperator("Oid", myReportV2Q) ;
 
-								// Kept under FilterBySubject, a different key from the
-								// FilterByItem used by the other branch.
+								// Kept under FilterBySubject, as in the other branch; CCEPatternFilter
+								// clears FilterByItem on every list that is not GradeSetting.
 								if(String.Compare(View.GetType().Name, "DetailView", false) != 0)
 									View.CollectionSource.Criteria["FilterBySubject"] = criteriaTop;
 							}
@@ -100,7 +100,7 @@ namespace ZalroTor.Module.Controllers
 
 								if(String.Compare(View.GetType().Name, "DetailView", false) != 0)
 								{
-									View.CollectionSource.Criteria["FilterByItem"] = criteriaTop;
+									View.CollectionSource.Criteria["FilterBySubject"] = criteriaTop;
 								}
 							}
 							else if(!Captions.GlobalAdmin) 
@@ -109,7 +109,7 @@ namespace ZalroTor.Module.Controllers
 	
 								if(String.Compare(View.GetType().Name, "DetailView", false) != 0)
 								{
-									View.CollectionSource.Criteria["FilterByItem"] = criteriaTop;
+									View.CollectionSource.Criteria["FilterBySubject"] = criteriaTop;
 								}
 							}
 						}
