@@ -14,7 +14,6 @@ using ZalroTor.Module;
 using ZalroTor.Module.BusinessObjects;
 using ZalroTor.Module.BusinessObjects.Master;
 using ZalroTor.Module.BusinessObjects.Scholastic;
-using ZalroTor.Module.BusinessObjects.Settings;
 using ZalroTor.Module.BusinessObjects.StudentExam;
 using ZalroTor.Module.BusinessObjects.StudentInfo;
 using ZalroTor.Module.BusinessObjects.StudentInterview;
@@ -517,24 +516,7 @@ namespace ZalroTor.Tests
             }
             using (var app = FeesTests.Restart(Captions.GlobalAcademicYear))
             {
-                IObjectSpace os = app.CreateObjectSpace();
-                var promotion = os.CreateObject<StudentClassPromotion>();
-                promotion.FromClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
-                promotion.FromSection = promotion.FromClass.Sections.Single();
-                promotion.ToSection = promotion.ToClass.Sections.Single();
-                promotion.CurrentYearStatus = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'P'"));
-                promotion.Status = TaskStatus.Completed;
-                promotion.SchoolId = promotion.FromClass.SchoolId;
-                promotion.AcademicYearId = promotion.FromAcademicYear;
-                promotion.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                os.CommitChanges();
-
-                Window main = app.ShowMainWindow();
-                ProgramTests.ShowNavigationItem(main, "StudentClassPromotion_ListView");
-                main.View.CurrentObject = ((ListView)main.View).CollectionSource.List.Cast<object>().Single();
-                FeesTests.WhenShown<Form>(f => f.Close(), "Information");
-                ((SimpleAction)main.GetController<StudentPromotion>().Actions["AllocateToNextYear"]).DoExecute();
-
+                Window main = FeesTests.AllocateClassIToNextYear(app);
                 main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
                 Window window = app.Windows.Last();
                 var rows = (ListView)((DevExpress.ExpressApp.Editors.ListPropertyEditor)((DetailView)window.View).FindItem("StuClassPromotionDetails")).Frame.View;

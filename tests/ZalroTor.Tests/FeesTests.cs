@@ -1034,6 +1034,29 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A completed promotion of class I to the next class, and its "Allocate To Next Year" run from the promotion list,
+        // which stays shown in the returned main window.
+        internal static Window AllocateClassIToNextYear(ZalroTorWindowsFormsApplication app)
+        {
+            IObjectSpace os = app.CreateObjectSpace();
+            var promotion = os.CreateObject<StudentClassPromotion>();
+            promotion.FromClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+            promotion.FromSection = promotion.FromClass.Sections.Single();
+            promotion.ToSection = promotion.ToClass.Sections.Single();
+            promotion.CurrentYearStatus = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'P'"));
+            promotion.Status = TaskStatus.Completed;
+            promotion.SchoolId = promotion.FromClass.SchoolId;
+            promotion.AcademicYearId = promotion.FromAcademicYear;
+            promotion.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            os.CommitChanges();
+
+            Window main = Open(app, "StudentClassPromotion_ListView");
+            main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+            WhenShown<Form>(f => f.Close(), "Information");  // the confirmation, when it shows
+            ((SimpleAction)main.GetController<StudentPromotion>().Actions["AllocateToNextYear"]).DoExecute();
+            return main;
+        }
+
         // Next-year allocation of a completed promotion: each student gets next year's section in the next
         // class, and this year's section is marked promoted.
         [Fact]
@@ -1050,22 +1073,7 @@ namespace ZalroTor.Tests
             }
             using (var app = Restart(Captions.GlobalAcademicYear))
             {
-                IObjectSpace os = app.CreateObjectSpace();
-                var promotion = os.CreateObject<StudentClassPromotion>();
-                promotion.FromClass = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
-                promotion.FromSection = promotion.FromClass.Sections.Single();
-                promotion.ToSection = promotion.ToClass.Sections.Single();
-                promotion.CurrentYearStatus = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 34 and ShortDesc = 'P'"));
-                promotion.Status = TaskStatus.Completed;
-                promotion.SchoolId = promotion.FromClass.SchoolId;
-                promotion.AcademicYearId = promotion.FromAcademicYear;
-                promotion.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
-                os.CommitChanges();
-
-                Window main = Open(app, "StudentClassPromotion_ListView");
-                main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
-                WhenShown<Form>(f => f.Close(), "Information");  // the confirmation, when it shows
-                ((SimpleAction)main.GetController<StudentPromotion>().Actions["AllocateToNextYear"]).DoExecute();
+                AllocateClassIToNextYear(app);
 
                 var sections = app.CreateObjectSpace().GetObjects<StudentSection>().ToList();
                 Assert.Equal(new[] { "AD1 2026-2027 I A P", "AD1 2027-2028 II A A", "AD2 2026-2027 I A P", "AD2 2027-2028 II A A" },

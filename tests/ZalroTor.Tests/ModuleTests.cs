@@ -147,6 +147,12 @@ namespace ZalroTor.Tests
             next.EndYear = 2026;
             Assert.Throws<DevExpress.Persistent.Validation.ValidationException>(() => os.CommitChanges());
         }
+        static ERPMaster Department(IObjectSpace os, string name, DepartmentType type)
+        {
+            var department = os.CreateObject<ERPMaster>();
+            department.MasterName = ERPMaster.ERPMasterName.Department; department.Description = name; department.DepartmentType = type;
+            return department;
+        }
         // General Store Issues → New, of type Requisition, for the Office's requisition of 2 pens from the Store (5 pens
         // bought in): the line's quantity typed and Save issue the 2 pens and complete the requisition; the issue opened
         // again from the list, its reference typed and saved, leaves the requisition's issued quantity at 2.
@@ -164,13 +170,7 @@ namespace ZalroTor.Tests
                     app.Logon();
                     IObjectSpace setup = app.CreateObjectSpace();
                     var school = setup.FindObject<School>(null);
-                    Func<string, DepartmentType, ERPMaster> department = (name, type) =>
-                    {
-                        var d = setup.CreateObject<ERPMaster>();
-                        d.MasterName = ERPMaster.ERPMasterName.Department; d.Description = name; d.DepartmentType = type;
-                        return d;
-                    };
-                    ERPMaster store = department("Store", DepartmentType.Store), office = department("Office", DepartmentType.Admin);
+                    ERPMaster store = Department(setup, "Store", DepartmentType.Store), office = Department(setup, "Office", DepartmentType.Admin);
                     ((XPObjectSpace)setup).Session.CommitChanges();
                     var pen = setup.CreateObject<ItemMaster>();
                     pen.ItemType = eItemType.Stationary; pen.ItemCode = "P"; pen.ItemName = "Pen"; pen.ShortName = "Pe";
@@ -233,10 +233,7 @@ namespace ZalroTor.Tests
                     app.Logon();
                     IObjectSpace setup = app.CreateObjectSpace();
                     var school = setup.FindObject<School>(null);
-                    var store = setup.CreateObject<ERPMaster>();
-                    store.MasterName = ERPMaster.ERPMasterName.Department; store.Description = "Store"; store.DepartmentType = DepartmentType.Store;
-                    var office = setup.CreateObject<ERPMaster>();
-                    office.MasterName = ERPMaster.ERPMasterName.Department; office.Description = "Office"; office.DepartmentType = DepartmentType.Admin;
+                    ERPMaster store = Department(setup, "Store", DepartmentType.Store), office = Department(setup, "Office", DepartmentType.Admin);
                     foreach (var (remarks, items) in new[] { ("Three items", new[] { "Pencil", "Eraser", "Ruler" }), ("Pens", new[] { "Pen" }) })
                     {
                         var requisition = setup.CreateObject<ItemRequisitionMaster>();
