@@ -537,6 +537,34 @@ namespace ZalroTor.Tests
             }
         }
 
+        // With Accounts on (receipt-wise), AD1's receipt opened from the receipt list and saved twice, its cheque number
+        // changed each time, keeps the rows of the first save, all under its receipt code.
+        [Fact]
+        public void ReceiptSavedTwiceInItsDetailViewKeepsItsLedgerRows()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(SaveReceiptTwice), "admin");
+        }
+        static void SaveReceiptTwice()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                Window main = TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                var view = (DetailView)app.Windows.Last().View;
+                Window window = app.Windows.Last();
+                string[] once = null;
+                foreach (var no in new[] { "C1", "C2" })
+                {
+                    ((Control)view.FindItem("ChequeDDChallanNo").Control).Text = no;
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    once = once ?? LedgerRows(app);
+                }
+                Assert.Equal(once, LedgerRows(app));
+                string code = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single().ReceiptCode;
+                Assert.All(app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Accounts.LedgerBook>(), l => Assert.Equal(code, l.VoucherNo));
+            }
+        }
+
         // Day-wise posting (Settings' fee receipt posting Consolidated): "Accounts" on one receipt writes the day's pair
         // over both students' receipts and marks the chosen receipt Posted.
         [Fact]

@@ -212,7 +212,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 string s = PrefixCode(ClassInfo, "");
                 strReceiptNo = Convert.ToString(ReceiptNo);
                 // The number is left-padded to four digits: 37 becomes "0037", while 12345 stays
-                // as it is. The prefix is then left in strReceiptNo for the ledger voucher number.
+                // as it is.
                 string returnString = s + strReceiptNo.PadLeft(4, '0'); strReceiptNo = s; return returnString;
             }
         }
@@ -223,8 +223,6 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             {
                 string s = PrefixCode(ClassInfo, FeeReceiptScreenType.ToString());
                 strFeeReceiptNo = Convert.ToString(FeeReceiptNo);
-                // The prefix is again stored in strReceiptNo, not strFeeReceiptNo. Reading either
-                // code property therefore sets the prefix that ledger posting later appends to.
                 string returnString = s + strFeeReceiptNo.PadLeft(4, '0'); strReceiptNo = s; return returnString;
             }
         }
@@ -743,12 +741,9 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             ZalroTor.Module.BusinessObjects.Master.School objSchool = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
             ZalroTor.Module.BusinessObjects.Master.FinanceYearMaster objYear = ObjectSpace.FindObject<ZalroTor.Module.BusinessObjects.Master.FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
 
-            // strReceiptNo is expected to already hold the prefix that the ReceiptCode or
-            // FeeReceiptCode getter leaves in it, so the voucher number becomes prefix plus the
-            // four-digit receipt number. For example, prefix "FR" and ReceiptNo 37 give "FR0037".
-            // Because this is an append, the result depends on what the field held before this
-            // call.
-            strReceiptNo += Convert.ToString(ReceiptNo).PadLeft(4, '0');
+            // The voucher number is the receipt code: prefix plus the four-digit receipt number.
+            // For example, prefix "FR" and ReceiptNo 37 give "FR0037".
+            strReceiptNo = ReceiptCode;
 
             // delete the entries
             LedgerBook objReceiptDelete = ObjectSpace.FindObject<LedgerBook>(CriteriaOperator.Parse("[VoucherNo] = ? And VoucherName = 'FeeReceipt' And SchoolId = ?"
