@@ -1120,7 +1120,8 @@ namespace ZalroTor.Tests
         // Application fees, posted day-wise (the shipped setting) to the Forms ledger against Cash: the year's settings
         // name the Application Form fee (300), which the school takes with each enquiry given an application number.
         // Student Enquiry → New: Anu (application E1) → Save previews Anu's receipt of 300, once; Bala, with none, saves without.
-        // Application Fee → New for the enquiry Bala, 250 → Save previews Bala's receipt of 250.
+        // Application Fee → New for the enquiry Bala, 250 → Save previews Bala's receipt of 250; its amount made 275 → Save
+        // again posts the day's 575 (Anu's 300 and Bala's 275) and previews 275.
         [Fact]
         public void ApplicationFeeSavedFromTheEnquiryOrItsOwnViewPreviewsItsReceipt()
         {
@@ -1172,6 +1173,11 @@ namespace ZalroTor.Tests
                 text = PreviewText();
                 Assert.Contains("Student:  Bala", text);
                 Assert.Contains("Total:  250.00", text);
+
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Amount").Control).EditValue = 275.0;
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                Assert.Equal(new[] { "Cash 0/575", "Forms 575/0" }, LedgerRows(app));
+                Assert.Contains("Total:  275.00", PreviewText());
             }
         }
 
@@ -1200,6 +1206,52 @@ namespace ZalroTor.Tests
                 string text = PreviewText();
                 Assert.Contains("Student:  Boy  No1  Adm No:  AP1", text);
                 Assert.Contains("Total:  400.00", text);
+            }
+        }
+
+        // With Accounts on and registration fees posted receipt-wise: Registration Fee → New for AP1, the Registration
+        // fee (no ledger), 400 → Save shows the missing-ledger message; the Registration Form fee (ledger Forms) chosen
+        // instead → Save posts the pair of 400 (Forms debit, Cash credit).
+        [Fact]
+        public void RegistrationFeeSavedAgainAfterTheMissingLedgerMessagePostsItsPair()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PostRegistrationFeeAfterMessage), "admin");
+        }
+        static void PostRegistrationFeeAfterMessage()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var school = os.FindObject<School>(null);
+                foreach (var name in new[] { "Registration", "Registration Form" })
+                {
+                    var fee = os.CreateObject<FeeMaster>();
+                    fee.FeeName = name; fee.CollectOn = FeeReceiptScreenType.RegistrationFeeReceipt; fee.SchoolId = school;
+                    var ledger = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                    ledger.LedgerName = name == "Registration" ? "Cash" : "Forms"; ledger.SchoolId = school;
+                    ledger.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>(); ledger.GroupName.GroupName = ledger.LedgerName;
+                    if (name != "Registration") fee.Ledger = ledger;
+                }
+                var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                settings.Accounts = true;
+                settings.MiscellaneousFee = ePostLedger.ReceiptWise;
+                os.SetModified(settings);
+                os.CommitChanges();
+                DetailView view = NewRecord(app, "RegistrationFee_ListView");
+                Choose(view, "ApplicantName", (StudentApplication a) => a.ApplicationNo == "AP1");
+                Choose(view, "FeeName", (FeeMaster f) => f.FeeName == "Registration");
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Amount").Control).EditValue = 400.0;
+                string message = null;
+                WhenShown<Form>(f => { message = f.GetType().Name; f.Close(); }, "");
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                Assert.Equal("MessageBoxForm", message);
+                Assert.Empty(LedgerRows(app));
+
+                Choose(view, "FeeName", (FeeMaster f) => f.FeeName == "Registration Form");
+                app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute();
+                Assert.Equal(new[] { "Cash 0/400", "Forms 400/0" }, LedgerRows(app));
             }
         }
     }

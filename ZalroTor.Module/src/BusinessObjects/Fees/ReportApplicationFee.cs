@@ -90,9 +90,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 }
                 else
                     Rt = (ApplicationFee)this.View.CurrentObject;
-                // Must come before any CommitChanges below. Once the handler is removed, this view
-                // will not post again on later saves.
+                // Must come before any CommitChanges below. The handler is attached again when
+                // the posting ends, so later saves in this view post again.
                 this.View.ObjectSpace.Committed -= new EventHandler(ObjectSpace_Committed);
+                try
+                {
                 DataLocation DataLocation = base.ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                 AcademicYearMaster AcademicYearMaster = base.ObjectSpace.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
                 School School = base.ObjectSpace.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()"));
@@ -369,6 +371,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             base.ObjectSpace.CommitChanges();
                         }
                     }
+                }
+                }
+                finally
+                {
+                    this.View.ObjectSpace.Committed += new EventHandler(ObjectSpace_Committed);
                 }
             }
 

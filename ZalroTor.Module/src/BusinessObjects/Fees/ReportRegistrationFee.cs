@@ -68,9 +68,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                     registrationfee = (RegistrationFee)View.CurrentObject;
                 // The handler unsubscribes itself before any CommitChanges below. Each of those
                 // commits raises Committed again, and without this the posting would re-enter and
-                // repeat. It is not re-subscribed here, so later saves in the same view do not
-                // post again until the controller is activated anew.
+                // repeat. It is subscribed again when the posting ends.
                 View.ObjectSpace.Committed -= ObjectSpace_Committed;
+                try
+                {
                 IObjectSpace os = (IObjectSpace)sender;
                 Session _session = ((XPObjectSpace)os).Session;
                 DataLocation datalocation = ObjectSpace.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
@@ -317,6 +318,11 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                             ObjectSpace.CommitChanges();
                         }
                     }
+                }
+                }
+                finally
+                {
+                    View.ObjectSpace.Committed += ObjectSpace_Committed;
                 }
             }
             // The report is found by its display name. Its preview is filtered on ApplicantName,
