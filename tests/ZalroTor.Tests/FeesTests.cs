@@ -236,6 +236,53 @@ namespace ZalroTor.Tests
             }
         }
 
+        // AD1 paid 2000 of Term1 on an earlier receipt; a receipt then taken through the fee due list with both dues ticked
+        // shows on its Term1 line the 2000 paid before and nothing left to pay, as it reads when opened again.
+        [Fact]
+        public void ReceiptLineShowsWhatWasPaidBeforeAndItsBalance()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(PayTheRestOfTerm1), "admin");
+        }
+        static void PayTheRestOfTerm1()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var receipt = os.CreateObject<FeeReceipt>();
+                receipt.StudentName = Student(os, "AD1");
+                receipt.SchoolId = receipt.StudentName.SchoolId;
+                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                // Term1 of the tuition fee named by the term the fee due list finds by its description.
+                var term1 = os.GetObjects<FeeStructure>().Single(f => f.Amount == 5000);
+                term1.FeeIndex = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = ? And Description = 'Term1'", ((int)eFeeType.Term).ToString()));
+                os.SetModified(term1);
+                var line = os.CreateObject<FeeReceiptDetail>();
+                line.FeeType = term1.FeeType; line.FeeIndex = term1.FeeIndex; line.FeeName = term1.FeeName;
+                line.FeeAmount = line.NetAmount = 5000; line.Payable = 2000;
+                receipt.FeeReceiptDetails.Add(line);
+                os.CommitChanges();
+
+                DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                Window window = app.Windows.Last();
+                Choose(view, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
+                WhenShown<ShowFeeDueList_frm>(f =>
+                {
+                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                });
+                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                var saved = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single(r => r.ReceiptNo == 2).FeeReceiptDetails.Single(d => d.NetAmount == 5000);
+                Assert.Equal(3000, saved.Payable);
+                Assert.Equal(2000, saved.PaidAmount);
+                Assert.Equal(0, saved.BalanceAmount);
+            }
+        }
+
         // Two boys with a challan each: the challan reference of AD1 (as AD1's credit sales bill reads it) holds AD1's
         // challan only.
         [Fact]

@@ -184,7 +184,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         {
             get
             {
-                if (IsLoading && !IsSaving && dblPaidAmount == 0)
+                if (!IsLoading && !IsSaving && dblPaidAmount == 0)
                     fnUpdatePaidAmount();
                 return dblPaidAmount;
             }
@@ -289,7 +289,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         /// </summary>
         void fnUpdatePaidAmount()
         {
-            if (ReceiptNo == null)
+            if (ReceiptNo == null || ReceiptNo.StudentName == null || FeeIndex == null || FeeName == null)
                 return;
             object objMax = 0;
             // A new line is not yet numbered, so the bound is the highest existing receipt number
