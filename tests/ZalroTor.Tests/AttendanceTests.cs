@@ -211,6 +211,45 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Register on its list, class-wise for class I: OK with the month's 0 working days warns and keeps the dialog
+        // open; 22 typed and OK makes I-A's register; the dialog opens again with class I and no section, and Cancel ends.
+        [Fact]
+        public void RegisterRefusesZeroWorkingDaysAndReopensAfterAClassWiseRound()
+        {
+            ProgramTests.RunInOwnDomain(ClassWiseRegister, "admin");
+        }
+        static void ClassWiseRegister()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "AttendanceRegisterMast_ListView");
+                    DialogResult afterZero = DialogResult.None;
+                    var shown = Execute<StudRegister_frm>(main.GetController<StudentRegister>().Actions["Register"], f =>
+                    {
+                        f.radioGroup1.SelectedIndex = 1;
+                        f.cboClass.SelectedItem = "I";
+                        f.Dt1.Value = Day;
+                        f.cboatt.SelectedItem = eAttend.P;
+                        Click(f, "btnOk");
+                        afterZero = f.DialogResult;
+                        f.txtWork.Text = "22";
+                        Click(f, "btnOk");
+                    }, f => Click(f, "btnCancel"));
+                    Assert.Equal(new[] { "Exists" }, shown);
+                    Assert.NotEqual(DialogResult.OK, afterZero);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    AttendanceRegisterMast register = os.GetObjects<AttendanceRegisterMast>().Single();
+                    Assert.Equal("I A 22", register.ClassName.ClassName + " " + register.SectionName.SectionName + " " + register.TotalWorkingDays);
+                    Assert.Equal(3, os.GetObjects<AttendanceRegisterDet>().Count);
+                }
+            });
+        }
+
         // Student Attendance → New: class I and section A chosen list I-A's three students; the day typed after them
         // builds the list again, and Save stores each student once.
         [Fact]

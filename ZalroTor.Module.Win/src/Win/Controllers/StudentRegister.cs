@@ -125,7 +125,7 @@ namespace ZalroTor.Module.Win.Controllers
                 if (objClass != null)
                 {
                     AddNew_frm.cboClass.Text = objClass.ClassName;
-                    AddNew_frm.cboSection.Text = objSection.SectionName;
+                    if (objSection != null) AddNew_frm.cboSection.Text = objSection.SectionName;
                     AddNew_frm.Dt1.Value = objdate;
                     AddNew_frm.txtWork.Text = WorkDays.ToString();
                     AddNew_frm.cboatt.Text = objatt;

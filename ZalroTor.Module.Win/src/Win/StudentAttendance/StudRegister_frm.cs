@@ -109,12 +109,11 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                     DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Class must not be empty", "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); valid = false;  
                 } 
             }
-            // This check shows a message but does not clear valid, so a month with zero working
-            // days still lets the dialog close with OK. Non-numeric text throws here, which the
-            // caller swallows, leaving the dialog open.
+            // A month with zero working days keeps the dialog open. Non-numeric text throws here,
+            // which the caller swallows, leaving the dialog open.
             if (Convert.ToInt32(txtWork.Text) < 1) {
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("This Month Total Working Days Must not be empty", "Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    
+                valid = false;
             } 
             if (cboatt.Text == "") {
                 DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show("Attendance Mode Not Selected", "Infomation", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
