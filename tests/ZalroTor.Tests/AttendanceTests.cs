@@ -250,6 +250,45 @@ namespace ZalroTor.Tests
             });
         }
 
+        // AD1 on leave from the Monday (full day) to the day, forenoon only, applied after the month's register is made;
+        // AD1 typed in the Register dialog with Enter marks the day LP (leave in the forenoon, present after).
+        [Fact]
+        public void RegisterMarksTheLastDayOfALeaveByItsEndSession()
+        {
+            ProgramTests.RunInOwnDomain(LastDayOfLeave, "admin");
+        }
+        static void LastDayOfLeave()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    MakeClass(app.CreateObjectSpace());
+                    Window main = app.ShowMainWindow();
+                    MakeRegister(app, main, eAttend.P);
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var leave = os.CreateObject<StudentLeaveApplication>();
+                    leave.StudentName = os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = 'AD1'"));
+                    leave.FromDate = Day.AddDays(-2); leave.FromSession = StudentLeaveApplication.eLeaveSession.FullDay;
+                    leave.ToDate = Day; leave.ToSession = StudentLeaveApplication.eLeaveSession.Morning;
+                    leave.SchoolId = os.FindObject<School>(null);
+                    leave.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    leave.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    os.CommitChanges();
+                    Execute<StudRegister_frm>(main.GetController<StudentRegister>().Actions["Register"], f =>
+                    {
+                        var admission = (Control)f.Controls.Find("textEdit1", true).Single();
+                        admission.Text = "AD1";
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(admission, new object[] { new KeyEventArgs(Keys.Return) });
+                        admission.Text = "";
+                        Click(f, "btnCancel");
+                    });
+                    Assert.Equal(new[] { "AD1 LP", "AD2 P", "AD3 P" }, app.CreateObjectSpace().GetObjects<AttendanceRegisterDet>().Select(d => d.StudentName.StudentName.AdmissionNo + " " + d.D8).OrderBy(x => x));
+                }
+            });
+        }
+
         // Student Attendance → New: class I and section A chosen list I-A's three students; the day typed after them
         // builds the list again, and Save stores each student once.
         [Fact]

@@ -246,9 +246,8 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                                     else if (lap.FromDate != lap.ToDate)
                                     {
                                         // For a multi-day leave, the first day is keyed on
-                                        // FromSession, the last day on ToSession for FullDay and
-                                        // on FromSession for ForenoonOnly, and every day in
-                                        // between is written as L.
+                                        // FromSession, the last day on ToSession, and every day
+                                        // in between is written as L.
                                         if (lap.FromDate.Date == Dt1.Value.Date)
                                         {
                                             if (lap.FromSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
@@ -257,7 +256,7 @@ namespace ZalroTor.Module.Win.StudentAttendance {
                                         else if (lap.ToDate.Date == Dt1.Value.Date)
                                         {
                                             if (lap.ToSession == StudentLeaveApplication.eLeaveSession.FullDay) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L);
-                                            if (lap.FromSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L); 
+                                            if (lap.ToSession == StudentLeaveApplication.eLeaveSession.Morning) d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.LP); 
                                         }
                                         else
                                             d.SetMemberValue("D" + Dt1.Value.Day.ToString("#"), eAttend.L); 
