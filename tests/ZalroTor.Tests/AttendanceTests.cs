@@ -211,6 +211,40 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Attendance on its list, class-wise for class I, which has a second section B without students: the header of
+        // I-B breaks its rule (no student rows), and the user is shown the error.
+        [Fact]
+        public void AttendanceForAClassWithAnEmptySectionShowsTheError()
+        {
+            ProgramTests.RunInOwnDomain(EmptySectionHeader, "admin");
+        }
+        static void EmptySectionHeader()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    MakeClass(os);
+                    var b = os.CreateObject<SectionMaster>();
+                    b.ClassID = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'")); b.SectionName = "B"; b.MaxStudent = 40;
+                    b.Medium = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 139"));
+                    os.CommitChanges();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "AttendanceMaster_ListView");
+                    var shown = Execute<StuAttendanceGenerate_frm>(main.GetController<StudentAttendance>().Actions["Attendance"], f =>
+                    {
+                        f.radioGroup1.SelectedIndex = 1;
+                        f.cboClass.Text = "I";
+                        f.Dt1.Value = Day;
+                        Click(f, "btnOk");
+                    });
+                    Assert.Equal(new[] { "Error" }, shown);
+                }
+            });
+        }
+
         // Register on its list, class-wise for class I: OK with the month's 0 working days warns and keeps the dialog
         // open; 22 typed and OK makes I-A's register; the dialog opens again with class I and no section, and Cancel ends.
         [Fact]

@@ -210,9 +210,9 @@ namespace ZalroTor.Module.Win.Controllers
                 }
 
             }//try block
-            catch
+            catch (Exception ex)
             {
-
+                DevExpress.ExpressApp.Win.Core.Messaging.DefaultMessaging.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
