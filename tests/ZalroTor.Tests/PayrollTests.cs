@@ -424,7 +424,8 @@ namespace ZalroTor.Tests
 
         // "Process Attendance" on the manual attendance list for April 2027; the employees' category has Tuesday off
         // and marks an off day absent when leave follows it. Anand's paid leave runs from the 8th's second half to
-        // the 12th's first half: only those two days are half-days. Bala's leave on the 21st and 22nd makes the
+        // the 12th's first half: only those two days are half-days, and the application charges the 4 days of leave the
+        // sheet counts. Bala's leave on the 21st and 22nd makes the
         // Tuesday before it absent.
         [Fact]
         public void ProcessAttendanceMarksWeekOffsLeaveAndItsHalfDays()
@@ -466,6 +467,7 @@ namespace ZalroTor.Tests
                     IManualAttendance anand = sheet("Anand"), bala = sheet("Bala");
                     Assert.Equal(new[] { "W", "P/HL", "L", "L", "L", "P/HL", "W" }, new[] { anand.Six, anand.Eight, anand.Nine, anand.Ten, anand.Eleven, anand.Twelve, anand.Thirteen });
                     Assert.Equal(new[] { 4.0, 4.0 }, new[] { anand.WeekOff, anand.Leave });
+                    Assert.Equal(anand.Leave, fresh.FindObject<ILeaveApplication>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, "Anand"))).LeaveDays);
                     Assert.Equal(new[] { "A", "L", "L" }, new[] { bala.Twenty, bala.TwentyOne, bala.TwentyTwo });
                 }
             });

@@ -142,7 +142,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
         }
         /// <summary>
         /// Mixed sessions take half a day off: 3 days from first half to first half gives 2.5.
-        /// Second half to first half counts as full days.
+        /// Second half to first half takes a half day off at each end: 5 days give 4.
         /// </summary>
         public static double Get_LDay(ILeaveApplication leaveApplication, IObjectSpace os)
         {
@@ -150,7 +150,7 @@ namespace ZalroTor.Module.BusinessObjects.Payroll
             if (leaveApplication.FromSession == eLeaveSession.FirstHalf && leaveApplication.ToSession == eLeaveSession.SecondHalf)
                 leaveDays = leaveApplication.NoOfDays;
             else if (leaveApplication.FromSession == eLeaveSession.SecondHalf && leaveApplication.ToSession == eLeaveSession.FirstHalf)
-                leaveDays = leaveApplication.NoOfDays;
+                leaveDays = leaveApplication.NoOfDays - 1;
             else
                 leaveDays = Convert.ToDouble(leaveApplication.NoOfDays) - 0.5;
 
