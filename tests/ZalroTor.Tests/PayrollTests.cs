@@ -423,10 +423,10 @@ namespace ZalroTor.Tests
         }
 
         // "Process Attendance" on the manual attendance list for April 2027; the employees' category has Tuesday off
-        // and marks an off day absent when leave follows it. Anand's paid leave runs from the 8th's second half to
-        // the 12th's first half: only those two days are half-days, and the application charges the 4 days of leave the
-        // sheet counts. Bala's leave on the 21st and 22nd makes the
-        // Tuesday before it absent.
+        // and marks an off day absent when leave follows it; the 1st is a holiday. Anand's paid leave runs from the
+        // 8th's second half to the 12th's first half: only those two days are half-days, and the application charges
+        // the 4 days of leave the sheet counts. Bala's leave on the 21st and 22nd makes the Tuesday before it absent,
+        // and his leave on the 2nd the holiday on the 1st.
         [Fact]
         public void ProcessAttendanceMarksWeekOffsLeaveAndItsHalfDays()
         {
@@ -455,6 +455,9 @@ namespace ZalroTor.Tests
                     };
                     apply("Anand", new DateTime(2027, 4, 8), 5, eLeaveSession.SecondHalf, eLeaveSession.FirstHalf);
                     apply("Bala", new DateTime(2027, 4, 21), 2, eLeaveSession.FirstHalf, eLeaveSession.SecondHalf);
+                    apply("Bala", new DateTime(2027, 4, 2), 1, eLeaveSession.FirstHalf, eLeaveSession.SecondHalf);
+                    var holiday = os.CreateObject<IHolidayMaster>();
+                    holiday.Name = "Founders' Day"; holiday.HolidayOn = holiday.HolidayTo = new DateTime(2027, 4, 1);
                     os.Session.CommitChanges();
 
                     Window window = app.ShowMainWindow();
@@ -469,6 +472,7 @@ namespace ZalroTor.Tests
                     Assert.Equal(new[] { 4.0, 4.0 }, new[] { anand.WeekOff, anand.Leave });
                     Assert.Equal(anand.Leave, fresh.FindObject<ILeaveApplication>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, "Anand"))).LeaveDays);
                     Assert.Equal(new[] { "A", "L", "L" }, new[] { bala.Twenty, bala.TwentyOne, bala.TwentyTwo });
+                    Assert.Equal(new[] { "H", "A", "L" }, new[] { anand.One, bala.One, bala.Two });
                 }
             });
         }

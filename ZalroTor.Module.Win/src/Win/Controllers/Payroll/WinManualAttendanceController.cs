@@ -170,15 +170,15 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                             row[(i).ToString()] = "A";
                     }
                     // An off day followed by leave turns the off day into "A", e.g. W on the 4th
-                    // and L on the 5th marks the 4th absent. The last day is compared with "No", so
-                    // it is never changed here.
+                    // and L on the 5th marks the 4th absent. The last day has no next day here, so
+                    // it is never changed.
                     if (employee.Category.MarkAbsentSufix == true)
                     {
-                        string Class1 = fnDayIsLeave(row[(i).ToString()].ToString());
-                        string Class2 = (i == DaysInMonth1) ? "No" : fnDayIsLeave(row[(i + 1).ToString()].ToString());
+                        string Class1 = fnDayIsLeave(row[(i - 1).ToString()].ToString());
+                        string Class2 = fnDayIsLeave(row[(i).ToString()].ToString());
 
                         if (Class1 == "Off" && Class2 == "On")
-                            row[(i).ToString()] = "A";
+                            row[(i - 1).ToString()] = "A";
                     }
                     // Marks an off day "A" only when leave falls on both sides of it; the guard
                     // leaves the last day of the month unchecked.
