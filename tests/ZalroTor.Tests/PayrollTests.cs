@@ -510,6 +510,31 @@ namespace ZalroTor.Tests
             });
         }
 
+        // DA's formula entered with a typo, [BASC]: "Allowance Reset" cannot rebuild Anand's rows from it and stops there,
+        // showing the error rather than passing for done.
+        [Fact]
+        public void AllowanceResetShowsTheErrorThatStopsIt()
+        {
+            ProgramTests.RunInOwnDomain(ResetWithBadFormula, "admin");
+        }
+        static void ResetWithBadFormula()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    SetUpPayroll(app);
+                    AddEmployees(app);
+                    EnterFormula(app, "[BASC] * 0.1 + 500");
+                    Window window = app.ShowMainWindow();
+                    ProgramTests.Show(app, window, app.CreateListView(app.CreateObjectSpace(), typeof(IAllowanceDeduction), true));
+                    var warnings = Execute<Form>(window.GetController<WinResetAllowance>().Actions["Allowance Reset"], null);
+                    Assert.Contains("Warning!!!", warnings);
+                }
+            });
+        }
+
         // A loan of 12000 at 12 % over 12 months, scheduled from its detail view (shown in the main window) by
         // "Loan Scheduler" and saved:
         // flat interest charges 120 on the amount every month, reducing interest charges on what is left; both

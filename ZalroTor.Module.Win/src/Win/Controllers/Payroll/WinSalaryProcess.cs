@@ -69,7 +69,7 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         {
                         // Takes the text between the parentheses in the record's string form and
                         // parses it as a Guid. This throws if the form has no "(" or the text is
-                        // not a Guid. The catch below then closes the splash without a message.
+                        // not a Guid. The catch below then shows the error and closes the splash.
                         Guid MM = new Guid(Mrec.ToString().Replace(')', ' ').Split('(').GetValue(1).ToString().Trim());
                         // Removes the detail rows by direct SQL outside the object space. The
                         // object space does not track these deletions.
@@ -99,8 +99,9 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                 }
                     DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Reset Processing Completed");
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message.ToString(), "Warning!!!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm(false);  
                 }
             finally
