@@ -174,7 +174,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                         }
                         else
                         {
-                            return;
+                            continue;
                         }
 
 
@@ -252,9 +252,9 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 #endregion
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                XafMessageBox.ShowMessageBox(Application, ex.Message.ToString());
             }
             finally
             {
