@@ -477,6 +477,50 @@ namespace ZalroTor.Tests
             });
         }
 
+        // Class Items of class I: 2 notebooks at 50; then class I given section groups. Item Due Generate → New for class I with no
+        // section chosen, Generate ItemDue: each student's save is refused, so an error shows for each of the two students,
+        // no success message, and no dues are stored.
+        [Fact]
+        public void ItemDuesRefusedForEachStudentShowTheErrorAndNoSuccess()
+        {
+            ProgramTests.RunInOwnDomain(GenerateRefusedItemDues, "admin");
+        }
+        static void GenerateRefusedItemDues()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.MakeSchool(os);
+                    var one = os.FindObject<ClassMaster>(CriteriaOperator.Parse("ClassName = 'I'"));
+                    var nos = os.CreateObject<ERPMaster>(); nos.MasterName = ERPMaster.ERPMasterName.UnitOfMeasurement; nos.Description = "Nos";
+                    var item = os.CreateObject<ItemMaster>();
+                    item.ItemType = eItemType.NoteBook; item.ItemCode = item.ItemName = item.ShortName = "Notebook"; item.UnitOfMeasurement = nos;
+                    var classItem = os.CreateObject<ClassItems>();
+                    classItem.Class = one; classItem.ClassItemName = item; classItem.Quantity = 2; classItem.SalesRate = 50; classItem.SchoolId = one.SchoolId;
+                    classItem.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    os.CommitChanges();
+                    one.IsSectionGroupAvailable = true; os.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "ItemDueGenerate_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    FeesTests.Choose((DetailView)app.Windows.Last().View, "ClassName", (ClassMaster c) => c.ClassName == "I");
+                    var shown = new System.Collections.Generic.List<string>();
+                    var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) { shown.Add(f.Text); f.Close(); } };
+                    timer.Start();
+                    ((SimpleAction)app.Windows.Last().GetController<ZalroTor.Module.Win.Controllers.FeeDue.GenerateItemDueList>().Actions["GenerateItemDue"]).DoExecute();
+                    timer.Stop();
+                    Assert.Equal(new[] { "Error", "Error" }, shown);
+                    Assert.Empty(app.CreateObjectSpace().GetObjects<StudentItemMaster>());
+                }
+            });
+        }
+
         // The message with the caption, when it shows, answered with the button.
         static void Click(string caption, string button)
         {

@@ -53,7 +53,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
         /// <summary>
         /// For each student in the class with status N, A or T in the current academic year, this
         /// rebuilds the student's item dues from the matching ClassItems. Each student is committed
-        /// separately. Any exception skips only that student, with no message.
+        /// separately. Any exception skips only that student, and its message is shown.
         /// </summary>
         private void GenerateItemDueList_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
@@ -79,6 +79,7 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 return;
 
             SplashScreenManager.ShowForm(typeof(WaitForm1));
+            bool failed = false;
             foreach (ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection stu in cols)
             {
                 try
@@ -152,14 +153,17 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
            current.Session.Save(Master);
              ObjectSpace.CommitChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                failed = true;
+                Messaging.DefaultMessaging.Show("Error", stu.StudentName + " : " + ex.Message);
             }
        }
             View.ObjectSpace.Refresh();
             SplashScreenManager.CloseForm();
-            // This message is shown even when the catch skipped some students.
-            Messaging.DefaultMessaging.Show("Sucess", "Student List Sucessfully Generated...!");
+            // The success message is shown only when no student was skipped.
+            if (!failed)
+                Messaging.DefaultMessaging.Show("Sucess", "Student List Sucessfully Generated...!");
         }
     }
 }
