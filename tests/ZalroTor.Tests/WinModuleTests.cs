@@ -509,13 +509,13 @@ namespace ZalroTor.Tests
                     var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
                     newAction.DoExecute(newAction.Items.Single());
                     FeesTests.Choose((DetailView)app.Windows.Last().View, "ClassName", (ClassMaster c) => c.ClassName == "I");
-                    var shown = new System.Collections.Generic.List<string>();
+                    var shown = new System.Collections.Generic.List<System.Windows.Forms.Form>();
                     var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                    timer.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) { shown.Add(f.Text); f.Close(); } };
+                    timer.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && !shown.Contains(f)).ToList()) { shown.Add(f); f.Close(); } };
                     timer.Start();
                     ((SimpleAction)app.Windows.Last().GetController<ZalroTor.Module.Win.Controllers.FeeDue.GenerateItemDueList>().Actions["GenerateItemDue"]).DoExecute();
                     timer.Stop();
-                    Assert.Equal(new[] { "Error", "Error" }, shown);
+                    Assert.Equal(new[] { "Error", "Error" }, shown.Select(f => f.Text));
                     Assert.Empty(app.CreateObjectSpace().GetObjects<StudentItemMaster>());
                 }
             });
