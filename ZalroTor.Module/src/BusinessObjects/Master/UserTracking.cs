@@ -142,9 +142,9 @@ namespace ZalroTor.Module.BusinessObjects.Master
             // Takes the text between the first "(" and the closing ")" of Captions.UTOid and reads
             // it as the session Guid; a value without "(" throws here.
             Guid UT = new Guid(Captions.UTOid.ToString().Replace(')', ' ').Split('(').GetValue(1).ToString().Trim());
-            // The time is written with the current culture's DateTime format, so the database must
-            // parse that format.
-            Func.ExecuteQuery("Update UserTracking set LogoutDateTime = '" + DateTime.Now.ToString() + "' where " + " Oid = '" + UT.ToString() + "'");
+            // The time is written in the ISO 8601 form yyyy-MM-ddTHH:mm:ss, which the database reads
+            // the same whatever the machine's culture or the server's date format.
+            Func.ExecuteQuery("Update UserTracking set LogoutDateTime = '" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' where " + " Oid = '" + UT.ToString() + "'");
             // Runs after the update so the session is stamped before the application shuts down.
             base.ExitApplication();
         }
