@@ -217,6 +217,36 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // Fine Setting → New, class-wise: with Daywise amounts a new row shows its Per Days, with Fixed amounts it hides it.
+        [Fact]
+        public void FineRowShowsPerDaysForDaywiseAmounts()
+        {
+            ProgramTests.RunInOwnDomain(ShowFinePerDays, "admin");
+        }
+        static void ShowFinePerDays()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "FineSetting_ListView");
+                    var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                    newAction.DoExecute(newAction.Items.Single());
+                    var fine = (DetailView)app.Windows.Last().View;
+                    ((DevExpress.XtraEditors.ComboBoxEdit)fine.FindItem("FineType").Control).EditValue = ZalroTor.Module.BusinessObjects.Settings.FineSetting.eFineType.ClassWise;
+                    var row = ProgramTests.NewRow(app, fine, "Detail");
+                    Func<ZalroTor.Module.BusinessObjects.Settings.FineSetting.eAmountType, ViewItemVisibility?> perDays = amounts =>
+                    {
+                        ((DevExpress.XtraEditors.ComboBoxEdit)fine.FindItem("AmountType").Control).EditValue = amounts;
+                        return row.Frame.GetController<DevExpress.ExpressApp.ConditionalAppearance.AppearanceController>().GetAppearance("ViewItem", "PerDays", row.CurrentObject).Visibility;
+                    };
+                    Assert.NotEqual(ViewItemVisibility.Hide, perDays(ZalroTor.Module.BusinessObjects.Settings.FineSetting.eAmountType.Daywise));
+                    Assert.Equal(ViewItemVisibility.Hide, perDays(ZalroTor.Module.BusinessObjects.Settings.FineSetting.eAmountType.Fixed));
+                }
+            });
+        }
         // General Store Issues → New, of type Requisition: the Office's requisition of three items chosen and then its
         // requisition of pens instead leaves the issue with the pens' line alone.
         [Fact]

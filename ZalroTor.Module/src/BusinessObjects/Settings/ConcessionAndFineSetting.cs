@@ -334,11 +334,11 @@ namespace ZalroTor.Module.BusinessObjects.Settings
         }
 
         /// <summary>
-        /// Required only when the parent's FineType is 2, and hidden when it is 1. This is keyed on
-        /// FineType, not on the parent's AmountType.
+        /// Required only when the parent's AmountType is Daywise (2), and hidden when it is Fixed
+        /// (1).
         /// </summary>
-        [RuleRequiredField("RuleRequiredField for FineSettingDetail.PerDays", DefaultContexts.Save, TargetCriteria = "AmountType.FineType=2")]
-        [Appearance("PerDays", Visibility = ViewItemVisibility.Hide, Criteria = "AmountType.FineType=1")]
+        [RuleRequiredField("RuleRequiredField for FineSettingDetail.PerDays", DefaultContexts.Save, TargetCriteria = "AmountType.AmountType=2")]
+        [Appearance("PerDays", Visibility = ViewItemVisibility.Hide, Criteria = "AmountType.AmountType=1")]
         public int PerDays
         {
             get { return intDays; }
