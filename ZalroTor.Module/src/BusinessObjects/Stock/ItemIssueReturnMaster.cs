@@ -300,6 +300,7 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             if (ReturnNo != null) edit = ReturnNo.edit;
         }
         bool CallFromLoad = false;
+        bool Cancel_Edit = false;
         public bool edit = Captions.EditReceiptPayable;
         protected override void OnLoaded()
         {
@@ -307,6 +308,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             CallFromLoad = true;
             // Keeps the quantity as loaded.
             dblOldQuantity = dblQuantity;
+            // Keeps the Cancel value as loaded so OnSaving can tell whether it changed.
+            Cancel_Edit = Cancel;
             // Lines of an unnumbered return stay editable. Lines of a numbered return follow the
             // global setting.
             if (ReturnNo.ReturnNo == 0)
@@ -350,13 +353,14 @@ namespace ZalroTor.Module.BusinessObjects.Stock
                         if (Fifoitem.IssuedItemName != null)
                         {
                             // Only rows drawn from requisition-type issues touch requisition
-                            // quantities. Rows drawn from sales bills have no IssuedItemName and
-                            // are skipped.
-                            if (Fifoitem.IssuedItemName.IssueNo.IssueType == eIssueType.Requisistion)  UpdateRequisitionQuantity(Fifoitem);
+                            // quantities, on the line's first save or when Cancel changed. Rows
+                            // drawn from sales bills have no IssuedItemName and are skipped.
+                            if (Fifoitem.IssuedItemName.IssueNo.IssueType == eIssueType.Requisistion && (Session.IsNewObject(this) || Cancel_Edit != Cancel))  UpdateRequisitionQuantity(Fifoitem);
                         }
                     }
                 }
             }
+            Cancel_Edit = Cancel;
             if (!IsLoading && IsSaving)
             {
                  UpdateRequisitionStatus(false);
