@@ -256,7 +256,8 @@ namespace ZalroTor.Tests
         }
 
         // The progress entry list of a user whose academic department grants X / A and IX / B (the shipped admin, who has no
-        // staff member) opens with the entries of those two sections, not those of X / B or IX / A.
+        // staff member) opens with the entries of those two sections, not those of X / B or IX / A; a row of the department
+        // with no class chosen yet grants nothing and the list still opens.
         [Fact]
         public void ProgressEntryListShowsOnlyTheSectionsTheAcademicDepartmentGrants()
         {
@@ -289,6 +290,7 @@ namespace ZalroTor.Tests
                         }
                     }
                 }
+                os.CreateObject<UserRightAcademic>().UserRightDept = right;
                 ((XPObjectSpace)os).Session.CommitChanges();
 
                 ListView list = ShowList<ProgressEntry>(app, app.ShowMainWindow(), app.CreateObjectSpace());

@@ -72,14 +72,14 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                     {                   
                         // Explicit class/section rows on the department rights take precedence
                         // over class in-charge assignments.
-                        string[] CategoriesInRights = DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName.ClassName).ToArray();
+                        string[] CategoriesInRights = DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName?.ClassName).ToArray();
                         if (CategoriesInRights.Count() > 0)
                         {
-                            string[] SectionRights = DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName.SectionName).ToArray();
+                            string[] SectionRights = DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName?.SectionName).ToArray();
                             if (SectionRights.Count() > 0)
                             {
                                 // Each granted row's class and section are matched as one pair.
-                                c = CriteriaOperator.Or(DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName.SectionName))));
+                                c = CriteriaOperator.Or(DepartmentRights.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("ClassName.ClassName", row.ClassName?.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName?.SectionName))));
                                 View.CollectionSource.Criteria["FilterBySubject"] = c;
                             }
                             else
