@@ -298,6 +298,48 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A mark entry setting the in-charge has marked Completed is locked for a user who is not an administrator (its
+        // planning, subject, document and status can no longer be changed); one still in progress is not.
+        [Fact]
+        public void CompletedMarkEntrySettingIsLockedForOtherUsers()
+        {
+            ProgramTests.RunInOwnDomain(OpenCompletedMarkEntrySetting, "admin");
+        }
+        static void OpenCompletedMarkEntrySetting()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    UserAccess user = os.CreateObject<UserAccess>();
+                    user.UserName = "clerk"; user.School = os.FindObject<School>(null); user.SetPassword("pw");
+                    os.CreateObject<MarkEntrySetting>().InchargeStatus = TaskStatus.Completed;
+                    os.CreateObject<MarkEntrySetting>().InchargeStatus = TaskStatus.InProgress;
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                    app.Logoff();
+
+                    var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
+                    p.ObjectSpace = app.CreateObjectSpace();
+                    p.AcademicYear = p.AvailableAcademicYear.Single();
+                    p.School = p.AvailableSchools.Single();
+                    p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "clerk");
+                    p.Password = "pw";
+                    app.Logon();
+                    Window main = app.ShowMainWindow();
+                    IObjectSpace clerk = app.CreateObjectSpace();
+                    foreach (MarkEntrySetting setting in clerk.GetObjects<MarkEntrySetting>())
+                    {
+                        ProgramTests.Show(app, main, app.CreateDetailView(clerk, setting));
+                        var appearance = main.GetController<DevExpress.ExpressApp.ConditionalAppearance.AppearanceController>();
+                        foreach (string item in new[] { "PlanningName", "SubjectName", "Document", "InchargeStatus" })
+                            Assert.Equal(setting.InchargeStatus == TaskStatus.Completed ? false : (bool?)null, appearance.GetAppearance("ViewItem", item, setting).Enabled);
+                    }
+                }
+            });
+        }
+
         // The MarksEntry list from the navigation, filtered by an assessment (its filter action): FA1 shows both subjects'
         // FA1 entries, FA2 none.
         [Fact]

@@ -46,7 +46,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
         #region Instance variable
         protected IObjectSpace ObjectSpace { get; set; }
-        bool AdminUser = Captions.IsAdministrator;
+        [NonPersistent, Browsable(false)]
+        public bool AdminUser { get; } = Captions.IsAdministrator;
         #endregion
 
         #region constructor
@@ -83,11 +84,11 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         #region PlanningName
         /// <summary>
         /// Planning is locked once detail rows exist, and also for non-administrators once
-        /// InchargeStatus is set. Only plannings whose assessment has not yet started can be
+        /// InchargeStatus is Completed. Only plannings whose assessment has not yet started can be
         /// chosen.
         /// </summary>
         [Appearance("Disable for MarkEntrySetting.PlanningName", Enabled = false, Criteria = "MarkEntrySettingDetail.Count > 0")]
-        [Appearance("Appearance for MarkEntrySetting.PlanningName", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 'True'")]
+        [Appearance("Appearance for MarkEntrySetting.PlanningName", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 4")]
         [DataSourceCriteria("MasterId.AssessmentFromDate >= LocalDateTimeToday()")]
         public SectionExamPlanning PlanningName
         {
@@ -181,7 +182,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// Locked once detail rows exist, so detail rows never outlive a subject change.
         /// </summary>
         [Appearance("Disable for MarkEntrySetting.SubjectName", Enabled = false, Criteria = "MarkEntrySettingDetail.Count > 0")]
-        [Appearance("Appearance for MarkEntrySetting.SubjectName", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 'True'")]
+        [Appearance("Appearance for MarkEntrySetting.SubjectName", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 4")]
         [RuleRequiredField("RuleRequiredField for MarkEntrySetting.SubjectName", DefaultContexts.Save)]
         [ImmediatePostData]
         [DataSourceCriteria("SectionName.ClassID = '@This.ClassName' And SectionName = '@This.SectionName' And SubjectClosing = 'False'")]
@@ -193,7 +194,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         #endregion
 
         #region Document
-        [Appearance("Appearance for MarkEntrySetting.Document", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 'True'")]
+        [Appearance("Appearance for MarkEntrySetting.Document", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 4")]
         public FileData Document { get; set; }
         #endregion
 
@@ -237,7 +238,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         #endregion
 
         #region InchargeStatus
-        [Appearance("Appearance for MarkEntrySetting.InchargeStatus", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 'True'")]
+        [Appearance("Appearance for MarkEntrySetting.InchargeStatus", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 4")]
         public TaskStatus InchargeStatus
         {
             get { return ObjInchargeStatus; }
