@@ -298,6 +298,31 @@ namespace ZalroTor.Tests
             }
         }
 
+        // Logs off and on again as "clerk", a user of the school in no role, whom it adds; the clerk's main window.
+        static Window LogOnAsClerk(XafApplication app, IObjectSpace os)
+        {
+            UserAccess user = os.CreateObject<UserAccess>();
+            user.UserName = "clerk"; user.School = os.FindObject<School>(null); user.SetPassword("pw");
+            ((XPObjectSpace)os).Session.CommitChanges();
+            app.Logoff();
+            var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
+            p.ObjectSpace = app.CreateObjectSpace();
+            p.AcademicYear = p.AvailableAcademicYear.Single();
+            p.School = p.AvailableSchools.Single();
+            p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "clerk");
+            p.Password = "pw";
+            app.Logon();
+            return app.ShowMainWindow();
+        }
+
+        // Whether each item of the object's detail view, shown in the main window, is left enabled (null) or disabled.
+        static bool?[] Enabled(XafApplication app, Window main, IObjectSpace os, object obj, params string[] items)
+        {
+            ProgramTests.Show(app, main, app.CreateDetailView(os, obj));
+            var appearance = main.GetController<DevExpress.ExpressApp.ConditionalAppearance.AppearanceController>();
+            return items.Select(item => appearance.GetAppearance("ViewItem", item, obj).Enabled).ToArray();
+        }
+
         // A mark entry setting the in-charge has marked Completed is locked for a user who is not an administrator (its
         // planning, subject, document and status can no longer be changed); one still in progress is not.
         [Fact]
@@ -313,29 +338,43 @@ namespace ZalroTor.Tests
                 {
                     app.Logon();
                     IObjectSpace os = app.CreateObjectSpace();
-                    UserAccess user = os.CreateObject<UserAccess>();
-                    user.UserName = "clerk"; user.School = os.FindObject<School>(null); user.SetPassword("pw");
                     os.CreateObject<MarkEntrySetting>().InchargeStatus = TaskStatus.Completed;
                     os.CreateObject<MarkEntrySetting>().InchargeStatus = TaskStatus.InProgress;
-                    ((XPObjectSpace)os).Session.CommitChanges();
-                    app.Logoff();
-
-                    var p = (CustomLogonParameters)SecuritySystem.LogonParameters;
-                    p.ObjectSpace = app.CreateObjectSpace();
-                    p.AcademicYear = p.AvailableAcademicYear.Single();
-                    p.School = p.AvailableSchools.Single();
-                    p.LoginAs = p.AvailableUsers.Single(u => u.UserName == "clerk");
-                    p.Password = "pw";
-                    app.Logon();
-                    Window main = app.ShowMainWindow();
+                    Window main = LogOnAsClerk(app, os);
                     IObjectSpace clerk = app.CreateObjectSpace();
                     foreach (MarkEntrySetting setting in clerk.GetObjects<MarkEntrySetting>())
+                        Assert.Equal(Enumerable.Repeat(setting.InchargeStatus == TaskStatus.Completed ? false : (bool?)null, 4),
+                            Enabled(app, main, clerk, setting, "PlanningName", "SubjectName", "Document", "InchargeStatus"));
+                }
+            });
+        }
+
+        // A student's marks in a progress entry the in-charge has marked Completed are locked for a user who is not an
+        // administrator; those of an entry still in progress are not.
+        [Fact]
+        public void CompletedProgressEntryLocksItsMarksForOtherUsers()
+        {
+            ProgramTests.RunInOwnDomain(OpenCompletedProgressEntryDetail, "admin");
+        }
+        static void OpenCompletedProgressEntryDetail()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    foreach (TaskStatus status in new[] { TaskStatus.Completed, TaskStatus.InProgress })
                     {
-                        ProgramTests.Show(app, main, app.CreateDetailView(clerk, setting));
-                        var appearance = main.GetController<DevExpress.ExpressApp.ConditionalAppearance.AppearanceController>();
-                        foreach (string item in new[] { "PlanningName", "SubjectName", "Document", "InchargeStatus" })
-                            Assert.Equal(setting.InchargeStatus == TaskStatus.Completed ? false : (bool?)null, appearance.GetAppearance("ViewItem", item, setting).Enabled);
+                        ProgressEntry entry = os.CreateObject<ProgressEntry>(); entry.InchargeStatus = status;
+                        entry.Assessments = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = 'FA1'"));
+                        os.CreateObject<ProgressEntryDetail>().ProgressEntry = entry;
                     }
+                    Window main = LogOnAsClerk(app, os);
+                    IObjectSpace clerk = app.CreateObjectSpace();
+                    foreach (ProgressEntryDetail row in clerk.GetObjects<ProgressEntryDetail>())
+                        Assert.Equal(Enumerable.Repeat(row.ProgressEntry.InchargeStatus == TaskStatus.Completed ? false : (bool?)null, 3),
+                            Enabled(app, main, clerk, row, "TotalMarksEarned", "Grade", "Result"));
                 }
             });
         }

@@ -42,14 +42,15 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// "Admin", so a change of role during a session is not reflected on an object that already
         /// exists.
         /// </summary>
-        bool Admin = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; } = Captions.IsAdministrator;
 
         Student objStudentName;
         /// <summary>
         /// Locks the field when the user is not an administrator and the parent entry's
-        /// InchargeStatus is true. The same criteria is repeated on every editable mark field.
+        /// InchargeStatus is Completed. The same criteria is repeated on every editable mark field.
         /// </summary>
-        [Appearance("Appearance for ProgressEntrytdetail.StudentName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.StudentName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrydetail:StudentName", DefaultContexts.Save)]
         public Student StudentName
         {
@@ -68,7 +69,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         private double dblTotalMarksEarned;
-        [Appearance("Appearance for ProgressEntrytdetail.TotalMarksEarned", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.TotalMarksEarned", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrytdetail:TotalMarksEarned", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double TotalMarksEarned
@@ -78,7 +79,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         double dblTotalExamMarks;
-        [Appearance("Appearance for ProgressEntrytdetail.TotalExamMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.TotalExamMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrytdetail:TotalExammarks", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double TotalExamMarks
@@ -88,7 +89,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         double dblPercentage;
-        [Appearance("Appearance for ProgressEntrytdetail.Percentage", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.Percentage", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrytdetail:Percentage", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double Percentage
@@ -102,7 +103,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// The required rule is skipped for absent pupils. Every other required field still applies
         /// when Absent is true.
         /// </summary>
-        [Appearance("Appearance for ProgressEntrytdetail.Grade", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.Grade", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrytdetail:Grade", DefaultContexts.Save,TargetCriteria = "Absent='False'")]
         [ModelDefault("EditMask", "{0:f}")]
         public GradeSetting Grade
@@ -124,7 +125,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
         ConstantInfo objResult;
         [VisibleInDetailView(false)]
-        [Appearance("Appearance for ProgressEntrytdetail.Result", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.Result", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [DataSourceCriteria("constantName = 97")]
         public ConstantInfo Result
         {
@@ -135,7 +136,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
        
 
         int intRank;
-        [Appearance("Appearance for ProgressEntrytdetail.Rank", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.Rank", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for ProgressEntrytdetail:Rank", DefaultContexts.Save)]
         public int Rank
         {
@@ -156,7 +157,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// required rule.
         /// </summary>
         int intClassRank;
-        [Appearance("Appearance for ProgressEntrytdetail.ClassRank", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for ProgressEntrytdetail.ClassRank", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         public int ClassRank
         {
             get { return intClassRank; }
