@@ -46,8 +46,10 @@ namespace ZalroTor.Module.BusinessObjects.Library
         string StrBarcode;
         int intYearOfEdition;
         string strRackName;
-        bool GiftNoteEdit = false;
-        bool StatusEdit = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool GiftNoteEdit { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool StatusEdit { get; private set; } = false;
 
         ERPMaster ObjPublisher;
         ERPMaster ObjAuthor;
@@ -62,7 +64,8 @@ namespace ZalroTor.Module.BusinessObjects.Library
         {
         }
 
-        bool visible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool visible { get; private set; } = false;
 
         public override void AfterConstruction()
         {
