@@ -40,8 +40,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         /// Read once when the object is constructed, so a later change to the captions does not
         /// affect objects already loaded.
         /// </summary>
-        Boolean AdminUser = Captions.IsAdministrator;
-        Boolean ResultEdit = Captions.EditPromotionResult;
+        [NonPersistent, Browsable(false)]
+        public Boolean AdminUser { get; } = Captions.IsAdministrator;
+        [NonPersistent, Browsable(false)]
+        public Boolean ResultEdit { get; } = Captions.EditPromotionResult;
         public StudentClasspromotionDetail(Session session)
             : base(session)
         {
