@@ -56,15 +56,18 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
         // Read once per instance and again in OnLoaded. The Cancel appearance rule disables the
         // box when this is false.
-        bool Admin = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; private set; } = Captions.IsAdministrator;
         bool IsDelete = false;
 
         bool NameSelected = false;
        
         // Drives the Amount appearance rule. Amount is locked when this is false, unless something
         // below turns it back on.
-        bool PayableEdit = Captions.EditReceiptPayable;
-        bool FeeDateVisible = Captions.GlobalSeqDateChange;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool FeeDateVisible { get; } = Captions.GlobalSeqDateChange;
 
         public ActivityReceipt(Session session)
             : base(session)

@@ -42,7 +42,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         private string strChallanNo, strFeeReceiptNo;
         protected IObjectSpace ObjectSpace { get; set; }
         private bool FeeDateVisible = true;
-        private Boolean PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public Boolean PayableEdit { get; private set; } = Captions.EditReceiptPayable;
 
         public Challan(Session session)
             : base(session)
@@ -417,7 +418,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
     public class ChallanDetail : DevExpress.Persistent.BaseImpl.BaseObject
     {
         private double dblPaidAmount, dblBalanceAmount;
-        private Boolean PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public Boolean PayableEdit { get; private set; } = Captions.EditReceiptPayable;
         public ChallanDetail(Session session)
             : base(session)
         {

@@ -70,15 +70,20 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         #region Properties
 
         private int FeeReceiptId;
-        private bool AuditChangeHistory = Captions.IsAdministrator,
-            PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AuditChangeHistory { get; } = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
         protected IObjectSpace ObjectSpace { get; set; }
 
-        private bool FeeDateVisible = true;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool FeeDateVisible { get; private set; } = true;
 
-        private bool ShowRecType = Captions.TransportHostelFee,
-
-            Scr_Type = false, NewObj = true;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool ShowRecType { get; } = Captions.TransportHostelFee;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Scr_Type { get; private set; } = false;
+        private bool NewObj = true;
         public FeeReceipt(Session session) : base(session)
         {
         }

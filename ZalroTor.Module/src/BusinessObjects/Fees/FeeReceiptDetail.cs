@@ -43,8 +43,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         /// These start from application-wide settings. AfterConstruction and OnLoaded may then
         /// override PayableEdit per object.
         /// </summary>
-        bool AuditChangeHistory = Captions.IsAdministrator;
-        bool PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AuditChangeHistory { get; } = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
         /// <summary>
         /// New lines get an editable Payable, except when Customer_PID is "106". For that customer
         /// the EditReceiptPayable setting decides.

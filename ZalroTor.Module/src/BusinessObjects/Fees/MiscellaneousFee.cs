@@ -53,8 +53,10 @@ namespace ZalroTor.Module.BusinessObjects.Fees
         /// Payable fields default to the global setting; AfterConstruction and OnLoaded reopen them
         /// for receipts that are not yet numbered.
         /// </summary>
-        bool PayableEdit = Captions.EditReceiptPayable;
-        bool FeeDateVisible = Captions.GlobalSeqDateChange;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool FeeDateVisible { get; } = Captions.GlobalSeqDateChange;
         string strRemarks;
         bool boolCancel;
 

@@ -75,7 +75,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// A loaded application takes its editability from Captions.EditReceiptPayable. A new one
         /// is forced editable in AfterConstruction.
         /// </summary>
-        private bool PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
         public StudentApplication(Session session)
             : base(session)
         {

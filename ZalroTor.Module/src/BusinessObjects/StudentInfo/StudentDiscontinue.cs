@@ -57,7 +57,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         string strRemarks;
         bool objTCIssued;
         bool boolCancel;
-        string strStatus;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public string strStatus { get; private set; }
 
         /// <summary>
         /// Each helper below sets this again from FindObjectSpaceByObject and does nothing when the
@@ -117,8 +118,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// Field initializers read the Captions values once, when the instance is created.
         /// AfterConstruction then forces FeeDateVisible to true for new records.
         /// </summary>
-        private bool Admin = Captions.IsAdministrator;
-        private bool FeeDateVisible = Captions.GlobalSeqDateChange;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; } = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool FeeDateVisible { get; private set; } = Captions.GlobalSeqDateChange;
         public string TCCode { get; set; }
         public DateTime TCDate { get; set; }
 

@@ -43,7 +43,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         string strReferenceName;
         string strNotes;
         protected IObjectSpace ObjectSpace { get; set; }
-        bool PayableEdit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool PayableEdit { get; private set; } = Captions.EditReceiptPayable;
         bool boolCancel;
         
         public StudentEnquiry(Session session) : base(session) { }

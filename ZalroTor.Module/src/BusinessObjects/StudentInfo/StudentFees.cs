@@ -66,13 +66,15 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// Read once from Captions.OverAllFeeDate when the object is built. The appearance rules on
         /// Percentage, FeeDate, DueDate and ChalanPercentage refer to it by the name "Due".
         /// </summary>
-        private bool Due = Captions.OverAllFeeDate;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Due { get; } = Captions.OverAllFeeDate;
 
         /// <summary>
         /// Read once from Captions.ChallanType when the object is built. The class-level balance
         /// colour rules split on whether this equals 2.
         /// </summary>
-        private int ChallanType = (int)Captions.ChallanType;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public int ChallanType { get; } = (int)Captions.ChallanType;
 
         private double? dbConcession = null;
         private double? dbExclusion = null;

@@ -56,7 +56,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// The appearance rules read this flag to lock AdmissionNo and AdmnDate. New records always
         /// start editable.
         /// </summary>
-        bool Editadminssion = Captions.GlobalAdmin;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Editadminssion { get; private set; } = Captions.GlobalAdmin;
         #endregion
 
         public StudentMaster(Session session) : base(session) { }

@@ -429,7 +429,8 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// <summary>
         /// Read by the appearance rule on IIT, which hides IIT when the IIT module is off.
         /// </summary>
-        private bool IITVisible = Captions.NewIIT;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool IITVisible { get; } = Captions.NewIIT;
         public bool RTE { get; set; }
         public bool Library { get; set; }
         public bool Hostel { get; set; }
@@ -446,8 +447,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentInfo
         /// <summary>
         /// Read by the appearance rules on BusStopName, ModeOfTransport and the concession fields.
         /// </summary>
-        private bool BusNameVisible = Captions.NewTransport;
-        private bool ConcessionsVisible = Captions.NewConcessions;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool BusNameVisible { get; } = Captions.NewTransport;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool ConcessionsVisible { get; } = Captions.NewConcessions;
 
         /// <summary>
         /// The stop is required only when Transport is ticked, and hidden when the transport module
