@@ -38,8 +38,10 @@ namespace ZalroTor.Module.BusinessObjects.Library
     public class LendingBooks : BasePersistentObject, ISchoolDependent,IAcademicYearDependent
     {
         public enum eLendToWhom { Student, Staff };
-        bool edit = Captions.EditReceiptPayable;
-        int intNew = 0;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public int intNew { get; private set; } = 0;
         bool objverfi;
         protected IObjectSpace ObjectSpace { get; set; }
 

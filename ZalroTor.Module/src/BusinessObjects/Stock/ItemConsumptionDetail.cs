@@ -33,7 +33,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private double oldDelQty = 0;
         private eItemType objItemType;
         private bool CallFromLoad = false;
-        private bool fifo = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool fifo { get; private set; } = false;
         private bool Cancel_Edit = false;
         private DateTime dtpDate = DateTime.Today;
         protected IObjectSpace ObjectSpace { get; set; }

@@ -71,7 +71,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         #region Captions
         private Boolean CallFromLoad = false;
         public Boolean edit = Captions.EditReceiptPayable;
-        Boolean fifo = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public Boolean fifo { get; private set; } = false;
         #endregion
 
         public ItemGeneralDetail(DevExpress.Xpo.Session session) : base(session) { }
@@ -88,7 +89,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
 
         }
         Boolean Cancel_Edit = false;
-        double oldDelQty = 0;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public double oldDelQty { get; private set; } = 0;
         protected override void OnSaving()
         {
             base.OnSaving();

@@ -26,13 +26,15 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// Starts from the global setting and is replaced by the owning line's flag or by the
         /// document-number rule in OnLoaded.
         /// </summary>
-        bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; private set; } = Captions.EditReceiptPayable;
         /// <summary>
         /// Quantities as stored before this edit. They stay 0 for new rows, so a new row is checked
         /// against the bare stock.
         /// </summary>
         double oldDelQty = 0.0, oldRetQty = 0.0;
-        bool Visible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Visible { get; private set; } = false;
         public ItemGeneralFIFO(Session session)
             : base(session) { }
         public override void AfterConstruction()

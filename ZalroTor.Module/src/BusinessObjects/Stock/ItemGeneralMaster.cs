@@ -37,10 +37,13 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             get; set;
         }
 
-        bool edit = Captions.EditReceiptPayable;
-        bool DateVisible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; private set; } = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
         protected bool Cancel_Edit = false;
-        bool MaterialRequisition = Captions.MaterialRequisition;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool MaterialRequisition { get; } = Captions.MaterialRequisition;
 
         public ItemGeneralMaster(Session session)
             : base(session)

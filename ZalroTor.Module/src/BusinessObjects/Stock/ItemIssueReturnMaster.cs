@@ -92,7 +92,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         }
         protected IObjectSpace ObjectSpace { get; set; }
         public bool edit = Captions.EditReceiptPayable;
-        bool DateVisible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
         protected bool Cancel_Edit = false;
         bool IsDelete = false;
         string strReturnNo; 
@@ -501,7 +502,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// <summary>
         /// FIFO mode is fixed from the global setting when the object is created.
         /// </summary>
-        bool fifo = Captions.FIFO;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool fifo { get; } = Captions.FIFO;
         /// <summary>
         /// Builds one FIFO row for each open source line of this item, oldest first. A row that
         /// already exists for a source line is reused, so repeated calls do not duplicate rows.

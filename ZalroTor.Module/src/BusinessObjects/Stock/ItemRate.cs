@@ -44,8 +44,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// object is created. FeeDateVisible is refreshed from Captions.GlobalSeqDateChange on load
         /// and stays true for new records.
         /// </summary>
-        bool Admin = Captions.IsAdministrator;
-        bool FeeDateVisible = true;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; } = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool FeeDateVisible { get; private set; } = true;
 
         //----------------------------------------[ Constructor ]--------------------------------------//
 

@@ -55,7 +55,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// Captured from Captions.EditReceiptPayable when the object is created. When it is false,
         /// ItemType and ItemName are disabled, as they are on a cancelled requisition.
         /// </summary>
-        bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = Captions.EditReceiptPayable;
 
         //------------------------------ Constructor ----------------------------//
         public ItemRequisitionDetail(Session session) : base(session) { }

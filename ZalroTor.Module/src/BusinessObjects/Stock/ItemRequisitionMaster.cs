@@ -37,18 +37,29 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
         /// Read once per instance from the global setting; the date and department locks below test
         /// this value.
         /// </summary>
-        private bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = Captions.EditReceiptPayable;
         private string strDetails;
         /// <summary>
         /// Set true only in AfterConstruction, so loaded records keep false and their date is
         /// locked.
         /// </summary>
-        private bool DateVisible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
         /// <summary>
         /// These flags are not persisted. VisibleApprovel sets them on load, and the appearance
         /// rules read them to show or hide each approval field.
         /// </summary>
-        bool objFirst = false, objSecond = false, objThird = false, objFourth = false, objFinal = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFirst { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objSecond { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objThird { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFourth { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFinal { get; private set; } = false;
         public ItemRequisitionMaster(Session session) : base(session) { }
         public override void AfterConstruction() {
             base.AfterConstruction();

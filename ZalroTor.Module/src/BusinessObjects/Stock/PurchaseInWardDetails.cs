@@ -40,19 +40,22 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     public class PurchaseInWardDetails : BaseObject
     {
         protected IObjectSpace ObjectSpace { get; set; }
-        bool AuditChangeHistory = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AuditChangeHistory { get; } = Captions.IsAdministrator;
         private PurchaseInWardMaster ObjPurchaseMaterId;
         private PurchaseOrderDetail objPOItem;
         private double dblQuantity;
         private double dblRate;
         private double dblDiscountPer;
         private VATClause refVATName;
-        private double dblOldQuantity;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public double dblOldQuantity { get; private set; }
         private ItemMaster strItem;
         private string intEdition;
         private int intYearOfEdition;
         private eItemType objItemType;
-        bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; private set; } = Captions.EditReceiptPayable;
         bool Cancel_Edit = false;
         bool boolCancel = false;
         XPCollection<AuditDataItemPersistent> changeHistory;

@@ -65,7 +65,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private double dblLessAddAmount;
         private InwardTypes ObjInwardType;
         private Boolean boolCancel;
-        private bool AuditChangeHistory = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AuditChangeHistory { get; } = Captions.IsAdministrator;
         private XPCollection<AuditDataItemPersistent> changeHistory;
         private string strMastVatName = "";
         // Written both as VATRegister.TaxType and as LedgerBook.VoucherName. The ledger lookups
@@ -75,7 +76,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         // Collects the tax register rows built during this save. fnPostingToLedgerBook turns each
         // of them into one tax debit line, so the VAT posting must run before the ledger posting.
         private List<VATRegister> myAddDataList = new List<VATRegister>();
-        private bool DateVisible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
         private double objInvoiceAmount;
         private double objInvoiceBalance;
         private double objPaymentApproval;

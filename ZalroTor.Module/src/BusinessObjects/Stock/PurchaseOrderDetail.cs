@@ -28,7 +28,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
     public class PurchaseOrderDetail : BaseObject
     {
         protected IObjectSpace ObjectSpace { get; set; }
-        bool Cancel_Edit = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Cancel_Edit { get; private set; } = false;
 
         public PurchaseOrderDetail(Session session)
             : base(session)

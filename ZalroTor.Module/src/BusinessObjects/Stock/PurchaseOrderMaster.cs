@@ -41,9 +41,11 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private VenderPriceListDetail objPartyName;
         private ERPMaster objDepartment;
         private bool boolCancel;
-        private bool Cancel_Edit = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Cancel_Edit { get; private set; } = false;
         private bool Ispurchased = false;
-        private bool DateVisible = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
         private RType objRateType = RType.Manual;
         private bool blStatus;
         private double dblCashDiscountPer;
@@ -62,11 +64,16 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         private UserAccess objFinalApproval;
         private UserAccess objNextUser;
         private string strDetails;
-        private bool objFirst = false;
-        private bool objSecond = false;
-        private bool objThird = false;
-        private bool objFourth = false;
-        private bool objFinal = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFirst { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objSecond { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objThird { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFourth { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFinal { get; private set; } = false;
         private XPCollection<AccountLedger> _LedgerName;
 
 

@@ -38,7 +38,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// Quantity as loaded from storage; zero for a new line, so new lines get no stock
         /// allowance.
         /// </summary>
-        private double oldDelQty = 0;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public double oldDelQty { get; private set; } = 0;
         protected override void OnLoaded()
         {
             base.OnLoaded();

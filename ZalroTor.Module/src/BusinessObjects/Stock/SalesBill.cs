@@ -37,7 +37,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         protected IObjectSpace ObjectSpace { get; set; }
         bool Cancel_Edit;
         public bool edit = Captions.EditReceiptPayable;
-        bool DateVisible;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; }
         DateTime dtpBillDate;
         string strRemarks;
         ERPMaster objDepartment;

@@ -34,7 +34,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
     [Appearance("SalesBill Cancel Bill No ", TargetItems = "*", Criteria = "Cancel = true", FontColor = "Red", FontStyle = FontStyle.Strikeout)]
     public class SalesReceipt : BasePersistentObject , ISupportSequentialNumber , ISchoolDependent , IFinanceYearDependent , IDataInputDependent   {
         private bool Cancel_Edit;
-        private bool DateVisible;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; }
 
         private DateTime dtpBillDate;
         private String strRemarks;
@@ -45,7 +46,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock {
         private double dblRoundOff;
         private double dblLessAddAmount;
         protected IObjectSpace ObjectSpace { get; set; }
-        bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = Captions.EditReceiptPayable;
         public SalesReceipt(Session session) : base(session) {
         }
         public override void AfterConstruction() {

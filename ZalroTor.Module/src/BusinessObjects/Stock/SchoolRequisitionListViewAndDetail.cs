@@ -98,7 +98,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         #endregion
 
         #region ItemType
-        private bool edit = true;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = true;
         private eItemType objItemType;
         
         [RuleRequiredField("RuleRequiredField for SchoolRequisitionDetail.ItemType", DefaultContexts.Save)]

@@ -83,12 +83,24 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         /// The value is read once per instance. "edit ='False'" in the Appearance criteria locks
         /// RequisitionDate and RequisitionFrom.
         /// </summary>
-        bool edit = Captions.EditReceiptPayable;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool edit { get; } = Captions.EditReceiptPayable;
         /// <summary>
-        /// These private fields are named in Appearance criteria strings. Renaming them silently
+        /// These members are named in Appearance criteria strings. Renaming them silently
         /// breaks the rules that disable or hide items.
         /// </summary>
-        bool DateVisible = false; bool objFirst = false, objSecond = false, objThird = false, objFourth = false, objFinal = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool DateVisible { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFirst { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objSecond { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objThird { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFourth { get; private set; } = false;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool objFinal { get; private set; } = false;
 
         [RuleRequiredField("RuleRequiredField for SchoolRequisition.RequisisionNo", DefaultContexts.Save)]
         [PersistentAlias("SequentialNumber")]

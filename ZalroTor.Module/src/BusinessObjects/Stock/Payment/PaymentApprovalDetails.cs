@@ -31,7 +31,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock.Payment
         /// Read once when the object is constructed. A later change to Captions.IsAdministrator
         /// does not affect an instance that already exists.
         /// </summary>
-        private bool AuditChangeHistory = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AuditChangeHistory { get; } = Captions.IsAdministrator;
 
         private double objApprovalWithBalance = 0;
         public PaymentApprovalDetails(Session session) : base(session) { }
