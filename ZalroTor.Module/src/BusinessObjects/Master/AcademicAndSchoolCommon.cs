@@ -60,7 +60,8 @@ namespace ZalroTor.Module.BusinessObjects.Master
         }
 
         //Properties
-        private bool AlertMessageOn = Captions.AlertMessageOn;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AlertMessageOn { get; } = Captions.AlertMessageOn;
 
         /// <summary>
         /// Not persisted-aware logic here; it is only a holder and is not assigned in this class.

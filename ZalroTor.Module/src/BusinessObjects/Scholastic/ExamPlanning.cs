@@ -42,7 +42,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         protected IObjectSpace objectSpace { get; set; }
         ClassMaster objClassName;
         TaskStatus TS;
-        CCEPattern Pattern = Captions.CCEPattern;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public CCEPattern Pattern { get; } = Captions.CCEPattern;
         /// <summary>
         /// For a new object, records the signed-in user and that user's staff entry as the entry
         /// person; if no object space is found, both stay unset.
@@ -272,7 +273,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
     public class SectionExamPlanning : BaseObject
     {
         protected IObjectSpace ObjectSpace { get; set; }
-        bool AdminUser = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AdminUser { get; } = Captions.IsAdministrator;
         public SectionExamPlanning(Session session)
             : base(session)
         {

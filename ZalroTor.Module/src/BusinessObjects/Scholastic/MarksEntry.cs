@@ -45,7 +45,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// <summary>
         /// Captured once, at construction, and referenced by name in the appearance criteria.
         /// </summary>
-        bool AdminUser = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AdminUser { get; } = Captions.IsAdministrator;
 
         public MarksEntry(Session session) : base(session) { }
         /// <summary>

@@ -38,7 +38,8 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         /// Captured once at construction from the global flag. Appearance rules compare it as
         /// 'False' to lock fields for non-administrators once InchargeStatus is 4.
         /// </summary>
-        private bool Admin = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool Admin { get; } = Captions.IsAdministrator;
         
 
         protected IObjectSpace ObjectSpace { get; set; }

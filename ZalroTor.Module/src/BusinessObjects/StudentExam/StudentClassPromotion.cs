@@ -53,8 +53,10 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         /// Both flags are read once, when the object is created, and the appearance criteria refer
         /// to them.
         /// </summary>
-        private bool AdminUser = Captions.IsAdministrator;
-        private bool ClassPromotionToSection = Captions.ClassPromotionToSection;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool AdminUser { get; } = Captions.IsAdministrator;
+        [NonPersistent, System.ComponentModel.Browsable(false)]
+        public bool ClassPromotionToSection { get; } = Captions.ClassPromotionToSection;
 
         #endregion
 
