@@ -379,6 +379,42 @@ namespace ZalroTor.Tests
             });
         }
 
+        // A section's exam planning whose in-charge status is Completed, and the final grades of a progress entry marked
+        // Completed, are locked for a user who is not an administrator; those still in progress are not.
+        [Fact]
+        public void CompletedPlanningAndFinalGradesAreLockedForOtherUsers()
+        {
+            ProgramTests.RunInOwnDomain(OpenCompletedPlanningAndFinalGrades, "admin");
+        }
+        static void OpenCompletedPlanningAndFinalGrades()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    foreach (TaskStatus status in new[] { TaskStatus.Completed, TaskStatus.InProgress })
+                    {
+                        os.CreateObject<SectionExamPlanning>().InchargeStatus = status;
+                        ProgressEntry entry = os.CreateObject<ProgressEntry>(); entry.InchargeStatus = status;
+                        entry.Assessments = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 141 and ShortDesc = 'FA1'"));
+                        os.CreateObject<FinalGrade>().ProgressEntry = entry;
+                        os.CreateObject<SubjectFinalGrade>().ProgressEntry = entry;
+                    }
+                    Window main = LogOnAsClerk(app, os);
+                    IObjectSpace clerk = app.CreateObjectSpace();
+                    Func<TaskStatus, int, bool?[]> locked = (status, n) => Enumerable.Repeat(status == TaskStatus.Completed ? false : (bool?)null, n).ToArray();
+                    foreach (SectionExamPlanning planning in clerk.GetObjects<SectionExamPlanning>())
+                        Assert.Equal(locked(planning.InchargeStatus, 1), Enabled(app, main, clerk, planning, "InchargeStatus"));
+                    foreach (FinalGrade grade in clerk.GetObjects<FinalGrade>())
+                        Assert.Equal(locked(grade.ProgressEntry.InchargeStatus, 1), Enabled(app, main, clerk, grade, "Absent"));
+                    foreach (SubjectFinalGrade grade in clerk.GetObjects<SubjectFinalGrade>())
+                        Assert.Equal(locked(grade.ProgressEntry.InchargeStatus, 3), Enabled(app, main, clerk, grade, "TotalMarksEarned", "Grade", "Result"));
+                }
+            });
+        }
+
         // The MarksEntry list from the navigation, filtered by an assessment (its filter action): FA1 shows both subjects'
         // FA1 entries, FA2 none.
         [Fact]

@@ -386,7 +386,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         public TaskStatus MarkEntryStatus { get; set; }
 
         TaskStatus ObjInchargeStatus;
-        [Appearance("Appearance for SectionExamPlanning.InchargeStatus", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 'True'")]
+        [Appearance("Appearance for SectionExamPlanning.InchargeStatus", Enabled = false, Criteria = "AdminUser = 'False' and InchargeStatus = 4")]
         public TaskStatus InchargeStatus
         {
             get { return ObjInchargeStatus; }

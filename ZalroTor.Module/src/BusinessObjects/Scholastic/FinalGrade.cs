@@ -36,7 +36,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         public SubjectCategory SubjectCategory { get { object tempObject = EvaluateAlias("SubjectCategory"); return tempObject != null ? (SubjectCategory)tempObject : default(SubjectCategory); } }
         [NonPersistent, VisibleInListView(false), VisibleInDetailView(false), VisibleInLookupListView(false)]
         public bool Admin { get { return Captions.IsAdministrator; } }
-        [Appearance("Appearance for FinalGrade.Absent", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for FinalGrade.Absent", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         public bool Absent { get; set; }
         [DataSourceCriteria("MasterName=68")]
         public ERPMaster ScholasticArea { get; set; }

@@ -19,7 +19,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 {
     /// <summary>
     /// Persistent record of one student's final result in one subject, attached to a progress
-    /// entry; most fields lock for non-admins once the entry's incharge status is set.
+    /// entry; most fields lock for non-admins once the entry's incharge status is Completed.
     /// </summary>
     [DefaultClassOptions]
     [NavigationItem(false)]
@@ -74,10 +74,10 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         }
 
         /// <summary>
-        /// Locked only when the user is not an administrator and the progress entry is marked by
-        /// the incharge; otherwise editable.
+        /// Locked only when the user is not an administrator and the progress entry's incharge
+        /// status is Completed; otherwise editable.
         /// </summary>
-        [Appearance("Appearance for SubjectFinalGrade.StudentName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.StudentName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:StudentName", DefaultContexts.Save)]
         public StudentSection StudentName
         {
@@ -87,7 +87,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
 
         public PointScale ScaleType { get; set; }
 
-        [Appearance("Appearance for SubjectFinalGrade.SubjectName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.SubjectName", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:SubjectName", DefaultContexts.Save)]
         public SectionSubject SubjectName
         {
@@ -117,10 +117,10 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.Absent", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.Absent", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         public bool Absent { get; set; }
 
-        [Appearance("Appearance for SubjectFinalGrade.TotalMarksEarned", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.TotalMarksEarned", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:TotalMarksEarned", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         
@@ -133,7 +133,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.TotalExamMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.TotalExamMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:TotalExammarks", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double TotalExamMarks
@@ -142,7 +142,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             set { SetPropertyValue("TotalExamMarks", ref dblTotalExamMarks, value); }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.PassMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.PassMarks", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:PassMarks", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double PassMarks
@@ -151,7 +151,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             set { SetPropertyValue("PassMarks", ref dblPassMarks, value); }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.Percentage", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.Percentage", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:Percentage", DefaultContexts.Save)]
         [ModelDefault("EditMask", "{0:f}")]
         public double Percentage
@@ -160,7 +160,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             set { SetPropertyValue("Percentage", ref dblPercentage, value); }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.Grade", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.Grade", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [RuleRequiredField("Rulerequired for SubjectFinalGrade:Grade", DefaultContexts.Save, TargetCriteria = "Absent='False'")]
         public GradeSetting Grade
         {
@@ -193,7 +193,7 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
             }
         }
 
-        [Appearance("Appearance for SubjectFinalGrade.Result", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 'True'")]
+        [Appearance("Appearance for SubjectFinalGrade.Result", Enabled = false, Criteria = "Admin = 'False' And ProgressEntry.InchargeStatus = 4")]
         [DataSourceCriteria("constantName = 97")]
         [VisibleInDetailView(false)]
         public ConstantInfo Result
