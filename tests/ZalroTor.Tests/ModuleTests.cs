@@ -247,6 +247,42 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // A user with a staff member whose academic and admin departments each hold an access row with no class, section or
+        // subject chosen yet logs on: the student section, section exam planning, mark entry setting detail, fee and fee
+        // receipt lists, each filtered by those rows, open (such a row grants nothing).
+        [Fact]
+        public void ListsOpenWhenADepartmentAccessRowHasNoClassChosen()
+        {
+            ProgramTests.RunInOwnDomain(OpenListsWithEmptyAccessRows, "admin");
+        }
+        static void OpenListsWithEmptyAccessRows()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var admin = os.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'"));
+                    admin.StaffName = os.CreateObject<ZalroTor.Module.BusinessObjects.StaffInfo.StaffMaster>();
+                    os.SetModified(admin);
+                    foreach (DepartmentType type in new[] { DepartmentType.Academic, DepartmentType.Admin })
+                    {
+                        var right = os.CreateObject<UserRightDept>(); right.UserAccess = admin; right.Department = Department(os, type.ToString(), type);
+                        os.CreateObject<UserRightAcademic>().UserRightDept = right;
+                    }
+                    ((XPObjectSpace)os).Session.CommitChanges();
+                    app.Logon();
+                    Window main = app.ShowMainWindow();
+                    foreach (Type type in new[] { typeof(ZalroTor.Module.BusinessObjects.StudentInfo.StudentSection), typeof(ZalroTor.Module.BusinessObjects.Scholastic.SectionExamPlanning),
+                                                  typeof(ZalroTor.Module.BusinessObjects.Scholastic.MarkEntrySettingDetail), typeof(FeeMaster), typeof(FeeReceipt) })
+                    {
+                        ListView list = app.CreateListView(app.CreateObjectSpace(), type, true);
+                        ProgramTests.Show(app, main, list);
+                        Assert.Same(list, main.View);
+                    }
+                }
+            });
+        }
         // General Store Issues → New, of type Requisition: the Office's requisition of three items chosen and then its
         // requisition of pens instead leaves the issue with the pens' line alone.
         [Fact]

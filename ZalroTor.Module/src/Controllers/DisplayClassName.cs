@@ -74,7 +74,7 @@ namespace ZalroTor.Module.Controllers
                 else
                 {
                     // Uses the classes granted through the department's academic rows.
-                    string[] classes = Dept.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName.ClassName).ToArray();
+                    string[] classes = Dept.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName?.ClassName).ToArray();
                     // With no granted classes, falls back to the classes this staff member
                     // handles.
                     if (classes.Count() > 0)

@@ -92,7 +92,7 @@ namespace ZalroTor.Module.Controllers
 					UserRightDept currRight = myObjectSpace.FindObject< UserRightDept>(CriteriaOperator.Parse("UserAccess = ? and Department.DepartmentType = 6", MyUserRight.Oid));
 					if (currRight != null)
 					{
-						MyClassList = (from row in currRight.UserDeptAcademic select row.ClassName.ClassName).ToArray();
+						MyClassList = (from row in currRight.UserDeptAcademic select row.ClassName?.ClassName).ToArray();
 					}
 
 					// A FeeRefund list with no such right, or with a right listing no classes, is

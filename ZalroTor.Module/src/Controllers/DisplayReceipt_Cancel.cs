@@ -75,7 +75,7 @@ namespace ZalroTor.Module.Controllers
             if (rDpt != null)
             {
                 string[] InRows = null;
-                IEnumerable<string> InRowsClass = rDpt.UserDeptAcademic.Select(row => (row.ClassName).ClassName);
+                IEnumerable<string> InRowsClass = rDpt.UserDeptAcademic.Select(row => (row.ClassName)?.ClassName);
                 InRows = InRowsClass.ToArray();
                 // An empty class list adds no restriction instead of hiding every receipt.
                 if (InRows.Count() > 0)

@@ -81,7 +81,7 @@ namespace ZalroTor.Module.Controllers
                 }
                 else
                 {
-                    teams = UserRightDept.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName.SectionName).ToArray();
+                    teams = UserRightDept.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName?.SectionName).ToArray();
                     // If no sections come from department rights, the direct staff assignments are
                     // used instead.
                     if (teams.Count() > 0)

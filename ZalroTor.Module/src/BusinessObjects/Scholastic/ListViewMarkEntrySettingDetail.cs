@@ -54,21 +54,21 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 if (superUsers != null)
                 {
                     // Each value is read through its reference. A row with an empty ClassName,
-                    // SectionName or SubjectName reference would fail here.
-                    var classNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName.ClassName).ToArray();
+                    // SectionName or SubjectName reference gives no name and grants nothing.
+                    var classNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName?.ClassName).ToArray();
                     if (classNames.Count() > 0)
                     {
-                        var sectionNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName.SectionName).ToArray();
+                        var sectionNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName?.SectionName).ToArray();
                         if (sectionNames.Count() > 0)
                         {
                             // The subject needs three hops: the row's subject reference, its inner
                             // subject, then the name.
-                            var subjectNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SubjectName.SubjectName.SubjectName).ToArray();
+                            var subjectNames = superUsers.UserDeptAcademic.AsEnumerable().Select(row => row.SubjectName?.SubjectName.SubjectName).ToArray();
                             if (subjectNames.Count() > 0)
                             {
                                 // Each granted row's class, section and subject are matched together,
                                 // so a detail row passes only when one granted row holds all three.
-                                crit = CriteriaOperator.Or(superUsers.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.PlanningName.MasterId.ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("MasterId.PlanningName.SectionName.SectionName", row.SectionName.SectionName), new BinaryOperator("MasterId.SubjectName.SubjectName.SubjectName", row.SubjectName.SubjectName.SubjectName))));
+                                crit = CriteriaOperator.Or(superUsers.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.PlanningName.MasterId.ClassName.ClassName", row.ClassName?.ClassName), new BinaryOperator("MasterId.PlanningName.SectionName.SectionName", row.SectionName?.SectionName), new BinaryOperator("MasterId.SubjectName.SubjectName.SubjectName", row.SubjectName?.SubjectName.SubjectName))));
                                 // Uses the same key as the parent-level controller. Setting it
                                 // again replaces the earlier value.
                                 View.CollectionSource.Criteria["FilterBySubject"] = crit;

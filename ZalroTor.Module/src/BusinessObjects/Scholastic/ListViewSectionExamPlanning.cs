@@ -47,15 +47,15 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
                 {
                     // Class and section names are gathered separately, but the filter admits only
                     // the class-section pair held in each row.
-                    string[] classResult = DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName.ClassName).ToArray();
+                    string[] classResult = DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => row.ClassName?.ClassName).ToArray();
 
                     if (classResult.Count() > 0)
                     {
-                        string[] sectionResult = DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName.SectionName).ToArray();
+                        string[] sectionResult = DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => row.SectionName?.SectionName).ToArray();
 
                         if (sectionResult.Count() > 0)
                         {
-                            cp = new GroupOperator(GroupOperatorType.Or, DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.ClassName.ClassName", row.ClassName.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName.SectionName))).ToArray());
+                            cp = new GroupOperator(GroupOperatorType.Or, DepartmentAsing.UserDeptAcademic.AsEnumerable().Select(row => CriteriaOperator.And(new BinaryOperator("MasterId.ClassName.ClassName", row.ClassName?.ClassName), new BinaryOperator("SectionName.SectionName", row.SectionName?.SectionName))).ToArray());
                             View.CollectionSource.Criteria["FilterBySubject"] = cp;
                         }
                         else
