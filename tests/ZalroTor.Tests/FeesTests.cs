@@ -163,6 +163,17 @@ namespace ZalroTor.Tests
             return os.FindObject<StudentSection>(CriteriaOperator.Parse("StudentName.AdmissionNo = ?", admissionNo));
         }
 
+        // A new receipt for the student, in his school and year, from the current data input.
+        static FeeReceipt NewReceipt(IObjectSpace os, string admissionNo)
+        {
+            var receipt = os.CreateObject<FeeReceipt>();
+            receipt.StudentName = Student(os, admissionNo);
+            receipt.SchoolId = receipt.StudentName.SchoolId;
+            receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
+            receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+            return receipt;
+        }
+
         // A receipt taken for a student through the fee due list: the clerk ticks both dues in the dialog and
         // saves; the receipt holds both lines and their total.
         [Fact]
@@ -211,11 +222,7 @@ namespace ZalroTor.Tests
                 app.Logon();
                 IObjectSpace os = app.CreateObjectSpace();
                 MakeSchool(os);
-                var receipt = os.CreateObject<FeeReceipt>();
-                receipt.StudentName = Student(os, "AD1");
-                receipt.SchoolId = receipt.StudentName.SchoolId;
-                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
-                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                var receipt = NewReceipt(os, "AD1");
                 foreach (var fee in os.GetObjects<FeeStructure>())
                 {
                     var line = os.CreateObject<FeeReceiptDetail>();
@@ -250,11 +257,7 @@ namespace ZalroTor.Tests
                 app.Logon();
                 IObjectSpace os = app.CreateObjectSpace();
                 MakeSchool(os);
-                var receipt = os.CreateObject<FeeReceipt>();
-                receipt.StudentName = Student(os, "AD1");
-                receipt.SchoolId = receipt.StudentName.SchoolId;
-                receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
-                receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                var receipt = NewReceipt(os, "AD1");
                 // Term1 of the tuition fee named by the term the fee due list finds by its description.
                 var term1 = os.GetObjects<FeeStructure>().Single(f => f.Amount == 5000);
                 term1.FeeIndex = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = ? And Description = 'Term1'", ((int)eFeeType.Term).ToString()));
@@ -334,11 +337,7 @@ namespace ZalroTor.Tests
                 MakeSchool(os);
                 foreach (var amount in new[] { 5000, 1200, 700 })
                 {
-                    var receipt = os.CreateObject<FeeReceipt>();
-                    receipt.StudentName = Student(os, "AD1");
-                    receipt.SchoolId = receipt.StudentName.SchoolId;
-                    receipt.AcademicYearId = receipt.StudentName.AcademicYearId;
-                    receipt.DataInput = os.FindObject<DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
+                    var receipt = NewReceipt(os, "AD1");
                     var line = os.CreateObject<FeeReceiptDetail>();
                     line.FeeType = eFeeType.Term;
                     line.FeeIndex = os.FindObject<ConstantInfo>(CriteriaOperator.Parse("constantName = 121 and ShortDesc = 'Term1'"));
