@@ -676,6 +676,7 @@ namespace ZalroTor.Tests
                     request = line;
                 }
             });
+            serve.IsBackground = true;
             serve.Start();
             XDocument config = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZalroTor.Win.exe.config"));
             XElement url = config.Descendants("add").Single(a => (string)a.Attribute("key") == "ViaNettSMSUrl");
