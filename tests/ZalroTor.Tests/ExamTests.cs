@@ -566,6 +566,47 @@ namespace ZalroTor.Tests
                 Assert.Equal(new Guid?[] { null, null }, teachers["Science"]);
             }
         }
+
+        // Progress Entry → New for FA1 and the FA1 planning of X / A, saved Pending; later set Completed and saved again:
+        // the planning is marked processed by the entry and a new entry for FA1 no longer offers it.
+        [Fact]
+        public void ProgressEntryCompletedOnALaterSaveClosesItsPlanning()
+        {
+            ProgramTests.RunInOwnDomain(CompleteProgressEntryLater, "admin");
+        }
+        static void CompleteProgressEntryLater()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    AddExamMasters(app);
+                    Window main = app.ShowMainWindow();
+                    Func<DetailView> newEntry = () =>
+                    {
+                        ProgramTests.ShowNavigationItem(main, "ProgressEntry_ListView");
+                        var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                        newAction.DoExecute(newAction.Items.Single());
+                        DetailView view = (DetailView)app.Windows.Last().View;
+                        FeesTests.Choose(view, "Assessments", (ConstantInfo c) => c.ShortDesc == "FA1");
+                        return view;
+                    };
+                    DetailView entry = newEntry();
+                    FeesTests.Choose(entry, "PlanningName", (SectionExamPlanning p) => p.PlanningName == "FA1 / X / A");
+                    ((DevExpress.XtraEditors.ComboBoxEdit)entry.FindItem("InchargeStatus").Control).EditValue = TaskStatus.Pending;
+                    Window window = app.Windows.Last();
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+                    ((DevExpress.XtraEditors.ComboBoxEdit)entry.FindItem("InchargeStatus").Control).EditValue = TaskStatus.Completed;
+                    window.GetController<ModificationsController>().SaveAction.DoExecute();
+
+                    SectionExamPlanning planning = app.CreateObjectSpace().FindObject<SectionExamPlanning>(CriteriaOperator.Parse("PlanningName = 'FA1 / X / A'"));
+                    Assert.Equal(((ProgressEntry)entry.CurrentObject).Oid, planning.ProcessCompleted?.Oid);
+                    var plannings = (DevExpress.ExpressApp.Win.Editors.LookupEdit)newEntry().FindItem("PlanningName").Control;
+                    Assert.Empty(((System.Collections.IEnumerable)plannings.Properties.DataSource).Cast<SectionExamPlanning>());
+                }
+            });
+        }
         // The entrance test in Maths and Science (each out of 100, pass at 40) of a schedule with two applicants, their
         // marks entered per subject: a new Student Test Results with the test and the schedule chosen lists each
         // applicant with their own total, percentage and result (Anu 150, 75 %, selected; Bala 90, 45 %, rejected).

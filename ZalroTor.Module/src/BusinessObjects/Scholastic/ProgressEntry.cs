@@ -63,16 +63,15 @@ namespace ZalroTor.Module.BusinessObjects.Scholastic
         protected override void OnSaving()
         {
             base.OnSaving();
-            // Status is set and the plan is closed only on the first save. Later saves leave both
-            // alone even if InchargeStatus changes.
+            // Status is set only on the first save. The plan is closed by any save of a completed
+            // entry.
             if (base.Session.IsNewObject(this))
             {
                 Status = "Generated";
-                // Only FASA-type assessments whose description is not "Final" close their exam
-                // plan on creation.
-                if (Assessments.constantName == ZalroTor.Module.BusinessObjects.Master.ConstantInfo.ConstantName.FASA && Assessments.Description != "Final")
-                    StatusUpdate();
             }
+            // Only FASA-type assessments whose description is not "Final" close their exam plan.
+            if (Assessments.constantName == ZalroTor.Module.BusinessObjects.Master.ConstantInfo.ConstantName.FASA && Assessments.Description != "Final")
+                StatusUpdate();
         }
 
         protected override void OnLoaded()
