@@ -553,8 +553,9 @@ namespace ZalroTor.Tests
             }
         }
 
-        // With Accounts on, saving a receipt in its detail view posts its lines (receipt-wise); the clerk then ticks
-        // Cancel in the same view and saves again, which removes every row the receipt posted.
+        // With Accounts on, saving a receipt in its detail view posts its lines (receipt-wise): AD2's, paid Online with
+        // its transaction number and no bank chosen (none is asked for), posts against the fee's account ledger Bank.
+        // The clerk then ticks Cancel in the same view and saves again, which removes every row the receipt posted.
         [Fact]
         public void ReceiptCancelledInItsDetailViewLosesItsLedgerRows()
         {
@@ -565,6 +566,13 @@ namespace ZalroTor.Tests
             using (var app = ProgramTests.SetUp())
             {
                 TakeReceiptsToPost(app, ePostLedger.ReceiptWise, "AD1");
+                IObjectSpace os = app.CreateObjectSpace();
+                Constant(os, 77, "O", "Online");
+                var bank = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                bank.LedgerName = "Bank"; bank.SchoolId = os.FindObject<School>(null);
+                bank.GroupName = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountGroup>(); bank.GroupName.GroupName = "Bank Accounts";
+                os.FindObject<FeeMaster>(null).AccountLedger = bank;
+                os.CommitChanges();
                 DetailView view = NewRecord(app, "FeeReceipt_ListView");
                 Window window = app.Windows.Last();
                 Choose(view, "StudentName", (StudentSection st) => st.StudentName.AdmissionNo == "AD2");
@@ -574,8 +582,11 @@ namespace ZalroTor.Tests
                     ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
                 });
                 ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                Choose(view, "PaymentType", (ConstantInfo c) => c.ShortDesc == "O");
+                ((Control)view.FindItem("ChequeDDChallanNo").Control).Text = "T1";
+                ((Control)view.FindItem("ReceivedChequeBankName").Control).Text = "Gateway";
                 window.GetController<ModificationsController>().SaveAction.DoExecute();
-                Assert.NotEmpty(LedgerRows(app));
+                Assert.Equal(new[] { "Bank 0/1200", "Bank 0/5000", "Tuition 1200/0", "Tuition 5000/0" }, LedgerRows(app).Distinct());
 
                 ((DevExpress.XtraEditors.BaseEdit)view.FindItem("Cancel").Control).EditValue = true;
                 window.GetController<ModificationsController>().SaveAction.DoExecute();

@@ -768,7 +768,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
 
             AccountLedger objPaymentMode;
             // Cash receipts post against the school's ledger named "Cash". Every other mode posts
-            // against BankName, which must then be set, or the GroupName read below fails.
+            // against BankName, or, when no bank is set, against each line's fee AccountLedger.
             if (PaymentType.ShortDesc == "C")
             {
                 AccountLedger objCreditMode = ObjectSpace.FindObject<AccountLedger>(CriteriaOperator.Parse(string.Format("[LedgerName] = '{0}' And SchoolId = '{1}'", "Cash", objSchool.Oid)));
@@ -796,8 +796,8 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 objDebitRow.DebitAmount = Convert.ToDouble(objFRD.Payable);
                 objDebitRow.CreditAmount = 0;
                 objDebitRow.Narration = StudentName.StudentName.StudentName + "-" + objFRD.FeeName + "-" + objFRD.FeeIndex;
-                objDebitRow.GroupName = objPaymentMode.GroupName;
-                objDebitRow.LedgerName = objPaymentMode;
+                objDebitRow.GroupName = (objPaymentMode ?? objFRD.FeeName.AccountLedger).GroupName;
+                objDebitRow.LedgerName = objPaymentMode ?? objFRD.FeeName.AccountLedger;
                 objDebitRow.IsAdvance = true;
                 objDebitRow.VoucherType = (int)VoucherType.None;
                 objDebitRow.FinanceYearId = objYear;
@@ -810,7 +810,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
                 LedgerBook objCreditRow = ObjectSpace.CreateObject<LedgerBook>();
                 objCreditRow.VoucherNo = strReceiptNo;
                 objCreditRow.VoucherDate = ReceiptDate;
-                objCreditRow.AccountLedger = objPaymentMode;
+                objCreditRow.AccountLedger = objPaymentMode ?? objFRD.FeeName.AccountLedger;
                 objCreditRow.VoucherName = "FeeReceipt";
                 objCreditRow.VoucherSNo = SNo;
                 objCreditRow.DebitAmount = 0;
