@@ -175,18 +175,50 @@ namespace ZalroTor.Tests
         }
 
         // A receipt taken for a student through the fee due list: the clerk ticks both dues in the dialog and
-        // saves; the receipt holds both lines and their total.
+        // saves; the receipt holds both lines and their total. The school's settings have receipt SMS on, through
+        // the F9 gateway (a listener on this machine that takes the message): the save texts the father's number
+        // the amount and the receipt is marked as texted.
         [Fact]
         public void ReceiptTakenThroughTheFeeDueListHoldsEveryLineAndItsTotal()
         {
-            ProgramTests.RunInOwnDomain(TakeReceiptThroughFeeDueList, "admin");
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(TakeReceiptThroughFeeDueList), "admin");
         }
         static void TakeReceiptThroughFeeDueList()
         {
             using (var app = ProgramTests.SetUp())
+            using (var gateway = new System.Net.HttpListener())
             {
                 app.Logon();
-                MakeSchool(app.CreateObjectSpace());
+                IObjectSpace os = app.CreateObjectSpace();
+                MakeSchool(os);
+                var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
+                settings.Provider = eSMSProvider.F9;
+                settings.SMSUrl = "http://127.0.0.1:" + port + "/send?user";
+                settings.SMSUserName = "school";
+                settings.FeeReceiptSMS = true;
+                settings.FeeReceiptSMSMsg = "Received {0} for {1}";
+                os.SetModified(settings);
+                os.FindObject<StudentApplication>(CriteriaOperator.Parse("ApplicationNo = 'AP1'")).FatherMobileNo = "9000000001";
+                os.CommitChanges();
+                var texts = new System.Collections.Generic.List<string>();
+                gateway.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                gateway.Start();
+                AsyncCallback answer = null;
+                answer = r =>
+                {
+                    System.Net.HttpListenerContext context;
+                    try { context = gateway.EndGetContext(r); } catch (Exception) { return; }
+                    lock (texts) texts.Add(context.Request.QueryString["mobiles"] + " " + context.Request.QueryString["sms"]);
+                    byte[] body = System.Text.Encoding.ASCII.GetBytes("<response><status>sent</status></response>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                    gateway.BeginGetContext(answer, null);
+                };
+                gateway.BeginGetContext(answer, null);
                 DetailView view = NewRecord(app, "FeeReceipt_ListView");
                 Window window = app.Windows.Last();
                 Choose(view, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
@@ -200,11 +232,15 @@ namespace ZalroTor.Tests
                 ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
                 Assert.Equal(2, dues);
                 Assert.Equal(6200, ((FeeReceipt)view.CurrentObject).Amountpaid);
-                window.GetController<ModificationsController>().SaveAction.DoExecute();
+                WhenShown<Form>(f => f.Close(), "Success!");
+                try { window.GetController<ModificationsController>().SaveAction.DoExecute(); }
+                finally { System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml")); }
 
                 var saved = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
                 Assert.Equal(new[] { 1200.0, 5000.0 }, saved.FeeReceiptDetails.Select(d => d.Payable).OrderBy(x => x));
                 Assert.Equal(6200, saved.Amountpaid);
+                Assert.Equal(new[] { "9000000001 Received 6200 for Boy  No1" }, texts);
+                Assert.True(saved.SMS);
             }
         }
 

@@ -160,7 +160,7 @@ namespace ZalroTor.Module.BusinessObjects.Fees
             if (NewObj) PostingStatus = eTallyPost.Active;
             if (Captions.FeeReceiptSMS)
             {
-                if (!SMS && Session.IsNewObject(this) && FeeReceiptNo == 0) fnSMS();
+                if (!SMS && Session.IsNewObject(this) && FeeReceiptNo != 0) fnSMS();
             }
             // Cancelling a receipt that came from a challan puts that challan back to Pending.
             if (Cancel && Challan != null) Challan.Status = eChallanStatus.Pending;
