@@ -658,6 +658,30 @@ namespace ZalroTor.Tests
             }
         }
 
+        // A library fine receipt entered in the fine list with its amount and no loan chosen: Save answers with the
+        // validation message that the loan is required, and nothing is saved.
+        [Fact]
+        public void FineReceiptWithoutALoanIsRefusedWithTheValidationMessage()
+        {
+            ProgramTests.RunInOwnDomain(() => ProgramTests.Reported(SaveFineWithoutLoan), "admin");
+        }
+        static void SaveFineWithoutLoan()
+        {
+            using (var app = ProgramTests.SetUp())
+            {
+                app.Logon();
+                Window main = app.ShowMainWindow();
+                ProgramTests.Show(app, main, app.CreateListView(app.CreateObjectSpace(), typeof(ZalroTor.Module.BusinessObjects.Library.LibraryFineAmount), true));
+                var newAction = main.GetController<NewObjectViewController>().NewObjectAction;
+                newAction.DoExecute(newAction.Items.Single());
+                var view = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.BaseEdit)view.FindItem("PaidAmount").Control).EditValue = 2.0;
+                var e = Assert.Throws<DevExpress.Persistent.Validation.ValidationException>(() => app.Windows.Last().GetController<ModificationsController>().SaveAction.DoExecute());
+                Assert.Contains("Lending", e.Message);
+                Assert.Empty(app.CreateObjectSpace().GetObjects<ZalroTor.Module.BusinessObjects.Library.LibraryFineAmount>());
+            }
+        }
+
         // Day-wise posting (Settings' fee receipt posting Consolidated): "Accounts" on one receipt writes the day's pair
         // over both students' receipts and marks the chosen receipt Posted.
         [Fact]

@@ -44,8 +44,8 @@ namespace ZalroTor.Module.BusinessObjects.Library
         {
             base.OnSaving();
             
-            // A receipt takes the loan's academic year when none is set. A receipt with no loan
-            // throws here, so LendingID must be set before saving.
+            // A receipt takes the loan's academic year when none is set. LendingID's required-field
+            // rule keeps a receipt with no loan from being saved.
             if (AcademicYearId == null) AcademicYearId = LendingID.AcademicYearId;
             // Touching the loan's Remarks marks the parent loan as changed whenever a receipt is
             // saved.
@@ -54,6 +54,7 @@ namespace ZalroTor.Module.BusinessObjects.Library
         }
 
         [Association("LibraryFineAmountReferences")]
+        [RuleRequiredField("RuleRequiredField for LibraryFineAmount.LendingID", DefaultContexts.Save)]
         [ImmediatePostData]
         public LendingBooks LendingID
         {
