@@ -561,8 +561,8 @@ namespace ZalroTor.Tests
         }
 
         // Student Master → Student Transfer: B7 of the branch school's I-A last year chosen in the dialog, with this school's
-        // class II and the new admission number T1; Transfer admits him here as T1 in class II this year (his application
-        // copied) and records the transfer in.
+        // class II and the new admission number A9, which this school gave a student last year: refused; with T1 instead,
+        // Transfer admits him here as T1 in class II this year (his application copied) and records the transfer in.
         [Fact]
         public void StudentTransfersFromABranchSchool()
         {
@@ -583,9 +583,10 @@ namespace ZalroTor.Tests
                     var last = os.CreateObject<AcademicYearMaster>();
                     last.StartYear = 2025; last.EndYear = 2026;
                     ClassMaster there = ClassRoom(os, branch, "I");
-                    ClassRoom(os, os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()")), "II");
+                    ClassMaster two = ClassRoom(os, os.FindObject<School>(CriteriaOperator.Parse("Oid = CurrentUserSchoolId()")), "II");
                     os.CommitChanges();
                     StudentMaster boy = Admit(os, there, last, "B7");
+                    Admit(os, two, last, "A9");
                     var placed = os.CreateObject<StudentSection>();
                     placed.StudentName = boy; placed.ClassName = there; placed.SectionName = there.Sections.Single();
                     placed.AcademicYearId = last; placed.SchoolId = branch; placed.Status = active;
@@ -593,17 +594,21 @@ namespace ZalroTor.Tests
 
                     Window main = app.ShowMainWindow();
                     ShowNavigationItem(main, "StudentMaster_ListView");
+                    string refused = null, done = null;
                     var dialog = WhenShown<StudInterTransfer_frm>(null, f =>
                     {
                         f.cboClass.SelectedItem = "I";
                         f.cboSection.SelectedItem = "A";
                         f.cboAdmissionNo.SelectedItem = "B7";
                         f.cboToClass.SelectedItem = "II";
+                        Named(f, "txtNewAdmNo").Text = "A9";
+                        WhenShown<System.Windows.Forms.Form>("OK", m => { refused = MessageText(m); m.Close(); });
+                        ((System.Windows.Forms.Button)Named(f, "btnOk")).PerformClick();
+                        Assert.Equal("New Admission No already in use...", refused);
                         Named(f, "txtNewAdmNo").Text = "T1";
+                        WhenShown<System.Windows.Forms.Form>("OK", m => { done = MessageText(m); m.Close(); });
                         ((System.Windows.Forms.Button)Named(f, "btnOk")).PerformClick();
                     });
-                    string done = null;
-                    WhenShown<System.Windows.Forms.Form>("OK", f => { done = MessageText(f); f.Close(); });
                     ((SimpleAction)main.GetController<StudInterTransfer>().Actions["StudentTransfer"]).DoExecute();
                     Assert.Null(dialog());
                     Assert.Equal("Boy  B7 From Branch School(2025-2026) To (2026-2027)  Transferred....!", done);
@@ -614,6 +619,7 @@ namespace ZalroTor.Tests
                     Assert.Equal("T1 Boy  B7", moved.StudentName.ApplicationNo.ApplicationNo + " " + moved.StudentName.StudentName);
                     var transfer = fresh.GetObjects<ZalroTor.Module.BusinessObjects.Fees.StudentTransferForReceipt>().Single();
                     Assert.Equal("B7 In II", string.Join(" ", transfer.StudentName.StudentName.AdmissionNo, transfer.Mode, transfer.ToClass.ClassName));
+                    Assert.Equal("Boy  A9", fresh.GetObjects<StudentMaster>(CriteriaOperator.Parse("AdmissionNo = 'A9'")).Single().StudentName);
                 }
             });
         }

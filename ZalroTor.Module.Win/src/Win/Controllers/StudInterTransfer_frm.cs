@@ -233,7 +233,7 @@ namespace ZalroTor.Module.Win.Controllers
                 try
                 {
                     //Check Admin No
-                    ZalroTor.Module.BusinessObjects.StudentInfo.StudentMaster objStudMas = os.FindObject<ZalroTor.Module.BusinessObjects.StudentInfo.StudentMaster>(CriteriaOperator.Parse("AcademicYearJoined=? and SchoolId=? and AdmissionNo=?", objCurrentAcademicYear, objCurrentSchoolId, txtNewAdmNo.Text.Trim()));
+                    ZalroTor.Module.BusinessObjects.StudentInfo.StudentMaster objStudMas = os.FindObject<ZalroTor.Module.BusinessObjects.StudentInfo.StudentMaster>(CriteriaOperator.Parse("SchoolId=? and AdmissionNo=?", objCurrentSchoolId, txtNewAdmNo.Text.Trim()));
                     valid = true;
                     if (objStudMas != null)
                     {
@@ -350,8 +350,7 @@ namespace ZalroTor.Module.Win.Controllers
             objStudentMaster.PersistentColor  = objCurrStudentMaster.PersistentColor ;
             objStudentMaster.Status = objConstInfo;
 
-            // Joined year and current year are both the current academic year, so this student is
-            // the one the duplicate check at the admission number search finds next time.
+            // Joined year and current year are both the current academic year.
             objStudentMaster.AcademicYearJoined = objCurrentAcademicYear;
             objStudentMaster.CurrentAcademicYear = objCurrentAcademicYear;
             objStudentMaster.SchoolId = objCurrentSchoolId;
