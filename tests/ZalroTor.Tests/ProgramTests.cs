@@ -625,7 +625,9 @@ namespace ZalroTor.Tests
         }
 
         // The school's settings name its SMTP server (this machine, on a port nothing listens on); Settings → Testing,
-        // No (e-mail): the message tells that the mail failed and why.
+        // No (e-mail): the message tells that the mail failed and why. Users → Testing, the user having an SMTP server and
+        // password of his own but no e-mail address: the mail goes out from the built-in account, not refused for want
+        // of the user's address.
         [Fact]
         public void MailTestShowsItsFailure()
         {
@@ -637,6 +639,11 @@ namespace ZalroTor.Tests
             {
                 using (var app = SetUp())
                 {
+                    IObjectSpace own = app.CreateObjectSpace();
+                    var admin = own.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = 'admin'"));
+                    admin.SMTP = own.CreateObject<ERPMaster>(); admin.SMTP.Description = "localhost"; admin.PassWord = "secret";
+                    own.SetModified(admin);
+                    own.CommitChanges();
                     app.Logon();
                     var closed = new TcpListener(IPAddress.Loopback, 0);
                     closed.Start();
@@ -658,6 +665,13 @@ namespace ZalroTor.Tests
                     WhenShown<System.Windows.Forms.Form>("Error Mail Send !", f => { shown = MessageText(f); f.Close(); });
                     ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
                     Assert.StartsWith("Mail sent failed. " + Environment.NewLine, shown);
+
+                    ShowNavigationItem(main, "UserAccess_ListView");
+                    shown = null;
+                    WhenShown<System.Windows.Forms.Form>("Error Mail Send !", f => { shown = MessageText(f); f.Close(); });
+                    ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
+                    Assert.StartsWith("Mail sent failed. " + Environment.NewLine, shown);
+                    Assert.DoesNotContain("address", shown);
                 }
             });
         }

@@ -430,9 +430,9 @@ namespace ZalroTor.Module.Controllers
 				Server = em.Description;
 			}
 			Port = login.PortNo;
-			if (set.EMailID != null)
+			if (login.EMailID != null)
 				UserName = login.EMailID;
-			if (set.PassWord != null)
+			if (login.PassWord != null)
 				Password = login.PassWord;
 			// Same fallback as the Settings variant, port included.
 			if (UserName == "" || Password == "" || Server == "")
