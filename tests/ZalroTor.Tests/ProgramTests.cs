@@ -677,7 +677,8 @@ namespace ZalroTor.Tests
         }
 
         // The program's settings file names the SMS gateway on this machine; moved to a listener's port, Settings → Testing,
-        // Yes (SMS) with the ViaNett provider sends the test message to it.
+        // Yes (SMS) with the ViaNett provider sends the test message to it. With the SSSH provider at a gateway that answers
+        // success, the test tells the SMS was sent; once that gateway is gone, it tells the SMS failed.
         [Fact]
         public void SmsTestReachesTheGatewayTheSettingNames()
         {
@@ -735,6 +736,45 @@ namespace ZalroTor.Tests
                     ShowNavigationItem(main, "Settings_ListView");
                     WhenShown<System.Windows.Forms.Form>("Information!", f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick());
                     ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
+
+                    var gateway = new TcpListener(IPAddress.Loopback, 0);
+                    gateway.Start();
+                    gateway.BeginAcceptTcpClient(r =>
+                    {
+                        try
+                        {
+                            using (TcpClient client = gateway.EndAcceptTcpClient(r))
+                            {
+                                var reader = new StreamReader(client.GetStream());
+                                while (reader.ReadLine() != "") { }
+                                byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nsuccess|sent");
+                                client.GetStream().Write(reply, 0, reply.Length);
+                            }
+                        }
+                        catch (Exception) { }
+                    }, null);
+                    settings.Provider = eSMSProvider.SSSH; settings.SMSUrl = "http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port + "/send?mobile";
+                    os.SetModified(settings);
+                    os.CommitChanges();
+                    string SendBySssh()
+                    {
+                        string shown = null;
+                        WhenShown<System.Windows.Forms.Form>("Information!", f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+                        WhenShown<System.Windows.Forms.Form>("Success!", f => { shown = MessageText(f); f.Close(); });
+                        ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
+                        return shown;
+                    }
+                    try
+                    {
+                        Assert.Equal("SMS Sent Successfully.............!", SendBySssh());
+                        gateway.Stop();
+                        Assert.Equal("SMS Sent Failed..............!", SendBySssh());
+                    }
+                    finally
+                    {
+                        gateway.Stop();
+                        File.Delete(Path.Combine(System.Windows.Forms.Application.StartupPath, "SMS.xml"));
+                    }
                 }
             });
         }

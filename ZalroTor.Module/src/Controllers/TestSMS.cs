@@ -291,8 +291,8 @@ namespace ZalroTor.Module.Controllers
 		}
 		/// <summary>
 		/// Sends a GET request and writes the whole reply body to SMS.xml in the startup folder,
-		/// replacing the file. Failures are swallowed, so after a failed call the callers read the
-		/// previous reply.
+		/// replacing the file. A failed call writes an &lt;error&gt; reply with the failure's message
+		/// instead, so the callers read it as failed.
 		/// </summary>
 		public static void fnApiCall(string url)
 		{
@@ -309,8 +309,9 @@ namespace ZalroTor.Module.Controllers
 					strw.Close();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\SMS.xml", "<error><message>" + System.Security.SecurityElement.Escape(ex.Message) + "</message></error>");
 			}
 		}
 		/// <summary>
