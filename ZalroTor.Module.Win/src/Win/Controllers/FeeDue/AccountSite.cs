@@ -348,8 +348,8 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                 sApplication.PhysicallyChallenged = rg;
                 sApplication.FatherName = reader[14].ToString();
                 sApplication.MotherName = reader[15].ToString();
-                sApplication.FatherName = reader[16].ToString();
-                sApplication.MotherName = reader[17].ToString();
+                sApplication.FatherMobileNo = reader[16].ToString();
+                sApplication.MotherMobileNo = reader[17].ToString();
 
                 // An address is created only for a new application. An existing application keeps
                 // its address.
