@@ -479,7 +479,8 @@ namespace ZalroTor.Tests
 
         // DA is added to the grade after the salary masters were made; "Allowance Reset" on the allowance list
         // rebuilds each active master's rows from the grade, keeping its gross: Anand's 30000 now pays BASIC 15000,
-        // HRA 6000 and DA 2000. The raw delete of the old rows needs SQL Server: here each master shows its
+        // HRA 6000 and DA 2000. Bala's raise to 40000 from 1 May, entered beside his 20000 master, is his latest
+        // master and keeps its 40000. The raw delete of the old rows needs SQL Server: here each master shows its
         // "Salary Details Not Changing" box instead.
         [Fact]
         public void AllowanceResetRebuildsEachMastersRows()
@@ -496,16 +497,22 @@ namespace ZalroTor.Tests
                     SetUpPayroll(app);
                     AddEmployees(app);
                     EnterFormula(app, "[BASIC] * 0.1 + 500");
+                    IObjectSpace os = app.CreateObjectSpace();
+                    var raise = os.CreateObject<ISalaryMaster>();
+                    raise.SchoolId = Employee(os, "Bala").SchoolId; raise.CalculateOn = eCalculateOn.GrossSalary;
+                    raise.EmployeeName = Employee(os, "Bala"); raise.Amount = 40000m; raise.EffectiveOn = new DateTime(DateTime.Today.Year, 5, 1);
+                    ((XPObjectSpace)os).Session.CommitChanges();
                     Window window = app.ShowMainWindow();
                     ProgramTests.Show(app, window, app.CreateListView(app.CreateObjectSpace(), typeof(IAllowanceDeduction), true));
                     var warnings = Execute<Form>(window.GetController<WinResetAllowance>().Actions["Allowance Reset"], null);
-                    Assert.Equal(2, warnings.Count);
+                    Assert.Equal(3, warnings.Count);
 
                     IObjectSpace fresh = app.CreateObjectSpace();
                     var anand = fresh.FindObject<ISalaryMaster>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, "Anand")));
                     Assert.StartsWith("Reset AllowanceDeduction on ", anand.Note);
                     Assert.Equal(30000m, anand.Amount);
                     Assert.Equal(new[] { "BASIC=15000", "HRA=6000", "DA=2000" }, anand.SalaryDetails.OrderBy(d => d.Index).Select(d => d.AllowanceName.ShortName + "=" + d.Amount.ToString("0")));
+                    Assert.Equal(new[] { 20000m, 40000m }, fresh.GetObjects<ISalaryMaster>(CriteriaOperator.Parse("EmployeeName = ?", Employee(fresh, "Bala"))).OrderBy(m => m.EffectiveOn).Select(m => m.Amount));
                 }
             });
         }

@@ -57,8 +57,6 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                         Session session1 = ((XPObjectSpace)View.ObjectSpace).Session;
                         DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormCaption("Salary Process For " + i.ToString() + " / " + ob.EmployeeName.FullName);
                         DevExpress.XtraSplashScreen.SplashScreenManager.Default.SetWaitFormDescription("Loading .... " + ob.EmployeeName.FullName);
-                        decimal amt = ob.Amount;
-                        eCalculateOn Calculate = ob.CalculateOn;
                         IEmployeeMaster employeename = ob.EmployeeName;
                         IObjectSpace db = View.ObjectSpace;
                         // Takes the latest EffectiveOn across all salary records of this employee,
@@ -81,9 +79,11 @@ namespace ZalroTor.Module.Win.Controllers.Payroll
                             MessageBox.Show("Salary Details Not Changing");
                         }
 
-                        // Amount, CalculateOn and employee were captured before this point. They
-                        // are written back after the employee is cleared and set again, so the
+                        // Amount, CalculateOn and employee are captured from this record before
+                        // the employee is cleared and set again, and written back after it, so the
                         // record keeps its original values.
+                        decimal amt = Mrec.Amount;
+                        eCalculateOn Calculate = Mrec.CalculateOn;
                         Mrec.EmployeeName = null;
                         Mrec.Note = "Reset AllowanceDeduction on " + DateTime.Today.ToString();
                         Mrec.EmployeeName = employeename;
