@@ -215,7 +215,9 @@ namespace ZalroTor.Tests
 
         // Approval Settings name admin the final approver of item requisitions and recruitment specifications; a requisition
         // and two specifications saved (Submitted, next approver admin). Each opened from its list: Approved approves the
-        // requisition and the first specification, Reject marks the second Rejected.
+        // requisition and the first specification, Reject marks the second Rejected. A supplier's quote for the pencil, approved
+        // earlier by principal, the vendor price approvals' final approver: admin, opening it from its price list, presses
+        // Approved and Reject, which leave it approved with its history as it was.
         [Fact]
         public void NextApproverApprovesARequisitionAndApprovesOrRejectsSpecifications()
         {
@@ -252,6 +254,18 @@ namespace ZalroTor.Tests
                         spec.Designation = Master(11, "Teacher"); spec.RequiredCount = i; spec.SchoolId = school; spec.AcademicYearId = year;
                     }
                     os.CommitChanges();
+                    var principal = os.CreateObject<UserAccess>(); principal.UserName = "principal";
+                    foreach (var screen in new[] { eScreenName.VenderPrice, eScreenName.SelectSupplier })
+                    {
+                        var setting = os.CreateObject<ApprovalSetting>(); setting.ScreenName = screen; setting.FinalApproval = principal;
+                    }
+                    var supplier = os.CreateObject<ItemSupplier>(); supplier.ItemName = pencil; supplier.Supplier = os.CreateObject<ZalroTor.Module.BusinessObjects.Accounts.AccountLedger>();
+                    var prices = os.CreateObject<VenderPriceListMaster>(); prices.ItemName = pencil; prices.SchoolId = school;
+                    prices.FinanceYearId = os.FindObject<FinanceYearMaster>(CriteriaOperator.Parse("Oid = CurrentFinanceYearId()"));
+                    var quote = os.CreateObject<VenderPriceListDetail>();
+                    quote.PriceReqNo = prices; quote.SupplierName = supplier; quote.QuoteNo = "Q1"; quote.Rate = 4; quote.ValidDate = System.DateTime.Today.AddMonths(1);
+                    quote.Approved = true; quote.ApprovalDetails = "Approved by principal On 01/06/2026 ; ";
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
 
                     Window main = app.ShowMainWindow();
                     void Press<T>(string listViewId, System.Func<object, bool> record, string action) where T : Controller
@@ -267,12 +281,27 @@ namespace ZalroTor.Tests
                     Press<ItemRequisitionApproval>("ItemRequisitionMaster_ListView", r => true, "IRA");
                     Press<ItemRequisitionApproval>("RecruitmentSpecification_ListView", s => ((RecruitmentSpecification)s).RequiredCount == 1, "RSA");
                     Press<ItemRequisitionReject>("RecruitmentSpecification_ListView", s => ((RecruitmentSpecification)s).RequiredCount == 2, "RSR");
+                    foreach (var action in new[] { "IPA", "IPR" })
+                    {
+                        ProgramTests.ShowNavigationItem(main, "VenderPriceListMaster_ListView");
+                        main.View.CurrentObject = ((DevExpress.ExpressApp.ListView)main.View).CollectionSource.List.Cast<object>().Single();
+                        main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                        Frame quotes = ((DevExpress.ExpressApp.Editors.ListPropertyEditor)((DetailView)app.Windows.Last().View).FindItem("Details")).Frame;
+                        quotes.View.CurrentObject = ((DevExpress.ExpressApp.ListView)quotes.View).CollectionSource.List.Cast<object>().Single();
+                        quotes.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                        Window window = app.Windows.Last();
+                        var pressed = (SimpleAction)(action == "IPA" ? window.GetController<ItemRequisitionApproval>().Actions[action] : window.GetController<ItemRequisitionReject>().Actions[action]);
+                        Assert.True(pressed.IsActive && pressed.IsEnabled, action);
+                        pressed.DoExecute();
+                    }
 
                     IObjectSpace fresh = app.CreateObjectSpace();
                     var approved = fresh.GetObjects<ItemRequisitionMaster>().Single();
                     Assert.Equal("Approved admin", approved.ApprovalStatus + " " + approved.FinalApproval.UserName + approved.NextUser?.UserName);
                     Assert.Equal(new[] { "1 Approved admin", "2 Rejected admin" }, fresh.GetObjects<RecruitmentSpecification>().OrderBy(s => s.RequiredCount)
                         .Select(s => s.RequiredCount + " " + s.Status + " " + s.FinalApproval.UserName + s.NextUser?.UserName));
+                    var quoted = fresh.GetObjects<VenderPriceListDetail>().Single();
+                    Assert.Equal("True Approved by principal On 01/06/2026 ; ", quoted.Approved + " " + quoted.ApprovalDetails);
                 }
             });
         }

@@ -130,12 +130,12 @@ namespace ZalroTor.Module.Win.Controllers.Approval
         public void AllocateNextUser(RecruitmentSpecification Currentobj, ApprovalSetting objApprovedSetting, int level)
         { int start = (level >= 2 && level <= 5) ? level : 1; if (start <= 1 && objApprovedSetting.FirstLevelApproval != null) { Currentobj.NextUser = objApprovedSetting.FirstLevelApproval; return; } if (start <= 2 && objApprovedSetting.SecondlevelApproval != null) { Currentobj.NextUser = objApprovedSetting.SecondlevelApproval; return; } if (start <= 3 && objApprovedSetting.ThirdLevelApproval != null) { Currentobj.NextUser = objApprovedSetting.ThirdLevelApproval; return; } if (start <= 4 && objApprovedSetting.FourthlevelApproval != null) { Currentobj.NextUser = objApprovedSetting.FourthlevelApproval; return; } if (objApprovedSetting.FinalApproval != null) { Currentobj.NextUser = objApprovedSetting.FinalApproval; } }
         /// <summary>
-        /// Only the final-level user sets Approved. Every user with a UserAccess record still
-        /// overwrites ApprovalDetails with a "FinalApproved" entry. This handler replaces the text
-        /// rather than appending to it, and has no try/catch, so failures propagate.
+        /// Only the final-level user sets Approved and appends an "Approved" entry to
+        /// ApprovalDetails; for any other user the record is left as it was. This handler has no
+        /// try/catch, so failures propagate.
         /// </summary>
         private void VenderPriceApproval_Execute(object sender, SimpleActionExecuteEventArgs e)
-        { VenderPriceListDetail currentObject = (VenderPriceListDetail)e.CurrentObject; ApprovalSetting objApprovedSetting = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.VenderPrice)); if (objApprovedSetting == null) { return; } UserAccess storeUser = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", SecuritySystem.CurrentUserName)); if (storeUser == null) { return; } if (objApprovedSetting.FinalApproval == storeUser) { currentObject.Approved = true; } currentObject.ApprovalDetails = eApprovalstatus.Approved + " by " + storeUser.UserName + " On " + DateTime.Now.Date.ToString("dd/MM/yyyy") + " ; "; currentObject.Save(); View.ObjectSpace.CommitChanges(); }
+        { VenderPriceListDetail currentObject = (VenderPriceListDetail)e.CurrentObject; ApprovalSetting objApprovedSetting = ObjectSpace.FindObject<ApprovalSetting>(CriteriaOperator.Parse("ScreenName = ?", eScreenName.VenderPrice)); if (objApprovedSetting == null) { return; } UserAccess storeUser = ObjectSpace.FindObject<UserAccess>(CriteriaOperator.Parse("UserName = ?", SecuritySystem.CurrentUserName)); if (storeUser == null) { return; } if (objApprovedSetting.FinalApproval == storeUser) { currentObject.Approved = true; currentObject.ApprovalDetails = currentObject.ApprovalDetails + eApprovalstatus.Approved + " by " + storeUser.UserName + " On " + DateTime.Now.Date.ToString("dd/MM/yyyy") + " ; "; } currentObject.Save(); View.ObjectSpace.CommitChanges(); }
         /// <summary>
         /// Releases the designer container only when disposing from code, not from a finalizer.
         /// </summary>

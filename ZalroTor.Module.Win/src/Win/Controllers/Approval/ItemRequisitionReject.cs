@@ -393,17 +393,15 @@ namespace ZalroTor.Module.Win.Controllers.Approval
             if (objdocument == null) return;            
             BusinessObjects.Master.UserAccess objemployeecheck = ObjectSpace.FindObject<BusinessObjects.Master.UserAccess>(CriteriaOperator.Parse("UserName=?", SecuritySystem.CurrentUserName));
             if (objemployeecheck == null) return;               
-            // Only the final approver can clear Approved. Any other user still reaches the lines
-            // below.
+            // Only the final approver can clear Approved and record the rejection. Any other user
+            // still reaches the lines below, which then save the record unchanged.
             if (objdocument.FinalApproval == objemployeecheck)
             {
                 objItemrequest.Approved = false;
+                objItemrequest.ApprovalDetails = objItemrequest.ApprovalDetails + BusinessObjects.eApprovalstatus.Rejected + " by " + objemployeecheck.UserName + " On " + DateAndTime.Now.Date.ToString("dd/MM/yyyy") + " ; ";
             }
            
 
-            // Unlike the other documents, the approval history is wiped rather than appended to.
-            // This happens even when Approved was left unchanged.
-            objItemrequest.ApprovalDetails = null;
             objItemrequest.Save();            
             View.ObjectSpace.CommitChanges();
            
