@@ -562,5 +562,56 @@ namespace ZalroTor.Tests
             public FixedUser(object user) { this.user = user; }
             public override object Authenticate(IObjectSpace objectSpace) { return user; }
         }
+
+        // Transport fee structure of the year by month (Jun, Jul); AD1 on Student Section → ChangeTransport: Activate, Pickup at
+        // Stop A from Jun, OK; then Change, Both with pickup at Stop A and drop at Stop B from Jul, OK: his pickup row is closed
+        // in Jun and the one row of both trips is open from Jul.
+        [Fact]
+        public void ChangeOfTheTripTypeClosesTheOpenRow()
+        {
+            ProgramTests.RunInOwnDomain(ChangeTripType, "admin");
+        }
+        static void ChangeTripType()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    FeesTests.MakeSchool(os);
+                    foreach (var name in new[] { "Stop A", "Stop B" }) { var m = os.CreateObject<ERPMaster>(); m.MasterName = ERPMaster.ERPMasterName.BusStop; m.Description = name; }
+                    foreach (var s in new[] { "A", "S", "R" }) FeesTests.Constant(os, 120, s, "Status " + s);
+                    FeesTests.Constant(os, 50, "Jun", "Jun").IndexValue = 1; FeesTests.Constant(os, 50, "Jul", "Jul").IndexValue = 2;
+                    var structure = os.CreateObject<TransportFeeStructure>();
+                    structure.FeeType = eFeeType.Month; structure.SchoolId = os.FindObject<School>(null);
+                    structure.AcademicYearId = os.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    ((DevExpress.ExpressApp.Xpo.XPObjectSpace)os).Session.CommitChanges();
+
+                    Window main = app.ShowMainWindow();
+                    ProgramTests.ShowNavigationItem(main, "StudentSection_ListView");
+                    var list = (DevExpress.ExpressApp.ListView)main.View;
+                    list.CurrentObject = list.CollectionSource.List.Cast<StudentSection>().Single(s => s.StudentName.AdmissionNo == "AD1");
+                    var change = (SimpleAction)main.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport>().Actions["ChangeTransport"];
+                    void Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType type, eTripType trip, string drop, string from)
+                    {
+                        FeesTests.WhenShown<ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm>(f =>
+                        {
+                            f.cboType.SelectedItem = type; f.cboTripType.SelectedItem = trip; f.cboPickupBusStop.SelectedItem = "Stop A"; f.txtBusNo.Text = "TN 1";
+                            if (drop != null) { f.cboDropBusStop.SelectedItem = drop; f.txtDropBusNo.Text = "TN 2"; }
+                            f.cboEffectiveFrom.SelectedItem = from;
+                            f.Controls.Find("btnOk", true).OfType<System.Windows.Forms.Button>().Single().PerformClick();
+                        });
+                        change.DoExecute();
+                    }
+                    Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Activate, eTripType.Pickup, null, "Jun");
+                    Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Change, eTripType.Both, "Stop B", "Jul");
+
+                    Assert.Equal("Both Stop A-Stop B Jul- open, Pickup Stop A- Jun-Jun closed", string.Join(", ", app.CreateObjectSpace().GetObjects<TransportEntryDetail>()
+                        .Select(d => d.TripType + " " + d.PickupPoint.Description + "-" + d.DropPoint?.Description + " " + d.FeeIndexFrom.ShortDesc + "-" + d.FeeIndexTo?.ShortDesc
+                            + (d.StopDate == System.DateTime.MinValue ? " open" : " closed")).OrderBy(r => r)));
+                }
+            });
+        }
     }
 }

@@ -439,10 +439,10 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
 
                         if (objTransportEntryDetail != null)
                         {
-                            // Transport was set true just above, so this branch depends only on
-                            // whether the pickup point differs. When it does, the open row is
-                            // closed with status 'S' before the new one is added.
-                            if (objTransportEntryDetail.PickupPoint != objBusStop || CurrentObj.Transport == false)
+                            // The open row is closed with status 'S' when the trip type or a supplied
+                            // stop differs, the same test that opens the new row below, or when
+                            // Transport is off because no pickup stop was given.
+                            if (objTransportEntryDetail.TripType != TripType || (objBusStop != null && objTransportEntryDetail.PickupPoint != objBusStop) || (objBusDropStop != null && objTransportEntryDetail.DropPoint != objBusDropStop) || CurrentObj.Transport == false)
                             {
                                 ConstantInfo objTransportStatus = ObjectSpace.FindObject<ConstantInfo>
                                          (CriteriaOperator.Parse(string.Format("constantName = '{0}' and ShortDesc= 'S'", (int)ZalroTor.Module.BusinessObjects.eConstantMasterName.TransportStatus)));
