@@ -241,7 +241,7 @@ namespace ZalroTor.Module.Win.Controllers
                             }
                             catch
                             {
-
+                                throw;
                             }
                             // The register is committed before its detail rows are looked up by
                             // its Oid.
