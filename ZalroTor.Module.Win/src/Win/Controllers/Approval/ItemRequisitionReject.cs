@@ -393,12 +393,12 @@ namespace ZalroTor.Module.Win.Controllers.Approval
             if (objdocument == null) return;            
             BusinessObjects.Master.UserAccess objemployeecheck = ObjectSpace.FindObject<BusinessObjects.Master.UserAccess>(CriteriaOperator.Parse("UserName=?", SecuritySystem.CurrentUserName));
             if (objemployeecheck == null) return;               
-            // Only the final approver can clear Approved and record the rejection. Any other user
-            // still reaches the lines below, which then save the record unchanged.
+            // Only the final approver can clear Approved and, unlike the other documents, wipe
+            // the approval history rather than append to it. Any other user saves it unchanged.
             if (objdocument.FinalApproval == objemployeecheck)
             {
                 objItemrequest.Approved = false;
-                objItemrequest.ApprovalDetails = objItemrequest.ApprovalDetails + BusinessObjects.eApprovalstatus.Rejected + " by " + objemployeecheck.UserName + " On " + DateAndTime.Now.Date.ToString("dd/MM/yyyy") + " ; ";
+                objItemrequest.ApprovalDetails = null;
             }
            
 
