@@ -120,10 +120,11 @@ namespace ZalroTor.Tests
         }
 
         // The SMS gateway as a listener on this machine while the program runs: it records each request's number and text
-        // and answers as a gateway that took the message ({"ErrorCode":"000"}), or with the reply given. The school's
-        // settings, set before the logon that reads them, point their SMS URL at it.
-        static List<string> Gateway(XafApplication app, Action<ZalroTor.Module.BusinessObjects.Settings.Settings> set, Action run,
-            string reply = "{\"ErrorCode\":\"000\",\"JobId\":\"1\"}")
+        // and answers as a gateway that took the message ({"ErrorCode":"000"}), or with the reply given; the number and text
+        // are read from the query keys given. The school's settings, set before the logon that reads them, point their SMS
+        // URL at it.
+        internal static List<string> Gateway(XafApplication app, Action<ZalroTor.Module.BusinessObjects.Settings.Settings> set, Action run,
+            string reply = "{\"ErrorCode\":\"000\",\"JobId\":\"1\"}", string number = "number", string text = "text")
         {
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
@@ -134,6 +135,7 @@ namespace ZalroTor.Tests
             settings.Provider = eSMSProvider.CommGateway;
             settings.SMSUrl = "http://127.0.0.1:" + port;
             set(settings);
+            os.SetModified(settings);
             os.CommitChanges();
             var requests = new List<string>();
             using (var listener = new System.Net.HttpListener())
@@ -145,7 +147,7 @@ namespace ZalroTor.Tests
                 {
                     System.Net.HttpListenerContext context;
                     try { context = listener.EndGetContext(r); } catch (Exception) { return; }
-                    lock (requests) requests.Add(context.Request.QueryString["number"] + " " + context.Request.QueryString["text"]);
+                    lock (requests) requests.Add(context.Request.QueryString[number] + " " + context.Request.QueryString[text]);
                     byte[] body = System.Text.Encoding.ASCII.GetBytes(reply);
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();

@@ -186,57 +186,42 @@ namespace ZalroTor.Tests
         static void TakeReceiptThroughFeeDueList()
         {
             using (var app = ProgramTests.SetUp())
-            using (var gateway = new System.Net.HttpListener())
             {
                 app.Logon();
                 IObjectSpace os = app.CreateObjectSpace();
                 MakeSchool(os);
-                var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                var settings = os.FindObject<ZalroTor.Module.BusinessObjects.Settings.Settings>(null);
-                settings.Provider = eSMSProvider.F9;
-                settings.SMSUrl = "http://127.0.0.1:" + port + "/send?user";
-                settings.SMSUserName = "school";
-                settings.FeeReceiptSMS = true;
-                settings.FeeReceiptSMSMsg = "Received {0} for {1}";
-                os.SetModified(settings);
                 os.FindObject<StudentApplication>(CriteriaOperator.Parse("ApplicationNo = 'AP1'")).FatherMobileNo = "9000000001";
                 os.CommitChanges();
-                var texts = new System.Collections.Generic.List<string>();
-                gateway.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                gateway.Start();
-                AsyncCallback answer = null;
-                answer = r =>
+                FeeReceipt saved = null;
+                var texts = AttendanceTests.Gateway(app, settings =>
                 {
-                    System.Net.HttpListenerContext context;
-                    try { context = gateway.EndGetContext(r); } catch (Exception) { return; }
-                    lock (texts) texts.Add(context.Request.QueryString["mobiles"] + " " + context.Request.QueryString["sms"]);
-                    byte[] body = System.Text.Encoding.ASCII.GetBytes("<response><status>sent</status></response>");
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                    gateway.BeginGetContext(answer, null);
-                };
-                gateway.BeginGetContext(answer, null);
-                DetailView view = NewRecord(app, "FeeReceipt_ListView");
-                Window window = app.Windows.Last();
-                Choose(view, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
-                int dues = 0;
-                WhenShown<ShowFeeDueList_frm>(f =>
+                    string url = settings.SMSUrl;
+                    settings.Provider = eSMSProvider.F9;
+                    settings.SMSUrl = url + "/send?user";
+                    settings.SMSUserName = "school";
+                    settings.FeeReceiptSMS = true;
+                    settings.FeeReceiptSMSMsg = "Received {0} for {1}";
+                }, () =>
                 {
-                    dues = f.gvFeeDueList.RowCount;
-                    for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
-                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
-                });
-                ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
-                Assert.Equal(2, dues);
-                Assert.Equal(6200, ((FeeReceipt)view.CurrentObject).Amountpaid);
-                WhenShown<Form>(f => f.Close(), "Success!");
-                try { window.GetController<ModificationsController>().SaveAction.DoExecute(); }
-                finally { System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml")); }
+                    DetailView view = NewRecord(app, "FeeReceipt_ListView");
+                    Window window = app.Windows.Last();
+                    Choose(view, "StudentName", (StudentSection s) => s.StudentName.AdmissionNo == "AD1");
+                    int dues = 0;
+                    WhenShown<ShowFeeDueList_frm>(f =>
+                    {
+                        dues = f.gvFeeDueList.RowCount;
+                        for (int i = 0; i < f.gvFeeDueList.RowCount; i++) f.gvFeeDueList.SetRowCellValue(i, "IsAdd", true);
+                        ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                    });
+                    ((SimpleAction)window.GetController<ZalroTor.Module.Win.Controllers.FeeDue.StudentFeeDueList>().Actions["SFLD"]).DoExecute();
+                    Assert.Equal(2, dues);
+                    Assert.Equal(6200, ((FeeReceipt)view.CurrentObject).Amountpaid);
+                    WhenShown<Form>(f => f.Close(), "Success!");
+                    try { window.GetController<ModificationsController>().SaveAction.DoExecute(); }
+                    finally { System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "SMS.xml")); }
+                    saved = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
+                }, "<response><status>sent</status></response>", "mobiles", "sms");
 
-                var saved = app.CreateObjectSpace().GetObjects<FeeReceipt>().Single();
                 Assert.Equal(new[] { 1200.0, 5000.0 }, saved.FeeReceiptDetails.Select(d => d.Payable).OrderBy(x => x));
                 Assert.Equal(6200, saved.Amountpaid);
                 Assert.Equal(new[] { "9000000001 Received 6200 for Boy  No1" }, texts);

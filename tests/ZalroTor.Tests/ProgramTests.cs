@@ -737,25 +737,6 @@ namespace ZalroTor.Tests
                     WhenShown<System.Windows.Forms.Form>("Information!", f => f.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick());
                     ((SimpleAction)main.GetController<TestSMS>().Actions["FTest"]).DoExecute();
 
-                    var gateway = new TcpListener(IPAddress.Loopback, 0);
-                    gateway.Start();
-                    gateway.BeginAcceptTcpClient(r =>
-                    {
-                        try
-                        {
-                            using (TcpClient client = gateway.EndAcceptTcpClient(r))
-                            {
-                                var reader = new StreamReader(client.GetStream());
-                                while (reader.ReadLine() != "") { }
-                                byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nsuccess|sent");
-                                client.GetStream().Write(reply, 0, reply.Length);
-                            }
-                        }
-                        catch (Exception) { }
-                    }, null);
-                    settings.Provider = eSMSProvider.SSSH; settings.SMSUrl = "http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port + "/send?mobile";
-                    os.SetModified(settings);
-                    os.CommitChanges();
                     string SendBySssh()
                     {
                         string shown = null;
@@ -766,13 +747,12 @@ namespace ZalroTor.Tests
                     }
                     try
                     {
-                        Assert.Equal("SMS Sent Successfully.............!", SendBySssh());
-                        gateway.Stop();
+                        AttendanceTests.Gateway(app, s => { string url = s.SMSUrl; s.Provider = eSMSProvider.SSSH; s.SMSUrl = url + "/send?mobile"; },
+                            () => Assert.Equal("SMS Sent Successfully.............!", SendBySssh()), "success|sent");
                         Assert.Equal("SMS Sent Failed..............!", SendBySssh());
                     }
                     finally
                     {
-                        gateway.Stop();
                         File.Delete(Path.Combine(System.Windows.Forms.Application.StartupPath, "SMS.xml"));
                     }
                 }
