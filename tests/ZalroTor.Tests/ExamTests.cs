@@ -660,8 +660,9 @@ namespace ZalroTor.Tests
                 Assert.Equal(new[] { "S", "R" }, rows.Select(d => d.Result.ShortDesc));
             }
         }
-        // A completed promotion of I-A allocated to the next year; its row of AD1 deleted in the promotion's view and Save
-        // remove AD1's section of the next year and make this year's section of AD1 active again, AD2's left as allocated.
+        // A completed promotion of I-A allocated to the next year; AD2's row set to DePromote in the row's own view shows
+        // DePromote in the promotion's rows at once. Its row of AD1 deleted in the promotion's view and Save remove AD1's
+        // section of the next year and make this year's section of AD1 active again, AD2's left as allocated.
         [Fact]
         public void DeletedPromotionRowUndoesTheStudentsAllocation()
         {
@@ -680,6 +681,13 @@ namespace ZalroTor.Tests
                 main.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
                 Window window = app.Windows.Last();
                 var rows = (ListView)((DevExpress.ExpressApp.Editors.ListPropertyEditor)((DetailView)window.View).FindItem("StuClassPromotionDetails")).Frame.View;
+                rows.CurrentObject = rows.CollectionSource.List.Cast<StudentClasspromotionDetail>().Single(d => d.AdmissionNo == "AD2");
+                rows.Frame.GetController<ListViewProcessCurrentObjectController>().ProcessCurrentObjectAction.DoExecute();
+                var line = (DetailView)app.Windows.Last().View;
+                ((DevExpress.XtraEditors.BaseEdit)line.FindItem("DoublePromotion").Control).EditValue = TransferMode.DePromote;
+                ((Window)line.Frame).Close();
+                var table = ((DevExpress.ExpressApp.Win.Editors.GridListEditor)rows.Editor).Grid.Controls.OfType<DataGridView>().Single();
+                Assert.Contains(table.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => "DePromote".Equals(c.Value)));
                 rows.CurrentObject = rows.CollectionSource.List.Cast<StudentClasspromotionDetail>().Single(d => d.AdmissionNo == "AD1");
                 rows.Frame.GetController<DeleteObjectsViewController>().DeleteAction.DoExecute();
                 window.GetController<ModificationsController>().SaveAction.DoExecute();

@@ -31,6 +31,7 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         private Double _Percentage;
         private Double _Mark;
         private ConstantInfo _Result;
+        private TransferMode _DoublePromotion;
 
         [Browsable(false)]
         public string strStatus;
@@ -163,7 +164,17 @@ namespace ZalroTor.Module.BusinessObjects.StudentExam
         [ImmediatePostData()]
         [Appearance("Appearance for StuClasspromotionDetail.DoublePromotion 1", Enabled= false, Criteria = "PromotionNo.Status == 4 and AdminUser = 'False' ")]
         [Appearance("Appearance for StuClasspromotionDetail.DoublePromotion 2", Enabled = false, Criteria = "PromotionNo.CurrentYearStatus.ShortDesc <> 'P'")]
-        public TransferMode DoublePromotion { get; set; }
+        public TransferMode DoublePromotion
+        {
+            get
+            {
+                return _DoublePromotion;
+            }
+            set
+            {
+                SetPropertyValue("DoublePromotion", ref _DoublePromotion, value);
+            }
+        }
         public bool MoveToNextYear { get; set; }
         [VisibleInDetailView(false)]
         [VisibleInListView(false)]
