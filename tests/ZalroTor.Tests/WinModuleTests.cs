@@ -565,7 +565,8 @@ namespace ZalroTor.Tests
 
         // Transport fee structure of the year by month (Jun, Jul); AD1 on Student Section → ChangeTransport: Activate, Pickup at
         // Stop A from Jun, OK; then Change, Both with pickup at Stop A and drop at Stop B from Jul, OK: his pickup row is closed
-        // in Jun and the one row of both trips is open from Jul.
+        // in Jun and the one row of both trips is open from Jul. Then Cancel from Jul and Change, Pickup at Stop A from Jul: the
+        // row of both trips is closed in Jul and a new pickup row is open from Jul.
         [Fact]
         public void ChangeOfTheTripTypeClosesTheOpenRow()
         {
@@ -606,8 +607,10 @@ namespace ZalroTor.Tests
                     }
                     Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Activate, eTripType.Pickup, null, "Jun");
                     Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Change, eTripType.Both, "Stop B", "Jul");
+                    Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Cancel, eTripType.Both, "Stop B", "Jul");
+                    Run(ZalroTor.Module.Win.Controllers.FeeDue.StudentChangeTransport_frm.eActionType.Change, eTripType.Pickup, null, "Jul");
 
-                    Assert.Equal("Both Stop A-Stop B Jul- open, Pickup Stop A- Jun-Jun closed", string.Join(", ", app.CreateObjectSpace().GetObjects<TransportEntryDetail>()
+                    Assert.Equal("Both Stop A-Stop B Jul-Jul closed, Pickup Stop A- Jul- open, Pickup Stop A- Jun-Jun closed", string.Join(", ", app.CreateObjectSpace().GetObjects<TransportEntryDetail>()
                         .Select(d => d.TripType + " " + d.PickupPoint.Description + "-" + d.DropPoint?.Description + " " + d.FeeIndexFrom.ShortDesc + "-" + d.FeeIndexTo?.ShortDesc
                             + (d.StopDate == System.DateTime.MinValue ? " open" : " closed")).OrderBy(r => r)));
                 }

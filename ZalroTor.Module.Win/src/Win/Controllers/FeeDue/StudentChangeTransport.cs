@@ -454,28 +454,28 @@ namespace ZalroTor.Module.Win.Controllers.FeeDue
                                 objTransportEntryDetail.FeeIndexTo = objPreviousFeeIndex;
                                 objTransportEntryDetail.Reason = "Student Section Unchecked Automatically Stopped";
                             }
-                            // A new row opens only when the trip type or a supplied stop differs
-                            // from the open row. A null stop is not compared, so a DROP-only
-                            // change ignores the pickup point. If nothing differs, the open row
-                            // stays and no new row is created.
-                            if (CurrentObj.Transport == true && (objTransportEntryDetail.TripType != TripType || (objBusStop != null && objTransportEntryDetail.PickupPoint != objBusStop) || (objBusDropStop != null && objTransportEntryDetail.DropPoint != objBusDropStop)))
-                            {
-                                TransportEntryDetail objTransportEntryDetaill;
-                                objTransportEntryDetaill = ObjectSpace.CreateObject<TransportEntryDetail>();
-                                objTransportEntryDetaill.TripType = TripType;
-                                objTransportEntryDetaill.StudentName = objTransportEntryMaster;
-                                objTransportEntryDetaill.PickupPoint = objBusStop;
-                                objTransportEntryDetaill.DropPoint = objBusDropStop;
+                        }
+                        // A new row opens when there is no open row (after a Cancel), or when the
+                        // trip type or a supplied stop differs from the open row. A null stop is
+                        // not compared, so a DROP-only change ignores the pickup point. If nothing
+                        // differs, the open row stays and no new row is created.
+                        if (CurrentObj.Transport == true && objTransportEntryMaster != null && (objTransportEntryDetail == null || objTransportEntryDetail.TripType != TripType || (objBusStop != null && objTransportEntryDetail.PickupPoint != objBusStop) || (objBusDropStop != null && objTransportEntryDetail.DropPoint != objBusDropStop)))
+                        {
+                            TransportEntryDetail objTransportEntryDetaill;
+                            objTransportEntryDetaill = ObjectSpace.CreateObject<TransportEntryDetail>();
+                            objTransportEntryDetaill.TripType = TripType;
+                            objTransportEntryDetaill.StudentName = objTransportEntryMaster;
+                            objTransportEntryDetaill.PickupPoint = objBusStop;
+                            objTransportEntryDetaill.DropPoint = objBusDropStop;
 
-                                objTransportEntryDetaill.EffectiveFrom = DateTime.Now;
+                            objTransportEntryDetaill.EffectiveFrom = DateTime.Now;
 
-                                objTransportEntryDetaill.FeeIndexFrom = objConstantInfo;
+                            objTransportEntryDetaill.FeeIndexFrom = objConstantInfo;
 
-                                objTransportEntryDetaill.PickupBusNo = CurrentObj.BusNo;
-                                objTransportEntryDetaill.DropBusNo = CurrentObj.DropBusNo;
-                                objTransportEntryMaster.TransportEntryDetail.Add(objTransportEntryDetaill);
+                            objTransportEntryDetaill.PickupBusNo = CurrentObj.BusNo;
+                            objTransportEntryDetaill.DropBusNo = CurrentObj.DropBusNo;
+                            objTransportEntryMaster.TransportEntryDetail.Add(objTransportEntryDetaill);
 
-                            }
                         }
                     }
                     // Keeps the section's link consistent with the final Transport flag after any
