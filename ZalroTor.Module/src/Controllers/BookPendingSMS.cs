@@ -164,9 +164,8 @@ namespace ZalroTor.Module.Controllers
                                 string response = sendRequest(smsURL, reqString);
                             }
 
-                            // This runs only if nothing above threw. fnApiCall swallows its own
-                            // errors, so an HTTP failure there still leads to the loan being
-                            // flagged.
+                            // This runs only if nothing above threw, so a failed gateway call
+                            // leaves the loan unflagged for the next run.
                             Func.ExecuteQuery("Update LendingBooks set sms=1 where Oid = '" + rowOid + "'");
                         }
 
@@ -276,8 +275,8 @@ namespace ZalroTor.Module.Controllers
 
         /// <summary>
         /// Sends a GET request and writes the response body to SMS.xml in the startup folder,
-        /// replacing earlier content. Exceptions are swallowed, so callers cannot tell whether it
-        /// succeeded, and on failure the previous file is left as it was.
+        /// replacing earlier content. A failed call throws to the caller, and the previous file is
+        /// left as it was.
         /// </summary>
         public static void fnApiCall(string url)
         {
@@ -297,11 +296,11 @@ namespace ZalroTor.Module.Controllers
 
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
-        /// Unlike fnApiCall, this lets exceptions reach the caller. The body is ASCII-encoded, so
+        /// Like fnApiCall, this lets exceptions reach the caller. The body is ASCII-encoded, so
         /// non-ASCII characters become '?'.
         /// </summary>
         public static string sendRequest(string url, string postData)
