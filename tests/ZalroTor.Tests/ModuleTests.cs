@@ -217,6 +217,37 @@ namespace ZalroTor.Tests
                 }
             });
         }
+        // Issue Returns, a line of a return of the Store's sales bills: with FIFO off, choosing the pen, which the Store sold
+        // on a bill, makes no FIFO rows (rows would lock the item).
+        [Fact]
+        public void ReturnLineChoosingAnItemWithFifoOffMakesNoFifoRows()
+        {
+            ProgramTests.RunInOwnDomain(ChooseReturnItemWithFifoOff, "admin");
+        }
+        static void ChooseReturnItemWithFifoOff()
+        {
+            ProgramTests.Reported(() =>
+            {
+                using (var app = ProgramTests.SetUp())
+                {
+                    app.Logon();
+                    IObjectSpace os = app.CreateObjectSpace();
+                    ERPMaster store = Department(os, "Store", DepartmentType.Store);
+                    var pen = os.CreateObject<ItemMaster>();
+                    pen.ItemType = eItemType.Stationary; pen.ItemCode = "P"; pen.ItemName = "Pen"; pen.ShortName = "Pe";
+                    var sold = os.CreateObject<SalesBillDetail>();
+                    sold.BillNo = os.CreateObject<SalesBill>(); sold.BillNo.Department = store; sold.ItemName = pen; sold.Quantity = 1;
+                    ((XPObjectSpace)os).Session.CommitChanges();
+
+                    var back = os.CreateObject<ItemIssueReturnDetail>();
+                    back.ReturnNo = os.CreateObject<ItemIssueReturnMaster>();
+                    back.ReturnNo.ReturnType = eReturnType.SalesBill; back.ReturnNo.ReceivedDept = store;
+                    back.ItemName = pen;
+                    Assert.False(Captions.FIFO);
+                    Assert.Empty(back.FIFOs);
+                }
+            });
+        }
         // Fine Setting → New, class-wise: with Daywise amounts a new row shows its Per Days, with Fixed amounts it hides it.
         [Fact]
         public void FineRowShowsPerDaysForDaywiseAmounts()

@@ -406,9 +406,9 @@ namespace ZalroTor.Module.BusinessObjects.Stock
             set 
             { 
                 SetPropertyValue("ItemName", ref objItem, value);
-                // Choosing an item rebuilds the FIFO candidates, but not while the object is being
-                // loaded or saved.
-                if (!IsLoading && !IsSaving)
+                // In FIFO mode, choosing an item rebuilds the FIFO candidates, but not while the
+                // object is being loaded or saved.
+                if (!IsLoading && !IsSaving && fifo)
                 {
                     loadFifo();
                 }
