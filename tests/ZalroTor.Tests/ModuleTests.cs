@@ -155,7 +155,8 @@ namespace ZalroTor.Tests
         }
         // General Store Issues → New, of type Requisition, for the Office's requisition of 2 pens from the Store (5 pens
         // bought in): the line's quantity typed and Save issue the 2 pens and complete the requisition; the issue opened
-        // again from the list, its reference typed and saved, leaves the requisition's issued quantity at 2.
+        // again from the list, its reference typed and saved, leaves the requisition's issued quantity at 2. Its line deleted
+        // there and then the issue take the 2 pens back off the requisition and reopen it.
         [Fact]
         public void RequisitionIssueSavedAgainCountsItsQuantityOnce()
         {
@@ -181,6 +182,7 @@ namespace ZalroTor.Tests
                     var requisition = setup.CreateObject<ItemRequisitionMaster>();
                     requisition.RequisitionDept = office; requisition.ReceivedDept = store; requisition.SchoolId = school;
                     requisition.AcademicYearId = setup.FindObject<AcademicYearMaster>(CriteriaOperator.Parse("Oid = CurrentAcademicYearId()"));
+                    requisition.DataInput = setup.FindObject<ZalroTor.Module.BusinessObjects.Settings.DataLocation>(CriteriaOperator.Parse("Oid = CurrentDataInput()"));
                     var wanted = setup.CreateObject<ItemRequisitionDetail>();
                     wanted.ItemRequisitionNo = requisition; wanted.ItemType = eItemType.Stationary; wanted.ItemName = pen; wanted.RequestQty = 2;
                     ((XPObjectSpace)setup).Session.CommitChanges();
@@ -214,6 +216,14 @@ namespace ZalroTor.Tests
                     Assert.Equal("Second", app.CreateObjectSpace().GetObjects<ItemGeneralMaster>().Single().Reference);
                     Assert.Equal(2, stored().IssuedQty);
                     Assert.Equal(ItemRequisitionMaster.eRequisitionStatus.Completed, stored().ItemRequisitionNo.Status);
+
+                    rows = (ListPropertyEditor)((DetailView)window.View).FindItem("ItemGeneralDetails");
+                    rows.Frame.View.CurrentObject = ((ListView)rows.Frame.View).CollectionSource.List.Cast<ItemGeneralDetail>().Single();
+                    rows.Frame.GetController<DeleteObjectsViewController>().DeleteAction.DoExecute();
+                    window.GetController<DeleteObjectsViewController>().DeleteAction.DoExecute();
+                    Assert.Empty(app.CreateObjectSpace().GetObjects<ItemGeneralMaster>());
+                    Assert.Equal(0, stored().IssuedQty);
+                    Assert.Equal(ItemRequisitionMaster.eRequisitionStatus.None, stored().ItemRequisitionNo.Status);
                 }
             });
         }

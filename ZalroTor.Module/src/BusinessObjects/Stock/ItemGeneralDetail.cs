@@ -123,7 +123,10 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         protected override void OnDeleting()
         {
             base.OnDeleting();
-          
+            // A saved line of a requisition issue that is live as saved takes its quantity back off
+            // its requisition line, as cancelling the issue does.
+            if (!Session.IsNewObject(this) && !Cancel && IssueNo != null && IssueNo.IssueType == eIssueType.Requisistion && ProductName != null)
+                ProductName.IssuedQty = ProductName.IssuedQty - Quantity;
         }
         //cmgRelation
         [Association("ItemGeneralMasterReferenceGeneralDetail")]

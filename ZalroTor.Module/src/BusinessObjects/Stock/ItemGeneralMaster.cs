@@ -118,8 +118,8 @@ namespace ZalroTor.Module.BusinessObjects.Stock
         {
             base.OnDeleting();
             if (RequisitionNo == null) return;
-            // Deleting an issue reopens its requisition without adjusting the requisition lines'
-            // IssuedQty.
+            // Deleting an issue reopens its requisition. The requisition lines' IssuedQty is given
+            // back by each issue line as it is deleted.
             RequisitionNo.Status = ItemRequisitionMaster.eRequisitionStatus.None;
             RequisitionNo.Save();
         }
